@@ -1,0 +1,16 @@
+using Sytebex.Data.Infrastructure.Reports;
+using Sytebex.Data.Infrastructure.Utilities;
+
+
+namespace Sytebex.Data.Reporting.Reports.SimpleSavingsReport
+{
+    /// <summary>
+    /// Adds no members and returns only what DataResponse already holds.
+    /// </summary>
+    public class SimpleSavingsReportDataResponse : DataResponse
+    {
+        #region C'tor
+
+        #endregion
+    }
+}

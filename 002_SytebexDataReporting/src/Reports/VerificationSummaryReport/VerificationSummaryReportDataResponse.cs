@@ -1,0 +1,18 @@
+using Sytebex.Data.Resources;
+using Sytebex.Data.Model;
+using Sytebex.BusinessLogic.UnitConversion;
+using Sytebex.BusinessLogic.Helpers;
+using Sytebex.Data.Reporting.Reports.VerificationSummaryReport.VerificationSummaryReportDataSetTableAdapters;
+using Sytebex.Data.Database;
+using Newtonsoft.Json;
+
+namespace Sytebex.Data.Reporting.Reports.VerificationSummaryReport
+{
+    /// <summary>
+    /// Response for the verification summary report. It adds no members to DataResponse.
+    /// </summary>
+    public class VerificationSummaryReportDataResponse : DataResponse
+    {
+       
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace Versioning
+{
+    public static class VersionInfo
+    {
+        public const string Version = "3.7.137.3300";
+        /// <summary>
+        /// Passed to LicenseHelper when the form is built.
+        /// </summary>
+        public static DateTime ReleaseDate = new DateTime(2025, 12, 31);
+    }
+}

@@ -1,0 +1,8 @@
+namespace Sytebex.ImportExport.Bills.Import
+{
+    using Sytebex.ImportExport.Import;
+
+    public class BillImportDefinition : ImportDefinition<BillImportRow>
+    {
+    }
+}

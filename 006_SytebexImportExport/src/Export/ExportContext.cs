@@ -1,0 +1,15 @@
+namespace Sytebex.ImportExport.Export
+{
+    using Sytebex.Data.Model;
+
+    public class ExportContext
+    {
+        public ExportContext()
+        {
+            // Exports write metric values unless the caller changes the unit system.
+            UnitSystem = UnitSystem.Metric;
+        }
+
+        public UnitSystem UnitSystem { get; set; }
+    }
+}

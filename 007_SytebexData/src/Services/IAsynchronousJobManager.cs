@@ -1,0 +1,17 @@
+using Sytebex.Data.Jobs;
+
+namespace Sytebex.Data.Services {
+	public interface IAsynchronousJobManager {
+		void Start();
+
+		void Resume();
+		
+		void Pause();
+
+		void Cancel();
+		
+		void Stop();
+
+		void Dispose();
+	}
+}

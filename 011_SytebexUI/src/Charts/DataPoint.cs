@@ -1,0 +1,70 @@
+using System.Drawing;
+
+namespace Sytebex.UI.Charts
+{
+    public struct DoublePointData
+    {
+        /// <summary>
+        /// The this() call lets the constructor assign auto-properties, which older C# compilers
+        /// otherwise reject.
+        /// </summary>
+        public DoublePointData(double x, double y)
+            : this()
+        {
+            X = x;
+            Y = y;
+        }
+
+        public double X { get; private set; }
+        public double Y { get; private set; }
+
+        public override string ToString()
+        {
+            return string.Format("DataPoint {{X={0}, Y= {1}}}", X, Y);
+        }
+
+       
+    }
+    public struct DataPoint<TX,TY> : IDataPoint
+    {
+        public DataPoint(TX x, TY y): this()
+        {
+            X = x;
+            Y = y;
+            // Points built with this constructor start Transparent, but default(DataPoint<TX,TY>)
+            // has Color.Empty.
+            Color = Color.Transparent;
+        }
+
+        public TX X { get; private set; }
+        public TY Y { get; private set; }
+        /// <summary>
+        /// Tag and Color can be set on this struct, but changing a copy, such as one read from a
+        /// list, leaves the stored point unchanged.
+        /// </summary>
+        public object Tag { get; set; }
+        public Color Color { get; set; }
+        public override string ToString()
+        {
+            return string.Format("DataPoint {{X={0}, Y= {1}}}", X, Y);
+        }
+
+        /// <summary>
+        /// The interface members return X, Y and Color boxed as object.
+        /// </summary>
+        object IDataPoint.X
+        {
+            get { return X; }
+        }
+
+        object IDataPoint.Y
+        {
+            get { return Y; }
+        }
+
+        object IDataPoint.Color
+        {
+            get { return Color; }
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using Sytebex.Data.Model;
+
+namespace Sytebex.Data.Processor.ConcreteProcessors
+{
+    /// <summary>
+    /// Prorated Actual scenario. It offers both the standard and TOU weather-normalized baseline
+    /// methods.
+    /// </summary>
+    public class ActualProratedProcessor : ProratedProcessor, IMeterProcessor
+    {
+        public override IList<BaselineMethod> BaselineMethods => 
+            new List<BaselineMethod>{ BaselineMethod.StandardWeatherNormalized, BaselineMethod.TouWeatherNormalized };
+
+        public ActualProratedProcessor() : base(ScenarioType.Actual)
+        {
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using Sytebex.Data.Model;
+
+namespace Sytebex.Data.Processor.ConcreteProcessors
+{
+    /// <summary>
+    /// Prorated processor for the BaselineByBillCutOffDate scenario. It offers both
+    /// weather-normalized baseline methods.
+    /// </summary>
+    public class BaselineProratedProcessor : ProratedProcessor, IMeterProcessor
+    {
+        public override IList<BaselineMethod> BaselineMethods => 
+            new List<BaselineMethod>{ BaselineMethod.StandardWeatherNormalized, BaselineMethod.TouWeatherNormalized };
+
+        public BaselineProratedProcessor() : base(ScenarioType.BaselineByBillCutOffDate)
+        {
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+using Sytebex.Data.Model;
+
+namespace Sytebex.Data.Processor.ConcreteProcessors
+{
+    /// <summary>
+    /// Cuts the FitlineByBillCutOffDate scenario by reporting date. It offers both the standard and
+    /// TOU weather-normalized baseline methods.
+    /// </summary>
+    public class FitlineByBillCutOffDateProcessor : ByReportingDateProcessor, IMeterProcessor
+    {
+        public override IList<BaselineMethod> BaselineMethods =>
+            new List<BaselineMethod>
+            {
+                BaselineMethod.StandardWeatherNormalized,
+                BaselineMethod.TouWeatherNormalized
+            };
+
+        public FitlineByBillCutOffDateProcessor()
+            : base(ScenarioType.FitlineByBillCutOffDate)
+        {
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+using Sytebex.Data.Model;
+
+namespace Sytebex.Data.Processor.ConcreteProcessors
+{
+    /// <summary>
+    /// By-bill-date processor. It writes to the FitlineByBillCutOffDate scenario type and offers
+    /// the standard and TOU weather-normalized methods.
+    /// </summary>
+    public class FitlineByBillDateProcessor : ByBillDateProcessor, IMeterProcessor
+    {
+        public override IList<BaselineMethod> BaselineMethods =>
+            new List<BaselineMethod>
+            {
+                BaselineMethod.StandardWeatherNormalized,
+                BaselineMethod.TouWeatherNormalized
+            };
+
+        public FitlineByBillDateProcessor()
+            : base(ScenarioType.FitlineByBillCutOffDate)
+        {
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using Sytebex.Data.Model;
+
+namespace Sytebex.Data.Processor.ConcreteProcessors
+{
+    /// <summary>
+    /// By-bill-date processor. It writes to the PostActionBaselineByBillCutOffDate scenario type
+    /// and offers only the TOU weather-normalized method.
+    /// </summary>
+    public class PostRetrofitBaselineByBillDateProcessor : ByBillDateProcessor, IMeterProcessor
+    {
+        public override IList<BaselineMethod> BaselineMethods =>
+            new List<BaselineMethod>
+            {
+                BaselineMethod.TouWeatherNormalized
+            };
+
+        public PostRetrofitBaselineByBillDateProcessor()
+            : base(ScenarioType.PostActionBaselineByBillCutOffDate)
+        {
+        }
+    }
+}

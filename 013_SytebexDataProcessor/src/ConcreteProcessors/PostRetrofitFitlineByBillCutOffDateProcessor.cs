@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using Sytebex.Data.Model;
+
+namespace Sytebex.Data.Processor.ConcreteProcessors
+{
+    /// <summary>
+    /// Cuts the PostActionFitlineByBillCutOffDate scenario by reporting date. It offers only the
+    /// TOU weather-normalized baseline method.
+    /// </summary>
+    public class PostRetrofitFitlineByBillCutOffDateProcessor : ByReportingDateProcessor, IMeterProcessor
+    {
+        public override IList<BaselineMethod> BaselineMethods =>
+            new List<BaselineMethod>
+            {
+                BaselineMethod.TouWeatherNormalized
+            };
+
+        public PostRetrofitFitlineByBillCutOffDateProcessor()
+            : base(ScenarioType.PostActionFitlineByBillCutOffDate)
+        {
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using Sytebex.Data.Model;
+
+namespace Sytebex.Data.Processor.ConcreteProcessors
+{
+    /// <summary>
+    /// Prorated processor for PostActionFitlineByBillCutOffDate. It offers only the TOU
+    /// weather-normalized baseline method.
+    /// </summary>
+    public class PostRetrofitFitlineProratedProcessor : ProratedProcessor, IMeterProcessor
+    {
+        public override IList<BaselineMethod> BaselineMethods =>
+            new List<BaselineMethod> {BaselineMethod.TouWeatherNormalized};
+
+        public PostRetrofitFitlineProratedProcessor() : base(ScenarioType.PostActionFitlineByBillCutOffDate)
+        {
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using Sytebex.Data.Model;
+
+namespace Sytebex.Data.Processor.ConcreteProcessors
+{
+    /// <summary>
+    /// Cuts the PrelimBaselineByBillCutOffDate scenario by reporting date. It offers only the
+    /// standard weather-normalized baseline method.
+    /// </summary>
+    public class PrelimBaselineByBillCutOffDateProcessor : ByReportingDateProcessor, IMeterProcessor
+    {
+        public override IList<BaselineMethod> BaselineMethods =>
+            new List<BaselineMethod>
+            {
+                BaselineMethod.StandardWeatherNormalized,
+            };
+
+        public PrelimBaselineByBillCutOffDateProcessor()
+            : base(ScenarioType.PrelimBaselineByBillCutOffDate)
+        {
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+using Sytebex.Data.Model;
+
+namespace Sytebex.Data.Processor.ConcreteProcessors
+{
+    /// <summary>
+    /// By-bill-date processor. It writes to the SimulatedActualByBillCutOffDate scenario type and
+    /// offers both the standard and TOU weather-normalized methods.
+    /// </summary>
+    public class SimActualByBillDateProcessor : ByBillDateProcessor, IMeterProcessor
+    {
+        public override IList<BaselineMethod> BaselineMethods =>
+            new List<BaselineMethod>
+            {
+                BaselineMethod.StandardWeatherNormalized,
+                BaselineMethod.TouWeatherNormalized
+            };
+
+        public SimActualByBillDateProcessor()
+            : base(ScenarioType.SimulatedActualByBillCutOffDate)
+        {
+        }
+    }
+}

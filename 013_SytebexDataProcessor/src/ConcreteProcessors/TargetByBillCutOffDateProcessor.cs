@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using Sytebex.Data.Model;
+
+namespace Sytebex.Data.Processor.ConcreteProcessors
+{
+    /// <summary>
+    /// Cuts the TargetByBillCutOffDate scenario by reporting date. It offers only the standard
+    /// weather-normalized baseline method.
+    /// </summary>
+    public class TargetByBillCutOffDateProcessor : ByReportingDateProcessor, IMeterProcessor
+    {
+        public override IList<BaselineMethod> BaselineMethods =>
+            new List<BaselineMethod>
+            {
+                BaselineMethod.StandardWeatherNormalized
+            };
+
+        public TargetByBillCutOffDateProcessor()
+            : base(ScenarioType.TargetByBillCutOffDate)
+        {
+        }
+    }
+}

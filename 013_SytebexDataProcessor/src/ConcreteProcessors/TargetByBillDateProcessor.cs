@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using Sytebex.Data.Model;
+
+namespace Sytebex.Data.Processor.ConcreteProcessors
+{
+    /// <summary>
+    /// By-bill-date processor. It writes to the TargetByBillCutOffDate scenario type and offers
+    /// only the standard weather-normalized method.
+    /// </summary>
+    public class TargetByBillDateProcessor : ByBillDateProcessor, IMeterProcessor
+    {
+        public override IList<BaselineMethod> BaselineMethods =>
+            new List<BaselineMethod>
+            {
+                BaselineMethod.StandardWeatherNormalized
+            };
+
+        public TargetByBillDateProcessor()
+            : base(ScenarioType.TargetByBillCutOffDate)
+        {
+        }
+    }
+}

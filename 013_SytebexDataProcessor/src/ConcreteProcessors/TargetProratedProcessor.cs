@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using Sytebex.Data.Model;
+
+namespace Sytebex.Data.Processor.ConcreteProcessors
+{
+    /// <summary>
+    /// Prorated processor for TargetByBillCutOffDate. It offers only the standard
+    /// weather-normalized baseline method.
+    /// </summary>
+    public class TargetProratedProcessor : ProratedProcessor, IMeterProcessor
+    {
+        public override IList<BaselineMethod> BaselineMethods => 
+            new List<BaselineMethod>{ BaselineMethod.StandardWeatherNormalized };
+
+        public TargetProratedProcessor() : base(ScenarioType.TargetByBillCutOffDate)
+        {
+        }
+    }
+}

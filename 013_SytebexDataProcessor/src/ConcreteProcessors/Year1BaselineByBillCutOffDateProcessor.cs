@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using Sytebex.Data.Model;
+
+namespace Sytebex.Data.Processor.ConcreteProcessors
+{
+    /// <summary>
+    /// Cuts the DesignByBillCutOffDate scenario by reporting date. It offers only the standard
+    /// weather-normalized baseline method.
+    /// </summary>
+    internal class Year1BaselineByBillCutOffDateProcessor : ByReportingDateProcessor, IMeterProcessor
+    {
+        public override IList<BaselineMethod> BaselineMethods =>
+            new List<BaselineMethod>
+            {
+                BaselineMethod.StandardWeatherNormalized
+            };
+
+        public Year1BaselineByBillCutOffDateProcessor()
+            : base(ScenarioType.DesignByBillCutOffDate)
+        {
+        }
+    }
+}

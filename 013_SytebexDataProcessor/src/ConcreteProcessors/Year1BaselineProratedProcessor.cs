@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using Sytebex.Data.Model;
+
+namespace Sytebex.Data.Processor.ConcreteProcessors
+{
+    /// <summary>
+    /// Prorated processor for DesignByBillCutOffDate. It offers only the standard
+    /// weather-normalized baseline method.
+    /// </summary>
+    internal class Year1BaselineProratedProcessor : ProratedProcessor, IMeterProcessor
+    {
+        public override IList<BaselineMethod> BaselineMethods => 
+            new List<BaselineMethod>{ BaselineMethod.StandardWeatherNormalized };
+
+        public Year1BaselineProratedProcessor() : base(ScenarioType.DesignByBillCutOffDate)
+        {
+        }
+    }
+}

@@ -1,0 +1,87 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using Sytebex.Data.Database;
+using Sytebex.Data.Helpers;
+using Sytebex.Data.Jobs;
+using Sytebex.Data.Model;
+using Sytebex.Data.SQLMapping;
+using NHibernate;
+using NHibernate.Criterion;
+using NHibernate.Engine;
+
+namespace Sytebex.Data.Processor
+{
+    public partial class VariableProcessor
+    {
+        /// <summary>
+        /// Same pattern as meters: compute in memory, clear stored rows, assign ids, then write in
+        /// a transaction. The delete runs outside that transaction.
+        /// </summary>
+        public void Calculate(ExecutionContext context, long variableId)
+        {
+            Variable variable = null;
+
+            using (var session = ((INHibernate)context.Database).SessionFactory.OpenSession(context.Connection))
+            {
+                session.FlushMode = FlushMode.Manual;
+                variable = session.Get<Variable>(variableId);
+                // Starts from an empty list so normalized items are rebuilt rather than appended
+                // to stored ones.
+                variable.NormalizedVariableRegisterItems = new List<NormalizedVariableRegister>();
+                Process(variable);
+                session.Clear();
+            }
+
+            Delete(context.Connection, variableId);
+            using (var session = ((INHibernate)context.Database).SessionFactory.OpenStatelessSession(context.Connection))
+            {
+                AssignIds((ISessionImplementor)session, variable);
+            }
+
+            using (var transaction = context.Connection.BeginTransaction())
+            {
+                Write(context.Connection, variable);
+                transaction.Commit();
+            }
+        }
+
+        readonly IList<IVariableProcessor> _processors = new List<IVariableProcessor>() { new VariableCutOffProcessor(), new VariableProratedProcessor() };
+        public IList<NormalizationMethod> NormalizationMethods { get; set; } = new List<NormalizationMethod>() { NormalizationMethod.CutOff, NormalizationMethod.Prorated };
+
+        public void Process(Variable variable)
+        {
+            // Runs the cut-off and prorated processors that are enabled in NormalizationMethods.
+            foreach (var processor in _processors.Where(x => NormalizationMethods.Contains(x.NormalizationMethod)))
+            {
+                processor.Process(variable);
+            }
+        }
+
+        #region Delete, Get, Write, Counts
+
+        /// <summary>
+        /// Also removes the tuning equation members that use this variable, not just its normalized
+        /// registers.
+        /// </summary>
+        public void Delete(IDbConnection connection, long variableId)
+        {
+            new SqlBuilder()
+                                .AddLine($"DELETE FROM {Naming.NormalizedVariableRegister} WHERE {Naming.Variable}_Id = {variableId};")
+                                .AddLine($"DELETE FROM {Naming.TuningEquationMember} WHERE {Naming.Variable}_Id = {variableId};")
+                                .ExecuteNonQuery(connection);
+        }
+
+        public void Write(IDbConnection connection, Variable variable)
+        {
+            var entityManager = new EntityManager(connection);
+
+            foreach (var item in variable.NormalizedVariableRegisterItems)
+            {
+                entityManager.Insert(item);
+            }
+        }
+
+        #endregion
+    }
+}

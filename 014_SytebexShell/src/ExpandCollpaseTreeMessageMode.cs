@@ -1,0 +1,11 @@
+namespace Sytebex.Shell
+{
+    /// <summary>
+    /// AutoCollapseOthers collapses other nodes while expanding.
+    /// </summary>
+    public enum ExpandCollpaseTreeMessageMode
+    {
+        Normal,
+        AutoCollapseOthers,
+    }
+}

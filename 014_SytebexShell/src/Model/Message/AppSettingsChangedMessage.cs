@@ -1,0 +1,8 @@
+namespace Sytebex.Shell.Model.Message
+{
+  /// <summary>
+  /// Carries no data; its arrival is the whole signal.
+  /// </summary>
+  public class AppSettingsChangedMessage
+  {}
+}

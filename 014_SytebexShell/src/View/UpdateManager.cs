@@ -1,0 +1,268 @@
+using System;
+using System.IO;
+using System.Net;
+using System.ComponentModel;
+using System.Threading;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Diagnostics;
+using System.Text.RegularExpressions;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+using Sytebex.Shell.Utils;
+using Sytebex.Shell.Model.Message;
+using Sytebex.BusinessLogic.Licensing;
+
+namespace Sytebex.Shell.View
+{
+    public class UpdateManager
+    {
+        private class UpdateFileInfo
+        {
+            public string FileName { get; set; }
+            public DateTime LastModified { get; set; }
+        }
+
+        private string updateUrl;
+        private string username;
+        private string password;
+        private string downloadFileRef;
+        private string targetPath;
+        private bool? updatesAvailable;
+        private LicenseData appLicenseData;
+
+        public bool UpdatesAvailable
+        {
+            get { return updatesAvailable ?? CheckForUpdates(); }
+        }
+
+        public UpdateManager(string _updateUrl, string _username, string _password, LicenseData _appLicenseData)
+        {
+            updateUrl = _updateUrl;
+            username = _username;
+            password = _password;
+            appLicenseData = _appLicenseData;
+        }
+
+        public bool CheckForUpdates()
+        {
+            try
+            {
+                var currentAppVersion = Assembly.GetExecutingAssembly().GetName().Version;
+                var client = new WebClient();
+
+                string htmlContent = client.DownloadString(updateUrl);
+                var htmlDocument = new HtmlAgilityPack.HtmlDocument();
+                htmlDocument.LoadHtml(htmlContent);
+
+                int maxMajorMinorVersion = appLicenseData.MaxVersion != null ? appLicenseData.MaxVersion.Major * 100 + appLicenseData.MaxVersion.Minor : int.MaxValue;
+                DateTime maxReleaseDate = appLicenseData.MaxReleaseDate.HasValue ? appLicenseData.MaxReleaseDate.Value : DateTime.MaxValue;
+
+                var availableFiles = GetFileListWithDates(htmlContent);
+
+                int currentVersionBuild = 0;
+                string latestVersionFileName = "";
+                foreach (var file in availableFiles)
+                {
+                    Version fileVersion;
+                    if (Version.TryParse(file.FileName.Replace("SetupCyriRel-", "").Replace(".msi", ""), out fileVersion))
+                    {
+                        if (fileVersion.Build > currentAppVersion.Revision &&
+                            fileVersion.Build > currentVersionBuild &&
+                            (fileVersion.Major * 100 + fileVersion.Minor) <= maxMajorMinorVersion &&
+                            file.LastModified <= maxReleaseDate)
+                        {
+                            currentVersionBuild = fileVersion.Build;
+                            latestVersionFileName = file.FileName;
+                        }
+                    }
+                }
+
+                updatesAvailable = !String.IsNullOrEmpty(latestVersionFileName);
+                downloadFileRef = updatesAvailable.Value ? latestVersionFileName : "";
+            }
+            catch
+            { }
+            return updatesAvailable ?? false;
+        }
+
+        private List<UpdateFileInfo> GetFileListWithDates(string htmlContent)
+        {
+            var result = new List<UpdateFileInfo>();
+            var lines = htmlContent.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+
+            foreach (var line in lines)
+            {
+                if (line.Contains("SetupCyriRel-") && line.Contains(".msi"))
+                {
+                    var fileNameMatch = Regex.Match(line, @"(SetupCyriRel-[^>\s]+\.msi)");
+                    if (fileNameMatch.Success)
+                    {
+                        string fileName = fileNameMatch.Groups[1].Value;
+                        var dateMatch = Regex.Match(line, @"(\d{4}-\d{2}-\d{2}\s+\d{2}:\d{2})");
+                        if (dateMatch.Success)
+                        {
+                            DateTime lastModified;
+                            if (DateTime.TryParse(dateMatch.Groups[1].Value, out lastModified))
+                            {
+                                result.Add(new UpdateFileInfo { FileName = fileName, LastModified = lastModified });
+                            }
+                        }
+                    }
+                }
+            }
+            return result;
+        }
+
+        public void DownloadUpdate()
+        {
+            if (UpdatesAvailable && !String.IsNullOrEmpty(downloadFileRef))
+            {
+                targetPath = Path.Combine(Path.GetTempPath(), downloadFileRef);
+                
+                if (File.Exists(targetPath))
+                {
+                    long serverFileSize = 0;
+                    WebRequest request = WebRequest.Create(updateUrl + downloadFileRef);
+                    request.Method = "HEAD";
+                    using (WebResponse response = request.GetResponse())
+                        long.TryParse(response.Headers.Get("Content-Length"), out serverFileSize);
+
+                    var fileInfo = new FileInfo(targetPath);
+                    bool isSameSize = serverFileSize > 0 && fileInfo.Length == serverFileSize;
+
+                    if (isSameSize)
+                    {
+                        TargetFileExists();
+                        return;
+                    }
+                }
+
+                var client = new System.Net.WebClient();
+                client.DownloadFileCompleted += new AsyncCompletedEventHandler(DownloadFileCompleted);
+                client.DownloadFileAsync(new Uri(updateUrl + downloadFileRef), targetPath + ".download");
+            }
+        }
+
+        private void DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
+        {
+            if (e.Cancelled || e.Error != null)
+                return;
+
+            if (File.Exists(targetPath))
+                File.Delete(targetPath);
+            
+            File.Move(targetPath + ".download", targetPath);
+            TargetFileExists();
+        }
+
+        private void TargetFileExists()
+        {
+            Thread.Sleep(1000);
+
+            if (VerifyMsiSignature2())
+                Messages.Event.ApplicationUpdateIsReady.Send(new ApplicationUpdateReadyMessage());
+        }
+
+        private bool VerifyMsiSignature2()
+        {
+            var regValue = SmallUtils.GetHKLMRegistryValue(@"SOFTWARE\Classes\CyriRel.exe\shell\open\command", "").ToString().Replace(" \"%1\"", "");
+            var appPath = Path.GetFullPath(String.IsNullOrEmpty(regValue) ? Assembly.GetExecutingAssembly().Location : regValue.ToString());
+
+            var msiCert = GetSignatureCertificate(targetPath);
+            var exeCert = GetSignatureCertificate(appPath);
+
+            return msiCert != null && exeCert != null && msiCert.Thumbprint == exeCert.Thumbprint;
+        }
+
+        private X509Certificate2 GetSignatureCertificate(string filePath)
+        {
+            try
+            {
+                var signer = X509Certificate.CreateFromSignedFile(filePath);
+                return new X509Certificate2(signer);
+            }
+            catch (CryptographicException)
+            {
+                return null;
+            }
+        }
+
+        public void LaunchUpdateAndExit()
+        {
+            var currDir = SmallUtils.GetRegistryValue("InstallLocation")?.ToString();
+
+            if (String.IsNullOrEmpty(currDir))
+                currDir = SmallUtils.GetHKLMRegistryValue(@"SOFTWARE\Classes\CyriRel.exe\shell\open\command", "").ToString().Replace(" \"%1\"", "");
+            
+            
+            var dir = Path.GetDirectoryName(String.IsNullOrEmpty(currDir) ? Assembly.GetExecutingAssembly().Location : currDir.ToString()) + @"\";
+            var exePath = Path.Combine(dir, Path.GetFileName(Assembly.GetExecutingAssembly().Location));
+            var uninstallString = FindUninstallString();
+
+            var logFile = Path.Combine(Path.GetTempPath(), "setupCyriRel.log");
+            var batchFile = Path.Combine(Path.GetTempPath(), "setupCyriRel.cmd");
+            
+            using (StreamWriter writer = new StreamWriter(batchFile))
+            {
+                if (!string.IsNullOrEmpty(uninstallString))
+                {
+                    writer.WriteLine($"{uninstallString} /qb /l*v \"{logFile}\"");
+                    writer.WriteLine($"msiexec /i \"{targetPath}\" /qb /l*v+ \"{logFile}\" INSTALLFOLDER=\"{dir}\"");
+                }
+                else
+                {
+                    writer.WriteLine($"msiexec /i \"{targetPath}\" /qb /l*v \"{logFile}\" INSTALLFOLDER=\"{dir}\"");
+                }
+                writer.WriteLine();
+                writer.WriteLine($"if exist \"{exePath}\" start \"\" \"{exePath}\"");
+            }
+
+            var p = new Process();
+            var pi = new ProcessStartInfo();
+            pi.FileName = "cmd.exe";
+            pi.Arguments = $"/C \"{batchFile}\"";
+            pi.WindowStyle = ProcessWindowStyle.Hidden;
+            pi.UseShellExecute = true;
+            pi.Verb = "runas";
+
+            p.StartInfo = pi;
+            p.Start();
+
+            Environment.Exit(0);
+        }
+
+        private string FindUninstallString()
+        {
+            string nameToSearch = "CyriRel";
+            string registryPath = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall";
+
+            foreach (var hive in new[] { Microsoft.Win32.RegistryHive.LocalMachine })
+            {
+                using (var baseKey = Microsoft.Win32.RegistryKey.OpenBaseKey(hive, Microsoft.Win32.RegistryView.Registry32))
+                using (var uninstallKey = baseKey.OpenSubKey(registryPath))
+                {
+                    if (uninstallKey == null) continue;
+
+                    foreach (var subKeyName in uninstallKey.GetSubKeyNames())
+                    {
+                        using (var subKey = uninstallKey.OpenSubKey(subKeyName))
+                        {
+                            if (subKey == null) continue;
+                            var displayName = subKey.GetValue("DisplayName");
+                            if (displayName != null && displayName.ToString() == nameToSearch)
+                            {
+                                var uninstallString = subKey.GetValue("UninstallString");
+                                if (uninstallString != null)
+                                    return uninstallString.ToString();
+                            }
+                        }
+                    }
+                }
+            }
+
+            return null;
+        }
+    }
+}

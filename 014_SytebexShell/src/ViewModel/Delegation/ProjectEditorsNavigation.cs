@@ -1,0 +1,34 @@
+using GalaSoft.MvvmLight;
+using Sytebex.Shell.Model;
+using Sytebex.Shell.Model.Message;
+using Sytebex.Shell.ViewModel.Base;
+
+namespace Sytebex.Shell.ViewModel.Delegation
+{
+    /// <summary>
+    /// Holds which project editor is shown; NavigationState is set directly.
+    /// </summary>
+    public class ProjectEditorsNavigation : ObservableObject
+    {
+        private EditorNavigationState _navigationState;
+
+        public ProjectEditorsNavigation()
+        {
+
+        }
+
+        public EditorNavigationState NavigationState
+        {
+            get { return _navigationState; }
+            set { Set(() => NavigationState, ref _navigationState, value); }
+        }
+
+        /// <summary>
+        /// Only the entity type from the message is used.
+        /// </summary>
+        private void EditorChanged(EditorNavigationStateChangeMessage info)
+        {
+            NavigationState = info.EntityType;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Sytebex.Shell.ViewModel
+{
+    /// <summary>
+    /// Raised when validation fails, with details in the args.
+    /// </summary>
+    public delegate void ValidationFailed(object sender, ValidationFailedArgs args);
+}

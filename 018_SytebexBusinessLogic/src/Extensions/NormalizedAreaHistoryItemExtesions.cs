@@ -1,0 +1,26 @@
+using Sytebex.Data.Model;
+
+namespace Sytebex.BusinessLogic.Extensions
+{
+    /// <summary>
+    /// Copies floor area from an AreaHistoryItem onto a normalized history item.
+    /// </summary>
+    public static class NormalizedAreaHistoryItemExtesions
+    {
+        /// <summary>
+        /// Overwrites SquareArea rather than adding to it.
+        /// </summary>
+        public static void AddFrom(this NormalizedAreaHistoryItem thisItem, AreaHistoryItem otherItem)
+        {
+            thisItem.SquareArea = otherItem.SquareArea;
+        }
+
+        /// <summary>
+        /// Scales the copied area. For example, 1000 with ratio 0.5 stores 500.
+        /// </summary>
+        public static void AddFrom(this NormalizedAreaHistoryItem thisItem, AreaHistoryItem otherItem, double ratio)
+        {
+            thisItem.SquareArea = otherItem.SquareArea * ratio;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+namespace Sytebex.BusinessLogic.Tuning
+{
+    /// <summary>
+    /// Defines the way to use days while calculation tuning.
+    /// </summary>
+    public enum TuningCalculationKind
+    {
+        /// <summary>
+        /// No specific way will be used. 
+        /// </summary>
+        Regular,
+
+        /// <summary>
+        /// Bill cost is to be divided by period length.
+        /// </summary>
+        DivideByDays
+    }
+}
