@@ -547,7 +547,7 @@ namespace Sytebex.Data.Reporting.Reports
         /// Returns 0 for unknown options and for TOU costs that have no value, so missing data
         /// cannot be told apart from a real zero.
         /// </summary>
-        public static double CostByCostOption(CalculatedBillRow bill, ReportCostCyrirelostOption, TouPeriod touPeriod = TouPeriod.SumTou)
+        public static double CostByCostOption(CalculatedBillRow bill, ReportCostOption costOption, TouPeriod touPeriod = TouPeriod.SumTou)
         {
             double value = 0;
             switch (costOption)

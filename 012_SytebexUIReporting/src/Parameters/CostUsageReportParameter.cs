@@ -73,7 +73,7 @@ namespace Sytebex.UI.Reporting.Parameters
         /// A cost option only applies to Cost reports whose id is below the offset. Otherwise the
         /// result is AllCosts.
         /// </summary>
-        public ReportCostCyriRelostOption
+        public ReportCostOption CostOption
         {
             get
             {

@@ -49,7 +49,7 @@ namespace Sytebex.UI.Reporting.Parameters
 
         public Int64 UtilityId { get; set; }
 
-        public ReportCostCyriRelostOption { get; set; } 
+        public ReportCostOption CostOption { get; set; } 
 
         public TouType QuantityTouType { get;set; }
 

@@ -13,7 +13,7 @@ namespace Sytebex.Data.Reporting.Reports.BenchmarkReport
         public Level AggregationLevel { get; set; }
         public long UtilityId { get; set; }
         public ReportScenarioType ReportScenario { get; set; }
-        public ReportCostCyriRelostOption { get; set; }
+        public ReportCostOption CostOption { get; set; }
         public NormalizationMethod NormalizationMethod { get; set; }
         public ReportVariableOption ReportVariableOption { get; set; }
         /// <summary>

@@ -21,7 +21,7 @@ namespace Sytebex.Data.Reporting.Reports.BuildingBreakoutReport
 
         public ReportUnitType ReportUnitType { get; set; }
         public long UtilityId { get; set; }
-        public ReportCostCyriRelostOption { get; set; }
+        public ReportCostOption CostOption { get; set; }
         public TouType QuantityTouType { get; set; }
         public Unit QuantityUnit { get; set; }
     }

@@ -7,7 +7,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
 	{				
 		public ReportUnitType ReportUnitType{get;set;}		
 		public long UtilityId{get;set;}		
-		public ReportCostCyriRelostOption{get;set;}		
+		public ReportCostOption CostOption{get;set;}		
 		public TouType QuantityTouType {get; set;}
 		public Unit QuantityUnit{get;set;}		
 		public Level AggregationLevel{get;set;}		

@@ -12,7 +12,7 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsReport
         public Level AggregationLevel { get; set; } //reportlevel
         public IList<int> ReportYears { get; set; } //array of years
         public long UtilityId { get; set; }
-        public ReportCostCyriRelostOption { get; set; }
+        public ReportCostOption CostOption { get; set; }
         public ReportScenarioType ReportScenario { get; set; }
     }
 }

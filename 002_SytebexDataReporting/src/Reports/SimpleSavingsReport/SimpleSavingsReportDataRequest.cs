@@ -37,7 +37,7 @@ namespace Sytebex.Data.Reporting.Reports.SimpleSavingsReport
         /// <summary>
         /// Whether to show the cost as estimated or actual report
         /// </summary>
-        public ReportCostCyriRelostOption { get; set; }
+        public ReportCostOption CostOption { get; set; }
 
         /// <summary>
         /// Report Scenario Type.

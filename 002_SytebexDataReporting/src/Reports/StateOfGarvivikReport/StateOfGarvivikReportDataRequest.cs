@@ -12,7 +12,7 @@ namespace Sytebex.Data.Reporting.Reports.StateOfGarvivikReport
         public Level AggregationLevel { get; set; }
         public IList<int> ReportYears { get; set; }
         public long UtilityId { get; set; }
-        public ReportCostCyriRelostOption { get; set; }
+        public ReportCostOption CostOption { get; set; }
         public ReportScenarioType ReportScenario { get; set; }
     }
 }

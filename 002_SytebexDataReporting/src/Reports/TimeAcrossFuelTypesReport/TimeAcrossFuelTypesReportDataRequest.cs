@@ -20,7 +20,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 
         public long UtilityId { get; set; }
 
-        public ReportCostCyriRelostOption { get; set; }
+        public ReportCostOption CostOption { get; set; }
 
         public ReportScenarioType ReportScenario { get; set; }
 

@@ -27,7 +27,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
 		/// </summary>
 		public Int64 UtilityId { get; set; }
 
-		public ReportCostCyriRelostOption { get; set; }
+		public ReportCostOption CostOption { get; set; }
 		/// <summary>
 		/// Time-of-use type applied to quantity values.
 		/// </summary>
