@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Sytebex.Data.Math
+namespace Sytebex.Data.Extensions
 {
     public static class Permutations
     {

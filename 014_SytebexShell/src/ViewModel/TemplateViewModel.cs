@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Sytebex.Data.Helpers;
-using Sytebex.Data.Math;
+using Sytebex.Data.Extensions;
 using Sytebex.Data.Model;
 using Sytebex.ImportExport;
 using Sytebex.ImportExport.Import;
