@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Sytebex.Data.Model.Results;
 
 namespace Sytebex.Data.Model
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CyriRel.UI.Infrastructure;
 
 namespace Sytebex.Data.Model
 {

@@ -1,5 +1,4 @@
 using System;
-using CyriRel.UI.Infrastructure;
 
 namespace Sytebex.Data.Model
 {

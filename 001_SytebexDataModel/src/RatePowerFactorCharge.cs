@@ -1,4 +1,3 @@
-using CyriRel.UI.Infrastructure;
 
 namespace Sytebex.Data.Model
 {

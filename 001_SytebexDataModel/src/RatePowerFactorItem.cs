@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using CyriRel.UI.Infrastructure;
 
 namespace Sytebex.Data.Model
 {

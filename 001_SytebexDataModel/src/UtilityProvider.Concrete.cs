@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
-using CyriRel.UI.Infrastructure;
 
 namespace Sytebex.Data.Model
 {

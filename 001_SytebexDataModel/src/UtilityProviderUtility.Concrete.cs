@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using CyriRel.UI.Infrastructure;
 
 namespace Sytebex.Data.Model
 {
