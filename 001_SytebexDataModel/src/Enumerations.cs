@@ -340,26 +340,26 @@ namespace Sytebex.Data.Model
     public enum TouPeriod
     {
         [Display( ResourceType = typeof( Resources ), Name = "TouPeriod_OnPk" )]
-        OnPk = 1,
+        OnPeak = 1,
 
         [Display( ResourceType = typeof( Resources ), Name = "TouPeriod_OffPk" )]
-        OffPk = 2,
+        OffPeak = 2,
 
         [Display( ResourceType = typeof( Resources ), Name = "TouPeriod_PartPk" )]
-        PartPk = 3,
+        PartPeak = 3,
 
         [Display( ResourceType = typeof( Resources ), Name = "TouPeriod_SupOffPk" )]
-        SupOffPk = 4,
+        SuperOffPeak = 4,
 
         [Display( ResourceType = typeof( Resources ), Name = "TouPeriod_SupOnPk" )]
-        SupOnPk = 5,
+        SuperOnPeak = 5,
 
         /// <summary>
-        /// SumTou comes after the separate periods, so a loop over the separate periods must leave
+        /// SumMax comes after the separate periods, so a loop over the separate periods must leave
         /// it out or it is counted twice.
         /// </summary>
         [Display( ResourceType = typeof( Resources ), Name = "TouPeriod_SumTou" )]
-        SumTou = 6,
+        SumMax = 6,
     }
 
     /// <summary>
