@@ -15,9 +15,9 @@ namespace Sytebex.BusinessLogic
     {
         private readonly Meter meter;
         private readonly List<WeatherDay> weather;
-        private readonly List<Tuning> preRetrofitTunings;
-        private readonly List<Tuning> year1Tunings;
-        private readonly List<Tuning> postRetrofitTunings;
+        private readonly List<Sytebex.Data.Model.Tuning> preRetrofitTunings;
+        private readonly List<Sytebex.Data.Model.Tuning> year1Tunings;
+        private readonly List<Sytebex.Data.Model.Tuning> postRetrofitTunings;
         private readonly List<Modification> preRetrofitMods;
         private readonly List<Modification> year1Mods;
         private readonly List<Modification> postRetrofitMods;
@@ -30,7 +30,7 @@ namespace Sytebex.BusinessLogic
         private IList<MeterMonthlyMaximum> manualMonthlyMaximums;
 
         public ScenarioCalculator(Meter _meter, RateSettings _rateSettings,
-            List<RateGroup> _rateGroups, List<WeatherDay> _weather, List<Tuning> _tunings,
+            List<RateGroup> _rateGroups, List<WeatherDay> _weather, List<Sytebex.Data.Model.Tuning> _tunings,
             List<Modification> _modifications, List<Measure> _measures, IDictionary<TouType, MeterTouType> _meterTouTypes,
             IList<MeterMonthlyMinimum> _manualMonthlyMinimums,
             IList<MeterMonthlyMaximum> _manualMonthlyMaximums)

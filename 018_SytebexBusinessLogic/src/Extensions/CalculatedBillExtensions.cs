@@ -3,8 +3,6 @@ using System.Linq;
 using Sytebex.Data.Model;
 using Sytebex.BusinessLogic.Globals;
 using Sytebex.BusinessLogic.Helpers;
-using Sytebex.BusinessLogic.Model;
-using Sytebex.Data.Repository;
 
 namespace Sytebex.BusinessLogic.Extensions
 {

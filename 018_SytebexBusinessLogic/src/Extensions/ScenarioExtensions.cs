@@ -11,7 +11,7 @@ namespace Sytebex.BusinessLogic.Extensions
         /// Copies a bill onto the given scenario. Dates, costs and rates come from source, but
         /// ScenarioType and Meter come from the target scenario, not from the source bill.
         /// </summary>
-        public static CalculatedBill NewCalculatedBill(this Scenario scenario, CalculatedBill source)
+        public static CalculatedBill NewCalculatedBill(this Sytebex.Data.Model.Scenario scenario, CalculatedBill source)
         {
             var calculatedBill = new CalculatedBill
             {
@@ -50,7 +50,7 @@ namespace Sytebex.BusinessLogic.Extensions
         /// Builds an empty normalized bill shaped like source, with one item per TOU key. Only the
         /// keys and MeterTouType are taken from source; no costs or amounts are copied.
         /// </summary>
-        public static NormalizedBill NewNormalizedBill(this Scenario scenario, NormalizationMethod normalizationMethod, PeriodMonth periodMonth, CalculatedBill source)
+        public static NormalizedBill NewNormalizedBill(this Sytebex.Data.Model.Scenario scenario, NormalizationMethod normalizationMethod, PeriodMonth periodMonth, CalculatedBill source)
         {
             var normalizedBill = new NormalizedBill
             {
