@@ -11,6 +11,7 @@ namespace MetrixCom
     public enum MetrixUnits
     {
         IP,
-        SI
+        SI,
+        English = IP
     }
 }

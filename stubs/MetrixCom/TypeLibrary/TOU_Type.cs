@@ -14,6 +14,8 @@ namespace MetrixCom
         Demand = 2,
         Supply = 3,
         PF = 4,
-        BilledDemand = 5
+        BilledDemand = 5,
+        Negotiate = 6,
+        Monthly = 7
     }
 }
