@@ -1,0 +1,853 @@
+// Stand-in for DevExpress XtraEditors: editors built on Windows Forms controls that keep EditValue and Text in step and raise the value events.
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    public enum ImageLocation { Default, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
+    public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
+    public enum LabelLineOrientation { Default, Horizontal, Vertical }
+    public enum LineLocation { Default, Top, Bottom, Left, Right, Center }
+    public enum FindMode { Default, Always, FindClick }
+    public enum FormBorderEffect { Default, None, Shadow, Glow }
+
+    /// <summary>An editor whose settings changed (read-only state, caption, list) and must show them again.</summary>
+    internal interface IEditorOwner
+    {
+        void RefreshDisplayText();
+    }
+
+    /// <summary>Base of the editors: holds EditValue and raises EditValueChanging (which may cancel) and EditValueChanged.</summary>
+    public class BaseEdit : Control, ISupportInitialize, IEditorOwner
+    {
+        readonly RepositoryItem properties;
+        object editValue;
+
+        public BaseEdit()
+        {
+            properties = CreateRepositoryItem();
+            properties.OwnerEdit = this;
+        }
+
+        internal virtual RepositoryItem CreateRepositoryItem() { return new RepositoryItem(); }
+        public RepositoryItem Properties { get { return properties; } }
+        public virtual string EditorTypeName { get { return properties.EditorTypeName; } }
+
+        public virtual object EditValue
+        {
+            get { return editValue; }
+            set { SetEditValue(value, true); }
+        }
+        public object OldEditValue { get; private set; }
+        public bool IsModified { get; set; }
+        public bool ReadOnly { get { return properties.ReadOnly; } set { properties.ReadOnly = value; RefreshDisplayText(); } }
+        public bool EnterMoveNextControl { get; set; }
+        public string ErrorText { get; set; }
+        public BorderStyles BorderStyle { get; set; }
+        public UserLookAndFeel LookAndFeel { get { return properties.LookAndFeel; } }
+        public ToolTipController ToolTipController { get; set; }
+        public string ToolTip { get; set; }
+        public SuperToolTip SuperTip { get; set; }
+        public bool IsEditorActive { get { return Focused || ContainsFocus; } }
+        public virtual bool IsPopupOpen { get { return false; } }
+
+        public event EventHandler EditValueChanged { add { properties.EditValueChanged += value; } remove { properties.EditValueChanged -= value; } }
+        public event ChangingEventHandler EditValueChanging { add { properties.EditValueChanging += value; } remove { properties.EditValueChanging -= value; } }
+        public event CustomDisplayTextEventHandler CustomDisplayText { add { properties.CustomDisplayText += value; } remove { properties.CustomDisplayText -= value; } }
+        public event ConvertEditValueEventHandler FormatEditValue { add { properties.FormatEditValue += value; } remove { properties.FormatEditValue -= value; } }
+        public event ConvertEditValueEventHandler ParseEditValue { add { properties.ParseEditValue += value; } remove { properties.ParseEditValue -= value; } }
+        public event EventHandler Modified;
+
+        /// <summary>Sets the value: EditValueChanging may cancel it or replace it; then EditValueChanged. The shown text follows unless the value came from typing.</summary>
+        internal bool SetEditValue(object value, bool refreshText)
+        {
+            if (ValueEquals(editValue, value)) return true;
+            var changing = new ChangingEventArgs(editValue, value);
+            properties.RaiseEditValueChanging(this, changing);
+            if (changing.Cancel)
+            {
+                RefreshDisplayText();
+                return false;
+            }
+            OldEditValue = editValue;
+            editValue = changing.NewValue;
+            IsModified = true;
+            if (refreshText) RefreshDisplayText();
+            OnEditValueChanged();
+            return true;
+        }
+
+        protected virtual void OnEditValueChanged()
+        {
+            properties.RaiseEditValueChanged(this);
+            Modified?.Invoke(this, EventArgs.Empty);
+        }
+
+        internal static bool ValueEquals(object a, object b)
+        {
+            if (ReferenceEquals(a, b)) return true;
+            if (a == null || b == null) return false;
+            return a.GetType() == b.GetType() && Equals(a, b);
+        }
+
+        /// <summary>Shows the text of the current value again.</summary>
+        public virtual void RefreshDisplayText() { Invalidate(); }
+        void IEditorOwner.RefreshDisplayText() { RefreshDisplayText(); }
+
+        public override string Text
+        {
+            get { return properties.GetDisplayText(EditValue); }
+            set { EditValue = value; }
+        }
+
+        public virtual bool DoValidate()
+        {
+            var e = new CancelEventArgs();
+            OnValidating(e);
+            if (e.Cancel) return false;
+            OnValidated(EventArgs.Empty);
+            return true;
+        }
+        public virtual void SelectAll() { }
+        public virtual void Reset() { EditValue = null; }
+        public void SendKey(object message, KeyEventArgs e) { OnKeyDown(e); }
+        public virtual void BeginInit() { properties.BeginInit(); }
+        public virtual void EndInit() { properties.EndInit(); }
+        public void ShowToolTip() { }
+        public void HideToolTip() { }
+    }
+
+    /// <summary>A one-line text editor: an inner TextBox shows the formatted value; typing sets EditValue (a number or date under a mask).</summary>
+    public class TextEdit : BaseEdit
+    {
+        readonly TextBox box;
+        bool updatingBox;
+
+        public TextEdit()
+        {
+            box = CreateBox();
+            box.Dock = DockStyle.Fill;
+            box.TextChanged += (s, e) => OnBoxTextChanged();
+            box.Leave += (s, e) => RefreshDisplayText();
+            box.KeyDown += (s, e) => OnKeyDown(e);
+            box.KeyPress += (s, e) => OnKeyPress(e);
+            box.KeyUp += (s, e) => OnKeyUp(e);
+            box.Click += (s, e) => OnClick(e);
+            box.DoubleClick += (s, e) => OnDoubleClick(e);
+            box.MouseDown += (s, e) => OnMouseDown(e);
+            box.MouseUp += (s, e) => OnMouseUp(e);
+            Controls.Add(box);
+        }
+
+        internal virtual TextBox CreateBox() { return new TextBox(); }
+        internal TextBox Box { get { return box; } }
+        internal override RepositoryItem CreateRepositoryItem() { return new RepositoryItemTextEdit(); }
+        public new RepositoryItemTextEdit Properties { get { return (RepositoryItemTextEdit)base.Properties; } }
+        protected override Size DefaultSize { get { return new Size(100, 20); } }
+
+        public override string Text
+        {
+            get { return box.Text; }
+            set { EditValue = Properties.RaiseParseEditValue(value); }
+        }
+        public int SelectionStart { get { return box.SelectionStart; } set { box.SelectionStart = value; } }
+        public int SelectionLength { get { return box.SelectionLength; } set { box.SelectionLength = value; } }
+        public string SelectedText { get { return box.SelectedText; } set { box.SelectedText = value; } }
+        public override void SelectAll() { box.SelectAll(); }
+        public void Select(int start, int length) { box.Select(start, length); }
+        public void DeselectAll() { box.DeselectAll(); }
+        public bool CanUndo { get { return box.CanUndo; } }
+        public void Undo() { box.Undo(); }
+        public void Copy() { box.Copy(); }
+        public void Paste() { box.Paste(); }
+        public void Cut() { box.Cut(); }
+        public void ScrollToCaret() { box.ScrollToCaret(); }
+
+        public override void RefreshDisplayText()
+        {
+            var text = Properties.GetDisplayText(EditValue);
+            box.ReadOnly = Properties.ReadOnly;
+            box.UseSystemPasswordChar = Properties.UseSystemPasswordChar;
+            if (Properties.PasswordChar != '\0') box.PasswordChar = Properties.PasswordChar;
+            if (Properties.MaxLength > 0) box.MaxLength = Properties.MaxLength;
+            if (box.Text == text) return;
+            updatingBox = true;
+            try { box.Text = text; }
+            finally { updatingBox = false; }
+            OnTextChanged(EventArgs.Empty);
+        }
+
+        void OnBoxTextChanged()
+        {
+            if (updatingBox) return;
+            SetEditValue(Properties.RaiseParseEditValue(ParseBoxText(box.Text)), false);
+            OnTextChanged(EventArgs.Empty);
+        }
+
+        internal virtual object ParseBoxText(string text) { return Properties.ParseText(text); }
+
+        protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); if (box.CanFocus) box.Focus(); }
+    }
+
+    public class ButtonEdit : TextEdit
+    {
+        internal override RepositoryItem CreateRepositoryItem() { return new RepositoryItemButtonEdit(); }
+        public new RepositoryItemButtonEdit Properties { get { return (RepositoryItemButtonEdit)base.Properties; } }
+        public event ButtonPressedEventHandler ButtonClick { add { Properties.ButtonClick += value; } remove { Properties.ButtonClick -= value; } }
+        public event ButtonPressedEventHandler ButtonPressed { add { Properties.ButtonPressed += value; } remove { Properties.ButtonPressed -= value; } }
+        /// <summary>Presses a button of the editor: raises ButtonPressed and ButtonClick.</summary>
+        public void PerformClick(EditorButton button) { Properties.RaiseButtonClick(this, new ButtonPressedEventArgs(button)); }
+    }
+
+    /// <summary>An editor with a drop-down: ShowPopup and ClosePopup raise the pop-up events; closing accepts the value given by CloseUp.</summary>
+    public class PopupBaseEdit : ButtonEdit
+    {
+        bool popupOpen;
+        internal override RepositoryItem CreateRepositoryItem() { return new RepositoryItemPopupBase(); }
+        public new RepositoryItemPopupBase Properties { get { return (RepositoryItemPopupBase)base.Properties; } }
+        public override bool IsPopupOpen { get { return popupOpen; } }
+        public event CloseUpEventHandler CloseUp { add { Properties.CloseUp += value; } remove { Properties.CloseUp -= value; } }
+        public event ClosedEventHandler Closed { add { Properties.Closed += value; } remove { Properties.Closed -= value; } }
+        public event CancelEventHandler QueryPopUp { add { Properties.QueryPopUp += value; } remove { Properties.QueryPopUp -= value; } }
+        public event EventHandler Popup { add { Properties.Popup += value; } remove { Properties.Popup -= value; } }
+        public virtual void ShowPopup()
+        {
+            if (popupOpen || !Properties.RaiseQueryPopUp(this)) return;
+            popupOpen = true;
+            Properties.RaisePopup(this);
+        }
+        public virtual void ClosePopup() { ClosePopup(PopupCloseMode.Normal, true); }
+        public virtual void CancelPopup() { ClosePopup(PopupCloseMode.Cancel, false); }
+        internal void ClosePopup(PopupCloseMode mode, bool accept)
+        {
+            if (!popupOpen) return;
+            popupOpen = false;
+            var e = new CloseUpEventArgs(GetPopupResultValue(), accept, mode);
+            Properties.RaiseCloseUp(this, e);
+            if (e.AcceptValue) EditValue = e.Value;
+            Properties.RaiseClosed(this, new ClosedEventArgs(mode));
+        }
+        internal virtual object GetPopupResultValue() { return EditValue; }
+    }
+
+    /// <summary>A text editor with a list of items; EditValue is the chosen item.</summary>
+    public class ComboBoxEdit : PopupBaseEdit
+    {
+        int lastIndex = -1;
+        internal override RepositoryItem CreateRepositoryItem() { return new RepositoryItemComboBox(); }
+        public new RepositoryItemComboBox Properties { get { return (RepositoryItemComboBox)base.Properties; } }
+        public int SelectedIndex
+        {
+            get { return Properties.Items.IndexOf(EditValue); }
+            set { EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value] : null; }
+        }
+        public object SelectedItem { get { return SelectedIndex < 0 ? null : EditValue; } set { EditValue = value; } }
+        public event EventHandler SelectedIndexChanged { add { Properties.SelectedIndexChanged += value; } remove { Properties.SelectedIndexChanged -= value; } }
+        public event EventHandler SelectedValueChanged { add { Properties.SelectedValueChanged += value; } remove { Properties.SelectedValueChanged -= value; } }
+        protected override void OnEditValueChanged()
+        {
+            base.OnEditValueChanged();
+            var index = SelectedIndex;
+            if (index != lastIndex) { lastIndex = index; Properties.RaiseSelectedIndexChanged(this); }
+        }
+        /// <summary>Typed text that names an item chooses that item.</summary>
+        internal override object ParseBoxText(string text)
+        {
+            foreach (var item in Properties.Items) if (item != null && item.ToString() == text) return item;
+            return base.ParseBoxText(text);
+        }
+    }
+
+    public class ImageComboBoxEdit : ComboBoxEdit
+    {
+        internal override RepositoryItem CreateRepositoryItem() { return new RepositoryItemImageComboBox(); }
+        public new RepositoryItemImageComboBox Properties { get { return (RepositoryItemImageComboBox)base.Properties; } }
+    }
+
+    public class FontEdit : ComboBoxEdit
+    {
+        internal override RepositoryItem CreateRepositoryItem() { return new RepositoryItemFontEdit(); }
+        public new RepositoryItemFontEdit Properties { get { return (RepositoryItemFontEdit)base.Properties; } }
+    }
+
+    public class ColorEdit : PopupBaseEdit
+    {
+        internal override RepositoryItem CreateRepositoryItem() { return new RepositoryItemColorEdit(); }
+        public new RepositoryItemColorEdit Properties { get { return (RepositoryItemColorEdit)base.Properties; } }
+        public Color Color
+        {
+            get { return EditValue is Color color ? color : EditValue is int argb ? Color.FromArgb(argb) : Color.Empty; }
+            set { EditValue = Properties.StoreColorAsInteger ? (object)value.ToArgb() : value; }
+        }
+    }
+
+    /// <summary>A look-up: EditValue is the value member of a row of Properties.DataSource; the text is that row's display member.</summary>
+    public class LookUpEditBase : PopupBaseEdit
+    {
+        internal override RepositoryItem CreateRepositoryItem() { return new RepositoryItemLookUpEdit(); }
+        public new RepositoryItemLookUpEdit Properties { get { return (RepositoryItemLookUpEdit)base.Properties; } }
+        public event ProcessNewValueEventHandler ProcessNewValue { add { Properties.ProcessNewValue += value; } remove { Properties.ProcessNewValue -= value; } }
+        internal override object ParseBoxText(string text)
+        {
+            var key = Properties.GetKeyValueByDisplayText(text);
+            if (key != null || string.IsNullOrEmpty(text)) return key;
+            return Properties.RaiseProcessNewValue(this, new ProcessNewValueEventArgs(text)) ? Properties.GetKeyValueByDisplayText(text) : EditValue;
+        }
+    }
+
+    public class LookUpEdit : LookUpEditBase
+    {
+        /// <summary>Index of the chosen row in the list; setting it chooses that row's value.</summary>
+        public int ItemIndex
+        {
+            get
+            {
+                var list = Properties.List;
+                if (list == null || EditValue == null) return -1;
+                for (var i = 0; i < list.Count; i++) if (RepositoryItemLookUpEdit.KeyEquals(Properties.ValueOf(list[i]), EditValue)) return i;
+                return -1;
+            }
+            set
+            {
+                var list = Properties.List;
+                EditValue = list != null && value >= 0 && value < list.Count ? Properties.ValueOf(list[value]) : null;
+            }
+        }
+        public object GetSelectedDataRow() { return Properties.GetDataSourceRowByKeyValue(EditValue); }
+        public object GetColumnValue(string fieldName) { var row = GetSelectedDataRow(); return row == null ? null : DevExpress.Data.BoundData.GetValue(row, fieldName); }
+        public string GetDisplayText() { return Text; }
+    }
+
+    public class GridLookUpEdit : LookUpEdit { }
+
+    /// <summary>A date editor: EditValue is a DateTime (or null).</summary>
+    public class DateEdit : PopupBaseEdit
+    {
+        internal override RepositoryItem CreateRepositoryItem() { return new RepositoryItemDateEdit(); }
+        public new RepositoryItemDateEdit Properties { get { return (RepositoryItemDateEdit)base.Properties; } }
+        public DateTime DateTime
+        {
+            get { return EditValue is DateTime date ? date : DateTime.MinValue; }
+            set { EditValue = value; }
+        }
+        public DateTime DateTimeOffset { get { return DateTime; } }
+    }
+
+    public class TimeEdit : ButtonEdit
+    {
+        internal override RepositoryItem CreateRepositoryItem() { return new RepositoryItemTimeEdit(); }
+        public new RepositoryItemTimeEdit Properties { get { return (RepositoryItemTimeEdit)base.Properties; } }
+        public DateTime Time { get { return EditValue is DateTime time ? time : DateTime.MinValue; } set { EditValue = value; } }
+    }
+
+    /// <summary>A number editor: EditValue and Value are a decimal kept within MinValue and MaxValue.</summary>
+    public class SpinEdit : ButtonEdit
+    {
+        public SpinEdit() { SetEditValue(0m, true); }
+        internal override RepositoryItem CreateRepositoryItem() { return new RepositoryItemSpinEdit(); }
+        public new RepositoryItemSpinEdit Properties { get { return (RepositoryItemSpinEdit)base.Properties; } }
+        public decimal Value
+        {
+            get { return EditValue == null || EditValue == DBNull.Value ? 0m : Convert.ToDecimal(EditValue, CultureInfo.CurrentCulture); }
+            set { EditValue = Properties.Limit(value); }
+        }
+        public event SpinEventHandler Spin { add { Properties.Spin += value; } remove { Properties.Spin -= value; } }
+        public void SpinUp() { if (!Properties.RaiseSpin(this, new SpinEventArgs(true))) Value += Properties.Increment; }
+        public void SpinDown() { if (!Properties.RaiseSpin(this, new SpinEventArgs(false))) Value -= Properties.Increment; }
+    }
+
+    public class CalcEdit : PopupBaseEdit
+    {
+        internal override RepositoryItem CreateRepositoryItem() { return new RepositoryItemCalcEdit(); }
+        public new RepositoryItemCalcEdit Properties { get { return (RepositoryItemCalcEdit)base.Properties; } }
+        public decimal Value { get { return EditValue == null ? 0m : Convert.ToDecimal(EditValue, CultureInfo.CurrentCulture); } set { EditValue = value; } }
+    }
+
+    /// <summary>A multi-line text editor.</summary>
+    public class MemoEdit : TextEdit
+    {
+        internal override TextBox CreateBox() { return new TextBox { Multiline = true, AcceptsReturn = true, ScrollBars = ScrollBars.Vertical }; }
+        internal override RepositoryItem CreateRepositoryItem() { return new RepositoryItemMemoEdit(); }
+        public new RepositoryItemMemoEdit Properties { get { return (RepositoryItemMemoEdit)base.Properties; } }
+        public string[] Lines { get { return Box.Lines; } set { Text = string.Join(Environment.NewLine, value ?? new string[0]); } }
+        protected override Size DefaultSize { get { return new Size(100, 96); } }
+    }
+
+    public class MemoExEdit : PopupBaseEdit
+    {
+        internal override RepositoryItem CreateRepositoryItem() { return new RepositoryItemMemoExEdit(); }
+        public new RepositoryItemMemoExEdit Properties { get { return (RepositoryItemMemoExEdit)base.Properties; } }
+    }
+
+    public class HyperLinkEdit : ButtonEdit
+    {
+        internal override RepositoryItem CreateRepositoryItem() { return new RepositoryItemHyperLinkEdit(); }
+        public new RepositoryItemHyperLinkEdit Properties { get { return (RepositoryItemHyperLinkEdit)base.Properties; } }
+        public event OpenLinkEventHandler OpenLink { add { Properties.OpenLink += value; } remove { Properties.OpenLink -= value; } }
+        /// <summary>Raises OpenLink; when no handler marks it handled, the link is started as a process.</summary>
+        public void ShowBrowser()
+        {
+            var e = new OpenLinkEventArgs(EditValue);
+            if (!Properties.RaiseOpenLink(this, e) && e.EditValue != null) System.Diagnostics.Process.Start(Convert.ToString(e.EditValue));
+        }
+    }
+
+    /// <summary>A drop-down editor whose pop-up is a PopupContainerControl; closing asks QueryResultValue for the value.</summary>
+    public class PopupContainerEdit : PopupBaseEdit
+    {
+        internal override RepositoryItem CreateRepositoryItem() { return new RepositoryItemPopupContainerEdit(); }
+        public new RepositoryItemPopupContainerEdit Properties { get { return (RepositoryItemPopupContainerEdit)base.Properties; } }
+        public event QueryResultValueEventHandler QueryResultValue { add { Properties.QueryResultValue += value; } remove { Properties.QueryResultValue -= value; } }
+        public event QueryDisplayTextEventHandler QueryDisplayText { add { Properties.QueryDisplayText += value; } remove { Properties.QueryDisplayText -= value; } }
+        public override void ShowPopup()
+        {
+            if (Properties.PopupControl != null) Properties.PopupControl.OwnerEdit = this;
+            base.ShowPopup();
+        }
+        internal override object GetPopupResultValue() { return Properties.RaiseQueryResultValue(this, EditValue); }
+    }
+
+    /// <summary>The panel shown as the pop-up of a PopupContainerEdit.</summary>
+    public class PopupContainerControl : PanelControl
+    {
+        public PopupContainerControl() { Visible = false; }
+        public PopupContainerEdit OwnerEdit { get; internal set; }
+    }
+
+    /// <summary>A check box whose EditValue is Properties.ValueChecked or ValueUnchecked; a click raises EditValueChanging, which may cancel it.</summary>
+    public class CheckEdit : CheckBox, ISupportInitialize, IEditorOwner
+    {
+        readonly RepositoryItemCheckEdit properties;
+        bool settingState;
+
+        public CheckEdit()
+        {
+            properties = CreateProperties();
+            properties.OwnerEdit = this;
+            AutoCheck = false;
+        }
+        internal virtual RepositoryItemCheckEdit CreateProperties() { return new RepositoryItemCheckEdit(); }
+        public RepositoryItemCheckEdit Properties { get { return properties; } }
+        public object EditValue
+        {
+            get { return properties.ValueOf(CheckState); }
+            set { ChangeState(properties.StateOf(value)); }
+        }
+        public object OldEditValue { get; private set; }
+        public bool IsModified { get; set; }
+        public bool ReadOnly { get { return properties.ReadOnly; } set { properties.ReadOnly = value; } }
+        public bool EnterMoveNextControl { get; set; }
+        public string ErrorText { get; set; }
+        public BorderStyles BorderStyle { get; set; }
+        public UserLookAndFeel LookAndFeel { get { return properties.LookAndFeel; } }
+        public ToolTipController ToolTipController { get; set; }
+        public string ToolTip { get; set; }
+        public event EventHandler EditValueChanged { add { properties.EditValueChanged += value; } remove { properties.EditValueChanged -= value; } }
+        public event ChangingEventHandler EditValueChanging { add { properties.EditValueChanging += value; } remove { properties.EditValueChanging -= value; } }
+        public event EventHandler Modified;
+
+        public override string Text { get { return properties.Caption ?? base.Text; } set { properties.Caption = value; base.Text = value; } }
+
+        /// <summary>Turns the check on or off, as a click does.</summary>
+        public void Toggle()
+        {
+            var next = CheckState == CheckState.Checked ? CheckState.Unchecked : properties.AllowGrayed && CheckState == CheckState.Unchecked ? CheckState.Indeterminate : CheckState.Checked;
+            ChangeState(next);
+        }
+
+        bool ChangeState(CheckState state)
+        {
+            if (state == CheckState) return true;
+            var changing = new ChangingEventArgs(properties.ValueOf(CheckState), properties.ValueOf(state));
+            properties.RaiseEditValueChanging(this, changing);
+            if (changing.Cancel) return false;
+            settingState = true;
+            try { CheckState = properties.StateOf(changing.NewValue); }
+            finally { settingState = false; }
+            return true;
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            if (!properties.ReadOnly) Toggle();
+            base.OnClick(e);
+        }
+
+        protected override void OnCheckStateChanged(EventArgs e)
+        {
+            if (!settingState)
+            {
+                var changing = new ChangingEventArgs(OldEditValue, EditValue);
+                properties.RaiseEditValueChanging(this, changing);
+            }
+            OldEditValue = EditValue;
+            IsModified = true;
+            base.OnCheckStateChanged(e);
+            properties.RaiseCheckedChanged(this);
+            properties.RaiseEditValueChanged(this);
+            Modified?.Invoke(this, EventArgs.Empty);
+        }
+
+        void IEditorOwner.RefreshDisplayText() { if (properties.Caption != null && base.Text != properties.Caption) base.Text = properties.Caption; }
+        public virtual bool DoValidate() { var e = new CancelEventArgs(); OnValidating(e); if (e.Cancel) return false; OnValidated(EventArgs.Empty); return true; }
+        public void BeginInit() { properties.BeginInit(); }
+        public void EndInit() { properties.EndInit(); ((IEditorOwner)this).RefreshDisplayText(); }
+    }
+
+    /// <summary>An on/off switch: IsOn and EditValue follow the check state and Toggled is raised when it changes.</summary>
+    public class ToggleSwitch : CheckEdit
+    {
+        internal override RepositoryItemCheckEdit CreateProperties() { return new RepositoryItemCheckEdit(); }
+        public bool IsOn { get { return Checked; } set { Checked = value; } }
+        public event EventHandler Toggled;
+        protected override void OnCheckStateChanged(EventArgs e) { base.OnCheckStateChanged(e); Toggled?.Invoke(this, EventArgs.Empty); }
+    }
+
+    /// <summary>A group of radio buttons, one for each item of Properties.Items; EditValue is the value of the chosen item.</summary>
+    public class RadioGroup : BaseEdit
+    {
+        int lastIndex = -1;
+        bool building;
+
+        public RadioGroup()
+        {
+            Properties.Items.CollectionChanged += (s, e) => BuildButtons();
+        }
+        internal override RepositoryItem CreateRepositoryItem() { return new RepositoryItemRadioGroup(); }
+        public new RepositoryItemRadioGroup Properties { get { return (RepositoryItemRadioGroup)base.Properties; } }
+        protected override Size DefaultSize { get { return new Size(100, 96); } }
+        public int SelectedIndex
+        {
+            get { return Properties.Items.GetItemIndexByValue(EditValue); }
+            set { EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value].Value : null; }
+        }
+        public event EventHandler SelectedIndexChanged { add { Properties.SelectedIndexChanged += value; } remove { Properties.SelectedIndexChanged -= value; } }
+
+        protected override void OnEditValueChanged()
+        {
+            base.OnEditValueChanged();
+            var index = SelectedIndex;
+            if (index != lastIndex) { lastIndex = index; Properties.RaiseSelectedIndexChanged(this); }
+        }
+
+        public override void RefreshDisplayText()
+        {
+            building = true;
+            try
+            {
+                var index = SelectedIndex;
+                for (var i = 0; i < Controls.Count; i++)
+                    if (Controls[i] is RadioButton button) { button.Checked = (int)button.Tag == index; button.Enabled = !Properties.ReadOnly && Properties.Items[(int)button.Tag].Enabled; }
+            }
+            finally { building = false; }
+        }
+
+        void BuildButtons()
+        {
+            SuspendLayout();
+            Controls.Clear();
+            var columns = Properties.Columns > 0 ? Properties.Columns : 1;
+            var rows = (Properties.Items.Count + columns - 1) / Math.Max(columns, 1);
+            for (var i = 0; i < Properties.Items.Count; i++)
+            {
+                var index = i;
+                var button = new RadioButton { Text = Properties.Items[i].Description, Tag = i, AutoSize = true, Location = new Point(4 + (i % columns) * Math.Max(Width / columns, 1), 2 + (i / columns) * 22) };
+                button.CheckedChanged += (s, e) => { if (!building && ((RadioButton)s).Checked) SelectedIndex = index; };
+                Controls.Add(button);
+            }
+            ResumeLayout();
+            RefreshDisplayText();
+        }
+
+        public override void EndInit() { base.EndInit(); BuildButtons(); }
+    }
+
+    /// <summary>Shows an image; EditValue is the Image or its bytes.</summary>
+    public class PictureEdit : BaseEdit
+    {
+        readonly PictureBox picture = new PictureBox { Dock = DockStyle.Fill, SizeMode = PictureBoxSizeMode.Zoom };
+        public PictureEdit() { Controls.Add(picture); }
+        internal override RepositoryItem CreateRepositoryItem() { return new RepositoryItemPictureEdit(); }
+        public new RepositoryItemPictureEdit Properties { get { return (RepositoryItemPictureEdit)base.Properties; } }
+        public Image Image
+        {
+            get { return picture.Image; }
+            set { EditValue = value; }
+        }
+        public override void RefreshDisplayText()
+        {
+            if (EditValue is Image image) picture.Image = image;
+            else if (EditValue is byte[] bytes && bytes.Length > 0) picture.Image = Image.FromStream(new MemoryStream(bytes));
+            else picture.Image = null;
+        }
+        public override string Text { get { return string.Empty; } set { } }
+    }
+
+    /// <summary>A progress bar whose Position is kept within Properties.Minimum and Maximum.</summary>
+    public class ProgressBarControl : ProgressBar, ISupportInitialize
+    {
+        public ProgressBarControl() { Properties = new RepositoryItemProgressBar(); }
+        public RepositoryItemProgressBar Properties { get; private set; }
+        public int Position
+        {
+            get { return Value; }
+            set { Minimum = Properties.Minimum; Maximum = Math.Max(Properties.Maximum, Properties.Minimum); Value = Math.Max(Minimum, Math.Min(Maximum, value)); PositionChanged?.Invoke(this, EventArgs.Empty); }
+        }
+        public object EditValue { get { return Position; } set { Position = Convert.ToInt32(value ?? 0, CultureInfo.CurrentCulture); } }
+        public event EventHandler PositionChanged;
+        public new void Increment(int value) { Position += value; }
+        public new void PerformStep() { Position += Properties.Step; }
+        public void Reset() { Position = Properties.Minimum; }
+        public void BeginInit() { }
+        public void EndInit() { Minimum = Properties.Minimum; Maximum = Math.Max(Properties.Maximum, Properties.Minimum); }
+    }
+
+    public class MarqueeProgressBarControl : ProgressBarControl
+    {
+        public MarqueeProgressBarControl() { Style = ProgressBarStyle.Marquee; }
+    }
+
+    /// <summary>A label; its appearance and line settings are kept as plain values.</summary>
+    public class LabelControl : Label
+    {
+        public LabelControl() { AutoSize = true; Appearance = new AppearanceObject(); }
+        public AppearanceObject Appearance { get; private set; }
+        public LabelAutoSizeMode AutoSizeMode
+        {
+            get { return autoSizeMode; }
+            set { autoSizeMode = value; AutoSize = value != LabelAutoSizeMode.None && value != LabelAutoSizeMode.Vertical; }
+        }
+        LabelAutoSizeMode autoSizeMode;
+        public bool LineVisible { get; set; }
+        public LabelLineOrientation LineOrientation { get; set; }
+        public LineLocation LineLocation { get; set; }
+        public DashStyle LineStyle { get; set; }
+        public new BorderStyles BorderStyle { get; set; }
+        public bool AllowHtmlString { get; set; }
+        public bool ShowLineShadow { get; set; }
+        public bool UseMnemonic2 { get; set; }
+        public ImageAlignToText ImageAlignToText { get; set; }
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
+        public ToolTipController ToolTipController { get; set; }
+        public string ToolTip { get; set; }
+    }
+
+    public enum DashStyle { Solid, Dash, Dot, DashDot, DashDotDot, Custom }
+    public enum ImageAlignToText { None, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom, TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight }
+
+    /// <summary>A push button; its appearance and image settings are kept as plain values.</summary>
+    public class SimpleButton : Button
+    {
+        public SimpleButton() { Appearance = new AppearanceObject(); AppearanceHovered = new AppearanceObject(); AppearancePressed = new AppearanceObject(); AppearanceDisabled = new AppearanceObject(); LookAndFeel = new UserLookAndFeel(null); }
+        public AppearanceObject Appearance { get; private set; }
+        public AppearanceObject AppearanceHovered { get; private set; }
+        public AppearanceObject AppearancePressed { get; private set; }
+        public AppearanceObject AppearanceDisabled { get; private set; }
+        public UserLookAndFeel LookAndFeel { get; private set; }
+        public new ImageLocation ImageLocation { get; set; }
+        public DefaultBoolean ShowFocusRectangle { get; set; }
+        public BorderStyles ButtonStyle { get; set; }
+        public bool AllowFocus { get; set; } = true;
+        public bool AllowHtmlDraw { get; set; }
+        public ImageAlignToText ImageToTextAlignment { get; set; }
+        public int ImageToTextIndent { get; set; }
+        public new object ImageList { get; set; }
+        public ToolTipController ToolTipController { get; set; }
+        public string ToolTip { get; set; }
+        public SuperToolTip SuperTip { get; set; }
+    }
+
+    /// <summary>A button that stays pressed: a click toggles Checked and raises CheckedChanged.</summary>
+    public class CheckButton : SimpleButton
+    {
+        bool isChecked;
+        public bool Checked
+        {
+            get { return isChecked; }
+            set { if (isChecked == value) return; isChecked = value; CheckedChanged?.Invoke(this, EventArgs.Empty); }
+        }
+        public int GroupIndex { get; set; } = -1;
+        public bool AllowAllUnchecked { get; set; }
+        public event EventHandler CheckedChanged;
+        protected override void OnClick(EventArgs e) { Checked = !Checked; base.OnClick(e); }
+    }
+
+    /// <summary>A panel; its border and appearance are kept as plain values.</summary>
+    public class PanelControl : Panel, ISupportInitialize
+    {
+        public PanelControl() { Appearance = new AppearanceObject(); LookAndFeel = new UserLookAndFeel(null); }
+        public AppearanceObject Appearance { get; private set; }
+        public UserLookAndFeel LookAndFeel { get; private set; }
+        public new BorderStyles BorderStyle { get; set; }
+        public Image ContentImage { get; set; }
+        public ContentAlignment ContentImageAlignment { get; set; }
+        public bool UseDisabledStatePainter { get; set; } = true;
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
+    /// <summary>A panel with a caption drawn along its top.</summary>
+    public class GroupControl : PanelControl
+    {
+        public GroupControl() { ShowCaption = true; AppearanceCaption = new AppearanceObject(); Padding = new Padding(2, 21, 2, 2); }
+        public bool ShowCaption { get { return showCaption; } set { showCaption = value; Padding = value ? new Padding(2, 21, 2, 2) : new Padding(2); Invalidate(); } }
+        bool showCaption;
+        public Locations CaptionLocation { get; set; }
+        public AppearanceObject AppearanceCaption { get; private set; }
+        public override string Text { get { return base.Text; } set { base.Text = value; Invalidate(); } }
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (ShowCaption && !string.IsNullOrEmpty(Text)) TextRenderer.DrawText(e.Graphics, Text, Font, new Point(4, 3), ForeColor);
+        }
+    }
+
+    /// <summary>A panel that scrolls its children.</summary>
+    public class XtraScrollableControl : ScrollableControl, ISupportInitialize
+    {
+        public XtraScrollableControl() { AutoScroll = true; Appearance = new AppearanceObject(); LookAndFeel = new UserLookAndFeel(null); }
+        public AppearanceObject Appearance { get; private set; }
+        public UserLookAndFeel LookAndFeel { get; private set; }
+        public bool AlwaysScrollActiveControlIntoView { get; set; } = true;
+        public bool FireScrollEventOnMouseWheel { get; set; }
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
+    public enum SplitFixedPanel { None, Panel1, Panel2 }
+    public enum SplitPanelVisibility { Both, Panel1, Panel2 }
+
+    /// <summary>Two panels beside each other (or one above the other) with a splitter between.</summary>
+    public class SplitContainerControl : SplitContainer, ISupportInitialize
+    {
+        public SplitContainerControl() { Appearance = new AppearanceObject(); LookAndFeel = new UserLookAndFeel(null); }
+        public AppearanceObject Appearance { get; private set; }
+        public UserLookAndFeel LookAndFeel { get; private set; }
+        /// <summary>True puts the panels side by side.</summary>
+        public bool Horizontal { get { return Orientation == Orientation.Vertical; } set { Orientation = value ? Orientation.Vertical : Orientation.Horizontal; } }
+        public int SplitterPosition
+        {
+            get { return SplitterDistance; }
+            set { try { SplitterDistance = value; } catch (ArgumentException) { } catch (InvalidOperationException) { } }
+        }
+        public new SplitFixedPanel FixedPanel
+        {
+            get { return (SplitFixedPanel)(int)base.FixedPanel; }
+            set { base.FixedPanel = (FixedPanel)(int)value; }
+        }
+        public SplitPanelVisibility PanelVisibility
+        {
+            get { return Panel1Collapsed ? SplitPanelVisibility.Panel2 : Panel2Collapsed ? SplitPanelVisibility.Panel1 : SplitPanelVisibility.Both; }
+            set { Panel1Collapsed = value == SplitPanelVisibility.Panel2; Panel2Collapsed = value == SplitPanelVisibility.Panel1; }
+        }
+        public bool Collapsed { get { return Panel1Collapsed || Panel2Collapsed; } set { if (CollapsePanel == SplitCollapsePanel.Panel1) Panel1Collapsed = value; else if (CollapsePanel == SplitCollapsePanel.Panel2) Panel2Collapsed = value; } }
+        public SplitCollapsePanel CollapsePanel { get; set; }
+        public bool ShowCaption { get; set; }
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
+    public enum SplitCollapsePanel { None, Panel1, Panel2 }
+
+    public class SplitterControl : Splitter
+    {
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
+    }
+
+    /// <summary>A form; its look-and-feel settings change nothing.</summary>
+    public class XtraForm : Form
+    {
+        public XtraForm() { Appearance = new AppearanceObject(); LookAndFeel = new UserLookAndFeel(null); }
+        public AppearanceObject Appearance { get; private set; }
+        public UserLookAndFeel LookAndFeel { get; private set; }
+        public FormBorderEffect FormBorderEffect { get; set; }
+        public bool AllowFormSkin { get; set; } = true;
+        public DefaultBoolean ShowMdiChildCaptionInParentTitle { get; set; }
+        public bool CloseBox { get; set; } = true;
+    }
+
+    /// <summary>A user control; its look-and-feel settings change nothing.</summary>
+    public class XtraUserControl : UserControl
+    {
+        public XtraUserControl() { Appearance = new AppearanceObject(); LookAndFeel = new UserLookAndFeel(null); }
+        public AppearanceObject Appearance { get; private set; }
+        public UserLookAndFeel LookAndFeel { get; private set; }
+    }
+
+    /// <summary>Message boxes, shown as Windows Forms message boxes.</summary>
+    public static class XtraMessageBox
+    {
+        public static bool SmartTextWrap { get; set; }
+        public static bool AllowHtmlText { get; set; }
+        public static DialogResult Show(string text) { return MessageBox.Show(text); }
+        public static DialogResult Show(string text, string caption) { return MessageBox.Show(text, caption); }
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) { return MessageBox.Show(text, caption, buttons); }
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) { return MessageBox.Show(text, caption, buttons, icon); }
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton) { return MessageBox.Show(text, caption, buttons, icon, defaultButton); }
+        public static DialogResult Show(IWin32Window owner, string text) { return MessageBox.Show(owner, text); }
+        public static DialogResult Show(IWin32Window owner, string text, string caption) { return MessageBox.Show(owner, text, caption); }
+        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons) { return MessageBox.Show(owner, text, caption, buttons); }
+        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) { return MessageBox.Show(owner, text, caption, buttons, icon); }
+        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton) { return MessageBox.Show(owner, text, caption, buttons, icon, defaultButton); }
+        public static Icon MessageBoxIconToIcon(MessageBoxIcon icon)
+        {
+            switch (icon)
+            {
+                case MessageBoxIcon.Error: return SystemIcons.Error;
+                case MessageBoxIcon.Warning: return SystemIcons.Warning;
+                case MessageBoxIcon.Question: return SystemIcons.Question;
+                case MessageBoxIcon.Information: return SystemIcons.Information;
+                default: return null;
+            }
+        }
+    }
+
+    /// <summary>A checked list over DataSource: ItemChecking may refuse a change; ItemCheck follows it.</summary>
+    public class CheckedListBoxControl : CheckedListBox
+    {
+        bool settingByCode;
+        public CheckedListBoxControl() { CheckOnClick = true; }
+        public int ItemCount { get { return Items.Count; } }
+        public object GetItem(int index) { return index >= 0 && index < Items.Count ? Items[index] : null; }
+        public object GetItemValue(int index) { var item = GetItem(index); return string.IsNullOrEmpty(ValueMember) ? item : DevExpress.Data.BoundData.GetValue(item, ValueMember); }
+        public string GetItemText(int index) { return GetItemText(GetItem(index)); }
+        public new event DevExpress.XtraEditors.Controls.ItemCheckEventHandler ItemCheck;
+        public event ItemCheckingEventHandler ItemChecking;
+        public new void SetItemChecked(int index, bool value) { SetItemCheckState(index, value ? CheckState.Checked : CheckState.Unchecked); }
+        public new void SetItemCheckState(int index, CheckState state)
+        {
+            if (GetItemCheckState(index) == state) return;
+            var checking = new ItemCheckingEventArgs(index, state, GetItemCheckState(index));
+            ItemChecking?.Invoke(this, checking);
+            if (checking.Cancel) return;
+            settingByCode = true;
+            try { base.SetItemCheckState(index, checking.NewValue); }
+            finally { settingByCode = false; }
+            ItemCheck?.Invoke(this, new DevExpress.XtraEditors.Controls.ItemCheckEventArgs(index, checking.NewValue));
+        }
+        public void CheckAll() { for (var i = 0; i < Items.Count; i++) SetItemChecked(i, true); }
+        public void UnCheckAll() { for (var i = 0; i < Items.Count; i++) SetItemChecked(i, false); }
+        protected override void OnItemCheck(System.Windows.Forms.ItemCheckEventArgs ice)
+        {
+            base.OnItemCheck(ice);
+            if (settingByCode) return;
+            var checking = new ItemCheckingEventArgs(ice.Index, ice.NewValue, ice.CurrentValue);
+            ItemChecking?.Invoke(this, checking);
+            if (checking.Cancel) { ice.NewValue = ice.CurrentValue; return; }
+            ice.NewValue = checking.NewValue;
+            var index = ice.Index;
+            var state = ice.NewValue;
+            if (IsHandleCreated) BeginInvoke((MethodInvoker)(() => ItemCheck?.Invoke(this, new DevExpress.XtraEditors.Controls.ItemCheckEventArgs(index, state))));
+        }
+    }
+}
