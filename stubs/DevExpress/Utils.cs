@@ -241,3 +241,18 @@ namespace DevExpress.Utils
         public static DXMouseEventArgs GetMouseArgs(MouseEventArgs e) { return e as DXMouseEventArgs ?? new DXMouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta); }
     }
 }
+
+namespace DevExpress.Utils.Drawing
+{
+    /// <summary>Drawing helpers around a Graphics.</summary>
+    public class GraphicsCache : IDisposable
+    {
+        public GraphicsCache(System.Drawing.Graphics graphics) { Graphics = graphics; }
+        public GraphicsCache(System.Windows.Forms.PaintEventArgs e) : this(e.Graphics) { }
+        public System.Drawing.Graphics Graphics { get; private set; }
+        public void FillRectangle(System.Drawing.Brush brush, System.Drawing.Rectangle rectangle) { Graphics?.FillRectangle(brush, rectangle); }
+        public void FillRectangle(System.Drawing.Color color, System.Drawing.Rectangle rectangle) { using (var brush = new System.Drawing.SolidBrush(color)) FillRectangle(brush, rectangle); }
+        public System.Drawing.Brush GetSolidBrush(System.Drawing.Color color) { return new System.Drawing.SolidBrush(color); }
+        public void Dispose() { }
+    }
+}
