@@ -725,38 +725,110 @@ namespace DevExpress.XtraEditors
 
     public enum SplitFixedPanel { None, Panel1, Panel2 }
     public enum SplitPanelVisibility { Both, Panel1, Panel2 }
+    public enum SplitCollapsePanel { None, Panel1, Panel2 }
 
-    /// <summary>Two panels beside each other (or one above the other) with a splitter between.</summary>
-    public class SplitContainerControl : SplitContainer, ISupportInitialize
+    /// <summary>A panel of a split container.</summary>
+    public class SplitGroupPanel : PanelControl
     {
-        public SplitContainerControl() { Appearance = new AppearanceObject(); LookAndFeel = new UserLookAndFeel(null); }
-        public AppearanceObject Appearance { get; private set; }
-        public UserLookAndFeel LookAndFeel { get; private set; }
-        /// <summary>True puts the panels side by side.</summary>
-        public bool Horizontal { get { return Orientation == Orientation.Vertical; } set { Orientation = value ? Orientation.Vertical : Orientation.Horizontal; } }
-        public int SplitterPosition
-        {
-            get { return SplitterDistance; }
-            set { try { SplitterDistance = value; } catch (ArgumentException) { } catch (InvalidOperationException) { } }
-        }
-        public new SplitFixedPanel FixedPanel
-        {
-            get { return (SplitFixedPanel)(int)base.FixedPanel; }
-            set { base.FixedPanel = (FixedPanel)(int)value; }
-        }
-        public SplitPanelVisibility PanelVisibility
-        {
-            get { return Panel1Collapsed ? SplitPanelVisibility.Panel2 : Panel2Collapsed ? SplitPanelVisibility.Panel1 : SplitPanelVisibility.Both; }
-            set { Panel1Collapsed = value == SplitPanelVisibility.Panel2; Panel2Collapsed = value == SplitPanelVisibility.Panel1; }
-        }
-        public bool Collapsed { get { return Panel1Collapsed || Panel2Collapsed; } set { if (CollapsePanel == SplitCollapsePanel.Panel1) Panel1Collapsed = value; else if (CollapsePanel == SplitCollapsePanel.Panel2) Panel2Collapsed = value; } }
-        public SplitCollapsePanel CollapsePanel { get; set; }
+        public int MinSize { get; set; }
         public bool ShowCaption { get; set; }
-        public void BeginInit() { }
-        public void EndInit() { }
     }
 
-    public enum SplitCollapsePanel { None, Panel1, Panel2 }
+    /// <summary>
+    /// Two panels side by side (Horizontal) or one above the other, with a splitter between them; the first panel can be
+    /// collapsed, which raises SplitGroupPanelCollapsing and SplitGroupPanelCollapsed.
+    /// </summary>
+    public class SplitContainerControl : PanelControl
+    {
+        readonly Splitter splitter = new Splitter();
+        bool horizontal = true;
+        bool collapsed;
+
+        public SplitContainerControl()
+        {
+            Panel1 = new SplitGroupPanel();
+            Panel2 = new SplitGroupPanel { Dock = DockStyle.Fill };
+            splitter.SplitterMoving += (s, e) => OnSplitterMoving(e);
+            Controls.Add(Panel2);
+            Controls.Add(splitter);
+            Controls.Add(Panel1);
+            Layout();
+        }
+        protected override Size DefaultSize { get { return new Size(400, 200); } }
+        public SplitGroupPanel Panel1 { get; private set; }
+        public SplitGroupPanel Panel2 { get; private set; }
+        /// <summary>True puts the panels side by side.</summary>
+        public bool Horizontal { get { return horizontal; } set { horizontal = value; Layout(); } }
+        public int SplitterPosition
+        {
+            get { return horizontal ? Panel1.Width : Panel1.Height; }
+            set { if (horizontal) Panel1.Width = value; else Panel1.Height = value; }
+        }
+        public SplitFixedPanel FixedPanel { get; set; }
+        public SplitCollapsePanel CollapsePanel { get; set; }
+        public SplitPanelVisibility PanelVisibility
+        {
+            get { return !Panel1.Visible ? SplitPanelVisibility.Panel2 : !Panel2.Visible ? SplitPanelVisibility.Panel1 : SplitPanelVisibility.Both; }
+            set { Panel1.Visible = value != SplitPanelVisibility.Panel2; Panel2.Visible = value != SplitPanelVisibility.Panel1; splitter.Visible = value == SplitPanelVisibility.Both; }
+        }
+        /// <summary>Collapses or restores the CollapsePanel.</summary>
+        public bool Collapsed
+        {
+            get { return collapsed; }
+            set
+            {
+                if (collapsed == value) return;
+                var panel = CollapsePanel == SplitCollapsePanel.Panel2 ? Panel2 : CollapsePanel == SplitCollapsePanel.Panel1 ? Panel1 : null;
+                var e = new SplitGroupPanelCollapsingEventArgs(panel, value);
+                SplitGroupPanelCollapsing?.Invoke(this, e);
+                if (e.Cancel) return;
+                collapsed = value;
+                if (panel != null) { panel.Visible = !value; splitter.Visible = !value; }
+                SplitGroupPanelCollapsed?.Invoke(this, new SplitGroupPanelCollapsedEventArgs(panel, value));
+            }
+        }
+        public bool ShowCaption { get; set; }
+        public event SplitMovingEventHandler SplitterMoving;
+        public event EventHandler SplitterPositionChanged;
+        public event SplitGroupPanelCollapsingEventHandler SplitGroupPanelCollapsing;
+        public event SplitGroupPanelCollapsedEventHandler SplitGroupPanelCollapsed;
+
+        void OnSplitterMoving(SplitterEventArgs e)
+        {
+            var moving = new SplitMovingEventArgs(new Point(e.SplitX, e.SplitY));
+            SplitterMoving?.Invoke(this, moving);
+            if (!moving.Cancel) SplitterPositionChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        new void Layout()
+        {
+            Panel1.Dock = horizontal ? DockStyle.Left : DockStyle.Top;
+            splitter.Dock = horizontal ? DockStyle.Left : DockStyle.Top;
+        }
+    }
+
+    public class SplitMovingEventArgs : CancelEventArgs
+    {
+        public SplitMovingEventArgs(Point currentPoint) { CurrentPoint = currentPoint; }
+        public Point CurrentPoint { get; private set; }
+    }
+    public delegate void SplitMovingEventHandler(object sender, SplitMovingEventArgs e);
+
+    public class SplitGroupPanelCollapsedEventArgs : EventArgs
+    {
+        public SplitGroupPanelCollapsedEventArgs(SplitGroupPanel panel, bool collapsed) { Panel = panel; Collapsed = collapsed; }
+        public SplitGroupPanel Panel { get; private set; }
+        public bool Collapsed { get; private set; }
+    }
+    public delegate void SplitGroupPanelCollapsedEventHandler(object sender, SplitGroupPanelCollapsedEventArgs e);
+
+    public class SplitGroupPanelCollapsingEventArgs : CancelEventArgs
+    {
+        public SplitGroupPanelCollapsingEventArgs(SplitGroupPanel panel, bool collapsed) { Panel = panel; Collapsed = collapsed; }
+        public SplitGroupPanel Panel { get; private set; }
+        public bool Collapsed { get; private set; }
+    }
+    public delegate void SplitGroupPanelCollapsingEventHandler(object sender, SplitGroupPanelCollapsingEventArgs e);
 
     public class SplitterControl : Splitter
     {

@@ -38,7 +38,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool AllowFocused { get; set; }
         public bool AutoHeight { get; set; }
         public bool AllowMouseWheel { get; set; }
-        public bool AllowHtmlDraw { get; set; }
+        public DefaultBoolean AllowHtmlDraw { get; set; }
         public DefaultBoolean UseReadOnlyAppearance { get; set; }
         public BorderStyles BorderStyle { get; set; }
         public string AccessibleName { get; set; }
@@ -132,8 +132,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool ValidateOnEnterKey { get; set; }
         public bool HideSelection { get; set; } = true;
         public CharacterCasing CharacterCasing { get; set; }
-        public bool AllowNullInput { get; set; }
-        public DefaultBoolean AllowNullInputDefault { get; set; }
+        public DefaultBoolean AllowNullInput { get; set; }
 
         /// <summary>A numeric or date mask shown as the display format formats the value with the mask.</summary>
         protected override string FormatValue(object editValue)
@@ -149,7 +148,7 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>The value typed text stands for: a number under a numeric mask, a date under a date mask, else the text.</summary>
         internal virtual object ParseText(string text)
         {
-            if (string.IsNullOrEmpty(text)) return AllowNullInput ? null : (object)text;
+            if (string.IsNullOrEmpty(text)) return AllowNullInput == DefaultBoolean.True ? null : (object)text;
             switch (Mask.MaskType)
             {
                 case MaskType.Numeric:
@@ -188,7 +187,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowPopupCloseButton { get; set; }
         public KeyShortcut CloseUpKey { get; set; }
         public bool ImmediatePopup { get; set; }
-        public bool AllowDropDownWhenReadOnly { get; set; }
+        public DefaultBoolean AllowDropDownWhenReadOnly { get; set; }
         public ShowDropDown ShowDropDown { get; set; }
         public PopupBorderStyles PopupBorderStyle { get; set; }
         public event CloseUpEventHandler CloseUp;
@@ -338,8 +337,8 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowToday { get; set; }
         public bool ShowClear { get; set; }
         public bool ShowMonthHeaders { get; set; }
-        public bool ShowMonthNavigationButtons { get; set; }
-        public bool ShowYearNavigationButtons { get; set; }
+        public DefaultBoolean ShowMonthNavigationButtons { get; set; }
+        public DefaultBoolean ShowYearNavigationButtons { get; set; }
         public DefaultBoolean ShowWeekNumbers { get; set; }
         public DefaultBoolean VistaDisplayMode { get; set; }
         public DefaultBoolean VistaEditTime { get; set; }

@@ -20,10 +20,10 @@ namespace DevExpress.XtraGrid.Columns
         public bool AllowEdit { get; set; } = true;
         public bool ReadOnly { get; set; }
         public bool AllowFocus { get; set; } = true;
-        public bool AllowSort { get; set; } = true;
+        public DefaultBoolean AllowSort { get; set; }
         public bool AllowMove { get; set; } = true;
         public bool AllowSize { get; set; } = true;
-        public bool AllowGroup { get; set; } = true;
+        public DefaultBoolean AllowGroup { get; set; }
         public bool AllowShowHide { get; set; } = true;
         public DefaultBoolean AllowMerge { get; set; }
         public bool FixedWidth { get; set; }
@@ -37,9 +37,9 @@ namespace DevExpress.XtraGrid.Columns
     {
         public bool AllowFilter { get; set; } = true;
         public bool AllowAutoFilter { get; set; } = true;
-        public bool FilterBySortField { get; set; }
+        public DefaultBoolean FilterBySortField { get; set; }
         public bool ImmediateUpdateAutoFilter { get; set; } = true;
-        public bool AllowFilterModeChanging { get; set; }
+        public DefaultBoolean AllowFilterModeChanging { get; set; }
     }
 
     /// <summary>A grid column: the row field it shows (FieldName), its caption, editor and display format.</summary>

@@ -31,7 +31,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowAutoFilterRow { get; set; }
         public bool ShowDetailButtons { get; set; } = true;
         public bool ShowGroupExpandCollapseButtons { get; set; } = true;
-        public bool ShowPreviewRowLines { get; set; } = true;
+        public DefaultBoolean ShowPreviewRowLines { get; set; }
         public bool ShowBands { get; set; } = true;
         public bool ShowViewCaption { get; set; }
         public DefaultBoolean ShowVerticalLines { get; set; }
@@ -39,8 +39,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowVertLines { get; set; } = true;
         public bool ShowHorzLines { get; set; } = true;
         public bool ColumnAutoWidth { get; set; } = true;
-        public bool ColumnHeaderAutoHeight { get; set; }
-        public DefaultBoolean ColumnHeaderAutoHeightDefault { get; set; }
+        public DefaultBoolean ColumnHeaderAutoHeight { get; set; }
         public bool EnableAppearanceEvenRow { get; set; }
         public bool EnableAppearanceOddRow { get; set; }
         public bool RowAutoHeight { get; set; }
@@ -54,20 +53,19 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public bool Editable { get; set; } = true;
         public bool ReadOnly { get; set; }
-        public bool AllowAddRows { get; set; }
-        public bool AllowDeleteRows { get; set; }
-        public DefaultBoolean AllowAddRowsDefault { get; set; }
+        public DefaultBoolean AllowAddRows { get; set; }
+        public DefaultBoolean AllowDeleteRows { get; set; }
         public bool ImmediateUpdateRowPosition { get; set; } = true;
         public EditorShowMode EditorShowMode { get; set; }
         public bool AllowIncrementalSearch { get; set; }
-        public bool AllowPartialGroups { get; set; }
-        public bool AllowFixedGroups { get; set; }
+        public DefaultBoolean AllowPartialGroups { get; set; }
+        public DefaultBoolean AllowFixedGroups { get; set; }
         public bool SmartVertScrollBar { get; set; } = true;
         public bool FocusLeaveOnTab { get; set; }
         public bool AutoPopulateColumns { get; set; } = true;
         public bool AutoSelectAllInEditor { get; set; } = true;
         public GridEditingMode EditingMode { get; set; }
-        public bool AlignGroupSummaryInGroupRow { get; set; }
+        public DefaultBoolean AlignGroupSummaryInGroupRow { get; set; }
         public bool CopyToClipboardWithColumnHeaders { get; set; } = true;
         public bool KeepFocusedRowOnUpdate { get; set; } = true;
     }
@@ -80,7 +78,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableAppearanceFocusedRow { get; set; } = true;
         public bool EnableAppearanceHideSelection { get; set; } = true;
         public bool InvertSelection { get; set; }
-        public DefaultBoolean ResetSelectionClickOutsideCheckboxSelector { get; set; }
+        public bool ResetSelectionClickOutsideCheckboxSelector { get; set; }
         public bool UseIndicatorForSelection { get; set; } = true;
         public int CheckBoxSelectorColumnWidth { get; set; }
         public void BeginUpdate() { }
@@ -121,7 +119,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowGroupSortSummaryItems { get; set; } = true;
         public bool ShowDateTimeGroupIntervalItems { get; set; } = true;
         public bool ShowAutoFilterRowItem { get; set; } = true;
-        public bool ShowAddNewSummaryItem { get; set; }
+        public DefaultBoolean ShowAddNewSummaryItem { get; set; }
     }
 
     public class GridOptionsFilter

@@ -22,11 +22,11 @@ namespace DevExpress.XtraReports.UI
     {
         readonly XtraReport report;
         readonly List<Page> pages = new List<Page>();
-        readonly List<Level> levels = new List<Level>();
+        readonly List<LevelState> levels = new List<LevelState>();
         readonly List<Tuple<PageInfoBrick, XRPageInfo, Page>> pageInfos = new List<Tuple<PageInfoBrick, XRPageInfo, Page>>();
         Page page;
 
-        class Level
+        class LevelState
         {
             public XtraReportBase Owner;
             public string DataMember;
@@ -59,9 +59,9 @@ namespace DevExpress.XtraReports.UI
         // Data
 
         /// <summary>Prints one level (the report, or a detail report for the current row of its parent).</summary>
-        void PrintLevel(XtraReportBase owner, Level parent)
+        void PrintLevel(XtraReportBase owner, LevelState parent)
         {
-            var level = new Level { Owner = owner, DataSource = owner.DataSource ?? parent?.DataSource, DataMember = owner.DataMember };
+            var level = new LevelState { Owner = owner, DataSource = owner.DataSource ?? parent?.DataSource, DataMember = owner.DataMember };
             var rows = RowsOf(level, parent);
             if (rows == null)
             {
@@ -155,7 +155,7 @@ namespace DevExpress.XtraReports.UI
         /// Rows of a level: for a detail report named "Parent.Relation", the related child rows of the parent's current row;
         /// otherwise the rows of the table (or list) that DataMember names. Null when the level has no data.
         /// </summary>
-        static List<object> RowsOf(Level level, Level parent)
+        static List<object> RowsOf(LevelState level, LevelState parent)
         {
             if (level.DataSource == null) return null;
             var member = level.DataMember;

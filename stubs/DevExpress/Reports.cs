@@ -384,7 +384,6 @@ namespace DevExpress.XtraReports.UI
         public PageBreak PageBreak { get; set; }
         public virtual BandKind BandKind { get { return BandKind.Detail; } }
         public bool RepeatEveryPage { get; set; }
-        public int Level { get; set; }
         public override float HeightF { get { return base.HeightF; } set { base.HeightF = value; } }
     }
 
@@ -401,11 +400,13 @@ namespace DevExpress.XtraReports.UI
         public override BandKind BandKind { get { return BandKind.GroupHeader; } }
         public GroupFieldCollection GroupFields { get; private set; }
         public GroupUnion GroupUnion { get; set; }
+        public int Level { get; set; }
     }
     public class GroupFooterBand : Band
     {
         public override BandKind BandKind { get { return BandKind.GroupFooter; } }
         public GroupFooterUnion GroupUnion { get; set; }
+        public int Level { get; set; }
     }
     public class DetailBand : Band
     {
@@ -455,6 +456,7 @@ namespace DevExpress.XtraReports.UI
     public class DetailReportBand : XtraReportBase
     {
         public override BandKind BandKind { get { return BandKind.DetailReport; } }
+        public int Level { get; set; }
     }
 
     public class XtraReportScripts

@@ -24,7 +24,7 @@ namespace DevExpress.XtraBars.Ribbon
     {
         public RibbonControl Ribbon { get; set; }
         public RibbonStatusBar StatusBar { get; set; }
-        public bool AllowFormGlass { get; set; }
+        public DefaultBoolean AllowFormGlass { get; set; }
     }
 
     public class RibbonPageCollection : Collection<RibbonPage>
@@ -322,7 +322,6 @@ namespace DevExpress.XtraBars.Ribbon
     }
 
     public enum GallerySizeMode { None, Vertical, Both }
-    public enum GalleryItemImageLocation { Default, Left, Right, Top, Bottom }
     public enum GalleryItemCheckMode { None, SingleCheck, Multiple, SingleRadio, SingleRadioInGroup }
 
     public class GalleryAppearances
@@ -367,7 +366,7 @@ namespace DevExpress.XtraBars.Ribbon
         public bool StretchItems { get; set; }
         public bool ShowItemText { get; set; }
         public bool ShowGroupCaption { get; set; } = true;
-        public GalleryItemImageLocation ItemImageLocation { get; set; }
+        public Locations ItemImageLocation { get; set; }
         public Size FixedImageSize { get; set; }
         public Size FixedHoverImageSize { get; set; }
         public bool DrawImageBackground { get; set; } = true;
@@ -375,8 +374,7 @@ namespace DevExpress.XtraBars.Ribbon
         public int ColumnCount { get; set; }
         public bool ClearSelectionOnClickEmptySpace { get; set; }
         public Color BackColor { get; set; }
-        public bool AutoSize { get; set; }
-        public GallerySizeMode AutoSizeMode { get; set; }
+        public GallerySizeMode AutoSize { get; set; }
         public bool AllowHoverImages { get; set; }
         public GalleryItemCheckMode ItemCheckMode { get; set; }
         public object Images { get; set; }
