@@ -58,8 +58,9 @@ namespace DevExpress.XtraCharts
     }
 
     public class FillOptionsBase { }
-    public class RectangleGradientFillOptions : FillOptionsBase { public RectangleGradientMode GradientMode { get; set; } public Color Color2 { get; set; } }
-    public class PolygonGradientFillOptions : FillOptionsBase { public Color Color2 { get; set; } }
+    public class FillOptionsColor2Base : FillOptionsBase { public Color Color2 { get; set; } }
+    public class RectangleGradientFillOptions : FillOptionsColor2Base { public RectangleGradientMode GradientMode { get; set; } }
+    public class PolygonGradientFillOptions : FillOptionsColor2Base { }
 
     public class FillStyleBase
     {
@@ -227,6 +228,11 @@ namespace DevExpress.XtraCharts
 
     public class XYDiagramPane
     {
+        public AnnotationCollection Annotations { get; } = new AnnotationCollection();
+        public DefaultBoolean EnableAxisXScrolling { get; set; }
+        public DefaultBoolean EnableAxisXZooming { get; set; }
+        public DefaultBoolean EnableAxisYScrolling { get; set; }
+        public DefaultBoolean EnableAxisYZooming { get; set; }
         public string Name { get; set; }
         public bool Visible { get; set; } = true;
         public Color BackColor { get; set; }
@@ -235,6 +241,50 @@ namespace DevExpress.XtraCharts
     }
 
     public class XYDiagramDefaultPane : XYDiagramPane { }
+
+    public enum AnnotationConnectorStyle { None, Line, Arrow, NotchedArrow, Tail }
+
+    public class AxisCoordinate { public object AxisValue { get; set; } public Axis Axis { get; set; } }
+
+    public class AnnotationAnchorPoint { }
+
+    /// <summary>An annotation anchored at a value of the pane's axes.</summary>
+    public class PaneAnchorPoint : AnnotationAnchorPoint
+    {
+        public AxisCoordinate AxisXCoordinate { get; } = new AxisCoordinate();
+        public AxisCoordinate AxisYCoordinate { get; } = new AxisCoordinate();
+        public XYDiagramPane Pane { get; set; }
+    }
+
+    public class AnnotationShapePosition { }
+    public class RelativePosition : AnnotationShapePosition { public double ConnectorLength { get; set; } public double Angle { get; set; } }
+
+    /// <summary>A text note on a chart pane, kept with its anchor and position.</summary>
+    public class TextAnnotation
+    {
+        public TextAnnotation(string name, string text) { Name = name; Text = text; }
+        public string Name { get; set; }
+        public string Text { get; set; }
+        public AnnotationAnchorPoint AnchorPoint { get; set; } = new PaneAnchorPoint();
+        public AnnotationShapePosition ShapePosition { get; set; } = new RelativePosition();
+        public RectangleIndents Padding { get; } = new RectangleIndents();
+        public AnnotationConnectorStyle ConnectorStyle { get; set; }
+        public Font Font { get; set; }
+        public Color TextColor { get; set; }
+        public Color BackColor { get; set; }
+        public int Angle { get; set; }
+        public bool Visible { get; set; } = true;
+        public BorderOptions Border { get; } = new BorderOptions();
+        public bool RuntimeMoving { get; set; }
+        public bool RuntimeResizing { get; set; }
+        public bool RuntimeRotation { get; set; }
+        public bool LabelMode { get; set; }
+    }
+
+    public class AnnotationCollection : Collection<TextAnnotation>
+    {
+        public TextAnnotation AddTextAnnotation(string name, string text) { var annotation = new TextAnnotation(name, text); Add(annotation); return annotation; }
+    }
 
     public abstract class Diagram : ISupportInitialize
     {
@@ -286,6 +336,8 @@ namespace DevExpress.XtraCharts
         public Color Color { get; set; }
         public bool Visible { get; set; } = true;
         public int StarPointCount { get; set; } = 5;
+        public Color BorderColor { get; set; }
+        public bool BorderVisible { get; set; } = true;
         public PolygonFillStyle FillStyle { get; } = new PolygonFillStyle();
         public BorderOptions BorderOptions { get; } = new BorderOptions();
     }
@@ -313,6 +365,7 @@ namespace DevExpress.XtraCharts
         public FillStyle2D FillStyle { get; } = new FillStyle2D();
         public BorderOptions Border { get; } = new BorderOptions();
         public int Transparency { get; set; }
+        public Shadow Shadow { get; } = new Shadow();
     }
     public class SideBySideBarSeriesView : BarSeriesView { public int BarDistanceFixed { get; set; } public double BarDistance { get; set; } }
     public class StackedBarSeriesView : BarSeriesView { }
@@ -348,6 +401,7 @@ namespace DevExpress.XtraCharts
         public int ResolveOverlappingMinIndent { get; set; }
         public bool Visible { get; set; }
         public bool LineVisible { get; set; }
+        public DefaultBoolean LineVisibility { get; set; }
         public int Angle { get; set; }
         public int Indent { get; set; }
         public void BeginInit() { }
@@ -429,6 +483,43 @@ namespace DevExpress.XtraCharts
         public DefaultBoolean ToolTipEnabled { get; set; }
         public string ToolTipPointPattern { get; set; }
         public bool Visible { get; set; } = true;
+        public DataFilterCollection DataFilters { get; } = new DataFilterCollection();
+        public ConjunctionTypes DataFiltersConjunctionMode { get; set; }
+    }
+
+    public enum DataFilterCondition { Equal, NotEqual, GreaterThan, GreaterThanOrEqual, LessThan, LessThanOrEqual }
+    public enum ConjunctionTypes { And, Or }
+
+    /// <summary>Keeps the rows whose column compares with Value as Condition says.</summary>
+    public class DataFilter
+    {
+        public DataFilter() { }
+        public DataFilter(string columnName, string dataType, DataFilterCondition condition, object value) { ColumnName = columnName; DataType = dataType == null ? null : Type.GetType(dataType); Condition = condition; Value = value; }
+        public string ColumnName { get; set; }
+        public Type DataType { get; set; }
+        public DataFilterCondition Condition { get; set; }
+        public object Value { get; set; }
+        internal bool Matches(object row)
+        {
+            var value = BoundData.GetValue(row, BoundData.LastPart(ColumnName ?? string.Empty));
+            int comparison;
+            try { comparison = Comparer<double>.Default.Compare(Convert.ToDouble(value), Convert.ToDouble(Value)); }
+            catch (Exception) { comparison = string.CompareOrdinal(Convert.ToString(value), Convert.ToString(Value)); }
+            switch (Condition)
+            {
+                case DataFilterCondition.NotEqual: return comparison != 0;
+                case DataFilterCondition.GreaterThan: return comparison > 0;
+                case DataFilterCondition.GreaterThanOrEqual: return comparison >= 0;
+                case DataFilterCondition.LessThan: return comparison < 0;
+                case DataFilterCondition.LessThanOrEqual: return comparison <= 0;
+                default: return comparison == 0;
+            }
+        }
+    }
+
+    public class DataFilterCollection : Collection<DataFilter>
+    {
+        public void AddRange(DataFilter[] filters) { foreach (var filter in filters) Add(filter); }
     }
 
     /// <summary>A series of a chart: its points, view and labels.</summary>
@@ -443,6 +534,8 @@ namespace DevExpress.XtraCharts
         public SeriesPointCollection Points { get; private set; }
         public bool CheckedInLegend { get; set; } = true;
         public SeriesViewBase SeriesView { get { return View; } }
+        /// <summary>Gives the series a view of another type.</summary>
+        public void ChangeView(ViewType viewType) { ViewType = viewType; }
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -564,6 +657,7 @@ namespace DevExpress.XtraCharts
     {
         public ChartControl() { Series = new SeriesCollection(); SeriesTemplate = new SeriesBase(); Titles = new ChartTitleCollection(); Legend = new Legend(); CrosshairOptions = new CrosshairOptions(); BorderOptions = new BorderOptions(); Diagram = new XYDiagram(); }
         public SeriesCollection Series { get; private set; }
+        public Series[] SeriesSerializable { get { return Series.ToArray(); } set { Series.Clear(); Series.AddRange(value ?? new Series[0]); } }
         public SeriesBase SeriesTemplate { get; private set; }
         public Diagram Diagram { get; set; }
         public Legend Legend { get; private set; }
@@ -622,12 +716,12 @@ namespace DevExpress.XtraCharts
             foreach (var item in series.Where(s => !string.IsNullOrEmpty(s.ArgumentDataMember) && s.ValueDataMembers.Count > 0))
             {
                 item.Points.Clear();
-                foreach (var row in Rows(item.DataSource ?? dataSource, item.ArgumentDataMember)) item.Points.Add(PointOf(row, item));
+                foreach (var row in Rows(item.DataSource ?? dataSource, item.ArgumentDataMember).Where(r => Passes(r, item))) item.Points.Add(PointOf(row, item));
             }
             if (string.IsNullOrEmpty(seriesDataMember) || string.IsNullOrEmpty(template.ArgumentDataMember) || template.ValueDataMembers.Count == 0) return;
             foreach (var bound in series.Where(s => s.Tag is BoundSeriesTag).ToList()) series.Remove(bound);
             var seriesField = BoundData.LastPart(seriesDataMember);
-            foreach (var group in Rows(dataSource, seriesDataMember).GroupBy(r => Convert.ToString(BoundData.GetValue(r, seriesField))))
+            foreach (var group in Rows(dataSource, seriesDataMember).Where(r => Passes(r, template)).GroupBy(r => Convert.ToString(BoundData.GetValue(r, seriesField))))
             {
                 var created = new Series(group.Key, template.ViewType) { Tag = new BoundSeriesTag(), ArgumentDataMember = template.ArgumentDataMember, View = template.View?.Clone(), Label = template.Label, LabelsVisibility = template.LabelsVisibility };
                 created.ValueDataMembers.AddRange(template.ValueDataMembers.ToArray());
@@ -637,6 +731,12 @@ namespace DevExpress.XtraCharts
         }
 
         sealed class BoundSeriesTag { }
+
+        static bool Passes(object row, SeriesBase settings)
+        {
+            if (settings.DataFilters.Count == 0) return true;
+            return settings.DataFiltersConjunctionMode == ConjunctionTypes.Or ? settings.DataFilters.Any(f => f.Matches(row)) : settings.DataFilters.All(f => f.Matches(row));
+        }
 
         static IEnumerable<object> Rows(object dataSource, string member)
         {

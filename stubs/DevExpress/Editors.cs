@@ -209,8 +209,10 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>An editor with a drop-down: ShowPopup and ClosePopup raise the pop-up events; closing accepts the value given by CloseUp.</summary>
-    public class PopupBaseEdit : ButtonEdit
+    public class PopupBaseEdit : ButtonEdit, DevExpress.Utils.Win.IPopupControl
     {
+        /// <summary>The pop-up window; the stand-in opens none.</summary>
+        public Form PopupWindow { get { return null; } }
         bool popupOpen;
         internal override RepositoryItem CreateRepositoryItem() { return new RepositoryItemPopupBase(); }
         public new RepositoryItemPopupBase Properties { get { return (RepositoryItemPopupBase)base.Properties; } }
@@ -889,6 +891,7 @@ namespace DevExpress.XtraEditors
     {
         bool settingByCode;
         public CheckedListBoxControl() { CheckOnClick = true; }
+        public bool IncrementalSearch { get; set; }
         public int ItemCount { get { return Items.Count; } }
         public object GetItem(int index) { return index >= 0 && index < Items.Count ? Items[index] : null; }
         public object GetItemValue(int index) { var item = GetItem(index); return string.IsNullOrEmpty(ValueMember) ? item : DevExpress.Data.BoundData.GetValue(item, ValueMember); }
@@ -922,4 +925,10 @@ namespace DevExpress.XtraEditors
             if (IsHandleCreated) BeginInvoke((MethodInvoker)(() => ItemCheck?.Invoke(this, new DevExpress.XtraEditors.Controls.ItemCheckEventArgs(index, state))));
         }
     }
+}
+
+namespace DevExpress.XtraEditors.Popup
+{
+    /// <summary>The drop-down window of a look-up.</summary>
+    public class PopupLookUpEditForm : System.Windows.Forms.Form { }
 }

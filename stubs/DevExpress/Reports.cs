@@ -222,8 +222,21 @@ namespace DevExpress.XtraReports.UI
         public XRLabel() { }
         public bool AutoWidth { get; set; }
         public float Angle { get; set; }
+        public XRSummary Summary { get; } = new XRSummary();
         public ProcessDuplicatesMode ProcessDuplicatesMode { get; set; }
         public string NullValueText { get; set; }
+    }
+
+    public enum SummaryRunning { None, Group, Page, Report }
+    public enum SummaryFunc { Sum, Avg, Count, Min, Max, DCount, Median, RecordNumber, Percentage }
+
+    /// <summary>A total of a label's bound value over the rows of its group or report.</summary>
+    public class XRSummary
+    {
+        public SummaryRunning Running { get; set; }
+        public SummaryFunc Func { get; set; }
+        public string FormatString { get; set; }
+        public bool IgnoreNullValues { get; set; }
     }
 
     public enum ProcessDuplicatesMode { Leave, Merge, Suppress, SuppressAndShrink }
@@ -333,6 +346,7 @@ namespace DevExpress.XtraReports.UI
     {
         public XRChart() { Series = new SeriesCollection(); SeriesTemplate = new SeriesBase(); Titles = new ChartTitleCollection(); Legend = new Legend(); Diagram = new XYDiagram(); BorderOptions = new BorderOptions(); }
         public SeriesCollection Series { get; private set; }
+        public Series[] SeriesSerializable { get { return Series.ToArray(); } set { Series.Clear(); Series.AddRange(value ?? new Series[0]); } }
         public SeriesBase SeriesTemplate { get; private set; }
         public Diagram Diagram { get; set; }
         public Legend Legend { get; private set; }

@@ -156,12 +156,14 @@ namespace DevExpress.Utils
         public bool Active { get { return toolTip.Active; } set { toolTip.Active = value; } }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
-        public event ToolTipControllerShowEventHandler BeforeShow;
+        public event ToolTipControllerBeforeShowEventHandler BeforeShow;
         public void SetToolTip(Control control, string text) { toolTip.SetToolTip(control, text); }
         public string GetToolTip(Control control) { return toolTip.GetToolTip(control); }
         public void ShowHint(string text, Point location) { }
         public void ShowHint(ToolTipControllerShowEventArgs args) { BeforeShow?.Invoke(this, args); }
         public void ShowHint(string text) { }
+        /// <summary>Raises BeforeShow for the tool tip of an object, as hovering over it does.</summary>
+        public void ShowHint(ToolTipControlInfo info) { if (info != null) BeforeShow?.Invoke(this, new ToolTipControllerShowEventArgs { ToolTip = info.Text, Title = info.Title, SuperTip = info.SuperTip, SelectedObject = info.Object, ToolTipType = info.ToolTipType, ObjectBounds = info.ObjectBounds }); }
         public void HideHint() { }
         public void RaiseGetActiveObjectInfo(ToolTipControllerGetActiveObjectInfoEventArgs e) { GetActiveObjectInfo?.Invoke(this, e); }
         protected override void Dispose(bool disposing) { if (disposing) toolTip.Dispose(); base.Dispose(disposing); }
@@ -178,6 +180,10 @@ namespace DevExpress.Utils
         public SuperToolTip SuperTip { get; set; }
         public ToolTipType ToolTipType { get; set; }
         public ToolTipIconType IconType { get; set; }
+        public bool ImmediateToolTip { get; set; }
+        public int Interval { get; set; }
+        public Point? ToolTipPosition { get; set; }
+        public Rectangle ObjectBounds { get; set; }
     }
 
     public class ToolTipControllerGetActiveObjectInfoEventArgs : EventArgs
@@ -203,8 +209,10 @@ namespace DevExpress.Utils
         public ToolTipLocation ToolTipLocation { get; set; }
         public ToolTipIconType IconType { get; set; }
         public bool Show { get; set; } = true;
+        public Rectangle ObjectBounds { get; set; }
     }
     public delegate void ToolTipControllerShowEventHandler(object sender, ToolTipControllerShowEventArgs e);
+    public delegate void ToolTipControllerBeforeShowEventHandler(object sender, ToolTipControllerShowEventArgs e);
 
     /// <summary>A list of images, as a Windows Forms ImageList holds them.</summary>
     public class ImageCollection : Component
@@ -254,5 +262,55 @@ namespace DevExpress.Utils.Drawing
         public void FillRectangle(System.Drawing.Color color, System.Drawing.Rectangle rectangle) { using (var brush = new System.Drawing.SolidBrush(color)) FillRectangle(brush, rectangle); }
         public System.Drawing.Brush GetSolidBrush(System.Drawing.Color color) { return new System.Drawing.SolidBrush(color); }
         public void Dispose() { }
+    }
+}
+
+namespace DevExpress.Utils.Win
+{
+    public interface IPopupControl
+    {
+        System.Windows.Forms.Form PopupWindow { get; }
+    }
+}
+
+namespace DevExpress.Utils.Paint
+{
+    /// <summary>A part of a text drawn in its own colours.</summary>
+    public class CharacterRangeWithFormat
+    {
+        public CharacterRangeWithFormat(int start, int length, System.Drawing.Color foreColor, System.Drawing.Color backColor) { Start = start; Length = length; ForeColor = foreColor; BackColor = backColor; }
+        public int Start { get; private set; }
+        public int Length { get; private set; }
+        public System.Drawing.Color ForeColor { get; private set; }
+        public System.Drawing.Color BackColor { get; private set; }
+    }
+
+    public class MultiColorDrawStringParams
+    {
+        public MultiColorDrawStringParams(AppearanceObject appearance) { Appearance = new AppearanceObject(); Appearance.Assign(appearance); StringFormat = new System.Drawing.StringFormat(); }
+        public AppearanceObject Appearance { get; private set; }
+        public System.Drawing.Rectangle Bounds { get; set; }
+        public string Text { get; set; }
+        public CharacterRangeWithFormat[] Ranges { get; set; }
+        public System.Drawing.StringFormat StringFormat { get; private set; }
+    }
+
+    /// <summary>Draws text whose parts have their own colours.</summary>
+    public class XPaint
+    {
+        public void MultiColorDrawString(DevExpress.Utils.Drawing.GraphicsCache cache, MultiColorDrawStringParams parameters)
+        {
+            var graphics = cache?.Graphics;
+            if (graphics == null || parameters?.Text == null) return;
+            var x = (float)parameters.Bounds.X;
+            foreach (var range in parameters.Ranges ?? new CharacterRangeWithFormat[0])
+            {
+                if (range.Start >= parameters.Text.Length) continue;
+                var part = parameters.Text.Substring(range.Start, System.Math.Min(range.Length, parameters.Text.Length - range.Start));
+                using (var brush = new System.Drawing.SolidBrush(range.ForeColor))
+                    graphics.DrawString(part, parameters.Appearance.Font, brush, new System.Drawing.PointF(x, parameters.Bounds.Y), parameters.StringFormat);
+                x += graphics.MeasureString(part, parameters.Appearance.Font).Width;
+            }
+        }
     }
 }
