@@ -106,6 +106,8 @@ namespace DevExpress.XtraBars
         public bool Checked { get { return isChecked; } set { if (isChecked == value) return; isChecked = value; CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, null)); } }
         public int GroupIndex { get; set; }
         public DefaultBoolean CheckBoxVisibility { get; set; }
+        public bool CloseSubMenuOnClick { get; set; } = true;
+        public bool AllowAllUp { get; set; }
         public CheckBoxVisibility CheckStyle { get; set; }
         public event ItemClickEventHandler CheckedChanged;
         protected override void OnClick(ItemClickEventArgs e) { Checked = !Checked; base.OnClick(e); }
@@ -270,7 +272,7 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>Holds the bars and items of a form and raises ItemClick for any of its items.</summary>
-    public class BarManager : Component, ISupportInitialize
+    public class BarManager : Component, ISupportInitialize, DevExpress.Utils.Menu.IDXMenuManager
     {
         readonly Dictionary<Control, PopupMenu> contextMenus = new Dictionary<Control, PopupMenu>();
         public BarManager() { Items = new BarItems(this); Bars = new Bars(); DockControls = new BarDockControls(); }
@@ -321,6 +323,7 @@ namespace DevExpress.XtraBars
         public void AddItems(BarItem[] items) { foreach (var item in items) ItemLinks.Add(item); }
         public void ClearLinks() { ItemLinks.Clear(); }
         public void ShowPopup(Point position) { ShowPopup(Manager, position); }
+        public void ShowPopup(Point position, object owner) { ShowPopup(Manager, position); }
         public void ShowPopup(BarManager manager, Point position)
         {
             var before = new CancelEventArgs();

@@ -534,6 +534,7 @@ namespace DevExpress.XtraCharts
         public SeriesPointCollection Points { get; private set; }
         public bool CheckedInLegend { get; set; } = true;
         public SeriesViewBase SeriesView { get { return View; } }
+        IEnumerable<SeriesPoint> ISeries.Points { get { return Points; } }
         /// <summary>Gives the series a view of another type.</summary>
         public void ChangeView(ViewType viewType) { ViewType = viewType; }
         public void BeginInit() { }
@@ -801,6 +802,7 @@ namespace DevExpress.Charts.Native
     public interface ISeries
     {
         DevExpress.XtraCharts.SeriesViewBase SeriesView { get; }
+        System.Collections.Generic.IEnumerable<DevExpress.XtraCharts.SeriesPoint> Points { get; }
     }
 
     public class RefinedPoint { }

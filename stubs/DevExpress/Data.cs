@@ -10,7 +10,9 @@ namespace DevExpress.Data
 
     public class RowDeletedEventArgs : EventArgs
     {
-        public RowDeletedEventArgs(int rowHandle, object row) { RowHandle = rowHandle; Row = row; }
+        public RowDeletedEventArgs(int rowHandle, object row) : this(rowHandle, row, rowHandle) { }
+        public RowDeletedEventArgs(int rowHandle, object row, int listSourceIndex) { RowHandle = rowHandle; Row = row; ListSourceIndex = listSourceIndex; }
+        public int ListSourceIndex { get; private set; }
         public int RowHandle { get; private set; }
         public object Row { get; private set; }
     }

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
@@ -18,6 +19,28 @@ namespace DevExpress.XtraEditors
     public enum LabelLineOrientation { Default, Horizontal, Vertical }
     public enum LineLocation { Default, Top, Bottom, Left, Right, Center }
     public enum FindMode { Default, Always, FindClick }
+    public enum PopupCloseMode { Normal, Immediate, Cancel, CloseUpKey, ButtonClick }
+    public enum MessageBeepSound { None, Asterisk, Beep, Exclamation, Hand, Question }
+
+    /// <summary>The settings of a message box: its text, caption, buttons and icon.</summary>
+    public class XtraMessageBoxArgs
+    {
+        public string Text { get; set; }
+        public string Caption { get; set; }
+        public DialogResult[] Buttons { get; set; }
+        public Icon Icon { get; set; }
+        public MessageBeepSound MessageBeepSound { get; set; }
+        public int DefaultButtonIndex { get; set; }
+        public IWin32Window Owner { get; set; }
+        /// <summary>Raised with the message form before it shows; the stand-in shows a Windows Forms message box, which has no such form.</summary>
+        public event EventHandler<XtraMessageShowingArgs> Showing;
+    }
+
+    public class XtraMessageShowingArgs : EventArgs
+    {
+        public XtraMessageShowingArgs(Form form) { Form = form; }
+        public Form Form { get; private set; }
+    }
     public enum FormBorderEffect { Default, None, Shadow, Glow }
 
     /// <summary>An editor whose settings changed (read-only state, caption, list) and must show them again.</summary>
@@ -59,6 +82,7 @@ namespace DevExpress.XtraEditors
         public SuperToolTip SuperTip { get; set; }
         public bool IsEditorActive { get { return Focused || ContainsFocus; } }
         public virtual bool IsPopupOpen { get { return false; } }
+        public DevExpress.Utils.Menu.IDXMenuManager MenuManager { get; set; }
 
         public event EventHandler EditValueChanged { add { properties.EditValueChanged += value; } remove { properties.EditValueChanged -= value; } }
         public event ChangingEventHandler EditValueChanging { add { properties.EditValueChanging += value; } remove { properties.EditValueChanging -= value; } }
@@ -264,7 +288,7 @@ namespace DevExpress.XtraEditors
         /// <summary>Typed text that names an item chooses that item.</summary>
         internal override object ParseBoxText(string text)
         {
-            foreach (var item in Properties.Items) if (item != null && item.ToString() == text) return item;
+            foreach (var item in Properties.Items.Cast<object>()) if (item != null && item.ToString() == text) return item;
             return base.ParseBoxText(text);
         }
     }
@@ -308,6 +332,9 @@ namespace DevExpress.XtraEditors
 
     public class LookUpEdit : LookUpEditBase
     {
+        public LookUpEdit() { Properties.ListChanged += (s, e) => ListChanged?.Invoke(this, e); }
+        /// <summary>Raised when the list of Properties.DataSource changes.</summary>
+        public event ListChangedEventHandler ListChanged;
         /// <summary>Index of the chosen row in the list; setting it chooses that row's value.</summary>
         public int ItemIndex
         {
@@ -354,6 +381,8 @@ namespace DevExpress.XtraEditors
     /// <summary>A number editor: EditValue and Value are a decimal kept within MinValue and MaxValue.</summary>
     public class SpinEdit : ButtonEdit
     {
+        public event EventHandler ValueChanged;
+        protected override void OnEditValueChanged() { base.OnEditValueChanged(); ValueChanged?.Invoke(this, EventArgs.Empty); }
         public SpinEdit() { SetEditValue(0m, true); }
         internal override RepositoryItem CreateRepositoryItem() { return new RepositoryItemSpinEdit(); }
         public new RepositoryItemSpinEdit Properties { get { return (RepositoryItemSpinEdit)base.Properties; } }
@@ -425,93 +454,66 @@ namespace DevExpress.XtraEditors
         public PopupContainerEdit OwnerEdit { get; internal set; }
     }
 
-    /// <summary>A check box whose EditValue is Properties.ValueChecked or ValueUnchecked; a click raises EditValueChanging, which may cancel it.</summary>
-    public class CheckEdit : CheckBox, ISupportInitialize, IEditorOwner
+    /// <summary>A check box editor: an inner CheckBox shows it; EditValue is Properties.ValueChecked or ValueUnchecked, and a click raises EditValueChanging, which may cancel it.</summary>
+    public class CheckEdit : BaseEdit
     {
-        readonly RepositoryItemCheckEdit properties;
-        bool settingState;
+        readonly CheckBox box = new CheckBox { Dock = DockStyle.Fill, AutoCheck = false };
+        bool showing;
 
         public CheckEdit()
         {
-            properties = CreateProperties();
-            properties.OwnerEdit = this;
-            AutoCheck = false;
+            box.Click += (s, e) => { if (!Properties.ReadOnly && Enabled) Toggle(); OnClick(e); };
+            box.KeyDown += (s, e) => OnKeyDown(e);
+            Controls.Add(box);
+            SetEditValue(Properties.ValueUnchecked, true);
         }
-        internal virtual RepositoryItemCheckEdit CreateProperties() { return new RepositoryItemCheckEdit(); }
-        public RepositoryItemCheckEdit Properties { get { return properties; } }
-        public object EditValue
+        internal override RepositoryItem CreateRepositoryItem() { return new RepositoryItemCheckEdit(); }
+        public new RepositoryItemCheckEdit Properties { get { return (RepositoryItemCheckEdit)base.Properties; } }
+        protected override Size DefaultSize { get { return new Size(75, 19); } }
+        public CheckState CheckState
         {
-            get { return properties.ValueOf(CheckState); }
-            set { ChangeState(properties.StateOf(value)); }
+            get { return Properties.StateOf(EditValue); }
+            set { EditValue = Properties.ValueOf(value); }
         }
-        public object OldEditValue { get; private set; }
-        public bool IsModified { get; set; }
-        public bool ReadOnly { get { return properties.ReadOnly; } set { properties.ReadOnly = value; } }
-        public bool EnterMoveNextControl { get; set; }
-        public string ErrorText { get; set; }
-        public BorderStyles BorderStyle { get; set; }
-        public UserLookAndFeel LookAndFeel { get { return properties.LookAndFeel; } }
-        public ToolTipController ToolTipController { get; set; }
-        public string ToolTip { get; set; }
-        public event EventHandler EditValueChanged { add { properties.EditValueChanged += value; } remove { properties.EditValueChanged -= value; } }
-        public event ChangingEventHandler EditValueChanging { add { properties.EditValueChanging += value; } remove { properties.EditValueChanging -= value; } }
-        public event EventHandler Modified;
-
-        public override string Text { get { return properties.Caption ?? base.Text; } set { properties.Caption = value; base.Text = value; } }
+        public bool Checked { get { return CheckState == CheckState.Checked; } set { CheckState = value ? CheckState.Checked : CheckState.Unchecked; } }
+        public event EventHandler CheckedChanged;
+        public event EventHandler CheckStateChanged;
+        public override string Text { get { return Properties.Caption ?? string.Empty; } set { Properties.Caption = value; } }
+        public bool AutoSizeInLayoutControl { get; set; }
 
         /// <summary>Turns the check on or off, as a click does.</summary>
         public void Toggle()
         {
-            var next = CheckState == CheckState.Checked ? CheckState.Unchecked : properties.AllowGrayed && CheckState == CheckState.Unchecked ? CheckState.Indeterminate : CheckState.Checked;
-            ChangeState(next);
+            var next = CheckState == CheckState.Checked ? CheckState.Unchecked : Properties.AllowGrayed && CheckState == CheckState.Unchecked ? CheckState.Indeterminate : CheckState.Checked;
+            CheckState = next;
         }
 
-        bool ChangeState(CheckState state)
+        protected override void OnEditValueChanged()
         {
-            if (state == CheckState) return true;
-            var changing = new ChangingEventArgs(properties.ValueOf(CheckState), properties.ValueOf(state));
-            properties.RaiseEditValueChanging(this, changing);
-            if (changing.Cancel) return false;
-            settingState = true;
-            try { CheckState = properties.StateOf(changing.NewValue); }
-            finally { settingState = false; }
-            return true;
+            RefreshDisplayText();
+            base.OnEditValueChanged();
+            Properties.RaiseCheckedChanged(this);
+            CheckStateChanged?.Invoke(this, EventArgs.Empty);
+            CheckedChanged?.Invoke(this, EventArgs.Empty);
         }
 
-        protected override void OnClick(EventArgs e)
+        public override void RefreshDisplayText()
         {
-            if (!properties.ReadOnly) Toggle();
-            base.OnClick(e);
+            if (showing) return;
+            showing = true;
+            try { box.CheckState = CheckState; box.Text = Properties.Caption ?? string.Empty; box.Enabled = !Properties.ReadOnly; }
+            finally { showing = false; }
         }
-
-        protected override void OnCheckStateChanged(EventArgs e)
-        {
-            if (!settingState)
-            {
-                var changing = new ChangingEventArgs(OldEditValue, EditValue);
-                properties.RaiseEditValueChanging(this, changing);
-            }
-            OldEditValue = EditValue;
-            IsModified = true;
-            base.OnCheckStateChanged(e);
-            properties.RaiseCheckedChanged(this);
-            properties.RaiseEditValueChanged(this);
-            Modified?.Invoke(this, EventArgs.Empty);
-        }
-
-        void IEditorOwner.RefreshDisplayText() { if (properties.Caption != null && base.Text != properties.Caption) base.Text = properties.Caption; }
-        public virtual bool DoValidate() { var e = new CancelEventArgs(); OnValidating(e); if (e.Cancel) return false; OnValidated(EventArgs.Empty); return true; }
-        public void BeginInit() { properties.BeginInit(); }
-        public void EndInit() { properties.EndInit(); ((IEditorOwner)this).RefreshDisplayText(); }
     }
 
-    /// <summary>An on/off switch: IsOn and EditValue follow the check state and Toggled is raised when it changes.</summary>
+    /// <summary>An on/off switch: IsOn follows the check state and Toggled is raised when it changes.</summary>
     public class ToggleSwitch : CheckEdit
     {
-        internal override RepositoryItemCheckEdit CreateProperties() { return new RepositoryItemCheckEdit(); }
+        internal override RepositoryItem CreateRepositoryItem() { return new RepositoryItemToggleSwitch(); }
+        public new RepositoryItemToggleSwitch Properties { get { return (RepositoryItemToggleSwitch)base.Properties; } }
         public bool IsOn { get { return Checked; } set { Checked = value; } }
         public event EventHandler Toggled;
-        protected override void OnCheckStateChanged(EventArgs e) { base.OnCheckStateChanged(e); Toggled?.Invoke(this, EventArgs.Empty); }
+        protected override void OnEditValueChanged() { base.OnEditValueChanged(); Toggled?.Invoke(this, EventArgs.Empty); }
     }
 
     /// <summary>A group of radio buttons, one for each item of Properties.Items; EditValue is the value of the chosen item.</summary>
@@ -700,6 +702,7 @@ namespace DevExpress.XtraEditors
     /// <summary>A panel with a caption drawn along its top.</summary>
     public class GroupControl : PanelControl
     {
+        public bool AllowTouchScroll { get; set; }
         public GroupControl() { ShowCaption = true; AppearanceCaption = new AppearanceObject(); Padding = new Padding(2, 21, 2, 2); }
         public bool ShowCaption { get { return showCaption; } set { showCaption = value; Padding = value ? new Padding(2, 21, 2, 2) : new Padding(2); Invalidate(); } }
         bool showCaption;
@@ -873,6 +876,22 @@ namespace DevExpress.XtraEditors
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons) { return MessageBox.Show(owner, text, caption, buttons); }
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) { return MessageBox.Show(owner, text, caption, buttons, icon); }
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton) { return MessageBox.Show(owner, text, caption, buttons, icon, defaultButton); }
+        /// <summary>Shows the box with the buttons and icon the arguments name, as the nearest Windows Forms message box.</summary>
+        public static DialogResult Show(XtraMessageBoxArgs args)
+        {
+            var buttons = args.Buttons ?? new[] { DialogResult.OK };
+            var has = new Func<DialogResult, bool>(r => Array.IndexOf(buttons, r) >= 0);
+            var kind = has(DialogResult.Abort) ? MessageBoxButtons.AbortRetryIgnore
+                : has(DialogResult.Yes) && has(DialogResult.Cancel) ? MessageBoxButtons.YesNoCancel
+                : has(DialogResult.Yes) ? MessageBoxButtons.YesNo
+                : has(DialogResult.Retry) ? MessageBoxButtons.RetryCancel
+                : has(DialogResult.Cancel) ? MessageBoxButtons.OKCancel : MessageBoxButtons.OK;
+            var icon = args.Icon == SystemIcons.Question ? MessageBoxIcon.Question : args.Icon == SystemIcons.Error ? MessageBoxIcon.Error
+                : args.Icon == SystemIcons.Warning || args.Icon == SystemIcons.Exclamation ? MessageBoxIcon.Warning
+                : args.Icon == SystemIcons.Information || args.Icon == SystemIcons.Asterisk ? MessageBoxIcon.Information : MessageBoxIcon.None;
+            var defaultButton = args.DefaultButtonIndex == 1 ? MessageBoxDefaultButton.Button2 : args.DefaultButtonIndex == 2 ? MessageBoxDefaultButton.Button3 : MessageBoxDefaultButton.Button1;
+            return args.Owner == null ? MessageBox.Show(args.Text, args.Caption, kind, icon, defaultButton) : MessageBox.Show(args.Owner, args.Text, args.Caption, kind, icon, defaultButton);
+        }
         public static Icon MessageBoxIconToIcon(MessageBoxIcon icon)
         {
             switch (icon)
@@ -931,4 +950,13 @@ namespace DevExpress.XtraEditors.Popup
 {
     /// <summary>The drop-down window of a look-up.</summary>
     public class PopupLookUpEditForm : System.Windows.Forms.Form { }
+}
+
+namespace DevExpress.XtraEditors.Container
+{
+    /// <summary>A control that hosts in-place editors (grids and tree lists).</summary>
+    public class EditorContainer : System.Windows.Forms.Control
+    {
+        public DevExpress.Utils.Menu.IDXMenuManager MenuManager { get; set; }
+    }
 }

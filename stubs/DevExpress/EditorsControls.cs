@@ -8,13 +8,14 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using ImageLocation = DevExpress.XtraEditors.ImageLocation;
+using PopupCloseMode = DevExpress.XtraEditors.PopupCloseMode;
 
 namespace DevExpress.XtraEditors.Controls
 {
     public enum BorderStyles { Default, NoBorder, Flat, HotFlat, UltraFlat, Simple, Office2003, Style3D }
     public enum ButtonPredefines { Glyph, Ellipsis, Delete, OK, Plus, Minus, Redo, Undo, Down, Up, Left, Right, SpinUp, SpinDown, SpinLeft, SpinRight, Combo, Close, Clear, DropDown, Search, Separator }
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
-    public enum CheckStyles { Standard, Radio, UserDefined, Style1, Style2, Style3, Style4, Style5, Style6, Style7, Style8, Style9, Style10, Style11, Style12, Style13, Style14, Style15, Style16 }
+    public enum CheckStyles { Default, Standard, Radio, UserDefined, Style1, Style2, Style3, Style4, Style5, Style6, Style7, Style8, Style9, Style10, Style11, Style12, Style13, Style14, Style15, Style16 }
     public enum BestFitMode { None, BestFit, BestFitResizePopup }
     public enum EditValueChangedFiringMode { Default, Buffered }
     public enum PictureSizeMode { Clip, Stretch, Zoom, Squeeze, StretchHorizontal, StretchVertical }
@@ -89,17 +90,23 @@ namespace DevExpress.XtraEditors.Controls
     }
 
     /// <summary>Items of a combo box: any objects, shown by their ToString.</summary>
-    public class ComboBoxItemCollection : Collection<object>
+    public class ComboBoxItemCollection : CollectionBase
     {
         public event EventHandler CollectionChanged;
-        public void AddRange(object[] items) { foreach (var item in items) Add(item); }
-        public void AddRange(ICollection items) { foreach (var item in items) Add(item); }
-        public new int Add(object item) { base.Add(item); return Count - 1; }
+        public object this[int index] { get { return List[index]; } set { List[index] = value; } }
+        public int Add(object item) { return List.Add(item); }
+        public void AddRange(object[] items) { foreach (var item in items) List.Add(item); }
+        public void AddRange(ICollection items) { foreach (var item in items) List.Add(item); }
+        public void Insert(int index, object item) { List.Insert(index, item); }
+        public void Remove(object item) { List.Remove(item); }
+        public int IndexOf(object item) { return List.IndexOf(item); }
+        public bool Contains(object item) { return List.Contains(item); }
         public void BeginUpdate() { }
         public void EndUpdate() { }
-        protected override void InsertItem(int index, object item) { base.InsertItem(index, item); CollectionChanged?.Invoke(this, EventArgs.Empty); }
-        protected override void RemoveItem(int index) { base.RemoveItem(index); CollectionChanged?.Invoke(this, EventArgs.Empty); }
-        protected override void ClearItems() { base.ClearItems(); CollectionChanged?.Invoke(this, EventArgs.Empty); }
+        protected override void OnInsertComplete(int index, object value) { CollectionChanged?.Invoke(this, EventArgs.Empty); }
+        protected override void OnRemoveComplete(int index, object value) { CollectionChanged?.Invoke(this, EventArgs.Empty); }
+        protected override void OnClearComplete() { CollectionChanged?.Invoke(this, EventArgs.Empty); }
+        protected override void OnSetComplete(int index, object oldValue, object newValue) { CollectionChanged?.Invoke(this, EventArgs.Empty); }
     }
 
     public class ImageComboBoxItem
@@ -168,7 +175,6 @@ namespace DevExpress.XtraEditors.Controls
     }
     public delegate void CustomDisplayTextEventHandler(object sender, CustomDisplayTextEventArgs e);
 
-    public enum PopupCloseMode { Normal, Immediate, Cancel, CloseUpKey, ButtonClick }
 
     public class CloseUpEventArgs : EventArgs
     {
@@ -263,7 +269,7 @@ namespace DevExpress.XtraEditors.Controls
     public delegate void BeforeShowMenuEventHandler(object sender, BeforeShowMenuEventArgs e);
 
     /// <summary>Strings of the editors that the program localizes.</summary>
-    public enum StringId { None, OK, Cancel, Yes, No, Abort, Retry, Ignore, ImportCompleteClose, ImportCompleteOpenFile, ImportCompleteReturnToImport, XtraMessageBoxOkButtonText, XtraMessageBoxCancelButtonText, XtraMessageBoxYesButtonText, XtraMessageBoxNoButtonText }
+    public enum StringId { None, OK, Cancel, Yes, No, Abort, Retry, Ignore, ImportCompleteClose, ImportCompleteOpenFile, ImportCompleteReturnToImport, XtraMessageBoxOkButtonText, XtraMessageBoxCancelButtonText, XtraMessageBoxYesButtonText, XtraMessageBoxNoButtonText, TextEditMenuUndo, TextEditMenuCut, TextEditMenuCopy, TextEditMenuPaste, TextEditMenuDelete, TextEditMenuSelectAll }
 
     /// <summary>Gives the editors' strings; a subclass set as Active replaces them.</summary>
     public class Localizer

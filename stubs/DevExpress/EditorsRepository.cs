@@ -5,6 +5,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.LookAndFeel;
@@ -57,6 +58,8 @@ namespace DevExpress.XtraEditors.Repository
         public event ConvertEditValueEventHandler ParseEditValue;
         public event EventHandler PropertiesChanged;
         public event EventHandler Validating;
+        public event EventHandler Modified;
+        internal void RaiseModified(object sender) { Modified?.Invoke(sender, EventArgs.Empty); }
         public event EventHandler Click;
         public event KeyEventHandler KeyDown;
         public event MouseEventHandler MouseDown;
@@ -132,6 +135,8 @@ namespace DevExpress.XtraEditors.Repository
         public bool ValidateOnEnterKey { get; set; }
         public bool HideSelection { get; set; } = true;
         public CharacterCasing CharacterCasing { get; set; }
+        public event BeforeShowMenuEventHandler BeforeShowMenu;
+        internal void RaiseBeforeShowMenu(object sender, BeforeShowMenuEventArgs e) { BeforeShowMenu?.Invoke(sender, e); }
         public DefaultBoolean AllowNullInput { get; set; }
 
         /// <summary>A numeric or date mask shown as the display format formats the value with the mask.</summary>
@@ -220,7 +225,7 @@ namespace DevExpress.XtraEditors.Repository
         public object SmallImages { get; set; }
         protected override string FormatValue(object editValue)
         {
-            foreach (var item in Items) if (item is ImageComboBoxItem imageItem && Equals(imageItem.Value, editValue)) return imageItem.Description;
+            foreach (var item in Items.Cast<object>()) if (item is ImageComboBoxItem imageItem && Equals(imageItem.Value, editValue)) return imageItem.Description;
             return base.FormatValue(editValue);
         }
     }
@@ -250,7 +255,24 @@ namespace DevExpress.XtraEditors.Repository
     {
         public RepositoryItemLookUpEdit() { Columns = new LookUpColumnInfoCollection(); DropDownRows = 7; ShowHeader = true; ShowFooter = true; }
         object dataSource;
-        public object DataSource { get { return dataSource; } set { dataSource = value; (OwnerEdit as IEditorOwner)?.RefreshDisplayText(); RaisePropertiesChanged(); } }
+        IBindingList observed;
+        /// <summary>The list of rows; its changes are reported through ListChanged.</summary>
+        public object DataSource
+        {
+            get { return dataSource; }
+            set
+            {
+                if (observed != null) observed.ListChanged -= OnListChanged;
+                dataSource = value;
+                observed = BoundData.GetList(value) as IBindingList;
+                if (observed != null) observed.ListChanged += OnListChanged;
+                (OwnerEdit as IEditorOwner)?.RefreshDisplayText();
+                RaisePropertiesChanged();
+            }
+        }
+        void OnListChanged(object sender, ListChangedEventArgs e) { ListChanged?.Invoke(this, e); (OwnerEdit as IEditorOwner)?.RefreshDisplayText(); }
+        public event ListChangedEventHandler ListChanged;
+        public int DropDownItemHeight { get; set; }
         public string DisplayMember { get; set; }
         public string ValueMember { get; set; }
         public LookUpColumnInfoCollection Columns { get; private set; }
@@ -335,6 +357,7 @@ namespace DevExpress.XtraEditors.Repository
         public DateTime MinValue { get; set; }
         public DateTime MaxValue { get; set; }
         public bool ShowToday { get; set; }
+        public DefaultBoolean CalendarTimeEditing { get; set; }
         public bool ShowClear { get; set; }
         public bool ShowMonthHeaders { get; set; }
         public DefaultBoolean ShowMonthNavigationButtons { get; set; }
@@ -426,6 +449,7 @@ namespace DevExpress.XtraEditors.Repository
         public HorzAlignment GlyphAlignment { get; set; }
         public HorzAlignment GlyphVAlignment { get; set; }
         public bool FullFocusRect { get; set; }
+        public bool AutoWidth { get; set; }
         public int RadioGroupIndex { get; set; } = -1;
         public int ImageIndexChecked { get; set; } = -1;
         public int ImageIndexUnchecked { get; set; } = -1;
@@ -453,7 +477,7 @@ namespace DevExpress.XtraEditors.Repository
     }
 
     public class RepositoryItemCheckEdit : BaseRepositoryItemCheckEdit { }
-    public class RepositoryItemToggleSwitch : BaseRepositoryItemCheckEdit { public string OnText { get; set; } = "On"; public string OffText { get; set; } = "Off"; public bool ShowText { get; set; } = true; }
+    public class RepositoryItemToggleSwitch : RepositoryItemCheckEdit { public string OnText { get; set; } = "On"; public string OffText { get; set; } = "Off"; public bool ShowText { get; set; } = true; }
 
     public class RepositoryItemRadioGroup : RepositoryItem
     {
@@ -479,6 +503,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowMenu { get; set; } = true;
         public ContentAlignment PictureAlignment { get; set; } = ContentAlignment.MiddleCenter;
         public int PictureStoreMode { get; set; }
+        public bool AllowDisposeImage { get; set; }
         protected override string FormatValue(object editValue) { return string.Empty; }
     }
 

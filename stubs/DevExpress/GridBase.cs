@@ -100,6 +100,40 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal virtual GridColumnCollection CreateColumnCollection() { return new GridColumnCollection(this); }
         public GridColumnCollection Columns { get; private set; }
+        public DevExpress.XtraGrid.Views.Grid.GridOptionsSelection OptionsSelection { get; } = new DevExpress.XtraGrid.Views.Grid.GridOptionsSelection();
+        public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+        /// <summary>Whether a cell of the focused row was changed since the row was focused or posted.</summary>
+        public bool FocusedRowModified { get; private set; }
+        public object GetFocusedValue() { return FocusedValue; }
+        public int GetFocusedDataSourceRowIndex() { return GetDataSourceRowIndex(FocusedRowHandle); }
+        public int ViewRowHandleToDataSourceIndex(int rowHandle) { return GetDataSourceRowIndex(rowHandle); }
+        public object GetListSourceRowCellValue(int listSourceRowIndex, string fieldName) { return GetRowCellValue(GetRowHandle(listSourceRowIndex), fieldName); }
+        public object GetListSourceRowCellValue(int listSourceRowIndex, GridColumn column) { return GetRowCellValue(GetRowHandle(listSourceRowIndex), column); }
+        /// <summary>The handle of the row that is the given row object, or InvalidRowHandle.</summary>
+        public int FindRow(object row) { var list = List; var index = list == null ? -1 : list.IndexOf(row); return index < 0 ? GridControl.InvalidRowHandle : index; }
+        /// <summary>The handle of the first row whose field holds the value, or InvalidRowHandle.</summary>
+        public int LocateByValue(string fieldName, object value)
+        {
+            for (var handle = 0; handle < RowCount; handle++)
+                if (DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit.KeyEquals(GetRowCellValue(handle, fieldName), value)) return handle;
+            return GridControl.InvalidRowHandle;
+        }
+        public int LocateByValue(int startRowHandle, GridColumn column, object value)
+        {
+            for (var handle = Math.Max(0, startRowHandle); handle < RowCount; handle++)
+                if (DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit.KeyEquals(GetRowCellValue(handle, column), value)) return handle;
+            return GridControl.InvalidRowHandle;
+        }
+        /// <summary>Drops the focused new row that was not posted.</summary>
+        public void CancelUpdateCurrentRow()
+        {
+            FocusedRowModified = false;
+            var row = GetFocusedRow();
+            if (row is IEditableObject editable) editable.CancelEdit();
+        }
+        public void ShowEditorByMouse() { ShowEditor(); }
+        public event EventHandler EndSorting;
+        public event EventHandler StartSorting;
         public virtual GridColumn CreateColumn() { return new GridColumn(); }
         public GridColumn[] VisibleColumnsArray { get { return VisibleColumns.ToArray(); } }
         public VisibleColumnCollection VisibleColumns { get { return new VisibleColumnCollection(Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex)); } }
@@ -218,6 +252,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 RaiseCustomUnboundColumnData(new CustomColumnDataEventArgs(column, GetDataSourceRowIndex(rowHandle), value, false, row));
             else
                 BoundData.SetValue(row, column.FieldName, value);
+            if (rowHandle == FocusedRowHandle) FocusedRowModified = true;
             RaiseCellValueChanged(new CellValueChangedEventArgs(rowHandle, column, GetRowCellValue(rowHandle, column)));
         }
         public void SetRowCellValue(int rowHandle, string fieldName, object value) { SetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName) ?? new GridColumn { FieldName = fieldName }, value); }
@@ -282,6 +317,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 var previous = focusedRowHandle;
                 if (!RaiseBeforeLeaveRow(previous)) return;
                 focusedRowHandle = value;
+                FocusedRowModified = false;
                 if (!IsMultiSelect)
                 {
                     selectedRows.Clear();
@@ -351,6 +387,7 @@ namespace DevExpress.XtraGrid.Views.Base
             RaiseSelectionChanged(e);
         }
 
+        public void SelectCell(GridCell cell) { if (cell != null) SelectCell(cell.RowHandle, cell.Column); }
         public void SelectCell(int rowHandle, GridColumn column)
         {
             if (column == null || selectedCells.Any(c => c.RowHandle == rowHandle && c.Column == column)) return;
@@ -395,6 +432,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 return false;
             }
             if (FocusedRowHandle == GridControl.NewItemRowHandle) newRow = null;
+            FocusedRowModified = false;
             RaiseRowUpdated(new RowObjectEventArgs(FocusedRowHandle, GetFocusedRow()));
             return true;
         }
@@ -443,8 +481,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public void RefreshRowCell(int rowHandle, GridColumn column) { Invalidate(); }
         public void InvalidateRow(int rowHandle) { Invalidate(); }
         public void InvalidateRowCell(int rowHandle, GridColumn column) { Invalidate(); }
-        public void BeginSort() { }
-        public void EndSort() { }
+        public void BeginSort() { StartSorting?.Invoke(this, EventArgs.Empty); }
+        public void EndSort() { EndSorting?.Invoke(this, EventArgs.Empty); }
         public void ClearSorting() { foreach (var column in Columns) column.SortOrder = ColumnSortOrder.None; }
         public void ClearColumnsFilter() { ActiveFilterString = null; }
         public void ApplyFindFilter(string text) { FindFilterText = text; }
@@ -523,6 +561,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridCell(int rowHandle, GridColumn column) { RowHandle = rowHandle; Column = column; }
         public int RowHandle { get; private set; }
         public GridColumn Column { get; private set; }
+        public override bool Equals(object obj) { return obj is GridCell other && other.RowHandle == RowHandle && other.Column == Column; }
+        public override int GetHashCode() { return RowHandle ^ (Column == null ? 0 : Column.GetHashCode()); }
     }
 
     public class FocusedRowChangedEventArgs : EventArgs
@@ -660,6 +700,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public Graphics Graphics { get; private set; }
         public Rectangle Bounds { get; private set; }
         public bool Handled { get; set; }
+        public GridCell Cell { get { return new GridCell(RowHandle, Column); } }
         public DevExpress.Utils.Drawing.GraphicsCache Cache { get { return new DevExpress.Utils.Drawing.GraphicsCache(Graphics); } }
     }
     public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);

@@ -54,7 +54,7 @@ namespace DevExpress.XtraGrid
     }
 
     /// <summary>The grid: DataSource (with DataMember) is the list its views read; key and mouse input goes to the focused view.</summary>
-    public class GridControl : Control, ISupportInitialize
+    public class GridControl : DevExpress.XtraEditors.Container.EditorContainer, ISupportInitialize
     {
         public const int InvalidRowHandle = int.MinValue;
         public const int NewItemRowHandle = int.MinValue + 1;
@@ -81,7 +81,6 @@ namespace DevExpress.XtraGrid
         public ControlNavigator EmbeddedNavigator { get; private set; }
         public bool UseEmbeddedNavigator { get; set; }
         public UserLookAndFeel LookAndFeel { get; private set; }
-        public IDXMenuManager MenuManager { get; set; }
         public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
         public bool ShowOnlyPredefinedDetails { get; set; }
 
@@ -124,14 +123,16 @@ namespace DevExpress.XtraGrid
         public void ForceInitialize() { }
         public void BeginUpdate() { }
         public void EndUpdate() { }
-        public void BeginInit() { }
-        public void EndInit() { }
+        public virtual void BeginInit() { }
+        public virtual void EndInit() { }
+        /// <summary>Raised for the keys pressed in the grid, before the view handles them.</summary>
+        public event KeyEventHandler ProcessGridKey;
         public BaseView CreateView(string name) { return new GridView(); }
         public void ShowPrintPreview() { }
         public void ShowRibbonPrintPreview() { }
         public void Print() { }
 
-        protected override void OnKeyDown(KeyEventArgs e) { base.OnKeyDown(e); MainView.RaiseKeyDown(e); }
+        protected override void OnKeyDown(KeyEventArgs e) { base.OnKeyDown(e); ProcessGridKey?.Invoke(this, e); if (!e.Handled) MainView.RaiseKeyDown(e); }
         protected override void OnKeyUp(KeyEventArgs e) { base.OnKeyUp(e); MainView.RaiseKeyUp(e); }
         protected override void OnKeyPress(KeyPressEventArgs e) { base.OnKeyPress(e); MainView.RaiseKeyPress(e); }
         protected override void OnMouseDown(MouseEventArgs e) { base.OnMouseDown(e); MainView.RaiseMouseDown(e); }

@@ -21,6 +21,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     public enum GridMenuType { User, Summary, Column, Group, Row }
     [Flags] public enum ScrollStyleFlags { None = 0, LiveVertScroll = 1, LiveHorzScroll = 2 }
     public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
+    public enum GridState { Normal, Editing, Selection, Sizing, ColumnDragging, ColumnSizing, RowSizing, Scrolling }
 
     public class GridOptionsView
     {
@@ -198,7 +199,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridView(GridControl gridControl) { GridControl = gridControl; }
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
         public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
-        public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
         public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
         public GridOptionsNavigation OptionsNavigation { get; } = new GridOptionsNavigation();
         public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
@@ -222,6 +222,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         public string PreviewFieldName { get; set; }
         public object Images { get; set; }
         internal override bool IsMultiSelect { get { return OptionsSelection.MultiSelect; } }
+        /// <summary>Whether the cells can be edited: the view is editable and not read-only.</summary>
+        public bool Editable { get { return OptionsBehavior.Editable && !OptionsBehavior.ReadOnly; } }
+        /// <summary>The stand-in opens no in-place editor, so the view is always in its normal state.</summary>
+        public GridState State { get { return GridState.Normal; } }
 
         public event PopupMenuShowingEventHandler PopupMenuShowing;
         public event RowCellStyleEventHandler RowCellStyle;
@@ -343,6 +347,14 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public bool IsValid { get { return View != null; } }
     }
 
+    public class GridCellInfo
+    {
+        public int RowHandle { get; set; }
+        public GridColumn Column { get; set; }
+        public object CellValue { get; set; }
+        public Rectangle Bounds { get; set; }
+    }
+
     public class BaseViewInfo
     {
         internal BaseViewInfo(BaseView view) { View = view; }
@@ -354,6 +366,14 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     {
         public GridViewInfo(GridView view) : base(view) { }
         public int ColumnRowHeight { get { return 20; } }
+        /// <summary>The cell at a row and column: its value and place; null for a row or column that is not in the view.</summary>
+        public GridCellInfo GetGridCellInfo(int rowHandle, GridColumn column)
+        {
+            var view = (GridView)View;
+            if (column == null || !view.IsValidRowHandle(rowHandle)) return null;
+            return new GridCellInfo { RowHandle = rowHandle, Column = column, CellValue = view.GetRowCellValue(rowHandle, column) };
+        }
+        public GridCellInfo GetGridCellInfo(GridHitInfo hitInfo) { return hitInfo == null ? null : GetGridCellInfo(hitInfo.RowHandle, hitInfo.Column); }
         public int CalcRowHeight() { return 20; }
     }
 }
@@ -373,6 +393,8 @@ namespace DevExpress.XtraGrid.Menu
 
 namespace DevExpress.XtraGrid.Views.BandedGrid
 {
+    public enum BandedGridState { Normal, Editing, Selection, Sizing, ColumnDragging, ColumnSizing, BandDragging, BandSizing, RowSizing, Scrolling }
+
     public class BandedGridColumn : GridColumn
     {
         public GridBand OwnerBand { get; internal set; }
@@ -459,6 +481,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public GridBandCollection Bands { get; private set; }
         public int BandPanelRowHeight { get; set; } = -1;
         public int MinBandPanelRowCount { get; set; } = 1;
+        public new BandedGridState State { get { return BandedGridState.Normal; } }
     }
 
     public class AdvBandedGridView : BandedGridView { }

@@ -17,6 +17,18 @@ namespace DevExpress.XtraNavBar
     public enum LinkSelectionModeType { None, OneInGroup, OneInControl, OneInGroupAndAllowAutoSelect }
     public enum NavBarGroupStyle { Default, LargeIconsText, SmallIconsText, LargeIconsList, SmallIconsList, ControlContainer }
 
+    public enum NavBarHitTest { None, Caption, GroupCaption, GroupBottom, Link, LinkCaption, LinkImage, UpButton, DownButton, ExpandButton, NavigationPaneOverflowPanel }
+
+    public class NavBarHitInfo
+    {
+        public Point HitPoint { get; set; }
+        public NavBarHitTest HitTest { get; set; }
+        public NavBarGroup Group { get; set; }
+        public NavBarItemLink Link { get; set; }
+        public bool InLink { get { return Link != null; } }
+        public bool InGroupCaption { get { return HitTest == NavBarHitTest.GroupCaption; } }
+    }
+
     public class NavPaneOptions
     {
         public NavPaneState NavPaneState { get; set; }
@@ -262,6 +274,8 @@ namespace DevExpress.XtraNavBar
         public void BeginInit() { updateLock++; }
         public void EndInit() { if (updateLock > 0) updateLock--; BuildLinks(); }
         public void ResetStyles() { }
+        /// <summary>What lies at a point of the nav bar; the stand-in lays out no groups, so nothing is hit.</summary>
+        public NavBarHitInfo CalcHitInfo(Point point) { return new NavBarHitInfo { HitPoint = point }; }
     }
 }
 

@@ -25,6 +25,7 @@ namespace DevExpress.XtraReports.UI
         readonly List<LevelState> levels = new List<LevelState>();
         readonly List<Tuple<PageInfoBrick, XRPageInfo, Page>> pageInfos = new List<Tuple<PageInfoBrick, XRPageInfo, Page>>();
         Page page;
+        List<object> scopeRows;
 
         class LevelState
         {
@@ -83,6 +84,7 @@ namespace DevExpress.XtraReports.UI
             try
             {
                 SetRow(owner, rows, 0);
+                scopeRows = rows;
                 PrintBand(reportHeader);
                 object[] previousKeys = null;
                 for (var index = 0; index < rows.Count; index++)
@@ -92,17 +94,19 @@ namespace DevExpress.XtraReports.UI
                     if (previousKeys != null && changed < headers.Count)
                     {
                         SetRow(owner, rows, index - 1);
-                        for (var g = headers.Count - 1; g >= changed; g--) PrintBand(FooterOf(headers[g], footers));
+                        for (var g = headers.Count - 1; g >= changed; g--) { scopeRows = GroupRows(rows, headers, g, index - 1); PrintBand(FooterOf(headers[g], footers)); }
                     }
                     SetRow(owner, rows, index);
                     if (previousKeys == null || changed < headers.Count)
-                        for (var g = changed; g < headers.Count; g++) PrintBand(headers[g]);
+                        for (var g = changed; g < headers.Count; g++) { scopeRows = GroupRows(rows, headers, g, index); PrintBand(headers[g]); }
+                    scopeRows = new List<object> { rows[index] };
                     PrintBand(detail);
                     foreach (var detailReport in detailReports) PrintLevel(detailReport, level);
                     previousKeys = keys;
                 }
                 SetRow(owner, rows, rows.Count - 1);
-                for (var g = headers.Count - 1; g >= 0; g--) PrintBand(FooterOf(headers[g], footers));
+                for (var g = headers.Count - 1; g >= 0; g--) { scopeRows = GroupRows(rows, headers, g, rows.Count - 1); PrintBand(FooterOf(headers[g], footers)); }
+                scopeRows = rows;
                 foreach (var footer in footers.Where(f => !headers.Any(h => h.Level == f.Level))) PrintBand(footer);
                 PrintBand(reportFooter);
             }
@@ -113,6 +117,18 @@ namespace DevExpress.XtraReports.UI
         {
             owner.CurrentRowIndex = index;
             owner.currentRow = index >= 0 && index < rows.Count ? rows[index] : null;
+        }
+
+        /// <summary>The rows of the group (at header index g and outer) that the row at index belongs to.</summary>
+        static List<object> GroupRows(List<object> rows, List<GroupHeaderBand> headers, int g, int index)
+        {
+            Func<int, object[]> keys = i => headers.Take(g + 1).SelectMany(h => KeyOf(rows[i], h)).ToArray();
+            var key = keys(index);
+            var first = index;
+            while (first > 0 && keys(first - 1).SequenceEqual(key)) first--;
+            var last = index;
+            while (last + 1 < rows.Count && keys(last + 1).SequenceEqual(key)) last++;
+            return rows.GetRange(first, last - first + 1);
         }
 
         static GroupFooterBand FooterOf(GroupHeaderBand header, List<GroupFooterBand> footers) { return footers.FirstOrDefault(f => f.Level == header.Level); }
@@ -189,6 +205,29 @@ namespace DevExpress.XtraReports.UI
             var list = BoundData.GetList(levels.LastOrDefault()?.DataSource ?? report.DataSource, BoundData.FirstPart(member));
             if (list != null && list.Count > 0) return Clean(BoundData.GetValue(list[0], member.Substring(member.IndexOf('.') + 1)));
             return null;
+        }
+
+        /// <summary>The summary of a binding's value over the rows of the band's group or report.</summary>
+        object Summarize(XRSummary summary, XRBinding binding)
+        {
+            var level = levels.LastOrDefault();
+            if (level == null || scopeRows == null) return null;
+            var saved = level.Owner.currentRow;
+            var values = new List<object>();
+            foreach (var row in scopeRows) { level.Owner.currentRow = row; values.Add(ValueOf(binding)); }
+            level.Owner.currentRow = saved;
+            var present = values.Where(v => v != null).ToList();
+            var numbers = present.Select(v => { double d; return double.TryParse(Convert.ToString(v, CultureInfo.InvariantCulture), NumberStyles.Any, CultureInfo.InvariantCulture, out d) ? (double?)d : null; }).Where(d => d.HasValue).Select(d => d.Value).ToList();
+            switch (summary.Func)
+            {
+                case SummaryFunc.Count: return summary.IgnoreNullValues ? present.Count : values.Count;
+                case SummaryFunc.DCount: return present.Distinct().Count();
+                case SummaryFunc.Avg: return numbers.Count == 0 ? (object)null : numbers.Average();
+                case SummaryFunc.Min: return numbers.Count == 0 ? (object)null : numbers.Min();
+                case SummaryFunc.Max: return numbers.Count == 0 ? (object)null : numbers.Max();
+                case SummaryFunc.RecordNumber: return scopeRows.IndexOf(saved) + 1;
+                default: return numbers.Sum();
+            }
         }
 
         static object Clean(object value) { return value == DBNull.Value ? null : value; }
@@ -325,6 +364,11 @@ namespace DevExpress.XtraReports.UI
         {
             foreach (var binding in control.DataBindings.ToList())
             {
+                if (control is XRLabel label && label.Summary.Running != SummaryRunning.None && binding.PropertyName == "Text")
+                {
+                    control.Text = Format(string.IsNullOrEmpty(label.Summary.FormatString) ? binding.FormatString : label.Summary.FormatString, Summarize(label.Summary, binding));
+                    continue;
+                }
                 var e = new BindingEventArgs(binding, ValueOf(binding));
                 control.RaiseEvaluateBinding(e);
                 switch (binding.PropertyName)

@@ -81,7 +81,7 @@ namespace DevExpress.XtraBars.Ribbon
     public class RibbonExpandCollapseItem : BarButtonItem { }
 
     /// <summary>The ribbon: its items, pages and quick access links. Clicking an item runs its ItemClick; the ribbon draws nothing.</summary>
-    public class RibbonControl : Control, ISupportInitialize
+    public class RibbonControl : Control, ISupportInitialize, DevExpress.Utils.Menu.IDXMenuManager
     {
         RibbonPage selectedPage;
         public RibbonControl()

@@ -72,6 +72,8 @@ namespace DevExpress.XtraWaitForm
         public bool ShowCaption { get; set; }
         public bool ShowDescription { get; set; }
         public int AnimationToTextDistance { get; set; }
+        public bool AutoHeight { get; set; }
+        public int ImageHorzOffset { get; set; }
         public int BarAnimationElementThickness { get; set; }
         public WaitingAnimatorType WaitAnimationType { get; set; }
         public AppearanceObject Appearance { get; private set; }

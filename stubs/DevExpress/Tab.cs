@@ -101,6 +101,8 @@ namespace DevExpress.XtraTab
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; private set; }
         public DefaultBoolean ShowTabHeader { get; set; }
+        public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+        public DevExpress.XtraEditors.Controls.BorderStyles BorderStylePage { get; set; }
         public DefaultBoolean MultiLine { get { return Multiline ? DefaultBoolean.True : DefaultBoolean.Default; } set { Multiline = value == DefaultBoolean.True; } }
         public DefaultBoolean ShowHeaderFocus { get; set; }
         public TabHeaderLocation HeaderLocation { get; set; }
@@ -164,7 +166,8 @@ namespace DevExpress.XtraTab
             SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(previous, page));
         }
 
-        public void RaiseCloseButtonClick(EventArgs e) { CloseButtonClick?.Invoke(this, e); }
+        /// <summary>Raises CloseButtonClick for a page, as its close button does.</summary>
+        public void RaiseCloseButtonClick(XtraTabPage page) { CloseButtonClick?.Invoke(this, new DevExpress.XtraTab.ViewInfo.ClosePageButtonEventArgs(page, page)); }
         public void BeginInit() { }
         public void EndInit() { SyncPages(); }
         public void MakePageVisible(XtraTabPage page) { }
@@ -191,4 +194,14 @@ namespace DevExpress.XtraTab
         public XtraTabPage Page { get; private set; }
     }
     public delegate void TabPageCancelEventHandler(object sender, TabPageCancelEventArgs e);
+}
+
+namespace DevExpress.XtraTab.ViewInfo
+{
+    public class ClosePageButtonEventArgs : EventArgs
+    {
+        public ClosePageButtonEventArgs(object prevPage, object page) { PrevPage = prevPage; Page = page; }
+        public object PrevPage { get; private set; }
+        public object Page { get; private set; }
+    }
 }

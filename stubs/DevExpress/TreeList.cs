@@ -117,7 +117,9 @@ namespace DevExpress.XtraTreeList
     /// The tree: nodes come from DataSource (an IVirtualTreeListData root that hands out its children and cell values,
     /// or a list whose rows are joined by KeyFieldName and ParentFieldName) or from AppendNode. It draws no nodes.
     /// </summary>
-    public class TreeList : Control, ISupportInitialize
+    public enum TreeListState { Regular, RegularSelection, Editing, ColumnDragging, ColumnSizing, RowResizing, NodeDragging, IncSearch }
+
+    public class TreeList : DevExpress.XtraEditors.Container.EditorContainer, ISupportInitialize
     {
         /// <summary>Data that gives the tree its children and cell values itself.</summary>
         public interface IVirtualTreeListData
@@ -173,6 +175,10 @@ namespace DevExpress.XtraTreeList
         public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
         public IDXMenuManager MenuManager { get; set; }
         public TreeListViewInfo ViewInfo { get { return new TreeListViewInfo(this); } }
+        /// <summary>The stand-in edits and drags nothing, so the tree is in its regular state.</summary>
+        public TreeListState State { get { return TreeListState.Regular; } }
+        public string ActiveFilterString { get; set; } = string.Empty;
+        public void SelectNode(TreeListNode node) { Selection.Add(node); }
 
         public object DataSource
         {
@@ -485,7 +491,6 @@ namespace DevExpress.XtraTreeList
         public event AfterDragNodeEventHandler AfterDragNode;
         public event CellValueChangedEventHandler CellValueChanged;
         public event EventHandler SelectionChanged;
-        public event PopupMenuShowingEventHandler PopupMenuShowing;
         public event CancelEventHandler ShowingEditor;
         public event NodeChangedEventHandler NodeChanged;
 
@@ -493,7 +498,6 @@ namespace DevExpress.XtraTreeList
         public int RaiseGetStateImage(TreeListNode node) { var e = new GetStateImageEventArgs(node); GetStateImage?.Invoke(this, e); return e.NodeImageIndex; }
         public int RaiseGetSelectImage(TreeListNode node, bool focused) { var e = new GetSelectImageEventArgs(node, focused); GetSelectImage?.Invoke(this, e); return e.NodeImageIndex; }
         public AppearanceObject RaiseNodeCellStyle(TreeListNode node, TreeListColumn column) { var e = new GetCustomNodeCellStyleEventArgs(node, column, new AppearanceObject()); NodeCellStyle?.Invoke(this, e); return e.Appearance; }
-        public void RaisePopupMenuShowing(PopupMenuShowingEventArgs e) { PopupMenuShowing?.Invoke(this, e); }
     }
 
     public class TreeListNodesIterator
@@ -648,14 +652,6 @@ namespace DevExpress.XtraTreeList
     }
     public delegate void NodeChangedEventHandler(object sender, NodeChangedEventArgs e);
 
-    public class PopupMenuShowingEventArgs : EventArgs
-    {
-        public PopupMenuShowingEventArgs(TreeListMenu menu, Point point, bool allow) { Menu = menu; Point = point; Allow = allow; }
-        public TreeListMenu Menu { get; set; }
-        public Point Point { get; private set; }
-        public bool Allow { get; set; }
-    }
-    public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
 }
 
 namespace DevExpress.XtraTreeList.Nodes
@@ -918,7 +914,14 @@ namespace DevExpress.XtraTreeList.ViewInfo
             var fit = Math.Max(1, treeList.Height / 18);
             var rows = visible.Skip(Math.Max(0, treeList.TopVisibleNodeIndex)).Take(fit).Select((n, i) => new RowInfo(n) { Bounds = new Rectangle(0, i * 18, treeList.Width, 18) }).ToList();
             RowsInfo = new RowsInfo(rows);
+            VisibleRowCount = fit;
+            TotalRowHeight = 18;
+            var used = Math.Min(rows.Count, fit) * 18;
+            EmptyArea = new Rectangle(0, used, treeList.Width, Math.Max(0, treeList.Height - used));
         }
         public RowsInfo RowsInfo { get; private set; }
+        public int VisibleRowCount { get; private set; }
+        public int TotalRowHeight { get; private set; }
+        public Rectangle EmptyArea { get; private set; }
     }
 }

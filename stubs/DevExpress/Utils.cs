@@ -66,6 +66,7 @@ namespace DevExpress.Utils
             TextOptions.HAlignment = source.TextOptions.HAlignment; TextOptions.VAlignment = source.TextOptions.VAlignment; TextOptions.WordWrap = source.TextOptions.WordWrap;
             Options.UseBackColor = source.Options.UseBackColor; Options.UseForeColor = source.Options.UseForeColor; Options.UseFont = source.Options.UseFont; Options.UseTextOptions = source.Options.UseTextOptions;
         }
+        public void FillRectangle(DevExpress.Utils.Drawing.GraphicsCache cache, Rectangle bounds) { cache?.FillRectangle(BackColor.IsEmpty ? SystemColors.Window : BackColor, bounds); }
         public virtual void Reset()
         {
             BackColor = BackColor2 = ForeColor = BorderColor = Color.Empty;
@@ -223,6 +224,12 @@ namespace DevExpress.Utils
         public Size ImageSize { get; set; } = new Size(16, 16);
         public ImageCollectionStreamer ImageStream { get; set; }
         public void AddImage(Image image) { Images.Add(image); }
+        public void InsertImage(Image image, string name, Type resourceType, int index) { InsertImage(image, name, resourceType, index, name); }
+        public void InsertImage(Image image, string name, Type resourceType, int index, string resourceName)
+        {
+            Images.Insert(Math.Max(0, Math.Min(index, Images.Count)), image);
+            Images.SetKeyName(Math.Max(0, Math.Min(index, Images.Count - 1)), name);
+        }
         public void AddImage(Image image, string name) { Images.Add(image, name); }
     }
 

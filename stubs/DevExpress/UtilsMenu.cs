@@ -23,6 +23,7 @@ namespace DevExpress.Utils.Menu
         public Shortcut Shortcut { get; set; }
         public object Tag { get; set; }
         public DXMenuItemPriority Priority { get; set; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
         public event EventHandler Click;
         /// <summary>Raises Click as choosing the item does.</summary>
         public void GenerateClickEvent() { OnClick(); }
