@@ -135,7 +135,7 @@ namespace DevExpress.XtraReports.UI
 
         static int FirstChange(object[] previous, object[] current)
         {
-            for (var i = 0; i < current.Length; i++) if (!Equals(previous[i], current[i])) return i;
+            for (var i = 0; i < current.Length; i++) if (!((object[])previous[i]).SequenceEqual((object[])current[i])) return i;
             return current.Length;
         }
 

@@ -154,7 +154,7 @@ namespace DevExpress.XtraTab
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
-            RaiseIfChanged();
+            if (!syncing) RaiseIfChanged();
         }
 
         void RaiseIfChanged()
