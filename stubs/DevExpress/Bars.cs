@@ -73,7 +73,6 @@ namespace DevExpress.XtraBars
         }
         internal void RaiseDoubleClick(ItemClickEventArgs e) { ItemDoubleClick?.Invoke(this, e); }
         public void Reset() { }
-        public void ResetSuperTip() { SuperTip = null; }
     }
 
     public class BarButtonItem : BarItem
@@ -83,11 +82,8 @@ namespace DevExpress.XtraBars
         public BarButtonItem(BarManager manager, string caption, int imageIndex) : this(manager, caption) { ImageIndex = imageIndex; }
         bool down;
         public BarButtonStyle ButtonStyle { get; set; }
-        public bool ActAsDropDown { get; set; }
         public bool AllowAllUp { get; set; }
         public int GroupIndex { get; set; }
-        public Control DropDownControl { get; set; }
-        public bool DropDownEnabled { get; set; } = true;
         public bool Down { get { return down; } set { if (down == value) return; down = value; DownChanged?.Invoke(this, new ItemClickEventArgs(this, null)); } }
         public event ItemClickEventHandler DownChanged;
         protected override void OnClick(ItemClickEventArgs e)
@@ -119,8 +115,6 @@ namespace DevExpress.XtraBars
     {
         public BarStaticItemSize AutoSize { get; set; } = BarStaticItemSize.Content;
         public StringAlignment TextAlignment { get; set; }
-        public int LeftIndent { get; set; }
-        public int RightIndent { get; set; }
         public bool ShowImageInToolbar { get; set; } = true;
         public new int Width { get; set; }
     }
@@ -132,7 +126,6 @@ namespace DevExpress.XtraBars
         public DevExpress.XtraEditors.Repository.RepositoryItem Edit { get; set; }
         public object EditValue { get { return editValue; } set { editValue = value; EditValueChanged?.Invoke(this, EventArgs.Empty); } }
         object editValue;
-        public int EditWidth { get; set; }
         public event EventHandler EditValueChanged;
     }
 
@@ -227,11 +220,8 @@ namespace DevExpress.XtraBars
 
     public class BarOptions
     {
-        public bool DrawDragBorder { get; set; } = true;
-        public bool UseWholeRow { get; set; }
         public bool MultiLine { get; set; }
         public bool AllowQuickCustomization { get; set; } = true;
-        public bool DrawSizeGrip { get; set; }
     }
 
     /// <summary>A toolbar, main menu or status bar of a bar manager.</summary>
@@ -242,8 +232,6 @@ namespace DevExpress.XtraBars
         public string BarName { get; set; }
         public string Text { get; set; }
         public BarDockStyle DockStyle { get; set; }
-        public int DockCol { get; set; }
-        public int DockRow { get; set; }
         public bool Visible { get; set; }
         public BarManager Manager { get; set; }
         public BarItemLinkCollection ItemLinks { get; private set; }
@@ -288,16 +276,11 @@ namespace DevExpress.XtraBars
         public Bar StatusBar { get; set; }
         public bool AllowCustomization { get; set; } = true;
         public bool AllowQuickCustomization { get; set; } = true;
-        public bool AllowShowToolbarsPopup { get; set; } = true;
-        public bool ShowScreenTipsInToolbars { get; set; } = true;
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel(null);
         public event ItemClickEventHandler ItemClick;
         internal void RaiseItemClick(ItemClickEventArgs e) { ItemClick?.Invoke(this, e); }
         public void SetPopupContextMenu(Control control, PopupMenu menu) { if (menu == null) contextMenus.Remove(control); else contextMenus[control] = menu; }
-        public PopupMenu GetPopupContextMenu(Control control) { PopupMenu menu; return contextMenus.TryGetValue(control, out menu) ? menu : null; }
-        public int GetNewItemId() { return MaxItemId++; }
         public void ForceInitialize() { }
-        public void ForceLinkCreate() { }
         public void BeginUpdate() { }
         public void EndUpdate() { }
         public void BeginInit() { }
@@ -321,7 +304,6 @@ namespace DevExpress.XtraBars
         public event EventHandler CloseUp;
         public BarItemLink AddItem(BarItem item) { return ItemLinks.Add(item); }
         public void AddItems(BarItem[] items) { foreach (var item in items) ItemLinks.Add(item); }
-        public void ClearLinks() { ItemLinks.Clear(); }
         public void ShowPopup(Point position) { ShowPopup(Manager, position); }
         public void ShowPopup(Point position, object owner) { ShowPopup(Manager, position); }
         public void ShowPopup(BarManager manager, Point position)
@@ -341,7 +323,6 @@ namespace DevExpress.XtraBars
             Popup?.Invoke(this, EventArgs.Empty);
             strip.Show(position);
         }
-        public void HidePopup() { Visible = false; }
     }
 }
 

@@ -19,7 +19,6 @@ namespace DevExpress.XtraCharts
     public enum ViewType { Bar, StackedBar, FullStackedBar, SideBySideStackedBar, SideBySideFullStackedBar, Pie, Pie3D, Doughnut, Doughnut3D, Funnel, Point, Bubble, Line, StackedLine, FullStackedLine, StepLine, Spline, ScatterLine, SwiftPlot, Area, StepArea, SplineArea, StackedArea, StackedSplineArea, FullStackedArea, RangeArea, RangeBar, SideBySideRangeBar, Stock, CandleStick }
     public enum ScaleType { Qualitative, Numerical, DateTime, Auto }
     public enum SortingMode { None, Ascending, Descending }
-    public enum SeriesPointKey { Argument, Value_1, Value_2, Value_3, Value_4 }
     public enum FillMode { Empty, Solid, Gradient, Hatch }
     public enum DashStyle { Empty, Solid, Dash, Dot, DashDot, DashDotDot }
     public enum MarkerKind { Square, Diamond, Triangle, InvertedTriangle, Circle, Plus, Cross, Star, Pentagon, Hexagon }
@@ -107,7 +106,6 @@ namespace DevExpress.XtraCharts
         public bool AllowHide { get; set; } = true;
         public bool AllowRotate { get; set; } = true;
         public bool AllowStagger { get; set; } = true;
-        public int MinIndent { get; set; } = 5;
     }
 
     public class AxisLabel
@@ -117,7 +115,6 @@ namespace DevExpress.XtraCharts
         public Font Font { get; set; }
         public Color TextColor { get; set; }
         public bool Visible { get; set; } = true;
-        public bool Staggered { get; set; }
         public bool EnableAntialiasing { get; set; }
         public ResolveOverlappingOptions ResolveOverlappingOptions { get; } = new ResolveOverlappingOptions();
         public NumericOptions NumericOptions { get; } = new NumericOptions();
@@ -136,9 +133,7 @@ namespace DevExpress.XtraCharts
         public bool Auto { get; set; } = true;
         public bool AutoSideMargins { get; set; } = true;
         public double SideMarginsValue { get; set; }
-        public DefaultBoolean AlwaysShowZeroLevel { get; set; }
         public void SetMinMaxValues(object min, object max) { MinValue = min; MaxValue = max; Auto = false; }
-        public void SetInternalMinMaxValues(double min, double max) { SetMinMaxValues(min, max); }
     }
     public class WholeAxisRange : AxisRange { }
     public class VisualAxisRange : AxisRange { }
@@ -195,7 +190,6 @@ namespace DevExpress.XtraCharts
         public VisualAxisRange VisualRange { get; } = new VisualAxisRange();
         public AxisRange Range { get { return WholeRange; } }
         public CustomAxisLabelCollection CustomLabels { get; } = new CustomAxisLabelCollection();
-        public List<ConstantLine> ConstantLines { get; } = new List<ConstantLine>();
         public GridLines GridLines { get; } = new GridLines();
         public Tickmarks Tickmarks { get; } = new Tickmarks();
         public NumericScaleOptions NumericScaleOptions { get; } = new NumericScaleOptions();
@@ -206,9 +200,6 @@ namespace DevExpress.XtraCharts
         public Color Color { get; set; }
         public int Thickness { get; set; } = 1;
         public bool Reverse { get; set; }
-        public bool Logarithmic { get; set; }
-        public int MinorCount { get; set; }
-        public bool Interlaced { get; set; }
         public string VisibleInPanesSerializable { get; set; }
         public bool ShowBehind { get; set; }
     }
@@ -299,13 +290,11 @@ namespace DevExpress.XtraCharts
         public AxisY AxisY { get; } = new AxisY();
         public SecondaryAxisYCollection SecondaryAxesY { get; } = new SecondaryAxisYCollection();
         public XYDiagramDefaultPane DefaultPane { get; } = new XYDiagramDefaultPane();
-        public List<XYDiagramPane> Panes { get; } = new List<XYDiagramPane>();
         public RectangleIndents Margins { get; } = new RectangleIndents();
         public bool EnableAxisXScrolling { get; set; }
         public bool EnableAxisXZooming { get; set; }
         public bool EnableAxisYScrolling { get; set; }
         public bool EnableAxisYZooming { get; set; }
-        public bool Rotated { get; set; }
     }
     public class XYDiagram : XYDiagram2D { }
 
@@ -315,7 +304,6 @@ namespace DevExpress.XtraCharts
     public abstract class SeriesViewBase : ISupportInitialize
     {
         public Color Color { get; set; }
-        public bool ColorEach { get; set; }
         public void BeginInit() { }
         public void EndInit() { }
         public virtual SeriesViewBase Clone() { return (SeriesViewBase)MemberwiseClone(); }
@@ -335,7 +323,6 @@ namespace DevExpress.XtraCharts
         public int Size { get; set; } = 8;
         public Color Color { get; set; }
         public bool Visible { get; set; } = true;
-        public int StarPointCount { get; set; } = 5;
         public Color BorderColor { get; set; }
         public bool BorderVisible { get; set; } = true;
         public PolygonFillStyle FillStyle { get; } = new PolygonFillStyle();
@@ -351,7 +338,6 @@ namespace DevExpress.XtraCharts
     {
         public MarkerOptions LineMarkerOptions { get { return PointMarkerOptions; } }
         public LineStyle LineStyle { get; } = new LineStyle();
-        public DefaultBoolean MarkerVisibility { get; set; }
         public bool EnableAntialiasing { get; set; } = true;
     }
 
@@ -384,7 +370,6 @@ namespace DevExpress.XtraCharts
     {
         public PolygonFillStyle FillStyle { get; } = new PolygonFillStyle();
         public BorderOptions Border { get; } = new BorderOptions();
-        public int RuntimeExploding { get; set; }
     }
     public class Pie3DSeriesView : PieSeriesView { }
     public class DoughnutSeriesView : PieSeriesView { }
@@ -424,8 +409,6 @@ namespace DevExpress.XtraCharts
         public SeriesPoint(DateTime argument, params double[] values) : this((object)argument, values) { }
         object argument;
         public object Argument { get { return argument is double || argument is DateTime ? Convert.ToString(argument) : argument; } set { argument = value; } }
-        public double NumericalArgument { get { try { return Convert.ToDouble(argument); } catch (Exception) { return double.NaN; } } }
-        public DateTime DateTimeArgument { get { return argument is DateTime date ? date : DateTime.MinValue; } }
         internal object ArgumentValue { get { return argument; } }
         public double[] Values { get; set; }
         public double Value { get { return Values.Length > 0 ? Values[0] : double.NaN; } }
@@ -472,16 +455,12 @@ namespace DevExpress.XtraCharts
         public string ValueDataMembersSerializable { get { return string.Join(";", ValueDataMembers); } set { ValueDataMembers.Clear(); if (!string.IsNullOrEmpty(value)) ValueDataMembers.AddRange(value.Split(';')); } }
         public string ColorDataMember { get; set; }
         public ScaleType ArgumentScaleType { get; set; } = ScaleType.Auto;
-        public ScaleType ValueScaleType { get; set; } = ScaleType.Numerical;
         public SortingMode SeriesPointsSorting { get; set; }
-        public SeriesPointKey SeriesPointsSortingKey { get; set; }
         public bool ShowInLegend { get; set; } = true;
         public DefaultBoolean ShowLegend { get { return ShowInLegend ? DefaultBoolean.True : DefaultBoolean.False; } set { ShowInLegend = value != DefaultBoolean.False; } }
-        public string LegendTextPattern { get; set; }
         public string CrosshairLabelPattern { get; set; }
         public DefaultBoolean CrosshairEnabled { get; set; }
         public DefaultBoolean ToolTipEnabled { get; set; }
-        public string ToolTipPointPattern { get; set; }
         public bool Visible { get; set; } = true;
         public DataFilterCollection DataFilters { get; } = new DataFilterCollection();
         public ConjunctionTypes DataFiltersConjunctionMode { get; set; }
@@ -532,7 +511,6 @@ namespace DevExpress.XtraCharts
         public object Tag { get; set; }
         public object DataSource { get; set; }
         public SeriesPointCollection Points { get; private set; }
-        public bool CheckedInLegend { get; set; } = true;
         public SeriesViewBase SeriesView { get { return View; } }
         IEnumerable<SeriesPoint> ISeries.Points { get { return Points; } }
         /// <summary>Gives the series a view of another type.</summary>
@@ -559,16 +537,11 @@ namespace DevExpress.XtraCharts
         public RectangleIndents Padding { get; } = new RectangleIndents();
         public RectangleIndents Margins { get; } = new RectangleIndents();
         public double MaxVerticalPercentage { get; set; } = 100;
-        public double MaxHorizontalPercentage { get; set; } = 100;
         public Size MarkerSize { get; set; }
-        public bool MarkerVisible { get; set; } = true;
         public int HorizontalIndent { get; set; }
-        public int VerticalIndent { get; set; }
-        public int TextOffset { get; set; }
         public Font Font { get; set; }
         public Color TextColor { get; set; }
         public Color BackColor { get; set; }
-        public bool EquallySpacedItems { get; set; }
         public BorderOptions Border { get; } = new BorderOptions();
         public RectangleFillStyle FillStyle { get; } = new RectangleFillStyle();
         public Shadow Shadow { get; } = new Shadow();
@@ -577,13 +550,6 @@ namespace DevExpress.XtraCharts
     public class CrosshairOptions
     {
         public bool ShowGroupHeaders { get; set; } = true;
-        public bool ShowArgumentLine { get; set; } = true;
-        public bool ShowValueLine { get; set; }
-        public bool ShowArgumentLabels { get; set; }
-        public bool ShowValueLabels { get; set; }
-        public bool ShowPointLabels { get; set; } = true;
-        public bool ShowOnlyInFocusedPane { get; set; } = true;
-        public string GroupHeaderPattern { get; set; }
     }
 
     public class ChartHitInfo
@@ -592,14 +558,7 @@ namespace DevExpress.XtraCharts
         public Point HitPoint { get; private set; }
         public Series Series { get; internal set; }
         public SeriesPoint SeriesPoint { get; internal set; }
-        public object HitObject { get; internal set; }
         public ChartHitTest HitTest { get; internal set; }
-        public bool InSeries { get { return Series != null; } }
-        public bool InSeriesPoint { get { return SeriesPoint != null; } }
-        public bool InLegend { get { return HitTest == ChartHitTest.Legend; } }
-        public bool InDiagram { get { return HitTest == ChartHitTest.Diagram; } }
-        public bool InChartTitle { get { return HitTest == ChartHitTest.ChartTitle; } }
-        public bool InAxis { get { return HitTest == ChartHitTest.Axis; } }
     }
 
     // Drawing events: the stand-in raises them when asked, with draw options the handlers may change.
@@ -621,8 +580,6 @@ namespace DevExpress.XtraCharts
         public string LegendText { get; set; }
         public bool LegendMarkerVisible { get; set; }
         public bool LegendTextVisible { get; set; }
-        public Font LegendFont { get; set; }
-        public Color LegendTextColor { get; set; }
     }
 
     public class CustomDrawSeriesEventArgs : CustomDrawSeriesEventArgsBase
@@ -637,8 +594,6 @@ namespace DevExpress.XtraCharts
         { SeriesPoint = seriesPoint; LabelText = seriesPoint == null ? null : Convert.ToString(seriesPoint.Value); }
         public SeriesPoint SeriesPoint { get; private set; }
         public string LabelText { get; set; }
-        public string SecondLabelText { get; set; }
-        public string LegendFormattedText { get; set; }
     }
     public delegate void CustomDrawSeriesPointEventHandler(object sender, CustomDrawSeriesPointEventArgs e);
 
@@ -670,14 +625,11 @@ namespace DevExpress.XtraCharts
         public SortingMode SeriesSorting { get; set; }
         public string AppearanceName { get; set; }
         public string PaletteName { get; set; }
-        public bool RuntimeHitTesting { get; set; }
         public DefaultBoolean CrosshairEnabled { get; set; }
         public DefaultBoolean ToolTipEnabled { get; set; }
-        public bool CacheToMemory { get; set; }
         public new bool DoubleBuffered { get { return base.DoubleBuffered; } set { base.DoubleBuffered = value; } }
         public RectangleFillStyle FillStyle { get; } = new RectangleFillStyle();
         public ChartTitle EmptyChartText { get; } = new ChartTitle();
-        public ChartTitle SmallChartText { get; } = new ChartTitle();
         public event CustomDrawSeriesEventHandler CustomDrawSeries;
         public event CustomDrawSeriesPointEventHandler CustomDrawSeriesPoint;
         public event HotTrackEventHandler ObjectSelected;
@@ -686,15 +638,12 @@ namespace DevExpress.XtraCharts
 
         /// <summary>Fills the bound series from DataSource, then raises BoundDataChanged.</summary>
         public void RefreshData() { ChartBinding.Bind(DataSource, SeriesDataMember, SeriesTemplate, Series); BoundDataChanged?.Invoke(this, EventArgs.Empty); }
-        public void ClearCache() { }
         public void BeginInit() { }
         public void EndInit() { }
         public ChartHitInfo CalcHitInfo(Point point) { return new ChartHitInfo(point); }
         public ChartHitInfo CalcHitInfo(int x, int y) { return CalcHitInfo(new Point(x, y)); }
         public void RaiseCustomDrawSeries(CustomDrawSeriesEventArgs e) { CustomDrawSeries?.Invoke(this, e); }
         public void RaiseCustomDrawSeriesPoint(CustomDrawSeriesPointEventArgs e) { CustomDrawSeriesPoint?.Invoke(this, e); }
-        public void RaiseObjectSelected(HotTrackEventArgs e) { ObjectSelected?.Invoke(this, e); }
-        public void RaiseObjectHotTracked(HotTrackEventArgs e) { ObjectHotTracked?.Invoke(this, e); }
         /// <summary>Writes the chart as an image: what the stand-in draws, an empty control of the chart's size.</summary>
         public void ExportToImage(string path, ImageFormat format) { using (var bitmap = Draw()) bitmap.Save(path, format); }
         public void ExportToImage(Stream stream, ImageFormat format) { using (var bitmap = Draw()) bitmap.Save(stream, format); }

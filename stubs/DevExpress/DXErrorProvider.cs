@@ -35,7 +35,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         public string GetError(Control control) { return provider.GetError(control); }
         public void ClearErrors() { provider.Clear(); }
         public void UpdateBinding() { provider.UpdateBinding(); }
-        public bool HasErrors { get { return false; } }
         protected override void Dispose(bool disposing) { if (disposing) provider.Dispose(); base.Dispose(disposing); }
     }
 }

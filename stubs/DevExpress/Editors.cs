@@ -80,7 +80,6 @@ namespace DevExpress.XtraEditors
         public ToolTipController ToolTipController { get; set; }
         public string ToolTip { get; set; }
         public SuperToolTip SuperTip { get; set; }
-        public bool IsEditorActive { get { return Focused || ContainsFocus; } }
         public virtual bool IsPopupOpen { get { return false; } }
         public DevExpress.Utils.Menu.IDXMenuManager MenuManager { get; set; }
 
@@ -143,11 +142,8 @@ namespace DevExpress.XtraEditors
         }
         public virtual void SelectAll() { }
         public virtual void Reset() { EditValue = null; }
-        public void SendKey(object message, KeyEventArgs e) { OnKeyDown(e); }
         public virtual void BeginInit() { properties.BeginInit(); }
         public virtual void EndInit() { properties.EndInit(); }
-        public void ShowToolTip() { }
-        public void HideToolTip() { }
     }
 
     /// <summary>A one-line text editor: an inner TextBox shows the formatted value; typing sets EditValue (a number or date under a mask).</summary>
@@ -252,7 +248,6 @@ namespace DevExpress.XtraEditors
             Properties.RaisePopup(this);
         }
         public virtual void ClosePopup() { ClosePopup(PopupCloseMode.Normal, true); }
-        public virtual void CancelPopup() { ClosePopup(PopupCloseMode.Cancel, false); }
         internal void ClosePopup(PopupCloseMode mode, bool accept)
         {
             if (!popupOpen) return;
@@ -368,7 +363,6 @@ namespace DevExpress.XtraEditors
             get { return EditValue is DateTime date ? date : DateTime.MinValue; }
             set { EditValue = value; }
         }
-        public DateTime DateTimeOffset { get { return DateTime; } }
     }
 
     public class TimeEdit : ButtonEdit
@@ -609,7 +603,6 @@ namespace DevExpress.XtraEditors
         public object EditValue { get { return Position; } set { Position = Convert.ToInt32(value ?? 0, CultureInfo.CurrentCulture); } }
         public event EventHandler PositionChanged;
         public new void Increment(int value) { Position += value; }
-        public new void PerformStep() { Position += Properties.Step; }
         public void Reset() { Position = Properties.Minimum; }
         public void BeginInit() { }
         public void EndInit() { Minimum = Properties.Minimum; Maximum = Math.Max(Properties.Maximum, Properties.Minimum); }
@@ -638,7 +631,6 @@ namespace DevExpress.XtraEditors
         public new BorderStyles BorderStyle { get; set; }
         public bool AllowHtmlString { get; set; }
         public bool ShowLineShadow { get; set; }
-        public bool UseMnemonic2 { get; set; }
         public ImageAlignToText ImageAlignToText { get; set; }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
         public ToolTipController ToolTipController { get; set; }
@@ -662,8 +654,6 @@ namespace DevExpress.XtraEditors
         public BorderStyles ButtonStyle { get; set; }
         public bool AllowFocus { get; set; } = true;
         public bool AllowHtmlDraw { get; set; }
-        public ImageAlignToText ImageToTextAlignment { get; set; }
-        public int ImageToTextIndent { get; set; }
         public new object ImageList { get; set; }
         public ToolTipController ToolTipController { get; set; }
         public string ToolTip { get; set; }
@@ -692,8 +682,6 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; private set; }
         public UserLookAndFeel LookAndFeel { get; private set; }
         public new BorderStyles BorderStyle { get; set; }
-        public Image ContentImage { get; set; }
-        public ContentAlignment ContentImageAlignment { get; set; }
         public bool UseDisabledStatePainter { get; set; } = true;
         public void BeginInit() { }
         public void EndInit() { }
@@ -706,7 +694,6 @@ namespace DevExpress.XtraEditors
         public GroupControl() { ShowCaption = true; AppearanceCaption = new AppearanceObject(); Padding = new Padding(2, 21, 2, 2); }
         public bool ShowCaption { get { return showCaption; } set { showCaption = value; Padding = value ? new Padding(2, 21, 2, 2) : new Padding(2); Invalidate(); } }
         bool showCaption;
-        public Locations CaptionLocation { get; set; }
         public AppearanceObject AppearanceCaption { get; private set; }
         public override string Text { get { return base.Text; } set { base.Text = value; Invalidate(); } }
         protected override void OnPaint(PaintEventArgs e)
@@ -722,8 +709,6 @@ namespace DevExpress.XtraEditors
         public XtraScrollableControl() { AutoScroll = true; Appearance = new AppearanceObject(); LookAndFeel = new UserLookAndFeel(null); }
         public AppearanceObject Appearance { get; private set; }
         public UserLookAndFeel LookAndFeel { get; private set; }
-        public bool AlwaysScrollActiveControlIntoView { get; set; } = true;
-        public bool FireScrollEventOnMouseWheel { get; set; }
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -848,9 +833,6 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; private set; }
         public UserLookAndFeel LookAndFeel { get; private set; }
         public FormBorderEffect FormBorderEffect { get; set; }
-        public bool AllowFormSkin { get; set; } = true;
-        public DefaultBoolean ShowMdiChildCaptionInParentTitle { get; set; }
-        public bool CloseBox { get; set; } = true;
     }
 
     /// <summary>A user control; its look-and-feel settings change nothing.</summary>
@@ -913,7 +895,6 @@ namespace DevExpress.XtraEditors
         public bool IncrementalSearch { get; set; }
         public int ItemCount { get { return Items.Count; } }
         public object GetItem(int index) { return index >= 0 && index < Items.Count ? Items[index] : null; }
-        public object GetItemValue(int index) { var item = GetItem(index); return string.IsNullOrEmpty(ValueMember) ? item : DevExpress.Data.BoundData.GetValue(item, ValueMember); }
         public string GetItemText(int index) { return GetItemText(GetItem(index)); }
         public new event DevExpress.XtraEditors.Controls.ItemCheckEventHandler ItemCheck;
         public event ItemCheckingEventHandler ItemChecking;

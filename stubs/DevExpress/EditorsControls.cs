@@ -23,7 +23,6 @@ namespace DevExpress.XtraEditors.Controls
     public enum SearchMode { OnlyInPopup, AutoComplete, AutoFilter, AutoSearch }
     public enum ShowDropDown { Never, SingleClick, DoubleClick }
     public enum CameraMenuItemVisibility { Auto, Always, Never }
-    public enum PopupBorderStyles { Default, NoBorder, Simple, Flat, Style3D }
 
     /// <summary>A button of a ButtonEdit: its kind, caption and state.</summary>
     public class EditorButton
@@ -147,7 +146,6 @@ namespace DevExpress.XtraEditors.Controls
     {
         public void AddRange(LookUpColumnInfo[] columns) { foreach (var column in columns) Add(column); }
         public LookUpColumnInfo this[string fieldName] { get { foreach (var column in this) if (column.FieldName == fieldName) return column; return null; } }
-        public int VisibleCount { get { var count = 0; foreach (var column in this) if (column.Visible) count++; return count; } }
     }
 
     /// <summary>The editor value is about to change; the change can be cancelled or the new value replaced.</summary>
@@ -263,7 +261,6 @@ namespace DevExpress.XtraEditors.Controls
     {
         public BeforeShowMenuEventArgs(DevExpress.Utils.Menu.DXPopupMenu menu) { Menu = menu; }
         public DevExpress.Utils.Menu.DXPopupMenu Menu { get; private set; }
-        public bool RestoreMenu { get; set; }
         public Point Location { get; set; }
     }
     public delegate void BeforeShowMenuEventHandler(object sender, BeforeShowMenuEventArgs e);

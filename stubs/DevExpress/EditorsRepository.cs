@@ -177,7 +177,6 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemButtonEdit() { Buttons = new EditorButtonCollection(); Buttons.Add(new EditorButton()); }
         public EditorButtonCollection Buttons { get; private set; }
         public TextEditStyles TextEditStyle { get; set; }
-        public BorderStyles ButtonsStyle { get; set; }
         public event ButtonPressedEventHandler ButtonClick;
         public event ButtonPressedEventHandler ButtonPressed;
         internal void RaiseButtonClick(object sender, ButtonPressedEventArgs e) { ButtonPressed?.Invoke(sender, e); ButtonClick?.Invoke(sender, e); }
@@ -188,13 +187,11 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemPopupBase() { Buttons[0].Kind = ButtonPredefines.Combo; }
         public bool PopupSizeable { get; set; }
         public Size PopupFormMinSize { get; set; }
-        public Size PopupFormSize { get; set; }
         public bool ShowPopupCloseButton { get; set; }
         public KeyShortcut CloseUpKey { get; set; }
         public bool ImmediatePopup { get; set; }
         public DefaultBoolean AllowDropDownWhenReadOnly { get; set; }
         public ShowDropDown ShowDropDown { get; set; }
-        public PopupBorderStyles PopupBorderStyle { get; set; }
         public event CloseUpEventHandler CloseUp;
         public event ClosedEventHandler Closed;
         public event CancelEventHandler QueryPopUp;
@@ -213,7 +210,6 @@ namespace DevExpress.XtraEditors.Repository
         public int DropDownRows { get; set; }
         public bool UseDropDownRowsAsMaxCount { get; set; }
         public bool AutoComplete { get; set; } = true;
-        public bool CaseSensitiveSearch { get; set; }
         public bool Sorted { get; set; }
         public event EventHandler SelectedIndexChanged;
         public event EventHandler SelectedValueChanged;
@@ -238,7 +234,6 @@ namespace DevExpress.XtraEditors.Repository
         public PopupContainerControl PopupControl { get; set; }
         public event QueryResultValueEventHandler QueryResultValue;
         public event QueryDisplayTextEventHandler QueryDisplayText;
-        public event EventHandler QueryPopupBegin;
         internal object RaiseQueryResultValue(object sender, object value) { var e = new QueryResultValueEventArgs(value); QueryResultValue?.Invoke(sender, e); return e.Value; }
         protected override string FormatValue(object editValue)
         {
@@ -283,7 +278,6 @@ namespace DevExpress.XtraEditors.Repository
         public bool UseDropDownRowsAsMaxCount { get; set; }
         public BestFitMode BestFitMode { get; set; }
         public SearchMode SearchMode { get; set; }
-        public int AutoSearchColumnIndex { get; set; }
         public int PopupWidth { get; set; }
         public event ProcessNewValueEventHandler ProcessNewValue;
         internal IList List { get { return BoundData.GetList(dataSource); } }
@@ -358,13 +352,9 @@ namespace DevExpress.XtraEditors.Repository
         public DateTime MaxValue { get; set; }
         public bool ShowToday { get; set; }
         public DefaultBoolean CalendarTimeEditing { get; set; }
-        public bool ShowClear { get; set; }
         public bool ShowMonthHeaders { get; set; }
         public DefaultBoolean ShowMonthNavigationButtons { get; set; }
         public DefaultBoolean ShowYearNavigationButtons { get; set; }
-        public DefaultBoolean ShowWeekNumbers { get; set; }
-        public DefaultBoolean VistaDisplayMode { get; set; }
-        public DefaultBoolean VistaEditTime { get; set; }
         protected override string FormatValue(object editValue)
         {
             if (editValue is DateTime date && (DisplayFormat.FormatType == FormatType.None || string.IsNullOrEmpty(DisplayFormat.FormatString)))
@@ -417,16 +407,13 @@ namespace DevExpress.XtraEditors.Repository
     {
         public ScrollBars ScrollBars { get; set; }
         public bool AcceptsReturn { get; set; } = true;
-        public bool AcceptsTab { get; set; }
         public bool WordWrap { get; set; } = true;
-        public int LinesCount { get; set; }
     }
 
     public class RepositoryItemMemoExEdit : RepositoryItemPopupBase { public bool ShowIcon { get; set; } public ScrollBars ScrollBars { get; set; } }
 
     public class RepositoryItemHyperLinkEdit : RepositoryItemButtonEdit
     {
-        public Color LinkColor { get; set; }
         public bool SingleClick { get; set; }
         public event OpenLinkEventHandler OpenLink;
         internal bool RaiseOpenLink(object sender, OpenLinkEventArgs e) { OpenLink?.Invoke(sender, e); return e.Handled; }
@@ -447,14 +434,9 @@ namespace DevExpress.XtraEditors.Repository
         public bool AllowGrayed { get; set; }
         public CheckStyles CheckStyle { get; set; }
         public HorzAlignment GlyphAlignment { get; set; }
-        public HorzAlignment GlyphVAlignment { get; set; }
         public bool FullFocusRect { get; set; }
         public bool AutoWidth { get; set; }
         public int RadioGroupIndex { get; set; } = -1;
-        public int ImageIndexChecked { get; set; } = -1;
-        public int ImageIndexUnchecked { get; set; } = -1;
-        public Image PictureChecked { get; set; }
-        public Image PictureUnchecked { get; set; }
         public event EventHandler CheckedChanged;
         public event EventHandler CheckStateChanged;
         internal void RaiseCheckedChanged(object sender) { CheckedChanged?.Invoke(sender, EventArgs.Empty); CheckStateChanged?.Invoke(sender, EventArgs.Empty); }
@@ -484,7 +466,6 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemRadioGroup() { Items = new RadioGroupItemCollection(); }
         public RadioGroupItemCollection Items { get; private set; }
         public int Columns { get; set; }
-        public bool EnableFocusRect { get; set; }
         public HorzAlignment GlyphAlignment { get; set; }
         public event EventHandler SelectedIndexChanged;
         internal void RaiseSelectedIndexChanged(object sender) { SelectedIndexChanged?.Invoke(sender, EventArgs.Empty); }
@@ -500,9 +481,6 @@ namespace DevExpress.XtraEditors.Repository
         public PictureSizeMode SizeMode { get; set; }
         public DefaultBoolean ShowZoomSubMenu { get; set; }
         public CameraMenuItemVisibility ShowCameraMenuItem { get; set; }
-        public bool ShowMenu { get; set; } = true;
-        public ContentAlignment PictureAlignment { get; set; } = ContentAlignment.MiddleCenter;
-        public int PictureStoreMode { get; set; }
         public bool AllowDisposeImage { get; set; }
         protected override string FormatValue(object editValue) { return string.Empty; }
     }
@@ -519,8 +497,6 @@ namespace DevExpress.XtraEditors.Repository
         public ProgressViewStyle ProgressViewStyle { get; set; }
         public Padding ProgressPadding { get; set; }
         public bool FlowAnimationEnabled { get; set; }
-        public bool ShowTitle { get; set; }
-        public bool PercentView { get; set; } = true;
     }
 
     public class RepositoryItemMarqueeProgressBar : RepositoryItemProgressBar { }

@@ -61,8 +61,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual void EndInit() { }
         public virtual void BeginUpdate() { }
         public virtual void EndUpdate() { }
-        public virtual void BeginDataUpdate() { }
-        public virtual void EndDataUpdate() { RefreshData(); }
         public virtual void RefreshData() { }
         public virtual void LayoutChanged() { Layout?.Invoke(this, EventArgs.Empty); }
         public void Invalidate() { gridControl?.Invalidate(); }
@@ -73,12 +71,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual bool UpdateCurrentRow() { return true; }
         public bool IsFocusedView { get { return gridControl != null && gridControl.FocusedView == this; } }
         public void Focus() { gridControl?.Focus(); }
-        public void SaveLayoutToXml(string path) { }
-        public void RestoreLayoutFromXml(string path) { }
-        public void SaveLayoutToStream(System.IO.Stream stream) { }
-        public void RestoreLayoutFromStream(System.IO.Stream stream) { }
-        public void SaveLayoutToRegistry(string path) { }
-        public void RestoreLayoutFromRegistry(string path) { }
         protected override void Dispose(bool disposing) { IsDisposing = true; base.Dispose(disposing); }
     }
 
@@ -135,13 +127,9 @@ namespace DevExpress.XtraGrid.Views.Base
         public event EventHandler EndSorting;
         public event EventHandler StartSorting;
         public virtual GridColumn CreateColumn() { return new GridColumn(); }
-        public GridColumn[] VisibleColumnsArray { get { return VisibleColumns.ToArray(); } }
         public VisibleColumnCollection VisibleColumns { get { return new VisibleColumnCollection(Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex)); } }
-        public GridColumn GetVisibleColumn(int visibleIndex) { var visible = VisibleColumns; return visibleIndex >= 0 && visibleIndex < visible.Count ? visible[visibleIndex] : null; }
         public string ActiveFilterString { get; set; }
         public bool ActiveFilterEnabled { get; set; } = true;
-        public ColumnViewActiveFilter ActiveFilter { get; } = new ColumnViewActiveFilter();
-        public string FindFilterText { get; set; }
         public string NewItemRowText { get; set; }
         public RepositoryItemCollection RepositoryItems { get { return GridControl == null ? null : GridControl.RepositoryItems; } }
 
@@ -203,14 +191,9 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool IsValidRowHandle(int rowHandle) { return rowHandle >= 0 && rowHandle < RowCount || rowHandle == GridControl.NewItemRowHandle && newRow != null; }
         public bool IsDataRow(int rowHandle) { return rowHandle >= 0 && rowHandle < RowCount; }
         public bool IsNewItemRow(int rowHandle) { return rowHandle == GridControl.NewItemRowHandle; }
-        public bool IsGroupRow(int rowHandle) { return false; }
-        public bool IsFilterRow(int rowHandle) { return rowHandle == GridControl.AutoFilterRowHandle; }
         public int GetRowHandle(int dataSourceIndex) { return dataSourceIndex >= 0 && dataSourceIndex < RowCount ? dataSourceIndex : GridControl.InvalidRowHandle; }
         public int GetDataSourceRowIndex(int rowHandle) { return IsDataRow(rowHandle) ? rowHandle : -1; }
-        public int GetVisibleIndex(int rowHandle) { return IsDataRow(rowHandle) ? rowHandle : -1; }
         public int GetVisibleRowHandle(int visibleIndex) { return IsDataRow(visibleIndex) ? visibleIndex : GridControl.InvalidRowHandle; }
-        public int GetNextVisibleRow(int visibleIndex) { return visibleIndex + 1 < RowCount ? visibleIndex + 1 : GridControl.InvalidRowHandle; }
-        public int GetPrevVisibleRow(int visibleIndex) { return visibleIndex - 1 >= 0 ? visibleIndex - 1 : GridControl.InvalidRowHandle; }
 
         object newRow;
 
@@ -221,9 +204,7 @@ namespace DevExpress.XtraGrid.Views.Base
             var list = List;
             return list != null && rowHandle >= 0 && rowHandle < list.Count ? list[rowHandle] : null;
         }
-        public DataRow GetDataRow(int rowHandle) { return (GetRow(rowHandle) as DataRowView)?.Row ?? GetRow(rowHandle) as DataRow; }
         public object GetFocusedRow() { return GetRow(FocusedRowHandle); }
-        public DataRow GetFocusedDataRow() { return GetDataRow(FocusedRowHandle); }
         public object GetRowCellValue(int rowHandle, string fieldName) { return GetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName) ?? new GridColumn { FieldName = fieldName }); }
 
         /// <summary>A cell's value: the row's field, or for an unbound column what CustomUnboundColumnData gives.</summary>
@@ -262,7 +243,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public void SetFocusedRowCellValue(string fieldName, object value) { SetRowCellValue(FocusedRowHandle, fieldName, value); }
         public object FocusedValue { get { return GetRowCellValue(FocusedRowHandle, FocusedColumn); } }
         public void SetFocusedValue(object value) { SetRowCellValue(FocusedRowHandle, FocusedColumn, value); }
-        public object EditingValue { get { return FocusedValue; } set { SetFocusedValue(value); } }
 
         /// <summary>The text a cell shows: the column editor's or display format, then CustomColumnDisplayText.</summary>
         public string GetRowCellDisplayText(int rowHandle, GridColumn column)
@@ -278,7 +258,6 @@ namespace DevExpress.XtraGrid.Views.Base
             return e.DisplayText;
         }
         public string GetRowCellDisplayText(int rowHandle, string fieldName) { return GetRowCellDisplayText(rowHandle, Columns.ColumnByFieldName(fieldName)); }
-        public string GetFocusedDisplayText() { return GetRowCellDisplayText(FocusedRowHandle, FocusedColumn); }
         public string GetFocusedRowCellDisplayText(GridColumn column) { return GetRowCellDisplayText(FocusedRowHandle, column); }
         public string GetFocusedRowCellDisplayText(string fieldName) { return GetRowCellDisplayText(FocusedRowHandle, fieldName); }
 
@@ -298,7 +277,6 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
         public void PopulateColumns(object dataSource) { PopulateColumns(); }
-        public GridColumn GetColumn(string fieldName) { return Columns.ColumnByFieldName(fieldName); }
 
         // Focus
 
@@ -344,8 +322,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public void MoveLast() { FocusedRowHandle = RowCount - 1; }
         public void MoveNext() { FocusedRowHandle = FocusedRowHandle + 1; }
         public void MovePrev() { FocusedRowHandle = FocusedRowHandle - 1; }
-        public void MoveBy(int delta) { FocusedRowHandle = FocusedRowHandle + delta; }
-        public void MoveTo(int rowHandle) { FocusedRowHandle = rowHandle; }
         public bool IsFirstRow { get { return FocusedRowHandle == 0; } }
         public bool IsLastRow { get { return FocusedRowHandle == RowCount - 1; } }
         public virtual void MakeRowVisible(int rowHandle) { }
@@ -361,11 +337,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (!IsMultiSelect) return IsValidRowHandle(FocusedRowHandle) ? new[] { FocusedRowHandle } : new int[0];
             return selectedRows.Where(IsDataRow).ToArray();
         }
-        public bool IsRowSelected(int rowHandle) { return GetSelectedRows().Contains(rowHandle); }
         public void SelectRow(int rowHandle) { if (IsDataRow(rowHandle) && selectedRows.Add(rowHandle)) OnSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Add, rowHandle)); }
-        public void UnselectRow(int rowHandle) { if (selectedRows.Remove(rowHandle)) OnSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Remove, rowHandle)); }
-        public void SelectRows(int startRowHandle, int endRowHandle) { for (var h = Math.Min(startRowHandle, endRowHandle); h <= Math.Max(startRowHandle, endRowHandle); h++) SelectRow(h); }
-        public void SelectRange(int startRowHandle, int endRowHandle) { SelectRows(startRowHandle, endRowHandle); }
         public virtual void SelectAll() { BeginSelection(); for (var h = 0; h < RowCount; h++) SelectRow(h); EndSelection(); }
         public void ClearSelection()
         {
@@ -380,7 +352,6 @@ namespace DevExpress.XtraGrid.Views.Base
             selectionChangedWhileLocked = false;
             RaiseSelectionChanged(new SelectionChangedEventArgs());
         }
-        public void CancelSelection() { selectionLock = 0; selectionChangedWhileLocked = false; }
         void OnSelectionChanged(SelectionChangedEventArgs e)
         {
             if (selectionLock > 0) { selectionChangedWhileLocked = true; return; }
@@ -403,7 +374,6 @@ namespace DevExpress.XtraGrid.Views.Base
             for (var h = Math.Min(startRowHandle, endRowHandle); h <= Math.Max(startRowHandle, endRowHandle); h++)
                 for (var c = Math.Max(first, 0); c <= last; c++) SelectCell(h, visible[c]);
         }
-        public void UnselectCell(int rowHandle, GridColumn column) { selectedCells.RemoveAll(c => c.RowHandle == rowHandle && c.Column == column); }
         /// <summary>Selected cells; without cell selection, the focused cell.</summary>
         public GridCell[] GetSelectedCells()
         {
@@ -417,7 +387,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public BaseEdit ActiveEditor { get { return null; } }
         public bool IsEditing { get { return false; } }
-        public bool IsEditorFocused { get { return false; } }
         public override bool PostEditor() { return true; }
 
         /// <summary>Validates the focused row: ValidateRow, and InvalidRowException when it is not valid.</summary>
@@ -478,22 +447,11 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public override void RefreshData() { ClampFocus(); Invalidate(); }
         public void RefreshRow(int rowHandle) { Invalidate(); }
-        public void RefreshRowCell(int rowHandle, GridColumn column) { Invalidate(); }
-        public void InvalidateRow(int rowHandle) { Invalidate(); }
-        public void InvalidateRowCell(int rowHandle, GridColumn column) { Invalidate(); }
         public void BeginSort() { StartSorting?.Invoke(this, EventArgs.Empty); }
         public void EndSort() { EndSorting?.Invoke(this, EventArgs.Empty); }
-        public void ClearSorting() { foreach (var column in Columns) column.SortOrder = ColumnSortOrder.None; }
-        public void ClearColumnsFilter() { ActiveFilterString = null; }
-        public void ApplyFindFilter(string text) { FindFilterText = text; }
         public void ShowFindPanel() { }
-        public void HideFindPanel() { }
         public void BestFitColumns() { }
         public void BestFitColumns(bool onlyVisibleRows) { }
-        public void ShowCustomization() { }
-        public void HideCustomization() { }
-        public void ExpandAllGroups() { }
-        public void CollapseAllGroups() { }
         public void ShowPrintPreview() { }
         public void Print() { }
 
@@ -508,8 +466,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public event CustomColumnDataEventHandler CustomUnboundColumnData;
         public event ValidateRowEventHandler ValidateRow;
         public event InvalidRowExceptionEventHandler InvalidRowException;
-        public event BaseContainerValidateEditorEventHandler ValidatingEditor;
-        public event InvalidValueExceptionEventHandler InvalidValueException;
         public event InitNewRowEventHandler InitNewRow;
         public event RowObjectEventHandler RowUpdated;
         public event RowDeletedEventHandler RowDeleted;
@@ -518,8 +474,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public event EventHandler ShownEditor;
         public event EventHandler HiddenEditor;
         public event RowCellCustomDrawEventHandler CustomDrawCell;
-        public event ColumnEventHandler ColumnFilterChanged;
-        public event EventHandler ColumnPositionChanged;
 
         internal void RaiseFocusedRowChanged(int previous, int current) { FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(previous, current)); }
         bool RaiseBeforeLeaveRow(int rowHandle)
@@ -586,7 +540,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public RowEventArgs(int rowHandle) { RowHandle = rowHandle; }
         public int RowHandle { get; private set; }
     }
-    public delegate void RowEventHandler(object sender, RowEventArgs e);
 
     public class RowObjectEventArgs : RowEventArgs
     {
@@ -630,8 +583,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public object Value { get; private set; }
         public string DisplayText { get; set; }
         public int ListSourceRowIndex { get; private set; }
-        public int GroupRowHandle { get { return 0; } }
-        public bool IsForGroupRow { get { return false; } }
     }
     public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
 
@@ -642,7 +593,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public int ListSourceRowIndex { get; private set; }
         public object Value { get; set; }
         public bool IsGetData { get; private set; }
-        public bool IsSetData { get { return !IsGetData; } }
         public object Row { get; private set; }
     }
     public delegate void CustomColumnDataEventHandler(object sender, CustomColumnDataEventArgs e);
@@ -677,7 +627,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public InvalidValueExceptionEventArgs(string errorText, object value) : base(errorText, null) { Value = value; }
         public object Value { get; private set; }
     }
-    public delegate void InvalidValueExceptionEventHandler(object sender, InvalidValueExceptionEventArgs e);
 
     public class BaseContainerValidateEditorEventArgs : EventArgs
     {
@@ -686,7 +635,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool Valid { get; set; }
         public string ErrorText { get; set; }
     }
-    public delegate void BaseContainerValidateEditorEventHandler(object sender, BaseContainerValidateEditorEventArgs e);
 
     public class RowCellCustomDrawEventArgs : EventArgs
     {

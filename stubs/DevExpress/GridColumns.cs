@@ -73,10 +73,8 @@ namespace DevExpress.XtraGrid.Columns
         public AppearanceObject AppearanceCell { get; private set; }
         public AppearanceObject AppearanceHeader { get; private set; }
         public UnboundColumnType UnboundType { get; set; }
-        public string UnboundExpression { get; set; }
         public ColumnSortOrder SortOrder { get; set; }
         public ColumnSortMode SortMode { get; set; }
-        public int SortIndex { get; set; } = -1;
         public int GroupIndex { get; set; } = -1;
         public FixedStyle Fixed { get; set; }
         public int ImageIndex { get; set; } = -1;
@@ -87,7 +85,6 @@ namespace DevExpress.XtraGrid.Columns
         public ColumnView View { get; internal set; }
         public Type ColumnType { get { return View == null ? typeof(object) : View.GetColumnType(this); } }
         public string GetCaption() { return string.IsNullOrEmpty(Caption) ? FieldName : Caption; }
-        public string GetTextCaption() { return GetCaption(); }
         public void BestFit() { }
         public override string ToString() { return GetCaption(); }
     }

@@ -22,8 +22,6 @@ namespace DevExpress.XtraGrid
     public class GridLevelNode
     {
         public GridLevelNode() { Nodes = new GridLevelNodeCollection(); }
-        public string RelationName { get; set; }
-        public BaseView LevelTemplate { get; set; }
         public GridLevelNodeCollection Nodes { get; private set; }
     }
 
@@ -76,13 +74,10 @@ namespace DevExpress.XtraGrid
         protected override System.Drawing.Size DefaultSize { get { return new System.Drawing.Size(400, 200); } }
         public ViewRepositoryCollection ViewCollection { get; private set; }
         public RepositoryItemCollection RepositoryItems { get; private set; }
-        public PersistentRepository ExternalRepository { get; set; }
         public GridLevelNode LevelTree { get; private set; }
         public ControlNavigator EmbeddedNavigator { get; private set; }
-        public bool UseEmbeddedNavigator { get; set; }
         public UserLookAndFeel LookAndFeel { get; private set; }
         public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
-        public bool ShowOnlyPredefinedDetails { get; set; }
 
         public object DataSource
         {
@@ -110,7 +105,6 @@ namespace DevExpress.XtraGrid
         public BaseView FocusedView { get { return MainView; } set { } }
         public BaseView DefaultView { get { return MainView; } }
         public BaseView[] Views { get { return ViewCollection.ToArray(); } }
-        public bool IsPrintingAvailable { get { return false; } }
 
         void OnDataChanged()
         {
@@ -127,9 +121,7 @@ namespace DevExpress.XtraGrid
         public virtual void EndInit() { }
         /// <summary>Raised for the keys pressed in the grid, before the view handles them.</summary>
         public event KeyEventHandler ProcessGridKey;
-        public BaseView CreateView(string name) { return new GridView(); }
         public void ShowPrintPreview() { }
-        public void ShowRibbonPrintPreview() { }
         public void Print() { }
 
         protected override void OnKeyDown(KeyEventArgs e) { base.OnKeyDown(e); ProcessGridKey?.Invoke(this, e); if (!e.Handled) MainView.RaiseKeyDown(e); }

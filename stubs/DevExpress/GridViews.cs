@@ -20,7 +20,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     public enum GridEditingMode { Default, Inplace, EditForm, EditFormInplace, EditFormInplaceHideCurrentRow }
     public enum GridMenuType { User, Summary, Column, Group, Row }
     [Flags] public enum ScrollStyleFlags { None = 0, LiveVertScroll = 1, LiveHorzScroll = 2 }
-    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
     public enum GridState { Normal, Editing, Selection, Sizing, ColumnDragging, ColumnSizing, RowSizing, Scrolling }
 
     public class GridOptionsView
@@ -34,7 +33,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowGroupExpandCollapseButtons { get; set; } = true;
         public DefaultBoolean ShowPreviewRowLines { get; set; }
         public bool ShowBands { get; set; } = true;
-        public bool ShowViewCaption { get; set; }
         public DefaultBoolean ShowVerticalLines { get; set; }
         public DefaultBoolean ShowHorizontalLines { get; set; }
         public bool ShowVertLines { get; set; } = true;
@@ -43,11 +41,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public DefaultBoolean ColumnHeaderAutoHeight { get; set; }
         public bool EnableAppearanceEvenRow { get; set; }
         public bool EnableAppearanceOddRow { get; set; }
-        public bool RowAutoHeight { get; set; }
         public NewItemRowPosition NewItemRowPosition { get; set; }
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
-        public bool AllowCellMerge { get; set; }
-        public bool AutoCalcPreviewLineCount { get; set; }
     }
 
     public class GridOptionsBehavior
@@ -64,11 +59,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool SmartVertScrollBar { get; set; } = true;
         public bool FocusLeaveOnTab { get; set; }
         public bool AutoPopulateColumns { get; set; } = true;
-        public bool AutoSelectAllInEditor { get; set; } = true;
         public GridEditingMode EditingMode { get; set; }
         public DefaultBoolean AlignGroupSummaryInGroupRow { get; set; }
-        public bool CopyToClipboardWithColumnHeaders { get; set; } = true;
-        public bool KeepFocusedRowOnUpdate { get; set; } = true;
     }
 
     public class GridOptionsSelection
@@ -81,7 +73,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool InvertSelection { get; set; }
         public bool ResetSelectionClickOutsideCheckboxSelector { get; set; }
         public bool UseIndicatorForSelection { get; set; } = true;
-        public int CheckBoxSelectorColumnWidth { get; set; }
         public void BeginUpdate() { }
         public void EndUpdate() { }
     }
@@ -94,21 +85,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AllowFilter { get; set; } = true;
         public bool AllowSort { get; set; } = true;
         public bool AllowGroup { get; set; } = true;
-        public bool AllowRowSizing { get; set; }
-        public bool AllowBandMoving { get; set; } = true;
-        public bool AllowBandResizing { get; set; } = true;
-        public bool AllowChangeBandParent { get; set; }
-        public bool AllowChangeColumnParent { get; set; }
-        public bool ShowBandsInCustomizationForm { get; set; } = true;
     }
 
     public class GridOptionsNavigation
     {
         public bool UseTabKey { get; set; } = true;
         public bool AutoFocusNewRow { get; set; }
-        public bool AutoMoveRowFocus { get; set; } = true;
-        public bool EnterMoveNextColumn { get; set; }
-        public bool UseOfficePageNavigation { get; set; } = true;
     }
 
     public class GridOptionsMenu
@@ -143,16 +125,12 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsPrint
     {
         public bool AutoWidth { get; set; } = true;
-        public bool PrintHeader { get; set; } = true;
-        public bool PrintFooter { get; set; } = true;
-        public bool PrintGroupFooter { get; set; } = true;
         public bool EnableAppearanceEvenRow { get; set; }
     }
 
     public class GridOptionsLayout
     {
         public OptionsColumnLayout Columns { get; } = new OptionsColumnLayout();
-        public bool StoreAllOptions { get; set; }
         public bool StoreAppearance { get; set; }
     }
 
@@ -160,7 +138,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public bool AddNewColumns { get; set; } = true;
         public bool RemoveOldColumns { get; set; } = true;
-        public bool StoreLayout { get; set; } = true;
         public bool StoreAppearance { get; set; }
     }
 
@@ -180,16 +157,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         public AppearanceObject SelectedRow { get; } = new AppearanceObject();
         public AppearanceObject HideSelectionRow { get; } = new AppearanceObject();
         public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
-        public AppearanceObject GroupRow { get; } = new AppearanceObject();
         public AppearanceObject GroupPanel { get; } = new AppearanceObject();
-        public AppearanceObject FooterPanel { get; } = new AppearanceObject();
         public AppearanceObject Empty { get; } = new AppearanceObject();
-        public AppearanceObject TopNewRow { get; } = new AppearanceObject();
         public AppearanceObject ViewCaption { get; } = new AppearanceObject();
         public AppearanceObject Preview { get; } = new AppearanceObject();
-        public AppearanceObject BandPanel { get; } = new AppearanceObject();
-        public AppearanceObject HorzLine { get; } = new AppearanceObject();
-        public AppearanceObject VertLine { get; } = new AppearanceObject();
     }
 
     /// <summary>The table view of a grid.</summary>
@@ -204,20 +175,13 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
         public GridOptionsFilter OptionsFilter { get; } = new GridOptionsFilter();
         public GridOptionsFind OptionsFind { get; } = new GridOptionsFind();
-        public GridOptionsPrint OptionsPrint { get; } = new GridOptionsPrint();
         public GridOptionsLayout OptionsLayout { get; } = new GridOptionsLayout();
         public GridOptionsEditForm OptionsEditForm { get; } = new GridOptionsEditForm();
         public GridViewAppearances Appearance { get; } = new GridViewAppearances();
-        public GridViewAppearances AppearancePrint { get; } = new GridViewAppearances();
         public ScrollStyleFlags ScrollStyle { get; set; }
         public ScrollVisibility HorzScrollVisibility { get; set; }
         public ScrollVisibility VertScrollVisibility { get; set; }
-        public DrawFocusRectStyle FocusRectStyle { get; set; }
         public int RowHeight { get; set; } = -1;
-        public int ColumnPanelRowHeight { get; set; } = -1;
-        public int IndicatorWidth { get; set; } = -1;
-        public int GroupCount { get { return 0; } }
-        public int LevelIndent { get; set; } = -1;
         public string GroupFormat { get; set; }
         public string PreviewFieldName { get; set; }
         public object Images { get; set; }
@@ -232,18 +196,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event RowStyleEventHandler RowStyle;
         public event RowCellClickEventHandler RowCellClick;
         public event RowClickEventHandler RowClick;
-        public event RowIndicatorCustomDrawEventHandler CustomDrawRowIndicator;
-        public event RowCellCustomDrawEventHandler CustomDrawFooterCell;
-        public event EventHandler ShowGridMenu;
         public event CalcRowHeightEventHandler CalcRowHeight;
         public event ColumnEventHandler ColumnWidthChanged;
 
         /// <summary>Raises PopupMenuShowing for a menu of the view, as a right click does; a handler may fill e.Menu.</summary>
-        public void RaisePopupMenuShowing(PopupMenuShowingEventArgs e) { PopupMenuShowing?.Invoke(this, e); }
-        public void RaiseRowCellClick(RowCellClickEventArgs e) { RowCellClick?.Invoke(this, e); }
-        public void RaiseRowClick(RowClickEventArgs e) { RowClick?.Invoke(this, e); }
-        public void RaiseRowCellStyle(RowCellStyleEventArgs e) { RowCellStyle?.Invoke(this, e); }
-        public void RaiseRowStyle(RowStyleEventArgs e) { RowStyle?.Invoke(this, e); }
 
         public GridHitInfo CalcHitInfo(Point point) { return new GridHitInfo { HitPoint = point, View = this }; }
         public GridHitInfo CalcHitInfo(int x, int y) { return CalcHitInfo(new Point(x, y)); }
@@ -254,13 +210,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             var text = string.Join(Environment.NewLine, lines);
             if (text.Length > 0) Clipboard.SetText(text);
         }
-        public void FocusInvalidRow() { }
-        public void ExpandMasterRow(int rowHandle) { }
-        public void CollapseMasterRow(int rowHandle) { }
-        public void SetMasterRowExpanded(int rowHandle, bool expanded) { }
-        public bool IsMasterRowEmpty(int rowHandle) { return true; }
-        public void ShowFilterPopup(GridColumn column) { }
-        public void ClearGrouping() { foreach (var column in Columns) column.GroupIndex = -1; }
         public void ExportToXls(string path) { GridControl?.ExportToXls(path); }
         public void ExportToXlsx(string path) { GridControl?.ExportToXlsx(path); }
         public void ExportToCsv(string path) { GridControl?.ExportToCsv(path); }
@@ -291,7 +240,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public RowStyleEventArgs(int rowHandle, AppearanceObject appearance) : base(rowHandle) { Appearance = appearance ?? new AppearanceObject(); }
         public AppearanceObject Appearance { get; private set; }
-        public bool HighPriority { get; set; }
     }
     public delegate void RowStyleEventHandler(object sender, RowStyleEventArgs e);
 
@@ -315,7 +263,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int RowHandle { get; set; }
         public bool Handled { get; set; }
     }
-    public delegate void RowIndicatorCustomDrawEventHandler(object sender, RowIndicatorCustomDrawEventArgs e);
 
     public class RowHeightEventArgs : RowEventArgs
     {
@@ -340,10 +287,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public GridHitTest HitTest { get; set; }
         public bool InRow { get { return RowHandle != GridControl.InvalidRowHandle; } }
         public bool InRowCell { get { return InRow && Column != null; } }
-        public bool InColumn { get { return HitTest == GridHitTest.Column; } }
-        public bool InColumnPanel { get { return HitTest == GridHitTest.Column || HitTest == GridHitTest.ColumnButton; } }
-        public bool InGroupPanel { get { return HitTest == GridHitTest.GroupPanel; } }
-        public bool InFooter { get { return HitTest == GridHitTest.Footer; } }
         public bool IsValid { get { return View != null; } }
     }
 
@@ -365,7 +308,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     public class GridViewInfo : BaseViewInfo
     {
         public GridViewInfo(GridView view) : base(view) { }
-        public int ColumnRowHeight { get { return 20; } }
         /// <summary>The cell at a row and column: its value and place; null for a row or column that is not in the view.</summary>
         public GridCellInfo GetGridCellInfo(int rowHandle, GridColumn column)
         {
@@ -398,9 +340,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
     public class BandedGridColumn : GridColumn
     {
         public GridBand OwnerBand { get; internal set; }
-        public int RowIndex { get; set; }
-        public int ColVIndex { get; set; }
-        public bool AutoFillDown { get; set; }
         public int RowCount { get; set; } = 1;
     }
 
@@ -408,8 +347,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
     {
         public bool AllowMove { get; set; } = true;
         public bool AllowSize { get; set; } = true;
-        public bool AllowHotTrack { get; set; } = true;
-        public bool AllowPress { get; set; } = true;
         public bool ShowCaption { get; set; } = true;
         public bool FixedWidth { get; set; }
         public bool ShowInCustomizationForm { get; set; } = true;
@@ -433,7 +370,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public GridBandCollection Children { get; private set; }
         public AppearanceObject AppearanceHeader { get; private set; }
         public OptionsBand OptionsBand { get; private set; }
-        public GridBand ParentBand { get; internal set; }
         public BandedGridView View { get; internal set; }
         public bool HasChildren { get { return Children.Count > 0; } }
     }
@@ -453,10 +389,8 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         readonly BandedGridView view;
         internal GridBandCollection(BandedGridView view) { this.view = view; }
         public new GridBand Add(GridBand band) { base.Add(band); return band; }
-        public GridBand AddBand(string caption) { return Add(new GridBand { Caption = caption }); }
         public void AddRange(GridBand[] bands) { foreach (var band in bands) Add(band); }
         public GridBand this[string name] { get { return this.FirstOrDefault(b => b.Name == name); } }
-        public int VisibleBandCount { get { return this.Count(b => b.Visible); } }
         protected override void InsertItem(int index, GridBand item) { item.View = view; base.InsertItem(index, item); }
     }
 
@@ -479,8 +413,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public new BandedGridColumnCollection Columns { get { return (BandedGridColumnCollection)base.Columns; } }
         public override GridColumn CreateColumn() { return new BandedGridColumn(); }
         public GridBandCollection Bands { get; private set; }
-        public int BandPanelRowHeight { get; set; } = -1;
-        public int MinBandPanelRowCount { get; set; } = 1;
         public new BandedGridState State { get { return BandedGridState.Normal; } }
     }
 

@@ -20,13 +20,9 @@ namespace DevExpress.LookAndFeel
         public string SkinName { get; set; }
         public UserLookAndFeel ActiveLookAndFeel { get { return UseDefaultLookAndFeel && this != Default ? Default : this; } }
         public string ActiveSkinName { get { return ActiveLookAndFeel.SkinName; } }
-        public LookAndFeelStyle ActiveStyle { get { return ActiveLookAndFeel.Style; } }
         public event EventHandler StyleChanged;
         public void SetSkinStyle(string skinName) { SkinName = skinName; Style = LookAndFeelStyle.Skin; }
         public void SetStyle(LookAndFeelStyle style, bool useWindowsXPTheme, bool useDefaultLookAndFeel) { UseWindowsXPTheme = useWindowsXPTheme; UseDefaultLookAndFeel = useDefaultLookAndFeel; Style = style; }
-        public void SetDefaultStyle() { UseDefaultLookAndFeel = true; }
-        public void SetFlatStyle() { Style = LookAndFeelStyle.Flat; }
-        public void SetUltraFlatStyle() { Style = LookAndFeelStyle.UltraFlat; }
         public void Assign(UserLookAndFeel source) { if (source == null) return; SkinName = source.SkinName; UseDefaultLookAndFeel = source.UseDefaultLookAndFeel; Style = source.Style; }
         string DevExpress.Skins.ISkinProvider.SkinName { get { return ActiveSkinName; } }
     }
@@ -103,7 +99,6 @@ namespace DevExpress.Skins
     public static class SkinManager
     {
         public static void EnableFormSkins() { }
-        public static void EnableMdiFormSkins() { }
         /// <summary>The stand-in draws no skin elements, so there is none to give.</summary>
         public static SkinElement GetSkinElement(SkinProductId productId, ISkinProvider provider, string elementName) { return null; }
     }

@@ -15,7 +15,6 @@ namespace DevExpress.XtraNavBar
     public enum NavPaneState { Expanded, Collapsed }
     [Flags] public enum NavBarDragDrop { None = 0, Default = 1, AllowDrag = 2, AllowDrop = 4, AllowOuterDrop = 8 }
     public enum LinkSelectionModeType { None, OneInGroup, OneInControl, OneInGroupAndAllowAutoSelect }
-    public enum NavBarGroupStyle { Default, LargeIconsText, SmallIconsText, LargeIconsList, SmallIconsList, ControlContainer }
 
     public enum NavBarHitTest { None, Caption, GroupCaption, GroupBottom, Link, LinkCaption, LinkImage, UpButton, DownButton, ExpandButton, NavigationPaneOverflowPanel }
 
@@ -25,8 +24,6 @@ namespace DevExpress.XtraNavBar
         public NavBarHitTest HitTest { get; set; }
         public NavBarGroup Group { get; set; }
         public NavBarItemLink Link { get; set; }
-        public bool InLink { get { return Link != null; } }
-        public bool InGroupCaption { get { return HitTest == NavBarHitTest.GroupCaption; } }
     }
 
     public class NavPaneOptions
@@ -36,8 +33,6 @@ namespace DevExpress.XtraNavBar
         public int ExpandedWidth { get; set; }
         public int CollapsedWidth { get; set; }
         public int AnimationFramesCount { get; set; }
-        public bool ShowOverflowPanel { get; set; } = true;
-        public bool ShowOverflowButton { get; set; } = true;
     }
 
     public class NavBarAppearances
@@ -47,7 +42,6 @@ namespace DevExpress.XtraNavBar
         public AppearanceObject Item { get; } = new AppearanceObject();
         public AppearanceObject ItemActive { get; } = new AppearanceObject();
         public AppearanceObject ItemPressed { get; } = new AppearanceObject();
-        public AppearanceObject ItemHotTracked { get; } = new AppearanceObject();
     }
 
     /// <summary>Base of groups and items: caption, images, hint.</summary>
@@ -59,9 +53,6 @@ namespace DevExpress.XtraNavBar
         public string Hint { get; set; }
         public object Tag { get; set; }
         public bool Visible { get; set; }
-        public Image SmallImage { get; set; }
-        public Image LargeImage { get; set; }
-        public int SmallImageIndex { get; set; } = -1;
         public int LargeImageIndex { get; set; } = -1;
         public AppearanceObject Appearance { get; private set; }
         public AppearanceObject AppearancePressed { get; private set; }
@@ -120,9 +111,6 @@ namespace DevExpress.XtraNavBar
         public NavBarGroup() { ItemLinks = new NavLinkCollection(this); }
         public NavBarGroup(string caption) : this() { Caption = caption; }
         public NavLinkCollection ItemLinks { get; private set; }
-        public NavBarGroupStyle GroupStyle { get; set; }
-        public NavBarGroupImageShowMode GroupCaptionUseImage { get; set; }
-        public Control ControlContainer { get; set; }
         public int GroupClientHeight { get; set; } = 80;
         public bool Expanded
         {
@@ -145,7 +133,6 @@ namespace DevExpress.XtraNavBar
         public NavBarItemLink AddItem() { var item = new NavBarItem(); NavBar?.Items.Add(item); return ItemLinks.Add(item); }
     }
 
-    public enum NavBarGroupImageShowMode { Default, Always, OnlyInNavPane, Never }
 
     public class NavGroupCollection : Collection<NavBarGroup>
     {
@@ -186,7 +173,6 @@ namespace DevExpress.XtraNavBar
         public NavBarGroupCancelEventArgs(NavBarGroup group) : base(group) { }
         public bool Cancel { get; set; }
     }
-    public delegate void NavBarGroupCancelEventHandler(object sender, NavBarGroupCancelEventArgs e);
 
     /// <summary>The nav bar: groups, items, the active group and the selected link.</summary>
     public class NavBarControl : Control, ISupportInitialize
@@ -220,7 +206,6 @@ namespace DevExpress.XtraNavBar
         public LinkSelectionModeType LinkSelectionMode { get; set; }
         public object SmallImages { get; set; }
         public object LargeImages { get; set; }
-        public bool StoreDefaultPaintStyleName { get; set; }
         public Form NavPaneForm { get { return null; } }
         public NavBarGroup ActiveGroup
         {
@@ -244,7 +229,6 @@ namespace DevExpress.XtraNavBar
         public event NavBarLinkEventHandler LinkPressed;
         public event NavBarGroupEventHandler GroupExpanded;
         public event NavBarGroupEventHandler GroupCollapsed;
-        public event NavBarGroupCancelEventHandler GroupExpanding;
         public event NavBarGroupEventHandler ActiveGroupChanged;
         public event EventHandler SelectedLinkChanged;
         internal void RaiseLinkClicked(NavBarLinkEventArgs e) { LinkPressed?.Invoke(this, e); LinkClicked?.Invoke(this, e); }
@@ -273,7 +257,6 @@ namespace DevExpress.XtraNavBar
         public void EndUpdate() { if (updateLock > 0 && --updateLock == 0) BuildLinks(); }
         public void BeginInit() { updateLock++; }
         public void EndInit() { if (updateLock > 0) updateLock--; BuildLinks(); }
-        public void ResetStyles() { }
         /// <summary>What lies at a point of the nav bar; the stand-in lays out no groups, so nothing is hit.</summary>
         public NavBarHitInfo CalcHitInfo(Point point) { return new NavBarHitInfo { HitPoint = point }; }
     }
@@ -284,7 +267,6 @@ namespace DevExpress.XtraNavBar.ViewInfo
     /// <summary>Chooses how a nav bar paints; the stand-in paints the same whatever is chosen.</summary>
     public class BaseViewInfoRegistrator
     {
-        public virtual string ViewName { get { return GetType().Name.Replace("ViewInfoRegistrator", string.Empty); } }
     }
     public class NavigationPaneViewInfoRegistrator : BaseViewInfoRegistrator { }
     public class SkinNavigationPaneViewInfoRegistrator : NavigationPaneViewInfoRegistrator { }

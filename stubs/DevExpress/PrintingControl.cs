@@ -37,7 +37,6 @@ namespace DevExpress.XtraPrinting.Control
         public bool ShowPageMargins { get; set; } = true;
         public bool ThumbnailsVisible { get; private set; }
         public float Zoom { get; set; } = 1f;
-        public int SelectedPageIndex { get; set; }
         public void SetThumbnailsVisibility(bool visible) { ThumbnailsVisible = visible; }
         public void ExecCommand(PrintingSystemCommand command) { printingSystem?.ExecCommand(command); }
         public void ExecCommand(PrintingSystemCommand command, object[] args) { printingSystem?.ExecCommand(command, args); }

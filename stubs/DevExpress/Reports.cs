@@ -23,8 +23,6 @@ namespace DevExpress.XtraReports.UI
     public enum PageInfo { None, Number, NumberOfTotal, RomLowNumber, RomHiNumber, DateTime, UserName, PageOfPages }
     public enum ReportUnit { HundredthsOfAnInch, TenthsOfAMillimeter, Pixels }
     public enum LineDirection { Horizontal, Vertical, Slant, BackSlant }
-    public enum VerticalAnchorStyles { None, Top, Bottom, Both }
-    public enum HorizontalAnchorStyles { None, Left, Right, Both }
 
     public struct PointFloat
     {
@@ -38,8 +36,6 @@ namespace DevExpress.XtraReports.UI
         public bool UseBackColor { get; set; } = true;
         public bool UseBorderColor { get; set; } = true;
         public bool UseBorders { get; set; } = true;
-        public bool UseBorderWidth { get; set; } = true;
-        public bool UseBorderDashStyle { get; set; } = true;
         public bool UseFont { get; set; } = true;
         public bool UseForeColor { get; set; } = true;
         public bool UsePadding { get; set; } = true;
@@ -110,7 +106,6 @@ namespace DevExpress.XtraReports.UI
         public XtraReport RootReport { get { for (XRControl control = this; control != null; control = control.Parent) if (control is XtraReport report) return report; return null; } }
         public XtraReportBase Report { get { for (var control = Parent; control != null; control = control.Parent) if (control is XtraReportBase report) return report; return this as XtraReportBase; } }
         public PointFloat LocationFloat { get; set; }
-        public PointF LocationF { get { return new PointF(LocationFloat.X, LocationFloat.Y); } set { LocationFloat = new PointFloat(value.X, value.Y); } }
         public SizeF SizeF { get; set; }
         public Point Location { get { return new Point((int)LocationFloat.X, (int)LocationFloat.Y); } set { LocationFloat = new PointFloat(value.X, value.Y); } }
         public Size Size { get { return Size.Round(SizeF); } set { SizeF = value; } }
@@ -122,9 +117,6 @@ namespace DevExpress.XtraReports.UI
         public int Top { get { return (int)TopF; } set { TopF = value; } }
         public int Width { get { return (int)WidthF; } set { WidthF = value; } }
         public int Height { get { return (int)HeightF; } set { HeightF = value; } }
-        public float RightF { get { return LeftF + WidthF; } }
-        public float BottomF { get { return TopF + HeightF; } }
-        public RectangleF BoundsF { get { return new RectangleF(LeftF, TopF, WidthF, HeightF); } set { LocationFloat = new PointFloat(value.X, value.Y); SizeF = value.Size; } }
         public Font Font { get { return font ?? Parent?.Font ?? new Font("Times New Roman", 9.75f); } set { font = value; } }
         Font font;
         public Color ForeColor { get; set; }
@@ -151,8 +143,6 @@ namespace DevExpress.XtraReports.UI
         public string Target { get; set; }
         public string Bookmark { get; set; }
         public float Dpi { get; set; } = 100f;
-        public VerticalAnchorStyles AnchorVertical { get; set; }
-        public HorizontalAnchorStyles AnchorHorizontal { get; set; }
         public event PrintEventHandler BeforePrint;
         public event EventHandler AfterPrint;
         public event BindingEventHandler EvaluateBinding;
@@ -190,8 +180,6 @@ namespace DevExpress.XtraReports.UI
     public class XRControlStyles
     {
         public XRControlStyle Style { get; set; }
-        public XRControlStyle EvenStyle { get; set; }
-        public XRControlStyle OddStyle { get; set; }
     }
 
     /// <summary>A named style of a report.</summary>
@@ -224,7 +212,6 @@ namespace DevExpress.XtraReports.UI
         public float Angle { get; set; }
         public XRSummary Summary { get; } = new XRSummary();
         public ProcessDuplicatesMode ProcessDuplicatesMode { get; set; }
-        public string NullValueText { get; set; }
     }
 
     public enum SummaryRunning { None, Group, Page, Report }
@@ -245,7 +232,6 @@ namespace DevExpress.XtraReports.UI
     {
         public XRTableRow Row { get { return Parent as XRTableRow; } }
         public float Weight { get; set; } = 1f;
-        public int RowSpan { get; set; } = 1;
     }
 
     public class XRTableCellCollection : Collection<XRTableCell>
@@ -281,7 +267,6 @@ namespace DevExpress.XtraReports.UI
         public XRTableRowCollection Rows { get; private set; }
         public void BeginInit() { }
         public void EndInit() { }
-        public void AdjustSize() { }
     }
 
     /// <summary>A panel: its controls print in its place.</summary>
@@ -291,13 +276,11 @@ namespace DevExpress.XtraReports.UI
     {
         public LineDirection LineDirection { get; set; }
         public DevExpress.XtraPrinting.BorderDashStyle LineStyle { get; set; }
-        public int LineWidth { get; set; } = 1;
     }
 
     public class XRPictureBox : XRControl
     {
         public Image Image { get; set; }
-        public string ImageUrl { get; set; }
         public ImageSizeMode Sizing { get; set; }
         public DevExpress.XtraPrinting.ImageAlignment ImageAlignment { get; set; }
     }
@@ -337,7 +320,6 @@ namespace DevExpress.XtraReports.UI
         string rtf = DevExpress.XtraRichEdit.RtfText.FromPlainText(string.Empty);
         public string Rtf { get { return rtf; } set { rtf = value ?? DevExpress.XtraRichEdit.RtfText.FromPlainText(string.Empty); } }
         public override string Text { get { return DevExpress.XtraRichEdit.RtfText.ToPlainText(rtf); } set { rtf = DevExpress.XtraRichEdit.RtfText.FromPlainText(value); } }
-        public string SerializableRtfString { get { return Rtf; } set { Rtf = value; } }
         public void LoadFile(string path) { Rtf = System.IO.File.ReadAllText(path); }
     }
 
@@ -360,7 +342,6 @@ namespace DevExpress.XtraReports.UI
         public string PaletteName { get; set; }
         public RectangleFillStyle FillStyle { get; } = new RectangleFillStyle();
         public ChartTitle EmptyChartText { get; } = new ChartTitle();
-        public ImageFormat ImageType { get; set; }
         public event CustomDrawSeriesEventHandler CustomDrawSeries;
         public event CustomDrawSeriesPointEventHandler CustomDrawSeriesPoint;
         public event EventHandler BoundDataChanged;
@@ -427,7 +408,6 @@ namespace DevExpress.XtraReports.UI
         public DetailBand() { SortFields = new GroupFieldCollection(); }
         public override BandKind BandKind { get { return BandKind.Detail; } }
         public GroupFieldCollection SortFields { get; private set; }
-        public bool KeepTogetherWithDetailReports { get; set; }
     }
 
     public class BandCollection : Collection<Band>
@@ -436,7 +416,6 @@ namespace DevExpress.XtraReports.UI
         internal BandCollection(XtraReportBase owner) { this.owner = owner; }
         public void AddRange(Band[] bands) { foreach (var band in bands) Add(band); }
         public Band this[BandKind kind] { get { return this.FirstOrDefault(b => b.BandKind == kind); } }
-        public Band GetBandByType(Type type) { return this.FirstOrDefault(b => type.IsInstanceOfType(b)); }
         protected override void InsertItem(int index, Band item) { item.Parent = owner; base.InsertItem(index, item); }
         protected override void RemoveItem(int index) { this[index].Parent = null; base.RemoveItem(index); }
     }
@@ -449,8 +428,6 @@ namespace DevExpress.XtraReports.UI
         public BandCollection Bands { get; private set; }
         public object DataSource { get; set; }
         public string DataMember { get; set; }
-        public object DataAdapter { get; set; }
-        public string FilterString { get; set; }
         public int CurrentRowIndex { get; internal set; } = -1;
         public int RowCount { get; internal set; }
         public ReportPrintOptions ReportPrintOptions { get; } = new ReportPrintOptions();
@@ -462,9 +439,6 @@ namespace DevExpress.XtraReports.UI
 
     public class ReportPrintOptions
     {
-        public bool PrintOnEmptyDataSource { get; set; } = true;
-        public int DetailCountOnEmptyDataSource { get; set; } = 1;
-        public int DetailCount { get; set; }
     }
 
     public class DetailReportBand : XtraReportBase
@@ -477,7 +451,6 @@ namespace DevExpress.XtraReports.UI
     {
         public string OnBeforePrint { get; set; }
         public string OnAfterPrint { get; set; }
-        public string OnDataSourceDemanded { get; set; }
     }
 
     public class ParameterCollection : Collection<DevExpress.XtraReports.Parameters.Parameter>
@@ -495,12 +468,9 @@ namespace DevExpress.XtraReports.UI
         public PaperKind PaperKind { get; set; } = PaperKind.Letter;
         public bool Landscape { get; set; }
         public int PageWidth { get; set; } = 850;
-        public int PageHeight { get; set; } = 1100;
         public string Version { get; set; }
         public string DisplayName { get; set; }
         public ReportUnit ReportUnit { get; set; }
-        public float SnapGridSize { get; set; }
-        public bool RequestParameters { get; set; } = true;
         public XtraReportScripts Scripts { get; private set; }
         public XRControlStyleSheet StyleSheet { get; private set; }
         public ParameterCollection Parameters { get; private set; }
@@ -540,7 +510,6 @@ namespace DevExpress.XtraReports.UI
         public void ShowPreview() { }
         public void ShowPreviewDialog() { }
         public void Print() { }
-        public System.Windows.Forms.DialogResult PrintDialog() { return System.Windows.Forms.DialogResult.Cancel; }
         public override void BeginInit() { }
         public override void EndInit() { }
         void ISupportInitialize.BeginInit() { BeginInit(); }
@@ -559,6 +528,5 @@ namespace DevExpress.XtraReports.Parameters
         public Type Type { get; set; } = typeof(string);
         public object Value { get; set; }
         public bool Visible { get; set; } = true;
-        public bool MultiValue { get; set; }
     }
 }

@@ -64,12 +64,9 @@ namespace DevExpress.XtraBars.Ribbon
         public string Name { get; set; }
         public string Text { get; set; }
         public bool Visible { get; set; }
-        public bool ShowCaptionButton { get; set; } = true;
-        public bool AllowTextClipping { get; set; } = true;
         public Image Glyph { get; set; }
         public RibbonPage Page { get; internal set; }
         public BarItemLinkCollection ItemLinks { get; private set; }
-        public event EventHandler CaptionButtonClick;
     }
 
     public class RibbonQuickAccessToolbar
@@ -108,29 +105,21 @@ namespace DevExpress.XtraBars.Ribbon
         public RibbonQuickAccessToolbarLocation ToolbarLocation { get; set; }
         public string ApplicationButtonKeyTip { get; set; }
         public Image ApplicationIcon { get; set; }
-        public Image ApplicationButtonImage { get; set; }
-        public string ApplicationCaption { get; set; }
-        public string ApplicationDocumentCaption { get; set; }
         public Control ApplicationButtonDropDownControl { get; set; }
         public bool Minimized { get; set; }
         public ShowPageHeadersMode ShowPageHeadersMode { get; set; }
         public DefaultBoolean ShowExpandCollapseButton { get; set; }
-        public bool ShowToolbarCustomizeItem { get; set; } = true;
-        public DefaultBoolean AllowMinimizeRibbon { get; set; }
         public RibbonControlColorScheme ColorScheme { get; set; }
         public RibbonControlStyle RibbonStyle { get; set; }
-        public bool AutoSizeItems { get; set; }
         public RibbonPage SelectedPage
         {
             get { return selectedPage ?? Pages.FirstOrDefault(p => p.Visible); }
             set { if (selectedPage == value) return; selectedPage = value; SelectedPageChanged?.Invoke(this, EventArgs.Empty); }
         }
         public event EventHandler SelectedPageChanged;
-        public event EventHandler ApplicationButtonClick;
         public event ItemClickEventHandler ItemClick { add { Manager.ItemClick += value; } remove { Manager.ItemClick -= value; } }
         public void ShowApplicationButtonContentControl() { if (ApplicationButtonDropDownControl is BackstageViewControl backstage) backstage.Show(); }
         public void HideApplicationButtonContentControl() { if (ApplicationButtonDropDownControl is BackstageViewControl backstage) backstage.Close(); }
-        public void RaiseApplicationButtonClick() { ApplicationButtonClick?.Invoke(this, EventArgs.Empty); }
         public void ForceInitialize() { }
         public void BeginInit() { }
         public void EndInit() { }
@@ -150,9 +139,6 @@ namespace DevExpress.XtraBars.Ribbon
         public ApplicationMenu() { }
         public ApplicationMenu(IContainer container) : base(container) { }
         public bool ShowRightPane { get; set; }
-        public int RightPaneWidth { get; set; }
-        public Control RightPaneControlContainer { get; set; }
-        public Control BottomPaneControlContainer { get; set; }
     }
 
     // Backstage view
@@ -250,7 +236,6 @@ namespace DevExpress.XtraBars.Ribbon
         public object Images { get; set; }
         public RibbonControlColorScheme ColorScheme { get; set; }
         public BackstageViewStyle Style { get; set; }
-        public bool IsShown { get { return Visible; } }
         public BackstageViewTabItem SelectedTab
         {
             get { return selectedTab; }
@@ -290,7 +275,6 @@ namespace DevExpress.XtraBars.Ribbon
         public string Description { get; set; }
         public string Hint { get; set; }
         public Image Image { get; set; }
-        public Image HoverImage { get; set; }
         public object Value { get; set; }
         public object Tag { get; set; }
         public bool Checked { get; set; }
@@ -322,7 +306,6 @@ namespace DevExpress.XtraBars.Ribbon
     }
 
     public enum GallerySizeMode { None, Vertical, Both }
-    public enum GalleryItemCheckMode { None, SingleCheck, Multiple, SingleRadio, SingleRadioInGroup }
 
     public class GalleryAppearances
     {
@@ -376,12 +359,9 @@ namespace DevExpress.XtraBars.Ribbon
         public Color BackColor { get; set; }
         public GallerySizeMode AutoSize { get; set; }
         public bool AllowHoverImages { get; set; }
-        public GalleryItemCheckMode ItemCheckMode { get; set; }
         public object Images { get; set; }
         public event GalleryItemClickEventHandler ItemClick;
         public event GalleryItemClickEventHandler ItemCheckedChanged;
-        public void PerformItemClick(GalleryItem item) { ItemClick?.Invoke(this, new GalleryItemClickEventArgs(this, item)); }
-        public List<GalleryItem> GetCheckedItems() { return Groups.SelectMany(g => g.Items).Where(i => i.Checked).ToList(); }
         public void SetItemCheck(GalleryItem item, bool check) { item.Checked = check; ItemCheckedChanged?.Invoke(this, new GalleryItemClickEventArgs(this, item)); }
     }
 

@@ -82,7 +82,6 @@ namespace DevExpress.XtraRichEdit
         public void LoadDocument(string path) { LoadDocument(path, DocumentFormat.Undefined); }
         public void LoadDocument(string path, DocumentFormat format) { Text = File.ReadAllText(path); }
         public void SaveDocument(string path, DocumentFormat format) { File.WriteAllText(path, format == DocumentFormat.Rtf && IsRtf ? Content : Text); }
-        public void CreateNewDocument() { Text = string.Empty; }
         public void Dispose() { }
     }
 }
@@ -101,8 +100,6 @@ namespace DevExpress.XtraRichEdit.API.Native
     {
         public System.Drawing.Color? ForeColor { get; set; }
         public System.Drawing.Color? BackColor { get; set; }
-        public string FontName { get; set; }
-        public float? FontSize { get; set; }
         public bool? Bold { get; set; }
         public bool? Italic { get; set; }
     }
@@ -117,7 +114,6 @@ namespace DevExpress.XtraRichEdit.API.Native
         public void EndUpdateCharacters(CharacterProperties properties) { }
         /// <summary>Starts a new section: a page separator line.</summary>
         public void AppendSection() { Append(DevExpress.XtraPrinting.PrintingSystemBase.PageSeparator); }
-        public void AppendText(string text) { server.Text = server.Text + text; }
         public void AppendDocumentContent(string path, DevExpress.XtraRichEdit.DocumentFormat format) { Append(File.ReadAllText(path)); }
         void Append(string text)
         {

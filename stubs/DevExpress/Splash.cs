@@ -10,7 +10,6 @@ using DevExpress.XtraEditors;
 namespace DevExpress.XtraSplashScreen
 {
     public enum SplashFormStartPosition { Default, Manual }
-    public enum ParentFormState { Locked, Unlocked }
 
     /// <summary>Shows splash and wait forms; the stand-in keeps no form visible and drops the commands sent to it.</summary>
     public class SplashScreenManager : Component
@@ -26,7 +25,6 @@ namespace DevExpress.XtraSplashScreen
         public int ClosingDelay { get; set; }
         public bool IsSplashFormVisible { get { return false; } }
         public SplashFormStartPosition SplashFormStartPosition { get; set; }
-        public Point SplashFormLocation { get; set; }
         public static void ShowForm(Type type) { defaultManager = new SplashScreenManager(null, type, false, false); }
         public static void ShowForm(Form parentForm, Type type) { defaultManager = new SplashScreenManager(parentForm, type, false, false); }
         public static void ShowForm(Form parentForm, Type type, bool useFadeIn, bool useFadeOut) { ShowForm(parentForm, type); }
@@ -40,8 +38,6 @@ namespace DevExpress.XtraSplashScreen
         public static void CloseDefaultWaitForm() { }
         public void ShowWaitForm() { }
         public void CloseWaitForm() { }
-        public void SetWaitFormCaption(string caption) { }
-        public void SetWaitFormDescription(string description) { }
         public void SendCommand(Enum command, object argument) { }
         public void Invalidate() { }
     }
@@ -50,7 +46,6 @@ namespace DevExpress.XtraSplashScreen
 namespace DevExpress.XtraWaitForm
 {
     public enum ShowFormOnTopMode { Default, AboveParent, AboveAll, ObsoleteAboveParent }
-    public enum WaitingAnimatorType { Default, Ring, Line, Bar }
 
     /// <summary>A wait form: a plain form with its caption and description text.</summary>
     public class WaitForm : XtraForm
@@ -71,11 +66,8 @@ namespace DevExpress.XtraWaitForm
         public string Description { get { return description; } set { description = value; Invalidate(); } }
         public bool ShowCaption { get; set; }
         public bool ShowDescription { get; set; }
-        public int AnimationToTextDistance { get; set; }
         public bool AutoHeight { get; set; }
         public int ImageHorzOffset { get; set; }
-        public int BarAnimationElementThickness { get; set; }
-        public WaitingAnimatorType WaitAnimationType { get; set; }
         public AppearanceObject Appearance { get; private set; }
         public AppearanceObject AppearanceCaption { get; private set; }
         public AppearanceObject AppearanceDescription { get; private set; }

@@ -11,15 +11,11 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraTab
 {
-    public enum TabHeaderLocation { Top, Bottom, Left, Right }
     public enum ClosePageButtonShowMode { Default, InAllTabPageHeaders, InActiveTabPageHeader, InAllTabPagesAndTabControlHeader, InActiveTabPageAndTabControlHeader, InTabControlHeader }
 
     public class PageAppearance
     {
         public AppearanceObject Header { get; } = new AppearanceObject();
-        public AppearanceObject HeaderActive { get; } = new AppearanceObject();
-        public AppearanceObject HeaderDisabled { get; } = new AppearanceObject();
-        public AppearanceObject HeaderHotTracked { get; } = new AppearanceObject();
         public AppearanceObject PageClient { get; } = new AppearanceObject();
     }
 
@@ -105,9 +101,7 @@ namespace DevExpress.XtraTab
         public DevExpress.XtraEditors.Controls.BorderStyles BorderStylePage { get; set; }
         public DefaultBoolean MultiLine { get { return Multiline ? DefaultBoolean.True : DefaultBoolean.Default; } set { Multiline = value == DefaultBoolean.True; } }
         public DefaultBoolean ShowHeaderFocus { get; set; }
-        public TabHeaderLocation HeaderLocation { get; set; }
         public ClosePageButtonShowMode ClosePageButtonShowMode { get; set; }
-        public string PaintStyleName { get; set; }
         public object Images { get; set; }
 
         public XtraTabPage SelectedTabPage
@@ -167,10 +161,8 @@ namespace DevExpress.XtraTab
         }
 
         /// <summary>Raises CloseButtonClick for a page, as its close button does.</summary>
-        public void RaiseCloseButtonClick(XtraTabPage page) { CloseButtonClick?.Invoke(this, new DevExpress.XtraTab.ViewInfo.ClosePageButtonEventArgs(page, page)); }
         public void BeginInit() { }
         public void EndInit() { SyncPages(); }
-        public void MakePageVisible(XtraTabPage page) { }
     }
 
     public class TabPageChangedEventArgs : EventArgs
@@ -193,7 +185,6 @@ namespace DevExpress.XtraTab
         public TabPageCancelEventArgs(XtraTabPage page) { Page = page; }
         public XtraTabPage Page { get; private set; }
     }
-    public delegate void TabPageCancelEventHandler(object sender, TabPageCancelEventArgs e);
 }
 
 namespace DevExpress.XtraTab.ViewInfo

@@ -36,31 +36,17 @@ namespace DevExpress.XtraTreeList
         public bool ExpandNodesOnIncrementalSearch { get; set; }
         public bool ImmediateEditor { get; set; } = true;
         public bool AutoPopulateColumns { get; set; } = true;
-        public bool AllowExpandOnDblClick { get; set; } = true;
-        public bool PopulateServiceColumns { get; set; }
-        public bool AutoChangeParent { get; set; } = true;
-        public bool DragNodes { get; set; }
-        public bool CloseEditorOnLostFocus { get; set; } = true;
-        public bool AllowRecursiveNodeChecking { get; set; }
     }
 
     public class TreeListOptionsView
     {
         public bool ShowIndicator { get; set; } = true;
-        public bool ShowColumns { get; set; } = true;
         public bool ShowHorzLines { get; set; } = true;
         public bool ShowVertLines { get; set; } = true;
-        public bool ShowRoot { get; set; } = true;
-        public bool ShowButtons { get; set; } = true;
-        public bool ShowFocusedFrame { get; set; } = true;
-        public bool ShowCheckBoxes { get; set; }
         public bool ShowAutoFilterRow { get; set; }
-        public bool ShowTreeLines { get; set; } = true;
         public bool AutoWidth { get; set; } = true;
         public bool EnableAppearanceEvenRow { get; set; }
         public bool EnableAppearanceOddRow { get; set; }
-        public bool ShowSummaryFooter { get; set; }
-        public bool ShowFilterPanel { get; set; }
         public DevExpress.XtraGrid.Views.Base.ShowFilterPanelMode ShowFilterPanelMode { get; set; }
     }
 
@@ -161,7 +147,6 @@ namespace DevExpress.XtraTreeList
         public TreeListOptionsDragAndDrop OptionsDragAndDrop { get; } = new TreeListOptionsDragAndDrop();
         public TreeListAppearanceCollection Appearance { get; } = new TreeListAppearanceCollection();
         public object StateImageList { get; set; }
-        public object SelectImageList { get; set; }
         public ScrollVisibility HorzScrollVisibility { get; set; }
         public ScrollVisibility VertScrollVisibility { get; set; }
         public string KeyFieldName { get; set; } = "ID";
@@ -171,7 +156,6 @@ namespace DevExpress.XtraTreeList
         public string PreviewFieldName { get; set; }
         public int TopVisibleNodeIndex { get; set; }
         public int RowHeight { get; set; } = -1;
-        public bool IsUnboundMode { get { return dataSource == null; } }
         public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
         public IDXMenuManager MenuManager { get; set; }
         public TreeListViewInfo ViewInfo { get { return new TreeListViewInfo(this); } }
@@ -277,13 +261,11 @@ namespace DevExpress.XtraTreeList
             Selection.Remove(node);
             if (focusedNode != null && (focusedNode == node || focusedNode.HasAsParent(node))) SetFocusedNode(owner.Count > 0 ? owner[0] : node.ParentNode);
         }
-        public void ClearNodes() { Nodes.ClearItems(); Selection.Clear(); SetFocusedNode(null); }
 
         // Values
 
         /// <summary>The record a node stands for (a row of the list, or a virtual data item).</summary>
         public object GetDataRecordByNode(TreeListNode node) { return node == null ? null : node.Record; }
-        public TreeListNode GetNodeByDataRecord(object record) { return FindNode(n => ReferenceEquals(n.Record, record)); }
 
         internal object GetNodeValue(TreeListNode node, TreeListColumn column)
         {
@@ -331,7 +313,6 @@ namespace DevExpress.XtraTreeList
             var column = Columns.ColumnByFieldName(fieldName);
             return AllNodes().FirstOrDefault(n => Equals(column != null ? GetNodeValue(n, column) : BoundData.GetValue(n.Record, fieldName), value));
         }
-        public TreeListNode FindNodeByKeyID(object keyValue) { return AllNodes().FirstOrDefault(n => Equals(BoundData.GetValue(n.Record, KeyFieldName), keyValue)); }
         internal IEnumerable<TreeListNode> AllNodes() { return Walk(Nodes); }
         static IEnumerable<TreeListNode> Walk(TreeListNodes nodes)
         {
@@ -360,7 +341,6 @@ namespace DevExpress.XtraTreeList
         public int GetVisibleIndexByNode(TreeListNode node) { return VisibleNodes().IndexOf(node); }
         public TreeListNode GetNodeByVisibleIndex(int visibleIndex) { var visible = VisibleNodes(); return visibleIndex >= 0 && visibleIndex < visible.Count ? visible[visibleIndex] : null; }
         public int VisibleNodesCount { get { return VisibleNodes().Count; } }
-        public int AllNodesCount { get { return AllNodes().Count(); } }
 
         // Focus and selection
 
@@ -391,7 +371,6 @@ namespace DevExpress.XtraTreeList
         public void MoveLast() { SetFocusedNode(GetNodeByVisibleIndex(VisibleNodesCount - 1)); }
         public void MoveNext() { var next = GetNodeByVisibleIndex(GetVisibleIndexByNode(focusedNode) + 1); if (next != null) SetFocusedNode(next); }
         public void MovePrev() { var previous = GetNodeByVisibleIndex(GetVisibleIndexByNode(focusedNode) - 1); if (previous != null) SetFocusedNode(previous); }
-        public void MakeNodeVisible(TreeListNode node) { for (var parent = node?.ParentNode; parent != null; parent = parent.ParentNode) parent.Expanded = true; }
         public void SelectAll() { foreach (var node in AllNodes()) Selection.Add(node); }
         internal void RaiseSelectionChanged() { SelectionChanged?.Invoke(this, EventArgs.Empty); }
 
@@ -399,7 +378,6 @@ namespace DevExpress.XtraTreeList
 
         public void ExpandAll() { foreach (var node in AllNodes()) node.Expanded = true; }
         public void CollapseAll() { foreach (var node in AllNodes()) node.Expanded = false; }
-        public void ExpandToLevel(int level) { foreach (var node in AllNodes()) node.Expanded = node.Level < level; }
         internal bool RaiseBeforeExpand(TreeListNode node)
         {
             var e = new BeforeExpandEventArgs(node);
@@ -444,12 +422,7 @@ namespace DevExpress.XtraTreeList
         public TreeListHitInfo CalcHitInfo(Point point) { return new TreeListHitInfo { MousePoint = point }; }
         public void BeginUpdate() { updateLock++; }
         public void EndUpdate() { if (updateLock > 0) updateLock--; }
-        public void LockReloadNodes() { updateLock++; }
-        public void UnlockReloadNodes() { if (updateLock > 0) updateLock--; }
-        public void BeginUnboundLoad() { updateLock++; }
-        public void EndUnboundLoad() { if (updateLock > 0) updateLock--; }
         public void RefreshNode(TreeListNode node) { Invalidate(); }
-        public void RefreshCell(TreeListNode node, TreeListColumn column) { Invalidate(); }
         public void LayoutChanged() { Invalidate(); }
         public void PostEditor() { }
         public void CloseEditor() { }
@@ -485,19 +458,14 @@ namespace DevExpress.XtraTreeList
         public event NodeEventHandler AfterCollapse;
         public event GetCustomNodeCellStyleEventHandler NodeCellStyle;
         public event GetStateImageEventHandler GetStateImage;
-        public event GetSelectImageEventHandler GetSelectImage;
         public event FilterNodeEventHandler FilterNode;
         public event BeforeDragNodeEventHandler BeforeDragNode;
         public event AfterDragNodeEventHandler AfterDragNode;
         public event CellValueChangedEventHandler CellValueChanged;
         public event EventHandler SelectionChanged;
         public event CancelEventHandler ShowingEditor;
-        public event NodeChangedEventHandler NodeChanged;
 
         /// <summary>Asks the handlers for a node's state image, cell style and pop-up menu, as drawing and right clicks do.</summary>
-        public int RaiseGetStateImage(TreeListNode node) { var e = new GetStateImageEventArgs(node); GetStateImage?.Invoke(this, e); return e.NodeImageIndex; }
-        public int RaiseGetSelectImage(TreeListNode node, bool focused) { var e = new GetSelectImageEventArgs(node, focused); GetSelectImage?.Invoke(this, e); return e.NodeImageIndex; }
-        public AppearanceObject RaiseNodeCellStyle(TreeListNode node, TreeListColumn column) { var e = new GetCustomNodeCellStyleEventArgs(node, column, new AppearanceObject()); NodeCellStyle?.Invoke(this, e); return e.Appearance; }
     }
 
     public class TreeListNodesIterator
@@ -507,7 +475,6 @@ namespace DevExpress.XtraTreeList
         /// <summary>Runs the operation on every node, depth first, visiting children only where the operation asks for them.</summary>
         public void DoOperation(TreeListOperation operation) { Visit(treeList.Nodes, operation); }
         public void DoOperation(TreeListNodes nodes, TreeListOperation operation) { Visit(nodes, operation); }
-        public void DoLocalOperation(TreeListOperation operation, TreeListNodes nodes) { Visit(nodes, operation); }
         bool Visit(TreeListNodes nodes, TreeListOperation operation)
         {
             foreach (var node in nodes.ToList())
@@ -533,7 +500,6 @@ namespace DevExpress.XtraTreeList
         public object Node { get; private set; }
         public TreeListColumn Column { get; private set; }
         public object CellData { get; set; }
-        public bool IsCheckState { get { return false; } }
     }
 
     public class VirtualTreeSetCellValueInfo
@@ -619,7 +585,6 @@ namespace DevExpress.XtraTreeList
         public GetSelectImageEventArgs(TreeListNode node, bool focusedNode) : base(node) { FocusedNode = focusedNode; NodeImageIndex = node == null ? -1 : node.ImageIndex; }
         public bool FocusedNode { get; private set; }
     }
-    public delegate void GetSelectImageEventHandler(object sender, GetSelectImageEventArgs e);
 
     public class BeforeDragNodeEventArgs : NodeEventArgs
     {
@@ -650,7 +615,6 @@ namespace DevExpress.XtraTreeList
         public NodeChangedEventArgs(TreeListNode node, NodeChangeTypeEnum changeType) : base(node) { ChangeType = changeType; }
         public NodeChangeTypeEnum ChangeType { get; private set; }
     }
-    public delegate void NodeChangedEventHandler(object sender, NodeChangedEventArgs e);
 
 }
 
@@ -684,8 +648,6 @@ namespace DevExpress.XtraTreeList.Nodes
         public int StateImageIndex { get; set; }
         public bool HasChildren { get { return Nodes.Count > 0; } set { } }
         public int Level { get { var level = 0; for (var parent = ParentNode; parent != null; parent = parent.ParentNode) level++; return level; } }
-        public TreeListNode RootNode { get { var node = this; while (node.ParentNode != null) node = node.ParentNode; return node; } }
-        public bool Focused { get { return TreeList != null && TreeList.FocusedNode == this; } }
         public bool Selected
         {
             get { return TreeList != null && TreeList.Selection.Contains(this); }
@@ -725,15 +687,10 @@ namespace DevExpress.XtraTreeList.Nodes
         public string GetDisplayText(TreeListColumn column) { return Convert.ToString(GetValue(column)); }
         public string GetDisplayText(string fieldName) { return Convert.ToString(GetValue(fieldName)); }
         public string GetDisplayText(int columnIndex) { return Convert.ToString(GetValue(columnIndex)); }
-        public TreeListNode NextNode { get { var siblings = Siblings; var index = siblings.IndexOf(this); return index + 1 < siblings.Count ? siblings[index + 1] : null; } }
-        public TreeListNode PrevNode { get { var siblings = Siblings; var index = siblings.IndexOf(this); return index > 0 ? siblings[index - 1] : null; } }
-        public TreeListNode NextVisibleNode { get { return TreeList.GetNodeByVisibleIndex(TreeList.GetVisibleIndexByNode(this) + 1); } }
-        public TreeListNode PrevVisibleNode { get { return TreeList.GetNodeByVisibleIndex(TreeList.GetVisibleIndexByNode(this) - 1); } }
         public TreeListNode FirstNode { get { return Nodes.FirstNode; } }
         public TreeListNode LastNode { get { return Nodes.LastNode; } }
         TreeListNodes Siblings { get { return ParentNode == null ? TreeList.Nodes : ParentNode.Nodes; } }
         public bool HasAsParent(TreeListNode node) { for (var parent = ParentNode; parent != null; parent = parent.ParentNode) if (parent == node) return true; return false; }
-        public bool HasAsChild(TreeListNode node) { return node != null && node.HasAsParent(this); }
         internal void SetParent(TreeListNode parent) { ParentNode = parent; }
     }
 
@@ -792,7 +749,6 @@ namespace DevExpress.XtraTreeList.Nodes
         public void Clear() { if (nodes.Count == 0) return; nodes.Clear(); treeList.RaiseSelectionChanged(); }
         public void Set(TreeListNode node) { nodes.Clear(); if (node != null) nodes.Add(node); treeList.RaiseSelectionChanged(); }
         public void SelectNode(TreeListNode node) { Add(node); }
-        public void UnselectNode(TreeListNode node) { Remove(node); }
         internal void SetQuiet(TreeListNode node) { Set(node); }
         public IEnumerator<TreeListNode> GetEnumerator() { return nodes.ToList().GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
@@ -807,7 +763,6 @@ namespace DevExpress.XtraTreeList.Nodes.Operations
         public abstract void Execute(TreeListNode node);
         public virtual bool NeedsVisitChildren(TreeListNode node) { return true; }
         public virtual bool CanContinueIteration(TreeListNode node) { return true; }
-        public virtual bool NeedsFullIteration { get { return true; } }
     }
 }
 

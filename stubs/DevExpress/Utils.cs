@@ -38,7 +38,6 @@ namespace DevExpress.Utils
         public bool UseBorderColor { get; set; }
         public bool UseFont { get; set; }
         public bool UseTextOptions { get; set; }
-        public bool UseImage { get; set; }
     }
 
     /// <summary>Colours, font and text options of a part of a control, kept as plain values.</summary>
@@ -144,12 +143,10 @@ namespace DevExpress.Utils
         readonly ToolTip toolTip = new ToolTip();
         public ToolTipController() { }
         public ToolTipController(IContainer container) : this() { container?.Add(this); }
-        public static ToolTipController DefaultController { get; } = new ToolTipController();
         public int InitialDelay { get { return toolTip.InitialDelay; } set { toolTip.InitialDelay = value; } }
         public int AutoPopDelay { get { return toolTip.AutoPopDelay; } set { toolTip.AutoPopDelay = value; } }
         public int ReshowDelay { get { return toolTip.ReshowDelay; } set { toolTip.ReshowDelay = value; } }
         public bool Rounded { get; set; }
-        public bool ShowBeak { get; set; }
         public bool AllowHtmlText { get; set; }
         public ToolTipType ToolTipType { get; set; }
         public ToolTipLocation ToolTipLocation { get; set; }
@@ -166,7 +163,6 @@ namespace DevExpress.Utils
         /// <summary>Raises BeforeShow for the tool tip of an object, as hovering over it does.</summary>
         public void ShowHint(ToolTipControlInfo info) { if (info != null) BeforeShow?.Invoke(this, new ToolTipControllerShowEventArgs { ToolTip = info.Text, Title = info.Title, SuperTip = info.SuperTip, SelectedObject = info.Object, ToolTipType = info.ToolTipType, ObjectBounds = info.ObjectBounds }); }
         public void HideHint() { }
-        public void RaiseGetActiveObjectInfo(ToolTipControllerGetActiveObjectInfoEventArgs e) { GetActiveObjectInfo?.Invoke(this, e); }
         protected override void Dispose(bool disposing) { if (disposing) toolTip.Dispose(); base.Dispose(disposing); }
     }
 
@@ -212,7 +208,6 @@ namespace DevExpress.Utils
         public bool Show { get; set; } = true;
         public Rectangle ObjectBounds { get; set; }
     }
-    public delegate void ToolTipControllerShowEventHandler(object sender, ToolTipControllerShowEventArgs e);
     public delegate void ToolTipControllerBeforeShowEventHandler(object sender, ToolTipControllerShowEventArgs e);
 
     /// <summary>A list of images, as a Windows Forms ImageList holds them.</summary>
@@ -221,7 +216,6 @@ namespace DevExpress.Utils
         public ImageCollection() { Images = new ImageCollectionImages(); }
         public ImageCollection(IContainer container) : this() { container?.Add(this); }
         public ImageCollectionImages Images { get; private set; }
-        public Size ImageSize { get; set; } = new Size(16, 16);
         public ImageCollectionStreamer ImageStream { get; set; }
         public void AddImage(Image image) { Images.Add(image); }
         public void InsertImage(Image image, string name, Type resourceType, int index) { InsertImage(image, name, resourceType, index, name); }
@@ -267,7 +261,6 @@ namespace DevExpress.Utils.Drawing
         public System.Drawing.Graphics Graphics { get; private set; }
         public void FillRectangle(System.Drawing.Brush brush, System.Drawing.Rectangle rectangle) { Graphics?.FillRectangle(brush, rectangle); }
         public void FillRectangle(System.Drawing.Color color, System.Drawing.Rectangle rectangle) { using (var brush = new System.Drawing.SolidBrush(color)) FillRectangle(brush, rectangle); }
-        public System.Drawing.Brush GetSolidBrush(System.Drawing.Color color) { return new System.Drawing.SolidBrush(color); }
         public void Dispose() { }
     }
 }

@@ -26,7 +26,6 @@ namespace DevExpress.Utils.Menu
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public event EventHandler Click;
         /// <summary>Raises Click as choosing the item does.</summary>
-        public void GenerateClickEvent() { OnClick(); }
         protected virtual void OnClick() { Click?.Invoke(this, EventArgs.Empty); }
 
         internal virtual ToolStripItem CreateStripItem()
