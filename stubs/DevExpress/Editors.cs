@@ -888,8 +888,10 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A checked list over DataSource: ItemChecking may refuse a change; ItemCheck follows it.</summary>
-    public class CheckedListBoxControl : CheckedListBox
+    public class CheckedListBoxControl : CheckedListBox, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         bool settingByCode;
         public CheckedListBoxControl() { CheckOnClick = true; }
         public bool IncrementalSearch { get; set; }
