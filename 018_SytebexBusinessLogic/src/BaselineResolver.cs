@@ -64,7 +64,7 @@ namespace Sytebex.BusinessLogic
             scenarioType = _scenarioType;
             // The tuning type comes only from the first tuning. Baseline is used when there are no
             // tunings.
-            tuningType = _tunings.Count > 0 ? _tunings[0].TuningType : TuningType.Baseline;
+            tuningType = _tunings.Count > 0 ? _tunings[0].TuningType : TuningType.PreRetrofit;
             baselinemethod = _meter.Area.Site.Project.ProjectSettings.BaselineMethod;
 
             touTypesAndPeriods = new Dictionary<TouType, List<TouPeriod>>();
@@ -173,7 +173,7 @@ namespace Sytebex.BusinessLogic
             // calculations still see the full history.
             CalculateCost(sourceBills, bills);
 
-            if (baselinemethod == BaselineMethod.AllBills)
+            if (baselinemethod == BaselineMethod.PreRetrofit)
             {
                 return bills;
             }
@@ -182,8 +182,8 @@ namespace Sytebex.BusinessLogic
                 // Bill numbers start at 1, so 1 is subtracted to get a count of bills to skip. The
                 // window is read from the second tuning settings when the first tuning is not of
                 // type Baseline.
-                var skipBillNumber = (tuningType == TuningType.Baseline ? meter.TuningStartBillNumber : meter.Tuning2StartBillNumber) - 1;
-                var takeBillNumber = tuningType == TuningType.Baseline ? meter.TuningNumberOfBills : meter.Tuning2NumberOfBills;
+                var skipBillNumber = (tuningType == TuningType.PreRetrofit ? meter.TuningStartBillNumber : meter.Tuning2StartBillNumber) - 1;
+                var takeBillNumber = tuningType == TuningType.PreRetrofit ? meter.TuningNumberOfBills : meter.Tuning2NumberOfBills;
                 return bills.Skip(skipBillNumber).Take(takeBillNumber).ToList();
             }
         }
@@ -253,8 +253,8 @@ namespace Sytebex.BusinessLogic
 
         private void GetTouRatios(IList<Bill> sourceBills)
         {
-            var skipBillNumber = (tuningType == TuningType.Baseline ? meter.TuningStartBillNumber : meter.Tuning2StartBillNumber) - 1;
-            var takeBillNumber = tuningType == TuningType.Baseline ? meter.TuningNumberOfBills : meter.Tuning2NumberOfBills;
+            var skipBillNumber = (tuningType == TuningType.PreRetrofit ? meter.TuningStartBillNumber : meter.Tuning2StartBillNumber) - 1;
+            var takeBillNumber = tuningType == TuningType.PreRetrofit ? meter.TuningNumberOfBills : meter.Tuning2NumberOfBills;
             // Clamps the last bill of the tuning window to the bills that exist, so a window
             // longer than the history ends on the final bill.
             var lastBillPosition = Math.Min(skipBillNumber + takeBillNumber - 1, sourceBills.Count - 1);
@@ -288,7 +288,7 @@ namespace Sytebex.BusinessLogic
                         touRatios.Add(touType.Key, new Dictionary<TouPeriod, double[]>());
                     }
 
-                    var totalUsage = sourceBills[i].GetUsage(touType.Key, TouPeriod.TotalUsage) ?? 0.0;
+                    var totalUsage = sourceBills[i].GetUsage(touType.Key, TouPeriod.SumMax) ?? 0.0;
                     foreach (var touPeriod in touType.Value)
                     {
                         if (!touRatios[touType.Key].ContainsKey(touPeriod))
@@ -395,7 +395,7 @@ namespace Sytebex.BusinessLogic
                 {
                     // Get sum Usage
 
-                    GetCalculatedValues(billItem, sourceBill, touType.Key, TouPeriod.TotalUsage, position);
+                    GetCalculatedValues(billItem, sourceBill, touType.Key, TouPeriod.SumMax, position);
                 }
                 else
                 {
@@ -417,12 +417,12 @@ namespace Sytebex.BusinessLogic
             {
                 // When tuning by the sum of TOU, one total fitline is modified and then split by
                 // that bill's period share. The total itself uses a factor of 1.
-                if (isTuneBySumTou && fitlines[touType].ContainsKey(TouPeriod.TotalUsage))
+                if (isTuneBySumTou && fitlines[touType].ContainsKey(TouPeriod.SumMax))
                 {
-                    value = fitlines[touType][TouPeriod.TotalUsage][position];
-                    modificationResolver.ApplyModifications(modifications, modificationItems, sourceBill, value, out migratedValue, touType, TouPeriod.TotalUsage);
+                    value = fitlines[touType][TouPeriod.SumMax][position];
+                    modificationResolver.ApplyModifications(modifications, modificationItems, sourceBill, value, out migratedValue, touType, TouPeriod.SumMax);
 
-                    var kf = touPeriod == TouPeriod.TotalUsage ? 1 : touRatios[touType][touPeriod][position];
+                    var kf = touPeriod == TouPeriod.SumMax ? 1 : touRatios[touType][touPeriod][position];
                     migratedValue = migratedValue * kf;
                 }
                 else if (fitlines[touType].ContainsKey(touPeriod))

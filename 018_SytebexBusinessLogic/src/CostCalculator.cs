@@ -123,8 +123,8 @@ namespace Sytebex.BusinessLogic
 
             // Clamping to per-bill min/max costs applies only in the two source-bill modes. Both
             // flags are always equal.
-            minCostVisible = rateSettings.PricingMode == PricingModeKind.FromSourceTotalBill || rateSettings.PricingMode == PricingModeKind.FromSourceBill;
-            maxCostVisible = rateSettings.PricingMode == PricingModeKind.FromSourceTotalBill || rateSettings.PricingMode == PricingModeKind.FromSourceBill;
+            minCostVisible = rateSettings.PricingMode == PricingModeKind.AverageTotal || rateSettings.PricingMode == PricingModeKind.AverageUtility;
+            maxCostVisible = rateSettings.PricingMode == PricingModeKind.AverageTotal || rateSettings.PricingMode == PricingModeKind.AverageUtility;
             sourceBills = null;
         }
 
@@ -149,7 +149,7 @@ namespace Sytebex.BusinessLogic
 
             // Maximum items are built only for a Manual maximum outside RawUtility mode. Otherwise
             // monthlyMaximumPrices keeps its earlier value, which may be null.
-            if (rateSettings.PricingMaximumMode == PricingMaximumKind.Manual && rateSettings.PricingMode != PricingModeKind.RawUtility)
+            if (rateSettings.PricingMaximumMode == PricingMaximumKind.MonthlyMaximum && rateSettings.PricingMode != PricingModeKind.UtilityRate)
             {
                 var monthlyMaximumCalculator = new MonthlyMaximumCalculator();
                 monthlyMaximumPrices = monthlyMaximumCalculator.GetAllMonthlyMaximumItems(sourceBills,
@@ -159,7 +159,7 @@ namespace Sytebex.BusinessLogic
 
             // Minimum items are built for a Manual minimum and also in every RawUtility case. The
             // resolver uses them for its own monthly minimums.
-            if (rateSettings.PricingMinimumMode == PricingMinimumKind.Manual || rateSettings.PricingMode == PricingModeKind.RawUtility)
+            if (rateSettings.PricingMinimumMode == PricingMinimumKind.MonthlyMinimum || rateSettings.PricingMode == PricingModeKind.UtilityRate)
             {
                 var monthlyMinimumCalculator = new MonthlyMinimumCalculator();
                 monthlyMinimumPrices = monthlyMinimumCalculator.GetAllMonthlyMinimumItems(sourceBills,
@@ -204,21 +204,21 @@ namespace Sytebex.BusinessLogic
             for (int i = 0; i < calculatedBills.Count; i++)
             {
                 double? rateConsumption = null;
-                if (rateSettings.PricingMode == PricingModeKind.RawUtility)
+                if (rateSettings.PricingMode == PricingModeKind.UtilityRate)
                 {
                     // In RawUtility mode the rate is the calculated total divided by calculated
                     // energy.
                     rateConsumption = GetBillUtilityRate(calculatedBills[i]);
                 }
-                else if (rateSettings.PricingMode == PricingModeKind.FromSourceTotalBill)
+                else if (rateSettings.PricingMode == PricingModeKind.AverageTotal)
                 {
                     rateConsumption = GetBillAvgTotalRate(_sourceBills[i]);
                 }
-                else if (rateSettings.PricingMode == PricingModeKind.FromSourceBill)
+                else if (rateSettings.PricingMode == PricingModeKind.AverageUtility)
                 {
                     // Energy sets ConsumptionRate and demand sets DemandRate, both at Block level.
-                    rateConsumption = GetBillAvgUtilityRate(TouType.Energy, TouPeriod.Block, _sourceBills[i]);
-                    var avgDemandUtilityRate = GetBillAvgUtilityRate(TouType.Demand, TouPeriod.Block, _sourceBills[i]);
+                    rateConsumption = GetBillAvgUtilityRate(TouType.Consumption, TouPeriod.SumMax, _sourceBills[i]);
+                    var avgDemandUtilityRate = GetBillAvgUtilityRate(TouType.Demand, TouPeriod.SumMax, _sourceBills[i]);
                     // The demand rate is only overwritten when the source bill yields one.
                     if (avgDemandUtilityRate != null)
                         calculatedBills[i].DemandRate = avgDemandUtilityRate.Value.ToDecimal();
@@ -237,8 +237,8 @@ namespace Sytebex.BusinessLogic
         {
             var consumptionCost = GetConsumptionCost(sourceBill, calculatedBill);
             var demandCost = GetDemandCost(sourceBill, calculatedBill);
-            decimal peakRebateCost = calculatedBill.GetCost(TouType.PeakRebateBlended, TouPeriod.Block, 0) ?? 0;
-            decimal totalRebateCost = calculatedBill.GetCost(TouType.TotalRebate, TouPeriod.Block, 0) ?? 0;
+            decimal peakRebateCost = calculatedBill.GetCost(TouType.PF, TouPeriod.SumMax, 0) ?? 0;
+            decimal totalRebateCost = calculatedBill.GetCost(TouType.VariableCharge, TouPeriod.SumMax, 0) ?? 0;
 
             calculatedBill.MiscCost =
                 GetMiscCost(calculatedBill, sourceBill);
@@ -275,8 +275,8 @@ namespace Sytebex.BusinessLogic
         {
             // Стоимость потребления
             var consumptionCost = useSecond ?
-                calculatedBill.GetCost2(TouType.Energy, TouPeriod.Block, 0) ?? 0 :
-                calculatedBill.GetCost(TouType.Energy, TouPeriod.Block, 0) ?? 0;
+                calculatedBill.GetCost2(TouType.Consumption, TouPeriod.SumMax, 0) ?? 0 :
+                calculatedBill.GetCost(TouType.Consumption, TouPeriod.SumMax, 0) ?? 0;
             // Минимальное значение стоимости
             calculatedBill.MinConsumptionCost =
                 GetMinConsumptionCost(calculatedBill, sourceBill, consumptionCost);
@@ -308,35 +308,35 @@ namespace Sytebex.BusinessLogic
             if (!useSecond)
             {
                 // Стоимость потребления
-                if (rateSettings.PricingMode != PricingModeKind.RawUtility)
+                if (rateSettings.PricingMode != PricingModeKind.UtilityRate)
                 {
-                    var tmpDemandCost = calculatedBill.GetCost(TouType.Demand, TouPeriod.Block, 0);
+                    var tmpDemandCost = calculatedBill.GetCost(TouType.Demand, TouPeriod.SumMax, 0);
                     demandCost = tmpDemandCost ?? 0;
                 }
                 else
                 {
-                    var tmpDemandCost = calculatedBill.GetCost(TouType.Ratchet, TouPeriod.Block, 0);
+                    var tmpDemandCost = calculatedBill.GetCost(TouType.BilledDemand, TouPeriod.SumMax, 0);
                     demandCost = tmpDemandCost ?? 0;
                     if (!tmpDemandCost.HasValue)
                     {
-                        demandCost = calculatedBill.GetCost(TouType.Demand, TouPeriod.Block, 0) ?? 0;
+                        demandCost = calculatedBill.GetCost(TouType.Demand, TouPeriod.SumMax, 0) ?? 0;
                     }
                 }
             }
             else
             {
                 // Стоимость потребления
-                if (rateSettings.PricingMode != PricingModeKind.RawUtility)
+                if (rateSettings.PricingMode != PricingModeKind.UtilityRate)
                 {
-                    var tmpDemandCost = calculatedBill.GetCost2(TouType.Demand, TouPeriod.Block, 0);
+                    var tmpDemandCost = calculatedBill.GetCost2(TouType.Demand, TouPeriod.SumMax, 0);
                     demandCost = tmpDemandCost ?? 0;
                 }
                 else
                 {
-                    var tmpDemandCost = calculatedBill.GetCost2(TouType.Ratchet, TouPeriod.Block, 0);
+                    var tmpDemandCost = calculatedBill.GetCost2(TouType.BilledDemand, TouPeriod.SumMax, 0);
                     if (!tmpDemandCost.HasValue)
                     {
-                        demandCost = calculatedBill.GetCost2(TouType.Demand, TouPeriod.Block, 0) ?? 0;
+                        demandCost = calculatedBill.GetCost2(TouType.Demand, TouPeriod.SumMax, 0) ?? 0;
                     }
                     else
                     {
@@ -378,7 +378,7 @@ namespace Sytebex.BusinessLogic
 
             var miscCostValue = default(decimal);
 
-            if (rateSettings.PricingMode == PricingModeKind.RawUtility)
+            if (rateSettings.PricingMode == PricingModeKind.UtilityRate)
             {
                 miscCostValue = rateService.GetMonthlyDailyCharges(calculatedBill.StartDate, calculatedBill.EndDate);
             }
@@ -425,8 +425,8 @@ namespace Sytebex.BusinessLogic
 
             // No tax is added in the source-derived modes. Their rates come from bill totals, or
             // carry a tax share for OnPeak.
-            if (rateSettings.PricingMode == PricingModeKind.FromSourceBill ||
-                rateSettings.PricingMode == PricingModeKind.FromSourceTotalBill)
+            if (rateSettings.PricingMode == PricingModeKind.AverageUtility ||
+                rateSettings.PricingMode == PricingModeKind.AverageTotal)
                 return decimal.Zero;
 
             var taxValue = default(decimal);
@@ -449,7 +449,7 @@ namespace Sytebex.BusinessLogic
         private decimal GetTotalCost(CalculatedBill calculatedBill, decimal billCosts)
         {
             var totalCost = billCosts;
-            if (rateSettings.PricingMode == PricingModeKind.RawUtility)
+            if (rateSettings.PricingMode == PricingModeKind.UtilityRate)
             {
                 // In RawUtility mode the resolver's monthly min/max bounds apply to the pre-tax
                 // sum. Tax is then added outside the bounds.
@@ -474,24 +474,24 @@ namespace Sytebex.BusinessLogic
             if (sourceBills == null)
                 return decimal.Zero;
 
-            if (rateSettings.PricingMode == PricingModeKind.RawUtility)
+            if (rateSettings.PricingMode == PricingModeKind.UtilityRate)
                 return decimal.Zero;
 
             // An Auto minimum with no positive rate returns the cost itself. Because the clamp
             // only lifts when min > cost, it then has no effect. The demand version returns zero
             // instead, which has the same effect.
-            if (rateSettings.PricingMinimumMode == PricingMinimumKind.Auto &&
+            if (rateSettings.PricingMinimumMode == PricingMinimumKind.OneMinimum &&
                 rateSettings.PricingMinimumUsage <= 0)
                 return consumptionCost;
 
-            var type = TouType.Energy;
-            var period = TouPeriod.Block;
+            var type = TouType.Consumption;
+            var period = TouPeriod.SumMax;
             // This requires an Energy entry in meterTouTypes; First throws otherwise.
             var pricingUnit = meterTouTypes.First(x => x.TouType == type).DisplayUnit;
 
             var usageConsumption = sourceBill.GetUsage(type, period) ?? 0;
             // In FromSourceBill mode, a source bill with no energy usage gets no bound.
-            if (rateSettings.PricingMode == PricingModeKind.FromSourceBill && usageConsumption == 0)
+            if (rateSettings.PricingMode == PricingModeKind.AverageUtility && usageConsumption == 0)
                 return decimal.Zero;
             double? sourceConsumptionUsage = calculatedBill.GetUsage(type, period);
             if (!sourceConsumptionUsage.HasValue)
@@ -499,7 +499,7 @@ namespace Sytebex.BusinessLogic
             sourceConsumptionUsage = sourceConsumptionUsage.Value.ConvertTo(pricingUnit);
 
             decimal minConsumptionRate = 0;
-            if (rateSettings.PricingMinimumMode == PricingMinimumKind.Manual)
+            if (rateSettings.PricingMinimumMode == PricingMinimumKind.MonthlyMinimum)
             {
                 var minimum = monthlyMinimumPrices
                     .FirstOrDefault(x => x.EndDate == sourceBill.EndDate);
@@ -526,19 +526,19 @@ namespace Sytebex.BusinessLogic
             if (sourceBills == null)
                 return decimal.Zero;
 
-            if (rateSettings.PricingMode == PricingModeKind.RawUtility)
+            if (rateSettings.PricingMode == PricingModeKind.UtilityRate)
                 return decimal.Zero;
 
-            if (rateSettings.PricingMaximumMode == PricingMaximumKind.Auto &&
+            if (rateSettings.PricingMaximumMode == PricingMaximumKind.OneMaximum &&
                 rateSettings.PricingMaximumUsage <= 0)
                 return consumptionCost;
 
-            var type = TouType.Energy;
-            var period = TouPeriod.Block;
+            var type = TouType.Consumption;
+            var period = TouPeriod.SumMax;
             var pricingUnit = meterTouTypes.First(x => x.TouType == type).DisplayUnit;
 
             var usageConsumption = sourceBill.GetUsage(type, period) ?? 0;
-            if (rateSettings.PricingMode == PricingModeKind.FromSourceBill && usageConsumption == 0)
+            if (rateSettings.PricingMode == PricingModeKind.AverageUtility && usageConsumption == 0)
                 return decimal.Zero;
             double? sourceConsumptionUsage = calculatedBill.GetUsage(type, period);
             if (!sourceConsumptionUsage.HasValue)
@@ -546,7 +546,7 @@ namespace Sytebex.BusinessLogic
             sourceConsumptionUsage = sourceConsumptionUsage.Value.ConvertTo(pricingUnit);
 
             decimal maxConsumptionRate = 0;
-            if (rateSettings.PricingMaximumMode == PricingMaximumKind.Manual)
+            if (rateSettings.PricingMaximumMode == PricingMaximumKind.MonthlyMaximum)
             {
                 var maximum = monthlyMaximumPrices
                     .FirstOrDefault(x => x.EndDate == sourceBill.EndDate);
@@ -575,20 +575,20 @@ namespace Sytebex.BusinessLogic
 
             // Demand has no separate bounds in FromSourceTotalBill mode, because its rate covers
             // the whole bill on energy.
-            if (rateSettings.PricingMode == PricingModeKind.FromSourceTotalBill)
+            if (rateSettings.PricingMode == PricingModeKind.AverageTotal)
                 return decimal.Zero;
 
-            if (rateSettings.PricingMode == PricingModeKind.RawUtility)
+            if (rateSettings.PricingMode == PricingModeKind.UtilityRate)
                 return decimal.Zero;
 
             // An Auto demand minimum with no positive rate gives zero, which leaves demand cost
             // unbounded from below.
-            if (rateSettings.PricingMinimumMode == PricingMinimumKind.Auto &&
+            if (rateSettings.PricingMinimumMode == PricingMinimumKind.OneMinimum &&
                 rateSettings.PricingMinimumDemand <= 0)
                 return decimal.Zero;
 
             var type = TouType.Demand;
-            var period = TouPeriod.Block;
+            var period = TouPeriod.SumMax;
             // This requires a Demand entry in meterTouTypes; First throws otherwise.
             var pricingUnit = meterTouTypes.First(x => x.TouType == type).DisplayUnit;
 
@@ -598,7 +598,7 @@ namespace Sytebex.BusinessLogic
             sourceDemandUsage = sourceDemandUsage.Value.ConvertTo(pricingUnit);
 
             decimal minDemandRate = 0;
-            if (rateSettings.PricingMinimumMode == PricingMinimumKind.Manual)
+            if (rateSettings.PricingMinimumMode == PricingMinimumKind.MonthlyMinimum)
             {
                 var minimum = monthlyMinimumPrices
                     .FirstOrDefault(x => x.EndDate == sourceBill.EndDate);
@@ -625,18 +625,18 @@ namespace Sytebex.BusinessLogic
             if (sourceBills == null)
                 return decimal.Zero;
 
-            if (rateSettings.PricingMode == PricingModeKind.FromSourceTotalBill)
+            if (rateSettings.PricingMode == PricingModeKind.AverageTotal)
                 return decimal.Zero;
 
-            if (rateSettings.PricingMode == PricingModeKind.RawUtility)
+            if (rateSettings.PricingMode == PricingModeKind.UtilityRate)
                 return decimal.Zero;
 
-            if (rateSettings.PricingMaximumMode == PricingMaximumKind.Auto &&
+            if (rateSettings.PricingMaximumMode == PricingMaximumKind.OneMaximum &&
                 rateSettings.PricingMaximumDemand <= 0)
                 return decimal.Zero;
 
             var type = TouType.Demand;
-            var period = TouPeriod.Block;
+            var period = TouPeriod.SumMax;
             var pricingUnit = meterTouTypes.First(x => x.TouType == type).DisplayUnit;
 
             double? sourceDemandUsage = calculatedBill.GetUsage(type, period);
@@ -645,7 +645,7 @@ namespace Sytebex.BusinessLogic
             sourceDemandUsage = sourceDemandUsage.Value.ConvertTo(pricingUnit);
 
             decimal maxDemandRate = 0;
-            if (rateSettings.PricingMaximumMode == PricingMaximumKind.Manual)
+            if (rateSettings.PricingMaximumMode == PricingMaximumKind.MonthlyMaximum)
             {
                 var maximum = monthlyMaximumPrices
                     .FirstOrDefault(x => x.EndDate == sourceBill.EndDate);
@@ -673,14 +673,14 @@ namespace Sytebex.BusinessLogic
                 return false;
 
             // Проверим тип...
-            if (scenarioType != ScenarioType.Standard &&
-                scenarioType != ScenarioType.Optimized &&
-                scenarioType != ScenarioType.ActualBill &&
-                scenarioType != ScenarioType.OptimalBill &&
-                scenarioType != ScenarioType.What_If)
+            if (scenarioType != ScenarioType.Target &&
+                scenarioType != ScenarioType.Baseline &&
+                scenarioType != ScenarioType.Year1Baseline &&
+                scenarioType != ScenarioType.SimActual &&
+                scenarioType != ScenarioType.PostRetrofitBaseline)
                 return false;
 
-            if (rateSettings.PricingMode == PricingModeKind.RawUtility && scenarioType == ScenarioType.OptimalBill)
+            if (rateSettings.PricingMode == PricingModeKind.UtilityRate && scenarioType == ScenarioType.SimActual)
                 return false;
 
             foreach (var calcBill in calculatedBills)
@@ -703,7 +703,7 @@ namespace Sytebex.BusinessLogic
                 }
 
                 // Проверяем, нужно ли расчитывать стоимость
-                if (rateSettings.PricingMode != PricingModeKind.RawUtility &&
+                if (rateSettings.PricingMode != PricingModeKind.UtilityRate &&
                     (bill == null || !bill.TotalCost.HasValue))
                     continue;
 
@@ -715,39 +715,39 @@ namespace Sytebex.BusinessLogic
                     // Единица измереняи
                     var typeUnit = meterTouTypes.First(x => x.TouType == type).DisplayUnit;
                     var pricingDemandUnit = meterTouTypes.FirstOrDefault(x => x.TouType == TouType.Demand).DisplayUnit;
-                    var pricingConsumptionUnit = meterTouTypes.FirstOrDefault(x => x.TouType == TouType.Energy).DisplayUnit;
+                    var pricingConsumptionUnit = meterTouTypes.FirstOrDefault(x => x.TouType == TouType.Consumption).DisplayUnit;
                     // Переберем периоды модуляции
                     foreach (var touPeriod in touTypesAndPeriods[type])
                     {
                         // Block totals are not priced per period. This skip only matters if Block
                         // ever enters the list.
-                        if (touPeriod == TouPeriod.Block) continue; //...пропускаем, нас интересуют периоды модуляции
+                        if (touPeriod == TouPeriod.SumMax) continue; //...пропускаем, нас интересуют периоды модуляции
 
                         var value = 0d;
                         // In FromSourceTotalBill mode only energy is repriced, at the all-in rate.
                         // Demand keeps its cost.
-                        if (rateSettings.PricingMode == PricingModeKind.FromSourceTotalBill &&
-                            type == TouType.Energy)
+                        if (rateSettings.PricingMode == PricingModeKind.AverageTotal &&
+                            type == TouType.Consumption)
                         {
                             value = GetBillAvgTotalRate(bill) ?? 0;
                         }
-                        else if (rateSettings.PricingMode == PricingModeKind.FromSourceBill)
+                        else if (rateSettings.PricingMode == PricingModeKind.AverageUtility)
                         {
                             value = GetBillAvgUtilityRate(type, touPeriod, bill) ?? 0;
                         }
-                        else if (rateSettings.PricingMode == PricingModeKind.RawUtility)
+                        else if (rateSettings.PricingMode == PricingModeKind.UtilityRate)
                         {
                             // maxDemand holds energy usage in the consumption unit, minus the
                             // not-rated part. It feeds the consumption rate.
-                            double maxDemand = calcBill.GetUsage(TouType.Energy, touPeriod, 0)?? 0;
+                            double maxDemand = calcBill.GetUsage(TouType.Consumption, touPeriod, 0)?? 0;
                             maxDemand = maxDemand.ConvertTo(pricingConsumptionUnit);
                             maxDemand -=
-                                calcBill.GetNotRatedUsage(TouType.Energy, touPeriod, 0);
+                                calcBill.GetNotRatedUsage(TouType.Consumption, touPeriod, 0);
 
                             // Demand usage falls back in this order: ratchet, then calculated
                             // demand, then source bill demand, then zero.
                             var aggregatedConsumption =
-                                calcBill.GetUsage(TouType.Ratchet, touPeriod, 0) ??
+                                calcBill.GetUsage(TouType.BilledDemand, touPeriod, 0) ??
                                 calcBill.GetUsage(TouType.Demand, touPeriod, 0) ??
                                 bill.GetUsage(TouType.Demand, touPeriod) ?? 0;
                             double maxConsumption =
@@ -755,7 +755,7 @@ namespace Sytebex.BusinessLogic
                             maxConsumption -=
                                 calcBill.GetNotRatedUsage(TouType.Demand, touPeriod, 0);
 
-                            if (type == TouType.Energy)
+                            if (type == TouType.Consumption)
                                 value = rateService.GetConsumptionRateValue(touPeriod, maxDemand, bill, calcBill);
                             else if (type == TouType.Demand)
                                 rateService.GetDemandRateValue(bill, touPeriod,
@@ -776,7 +776,7 @@ namespace Sytebex.BusinessLogic
                             calcBill.SetCost(type, touPeriod, modifiedCost);
 
                             // Second-usage costs are produced only for Standard scenarios.
-                            if (scenarioType == ScenarioType.Standard)
+                            if (scenarioType == ScenarioType.Target)
                             {
                                 double? usage2 = calcBill.GetUsage2(type, touPeriod);
                                 if (usage2 != null)
@@ -793,7 +793,7 @@ namespace Sytebex.BusinessLogic
                     // Если расчитываем тарифы REAL - для паспортизации
                     // перезаписываем кол-во "SumMax-использование" и стоимость - с учетом
                     // неучтенного объема
-                    if (rateSettings.PricingMode == PricingModeKind.RawUtility &&
+                    if (rateSettings.PricingMode == PricingModeKind.UtilityRate &&
                         type == TouType.Demand)
                     {
                         // In RawUtility demand, the summed maximum is priced at the Block rate
@@ -802,7 +802,7 @@ namespace Sytebex.BusinessLogic
                         double sumMaxWithoutNrUsage = calcBillItemType.Value.SumMaxUsage.ConvertTo(pricingDemandUnit);
                         sumMaxWithoutNrUsage -= calcBillItemType.Value.SumMaxNotRatedUsage;
                         var sumMaxValue = 0d;
-                        rateService.GetDemandRateValue(bill, TouPeriod.Block,
+                        rateService.GetDemandRateValue(bill, TouPeriod.SumMax,
                             sumMaxWithoutNrUsage, out sumMaxValue, out _, out _);
 
                         calcBillItemType.Value.SetCalculatedSumMaxTotalCost(sumMaxValue, pricingDemandUnit);
@@ -835,8 +835,8 @@ namespace Sytebex.BusinessLogic
             if (rateSettings.PricingDoNotAdjustCredit)
                 billCost +=
                     sourceBill.CreditCost.GetValueOrDefault();
-            var pricingUnit = meterTouTypes.First(x => x.TouType == TouType.Energy).DisplayUnit;
-            double? consumption = sourceBill.GetUsage(TouType.Energy, TouPeriod.Block);
+            var pricingUnit = meterTouTypes.First(x => x.TouType == TouType.Consumption).DisplayUnit;
+            double? consumption = sourceBill.GetUsage(TouType.Consumption, TouPeriod.SumMax);
             if (pricingUnit == null || !consumption.HasValue)
                 return null;
             consumption = consumption.Value.ConvertTo(pricingUnit);
@@ -844,7 +844,7 @@ namespace Sytebex.BusinessLogic
             // Zero consumption gives a rate of 0, not a division error.
             avgTotalRateValue = consumption == 0 ? 0d : billCost.ToDouble() / consumption.Value;
 
-            if (rateSettings.PricingMinimumMode == PricingMinimumKind.Manual)
+            if (rateSettings.PricingMinimumMode == PricingMinimumKind.MonthlyMinimum)
             {
                 if (monthlyMinimumPrices != null)
                 {
@@ -854,12 +854,12 @@ namespace Sytebex.BusinessLogic
                         avgTotalRateValue = Math.Max(minItem.PricingMinimumUsage, avgTotalRateValue.Value);
                 }
             }
-            else if (rateSettings.PricingMinimumMode == PricingMinimumKind.Auto &&
+            else if (rateSettings.PricingMinimumMode == PricingMinimumKind.OneMinimum &&
                      rateSettings.PricingMinimumUsage > 0)
                 avgTotalRateValue = Math.Max(rateSettings.PricingMinimumUsage.ToDouble(), avgTotalRateValue.Value);
 
             // The maximum is applied after the minimum, so the maximum wins when they overlap.
-            if (rateSettings.PricingMaximumMode == PricingMaximumKind.Manual)
+            if (rateSettings.PricingMaximumMode == PricingMaximumKind.MonthlyMaximum)
             {
                 if (monthlyMaximumPrices != null)
                 {
@@ -869,7 +869,7 @@ namespace Sytebex.BusinessLogic
                         avgTotalRateValue = Math.Min(maxItem.PricingMaximumUsage, avgTotalRateValue.Value);
                 }
             }
-            else if (rateSettings.PricingMaximumMode == PricingMaximumKind.Auto &&
+            else if (rateSettings.PricingMaximumMode == PricingMaximumKind.OneMaximum &&
                      rateSettings.PricingMaximumUsage > 0)
                 avgTotalRateValue = Math.Min(rateSettings.PricingMaximumUsage.ToDouble(), avgTotalRateValue.Value);
 
@@ -883,7 +883,7 @@ namespace Sytebex.BusinessLogic
         public double? GetBillAvgUtilityRate(TouType touType, TouPeriod touPeriod, Bill sourceBill)
         {
             if (touType != TouType.Demand &&
-                touType != TouType.Energy)
+                touType != TouType.Consumption)
                 return null;
 
             var pricingUnit = meterTouTypes.First(x => x.TouType == touType).DisplayUnit;
@@ -906,9 +906,9 @@ namespace Sytebex.BusinessLogic
             // 300/(300+100)=0.75, and tax 40 on 1000 units adds 0.03.
             if (touPeriod == TouPeriod.OnPeak)
             {
-                var peakTotal = sourceBill.GetCost(touType, TouPeriod.Block) ?? 0;
-                var peakMiscTaxCost = (sourceBill.GetCost(TouType.Energy, TouPeriod.Block) ?? 0) +
-                             (sourceBill.GetCost(TouType.Demand, TouPeriod.Block) ?? 0);
+                var peakTotal = sourceBill.GetCost(touType, TouPeriod.SumMax) ?? 0;
+                var peakMiscTaxCost = (sourceBill.GetCost(TouType.Consumption, TouPeriod.SumMax) ?? 0) +
+                             (sourceBill.GetCost(TouType.Demand, TouPeriod.SumMax) ?? 0);
                 var peakCoeff =
                     (peakMiscTaxCost == 0
                         ? 0
@@ -929,20 +929,20 @@ namespace Sytebex.BusinessLogic
             //...проверяем, т.к. есть минимальные значения для паспортички и электроэнергии
             //если пользователь ввел значения - делаем перерасчет... 
             var minIndividualRate = 0d;
-            if (rateSettings.PricingMinimumMode == PricingMinimumKind.Auto)
+            if (rateSettings.PricingMinimumMode == PricingMinimumKind.OneMinimum)
             {
-                minIndividualRate = touType == TouType.Energy
+                minIndividualRate = touType == TouType.Consumption
                     ? rateSettings.PricingMinimumUsage.ToDouble()
                     : rateSettings.PricingMinimumDemand.ToDouble();
             }
-            else if (rateSettings.PricingMinimumMode == PricingMinimumKind.Manual)
+            else if (rateSettings.PricingMinimumMode == PricingMinimumKind.MonthlyMinimum)
             {
                 if (monthlyMinimumPrices != null)
                 {
                     var minItem =
                         monthlyMinimumPrices.FirstOrDefault(x => x.EndDate == sourceBill.EndDate);
                     if (minItem != null)
-                        minIndividualRate = touType == TouType.Energy
+                        minIndividualRate = touType == TouType.Consumption
                         ? minItem.PricingMinimumUsage
                         : minItem.PricingMinimumDemand;
                 }
@@ -959,13 +959,13 @@ namespace Sytebex.BusinessLogic
             //...проверяем, т.к. есть максимальные значения для паспортички и электроэнергии
             //если пользователь ввел значения - делаем перерасчет... 
             var maxIndividualRate = 0d;
-            if (rateSettings.PricingMaximumMode == PricingMaximumKind.Auto)
+            if (rateSettings.PricingMaximumMode == PricingMaximumKind.OneMaximum)
             {
-                maxIndividualRate = touType == TouType.Energy
+                maxIndividualRate = touType == TouType.Consumption
                     ? rateSettings.PricingMaximumUsage.ToDouble()
                     : rateSettings.PricingMaximumDemand.ToDouble();
             }
-            else if (rateSettings.PricingMaximumMode == PricingMaximumKind.Manual)
+            else if (rateSettings.PricingMaximumMode == PricingMaximumKind.MonthlyMaximum)
             {
                 if (monthlyMaximumPrices != null)
                 {
@@ -973,7 +973,7 @@ namespace Sytebex.BusinessLogic
                     var minItem =
                         monthlyMaximumPrices.FirstOrDefault(x => x.EndDate == sourceBill.EndDate);
                     if (minItem != null)
-                        maxIndividualRate = touType == TouType.Energy
+                        maxIndividualRate = touType == TouType.Consumption
                             ? minItem.PricingMaximumUsage
                             : minItem.PricingMaximumDemand;
                 }
@@ -997,14 +997,14 @@ namespace Sytebex.BusinessLogic
         {
             var billTotalCost = bill.TotalCost;
 
-            double? usage = bill.GetUsage(TouType.Energy, TouPeriod.Block, 0);
-            var usageUnit = meterTouTypes.First(x => x.TouType == TouType.Energy).DisplayUnit;
+            double? usage = bill.GetUsage(TouType.Consumption, TouPeriod.SumMax, 0);
+            var usageUnit = meterTouTypes.First(x => x.TouType == TouType.Consumption).DisplayUnit;
 
             if (usageUnit == null || !usage.HasValue)
                 return null;
 
             // Для сценариев округляем потребление
-            usage = bill.ScenarioType == ScenarioType.OptimalBill ?
+            usage = bill.ScenarioType == ScenarioType.SimActual ?
                 Math.Round(usage.Value.ConvertTo(usageUnit), usageUnit.DisplayFormatDecimals()) :
                 usage.Value.ConvertTo(usageUnit);
 

@@ -461,8 +461,8 @@ namespace Sytebex.BusinessLogic
 			DateTime startDate = sourceBill.StartDate;
 			DateTime endDate = sourceBill.EndDate;
 			// Power factor is clamped to the range 0 to 1.
-			double pF = Math.Max(Math.Min(sourceBill.GetUsage(TouType.PowerFactor, touPeriod).GetValueOrDefault(), 1), 0);
-			decimal powerFactorCost = calculatedBill.GetCost(TouType.PowerFactor, touPeriod).GetValueOrDefault();
+			double pF = Math.Max(Math.Min(sourceBill.GetUsage(TouType.PF, touPeriod).GetValueOrDefault(), 1), 0);
+			decimal powerFactorCost = calculatedBill.GetCost(TouType.PF, touPeriod).GetValueOrDefault();
 			// Bill total without any power-factor cost already on it. The table cyrirelharges a
 			// share of this total.
 			double totalCost = (double)(calculatedBill.TotalCost - powerFactorCost);
@@ -570,7 +570,7 @@ namespace Sytebex.BusinessLogic
 			DateTime startDate = sourceBill.StartDate;
 			DateTime endDate = sourceBill.EndDate;
 			double billDemand = meteredDemand ?? (sourceBill.GetUsage(TouType.BilledDemand, touPeriod) ?? sourceBill.GetUsage(TouType.Demand, touPeriod).GetValueOrDefault()).ConvertTo(demandUnit);
-			double pF = Math.Max(Math.Min(sourceBill.GetUsage(TouType.PowerFactor, touPeriod).GetValueOrDefault(), 1), 0);
+			double pF = Math.Max(Math.Min(sourceBill.GetUsage(TouType.PF, touPeriod).GetValueOrDefault(), 1), 0);
 			double paPercent = 0;
 
 			foreach (RateGroup rg in rateGroups)
@@ -764,7 +764,7 @@ namespace Sytebex.BusinessLogic
 		/// </summary>
 		private double CalculateBilledDemand(Bill sourceBill, RateDemandTOUPeriod rateDemandTOU, double meteredDemand, IList<Bill> sourceBills)
 		{
-			TouPeriod touPeriod = rateDemandTOU.TOUPeriod == 0 ? TouPeriod.MaxDemand : (TouPeriod)rateDemandTOU.TOUPeriod;
+			TouPeriod touPeriod = rateDemandTOU.TOUPeriod == 0 ? TouPeriod.SumMax : (TouPeriod)rateDemandTOU.TOUPeriod;
 
 			if (rateDemandTOU.RateDemandItem.HasCredit && rateDemandTOU.ApplyDemandCredit)
 			{
@@ -920,7 +920,7 @@ namespace Sytebex.BusinessLogic
 
 							// Stored period 0 stands for the max-demand period.
 							RateDemandTOUPeriod rateTOUPeriod = rdi.RateDemandTOUPeriods.Where(x => x.TOUPeriod == (int)touPeriod
-								|| (x.TOUPeriod == 0 && touPeriod == TouPeriod.MaxDemand)).FirstOrDefault();
+								|| (x.TOUPeriod == 0 && touPeriod == TouPeriod.SumMax)).FirstOrDefault();
 
 							if (rateTOUPeriod != null)
 							{
@@ -978,7 +978,7 @@ namespace Sytebex.BusinessLogic
 								  || (rdi.PartPeakActive && (touPeriod == TouPeriod.PartPeak))
 								  || (rdi.SuperOffPeakActive && (touPeriod == TouPeriod.SuperOffPeak))
 								  || (rdi.SuperOnPeakActive && (touPeriod == TouPeriod.SuperOnPeak))
-								  || (rdi.HasTOUandMaxDemand && (touPeriod == TouPeriod.MaxDemand)))
+								  || (rdi.HasTOUandMaxDemand && (touPeriod == TouPeriod.SumMax)))
 							{
 								// An active period with no configured TOU row still counts as
 								// relevant, so min/max limits are applied to a zero price.
@@ -986,7 +986,7 @@ namespace Sytebex.BusinessLogic
 							}
 						}
 					}
-					else if (touPeriod != TouPeriod.MaxDemand)
+					else if (touPeriod != TouPeriod.SumMax)
 					{
 						rateIsRelevant = true;
 						rateValue = EscalateValue(r, r.DemandRate.ConvertFrom(demandUnit), billStartDate, billEndDate);

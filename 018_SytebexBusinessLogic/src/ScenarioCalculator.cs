@@ -40,13 +40,13 @@ namespace Sytebex.BusinessLogic
             // Tunings and modifications are split by tuning type once here; if the source list is
             // null, each split list stays null rather than empty.
             preRetrofitTunings = _tunings == null ? null : _tunings.Where(x => x.TuningType == TuningType.PreRetrofit).ToList();
-            year1Tunings = _tunings == null ? null : _tunings.Where(x => x.TuningType == TuningType.Year1).ToList();
+            year1Tunings = _tunings == null ? null : _tunings.Where(x => x.TuningType == TuningType.Year1Baseline).ToList();
             postRetrofitTunings = _tunings == null ? null : _tunings.Where(x => x.TuningType == TuningType.PostRetrofit).ToList();
 
             preRetrofitMods = _modifications == null ? null : _modifications.Where(x => x.TuningType == TuningType.PreRetrofit).ToList();
             // Year-one modifications also take any modification flagged to apply to the year-one
             // baseline, whatever its own tuning type.
-            year1Mods = _modifications == null ? null : _modifications.Where(x => x.IsApplyingToYear1Baseline || x.TuningType == TuningType.Year1).ToList();
+            year1Mods = _modifications == null ? null : _modifications.Where(x => x.IsApplyingToYear1Baseline || x.TuningType == TuningType.Year1Baseline).ToList();
             postRetrofitMods = _modifications == null ? null : _modifications.Where(x => x.TuningType == TuningType.PostRetrofit).ToList();
             // Bill-match modifications are the pre-retrofit modifications named by the
             // bill-matching resource string, so they are a subset of preRetrofitMods.
@@ -74,7 +74,7 @@ namespace Sytebex.BusinessLogic
             IScenarioResolver resolver;
             switch (scenarioType)
             {
-                case ScenarioType.PreRetrofitBaseline:
+                case ScenarioType.Baseline:
                     resolver = new BaselineResolver(rateSettings, rateGroups, weather, preRetrofitTunings,
                         preRetrofitMods, meterTouTypes.Select(x => x.Value).ToList(), temperatureUnit, MaxDeltaTDemand,
                         manualMonthlyMinimums, manualMonthlyMaximums, meter, scenarioType);
@@ -84,24 +84,24 @@ namespace Sytebex.BusinessLogic
                         year1Mods, meterTouTypes.Select(x => x.Value).ToList(), temperatureUnit, MaxDeltaTDemand,
                         manualMonthlyMinimums, manualMonthlyMaximums, meter, scenarioType);
                     break;
-                case ScenarioType.PreRetrofitBillMatch:
+                case ScenarioType.PreliminaryBaseline:
                     resolver = new BaselineResolver(rateSettings, rateGroups, weather, preRetrofitTunings,
                         billmatches, meterTouTypes.Select(x => x.Value).ToList(), temperatureUnit, MaxDeltaTDemand,
                         manualMonthlyMinimums, manualMonthlyMaximums, meter, scenarioType);
                     break;
                 // The no-bill-match variants pass an empty modification list, so the baseline is
                 // resolved from the tunings alone.
-                case ScenarioType.PreRetrofitNoBillMatch:
+                case ScenarioType.Fitline:
                     resolver = new BaselineResolver(rateSettings, rateGroups, weather, preRetrofitTunings,
                         new List<Modification>(), meterTouTypes.Select(x => x.Value).ToList(), temperatureUnit,
                         MaxDeltaTDemand, manualMonthlyMinimums, manualMonthlyMaximums, meter, scenarioType);
                     break;
-                case ScenarioType.PostRetrofit:
+                case ScenarioType.PostRetrofitBaseline:
                     resolver = new BaselineResolver(rateSettings, rateGroups, weather, postRetrofitTunings,
                         postRetrofitMods, meterTouTypes.Select(x => x.Value).ToList(), temperatureUnit, MaxDeltaTDemand,
                         manualMonthlyMinimums, manualMonthlyMaximums, meter, scenarioType);
                     break;
-                case ScenarioType.PostRetrofitNoBillMatch:
+                case ScenarioType.PostRetrofitFitline:
                     resolver = new BaselineResolver(rateSettings, rateGroups, weather, postRetrofitTunings, 
                         new List<Modification>(), meterTouTypes.Select(x => x.Value).ToList(), temperatureUnit, 
                         MaxDeltaTDemand, manualMonthlyMinimums, manualMonthlyMaximums, meter, scenarioType);
@@ -111,7 +111,7 @@ namespace Sytebex.BusinessLogic
                         preRetrofitMods, measures, meterTouTypes.Select(x => x.Value).ToList(), temperatureUnit,
                         MaxDeltaTDemand, manualMonthlyMinimums, manualMonthlyMaximums, meter);
                     break;
-                case ScenarioType.Simulated:
+                case ScenarioType.SimActual:
                     resolver = new SimActualResolver(rateSettings, rateGroups, weather,
                         meterTouTypes.Select(x => x.Value).ToList(), temperatureUnit,
                         manualMonthlyMinimums, manualMonthlyMaximums);

@@ -67,7 +67,7 @@ namespace Sytebex.BusinessLogic
                     Meter = sourceBills[i].Meter,
                     PeriodMonth = sourceBills[i].PeriodMonth,
                     StartDate = sourceBills[i].StartDate,
-                    ScenarioType = ScenarioType.SimulatedActual
+                    ScenarioType = ScenarioType.SimActual
                 };
 
                 GetBillItems(sourceBills[i], calculatedBill);
@@ -90,7 +90,7 @@ namespace Sytebex.BusinessLogic
                 CalculatedBill = calculatedBill,
                 Meter = calculatedBill.Meter,
                 MeterTouType = meterTouTypes.Where(x => x.TouType == touType).FirstOrDefault(),
-                ScenarioType = ScenarioType.SimulatedActual
+                ScenarioType = ScenarioType.SimActual
             };
         }
 
@@ -108,7 +108,7 @@ namespace Sytebex.BusinessLogic
                 double usage = sourceBill.GetUsage(TouType.Demand, touPeriod).GetValueOrDefault();
                 calculatedItem.SetUsage(touPeriod, usage);
                 double usageConv = usage.ConvertTo(displayUnit);
-                if (rateSettings.PricingMode == PricingModeKind.PresentationRates)
+                if (rateSettings.PricingMode == PricingModeKind.UtilityRate)
                 {
                     double unitRateValue = 0;
                     double billedValue = 0;
@@ -128,7 +128,7 @@ namespace Sytebex.BusinessLogic
                         calcBilledDemandItem.SetCost(touPeriod, CalcBillItemCost(billedRateValue, billedValue, displayUnit));
                     }
                 }
-                else if (rateSettings.PricingMode == PricingModeKind.BlendedRates)
+                else if (rateSettings.PricingMode == PricingModeKind.AverageUtility)
                 {
                     // Blended pricing uses the average utility rate of this source bill; a missing
                     // rate gives a zero cost.
@@ -144,7 +144,7 @@ namespace Sytebex.BusinessLogic
             // value.
             calculatedItem.SumMaxUsage = calculatedItem.GetCalculatedSumOrMaxOfUsage();
             double sumMaxUsageConv = calculatedItem.SumMaxUsage.ConvertTo(displayUnit);
-            if (rateSettings.PricingMode == PricingModeKind.PresentationRates)
+            if (rateSettings.PricingMode == PricingModeKind.UtilityRate)
             {
                 double unitRateValue = 0;
                 double billedDemandUsageValue = 0;
@@ -187,10 +187,10 @@ namespace Sytebex.BusinessLogic
             //Need to calculate the bill cost in order to get PF charge from rates
             costService.CalculateBillCost(sourceBill, calculatedBill);
 
-            CalculatedBillItem calculatedItem = CreateCalculatedBillItem(TouType.PowerFactor, calculatedBill);
-            var kwhUnit = new Unit() { Id = 1033, UnitType = UnitType.Energy, UnitSystem = UnitSystem.SI, Name = "kWh", Symbol = "kWh", Description = "Electricity kWh", Multiplier = 3600.0, Offset = 0.0, DisplayFormat = "0.##" };
+            CalculatedBillItem calculatedItem = CreateCalculatedBillItem(TouType.PF, calculatedBill);
+            var kwhUnit = new Unit() { Id = 1033, UnitType = UnitType.Energy, UnitSystem = UnitSystem.Si, Name = "kWh", Symbol = "kWh", Description = "Electricity kWh", Multiplier = 3600.0, Offset = 0.0, DisplayFormat = "0.##" };
             var pfUnit = meterTouTypes.Where(x => x.TouType == TouType.Demand).FirstOrDefault().DisplayUnit;
-            var kw = new Unit() { Id = 1064, UnitType = UnitType.Power, UnitSystem = UnitSystem.SI, Name = "kW", Symbol = "kW", Description = "Electricity kW", Multiplier = 1000.0, Offset = 0.0, DisplayFormat = "0.##" };
+            var kw = new Unit() { Id = 1064, UnitType = UnitType.Power, UnitSystem = UnitSystem.Si, Name = "kW", Symbol = "kW", Description = "Electricity kW", Multiplier = 1000.0, Offset = 0.0, DisplayFormat = "0.##" };
                 
             foreach (TouPeriod touPeriod in touPeriods)
             {
@@ -200,7 +200,7 @@ namespace Sytebex.BusinessLogic
                 var kw_bd = (calculatedBill.GetUsage(TouType.BilledDemand, touPeriod) 
                     ?? (sourceBill.GetUsage(TouType.BilledDemand, touPeriod)
                     ?? sourceBill.GetUsage(TouType.Demand, touPeriod).GetValueOrDefault())).ConvertTo(kw);
-                var kw_pf = sourceBill.GetUsage(TouType.PowerFactor, touPeriod).GetValueOrDefault();
+                var kw_pf = sourceBill.GetUsage(TouType.PF, touPeriod).GetValueOrDefault();
                 
                 // Power factor is clamped to 0..1 so a bad reading cannot yield apparent below
                 // active or a negative divisor; a missing reading becomes 0.
@@ -234,7 +234,7 @@ namespace Sytebex.BusinessLogic
                     // A null charge from the rate service falls back to the source bill's own
                     // power factor cost; under any other pricing mode the source cost is always
                     // used.
-                    cost = (rateSettings.PricingMode == PricingModeKind.PresentationRates) ? rateService.GetPowerFactorCharge(sourceBill, calculatedBill, touPeriod, kwh, active, apparent, reactive) ?? sourceBill.GetCost(TouType.PowerFactor, touPeriod).GetValueOrDefault() : sourceBill.GetCost(TouType.PowerFactor, touPeriod).GetValueOrDefault();
+                    cost = (rateSettings.PricingMode == PricingModeKind.UtilityRate) ? rateService.GetPowerFactorCharge(sourceBill, calculatedBill, touPeriod, kwh, active, apparent, reactive) ?? sourceBill.GetCost(TouType.PF, touPeriod).GetValueOrDefault() : sourceBill.GetCost(TouType.PF, touPeriod).GetValueOrDefault();
                 }
                 calculatedItem.SetCost(touPeriod, cost);
             }
@@ -257,12 +257,12 @@ namespace Sytebex.BusinessLogic
                 calculatedItem.SetUsage(touPeriod, usage);
                 double usageConv = usage.ConvertTo(displayUnit);
 
-                if (rateSettings.PricingMode == PricingModeKind.PresentationRates)
+                if (rateSettings.PricingMode == PricingModeKind.UtilityRate)
                 {
                     double rateValue = rateService.GetConsumptionRateValue(touPeriod, usageConv, sourceBill, calculatedBill);
                     calculatedItem.SetCost(touPeriod, CalcBillItemCost(rateValue, usageConv, displayUnit));
                 }
-                else if (rateSettings.PricingMode == PricingModeKind.BlendedRates)
+                else if (rateSettings.PricingMode == PricingModeKind.AverageUtility)
                 {
                     double unitRateValue = costService.GetBillAvgUtilityRate(TouType.Consumption, touPeriod, sourceBill).GetValueOrDefault();
                     calculatedItem.SetCost(touPeriod, CalcBillItemCost(unitRateValue, usageConv, displayUnit));
@@ -333,7 +333,7 @@ namespace Sytebex.BusinessLogic
                     case VariableChargeType.BilledDemand:
                         GetVarChargeCalculatedBillItemValues(TouType.BilledDemand, calculatedBill, calculatedItem, varCharge);
                         break;
-                    case VariableChargeType.RatchetDemand:
+                    case VariableChargeType.Static:
                         // Ratchet demand has no per-period usage; the rate service result is taken
                         // as the cost itself and booked to the charge's period, or SumMax when
                         // none is set.
@@ -363,7 +363,7 @@ namespace Sytebex.BusinessLogic
                 // The billed demand item is only created under presentation rates when billed
                 // demand is relevant, so both conditions must match those in the demand method or
                 // a null item is added.
-                if ((rateSettings.PricingMode == PricingModeKind.PresentationRates) && rateService.BilledDemandIsRelevant)
+                if ((rateSettings.PricingMode == PricingModeKind.UtilityRate) && rateService.BilledDemandIsRelevant)
                     /*there will be some scenarios where billeddemand is relevant but source demand is not i.e. custom client*/
                 {
                     calculatedBill.CalculatedBillItems.Add(TouType.BilledDemand, calcBilledDemandItem);
@@ -378,16 +378,16 @@ namespace Sytebex.BusinessLogic
                 calculatedBill.CalculatedBillItems.Add(touType.Key, calcConsumptionItem);
             }
 
-            touType = touTypesAndPeriods.Where(x => x.Key == TouType.PowerFactor).FirstOrDefault();
+            touType = touTypesAndPeriods.Where(x => x.Key == TouType.PF).FirstOrDefault();
 
-            if (touType.Key == TouType.PowerFactor)
+            if (touType.Key == TouType.PF)
             {
                 CalculatedBillItem calcPowerFactorItem = GetPowerFactorCalculatedBillItem(touType.Value, sourceBill, calculatedBill);
                 calculatedBill.CalculatedBillItems.Add(touType.Key, calcPowerFactorItem);
             }
 
             //Variable charges
-            if (rateSettings.PricingMode == PricingModeKind.PresentationRates)
+            if (rateSettings.PricingMode == PricingModeKind.UtilityRate)
             {
                 GetVarChargeCalculatedBillItems(sourceBill, calculatedBill);
             }
@@ -415,7 +415,7 @@ namespace Sytebex.BusinessLogic
 
         void CalculateCost(IList<Bill> sourceBills, List<CalculatedBill> calculatedBills)
         {
-            costService.CalculateAllBillsCost(sourceBills, calculatedBills, ScenarioType.SimulatedActual, null);
+            costService.CalculateAllBillsCost(sourceBills, calculatedBills, ScenarioType.SimActual, null);
 
             //Now apply the bills based on CostSummary
             costService.AssignBillRates(sourceBills, calculatedBills);

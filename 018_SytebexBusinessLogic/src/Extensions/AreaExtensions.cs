@@ -76,7 +76,7 @@ namespace Sytebex.BusinessLogic.Extensions
             var meter = new Meter
             {
                 Area = area,
-                TotalType = BillTotalType.NoCharges,
+                TotalType = BillTotalType.Calculated,
                 Utility = utility
             };
 
@@ -103,7 +103,7 @@ namespace Sytebex.BusinessLogic.Extensions
                     Meter = meter,
                     TouType = utilityTouType.TouType,
                     DisplayUnit = displayUnit,
-                    HasOnPeak = utilityTouType.TouType == TouType.Usage
+                    HasOnPeak = utilityTouType.TouType == TouType.Consumption
                 };
 
                 // Keyed by TouType, so two utility entries with the same TouType would make Add

@@ -50,12 +50,12 @@ namespace Sytebex.BusinessLogic.Extensions
                 {TouPeriod.SuperOffPeak, (bill, type) => (GetBillItem(bill, type)?.SuperOffPeakUsage)},
                 {TouPeriod.SuperOnPeak, (bill, type) => (GetBillItem(bill, type)?.SuperOnPeakUsage)},
                 {
-                    TouPeriod.Sum, (bill, type) =>
+                    TouPeriod.SumMax, (bill, type) =>
                     {
                         // Demand-like types report the peak across periods; every other type adds
                         // the periods together.
-                        if (type == TouType.Demand || type == TouType.DemandCharges ||
-                            type == TouType.WaterAndSewerCharges)
+                        if (type == TouType.Demand || type == TouType.BilledDemand ||
+                            type == TouType.PF)
                         {
                             // Max ignores null values; it returns null only when every period is
                             // null.
@@ -84,7 +84,7 @@ namespace Sytebex.BusinessLogic.Extensions
                 {TouPeriod.SuperOffPeak, (bill, type) => (GetBillItem(bill, type)?.SuperOffPeakCost)},
                 {TouPeriod.SuperOnPeak, (bill, type) => (GetBillItem(bill, type)?.SuperOnPeakCost)},
                 {
-                    TouPeriod.Sum,
+                    TouPeriod.SumMax,
                     (bill, type) => (Enumerations.NonSumMaxTouPeriods.Select(x => bill.GetCost(type, x)).Sum())
                 },
             };

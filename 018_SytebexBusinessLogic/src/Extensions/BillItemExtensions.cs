@@ -198,9 +198,9 @@ namespace Sytebex.BusinessLogic.Extensions
         {
             switch (calculatedBillItem.TouType)
             {
-                case TouType.Summer:
-                case TouType.FourPeriodWinter:
-                case TouType.FivePeriodWinter:
+                case TouType.Demand:
+                case TouType.BilledDemand:
+                case TouType.PF:
                     // Max over a fixed five-element array never sees an empty sequence, so it
                     // cannot throw for lack of elements.
                     return Enumerable.Max(new[]
@@ -223,9 +223,9 @@ namespace Sytebex.BusinessLogic.Extensions
         {
             switch (calculatedBillItem.TouType)
             {
-                case TouType.Summer:
-                case TouType.FourPeriodWinter:
-                case TouType.FivePeriodWinter:
+                case TouType.Demand:
+                case TouType.BilledDemand:
+                case TouType.PF:
                     return Enumerable.Max(new[]
                     {
                         calculatedBillItem.OffPeakUsage2 ?? 0.0d,
@@ -248,9 +248,9 @@ namespace Sytebex.BusinessLogic.Extensions
             double usage;
             switch (calculatedBillItem.TouType)
             {
-                case TouType.FourPeriodWinter:
-                case TouType.FivePeriodWinter:
-                case TouType.Summer:
+                case TouType.BilledDemand:
+                case TouType.PF:
+                case TouType.Demand:
                     usage = calculatedBillItem.GetCalculatedSumOrMaxOfUsage();
 
                     // Usage is converted to the display unit and rounded to that unit's display
@@ -278,9 +278,9 @@ namespace Sytebex.BusinessLogic.Extensions
             double usage;
             switch (calculatedBillItem.TouType)
             {
-                case TouType.FourPeriodWinter:
-                case TouType.FivePeriodWinter:
-                case TouType.Summer:
+                case TouType.BilledDemand:
+                case TouType.PF:
+                case TouType.Demand:
                     usage = calculatedBillItem.GetCalculatedSumOrMaxOfUsage2();
 
                     if (displayUnit != null)
@@ -301,9 +301,9 @@ namespace Sytebex.BusinessLogic.Extensions
         {
             switch (calculatedBillItem.TouType)
             {
-                case TouType.FourPeriodWinter:
-                case TouType.FivePeriodWinter:
-                case TouType.Summer:
+                case TouType.BilledDemand:
+                case TouType.PF:
+                case TouType.Demand:
                     return calculatedBillItem.GetCalculatedSumOfCost() + calculatedBillItem.SumMaxCost;
                 default:
                     return calculatedBillItem.GetCalculatedSumOfCost();
@@ -317,9 +317,9 @@ namespace Sytebex.BusinessLogic.Extensions
         {
             switch (calculatedBillItem.TouType)
             {
-                case TouType.FourPeriodWinter:
-                case TouType.FivePeriodWinter:
-                case TouType.Summer:
+                case TouType.BilledDemand:
+                case TouType.PF:
+                case TouType.Demand:
                     return calculatedBillItem.GetCalculatedSumOfCost() + calculatedBillItem.SumMaxCost;
                 default:
                     return calculatedBillItem.GetCalculatedSumOfCost();
@@ -333,9 +333,9 @@ namespace Sytebex.BusinessLogic.Extensions
         {
             switch (calculatedBillItem.TouType)
             {
-                case TouType.FourPeriodWinter:
-                case TouType.FivePeriodWinter:
-                case TouType.Summer:
+                case TouType.BilledDemand:
+                case TouType.PF:
+                case TouType.Demand:
                     return calculatedBillItem.GetCalculatedSumOfCost2() + calculatedBillItem.SumMaxCost2;
                 default:
                     return calculatedBillItem.GetCalculatedSumOfCost2();

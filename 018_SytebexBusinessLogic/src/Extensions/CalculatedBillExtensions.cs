@@ -96,7 +96,7 @@ namespace Sytebex.BusinessLogic.Extensions
         /// </summary>
         public static double? GetUsage(this CalculatedBill bill, TouType touType, TouPeriod touPeriod, long varChargeId = 0)
         {
-            if (touType == TouType.VariableChargeKw)
+            if (touType == TouType.VariableCharge)
             {
                 if (varChargeId == 0) return null;
                 // Only the first item with a matching charge id is used, so any duplicates after
@@ -146,7 +146,7 @@ namespace Sytebex.BusinessLogic.Extensions
         /// </summary>
         public static decimal? GetCost(this CalculatedBill bill, TouType touType, TouPeriod touPeriod, long varChargeId = 0)
         {
-            if (touType == TouType.VariableChargeKw)
+            if (touType == TouType.VariableCharge)
             {
                 if (varChargeId == 0){
                     decimal? sum = null;
@@ -154,8 +154,8 @@ namespace Sytebex.BusinessLogic.Extensions
                         // For the sum period, each charge contributes its cost in its own TOU
                         // period, falling back to the sum period when it has none; otherwise every
                         // charge is read in the requested period.
-                        if (touPeriod == TouPeriod.SumOfTouPeriod) 
-                            sum = sum.GetValueOrDefault() + vci.GetCost(vci.VariableCharge.TouPeriod ?? TouPeriod.SumOfTouPeriod);
+                        if (touPeriod == TouPeriod.SumMax) 
+                            sum = sum.GetValueOrDefault() + vci.GetCost(vci.VariableCharge.TouPeriod ?? TouPeriod.SumMax);
                         else 
                             sum = sum.GetValueOrDefault() + vci.GetCost(touPeriod);
                     }

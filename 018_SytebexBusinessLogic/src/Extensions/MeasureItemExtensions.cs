@@ -19,7 +19,7 @@ namespace Sytebex.BusinessLogic.Extensions
             OffsetSetters = new SortedDictionary<TouPeriod, Action<MeasureItem, TouType, double>>()
             {
                 {TouPeriod.OnPeak, (modItem, type, value) => modItem.GetDataItem(type).OnPeakUsageOffset = value},
-                {TouPeriod.MidPeak, (modItem, type, value) => modItem.GetDataItem(type).OffPeakUsageOffset = value},
+                {TouPeriod.OffPeak, (modItem, type, value) => modItem.GetDataItem(type).OffPeakUsageOffset = value},
                 {
                     TouPeriod.PartPeak,
                     (modItem, type, value) => modItem.GetDataItem(type).PartPeakUsageOffset = value
@@ -41,7 +41,7 @@ namespace Sytebex.BusinessLogic.Extensions
             ModiferSetters = new SortedDictionary<TouPeriod, Action<MeasureItem, TouType, double>>()
             {
                 {TouPeriod.OnPeak, (modItem, type, value) => modItem.GetDataItem(type).OnPeakUsageModifer = value},
-                {TouPeriod.MidPeak, (modItem, type, value) => modItem.GetDataItem(type).OffPeakUsageModifer = value},
+                {TouPeriod.OffPeak, (modItem, type, value) => modItem.GetDataItem(type).OffPeakUsageModifer = value},
                 {
                     TouPeriod.PartPeak,
                     (modItem, type, value) => modItem.GetDataItem(type).PartPeakUsageModifer = value
@@ -64,7 +64,7 @@ namespace Sytebex.BusinessLogic.Extensions
             OffsetGetters = new SortedDictionary<TouPeriod, Func<MeasureItem, TouType, double>>()
             {
                 {TouPeriod.OnPeak, (modItem, type) => modItem.GetDataItem(type).OnPeakUsageOffset},
-                {TouPeriod.MidPeak, (modItem, type) => modItem.GetDataItem(type).OffPeakUsageOffset},
+                {TouPeriod.OffPeak, (modItem, type) => modItem.GetDataItem(type).OffPeakUsageOffset},
                 {TouPeriod.PartPeak, (modItem, type) => modItem.GetDataItem(type).PartPeakUsageOffset},
                 {TouPeriod.SuperOffPeak, (modItem, type) => modItem.GetDataItem(type).SuperOffPeakUsageOffset},
                 {TouPeriod.SuperOnPeak, (modItem, type) => modItem.GetDataItem(type).SuperOnPeakUsageOffset}
@@ -73,7 +73,7 @@ namespace Sytebex.BusinessLogic.Extensions
             ModiferGetters = new SortedDictionary<TouPeriod, Func<MeasureItem, TouType, double>>()
             {
                 {TouPeriod.OnPeak, (modItem, type) => modItem.GetDataItem(type).OnPeakUsageModifer},
-                {TouPeriod.MidPeak, (modItem, type) => modItem.GetDataItem(type).OffPeakUsageModifer},
+                {TouPeriod.OffPeak, (modItem, type) => modItem.GetDataItem(type).OffPeakUsageModifer},
                 {TouPeriod.PartPeak, (modItem, type) => modItem.GetDataItem(type).PartPeakUsageModifer},
                 {TouPeriod.SuperOffPeak, (modItem, type) => modItem.GetDataItem(type).SuperOffPeakUsageModifer},
                 {TouPeriod.SuperOnPeak, (modItem, type) => modItem.GetDataItem(type).SuperOnPeakUsageModifer}

@@ -35,14 +35,14 @@ namespace Sytebex.BusinessLogic.Extensions
             var mod = new Modification
             {
                 Meter = meter,
-                StartDate = (modificationKind != ModificationKind.Tuning && billList.Count > 0)
+                StartDate = (modificationKind != ModificationKind.ManualRegression && billList.Count > 0)
                             ? billList[0].StartDate : StartDate,
-                EndDate = (modificationKind != ModificationKind.Tuning && billList.Count > 0)
+                EndDate = (modificationKind != ModificationKind.ManualRegression && billList.Count > 0)
                             ? billList[billList.Count - 1].EndDate : EndDate,
                 ModificationType = modificationKind,
                 TuningType = tuningType,
-                TimePeriodKind = (modificationKind == ModificationKind.Tuning) ? ModificationPeriodKind.Bills : ModificationPeriodKind.Range,
-                DemandKind = ModificationDemandKind.Maximum,
+                TimePeriodKind = (modificationKind == ModificationKind.ManualRegression) ? ModificationPeriodKind.Billing : ModificationPeriodKind.Other,
+                DemandKind = ModificationDemandKind.DemandYearly,
             };
 
             return mod;
@@ -57,13 +57,13 @@ namespace Sytebex.BusinessLogic.Extensions
             var measure = new Measure
             {
                 Meter = meter,
-                StartDate = (measureKind != MeasureKind.Scenario && billList.Count > 0)
+                StartDate = (measureKind != MeasureKind.ManualRegression && billList.Count > 0)
                             ? billList[0].StartDate : StartDate,
-                EndDate = (measureKind != MeasureKind.Scenario && billList.Count > 0)
+                EndDate = (measureKind != MeasureKind.ManualRegression && billList.Count > 0)
                             ? billList[billList.Count - 1].EndDate : EndDate,
                 MeasureType = measureKind,
-                TimePeriodKind = (measureKind == MeasureKind.Scenario) ? MeasurePeriodKind.Bills : MeasurePeriodKind.Range,
-                DemandKind = MeasureDemandKind.Maximum,
+                TimePeriodKind = (measureKind == MeasureKind.ManualRegression) ? MeasurePeriodKind.Billing : MeasurePeriodKind.Other,
+                DemandKind = MeasureDemandKind.DemandYearly,
             };
 
             return measure;

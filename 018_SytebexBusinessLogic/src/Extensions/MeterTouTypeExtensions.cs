@@ -52,7 +52,7 @@ namespace Sytebex.BusinessLogic.Extensions
                 case TouPeriod.SuperOnPeak:
                     return source.HasSuperOnPeak;
 
-                case TouPeriod.SumOfTouPeriod:
+                case TouPeriod.SumMax:
                     int count = 0;
                     if (source.HasOnPeak) count++;
                     if (source.HasOffPeak) count++;
@@ -91,7 +91,7 @@ namespace Sytebex.BusinessLogic.Extensions
                     break;
 
                 // The sum period is derived from the other flags, so setting it has no effect.
-                case TouPeriod.SumOfTouPeriod:
+                case TouPeriod.SumMax:
                     break;
 
                 default:
@@ -140,7 +140,7 @@ namespace Sytebex.BusinessLogic.Extensions
 
             if (count > 1 && !skipSumTou)
             {
-                yield return TouPeriod.SumOfTouPeriod;
+                yield return TouPeriod.SumMax;
             }
         }
 

@@ -19,21 +19,21 @@ namespace Sytebex.BusinessLogic.Extensions
         private static readonly IDictionary<TouPeriod, Action<ModificationItem, TouType, double>> OffsetSetters = new SortedDictionary<TouPeriod, Action<ModificationItem, TouType, double>>()
         {
             {TouPeriod.OnPeak, (modItem, type, value) => modItem.GetDataItem(type).OnPeakUsageOffset = value},
-            {TouPeriod.MidPeak, (modItem, type, value) => modItem.GetDataItem(type).OffPeakUsageOffset = value},
+            {TouPeriod.OffPeak, (modItem, type, value) => modItem.GetDataItem(type).OffPeakUsageOffset = value},
             {TouPeriod.PartPeak, (modItem, type, value) => modItem.GetDataItem(type).PartPeakUsageOffset = value},
             {TouPeriod.SuperOffPeak, (modItem, type, value) => modItem.GetDataItem(type).SuperOffPeakUsageOffset = value},
             {TouPeriod.SuperOnPeak, (modItem, type, value) => modItem.GetDataItem(type).SuperOnPeakUsageOffset = value},
-            {TouPeriod.AllTou, (modItem, type, value) => modItem.GetDataItem(type).SumMaxUsageOffset = value}
+            {TouPeriod.SumMax, (modItem, type, value) => modItem.GetDataItem(type).SumMaxUsageOffset = value}
         };
 
         private static readonly IDictionary<TouPeriod, Action<ModificationItem, TouType, double>> MultiplierSetters = new SortedDictionary<TouPeriod, Action<ModificationItem, TouType, double>>()
         {
             {TouPeriod.OnPeak, (modItem, type, value) => modItem.GetDataItem(type).OnPeakUsageModifer = value},
-            {TouPeriod.MidPeak, (modItem, type, value) => modItem.GetDataItem(type).OffPeakUsageModifer = value},
+            {TouPeriod.OffPeak, (modItem, type, value) => modItem.GetDataItem(type).OffPeakUsageModifer = value},
             {TouPeriod.PartPeak, (modItem, type, value) => modItem.GetDataItem(type).PartPeakUsageModifer = value},
             {TouPeriod.SuperOffPeak, (modItem, type, value) => modItem.GetDataItem(type).SuperOffPeakUsageModifer = value},
             {TouPeriod.SuperOnPeak, (modItem, type, value) => modItem.GetDataItem(type).SuperOnPeakUsageModifer = value},
-            {TouPeriod.AllTou, (modItem, type, value) => modItem.GetDataItem(type).SumMaxUsageModifer = value}
+            {TouPeriod.SumMax, (modItem, type, value) => modItem.GetDataItem(type).SumMaxUsageModifer = value}
         };
 
         /// <summary>
@@ -42,21 +42,21 @@ namespace Sytebex.BusinessLogic.Extensions
         private static readonly IDictionary<TouPeriod, Func<ModificationItem, TouType, double>> OffsetGetters = new SortedDictionary<TouPeriod, Func<ModificationItem, TouType, double>>()
         {
             {TouPeriod.OnPeak, (modItem, type) => modItem.GetDataItem(type)?.OnPeakUsageOffset ?? 0},
-            {TouPeriod.MidPeak, (modItem, type) => modItem.GetDataItem(type)?.OffPeakUsageOffset ?? 0},
+            {TouPeriod.OffPeak, (modItem, type) => modItem.GetDataItem(type)?.OffPeakUsageOffset ?? 0},
             {TouPeriod.PartPeak, (modItem, type) => modItem.GetDataItem(type)?.PartPeakUsageOffset ?? 0},
             {TouPeriod.SuperOffPeak, (modItem, type) => modItem.GetDataItem(type)?.SuperOffPeakUsageOffset ?? 0},
             {TouPeriod.SuperOnPeak, (modItem, type) => modItem.GetDataItem(type)?.SuperOnPeakUsageOffset ?? 0},
-            {TouPeriod.AllTou, (modItem, type) => modItem.GetDataItem(type)?.SumMaxUsageOffset ?? 0}
+            {TouPeriod.SumMax, (modItem, type) => modItem.GetDataItem(type)?.SumMaxUsageOffset ?? 0}
         };
 
         private static readonly IDictionary<TouPeriod, Func<ModificationItem, TouType, double>> MultiplierGetters = new SortedDictionary<TouPeriod, Func<ModificationItem, TouType, double>>()
         {
             {TouPeriod.OnPeak, (modItem, type) => modItem.GetDataItem(type)?.OnPeakUsageModifer ?? 0},
-            {TouPeriod.MidPeak, (modItem, type) => modItem.GetDataItem(type)?.OffPeakUsageModifer ?? 0},
+            {TouPeriod.OffPeak, (modItem, type) => modItem.GetDataItem(type)?.OffPeakUsageModifer ?? 0},
             {TouPeriod.PartPeak, (modItem, type) => modItem.GetDataItem(type)?.PartPeakUsageModifer ?? 0},
             {TouPeriod.SuperOffPeak, (modItem, type) => modItem.GetDataItem(type)?.SuperOffPeakUsageModifer ?? 0},
             {TouPeriod.SuperOnPeak, (modItem, type) => modItem.GetDataItem(type)?.SuperOnPeakUsageModifer ?? 0},
-            {TouPeriod.AllTou, (modItem, type) => modItem.GetDataItem(type)?.SumMaxUsageModifer ?? 0}
+            {TouPeriod.SumMax, (modItem, type) => modItem.GetDataItem(type)?.SumMaxUsageModifer ?? 0}
         };
 
         public static double GetOffset(this ModificationItem modificationItem, TouType touType, TouPeriod touPeriod)

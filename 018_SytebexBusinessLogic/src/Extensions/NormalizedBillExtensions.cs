@@ -31,7 +31,7 @@ namespace Sytebex.BusinessLogic.Extensions
                 {
                     // Demand is a peak rate, so merging two periods keeps the higher reading, e.g.
                     // 40 and 55 give 55. The costs are still added.
-                    if (billItem.TouType == TouType.DemandCharge)
+                    if (billItem.TouType == TouType.Demand)
                     {
                         billItem.OnPeakUsage = Math.Max(billItem.OnPeakUsage, otherItem.OnPeakUsage);
                         billItem.OnPeakCost += otherItem.OnPeakCost;
@@ -130,7 +130,7 @@ namespace Sytebex.BusinessLogic.Extensions
                     // Demand usages are taken at full value, not scaled by the ratio, because a
                     // peak seen during part of the period is still that period's peak. Demand
                     // costs are still scaled below.
-                    if (billItem.TouType == TouType.DemandCharge)
+                    if (billItem.TouType == TouType.Demand)
                     {
                         billItem.OnPeakUsage = Math.Max(billItem.OnPeakUsage, otherItem.OnPeakUsage);
                         billItem.OffPeakUsage = Math.Max(billItem.OffPeakUsage, otherItem.OffPeakUsage);

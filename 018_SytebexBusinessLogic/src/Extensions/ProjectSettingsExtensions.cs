@@ -15,9 +15,9 @@ namespace Sytebex.BusinessLogic.Extensions
             // carries only an Id. Any other enum value throws before the settings are changed.
             switch (unitSystem)
             {
-                case UnitSystem.SI:
+                case UnitSystem.Si:
                     {
-                        projectSettings.UnitSystem = UnitSystem.SI;
+                        projectSettings.UnitSystem = UnitSystem.Si;
                         projectSettings.AreaUnit = new Unit { Id = 9L };
                         projectSettings.TemperatureUnit = new Unit { Id = 11L };
                         projectSettings.EnergyDemandUnit = new Unit { Id = 3L };
@@ -28,9 +28,9 @@ namespace Sytebex.BusinessLogic.Extensions
                         projectSettings.WasteDemandUnit = new Unit { Id = 15L };
                         break;
                     }
-                case UnitSystem.IP:
+                case UnitSystem.Ip:
                     {
-                        projectSettings.UnitSystem = UnitSystem.IP;
+                        projectSettings.UnitSystem = UnitSystem.Ip;
                         projectSettings.AreaUnit = new Unit { Id = 10L };
                         projectSettings.TemperatureUnit = new Unit { Id = 12L };
                         projectSettings.EnergyDemandUnit = new Unit { Id = 4L };

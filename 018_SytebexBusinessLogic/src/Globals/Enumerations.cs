@@ -19,6 +19,6 @@ namespace Sytebex.BusinessLogic.Globals
         /// Only the Sum period is excluded, so callers can aggregate over the real periods without
         /// counting Sum twice.
         /// </summary>
-        public static readonly IEnumerable<TouPeriod> NonSumMaxTouPeriods = new List<TouPeriod>(Enum.GetValues(typeof(TouPeriod)).Cast<TouPeriod>().Except(new[] {TouPeriod.Sum}));
+        public static readonly IEnumerable<TouPeriod> NonSumMaxTouPeriods = new List<TouPeriod>(Enum.GetValues(typeof(TouPeriod)).Cast<TouPeriod>().Except(new[] {TouPeriod.SumMax}));
     }
 }

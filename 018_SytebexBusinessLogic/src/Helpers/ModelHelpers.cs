@@ -7,11 +7,11 @@ namespace Sytebex.BusinessLogic.Helpers {
 	public static class ModelHelpers {
 		public static double AggregateUsage(TouType touType, params double[] values) {
 			// Peak demand combines by maximum rather than sum, and it is not prorated.
-			return touType == Data.Model.TouType.Peak ? values.Max() : values.Sum();
+			return touType == Data.Model.TouType.Demand ? values.Max() : values.Sum();
 		}
 
 		public static double ProrateUsage(TouType touType, double value, double ratio) {
-			return touType == Data.Model.TouType.Peak ? value : value * ratio;
+			return touType == Data.Model.TouType.Demand ? value : value * ratio;
 		}
 
 		public static decimal ProrateCost(decimal value, double ratio) {

@@ -10,23 +10,23 @@ namespace Sytebex.BusinessLogic.Helpers {
 			return ((value * sourceUnit.Multiplier) + sourceUnit.Offset - targetUnit.Offset) / targetUnit.Multiplier;
 		}
 
-		public static double ConvertToDisplay(double value, Unit displayUnit) {
+		public static double ConvertToDisplay(this double value, Unit displayUnit) {
 			// A null unit, or one with Id 0 and an empty symbol, leaves the value unchanged. A
 			// zero multiplier yields 0.
 			if (displayUnit == null || displayUnit.Id == 0 && displayUnit.Symbol == string.Empty) return value;
 			return displayUnit.Multiplier == 0 ? 0 : (value - displayUnit.Offset) / displayUnit.Multiplier;
 		}
 
-		public static double ConvertToDisplay(double value, double multiplier) {
+		public static double ConvertToDisplay(this double value, double multiplier) {
 			// Here a zero multiplier returns the value unchanged, unlike the Unit overload above.
 			return multiplier == 0 ? value : value / multiplier;
 		}
 
-		public static double ConvertToDatabase(double value, Unit displayUnit) {
+		public static double ConvertToDatabase(this double value, Unit displayUnit) {
 			return displayUnit == null ? value : (value * displayUnit.Multiplier) + displayUnit.Offset;
 		}
 
-		public static double ConvertToDatabase(double value, double multiplier) {
+		public static double ConvertToDatabase(this double value, double multiplier) {
 			return value * multiplier;
 		}
 

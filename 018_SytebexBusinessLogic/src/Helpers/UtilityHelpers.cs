@@ -28,35 +28,35 @@ namespace Sytebex.BusinessLogic.Helpers
                 case "P":
                     return UtilityType.Propane;
                 case "O":
-                    return UtilityType.Oil;
-                case "X":
-                    return UtilityType.Coal;
-                case "S":
-                    return UtilityType.Sewer;
-                case "T":
-                    return UtilityType.Water;
-                case "L":
-                    return UtilityType.Biomass;
-                case "D":
-                    return UtilityType.DistrictHeated;
-                case "W":
-                    return UtilityType.ChilledWater;
-                case "R":
-                    return UtilityType.ReclaimedWater;
-                case "C":
-                    return UtilityType.DualPipeChilledWater;
-                case "B":
-                    return UtilityType.CondensedOil;
-                case "Q":
-                    return UtilityType.Biodiesel;
-                case "A":
-                    return UtilityType.MixedFuel;
-                case "H":
-                    return UtilityType.BlendedFuel;
-                case "F":
                     return UtilityType.FuelOil;
+                case "X":
+                    return UtilityType.Wood;
+                case "S":
+                    return UtilityType.SolidFuel;
+                case "T":
+                    return UtilityType.Steam;
+                case "L":
+                    return UtilityType.Gasoline;
+                case "D":
+                    return UtilityType.Diesel;
+                case "W":
+                    return UtilityType.Water;
+                case "R":
+                    return UtilityType.Sewer;
+                case "C":
+                    return UtilityType.ChilledWater;
+                case "B":
+                    return UtilityType.Garbage;
+                case "Q":
+                    return UtilityType.Biomass;
+                case "A":
+                    return UtilityType.Compost;
+                case "H":
+                    return UtilityType.Recycling;
+                case "F":
+                    return UtilityType.FoodWaste;
                 default:
-                    return UtilityType.Unknown;
+                    return UtilityType.Unspecified;
             }
         }
 
@@ -96,35 +96,35 @@ namespace Sytebex.BusinessLogic.Helpers
                 case 3:
                     return UtilityType.Propane;
                 case 11:
-                    return UtilityType.Oil;
-                case 22:
-                    return UtilityType.Coal;
-                case 24:
-                    return UtilityType.Sewer;
-                case 43:
-                    return UtilityType.Water;
-                case 25:
-                    return UtilityType.Biomass;
-                case 18:
-                    return UtilityType.DistrictHeated;
-                case 48:
-                    return UtilityType.ChilledWater;
-                case 47:
-                    return UtilityType.ReclaimedWater;
-                case 46:
-                    return UtilityType.DualPipeChilledWater;
-                case 61:
-                    return UtilityType.CondensedOil;
-                case 62:
-                    return UtilityType.Biodiesel;
-                case 63:
-                    return UtilityType.MixedFuel;
-                case 64:
-                    return UtilityType.BlendedFuel;
-                case 65:
                     return UtilityType.FuelOil;
+                case 22:
+                    return UtilityType.Wood;
+                case 24:
+                    return UtilityType.SolidFuel;
+                case 43:
+                    return UtilityType.Steam;
+                case 25:
+                    return UtilityType.Gasoline;
+                case 18:
+                    return UtilityType.Diesel;
+                case 48:
+                    return UtilityType.Water;
+                case 47:
+                    return UtilityType.Sewer;
+                case 46:
+                    return UtilityType.ChilledWater;
+                case 61:
+                    return UtilityType.Garbage;
+                case 62:
+                    return UtilityType.Biomass;
+                case 63:
+                    return UtilityType.Compost;
+                case 64:
+                    return UtilityType.Recycling;
+                case 65:
+                    return UtilityType.FoodWaste;
                 default:
-                    return UtilityType.Unknown;
+                    return UtilityType.Unspecified;
             }
         }
 
@@ -137,16 +137,16 @@ namespace Sytebex.BusinessLogic.Helpers
             // Only Usage and Demand have base units; every other TouType throws.
             switch (touType)
             {
-                case TouType.Usage:
+                case TouType.Consumption:
                     switch (utilityHelpers.UtilityBaseType)
                     {
                         case UtilityBaseType.Energy:
                             // Any unit system other than Metric takes the second id of each pair.
-                            return unitSystem == UnitSystem.Metric ? 1 : 2;
-                        case UtilityBaseType.Volume:
-                            return unitSystem == UnitSystem.Metric ? 5 : 6;
-                        case UtilityBaseType.Sewerage:
-                            return unitSystem == UnitSystem.Metric ? 13 : 14;
+                            return unitSystem == UnitSystem.Si ? 1 : 2;
+                        case UtilityBaseType.Water:
+                            return unitSystem == UnitSystem.Si ? 5 : 6;
+                        case UtilityBaseType.Waste:
+                            return unitSystem == UnitSystem.Si ? 13 : 14;
                         default:
                             // An unlisted UtilityBaseType throws rather than falling back to a
                             // default unit.
@@ -157,11 +157,11 @@ namespace Sytebex.BusinessLogic.Helpers
                     switch (utilityHelpers.UtilityBaseType)
                     {
                         case UtilityBaseType.Energy:
-                            return unitSystem == UnitSystem.Metric ? 3 : 4;
-                        case UtilityBaseType.Volume:
-                            return unitSystem == UnitSystem.Metric ? 7 : 8;
-                        case UtilityBaseType.Sewerage:
-                            return unitSystem == UnitSystem.Metric ? 15 : 16;
+                            return unitSystem == UnitSystem.Si ? 3 : 4;
+                        case UtilityBaseType.Water:
+                            return unitSystem == UnitSystem.Si ? 7 : 8;
+                        case UtilityBaseType.Waste:
+                            return unitSystem == UnitSystem.Si ? 15 : 16;
                         default:
                             throw new System.ArgumentOutOfRangeException();
                     }

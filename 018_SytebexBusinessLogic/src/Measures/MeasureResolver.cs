@@ -77,13 +77,13 @@ namespace Sytebex.BusinessLogic.Measures
 
 			List<MeasureItem> listMeasureItemReturn = new List<MeasureItem>();
 
-			if (Measure.MeasureType == MeasureKind.DataGenerated)
+			if (Measure.MeasureType == MeasureKind.ManualDirect)
 			{
 				// DataGenerated measures start as empty items, one per period and TOU type, and
 				// their values come only from the stored manual items applied below.
 				listMeasureItemReturn = GetEmptyMeasureItems(Measure, tunings.Select(x => x.TouType).Distinct().ToList(), billList);
 			}
-			else if (Measure.MeasureType == MeasureKind.FitlineWithModifiedMultipliers)
+			else if (Measure.MeasureType == MeasureKind.ManualRegression)
 			{
 				listMeasureItemReturn = GetFitlineRegressionOffset(Measure, billList, tunings);
 			}
@@ -155,7 +155,7 @@ namespace Sytebex.BusinessLogic.Measures
 
 			List<MeasureItem> listMeasureItemReturn = new List<MeasureItem>();
 
-			if (Measure.TimePeriodKind == MeasurePeriodKind.ByBill)
+			if (Measure.TimePeriodKind == MeasurePeriodKind.Billing)
 			{
 				for (int i = 0; i < billList.Count; i++)
 				{
@@ -179,7 +179,7 @@ namespace Sytebex.BusinessLogic.Measures
 					listMeasureItemReturn.Add(measureItem);
 				}
 			}
-			else if (Measure.TimePeriodKind == MeasurePeriodKind.None)
+			else if (Measure.TimePeriodKind == MeasurePeriodKind.Other)
 			{
 				MeasureItem measureItem = new MeasureItem
 				{
@@ -255,7 +255,7 @@ namespace Sytebex.BusinessLogic.Measures
 		private DateTime GetTimePeriodEndDate(DateTime date, MeasurePeriodKind timePeriodKind)
 		{
 			DateTime result;
-			if (timePeriodKind == MeasurePeriodKind.Annual)
+			if (timePeriodKind == MeasurePeriodKind.Yearly)
 			{
 				var firstDateNextYear = new DateTime(date.Year + 1, 1, 1);
 				result = firstDateNextYear.AddDays(-1.0);
@@ -311,7 +311,7 @@ namespace Sytebex.BusinessLogic.Measures
 					{
 						// DataGenerated measures take every stored item's values, whether or not
 						// it is anchored. Other measure types take only anchored items.
-						if ((measure.MeasureItems[i].ManualAnchor) || (measure.MeasureType == MeasureKind.DataGenerated))
+						if ((measure.MeasureItems[i].ManualAnchor) || (measure.MeasureType == MeasureKind.ManualDirect))
 						{
 							measureItems[j].ManualAnchor = measure.MeasureItems[i].ManualAnchor;
 							measureItems[j].Cost = measure.MeasureItems[i].Cost;
@@ -338,7 +338,7 @@ namespace Sytebex.BusinessLogic.Measures
 				{
 					if ((j < measureItems.Count) && (measureItems[j].EndDate == measure.MeasureItems[i].EndDate))
 					{
-						if ((measure.MeasureItems[i].ManualAnchor)  || (measure.MeasureType == MeasureKind.DataGenerated))
+						if ((measure.MeasureItems[i].ManualAnchor)  || (measure.MeasureType == MeasureKind.ManualDirect))
 						{
 							measureItems[j].ManualAnchor = measure.MeasureItems[i].ManualAnchor;
 							measureItems[j].Cost = measure.MeasureItems[i].Cost;
@@ -489,7 +489,7 @@ namespace Sytebex.BusinessLogic.Measures
 
 				foreach (TouPeriod touPeriod in Enum.GetValues(typeof(TouPeriod)))
 				{
-					if (touPeriod == TouPeriod.None)
+					if (touPeriod == TouPeriod.SumMax)
 					{
 						continue;
 					}
@@ -541,7 +541,7 @@ namespace Sytebex.BusinessLogic.Measures
 			{
 				foreach (TouPeriod touPeriod in Enum.GetValues(typeof(TouPeriod)))
 				{
-					if (touPeriod == TouPeriod.None)
+					if (touPeriod == TouPeriod.SumMax)
 					{
 						continue;
 					}
@@ -731,7 +731,7 @@ namespace Sytebex.BusinessLogic.Measures
 
 			switch (measure.TimePeriodKind)
 			{
-				case MeasurePeriodKind.ByBill:
+				case MeasurePeriodKind.Billing:
 					ProrateNextYearsBillBase(baseItems, itemsToModify, baseItemStartDate);
 					break;
 
@@ -743,7 +743,7 @@ namespace Sytebex.BusinessLogic.Measures
 					ProrateNextYearsQuarterlyBase(baseItems, itemsToModify, baseItemStartDate);
 					break;
 
-				case MeasurePeriodKind.Annual:
+				case MeasurePeriodKind.Yearly:
 					ProrateNextYearsYearlyBase(baseItems.LastOrDefault(), itemsToModify, baseItemStartDate);
 					break;
 			}
@@ -764,14 +764,14 @@ namespace Sytebex.BusinessLogic.Measures
 
 			List<MeasureItem> listMeasureItem = new List<MeasureItem>();
 
-			if (Measure.MeasureType == MeasureKind.DataGenerated)
+			if (Measure.MeasureType == MeasureKind.ManualDirect)
 			{
 				return listMeasureItem;
 			}
 
 			const bool autoSolve = true;
 			FitlineResolver objTuningResolver = new FitlineResolver(_weatherDays, billList, _displayUnit, _DDCalculationMethod, _MaxDeltaTDemand);
-			bool fitlineIsPercent = (Measure.MeasureType == MeasureKind.FitlineWithModifiedMultipliers);
+			bool fitlineIsPercent = (Measure.MeasureType == MeasureKind.ManualRegression);
 
 
 			Dictionary<TouType, Dictionary<TouPeriod, double[]>> modifiedTouTypeDictionary =
@@ -783,7 +783,7 @@ namespace Sytebex.BusinessLogic.Measures
 
 			// Tunings with TouPeriod None are skipped. Their TOU types still get empty data on
 			// timeItems through the Distinct list above.
-			foreach (Tuning tuning in tunings.Where(x => x.TouPeriod != TouPeriod.None))
+			foreach (Tuning tuning in tunings.Where(x => x.TouPeriod != TouPeriod.SumMax))
 			{
 				double[] yVals = new double[billList.Count];
 
@@ -796,8 +796,8 @@ namespace Sytebex.BusinessLogic.Measures
 
 				// weather normalized value => Y axis
 				double[] modifiers = GetModifiers(Measure, tuning);
-				double modifiedOffset = GetSourceOffset(Measure, tuning, TuningEquationMemberKind.SourceOffset2);
-				double unModifiedOffset = GetSourceOffset(Measure, tuning, TuningEquationMemberKind.SourceOffset1);
+				double modifiedOffset = GetSourceOffset(Measure, tuning, TuningEquationMemberKind.Cooling);
+				double unModifiedOffset = GetSourceOffset(Measure, tuning, TuningEquationMemberKind.Heating);
 
 				// get tuned fitline (based on bills) and modified measure fitline
 				double[] unModifiedFitline = objTuningResolver.GetFitline(tuning, unit, out yVals, autoSolve);
@@ -898,7 +898,7 @@ namespace Sytebex.BusinessLogic.Measures
 		{
 			// For by-bill measures the first interval starts at the first bill's start. Otherwise
 			// it starts at the measure start.
-			DateTime baseDate = measure.TimePeriodKind == MeasurePeriodKind.ByBill ?
+			DateTime baseDate = measure.TimePeriodKind == MeasurePeriodKind.Billing ?
 				billList.Count > 0 ? billList[0].StartDate : measure.StartDate :
 				measure.StartDate;
 
@@ -1050,39 +1050,39 @@ namespace Sytebex.BusinessLogic.Measures
 		{
 			double retModifier = 0.0;
 
-			if (tuningEquationMember.TuningEquationMemberKind == TuningEquationMemberKind.Multiplier)
+			if (tuningEquationMember.TuningEquationMemberKind == TuningEquationMemberKind.Baseload)
 			{
-				if (modifierList.Any(x => x.MeasureModifierKind == ModifierKind.MultiplierPercentage))
+				if (modifierList.Any(x => x.MeasureModifierKind == ModifierKind.Baseload))
 				{
 					retModifier = modifierList
-					.Where(x => x.MeasureModifierKind == ModifierKind.MultiplierPercentage)
+					.Where(x => x.MeasureModifierKind == ModifierKind.Baseload)
 					.FirstOrDefault().Value / 100;
 				}
 			}
 			else if (tuningEquationMember.TuningEquationMemberKind == TuningEquationMemberKind.Variable)
 			{
-				if (modifierList.Any(x => x.MeasureModifierKind == ModifierKind.VariablePercentage && x.Variable.Id == tuningEquationMember.Variable.Id))
+				if (modifierList.Any(x => x.MeasureModifierKind == ModifierKind.Variable && x.Variable.Id == tuningEquationMember.Variable.Id))
 				{
-					retModifier = modifierList.Where(x => x.MeasureModifierKind == ModifierKind.VariablePercentage && x.Variable.Id == tuningEquationMember.Variable.Id)
+					retModifier = modifierList.Where(x => x.MeasureModifierKind == ModifierKind.Variable && x.Variable.Id == tuningEquationMember.Variable.Id)
 					.FirstOrDefault().Value / 100;
 				}
 			}
-			else if (tuningEquationMember.TuningEquationMemberKind == TuningEquationMemberKind.SourceOffset1)
+			else if (tuningEquationMember.TuningEquationMemberKind == TuningEquationMemberKind.Heating)
 			{
-				if (modifierList.Any(x => x.MeasureModifierKind == ModifierKind.UnModifiedOffsetPercentage))
+				if (modifierList.Any(x => x.MeasureModifierKind == ModifierKind.Heating))
 				{
 					retModifier = modifierList
-					.Where(x => x.MeasureModifierKind == ModifierKind.UnModifiedOffsetPercentage)
+					.Where(x => x.MeasureModifierKind == ModifierKind.Heating)
 					.FirstOrDefault().Value / 100;
 					return retModifier;
 				}
 			}
-			else if (tuningEquationMember.TuningEquationMemberKind == TuningEquationMemberKind.SourceOffset2)
+			else if (tuningEquationMember.TuningEquationMemberKind == TuningEquationMemberKind.Cooling)
 			{
-				if (modifierList.Any(x => x.MeasureModifierKind == ModifierKind.ModifiedOffsetPercentage))
+				if (modifierList.Any(x => x.MeasureModifierKind == ModifierKind.Cooling))
 				{
 					retModifier = modifierList
-					.Where(x => x.MeasureModifierKind == ModifierKind.ModifiedOffsetPercentage)
+					.Where(x => x.MeasureModifierKind == ModifierKind.Cooling)
 					.FirstOrDefault().Value / 100;
 				}
 			}
@@ -1095,21 +1095,21 @@ namespace Sytebex.BusinessLogic.Measures
 		{
 			double retVal = 0.0;
 
-			if (tuningEquationMemberKind == TuningEquationMemberKind.SourceOffset1)
+			if (tuningEquationMemberKind == TuningEquationMemberKind.Heating)
 			{
-				if (modifierList.Any(x => x.MeasureModifierKind == ModifierKind.UnModifiedOffsetDD))
+				if (modifierList.Any(x => x.MeasureModifierKind == ModifierKind.BaseTempHaating))
 				{
 					retVal = modifierList
-					.Where(x => x.MeasureModifierKind == ModifierKind.UnModifiedOffsetDD)
+					.Where(x => x.MeasureModifierKind == ModifierKind.BaseTempHaating)
 					.FirstOrDefault().Value;
 				}
 			}
-			else if (tuningEquationMemberKind == TuningEquationMemberKind.SourceOffset2)
+			else if (tuningEquationMemberKind == TuningEquationMemberKind.Cooling)
 			{
-				if (modifierList.Any(x => x.MeasureModifierKind == ModifierKind.ModifiedOffsetDD))
+				if (modifierList.Any(x => x.MeasureModifierKind == ModifierKind.BaseTempCooling))
 				{
 					retVal = modifierList
-					.Where(x => x.MeasureModifierKind == ModifierKind.ModifiedOffsetDD)
+					.Where(x => x.MeasureModifierKind == ModifierKind.BaseTempCooling)
 					.FirstOrDefault().Value;
 				}
 			}

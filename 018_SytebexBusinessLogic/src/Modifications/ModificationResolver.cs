@@ -44,11 +44,11 @@ namespace Sytebex.BusinessLogic.Modifications
             // Manual modifications start from empty items on the modification's own period grid.
             // Fitline regression ones get fitline errors prorated onto that grid. Every other kind
             // gets one item per bill.
-            if (modification.ModificationType == ModificationKind.Manual)
+            if (modification.ModificationType == ModificationKind.ManualDirect)
             {
                 modificationItems = GetEmptyModificationItems(modification, tunings.Select(x => x.TouType).Distinct().ToList(), billList);
             }
-            else if (modification.ModificationType == ModificationKind.FitlineRegression)
+            else if (modification.ModificationType == ModificationKind.ManualRegression)
             {
                 modificationItems = GetFitlineRegressionOffset(modification, billList, tunings);
             }
@@ -63,7 +63,7 @@ namespace Sytebex.BusinessLogic.Modifications
                     // For bill matching, RepeatItemCount is raised to at least the last tuning
                     // bill number, so every tuning bill counts as a base item. Example: start bill
                     // 3 with 12 bills gives 3 + 12 - 1 = 14.
-                    int meterBillCount = (modification.TuningType == TuningType.One ?
+                    int meterBillCount = (modification.TuningType == TuningType.PreRetrofit ?
                                             meter.TuningStartBillNumber + meter.TuningNumberOfBills - 1 : 
                                             meter.Tuning2StartBillNumber + meter.Tuning2NumberOfBills - 1);
 
@@ -139,12 +139,12 @@ namespace Sytebex.BusinessLogic.Modifications
 
             // Offset and recommended modifications build their items from bills elsewhere, so they
             // get no empty items here.
-            if (modification.ModificationType == ModificationKind.Offset || modification.ModificationType == ModificationKind.Recommended)
+            if (modification.ModificationType == ModificationKind.AutomaticAbsolute || modification.ModificationType == ModificationKind.AutomaticFractional)
             {
                 return modItems;
             }
 
-            if (TimePeriodKind(modification) == ModificationPeriodKind.Bill)
+            if (TimePeriodKind(modification) == ModificationPeriodKind.Billing)
             {
                 // Only bills overlapping the modification range get an item. The last item's end
                 // is clipped to the modification end.
@@ -165,7 +165,7 @@ namespace Sytebex.BusinessLogic.Modifications
                     modItems.Add(modItem);                    
                 }
             }
-            else if (TimePeriodKind(modification) == ModificationPeriodKind.Prorate)
+            else if (TimePeriodKind(modification) == ModificationPeriodKind.Other)
             {
                 ModificationItem modItem = new ModificationItem()
                 {
@@ -290,7 +290,7 @@ namespace Sytebex.BusinessLogic.Modifications
                         {
                             // On non-manual modifications, only anchored entries replace
                             // calculated values. On manual ones, every stored entry does.
-                            if (item.ManualAnchor || modification.ModificationType == ModificationKind.Manual)
+                            if (item.ManualAnchor || modification.ModificationType == ModificationKind.ManualDirect)
                             {
                                 modificationItems[i].ManualAnchor = item.ManualAnchor;
                                 modificationItems[i].Cost = item.Cost;
@@ -795,8 +795,8 @@ namespace Sytebex.BusinessLogic.Modifications
         {
             // offset and recommended modifications are always treated per bill
             ModificationPeriodKind timePeriodKind = modification.TimePeriodKind;
-            if (modification.ModificationType == ModificationKind.Offset || modification.ModificationType == ModificationKind.Recommended)
-                timePeriodKind = ModificationPeriodKind.Bill;
+            if (modification.ModificationType == ModificationKind.AutomaticAbsolute || modification.ModificationType == ModificationKind.AutomaticFractional)
+                timePeriodKind = ModificationPeriodKind.Billing;
 
             return timePeriodKind;
         }
@@ -832,7 +832,7 @@ namespace Sytebex.BusinessLogic.Modifications
 
             switch (TimePeriodKind(modification))
             {
-                case ModificationPeriodKind.Bill:
+                case ModificationPeriodKind.Billing:
                     ProrateNextYearsBillBase(baseItems, itemsToModify, baseListStartDate);
                     break;
 
@@ -850,7 +850,7 @@ namespace Sytebex.BusinessLogic.Modifications
                     break;
 
                 // Prorate modifications have a single item, so there is nothing to carry forward.
-                case ModificationPeriodKind.Prorate:
+                case ModificationPeriodKind.Other:
                 default:
                     break;
             }
@@ -867,13 +867,13 @@ namespace Sytebex.BusinessLogic.Modifications
         {
             List<ModificationItem> ModificationItems = new List<ModificationItem>();
 
-            if (Modification.ModificationType == ModificationKind.Manual)  // could be Offset/FitlineRegression/Recommended
+            if (Modification.ModificationType == ModificationKind.ManualDirect)  // could be Offset/FitlineRegression/Recommended
                 return ModificationItems;
 
             FitlineResolver fitlineResolver = new FitlineResolver(this.weatherDays, billList, this.temperatureUnit, this.ddCalculationMethod, this.maxDeltaTDemand);
             ModificationKind modificationKind = Modification.ModificationType;
 
-            bool isFitlineRegression = (modificationKind == ModificationKind.FitlineRegression);
+            bool isFitlineRegression = (modificationKind == ModificationKind.ManualRegression);
 
             Dictionary<TouType, Dictionary<TouPeriod, double[]>> tuningErrors = new Dictionary<TouType, Dictionary<TouPeriod, double[]>>();
 
@@ -882,7 +882,7 @@ namespace Sytebex.BusinessLogic.Modifications
             List<ModificationItem> modItemsEmpty = this.GetEmptyModificationItems(Modification, tunings.Select(x => x.TouType).Distinct().ToList(), billList);
 
             // Total-period tunings are skipped. Errors are built per individual TOU period.
-            foreach (Tuning tuning in tunings.Where(x => x.TouPeriod != TouPeriod.Total)) //Excludes Total tou period
+            foreach (Tuning tuning in tunings.Where(x => x.TouPeriod != TouPeriod.SumMax)) //Excludes Total tou period
             {
                 TouType touType = tuning.TouType;
                 // FirstOrDefault().DisplayUnit requires a meter TOU type for every tuning's TOU
@@ -896,8 +896,8 @@ namespace Sytebex.BusinessLogic.Modifications
 
                 // get modified fitlines using this tuning's equation and mod modifiers
                 double[] modifiers = this.GetModifiers(Modification, tuning);
-                double ddOffset = this.GetSourceOffset(Modification, tuning, TuningEquationMemberKind.CDD);
-                double dDOffset = this.GetSourceOffset(Modification, tuning, TuningEquationMemberKind.HDD);
+                double ddOffset = this.GetSourceOffset(Modification, tuning, TuningEquationMemberKind.Cooling);
+                double dDOffset = this.GetSourceOffset(Modification, tuning, TuningEquationMemberKind.Heating);
                 double[] modFitlines = fitlineResolver.GetModifiedFitline(tuning, touTypeDisplayUnit, modifiers, ddOffset, dDOffset);
 
                 // Both the unmodified and the modified fitline are spread from bill periods onto
@@ -965,11 +965,11 @@ namespace Sytebex.BusinessLogic.Modifications
         {
             List<ModificationItem> modificationItems = new List<ModificationItem>();
 
-            if (Modification.ModificationType == ModificationKind.Manual)  // could be Offset/FitlineRegression/Recommended
+            if (Modification.ModificationType == ModificationKind.ManualDirect)  // could be Offset/FitlineRegression/Recommended
                 return modificationItems;
 
             FitlineResolver fitlineResolver = new FitlineResolver(this.weatherDays, billList, this.temperatureUnit, this.ddCalculationMethod, this.maxDeltaTDemand);
-            bool isRecommendedType = Modification.ModificationType == ModificationKind.Recommended || Modification.ModificationType == ModificationKind.FitlineRegression;
+            bool isRecommendedType = Modification.ModificationType == ModificationKind.AutomaticFractional || Modification.ModificationType == ModificationKind.ManualRegression;
 
             Dictionary<TouType, Dictionary<TouPeriod, double[]>> tuningErrors = new Dictionary<TouType, Dictionary<TouPeriod, double[]>>();
 
@@ -989,7 +989,7 @@ namespace Sytebex.BusinessLogic.Modifications
 
                 List<TouPeriod> touPeriodAppliedList = new List<TouPeriod>();
                 // A Total tuning spreads its errors to every TOU period.
-                if (tuning.TouPeriod == TouPeriod.Total)
+                if (tuning.TouPeriod == TouPeriod.SumMax)
                 {
                     touPeriodAppliedList.AddRange(Enum.GetValues(typeof(TouPeriod)).Cast<TouPeriod>());
                 }
@@ -1089,7 +1089,7 @@ namespace Sytebex.BusinessLogic.Modifications
         private double[] ProrateToTimePeriod(double[] billPeriodFitline, List<Bill> billList, Modification modification, List<ModificationItem> timeItems)
         {
             // start of a modification
-            DateTime modificationStartDate = modification.TimePeriodKind == ModificationPeriodKind.Bill ?
+            DateTime modificationStartDate = modification.TimePeriodKind == ModificationPeriodKind.Billing ?
                 (billList.Count > 0 ? billList[0].StartDate : modification.StartDate) : modification.StartDate;
 
             double[] prorateToTimePeriod = new double[timeItems.Count];
@@ -1257,13 +1257,13 @@ namespace Sytebex.BusinessLogic.Modifications
         {
             var source = 0.0;
 
-            if (tuningEquationMember.TuningEquationMemberKind == TuningEquationMemberKind.Constant)
+            if (tuningEquationMember.TuningEquationMemberKind == TuningEquationMemberKind.Baseload)
             {
-                if (modifierList.Any(x => x.ModificationModifierKind == ModifierKind.Constant))
+                if (modifierList.Any(x => x.ModificationModifierKind == ModifierKind.Baseload))
                 {
                     // Modifier values are percentages, so they are divided by 100. Only the first
                     // matching modifier is used.
-                    source = modifierList.Where(x => x.ModificationModifierKind == ModifierKind.Constant).FirstOrDefault().Value / 100;
+                    source = modifierList.Where(x => x.ModificationModifierKind == ModifierKind.Baseload).FirstOrDefault().Value / 100;
                     return source;
                 }
             }
@@ -1275,19 +1275,19 @@ namespace Sytebex.BusinessLogic.Modifications
                     return source;
                 }
             }
-            else if (tuningEquationMember.TuningEquationMemberKind == TuningEquationMemberKind.HDD)
+            else if (tuningEquationMember.TuningEquationMemberKind == TuningEquationMemberKind.Heating)
             {
-                if (modifierList.Any(x => x.ModificationModifierKind == ModifierKind.HDD))
+                if (modifierList.Any(x => x.ModificationModifierKind == ModifierKind.Heating))
                 {
-                    source = modifierList.Where(x => x.ModificationModifierKind == ModifierKind.HDD).FirstOrDefault().Value / 100;
+                    source = modifierList.Where(x => x.ModificationModifierKind == ModifierKind.Heating).FirstOrDefault().Value / 100;
                     return source;
                 }
             }
-            else if (tuningEquationMember.TuningEquationMemberKind == TuningEquationMemberKind.CDD)
+            else if (tuningEquationMember.TuningEquationMemberKind == TuningEquationMemberKind.Cooling)
             {
-                if (modifierList.Any(x => x.ModificationModifierKind == ModifierKind.CDD))
+                if (modifierList.Any(x => x.ModificationModifierKind == ModifierKind.Cooling))
                 {
-                    source = modifierList.Where(x => x.ModificationModifierKind == ModifierKind.CDD).FirstOrDefault().Value / 100;
+                    source = modifierList.Where(x => x.ModificationModifierKind == ModifierKind.Cooling).FirstOrDefault().Value / 100;
                     return source;
                 }
             }
@@ -1302,19 +1302,19 @@ namespace Sytebex.BusinessLogic.Modifications
         {
             var source = 0.0;
 
-            if (tuningEquationMemberKind == TuningEquationMemberKind.HDD)
+            if (tuningEquationMemberKind == TuningEquationMemberKind.Heating)
             {
-                if (modifierList.Any(x => x.ModificationModifierKind == ModifierKind.HDDOffset))
+                if (modifierList.Any(x => x.ModificationModifierKind == ModifierKind.BaseTempHaating))
                 {
-                    source = modifierList.Where(x => x.ModificationModifierKind == ModifierKind.HDDOffset).FirstOrDefault().Value;
+                    source = modifierList.Where(x => x.ModificationModifierKind == ModifierKind.BaseTempHaating).FirstOrDefault().Value;
                     return source;
                 }
             }
-            else if (tuningEquationMemberKind == TuningEquationMemberKind.CDD)
+            else if (tuningEquationMemberKind == TuningEquationMemberKind.Cooling)
             {
-                if (modifierList.Any(x => x.ModificationModifierKind == ModifierKind.CDDOffset))
+                if (modifierList.Any(x => x.ModificationModifierKind == ModifierKind.BaseTempCooling))
                 {
-                    source = modifierList.Where(x => x.ModificationModifierKind == ModifierKind.CDDOffset).FirstOrDefault().Value;
+                    source = modifierList.Where(x => x.ModificationModifierKind == ModifierKind.BaseTempCooling).FirstOrDefault().Value;
                     return source;
                 }
             }
@@ -1342,11 +1342,11 @@ namespace Sytebex.BusinessLogic.Modifications
                 {
                     //apply multipler if consumption modification and consumption tou period
                     //apply multipler if demand modification contains  period                     
-                    bool sumMod = (touPeriod == TouPeriod.Total && _modifications[i].ModificationType == ModificationKind.Manual && !_modifications[i].IsApplyingToSumTOUonly);
+                    bool sumMod = (touPeriod == TouPeriod.SumMax && _modifications[i].ModificationType == ModificationKind.ManualDirect && !_modifications[i].IsApplyingToSumTOUonly);
                     bool modToUsageType = (touType == TouType.Consumption ? (_modifications[i].IsApplyingToConsumption && TouPeriodBitCode.Contains(_modifications[i].ConsumptionPeriod, touPeriod))
                         : (touType == TouType.Demand ? (_modifications[i].IsApplyingToDemand && TouPeriodBitCode.Contains(_modifications[i].DemandPeriod, touPeriod)) : false));
 
-                    if (_modifications[i].ModificationType == ModificationKind.Manual || modToUsageType)
+                    if (_modifications[i].ModificationType == ModificationKind.ManualDirect || modToUsageType)
                     {
                         // The daily rate is taken from the running result, so each modification
                         // builds on the ones applied before it.
@@ -1361,10 +1361,10 @@ namespace Sytebex.BusinessLogic.Modifications
                             var offset = 0.0;
                             if (sumMod)
                             {
-                                multiplier = item.GetMultiplier(touType, TouPeriod.Period1) + item.GetMultiplier(touType, TouPeriod.Period2) + item.GetMultiplier(touType, TouPeriod.Period3) + item.GetMultiplier(touType, TouPeriod.Period4) + item.GetMultiplier(touType, TouPeriod.Period5);
+                                multiplier = item.GetMultiplier(touType, TouPeriod.OnPeak) + item.GetMultiplier(touType, TouPeriod.OffPeak) + item.GetMultiplier(touType, TouPeriod.PartPeak) + item.GetMultiplier(touType, TouPeriod.SuperOffPeak) + item.GetMultiplier(touType, TouPeriod.SuperOnPeak);
                                 multiplier = multiplier / 100;
 
-                                offset = item.GetOffset(touType, TouPeriod.Period1) + item.GetOffset(touType, TouPeriod.Period2) + item.GetOffset(touType, TouPeriod.Period3) + item.GetOffset(touType, TouPeriod.Period4) + item.GetOffset(touType, TouPeriod.Period5);
+                                offset = item.GetOffset(touType, TouPeriod.OnPeak) + item.GetOffset(touType, TouPeriod.OffPeak) + item.GetOffset(touType, TouPeriod.PartPeak) + item.GetOffset(touType, TouPeriod.SuperOffPeak) + item.GetOffset(touType, TouPeriod.SuperOnPeak);
                                 // The offset is spread over the item's days and scaled to the days
                                 // it shares with the bill.
                                 offset = modificationDays[j] > 0 ? (offset / modificationDays[j] * intersectDays[j]) : 0;
@@ -1387,7 +1387,7 @@ namespace Sytebex.BusinessLogic.Modifications
                                 {
                                     switch (offsetType)
                                     {
-                                        case OffsetType.Asoulte: offsetType = OffsetType.Mixed; break;
+                                        case OffsetType.Asoulte: offsetType = OffsetType.Many; break;
                                         case OffsetType.None: offsetType = OffsetType.Fractional; break;
                                     }
                                 }
@@ -1396,7 +1396,7 @@ namespace Sytebex.BusinessLogic.Modifications
                                 {
                                     switch (offsetType)
                                     {
-                                        case OffsetType.Fractional: offsetType = OffsetType.Mixed; break;
+                                        case OffsetType.Fractional: offsetType = OffsetType.Many; break;
                                         case OffsetType.None: offsetType = OffsetType.Asoulte; break;
                                     }
                                 }

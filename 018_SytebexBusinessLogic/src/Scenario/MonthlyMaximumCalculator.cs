@@ -66,8 +66,8 @@ namespace Sytebex.BusinessLogic.Scenario
                 // becomes a base for escalation.
                 if (i < _selectedBillCount || manual != null)
                 {
-                    double manualPricingMaximumUsage = manual != null ? manual.PricingMaximumUsage : 0;
-                    double manualPricingMaximumDemand = manual != null ? manual.PricingMaximumDemand : 0;
+                    double manualPricingMaximumUsage = manual != null ? (double)manual.PricingMaximumUsage : 0;
+                    double manualPricingMaximumDemand = manual != null ? (double)manual.PricingMaximumDemand : 0;
 
                     var monthlyMaximum = new MonthlyMaximumItem(true, _bills[i].EndDate, _bills[i].PeriodMonth.Month, _bills[i].PeriodMonth.Year, manualPricingMaximumUsage, manualPricingMaximumDemand);
                     allMonthlyMaximumItems.Add(monthlyMaximum);

@@ -62,8 +62,8 @@ namespace Sytebex.BusinessLogic.Scenario
                 // of 0. A manual entry past the range is never used as an escalation base.
                 if (i < _selectedBillCount || manual != null)
                 {
-                    double manualPricingMinimumUsage = manual != null ? manual.PricingMinimumUsage : 0;
-                    double manualPricingMinimumDemand = manual != null ? manual.PricingMinimumDemand : 0;
+                    double manualPricingMinimumUsage = manual != null ? (double)manual.PricingMinimumUsage : 0;
+                    double manualPricingMinimumDemand = manual != null ? (double)manual.PricingMinimumDemand : 0;
 
                     var monthlyMinimum = new MonthlyMinimumItem(true, _bills[i].EndDate, _bills[i].PeriodMonth.Month, _bills[i].PeriodMonth.Year, manualPricingMinimumUsage, manualPricingMinimumDemand);
                     allMonthlyMinimumItems.Add(monthlyMinimum);

@@ -108,8 +108,8 @@ namespace Sytebex.BusinessLogic.Scenario
             // Trailing-year tuning and bill-last-year without tuning use the secondary tuning.
             // Every other scenario uses the standard tuning. Tunings and modifications are
             // filtered by the same type.
-            TuningType tuningType = (_scenarioType == ScenarioType.TrailingYearTuning || _scenarioType == ScenarioType.BillLastYearNoTuning
-            ? TuningType.SecondaryTuning : TuningType.Standard);
+            TuningType tuningType = (_scenarioType == ScenarioType.PostRetrofitBaseline || _scenarioType == ScenarioType.PostRetrofitFitline
+            ? TuningType.PostRetrofit : TuningType.PreRetrofit);
             var tunings = this.tunings.Where(x => x.TuningType == tuningType).ToList();
             var mods = this.modifications.Where(x => x.TuningType == tuningType).ToList();
 
@@ -129,8 +129,8 @@ namespace Sytebex.BusinessLogic.Scenario
             // Bill numbers are 1-based, so one is subtracted to get the zero-based offset into the
             // date-ordered bills; the secondary tuning reads its own start and count from the
             // meter.
-            int num = tuningType == TuningType.Standard ? meter.TuningStartBillNumber - 1 : meter.Tuning2StartBillNumber - 1;
-            int cou = tuningType == TuningType.Standard ? meter.TuningNumberOfBills : meter.Tuning2NumberOfBills;
+            int num = tuningType == TuningType.PreRetrofit ? meter.TuningStartBillNumber - 1 : meter.Tuning2StartBillNumber - 1;
+            int cou = tuningType == TuningType.PreRetrofit ? meter.TuningNumberOfBills : meter.Tuning2NumberOfBills;
 
             List<Bill> TuningBills = allMeterBillsOrdered.Skip(num).Take(cou).ToList();
             List<Bill> firstBills = allMeterBillsOrdered.Take(num).ToList();
@@ -227,9 +227,9 @@ namespace Sytebex.BusinessLogic.Scenario
                 // A missing CDD or HDD member leaves its balance point null. Degree days are then
                 // computed with a balance point of 0, but that value is discarded later because
                 // cddVal or hddVal stays null.
-                var balancePointCDD = t.TuningEquationMembers.FirstOrDefault(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CDD)?.BalancePoint;
+                var balancePointCDD = t.TuningEquationMembers.FirstOrDefault(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Cooling)?.BalancePoint;
 
-                var balancePointHDD = t.TuningEquationMembers.FirstOrDefault(x => x.TuningEquationMemberKind == TuningEquationMemberKind.HDD)?.BalancePoint;
+                var balancePointHDD = t.TuningEquationMembers.FirstOrDefault(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Heating)?.BalancePoint;
 
                 TuningCalculator.CalculateAllTMYDegreeDays(this.tmyWeatherDays, balancePointHDD.GetValueOrDefault(), balancePointCDD.GetValueOrDefault(), out hddValues, out cddValues, this.ddCalculationMethod, this.maxDeltaTDemand, t.TouType, 0D, 0D);
 
@@ -262,8 +262,8 @@ namespace Sytebex.BusinessLogic.Scenario
                     fitlineUsage = this.CalculateFitline(t, i, tmyBill.Days, cddVal, hddVal);
 
                     // Step 03: apply modifications
-                    if (this.modificationResolver != null && _scenarioType != ScenarioType.TrailingYearNoTuning &&
-                        _scenarioType != ScenarioType.BillLastYearNoTuning && mods.Count > 0)
+                    if (this.modificationResolver != null && _scenarioType != ScenarioType.Fitline &&
+                        _scenarioType != ScenarioType.PostRetrofitFitline && mods.Count > 0)
                     {
                         // Modifications are applied only for months that have a real tuning bill.
                         // Months filled from other bills or blank bills keep the plain fitline
@@ -297,7 +297,7 @@ namespace Sytebex.BusinessLogic.Scenario
             IList<Bill> manualBills = null;
             // Manual pricing always uses the secondary tuning bill window, whatever tuning type
             // this scenario uses.
-            if (rateSettings.PricingMode != PricingModeKind.Automatic)
+            if (rateSettings.PricingMode != PricingModeKind.UtilityRate)
             {
                 var skipBills = this.meter.Tuning2StartBillNumber - 1;
                 var takeBills = this.meter.Tuning2NumberOfBills;
@@ -340,7 +340,7 @@ namespace Sytebex.BusinessLogic.Scenario
                 var variableRegisters = variables[((Record)tuningMember.Variable).Id].VariableRegisterItems;
                 // The last argument flags on-peak demand tunings, so their variable values are
                 // derived differently from usage.
-                TMYVariableValues.Add(tuningMember, TuningCalculator.CalculateTMYVariables(variableRegisters, startDate, tuning.TouType == TouType.OnPeakDemand));
+                TMYVariableValues.Add(tuningMember, TuningCalculator.CalculateTMYVariables(variableRegisters, startDate, tuning.TouType == TouType.Demand));
             }
         }
 
@@ -351,12 +351,12 @@ namespace Sytebex.BusinessLogic.Scenario
         double CalculateFitline(Sytebex.Data.Model.Tuning tuning, int month, double days, double? cdd, double? hdd)
         {
             // Y = B0(if appliable) + B(CDD)(CDD) + B(HDD)(HDD) + B1(X1) + B2(X2) + B3(X3) ...
-            double? result = tuning.TuningEquationMembers.FirstOrDefault(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Y_Intercept)?.RegressionCoefficient;
+            double? result = tuning.TuningEquationMembers.FirstOrDefault(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Baseload)?.RegressionCoefficient;
 
             if (result == null)
                 return 0.0;
 
-            if (tuning.TouType == TouType.Usage)
+            if (tuning.TouType == TouType.Consumption)
             {
                 // For usage, the intercept is per day and is scaled by the month's typical-year
                 // day count. For example, an intercept of 10 over 31 days gives 310. Demand
@@ -366,7 +366,7 @@ namespace Sytebex.BusinessLogic.Scenario
 
             if (cdd != null)
             {
-                var cddRegressionCoefficient = tuning.TuningEquationMembers.FirstOrDefault(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CDD)?.RegressionCoefficient;
+                var cddRegressionCoefficient = tuning.TuningEquationMembers.FirstOrDefault(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Cooling)?.RegressionCoefficient;
 
                 if (cddRegressionCoefficient != null)
                 {
@@ -376,7 +376,7 @@ namespace Sytebex.BusinessLogic.Scenario
 
             if (hdd != null)
             {
-                var hddRegressionCoefficient = tuning.TuningEquationMembers.FirstOrDefault(x => x.TuningEquationMemberKind == TuningEquationMemberKind.HDD)?.RegressionCoefficient;
+                var hddRegressionCoefficient = tuning.TuningEquationMembers.FirstOrDefault(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Heating)?.RegressionCoefficient;
 
                 if (hddRegressionCoefficient != null)
                 {

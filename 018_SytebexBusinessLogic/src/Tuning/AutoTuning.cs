@@ -64,7 +64,7 @@ namespace Sytebex.BusinessLogic.Tuning
         /// Returns whether any model passed every acceptance check. BestTuning may still hold a
         /// provisional model when it did not.
         /// </summary>
-        public bool ResolveTuning(IProgress progress, CancellationToken token, double[] sourceValues, List<Bill> bills, IDictionary<long, Variable> variables, IList<WeatherDay> weatherDays, List<long> billsToExclude, bool isIncludeOverride, TouType touType = TouType.All)
+        public bool ResolveTuning(IProgress progress, CancellationToken token, double[] sourceValues, List<Bill> bills, IDictionary<long, Variable> variables, IList<WeatherDay> weatherDays, List<long> billsToExclude, bool isIncludeOverride, TouType touType = TouType.Consumption)
         {
             // Sentinel values so that the first evaluated model beats them on both score and
             // CVRMSE.
@@ -173,7 +173,7 @@ namespace Sytebex.BusinessLogic.Tuning
             int NLoop = (_tuneTemperatureTo - _tuneTemperatureFrom) / _tuneParameters.RoughIterationStep;
             foreach (var variable in _usedVariables)
             {
-                var variableValues = TuningCalculator.CalculateVariables(usedBills, variable.Value.VariableRegisterItems, variable.Value.FirstReadingStartDate, _tuneParameters.CaclulationKind == TuningCalculationKind.DivideByDays || touType == TouType.OffPeak);
+                var variableValues = TuningCalculator.CalculateVariables(usedBills, variable.Value.VariableRegisterItems, variable.Value.FirstReadingStartDate, _tuneParameters.CaclulationKind == TuningCalculationKind.DivideByDays || touType == TouType.Demand);
 
                 // A driver that is zero on every used bill would give an all-zero column. The
                 // whole sweep for this subset is skipped, and progress advances by one sweep's

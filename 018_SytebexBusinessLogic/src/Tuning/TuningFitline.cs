@@ -123,23 +123,23 @@ namespace Sytebex.BusinessLogic.Tuning
             if (
                 tuning.TuningEquationMembers.Any(
                     x =>
-                        x.TuningEquationMemberKind == TuningEquationMemberKind.Cdd ||
-                        x.TuningEquationMemberKind == TuningEquationMemberKind.Hdd))
+                        x.TuningEquationMemberKind == TuningEquationMemberKind.Cooling ||
+                        x.TuningEquationMemberKind == TuningEquationMemberKind.Heating))
             {
                 // Only the first HDD member's balance point is used; a missing kind falls back to
                 // a balance point of 0, and its series is never read.
                 double hddBalancePoint =
-                    tuning.TuningEquationMembers.Any(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Hdd)
-                    ? tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Hdd).FirstOrDefault().BalancePoint
+                    tuning.TuningEquationMembers.Any(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Heating)
+                    ? tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Heating).FirstOrDefault().BalancePoint
                     : 0;
 
                 double cddBalancePoint =
-                    tuning.TuningEquationMembers.Any(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Cdd)
-                    ? tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Cdd).FirstOrDefault().BalancePoint
+                    tuning.TuningEquationMembers.Any(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Cooling)
+                    ? tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Cooling).FirstOrDefault().BalancePoint
                     : 0;
 
-                TuningCalculator.CalculateDegreeDays(billList, weather, cddBalancePoint, hddBalancePoint,
-                    out cdds, out hdds, this.maxDeltaTDemand, tuning.TouType, false, cddOffset, hddOffset);
+                TuningCalculator.CalculateDegreeDays(billList, weather, hddBalancePoint, cddBalancePoint,
+                    out hdds, out cdds, DDCalculationMethod.OptionDisabled, this.maxDeltaTDemand, tuning.TouType, false, hddOffset, cddOffset);
                 // Both lists are converted in one loop indexed by cdds.Count, which assumes the
                 // calculator returns equal-length HDD and CDD lists.
                 for (int cddIndex = 0; cddIndex < cdds.Count; cddIndex++)
@@ -152,16 +152,16 @@ namespace Sytebex.BusinessLogic.Tuning
             {
                 switch (tuning.TuningEquationMembers[index].TuningEquationMemberKind)
                 {
-                    case TuningEquationMemberKind.Const:
+                    case TuningEquationMemberKind.Baseload:
                         result.Add(index,
                             TuningCalculator.CalculateBillDays(billList)
                                 .Select(x => tuning.TouType == TouType.Demand ? 1 : x)
                                 .ToArray());
                         break;
-                    case TuningEquationMemberKind.Hdd:
+                    case TuningEquationMemberKind.Heating:
                         result.Add(index, hdds.ToArray());
                         break;
-                    case TuningEquationMemberKind.Cdd:
+                    case TuningEquationMemberKind.Cooling:
                         result.Add(index, cdds.ToArray());
                         break;
                     case TuningEquationMemberKind.Variable:
