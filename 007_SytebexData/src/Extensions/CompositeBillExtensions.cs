@@ -25,11 +25,11 @@ namespace Sytebex.Data.Extensions
             new Dictionary<Tuple<TouType, TouPeriod>, Func<ICompositeBill, TouType, TouPeriod, double?>>
         {
             // consump
-            { Tuple.Create(TouType.Consump, TouPeriod.OnPeak), (bill, type, period) => bill.OnPeakConsumptionUsage },
-            { Tuple.Create(TouType.Consump, TouPeriod.OffPeak), (bill, type, period) => bill.OffPeakConsumptionUsage },
-            { Tuple.Create(TouType.Consump, TouPeriod.PartPeak), (bill, type, period) => bill.PartPeakConsumptionUsage },
-            { Tuple.Create(TouType.Consump, TouPeriod.SuperOffPeak), (bill, type, period) => bill.SuperOffPeakConsumptionUsage },
-            { Tuple.Create(TouType.Consump, TouPeriod.SuperOnPeak), (bill, type, period) => bill.SuperOnPeakConsumptionUsage },
+            { Tuple.Create(TouType.Consumption, TouPeriod.OnPeak), (bill, type, period) => bill.OnPeakConsumptionUsage },
+            { Tuple.Create(TouType.Consumption, TouPeriod.OffPeak), (bill, type, period) => bill.OffPeakConsumptionUsage },
+            { Tuple.Create(TouType.Consumption, TouPeriod.PartPeak), (bill, type, period) => bill.PartPeakConsumptionUsage },
+            { Tuple.Create(TouType.Consumption, TouPeriod.SuperOffPeak), (bill, type, period) => bill.SuperOffPeakConsumptionUsage },
+            { Tuple.Create(TouType.Consumption, TouPeriod.SuperOnPeak), (bill, type, period) => bill.SuperOnPeakConsumptionUsage },
 
             // demand
             { Tuple.Create(TouType.Demand, TouPeriod.OnPeak), (bill, type, period) => bill.OnPeakDemandUsage },
@@ -69,11 +69,11 @@ namespace Sytebex.Data.Extensions
             new Dictionary<Tuple<TouType, TouPeriod>, Func<ICompositeBill, TouType, TouPeriod, decimal?>>
         {
             // consump
-            { Tuple.Create(TouType.Consump, TouPeriod.OnPeak), (bill, type, period) => bill.OnPeakConsumptionCost },
-            { Tuple.Create(TouType.Consump, TouPeriod.OffPeak), (bill, type, period) => bill.OffPeakConsumptionCost },
-            { Tuple.Create(TouType.Consump, TouPeriod.PartPeak), (bill, type, period) => bill.PartPeakConsumptionCost },
-            { Tuple.Create(TouType.Consump, TouPeriod.SuperOffPeak), (bill, type, period) => bill.SuperOffPeakConsumptionCost },
-            { Tuple.Create(TouType.Consump, TouPeriod.SuperOnPeak), (bill, type, period) => bill.SuperOnPeakConsumptionCost },
+            { Tuple.Create(TouType.Consumption, TouPeriod.OnPeak), (bill, type, period) => bill.OnPeakConsumptionCost },
+            { Tuple.Create(TouType.Consumption, TouPeriod.OffPeak), (bill, type, period) => bill.OffPeakConsumptionCost },
+            { Tuple.Create(TouType.Consumption, TouPeriod.PartPeak), (bill, type, period) => bill.PartPeakConsumptionCost },
+            { Tuple.Create(TouType.Consumption, TouPeriod.SuperOffPeak), (bill, type, period) => bill.SuperOffPeakConsumptionCost },
+            { Tuple.Create(TouType.Consumption, TouPeriod.SuperOnPeak), (bill, type, period) => bill.SuperOnPeakConsumptionCost },
 
             // demand
             { Tuple.Create(TouType.Demand, TouPeriod.OnPeak), (bill, type, period) => bill.OnPeakDemandCost },
@@ -112,11 +112,11 @@ namespace Sytebex.Data.Extensions
             new Dictionary<Tuple<TouType, TouPeriod>, Action<ICompositeBill, TouType, TouPeriod, double?>>
         {
             // consump
-            { Tuple.Create(TouType.Consump, TouPeriod.OnPeak), (bill, type, period, value) => bill.OnPeakConsumptionUsage = value },
-            { Tuple.Create(TouType.Consump, TouPeriod.OffPeak), (bill, type, period, value) => bill.OffPeakConsumptionUsage = value },
-            { Tuple.Create(TouType.Consump, TouPeriod.PartPeak), (bill, type, period, value) => bill.PartPeakConsumptionUsage = value },
-            { Tuple.Create(TouType.Consump, TouPeriod.SuperOffPeak), (bill, type, period, value) => bill.SuperOffPeakConsumptionUsage = value },
-            { Tuple.Create(TouType.Consump, TouPeriod.SuperOnPeak), (bill, type, period, value) => bill.SuperOnPeakConsumptionUsage = value },
+            { Tuple.Create(TouType.Consumption, TouPeriod.OnPeak), (bill, type, period, value) => bill.OnPeakConsumptionUsage = value },
+            { Tuple.Create(TouType.Consumption, TouPeriod.OffPeak), (bill, type, period, value) => bill.OffPeakConsumptionUsage = value },
+            { Tuple.Create(TouType.Consumption, TouPeriod.PartPeak), (bill, type, period, value) => bill.PartPeakConsumptionUsage = value },
+            { Tuple.Create(TouType.Consumption, TouPeriod.SuperOffPeak), (bill, type, period, value) => bill.SuperOffPeakConsumptionUsage = value },
+            { Tuple.Create(TouType.Consumption, TouPeriod.SuperOnPeak), (bill, type, period, value) => bill.SuperOnPeakConsumptionUsage = value },
 
             // demand
             { Tuple.Create(TouType.Demand, TouPeriod.OnPeak), (bill, type, period, value) => bill.OnPeakDemandUsage = value },
@@ -155,11 +155,11 @@ namespace Sytebex.Data.Extensions
             new Dictionary<Tuple<TouType, TouPeriod>, Action<ICompositeBill, TouType, TouPeriod, decimal?>>
         {
             // consump
-            { Tuple.Create(TouType.Consump, TouPeriod.OnPeak), (bill, type, period, value) => bill.OnPeakConsumptionCost = value },
-            { Tuple.Create(TouType.Consump, TouPeriod.OffPeak), (bill, type, period, value) => bill.OffPeakConsumptionCost = value },
-            { Tuple.Create(TouType.Consump, TouPeriod.PartPeak), (bill, type, period, value) => bill.PartPeakConsumptionCost = value },
-            { Tuple.Create(TouType.Consump, TouPeriod.SuperOffPeak), (bill, type, period, value) => bill.SuperOffPeakConsumptionCost = value },
-            { Tuple.Create(TouType.Consump, TouPeriod.SuperOnPeak), (bill, type, period, value) => bill.SuperOnPeakConsumptionCost = value },
+            { Tuple.Create(TouType.Consumption, TouPeriod.OnPeak), (bill, type, period, value) => bill.OnPeakConsumptionCost = value },
+            { Tuple.Create(TouType.Consumption, TouPeriod.OffPeak), (bill, type, period, value) => bill.OffPeakConsumptionCost = value },
+            { Tuple.Create(TouType.Consumption, TouPeriod.PartPeak), (bill, type, period, value) => bill.PartPeakConsumptionCost = value },
+            { Tuple.Create(TouType.Consumption, TouPeriod.SuperOffPeak), (bill, type, period, value) => bill.SuperOffPeakConsumptionCost = value },
+            { Tuple.Create(TouType.Consumption, TouPeriod.SuperOnPeak), (bill, type, period, value) => bill.SuperOnPeakConsumptionCost = value },
 
             // demand
             { Tuple.Create(TouType.Demand, TouPeriod.OnPeak), (bill, type, period, value) => bill.OnPeakDemandCost = value },

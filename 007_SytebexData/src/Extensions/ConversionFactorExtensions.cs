@@ -6,8 +6,8 @@ namespace Sytebex.Data.Extensions
     public static class ConversionFactorExtensions
     {
         /// <summary>
-        /// Picks the factor that applies to a rate type; Flat and Linear always give 1.0, so values
-        /// of those types are never scaled, and Quadratic shares the demand factor.
+        /// Picks the factor that applies to a rate type; PF and VariableCharge always give 1.0, so values
+        /// of those types are never scaled, and BilledDemand shares the demand factor.
         /// </summary>
         public static Double GetConversionFactor(this IConversionFactor conversionFactor, TouType touType)
         {
@@ -21,15 +21,15 @@ namespace Sytebex.Data.Extensions
                     {
                         return (conversionFactor.DemandConversionFactor);
                     }
-                case TouType.Flat:
+                case TouType.PF:
                     {
                         return (1.0);
                     }
-                case TouType.Linear:
+                case TouType.VariableCharge:
                     {
                         return (1.0);
                     }
-                case TouType.Quadratic:
+                case TouType.BilledDemand:
                     {
                         return (conversionFactor.DemandConversionFactor);
                     }

@@ -17,13 +17,13 @@ namespace Sytebex.Data.Helpers
         {
             switch (level)
             {
-                case Level.Period:
+                case Level.Project:
                     return "p";
-                case Level.Season:
+                case Level.Site:
                     return "s";
-                case Level.Annual:
+                case Level.Area:
                     return "a";
-                case Level.Month:
+                case Level.Meter:
                     return "m";
                 default:
                     throw new ArgumentOutOfRangeException("level");
@@ -69,13 +69,13 @@ namespace Sytebex.Data.Helpers
         {
             switch (level)
             {
-                case Level.Period:
-                    return Level.Season;
-                case Level.Season:
-                    return Level.Annual;
-                case Level.Annual:
-                case Level.Month:
-                    return Level.Month;
+                case Level.Project:
+                    return Level.Site;
+                case Level.Site:
+                    return Level.Area;
+                case Level.Area:
+                case Level.Meter:
+                    return Level.Meter;
                 default:
                     throw new ArgumentOutOfRangeException(nameof(level));
             }

@@ -120,7 +120,7 @@ namespace Sytebex.Data.Helpers
                     IsRequire = true;
                 else if (utilityId != 0 && meter.Utility.Id == utilityId)
                     IsRequire = true;
-                else if (utilityBaseType != 0 && meter.Utility.UtilityBaseType == (UtilityType)utilityBaseType)
+                else if (utilityBaseType != 0 && meter.Utility.UtilityBaseType == (UtilityBaseType)utilityBaseType)
                     IsRequire = true;
 
                 if (IsRequire)
@@ -150,7 +150,7 @@ namespace Sytebex.Data.Helpers
             List<Modification> modifications;
             // Reads the static project field, so this throws if GetProjectTreeItem(Project) has
             // not run first.
-            if (project.ProjectSettings.ModificationMeasuresSortType == SortType.AlphaAscending)
+            if (project.ProjectSettings.ModificationMeasuresSortType == SortType.Alphabetically)
             {
                 modifications = meter.Modifications.OrderBy(x => x.Name).ToList();
             }
@@ -186,10 +186,10 @@ namespace Sytebex.Data.Helpers
             }
 
             // Measures are listed only under the classic baseline method.
-            if (project.ProjectSettings.BaselineMethod == BaselineMethod.Classic)
+            if (project.ProjectSettings.BaselineMethod == BaselineMethod.PreRetrofit)
             {
                 List<Measure> measures;
-                if (project.ProjectSettings.ModificationMeasuresSortType == SortType.AlphaAscending)
+                if (project.ProjectSettings.ModificationMeasuresSortType == SortType.Alphabetically)
                 {
                     measures = meter.Measures.OrderBy(x => x.Name).ToList();
                 }
@@ -304,7 +304,7 @@ namespace Sytebex.Data.Helpers
         private static bool getChildReports(ProjectTreeItem projectItem, ReportFolder reportFolder)
         {
             bool isChildadded = false;            
-            bool isTmyMode = project.ProjectSettings.BaselineMethod == BaselineMethod.TMY;//check if baseline is TMY mode;
+            bool isTmyMode = project.ProjectSettings.BaselineMethod == BaselineMethod.PreAndPostRetrofit;//check if baseline is TMY mode;
 
             foreach (var reportDefinition in reportFolder.ReportDefinitions.OrderBy(x => x.SequenceNumber).ThenBy(x => x.Name))
             {
@@ -313,7 +313,7 @@ namespace Sytebex.Data.Helpers
                     // The baseline-mode checks apply only to bill-matching reports. In TMY mode
                     // such a report needs ShowForTMYWeatherMode, and otherwise it needs
                     // ShowForClassicBaselineMode.
-                    if (reportDefinition.ReportType != ReportType.BillMatching ||
+                    if (reportDefinition.ReportType != ReportType.LibraryReport ||
                         ((isTmyMode || (reportDefinition.ShowForClassicBaselineMode)) &&// outside TMY mode the Show Report For Classic check is needed.
                         (!isTmyMode || (reportDefinition.ShowForTMYWeatherMode))))// in TMY mode the Show Report for TMY check is needed.
                     {
@@ -370,7 +370,7 @@ namespace Sytebex.Data.Helpers
             catch { }
                         
             // Dashboard reports get no settings children in this tree.
-            if (reportDefinition.ReportType != ReportType.Dashboard)//exclude dashboards, it would be managed internally.
+            if (reportDefinition.ReportType != ReportType.GroupReport)//exclude dashboards, it would be managed internally.
             {
                 foreach (var reportSettings in reportDefinition.ReportSettings)
                 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using Sytebex.Data.BO;
-using Sytebex.Data.FileManagement;
 using Sytebex.Data.Model;
 using Sytebex.BusinessLogic.Security;
 
