@@ -221,7 +221,7 @@ namespace Sytebex.BusinessLogic.Tuning
                 // counts as done.
                 if (htd.Any(x => x > 0))
                 {
-                    List<double[]> independentValues = new List<double[]>() { billDays, htd.ToArray() };
+                    List<double[]> independentValues = new List<double[]>() { billDays, htdData[heatingBalancePoint].ToArray() };
                     independentValues.AddRange(usedValues);
 
                     double[,] independentVariables = GenerateArray(independentValues, billsCount, billDays);
@@ -242,7 +242,7 @@ namespace Sytebex.BusinessLogic.Tuning
 
                 if (cdd.Any(x => x > 0))
                 {
-                    List<double[]> independentValues = new List<double[]>() { billDays, cdd.ToArray() };
+                    List<double[]> independentValues = new List<double[]>() { billDays, cddData[heatingBalancePoint].ToArray() };
                     independentValues.AddRange(usedValues);
 
                     double[,] independentVariables = GenerateArray(independentValues, billsCount, billDays);

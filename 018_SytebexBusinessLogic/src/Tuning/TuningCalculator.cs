@@ -336,12 +336,14 @@ namespace Sytebex.BusinessLogic.Tuning
         /// <summary>
         /// Higher is better: each scored statistic adds its weight times its relative margin over
         /// the ideal value (R² above it, CV(RMSE) and |bias| below it); with bill exclusion, the
-        /// share of excluded bills over the allowed share is taken off.
+        /// share of excluded bills over the allowed share is taken off. The balance points do not
+        /// enter the score; they come as params because Mono 6.8's JIT fails on a call with more
+        /// than nine double arguments.
         /// </summary>
         public static double CalculateScore(double r2Weight, double r2, double idealR2, bool isScoreR2,
             double cvrmseWeight, double cvrmse, double idealCvrmse, bool isScoreCvrmse,
             double biasWeight, double bias, double idealBias, bool isScoreBias,
-            bool isBillExclude, int billExcludePercentage, int excludedPercentage, double heatingBalancePoint, double coolingBalancePoint)
+            bool isBillExclude, int billExcludePercentage, int excludedPercentage, params double[] balancePoints)
         {
             double score = 0;
             if (isScoreR2 && idealR2 != 0)

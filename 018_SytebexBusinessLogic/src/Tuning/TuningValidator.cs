@@ -17,7 +17,7 @@ namespace Sytebex.BusinessLogic.Tuning
         /// <summary>
         /// CV(RMSE), a fraction, at most the preferred value.
         /// </summary>
-        public static bool IsCvrmseAcceptable(double cvrmse, float preferredCvrmse)
+        public static bool IsCvrmseAcceptable(double cvrmse, double preferredCvrmse)
         {
             return !double.IsNaN(cvrmse) && cvrmse <= preferredCvrmse;
         }
@@ -25,7 +25,7 @@ namespace Sytebex.BusinessLogic.Tuning
         /// <summary>
         /// R² at least the preferred value; a manual tuning is not held to it.
         /// </summary>
-        public static bool IsR2Acceptable(double r2, float preferredR2, bool isManual)
+        public static bool IsR2Acceptable(double r2, double preferredR2, bool isManual)
         {
             return isManual || (!double.IsNaN(r2) && r2 >= preferredR2);
         }
@@ -33,7 +33,7 @@ namespace Sytebex.BusinessLogic.Tuning
         /// <summary>
         /// The size of the bias, a fraction, at most the preferred value.
         /// </summary>
-        public static bool IsBiasAcceptable(double bias, float preferredBias)
+        public static bool IsBiasAcceptable(double bias, double preferredBias)
         {
             return !double.IsNaN(bias) && Math.Abs(bias) <= preferredBias;
         }
