@@ -6,11 +6,12 @@ namespace DevExpress.Data
 {
     public enum ColumnSortOrder { None, Ascending, Descending }
     public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
-    public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom, None }
 
     public class RowDeletedEventArgs : EventArgs
     {
-        public RowDeletedEventArgs(int rowHandle, object row) { RowHandle = rowHandle; Row = row; }
+        public RowDeletedEventArgs(int rowHandle, object row) : this(rowHandle, row, rowHandle) { }
+        public RowDeletedEventArgs(int rowHandle, object row, int listSourceIndex) { RowHandle = rowHandle; Row = row; ListSourceIndex = listSourceIndex; }
+        public int ListSourceIndex { get; private set; }
         public int RowHandle { get; private set; }
         public object Row { get; private set; }
     }

@@ -5,6 +5,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.LookAndFeel;
@@ -38,7 +39,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool AllowFocused { get; set; }
         public bool AutoHeight { get; set; }
         public bool AllowMouseWheel { get; set; }
-        public bool AllowHtmlDraw { get; set; }
+        public DefaultBoolean AllowHtmlDraw { get; set; }
         public DefaultBoolean UseReadOnlyAppearance { get; set; }
         public BorderStyles BorderStyle { get; set; }
         public string AccessibleName { get; set; }
@@ -57,6 +58,8 @@ namespace DevExpress.XtraEditors.Repository
         public event ConvertEditValueEventHandler ParseEditValue;
         public event EventHandler PropertiesChanged;
         public event EventHandler Validating;
+        public event EventHandler Modified;
+        internal void RaiseModified(object sender) { Modified?.Invoke(sender, EventArgs.Empty); }
         public event EventHandler Click;
         public event KeyEventHandler KeyDown;
         public event MouseEventHandler MouseDown;
@@ -132,8 +135,9 @@ namespace DevExpress.XtraEditors.Repository
         public bool ValidateOnEnterKey { get; set; }
         public bool HideSelection { get; set; } = true;
         public CharacterCasing CharacterCasing { get; set; }
-        public bool AllowNullInput { get; set; }
-        public DefaultBoolean AllowNullInputDefault { get; set; }
+        public event BeforeShowMenuEventHandler BeforeShowMenu;
+        internal void RaiseBeforeShowMenu(object sender, BeforeShowMenuEventArgs e) { BeforeShowMenu?.Invoke(sender, e); }
+        public DefaultBoolean AllowNullInput { get; set; }
 
         /// <summary>A numeric or date mask shown as the display format formats the value with the mask.</summary>
         protected override string FormatValue(object editValue)
@@ -149,7 +153,7 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>The value typed text stands for: a number under a numeric mask, a date under a date mask, else the text.</summary>
         internal virtual object ParseText(string text)
         {
-            if (string.IsNullOrEmpty(text)) return AllowNullInput ? null : (object)text;
+            if (string.IsNullOrEmpty(text)) return AllowNullInput == DefaultBoolean.True ? null : (object)text;
             switch (Mask.MaskType)
             {
                 case MaskType.Numeric:
@@ -173,7 +177,6 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemButtonEdit() { Buttons = new EditorButtonCollection(); Buttons.Add(new EditorButton()); }
         public EditorButtonCollection Buttons { get; private set; }
         public TextEditStyles TextEditStyle { get; set; }
-        public BorderStyles ButtonsStyle { get; set; }
         public event ButtonPressedEventHandler ButtonClick;
         public event ButtonPressedEventHandler ButtonPressed;
         internal void RaiseButtonClick(object sender, ButtonPressedEventArgs e) { ButtonPressed?.Invoke(sender, e); ButtonClick?.Invoke(sender, e); }
@@ -184,13 +187,11 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemPopupBase() { Buttons[0].Kind = ButtonPredefines.Combo; }
         public bool PopupSizeable { get; set; }
         public Size PopupFormMinSize { get; set; }
-        public Size PopupFormSize { get; set; }
         public bool ShowPopupCloseButton { get; set; }
         public KeyShortcut CloseUpKey { get; set; }
         public bool ImmediatePopup { get; set; }
-        public bool AllowDropDownWhenReadOnly { get; set; }
+        public DefaultBoolean AllowDropDownWhenReadOnly { get; set; }
         public ShowDropDown ShowDropDown { get; set; }
-        public PopupBorderStyles PopupBorderStyle { get; set; }
         public event CloseUpEventHandler CloseUp;
         public event ClosedEventHandler Closed;
         public event CancelEventHandler QueryPopUp;
@@ -209,7 +210,6 @@ namespace DevExpress.XtraEditors.Repository
         public int DropDownRows { get; set; }
         public bool UseDropDownRowsAsMaxCount { get; set; }
         public bool AutoComplete { get; set; } = true;
-        public bool CaseSensitiveSearch { get; set; }
         public bool Sorted { get; set; }
         public event EventHandler SelectedIndexChanged;
         public event EventHandler SelectedValueChanged;
@@ -221,7 +221,7 @@ namespace DevExpress.XtraEditors.Repository
         public object SmallImages { get; set; }
         protected override string FormatValue(object editValue)
         {
-            foreach (var item in Items) if (item is ImageComboBoxItem imageItem && Equals(imageItem.Value, editValue)) return imageItem.Description;
+            foreach (var item in Items.Cast<object>()) if (item is ImageComboBoxItem imageItem && Equals(imageItem.Value, editValue)) return imageItem.Description;
             return base.FormatValue(editValue);
         }
     }
@@ -234,7 +234,6 @@ namespace DevExpress.XtraEditors.Repository
         public PopupContainerControl PopupControl { get; set; }
         public event QueryResultValueEventHandler QueryResultValue;
         public event QueryDisplayTextEventHandler QueryDisplayText;
-        public event EventHandler QueryPopupBegin;
         internal object RaiseQueryResultValue(object sender, object value) { var e = new QueryResultValueEventArgs(value); QueryResultValue?.Invoke(sender, e); return e.Value; }
         protected override string FormatValue(object editValue)
         {
@@ -251,7 +250,24 @@ namespace DevExpress.XtraEditors.Repository
     {
         public RepositoryItemLookUpEdit() { Columns = new LookUpColumnInfoCollection(); DropDownRows = 7; ShowHeader = true; ShowFooter = true; }
         object dataSource;
-        public object DataSource { get { return dataSource; } set { dataSource = value; (OwnerEdit as IEditorOwner)?.RefreshDisplayText(); RaisePropertiesChanged(); } }
+        IBindingList observed;
+        /// <summary>The list of rows; its changes are reported through ListChanged.</summary>
+        public object DataSource
+        {
+            get { return dataSource; }
+            set
+            {
+                if (observed != null) observed.ListChanged -= OnListChanged;
+                dataSource = value;
+                observed = BoundData.GetList(value) as IBindingList;
+                if (observed != null) observed.ListChanged += OnListChanged;
+                (OwnerEdit as IEditorOwner)?.RefreshDisplayText();
+                RaisePropertiesChanged();
+            }
+        }
+        void OnListChanged(object sender, ListChangedEventArgs e) { ListChanged?.Invoke(this, e); (OwnerEdit as IEditorOwner)?.RefreshDisplayText(); }
+        public event ListChangedEventHandler ListChanged;
+        public int DropDownItemHeight { get; set; }
         public string DisplayMember { get; set; }
         public string ValueMember { get; set; }
         public LookUpColumnInfoCollection Columns { get; private set; }
@@ -262,7 +278,6 @@ namespace DevExpress.XtraEditors.Repository
         public bool UseDropDownRowsAsMaxCount { get; set; }
         public BestFitMode BestFitMode { get; set; }
         public SearchMode SearchMode { get; set; }
-        public int AutoSearchColumnIndex { get; set; }
         public int PopupWidth { get; set; }
         public event ProcessNewValueEventHandler ProcessNewValue;
         internal IList List { get { return BoundData.GetList(dataSource); } }
@@ -336,13 +351,10 @@ namespace DevExpress.XtraEditors.Repository
         public DateTime MinValue { get; set; }
         public DateTime MaxValue { get; set; }
         public bool ShowToday { get; set; }
-        public bool ShowClear { get; set; }
+        public DefaultBoolean CalendarTimeEditing { get; set; }
         public bool ShowMonthHeaders { get; set; }
-        public bool ShowMonthNavigationButtons { get; set; }
-        public bool ShowYearNavigationButtons { get; set; }
-        public DefaultBoolean ShowWeekNumbers { get; set; }
-        public DefaultBoolean VistaDisplayMode { get; set; }
-        public DefaultBoolean VistaEditTime { get; set; }
+        public DefaultBoolean ShowMonthNavigationButtons { get; set; }
+        public DefaultBoolean ShowYearNavigationButtons { get; set; }
         protected override string FormatValue(object editValue)
         {
             if (editValue is DateTime date && (DisplayFormat.FormatType == FormatType.None || string.IsNullOrEmpty(DisplayFormat.FormatString)))
@@ -395,16 +407,13 @@ namespace DevExpress.XtraEditors.Repository
     {
         public ScrollBars ScrollBars { get; set; }
         public bool AcceptsReturn { get; set; } = true;
-        public bool AcceptsTab { get; set; }
         public bool WordWrap { get; set; } = true;
-        public int LinesCount { get; set; }
     }
 
     public class RepositoryItemMemoExEdit : RepositoryItemPopupBase { public bool ShowIcon { get; set; } public ScrollBars ScrollBars { get; set; } }
 
     public class RepositoryItemHyperLinkEdit : RepositoryItemButtonEdit
     {
-        public Color LinkColor { get; set; }
         public bool SingleClick { get; set; }
         public event OpenLinkEventHandler OpenLink;
         internal bool RaiseOpenLink(object sender, OpenLinkEventArgs e) { OpenLink?.Invoke(sender, e); return e.Handled; }
@@ -425,13 +434,9 @@ namespace DevExpress.XtraEditors.Repository
         public bool AllowGrayed { get; set; }
         public CheckStyles CheckStyle { get; set; }
         public HorzAlignment GlyphAlignment { get; set; }
-        public HorzAlignment GlyphVAlignment { get; set; }
         public bool FullFocusRect { get; set; }
+        public bool AutoWidth { get; set; }
         public int RadioGroupIndex { get; set; } = -1;
-        public int ImageIndexChecked { get; set; } = -1;
-        public int ImageIndexUnchecked { get; set; } = -1;
-        public Image PictureChecked { get; set; }
-        public Image PictureUnchecked { get; set; }
         public event EventHandler CheckedChanged;
         public event EventHandler CheckStateChanged;
         internal void RaiseCheckedChanged(object sender) { CheckedChanged?.Invoke(sender, EventArgs.Empty); CheckStateChanged?.Invoke(sender, EventArgs.Empty); }
@@ -454,14 +459,13 @@ namespace DevExpress.XtraEditors.Repository
     }
 
     public class RepositoryItemCheckEdit : BaseRepositoryItemCheckEdit { }
-    public class RepositoryItemToggleSwitch : BaseRepositoryItemCheckEdit { public string OnText { get; set; } = "On"; public string OffText { get; set; } = "Off"; public bool ShowText { get; set; } = true; }
+    public class RepositoryItemToggleSwitch : RepositoryItemCheckEdit { public string OnText { get; set; } = "On"; public string OffText { get; set; } = "Off"; public bool ShowText { get; set; } = true; }
 
     public class RepositoryItemRadioGroup : RepositoryItem
     {
         public RepositoryItemRadioGroup() { Items = new RadioGroupItemCollection(); }
         public RadioGroupItemCollection Items { get; private set; }
         public int Columns { get; set; }
-        public bool EnableFocusRect { get; set; }
         public HorzAlignment GlyphAlignment { get; set; }
         public event EventHandler SelectedIndexChanged;
         internal void RaiseSelectedIndexChanged(object sender) { SelectedIndexChanged?.Invoke(sender, EventArgs.Empty); }
@@ -477,9 +481,7 @@ namespace DevExpress.XtraEditors.Repository
         public PictureSizeMode SizeMode { get; set; }
         public DefaultBoolean ShowZoomSubMenu { get; set; }
         public CameraMenuItemVisibility ShowCameraMenuItem { get; set; }
-        public bool ShowMenu { get; set; } = true;
-        public ContentAlignment PictureAlignment { get; set; } = ContentAlignment.MiddleCenter;
-        public int PictureStoreMode { get; set; }
+        public bool AllowDisposeImage { get; set; }
         protected override string FormatValue(object editValue) { return string.Empty; }
     }
 
@@ -495,8 +497,6 @@ namespace DevExpress.XtraEditors.Repository
         public ProgressViewStyle ProgressViewStyle { get; set; }
         public Padding ProgressPadding { get; set; }
         public bool FlowAnimationEnabled { get; set; }
-        public bool ShowTitle { get; set; }
-        public bool PercentView { get; set; } = true;
     }
 
     public class RepositoryItemMarqueeProgressBar : RepositoryItemProgressBar { }

@@ -20,10 +20,10 @@ namespace DevExpress.XtraGrid.Columns
         public bool AllowEdit { get; set; } = true;
         public bool ReadOnly { get; set; }
         public bool AllowFocus { get; set; } = true;
-        public bool AllowSort { get; set; } = true;
+        public DefaultBoolean AllowSort { get; set; }
         public bool AllowMove { get; set; } = true;
         public bool AllowSize { get; set; } = true;
-        public bool AllowGroup { get; set; } = true;
+        public DefaultBoolean AllowGroup { get; set; }
         public bool AllowShowHide { get; set; } = true;
         public DefaultBoolean AllowMerge { get; set; }
         public bool FixedWidth { get; set; }
@@ -37,9 +37,9 @@ namespace DevExpress.XtraGrid.Columns
     {
         public bool AllowFilter { get; set; } = true;
         public bool AllowAutoFilter { get; set; } = true;
-        public bool FilterBySortField { get; set; }
+        public DefaultBoolean FilterBySortField { get; set; }
         public bool ImmediateUpdateAutoFilter { get; set; } = true;
-        public bool AllowFilterModeChanging { get; set; }
+        public DefaultBoolean AllowFilterModeChanging { get; set; }
     }
 
     /// <summary>A grid column: the row field it shows (FieldName), its caption, editor and display format.</summary>
@@ -66,16 +66,15 @@ namespace DevExpress.XtraGrid.Columns
         public RepositoryItem ColumnEdit { get; set; }
         public RepositoryItem RealColumnEdit { get { return ColumnEdit; } }
         public OptionsColumn OptionsColumn { get; private set; }
+        public bool ReadOnly { get { return OptionsColumn.ReadOnly; } set { OptionsColumn.ReadOnly = value; } }
         public OptionsColumnFilter OptionsFilter { get; private set; }
         public FormatInfo DisplayFormat { get; private set; }
         public FormatInfo GroupFormat { get; private set; }
         public AppearanceObject AppearanceCell { get; private set; }
         public AppearanceObject AppearanceHeader { get; private set; }
         public UnboundColumnType UnboundType { get; set; }
-        public string UnboundExpression { get; set; }
         public ColumnSortOrder SortOrder { get; set; }
         public ColumnSortMode SortMode { get; set; }
-        public int SortIndex { get; set; } = -1;
         public int GroupIndex { get; set; } = -1;
         public FixedStyle Fixed { get; set; }
         public int ImageIndex { get; set; } = -1;
@@ -86,7 +85,6 @@ namespace DevExpress.XtraGrid.Columns
         public ColumnView View { get; internal set; }
         public Type ColumnType { get { return View == null ? typeof(object) : View.GetColumnType(this); } }
         public string GetCaption() { return string.IsNullOrEmpty(Caption) ? FieldName : Caption; }
-        public string GetTextCaption() { return GetCaption(); }
         public void BestFit() { }
         public override string ToString() { return GetCaption(); }
     }
