@@ -110,10 +110,10 @@ namespace Sytebex.Data.NHibernate
 		/// <param name="names">column names</param>
 		/// <param name="owner">the containing entity</param>
 		/// <returns>the object corresponding to the NULLABLE column names</returns>
-		public object NullSafeGet(System.Data.IDataReader rs, string[] names, object owner)
+		public object NullSafeGet(System.Data.Common.DbDataReader rs, string[] names, global::NHibernate.Engine.ISessionImplementor session, object owner)
 		{
 			// Only the first column name is read, since SqlTypes declares a single string column.
-			var stringValue = NHibernateUtil.String.NullSafeGet(rs, names[0]) as string;
+			var stringValue = NHibernateUtil.String.NullSafeGet(rs, names[0], session) as string;
 			// An empty string is read back as null as well as a database null, so an empty text
 			// column never reaches Deserialize.
 			if (string.IsNullOrEmpty(stringValue))
@@ -134,19 +134,19 @@ namespace Sytebex.Data.NHibernate
 		/// <param name="cmd">IDbCommand</param>
 		/// <param name="value">the object to write</param>
 		/// <param name="index">command parameter index</param>
-		public void NullSafeSet(System.Data.IDbCommand cmd, object value, int index)
+		public void NullSafeSet(System.Data.Common.DbCommand cmd, object value, int index, global::NHibernate.Engine.ISessionImplementor session)
 		{
 			// A null date is written as a database null rather than an empty string; both read
 			// back as null.
 			if (value == null)
 			{
 				// Passing DBNull through the string type keeps the parameter typed as text.
-				NHibernateUtil.String.NullSafeSet(cmd, DBNull.Value, index);
+				NHibernateUtil.String.NullSafeSet(cmd, DBNull.Value, index, session);
 			}
 			else
 			{
 				// The cast throws if the mapped property holds anything other than a DateTime.
-				NHibernateUtil.String.NullSafeSet(cmd, Serialize((DateTime)value), index);
+				NHibernateUtil.String.NullSafeSet(cmd, Serialize((DateTime)value), index, session);
 			}
 		}
 

@@ -18,7 +18,7 @@ namespace Sytebex.Data.NHibernate {
         /// <summary>
         /// Substitutes default enum value with NULL
         /// </summary>
-        public override void NullSafeSet(IDbCommand command, object value, int index, bool[] settable, ISessionImplementor session) {
+        public override void NullSafeSet(System.Data.Common.DbCommand command, object value, int index, bool[] settable, ISessionImplementor session) {
             // A zero enum value is written as NULL, so the column never holds 0. The cast to int
             // throws for a null value and for an enum whose underlying type is not int.
             base.NullSafeSet(command, (int)value != 0 ? value : null, index, settable, session);
@@ -27,8 +27,8 @@ namespace Sytebex.Data.NHibernate {
         /// <summary>
         /// Replaces NULL with the default enum value
         /// </summary>
-        public override object NullSafeGet(IDataReader rs, string name) {
-            var value = base.NullSafeGet(rs, name);
+        public override object NullSafeGet(System.Data.Common.DbDataReader rs, string name, ISessionImplementor session) {
+            var value = base.NullSafeGet(rs, name, session);
 
             // NULL columns come back as the zero member, so a value saved as 0 reads back as 0.
             if (value == null || value is System.DBNull) {

@@ -53,9 +53,9 @@ namespace Sytebex.Data.SQLMapping
             Map(propertySelector, name, DbTypeMap.GetDbType(GetType(propertySelector)));
         }
         
-        protected void Map(Expression<Func<T, object>> propertySelector, DbType dbType)
+        protected void Map(Expression<Func<T, object>> propertySelector, DbType type)
         {
-            Map(propertySelector, MapUtils.Col(propertySelector), dbType);
+            Map(propertySelector, MapUtils.Col(propertySelector), type);
         }
 
         protected void Map(Expression<Func<T, object>> propertySelector)
