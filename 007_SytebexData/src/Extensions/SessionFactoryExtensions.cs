@@ -14,5 +14,10 @@ namespace Sytebex
         {
             return sessionFactory.OpenSession((DbConnection)connection);
         }
+
+        public static IStatelessSession OpenStatelessSession(this ISessionFactory sessionFactory, IDbConnection connection)
+        {
+            return sessionFactory.OpenStatelessSession((DbConnection)connection);
+        }
     }
 }
