@@ -16,7 +16,7 @@ namespace Sytebex.Data.Processor
         {
             get
             {
-                return NormalizationMethod.CutOffByEndOfMonth;
+                return NormalizationMethod.CutOff;
             }
         }
 
@@ -33,7 +33,7 @@ namespace Sytebex.Data.Processor
                 .GroupBy(x => x.PeriodMonth.Add(1))
                 .ToList();
             var areaStartMonth = areaHistiryMonths.First().Key;
-            var endMonth = DateHelpers.GetEndDate().NewPeriodMonth();
+            var endMonth = DateHelpers.GetEndDate().ToPeriodMonth();
 
             AreaHistoryItem source = null;
             for (PeriodMonth period = areaStartMonth; period <= endMonth; period = period.Add(1))

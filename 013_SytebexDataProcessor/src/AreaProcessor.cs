@@ -26,8 +26,8 @@ namespace Sytebex.Data.Processor
         /// </summary>
         public IList<NormalizationMethod> NormalizationMethods { get; set; } = new List<NormalizationMethod>()
         {
-            NormalizationMethod.CutOffByEndOfMonth,
-            NormalizationMethod.ProratedByCalculatedDays
+            NormalizationMethod.CutOff,
+            NormalizationMethod.Proration
         };
 
         /// <summary>

@@ -4,7 +4,6 @@ using System.Linq;
 using NHibernate.Linq;
 using System.Data;
 using Sytebex.Data.Model;
-using Sytebex.Data.Linq;
 using Sytebex.BusinessLogic.Helpers;
 using Sytebex.BusinessLogic.Extensions;
 
@@ -89,7 +88,7 @@ namespace Sytebex.Data.Processor
         {
             get
             {
-                return NormalizationMethod.ProratedByCalculatedDays;
+                return NormalizationMethod.Proration;
             }
         }
 

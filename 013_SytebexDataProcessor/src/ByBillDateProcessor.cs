@@ -23,7 +23,7 @@ namespace Sytebex.Data.Processor
         {
             get
             {
-                return NormalizationMethod.ByBillingPeriod;
+                return NormalizationMethod.BillDate;
             }
         }
 
@@ -112,12 +112,12 @@ namespace Sytebex.Data.Processor
 
             // TMY bills are only built for current consumption, current contract and the two
             // pre-installation current consumption steps.
-            if (meter.Area.Site.Project.ProjectSettings.BaselineMethod == BaselineMethod.TMY)
+            if (meter.Area.Site.Project.ProjectSettings.BaselineMethod == BaselineMethod.PreAndPostRetrofit)
             {
-                if (this.ScenarioType == ScenarioType.CurrentConsumption ||
-                    this.ScenarioType == ScenarioType.CurrentContract ||
-                    this.ScenarioType == ScenarioType.Step1_CurrentConsumptionAtPreInstallation ||
-                    this.ScenarioType == ScenarioType.Step2_CurrentConsumptionAtPreInstallation)
+                if (this.ScenarioType == ScenarioType.Baseline ||
+                    this.ScenarioType == ScenarioType.Fitline ||
+                    this.ScenarioType == ScenarioType.PostRetrofitBaseline ||
+                    this.ScenarioType == ScenarioType.PostRetrofitFitline)
                 {
                     var tmyBills = this.CalculateTMYBills(meter, scenario, variables).ToList();
                     foreach (var bill in tmyBills)
@@ -134,16 +134,16 @@ namespace Sytebex.Data.Processor
             var measures = meter.Measures.ToList();
 
             var calc = new ScenarioCalculator(
-                meter: meter,
-                rateSettings: rateSettings,
-                rateGroups: rateGroups,
-                weatherDays: meter.Area.Site.Weather?.WeatherDays?.Values?.ToList(),
-                tunings: tunings,
-                modifications: modifications,
-                measures: measures,
-                touTypes: meter.MeterTouTypes,
-                manualMonthlyMinimums: manualMonthlyMinimums,
-                manualMonthlyMaximums: manualMonthlyMaximums);
+                _meter: meter,
+                _rateSettings: rateSettings,
+                _rateGroups: rateGroups,
+                _weather: meter.Area.Site.Weather?.WeatherDays?.Values?.ToList(),
+                _tunings: tunings,
+                _modifications: modifications,
+                _measures: measures,
+                _meterTouTypes: meter.MeterTouTypes,
+                _manualMonthlyMinimums: manualMonthlyMinimums,
+                _manualMonthlyMaximums: manualMonthlyMaximums);
 
             return calc.ResolveScenario(
                 meter.Bills,
@@ -157,18 +157,18 @@ namespace Sytebex.Data.Processor
         {
 
             var calc = new TMYScenarioResolver(
-                rateSettings: rateSettings,
-                rateGroups: rateGroups,
-                weatherDays: meter.Area.Site.WeatherTMY?.WeatherDays?.Values?.ToList(),
-                tunings: tunings,
-                modifications: modifications,
-                touTypes: meter.MeterTouTypes.Select(x => x.Value).ToList(),
-                temperatureUnit: meter.Area.Site.Project.ProjectSettings.TemperatureUnit,
-                maxDeltaTDemand: meter.MaxDeltaTDemand ?? meter.Area.Site.Project.ProjectSettings.TuningMaxDeltaTDemand,
-                manualMonthlyMinimums: this.manualMonthlyMinimums,
-                manualMonthlyMaximums: this.manualMonthlyMaximums,
-                meter: meter,
-                variables: variables?.ToDictionary(x => x.Id)
+                _rateSettings: rateSettings,
+                _rates: rateGroups,
+                _tmyWeatherDays: meter.Area.Site.WeatherTMY?.WeatherDays?.Values?.ToList(),
+                _tunings: tunings,
+                _modifications: modifications,
+                _meterTouTypes: meter.MeterTouTypes.Select(x => x.Value).ToList(),
+                _temperatureUnit: meter.Area.Site.Project.ProjectSettings.TemperatureUnit,
+                _maxDeltaTDemand: meter.MaxDeltaTDemand ?? meter.Area.Site.Project.ProjectSettings.TuningMaxDeltaTDemand,
+                _manualMonthlyMinimums: this.manualMonthlyMinimums,
+                _manualMonthlyMaximums: this.manualMonthlyMaximums,
+                _meter: meter,
+                _variables: variables?.ToDictionary(x => x.Id)
                 );
             return calc.ResolveScenario(meter.Bills, scenario.ScenarioType).ToList();
         }

@@ -20,7 +20,7 @@ namespace Sytebex.Data.Processor
         {
             get
             {
-                return NormalizationMethod.CutOffByEndOfMonth;
+                return NormalizationMethod.CutOff;
             }
         }
 

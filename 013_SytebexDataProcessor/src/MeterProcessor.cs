@@ -69,7 +69,7 @@ namespace Sytebex.Data.Processor
             }
         }
 
-        public IList<NormalizationMethod> NormalizationMethods { get; set; } = new List<NormalizationMethod>() { NormalizationMethod.Standard, NormalizationMethod.CutOff, NormalizationMethod.Prorated };
+        public IList<NormalizationMethod> NormalizationMethods { get; set; } = new List<NormalizationMethod>() { NormalizationMethod.BillDate, NormalizationMethod.CutOff, NormalizationMethod.Proration };
 
         public IList<IMeterProcessor> Processors { get; set; } = new List<IMeterProcessor>()
         {

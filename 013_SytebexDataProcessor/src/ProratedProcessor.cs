@@ -12,7 +12,7 @@ namespace Sytebex.Data.Processor
     /// </summary>
     public class ProratedProcessor : IMeterProcessor
     {
-        private const NormalizationMethod ArbitraryMethod = NormalizationMethod.Prorated;
+        private const NormalizationMethod ArbitraryMethod = NormalizationMethod.Proration;
 
         private readonly ScenarioType _scenarioType;
 
@@ -92,7 +92,7 @@ namespace Sytebex.Data.Processor
             }
 
             var start = meter.FirstBillDate;
-            var end = bills.Last().EndDate.LastDayOfMonth();
+            var end = DateHelpers.LastDayOfMonth(bills.Last().EndDate);
 
             // Steps one month at a time from the meter's first bill date to the end of the last
             // bill's month.

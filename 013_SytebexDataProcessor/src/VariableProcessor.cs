@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Sytebex.Data.Database;
+using Sytebex.Data.Extensions;
 using Sytebex.Data.Helpers;
 using Sytebex.Data.Jobs;
 using Sytebex.Data.Model;
@@ -47,7 +48,7 @@ namespace Sytebex.Data.Processor
         }
 
         readonly IList<IVariableProcessor> _processors = new List<IVariableProcessor>() { new VariableCutOffProcessor(), new VariableProratedProcessor() };
-        public IList<NormalizationMethod> NormalizationMethods { get; set; } = new List<NormalizationMethod>() { NormalizationMethod.CutOff, NormalizationMethod.Prorated };
+        public IList<NormalizationMethod> NormalizationMethods { get; set; } = new List<NormalizationMethod>() { NormalizationMethod.CutOff, NormalizationMethod.Proration };
 
         public void Process(Variable variable)
         {

@@ -77,7 +77,7 @@ namespace Sytebex.Data.Processor
             return log;
         }
 
-        public NormalizationMethod NormalizationMethod => NormalizationMethod.Prorated;
+        public NormalizationMethod NormalizationMethod => NormalizationMethod.Proration;
 
         public void Process(Variable variable)
         {

@@ -13,12 +13,12 @@ namespace Sytebex.Data.Processor.ConcreteProcessors
     {
         public ScenarioType ScenarioType => ScenarioType.Actual;
 
-        public NormalizationMethod NormalizationMethod => NormalizationMethod.SingleDayAverage;
+        public NormalizationMethod NormalizationMethod => NormalizationMethod.BillDate;
 
         public IList<BaselineMethod> BaselineMethods => new List<BaselineMethod>
         {
-            BaselineMethod.StandardWeatherNormalized,
-            BaselineMethod.TouWeatherNormalized
+            BaselineMethod.PreRetrofit,
+            BaselineMethod.PreAndPostRetrofit
         };
 
         public void Process(Meter meter, IList<Variable> variables = null)

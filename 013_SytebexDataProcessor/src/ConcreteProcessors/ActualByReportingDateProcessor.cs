@@ -12,8 +12,8 @@ namespace Sytebex.Data.Processor.ConcreteProcessors
         public override IList<BaselineMethod> BaselineMethods =>
             new List<BaselineMethod>
             {
-                BaselineMethod.StandardWeatherNormalized,
-                BaselineMethod.TouWeatherNormalized
+                BaselineMethod.PreRetrofit,
+                BaselineMethod.PreAndPostRetrofit
             };
 
         public ActualByReportingDateProcessor()

@@ -10,7 +10,7 @@ namespace Sytebex.Data.Processor.ConcreteProcessors
     public class ActualProratedProcessor : ProratedProcessor, IMeterProcessor
     {
         public override IList<BaselineMethod> BaselineMethods => 
-            new List<BaselineMethod>{ BaselineMethod.StandardWeatherNormalized, BaselineMethod.TouWeatherNormalized };
+            new List<BaselineMethod>{ BaselineMethod.PreRetrofit, BaselineMethod.PreAndPostRetrofit };
 
         public ActualProratedProcessor() : base(ScenarioType.Actual)
         {

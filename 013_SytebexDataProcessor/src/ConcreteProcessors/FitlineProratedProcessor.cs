@@ -10,9 +10,9 @@ namespace Sytebex.Data.Processor.ConcreteProcessors
     public class FitlineProratedProcessor : ProratedProcessor, IMeterProcessor
     {
         public override IList<BaselineMethod> BaselineMethods =>
-            new List<BaselineMethod> {BaselineMethod.StandardWeatherNormalized, BaselineMethod.TouWeatherNormalized};
+            new List<BaselineMethod> {BaselineMethod.PreRetrofit, BaselineMethod.PreAndPostRetrofit};
 
-        public FitlineProratedProcessor() : base(ScenarioType.FitlineByBillCutOffDate)
+        public FitlineProratedProcessor() : base(ScenarioType.Fitline)
         {
         }
     }

@@ -10,9 +10,9 @@ namespace Sytebex.Data.Processor.ConcreteProcessors
     public class PostRetrofitBaselineProratedProcessor : ProratedProcessor, IMeterProcessor
     {
         public override IList<BaselineMethod> BaselineMethods =>
-            new List<BaselineMethod> {BaselineMethod.TouWeatherNormalized};
+            new List<BaselineMethod> {BaselineMethod.PreAndPostRetrofit};
 
-        public PostRetrofitBaselineProratedProcessor() : base(ScenarioType.PostActionBaselineByBillCutOffDate)
+        public PostRetrofitBaselineProratedProcessor() : base(ScenarioType.PostRetrofitBaseline)
         {
         }
     }

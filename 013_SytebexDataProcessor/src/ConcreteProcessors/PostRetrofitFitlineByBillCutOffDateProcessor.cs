@@ -12,11 +12,11 @@ namespace Sytebex.Data.Processor.ConcreteProcessors
         public override IList<BaselineMethod> BaselineMethods =>
             new List<BaselineMethod>
             {
-                BaselineMethod.TouWeatherNormalized
+                BaselineMethod.PreAndPostRetrofit
             };
 
         public PostRetrofitFitlineByBillCutOffDateProcessor()
-            : base(ScenarioType.PostActionFitlineByBillCutOffDate)
+            : base(ScenarioType.PostRetrofitFitline)
         {
         }
     }

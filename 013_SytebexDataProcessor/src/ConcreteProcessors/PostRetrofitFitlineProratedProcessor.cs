@@ -10,9 +10,9 @@ namespace Sytebex.Data.Processor.ConcreteProcessors
     public class PostRetrofitFitlineProratedProcessor : ProratedProcessor, IMeterProcessor
     {
         public override IList<BaselineMethod> BaselineMethods =>
-            new List<BaselineMethod> {BaselineMethod.TouWeatherNormalized};
+            new List<BaselineMethod> {BaselineMethod.PreAndPostRetrofit};
 
-        public PostRetrofitFitlineProratedProcessor() : base(ScenarioType.PostActionFitlineByBillCutOffDate)
+        public PostRetrofitFitlineProratedProcessor() : base(ScenarioType.PostRetrofitFitline)
         {
         }
     }

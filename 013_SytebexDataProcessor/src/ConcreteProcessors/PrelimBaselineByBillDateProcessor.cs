@@ -12,11 +12,11 @@ namespace Sytebex.Data.Processor.ConcreteProcessors
         public override IList<BaselineMethod> BaselineMethods =>
             new List<BaselineMethod>
             {
-                BaselineMethod.StandardWeatherNormalized,
+                BaselineMethod.PreRetrofit,
             };
 
         public PrelimBaselineByBillDateProcessor()
-            : base(ScenarioType.PrelimBaselineByBillCutOffDate)
+            : base(ScenarioType.PreliminaryBaseline)
         {
         }
     }

@@ -10,9 +10,9 @@ namespace Sytebex.Data.Processor.ConcreteProcessors
     public class PrelimBaselineProratedProcessor : ProratedProcessor, IMeterProcessor
     {
         public override IList<BaselineMethod> BaselineMethods =>
-            new List<BaselineMethod> { BaselineMethod.StandardWeatherNormalized };
+            new List<BaselineMethod> { BaselineMethod.PreRetrofit };
 
-        public PrelimBaselineProratedProcessor() : base(ScenarioType.PrelimBaselineByBillCutOffDate)
+        public PrelimBaselineProratedProcessor() : base(ScenarioType.PreliminaryBaseline)
         {
         }
     }

@@ -11,7 +11,7 @@ namespace Sytebex.Data.Processor.ConcreteProcessors
     public class PostRetrofitByBillCutOffDateProcessor : ByReportingDateProcessor, IMeterProcessor
     {
         public PostRetrofitByBillCutOffDateProcessor()
-            : base(ScenarioType.PostRetrofit)
+            : base(ScenarioType.PostRetrofitActual)
         {
         }
     }
@@ -20,7 +20,7 @@ namespace Sytebex.Data.Processor.ConcreteProcessors
     public class PostRetrofitByBillDateProcessor : ByBillDateProcessor, IMeterProcessor
     {
         public PostRetrofitByBillDateProcessor()
-            : base(ScenarioType.PostRetrofit)
+            : base(ScenarioType.PostRetrofitActual)
         {
         }
     }
@@ -32,7 +32,7 @@ namespace Sytebex.Data.Processor.ConcreteProcessors
     public class PostRetrofitProratedProcessor : ProratedProcessor, IMeterProcessor
     {
         public PostRetrofitProratedProcessor()
-            : base(ScenarioType.PostRetrofit)
+            : base(ScenarioType.PostRetrofitActual)
         {
         }
     }
@@ -48,7 +48,7 @@ namespace Sytebex.Data.Processor.ConcreteProcessors
     public class PreRetrofitByBillCutOffDateProcessor : ByReportingDateProcessor, IMeterProcessor
     {
         public PreRetrofitByBillCutOffDateProcessor()
-            : base(ScenarioType.PreRetrofit)
+            : base(ScenarioType.Actual)
         {
         }
     }
@@ -56,7 +56,7 @@ namespace Sytebex.Data.Processor.ConcreteProcessors
     public class PreRetrofitByBillDateProcessor : ByBillDateProcessor, IMeterProcessor
     {
         public PreRetrofitByBillDateProcessor()
-            : base(ScenarioType.PreRetrofit)
+            : base(ScenarioType.Actual)
         {
         }
     }
@@ -64,7 +64,7 @@ namespace Sytebex.Data.Processor.ConcreteProcessors
     public class PreRetrofitProratedProcessor : ProratedProcessor, IMeterProcessor
     {
         public PreRetrofitProratedProcessor()
-            : base(ScenarioType.PreRetrofit)
+            : base(ScenarioType.Actual)
         {
         }
     }

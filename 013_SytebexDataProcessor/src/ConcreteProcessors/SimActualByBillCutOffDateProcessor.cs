@@ -12,12 +12,12 @@ namespace Sytebex.Data.Processor.ConcreteProcessors
         public override IList<BaselineMethod> BaselineMethods =>
             new List<BaselineMethod>
             {
-                BaselineMethod.StandardWeatherNormalized,
-                BaselineMethod.TouWeatherNormalized
+                BaselineMethod.PreRetrofit,
+                BaselineMethod.PreAndPostRetrofit
             };
 
         public SimActualByBillCutOffDateProcessor()
-            : base(ScenarioType.SimulatedActualByBillCutOffDate)
+            : base(ScenarioType.SimActual)
         {
         }
     }

@@ -10,9 +10,9 @@ namespace Sytebex.Data.Processor.ConcreteProcessors
     public class SimActualProratedProcessor : ProratedProcessor, IMeterProcessor
     {
         public override IList<BaselineMethod> BaselineMethods => 
-            new List<BaselineMethod>{ BaselineMethod.StandardWeatherNormalized, BaselineMethod.TouWeatherNormalized };
+            new List<BaselineMethod>{ BaselineMethod.PreRetrofit, BaselineMethod.PreAndPostRetrofit };
 
-        public SimActualProratedProcessor() : base(ScenarioType.SimulatedActualByBillCutOffDate)
+        public SimActualProratedProcessor() : base(ScenarioType.SimActual)
         {
         }
     }

@@ -12,11 +12,11 @@ namespace Sytebex.Data.Processor.ConcreteProcessors
         public override IList<BaselineMethod> BaselineMethods =>
             new List<BaselineMethod>
             {
-                BaselineMethod.StandardWeatherNormalized
+                BaselineMethod.PreRetrofit
             };
 
         public TargetByBillDateProcessor()
-            : base(ScenarioType.TargetByBillCutOffDate)
+            : base(ScenarioType.Target)
         {
         }
     }

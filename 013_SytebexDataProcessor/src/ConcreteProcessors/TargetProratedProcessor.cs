@@ -10,9 +10,9 @@ namespace Sytebex.Data.Processor.ConcreteProcessors
     public class TargetProratedProcessor : ProratedProcessor, IMeterProcessor
     {
         public override IList<BaselineMethod> BaselineMethods => 
-            new List<BaselineMethod>{ BaselineMethod.StandardWeatherNormalized };
+            new List<BaselineMethod>{ BaselineMethod.PreRetrofit };
 
-        public TargetProratedProcessor() : base(ScenarioType.TargetByBillCutOffDate)
+        public TargetProratedProcessor() : base(ScenarioType.Target)
         {
         }
     }

@@ -12,11 +12,11 @@ namespace Sytebex.Data.Processor.ConcreteProcessors
         public override IList<BaselineMethod> BaselineMethods =>
             new List<BaselineMethod>
             {
-                BaselineMethod.StandardWeatherNormalized
+                BaselineMethod.PreRetrofit
             };
 
         public Year1BaselineByBillCutOffDateProcessor()
-            : base(ScenarioType.DesignByBillCutOffDate)
+            : base(ScenarioType.Year1Baseline)
         {
         }
     }

@@ -10,9 +10,9 @@ namespace Sytebex.Data.Processor.ConcreteProcessors
     internal class Year1BaselineProratedProcessor : ProratedProcessor, IMeterProcessor
     {
         public override IList<BaselineMethod> BaselineMethods => 
-            new List<BaselineMethod>{ BaselineMethod.StandardWeatherNormalized };
+            new List<BaselineMethod>{ BaselineMethod.PreRetrofit };
 
-        public Year1BaselineProratedProcessor() : base(ScenarioType.DesignByBillCutOffDate)
+        public Year1BaselineProratedProcessor() : base(ScenarioType.Year1Baseline)
         {
         }
     }
