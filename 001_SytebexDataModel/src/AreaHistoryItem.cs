@@ -6,7 +6,7 @@ namespace Sytebex.Data.Model
     /// Area attributes (floor area, conditioned and heated share, operating hours, staff, PCs) that
     /// take effect from a given date or period month.
     /// </summary>
-    public class AreaHistoryItem : EqualableRecord<AreaHistoryItem> // entity
+    public class AreaHistoryItem : EqualableRecord<AreaHistoryItem>, IDataObject // entity
     {
         public AreaHistoryItem()
         {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Sytebex.Data.Model
 {
-    public class Bill : EqualableRecord<Bill>, IBill
+    public class Bill : EqualableRecord<Bill>, IBill, IDataObject
     {
         public Bill()
         {

@@ -4,7 +4,7 @@ namespace Sytebex.Data.Model
     /// A calculation targets an area, meter or variable, chosen by DataObjectType; see
     /// GetCalculatableObjectId.
     /// </summary>
-    public class Calculation : EqualableRecord<Calculation>
+    public class Calculation : EqualableRecord<Calculation>, IDataObject
     {
         #region Constructors
         public Calculation()

@@ -8,7 +8,7 @@ namespace Sytebex.Data.Model
     /// A conservation measure on a meter: a dated span, period settings, dated cost items and
     /// modifier members.
     /// </summary>
-    public class Measure : EqualableRecord<Measure>, ITreeItem
+    public class Measure : EqualableRecord<Measure>, ITreeItem, IDataObject
     {
         /// <summary>
         /// Both lists start empty, so copy and add code never meets null.

@@ -5,7 +5,7 @@ namespace Sytebex.Data.Model
     /// <summary>
     /// One dated cost entry of a measure, with its detail data rows.
     /// </summary>
-    public class MeasureItem : EqualableRecord<MeasureItem>
+    public class MeasureItem : EqualableRecord<MeasureItem>, IDataObject
     {
         public MeasureItem()
         {

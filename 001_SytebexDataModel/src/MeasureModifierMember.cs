@@ -4,7 +4,7 @@ namespace Sytebex.Data.Model
     /// One adjustment that a measure applies to a variable, optionally scoped to a TOU type and
     /// period. It derives from Record, not EqualableRecord.
     /// </summary>
-    public class MeasureModifierMember : Record // entity
+    public class MeasureModifierMember : Record, IDataObject // entity
     {
         public MeasureModifierMember()
         {

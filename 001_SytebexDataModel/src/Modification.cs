@@ -7,7 +7,7 @@ namespace Sytebex.Data.Model
     /// A baseline modification on a meter. Flags choose where events are added and what it applies
     /// to. It has dated items and modifier members.
     /// </summary>
-    public class Modification : EqualableRecord<Modification>, ITreeItem
+    public class Modification : EqualableRecord<Modification>, ITreeItem, IDataObject
     {
         /// <summary>
         /// Both child lists start empty, so the copy constructor can add to them straight away.

@@ -4,7 +4,7 @@ namespace Sytebex.Data.Model
     /// Per-TOU adjustments for a modification item, with an offset and a modifier value for each
     /// usage bucket.
     /// </summary>
-    public class ModificationItemData : EqualableRecord<ModificationItemData>
+    public class ModificationItemData : EqualableRecord<ModificationItemData>, IDataObject
     {
         public ModificationItemData()
         {

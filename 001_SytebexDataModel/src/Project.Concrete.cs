@@ -8,7 +8,7 @@ namespace Sytebex.Data.Model
     /// Project has no copy constructor, so sites copy their Project reference rather than
     /// duplicating it.
     /// </summary>
-    public class Project : EqualableRecord<Project>, ITreeItem
+    public class Project : EqualableRecord<Project>, ITreeItem, IDataObject
     {
         /// <summary>
         /// New projects default to a span from 1 Jan 2017 to 31 Dec 2026.

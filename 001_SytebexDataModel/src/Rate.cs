@@ -9,7 +9,7 @@ namespace Sytebex.Data.Model
     /// range, up to four named seasons, and child items for consumption, demand, power factor and
     /// monthly max/min limits.
     /// </summary>
-    public class Rate : EqualableRecord<Rate>, ITreeItem
+    public class Rate : EqualableRecord<Rate>, ITreeItem, IDataObject
     {
         /// <summary>
         /// All three item sets start empty rather than null, so callers can add to them straight

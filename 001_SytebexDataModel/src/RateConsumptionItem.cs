@@ -6,7 +6,7 @@ namespace Sytebex.Data.Model
     /// <summary>
     /// Consumption settings of a rate for a season or date range, owning its TOU periods in a list.
     /// </summary>
-    public class RateConsumptionItem : EqualableRecord<RateConsumptionItem>, ITreeItem
+    public class RateConsumptionItem : EqualableRecord<RateConsumptionItem>, ITreeItem, IDataObject
     {
         public RateConsumptionItem()
         {

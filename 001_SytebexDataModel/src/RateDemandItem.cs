@@ -7,7 +7,7 @@ namespace Sytebex.Data.Model
     /// Demand settings of a rate for one season or date range, owning one RateDemandTOUPeriod per
     /// time-of-use period.
     /// </summary>
-    public class RateDemandItem : EqualableRecord<RateDemandItem>, ITreeItem
+    public class RateDemandItem : EqualableRecord<RateDemandItem>, ITreeItem, IDataObject
     {
 
         /// <summary>

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 namespace Sytebex.Data.Model
 {
-	public class RateGroup : EqualableRecord<RateGroup>, ITreeItem
+	public class RateGroup : EqualableRecord<RateGroup>, ITreeItem, IDataObject
 	{
 		public RateGroup()
 		{

@@ -6,7 +6,7 @@ namespace Sytebex.Data.Model
     /// Monthly fixed charges and the minimum and maximum limits on consumption, demand and total
     /// bill for one season.
     /// </summary>
-    public class RateMaxMinMonthlyItem : EqualableRecord<RateMaxMinMonthlyItem>, ITreeItem
+    public class RateMaxMinMonthlyItem : EqualableRecord<RateMaxMinMonthlyItem>, ITreeItem, IDataObject
     {
         public RateMaxMinMonthlyItem()
         {

@@ -6,7 +6,7 @@ namespace Sytebex.Data.Model
     /// Power-factor rules of a rate. PFOption selects option 1 or 2 settings, each with active
     /// flags and values, plus a table of charge rows.
     /// </summary>
-    public class RatePowerFactorItem : EqualableRecord<RatePowerFactorItem>, ITreeItem
+    public class RatePowerFactorItem : EqualableRecord<RatePowerFactorItem>, ITreeItem, IDataObject
     {
 
         /// <summary>

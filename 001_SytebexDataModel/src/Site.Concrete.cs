@@ -4,7 +4,7 @@ using System.ComponentModel.DataAnnotations;
 
 namespace Sytebex.Data.Model
 {
-    public class Site : EqualableRecord<Site>, ITreeItem
+    public class Site : EqualableRecord<Site>, ITreeItem, IDataObject
     {
         public Site()
         {

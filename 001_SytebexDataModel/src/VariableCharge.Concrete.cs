@@ -6,7 +6,7 @@ using System.ComponentModel.DataAnnotations;
 
 namespace Sytebex.Data.Model
 {
-    public class VariableCharge : EqualableRecord<VariableCharge>, ITreeItem
+    public class VariableCharge : EqualableRecord<VariableCharge>, ITreeItem, IDataObject
     {
         public VariableCharge()
         {

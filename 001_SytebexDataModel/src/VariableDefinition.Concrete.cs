@@ -7,7 +7,7 @@ namespace Sytebex.Data.Model
     /// <summary>
     /// VariableDefinition groups variables under one name, unit and level within a project.
     /// </summary>
-    public class VariableDefinition : EqualableRecord<VariableDefinition>, ITreeItem
+    public class VariableDefinition : EqualableRecord<VariableDefinition>, ITreeItem, IDataObject
     {
         public VariableDefinition()
         {

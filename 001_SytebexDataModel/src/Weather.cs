@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace Sytebex.Data.Model
 {
-	public class Weather : EqualableRecord<Weather>, ITreeItem
+	public class Weather : EqualableRecord<Weather>, ITreeItem, IDataObject
 	{
 		public Weather()
 		{
