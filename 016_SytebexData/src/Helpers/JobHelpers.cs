@@ -459,16 +459,16 @@ namespace Sytebex.Data.Helpers {
             });
             // The two meter passes are separate so each job type is added once per meter.
             // AddRecordJob skips a meter that already has a job of that type.
-            jobs.ParseEntityJobs<Meter>(x => (x.JobType & (JobType.TuningChanged | JobType.RecalculateDataPoints)) != 0, x => {
-                jobs.AddRecordJob(x, m => new CheckMeterUtilityJob(m, false, PriorityType.Lowest));
+            jobs.ParseEntityJobs<Meter>(x => (x.JobType & (JobType.Save | JobType.Update)) != 0, x => {
+                jobs.AddRecordJob(x, m => new CheckMeterUtilityJob(m, false, PriorityType.Low));
             });
-            jobs.ParseEntityJobs<Meter>(x => (x.JobType & (JobType.TuningChanged | JobType.RecalculateDataPoints)) != 0, x => {
-                jobs.AddRecordJob(x, m => new RefreshTuningsJob(m, PriorityType.Lowest));
+            jobs.ParseEntityJobs<Meter>(x => (x.JobType & (JobType.Save | JobType.Update)) != 0, x => {
+                jobs.AddRecordJob(x, m => new RefreshTuningsJob(m, PriorityType.Low));
             });
-            jobs.ParseEntityJobs<MeterTouType>(x => (x.JobType & (JobType.TuningChanged | JobType.RecalculateDataPoints)) != 0, x => {
+            jobs.ParseEntityJobs<MeterTouType>(x => (x.JobType & (JobType.Save | JobType.Update)) != 0, x => {
                 // The meter is unproxied so that AddRecordJob's reference check can match a job
                 // already added for the same meter instance.
-                jobs.AddRecordJob(NHUtils.Unproxy<Meter>(x.Meter), m => new RefreshTuningsJob(m, PriorityType.Lowest));
+                jobs.AddRecordJob(NHUtils.Unproxy<Meter>(x.Meter), m => new RefreshTuningsJob(m, PriorityType.Low));
             });
             jobs.Prioritize(context);
         }
@@ -712,7 +712,7 @@ namespace Sytebex.Data.Helpers {
         /// job has the lowest priority and does not skip calculated work.
         /// </summary>
         public static IRecalculateJob CreateRecalculateJob(this Calculation calculation,
-            PriorityType priority = PriorityType.Lowest, bool skipCalculated = false) {
+            PriorityType priority = PriorityType.Low, bool skipCalculated = false) {
             switch(calculation.DataObjectType) {
             case DataObjectType.Area:
                 return new RecalculateAreaJob(calculation.Area.Id, priority, skipCalculated);

@@ -38,6 +38,6 @@ namespace Sytebex.Data.Jobs
 
         public object Entity => _bill;
 
-        public JobType JobType => JobType.UtilityBillSave;
+        public JobType JobType => JobType.SaveData;
     }
 }

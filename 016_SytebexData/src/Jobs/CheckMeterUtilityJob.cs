@@ -71,7 +71,7 @@ namespace Sytebex.Data.Jobs
             // The join on BillItems repeats each bill once per item, so DistinctRootEntity is
             // needed to get each bill only once.
             var bills = session.QueryOver<Bill>().Where(x => x.Meter.Id == updatedMeter.Id).OrderBy(x => x.EndDate).Asc
-                .Left.JoinQueryOver(x => x.BillItems).TransformUsing(NHibernate.Transform.Transformers.DistinctRootEntity).OrderBy(x => x.TouType).Asc.List();
+                .Left.JoinQueryOver<BillItem>(x => x.BillItems).TransformUsing(global::NHibernate.Transform.Transformers.DistinctRootEntity).OrderBy(x => x.TouType).Asc.List();
             foreach (var bill in bills)
             {
                 var toRemove = new List<BillItem>();
@@ -112,6 +112,6 @@ namespace Sytebex.Data.Jobs
 
         public IRecord Record => _meter;
 
-        public JobType JobType => JobType.MeterUtilityCheck;
+        public JobType JobType => JobType.Data;
     }
 }

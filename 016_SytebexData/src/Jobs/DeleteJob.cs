@@ -1,3 +1,5 @@
+using Sytebex.Data.Model;
+
 namespace Sytebex.Data.Jobs
 {
     public class DeleteJob : IEntityJob
@@ -28,6 +30,6 @@ namespace Sytebex.Data.Jobs
 
         public object Entity => _entity;
 
-        public JobType JobType => JobType.Deletion;
+        public JobType JobType => JobType.Delete;
     }
 }

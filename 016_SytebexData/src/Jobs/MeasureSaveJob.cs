@@ -35,6 +35,6 @@ namespace Sytebex.Data.Jobs
         /// Reports the same job type as BillSaveJob, so code that switches on JobType cannot tell
         /// the two jobs apart.
         /// </summary>
-        public JobType JobType => JobType.UtilityBillSave;
+        public JobType JobType => JobType.SaveData;
     }
 }

@@ -39,7 +39,7 @@ namespace Sytebex.Data.Jobs
 					Calculation.Id = oldCalculation.Id;
 					// With skipCalculated, a completed successful run is copied over and not
 					// repeated.
-					if (_skipCalculated && oldCalculation.IsCompleted && oldCalculation.State == CalculationState.Successful)
+					if (_skipCalculated && oldCalculation.IsCompleted && oldCalculation.State == CalculationState.Calculated)
 					{
 						Calculation.Info = oldCalculation.Info;
 						Calculation.IsCompleted = oldCalculation.IsCompleted;
@@ -56,13 +56,13 @@ namespace Sytebex.Data.Jobs
 					{
 						// This return still passes through finally, so a missing target is marked
 						// completed with a waiting state.
-						Calculation.State = CalculationState.WaitingForDependencies;
+						Calculation.State = CalculationState.Pending;
 						return;
 					}
 
 					ExecuteInner(context);
 					Calculation.Info = null;
-					Calculation.State = CalculationState.Successful;
+					Calculation.State = CalculationState.Calculated;
 				}
 				catch (System.Exception exception)
 				{

@@ -4,7 +4,7 @@ using Sytebex.BusinessLogic.Modifications;
 using Sytebex.BusinessLogic.Tuning;
 using Sytebex.Data.Database;
 using Sytebex.Data.Message;
-using Sytebex.Data.Messages;
+using static Sytebex.Data.Messages;
 using Sytebex.Data.Model;
 using Newtonsoft.Json;
 using NHibernate;
@@ -54,8 +54,8 @@ namespace Sytebex.Data.Jobs
                     // The Inactive bit is split off so it survives the recalculation: only the
                     // remaining bits are compared with the freshly computed status, and Inactive
                     // is OR-ed back in before saving.
-                    var status = meter.Status & Status.Inactive;
-                    var oldStatus = meter.Status & ~Status.Inactive;
+                    var status = meter.Status & Status.Calculated;
+                    var oldStatus = meter.Status & ~Status.Calculated;
 
                     tunings = session.QueryOver<Tuning>()
                         .Where(x => x.Meter.Id == meterId)
@@ -72,7 +72,7 @@ namespace Sytebex.Data.Jobs
                         .OrderBy(x => x.EndDate)
                         .Asc
                         .Left
-                        .JoinQueryOver(x => x.BillItems)
+                        .JoinQueryOver<BillItem>(x => x.BillItems)
                         .TransformUsing(Transformers.DistinctRootEntity)
                         .OrderBy(x => x.TouType)
                         .Asc
@@ -129,16 +129,16 @@ namespace Sytebex.Data.Jobs
 
         private Status RefreshStatistcs()
         {
-            var status = Status.None;
+            var status = Status.Unknown;
 
             if (!bills.Any())
             {
                 // A meter without bills reports only Empty; no tuning statistics are touched.
-                status = Status.Empty;
+                status = Status.New;
             }
             else
             {
-                status = Status.None;
+                status = Status.Unknown;
                 bool isValidFitline = true;
 
                 if (!meter.IsTuningClosed)
@@ -148,7 +148,7 @@ namespace Sytebex.Data.Jobs
                         // Heating tunings use the first tuning window of the meter, and all other
                         // tunings use the second. Start numbers are 1-based: a start of 1 and a
                         // count of 12 take the first 12 bills by EndDate.
-                        var includedBillIds = tuning.TuningType == TuningType.Heating ?
+                        var includedBillIds = tuning.TuningType == TuningType.PreRetrofit ?
                                 bills.Skip(meter.TuningStartBillNumber - 1).Take(meter.TuningNumberOfBills)
                                     .Select(x => x.Id) :
                                 bills.Skip(meter.Tuning2StartBillNumber - 1).Take(meter.Tuning2NumberOfBills)
@@ -156,8 +156,8 @@ namespace Sytebex.Data.Jobs
 
                         var unit = meterTouTypes?.SingleOrDefault(x => x.TouType == tuning.TouType)?.DisplayUnit;
 
-                        double m = tuning.TuningEquationMembers.FirstOrDefault(x => x.TuningEquationMemberKind == TuningEquationMemberKind.HeatingIndependentVariable)?.BalancePoint ?? 0d;
-                        double m0 = tuning.TuningEquationMembers.FirstOrDefault(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CoolingIndependentVariable)?.BalancePoint ?? 0d;
+                        double m = tuning.TuningEquationMembers.FirstOrDefault(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Heating)?.BalancePoint ?? 0d;
+                        double m0 = tuning.TuningEquationMembers.FirstOrDefault(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Cooling)?.BalancePoint ?? 0d;
 
                         IList<double> heating;
                         IList<double> cooling;
@@ -246,13 +246,13 @@ namespace Sytebex.Data.Jobs
 
                 if (isValidFitline)
                 {
-                    status |= Status.FitlineValid;
+                    status |= Status.Tuned;
                 }
                 // HasFitlineModifications is set whenever the meter has any Absolute or Normalized
                 // modification, regardless of tuning type or fit validity.
-                if (session.QueryOver<Modification>().Where(x => x.Meter.Id == meterId && (x.ModificationType == ModificationType.Absolute || x.ModificationType == ModificationType.Normalized)).RowCount() > 0)
+                if (session.QueryOver<Modification>().Where(x => x.Meter.Id == meterId && (x.ModificationType == ModificationKind.AutomaticAbsolute || x.ModificationType == ModificationKind.AutomaticFractional)).RowCount() > 0)
                 {
-                    status |= Status.HasFitlineModifications;
+                    status |= Status.BillMatch;
                 }
             }
 
@@ -289,7 +289,7 @@ namespace Sytebex.Data.Jobs
                         // Variable readings are sorted by EndDate so that they can be allocated
                         // across bills in order. The last flag selects daily allocation when the
                         // tuning is a Day tuning.
-                        var regNineCoolingValues = TuningCalculator.CalculateVariables(bills, variableRegisterItems2.OrderBy(x => x.EndDate).ToList(), variableRegisterData.FirstReadingStartDate, tuning.TouType == TouType.Day);
+                        var regNineCoolingValues = TuningCalculator.CalculateVariables(bills, variableRegisterItems2.OrderBy(x => x.EndDate).ToList(), variableRegisterData.FirstReadingStartDate, tuning.TouType == TouType.Demand);
 
                         variableBillValues.Add(variableRegisterData.Id, regNineCoolingValues);
                     }
@@ -309,15 +309,15 @@ namespace Sytebex.Data.Jobs
                 {
                     for (var j2 = 0; j2 < equationMembers.Count; j2++)
                     {
-                        if (equationMembers[j2].TuningEquationMemberKind == TuningEquationMemberKind.Days)
+                        if (equationMembers[j2].TuningEquationMemberKind == TuningEquationMemberKind.Baseload)
                         {
                             b[j, j2] = GetDays(bills[j], tuning.TouType);
                         }
-                        else if (equationMembers[j2].TuningEquationMemberKind == TuningEquationMemberKind.HeatingIndependentVariable)
+                        else if (equationMembers[j2].TuningEquationMemberKind == TuningEquationMemberKind.Heating)
                         {
                             b[j, j2] = heating[j].ConvertToDisplay(projectSettings.TemperatureUnit.Multiplier);
                         }
-                        else if (equationMembers[j2].TuningEquationMemberKind == TuningEquationMemberKind.CoolingIndependentVariable)
+                        else if (equationMembers[j2].TuningEquationMemberKind == TuningEquationMemberKind.Cooling)
                         {
                             b[j, j2] = cooling[j].ConvertToDisplay(projectSettings.TemperatureUnit.Multiplier);
                         }
@@ -393,17 +393,17 @@ namespace Sytebex.Data.Jobs
                     Y[j] = bill.GetUsage(tuning.TouType, tuning.TouPeriod).GetValueOrDefault().ConvertTo(displayUnit) / days;
                     for (var j3 = 0; j3 < equationMembers.Count; j3++)
                     {
-                        if (equationMembers[j3].TuningEquationMemberKind == TuningEquationMemberKind.Days)
+                        if (equationMembers[j3].TuningEquationMemberKind == TuningEquationMemberKind.Baseload)
                         {
                             // A Days member is the constant term of the per-day model, so its
                             // regressor is 1 on every row.
                             X[j, j3] = 1;
                         }
-                        else if (equationMembers[j3].TuningEquationMemberKind == TuningEquationMemberKind.HeatingIndependentVariable)
+                        else if (equationMembers[j3].TuningEquationMemberKind == TuningEquationMemberKind.Heating)
                         {
                             X[j, j3] = heating[j2].ConvertToDisplay(projectSettings.TemperatureUnit.Multiplier) / days;
                         }
-                        else if (equationMembers[j3].TuningEquationMemberKind == TuningEquationMemberKind.CoolingIndependentVariable)
+                        else if (equationMembers[j3].TuningEquationMemberKind == TuningEquationMemberKind.Cooling)
                         {
                             X[j, j3] = cooling[j2].ConvertToDisplay(projectSettings.TemperatureUnit.Multiplier) / days;
                         }
@@ -426,7 +426,7 @@ namespace Sytebex.Data.Jobs
             c = TuningCalculator.RestoreUnusedCoefficients(c, zeroColumns);
             c = TuningCalculator.CalculateCoefficients(Y, X);
 
-            if (TuningCalculator.CalculationKind == TuningCalculationKind.SpaceChangeDaily)
+            if (TuningCalculator.CalculationKind == TuningCalculationKind.DivideByDays)
             {
                 var dailyFactor = TuningCalculator.CalculateDailyFactor(c, Y, X);
                 // In SpaceChangeDaily mode, the daily correction is folded into the first
@@ -528,11 +528,11 @@ namespace Sytebex.Data.Jobs
         /// </summary>
         private double GetDays(Bill bill, TouType touType)
         {
-            if (touType == TouType.Month)
+            if (touType == TouType.Consumption)
             {
                 return (bill.EndDate - bill.StartDate).TotalDays + 1;
             }
-            else if (touType == TouType.Day)
+            else if (touType == TouType.Demand)
             {
                 return 1;
             }

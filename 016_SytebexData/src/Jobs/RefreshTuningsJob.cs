@@ -38,7 +38,7 @@ namespace Sytebex.Data.Jobs
 
 		public IRecord Record => meter;
 
-		public JobType JobType => JobType.SaveJob;
+		public JobType JobType => JobType.Save;
 
 		public RefreshTuningsJob(Meter _meter, PriorityType priority = PriorityType.Normal)
 		{
@@ -55,14 +55,14 @@ namespace Sytebex.Data.Jobs
 				meter = session.Load<Meter>(meter.Id);
 				tunings = new List<Tuning>();
 				projectSettings = session.Query<ProjectSettings>().SingleOrDefault();
-				tuningTypes = new List<TuningType> { TuningType.Tuning1 };
-				if (projectSettings.BaselineMethod == BaselineMethod.TwoTunings)
+				tuningTypes = new List<TuningType> { TuningType.PreRetrofit };
+				if (projectSettings.BaselineMethod == BaselineMethod.PreAndPostRetrofit)
 				{
-					tuningTypes.Add(TuningType.Tuning2);
+					tuningTypes.Add(TuningType.PostRetrofit);
 				}
 				if (meter.IsUsingYear1Tuning)
 				{
-					tuningTypes.Add(TuningType.Year1);
+					tuningTypes.Add(TuningType.Year1Baseline);
 				}
 				using (ITransaction transaction = session.BeginTransaction())
 				{
@@ -73,7 +73,7 @@ namespace Sytebex.Data.Jobs
 						// the meter uses Year1 tuning. The period must be one the meter currently
 						// tunes: Sum when tuning by summed TOU, otherwise one of the type's own
 						// periods.
-						if (tuning.TouType != TouType.NotApplicable && meter.MeterTouTypes.ContainsKey(tuning.TouType) && meter.MeterTouTypes[tuning.TouType].TouPeriodCount() != 0 && (meter.IsUsingYear1Tuning || tuning.TuningType != TuningType.Year1) && (!meter.IsTuneBySumTou ? meter.MeterTouTypes[tuning.TouType].GetTouPeriods(true).Contains(tuning.TouPeriod) : new List<TouPeriod> { TouPeriod.Sum }.Contains(tuning.TouPeriod)))
+						if (tuning.TouType != TouType.PF && meter.MeterTouTypes.ContainsKey(tuning.TouType) && meter.MeterTouTypes[tuning.TouType].TouPeriodCount() != 0 && (meter.IsUsingYear1Tuning || tuning.TuningType != TuningType.Year1Baseline) && (!meter.IsTuneBySumTou ? meter.MeterTouTypes[tuning.TouType].GetTouPeriods(true).Contains(tuning.TouPeriod) : new List<TouPeriod> { TouPeriod.SumMax }.Contains(tuning.TouPeriod)))
 						{
 							tunings.Add(tuning);
 						}
@@ -84,11 +84,11 @@ namespace Sytebex.Data.Jobs
 							where x.Value.TouPeriodCount() > 0
 							select x.Value)
 						{
-							if (meterTouType.TouType == TouType.NotApplicable)
+							if (meterTouType.TouType == TouType.PF)
 							{
 								continue;
 							}
-							IEnumerable<TouPeriod> enumerable = (meter.IsTuneBySumTou ? new List<TouPeriod> { TouPeriod.Sum } : meterTouType.GetTouPeriods(true));
+							IEnumerable<TouPeriod> enumerable = (meter.IsTuneBySumTou ? new List<TouPeriod> { TouPeriod.SumMax } : meterTouType.GetTouPeriods(true));
 							foreach (TouPeriod touPeriod in enumerable)
 							{
 								// Only missing (type, TOU type, period) combinations are created,
@@ -107,7 +107,7 @@ namespace Sytebex.Data.Jobs
 									// member as a default tuning they may overwrite.
 									tuning2.TuningEquationMembers.Add(new TuningEquationMember
 									{
-										TuningEquationMemberKind = TuningEquationMemberKind.Coefficient0,
+										TuningEquationMemberKind = TuningEquationMemberKind.Baseload,
 										Tuning = tuning2
 									});
 									tunings.Add(tuning2);
@@ -164,14 +164,14 @@ namespace Sytebex.Data.Jobs
 			// The bill count is reset only for an automatic, open Tuning1 that either still holds
 			// its default single member while every bill falls in the window, or has fewer bills
 			// than the minimum. The result is never below MinimumBillsToTune.
-			if (meter.TuningStartBillNumber <= 1 && !meter.IsTuningClosed && ((tunings.Any((Tuning x) => x.TuningType == TuningType.Tuning1 && !x.IsManual && !x.TuningClosed && x.TuningEquationMembers.Count == 1) && bills.Count == tuningBills.Count) || (tunings.Any((Tuning x) => x.TuningType == TuningType.Tuning1 && !x.IsManual && !x.TuningClosed) && meter.TuningNumberOfBills < TuningConstants.MinimumBillsToTune)))
+			if (meter.TuningStartBillNumber <= 1 && !meter.IsTuningClosed && ((tunings.Any((Tuning x) => x.TuningType == TuningType.PreRetrofit && !x.IsManual && !x.TuningClosed && x.TuningEquationMembers.Count == 1) && bills.Count == tuningBills.Count) || (tunings.Any((Tuning x) => x.TuningType == TuningType.PreRetrofit && !x.IsManual && !x.TuningClosed) && meter.TuningNumberOfBills < TuningConstants.MinimumBillsToTune)))
 			{
 				meter.TuningNumberOfBills = Math.Max(TuningConstants.MinimumBillsToTune, tuningBills.Count);
 				flag = true;
 			}
-			if (projectSettings.BaselineMethod == BaselineMethod.TwoTunings)
+			if (projectSettings.BaselineMethod == BaselineMethod.PreAndPostRetrofit)
 			{
-				if (meter.Tuning2StartBillNumber <= 1 && !meter.IsTuningClosed && ((tunings.Any((Tuning x) => x.TuningType == TuningType.Tuning2 && !x.IsManual && !x.TuningClosed && x.TuningEquationMembers.Count == 1) && bills.Count == tuningBills.Count) || (tunings.Any((Tuning x) => x.TuningType == TuningType.Tuning2 && !x.IsManual && !x.TuningClosed) && meter.Tuning2NumberOfBills < TuningConstants.MinimumBillsToTune)))
+				if (meter.Tuning2StartBillNumber <= 1 && !meter.IsTuningClosed && ((tunings.Any((Tuning x) => x.TuningType == TuningType.PostRetrofit && !x.IsManual && !x.TuningClosed && x.TuningEquationMembers.Count == 1) && bills.Count == tuningBills.Count) || (tunings.Any((Tuning x) => x.TuningType == TuningType.PostRetrofit && !x.IsManual && !x.TuningClosed) && meter.Tuning2NumberOfBills < TuningConstants.MinimumBillsToTune)))
 				{
 					if (meter.Tuning2StartBillNumber < 1)
 					{
@@ -181,7 +181,7 @@ namespace Sytebex.Data.Jobs
 					flag = true;
 				}
 			}
-			else if (meter.Tuning2StartBillNumber <= 1 && !meter.IsTuningClosed && ((tunings.Any((Tuning x) => x.TuningType == TuningType.Year1 && !x.IsManual && !x.TuningClosed && x.TuningEquationMembers.Count == 1) && bills.Count == tuningBills.Count) || (tunings.Any((Tuning x) => x.TuningType == TuningType.Year1 && !x.IsManual && !x.TuningClosed) && meter.Tuning2NumberOfBills < TuningConstants.MinimumBillsToTune)))
+			else if (meter.Tuning2StartBillNumber <= 1 && !meter.IsTuningClosed && ((tunings.Any((Tuning x) => x.TuningType == TuningType.Year1Baseline && !x.IsManual && !x.TuningClosed && x.TuningEquationMembers.Count == 1) && bills.Count == tuningBills.Count) || (tunings.Any((Tuning x) => x.TuningType == TuningType.Year1Baseline && !x.IsManual && !x.TuningClosed) && meter.Tuning2NumberOfBills < TuningConstants.MinimumBillsToTune)))
 			{
 				// Year1 starts on the bill after the Tuning1 range. A start of 1 with 12 bills
 				// gives 13. Its 380-day window is measured from the day after the last Tuning1
@@ -210,11 +210,11 @@ namespace Sytebex.Data.Jobs
 			// it from the first bill.
 			if (meter.TuningStartBillNumber == 1 && meter.TuningNumberOfBills == tuningBills.Count)
 			{
-				AdjustDefaultBaseLoadCoefficients(TuningType.Tuning1);
+				AdjustDefaultBaseLoadCoefficients(TuningType.PreRetrofit);
 			}
-			if (projectSettings.BaselineMethod == BaselineMethod.TwoTunings && meter.Tuning2StartBillNumber == 1 && meter.Tuning2NumberOfBills == tuningBills.Count)
+			if (projectSettings.BaselineMethod == BaselineMethod.PreAndPostRetrofit && meter.Tuning2StartBillNumber == 1 && meter.Tuning2NumberOfBills == tuningBills.Count)
 			{
-				AdjustDefaultBaseLoadCoefficients(TuningType.Tuning2);
+				AdjustDefaultBaseLoadCoefficients(TuningType.PostRetrofit);
 			}
 		}
 
@@ -258,7 +258,7 @@ namespace Sytebex.Data.Jobs
 						}
 					}
 					array = TuningCalculator.CalculateCoefficients(array2, array3);
-					if (TuningCalculator.CalculationKind == TuningCalculationKind.Area)
+					if (TuningCalculator.CalculationKind == TuningCalculationKind.DivideByDays)
 					{
 						// Area calculation adds a daily factor on top of the fitted constant.
 						array[0] += TuningCalculator.CalculateDailyFactor(array, array2, array3);
@@ -277,12 +277,12 @@ namespace Sytebex.Data.Jobs
 
 		private double GetDays(Bill bill, TouType touType)
 		{
-			if (touType == TouType.FullDayMeter)
+			if (touType == TouType.Consumption)
 			{
 				// The day count includes both end dates: 1 Jan to 31 Jan gives 31 days.
 				return (bill.EndDate - bill.StartDate).TotalDays + 1.0;
 			}
-			if (touType == TouType.MaximumDemand)
+			if (touType == TouType.Demand)
 			{
 				// Maximum demand is not spread over days, so the usage is used as is.
 				return 1.0;
@@ -298,7 +298,7 @@ namespace Sytebex.Data.Jobs
 
 		public PriorityType Priority { get; set; }
 
-		public JobType JobType => JobType.SaveOrUpdateData;
+		public JobType JobType => JobType.SaveUpdateData;
 
 		public MeterSaveOrUpdateJob(Meter meter, PriorityType priority = PriorityType.Normal)
 		{
@@ -415,7 +415,7 @@ namespace Sytebex.Data.Jobs
 
 		public object Entity => _entity;
 
-		public JobType JobType => JobType.SaveJob;
+		public JobType JobType => JobType.Save;
 
 		public SaveJob(object entity, PriorityType priority = PriorityType.Normal)
 		{
@@ -443,7 +443,7 @@ namespace Sytebex.Data.Jobs
 
 		public object Entity { get; }
 
-		public JobType JobType => JobType.SaveOrUpdateData;
+		public JobType JobType => JobType.SaveUpdateData;
 
 		/// <summary>
 		/// This job only carries an entity and priority, and writes nothing.

@@ -13,7 +13,7 @@ namespace Sytebex.Data.Jobs
         private readonly object _entity;
         public PriorityType Priority { get; set; }
 
-        public SaveUpdateJob(object entity, PriorityType priority = PriorityType.Medium)
+        public SaveUpdateJob(object entity, PriorityType priority = PriorityType.Normal)
         {
             _entity = entity;
             Priority = priority;
@@ -33,6 +33,6 @@ namespace Sytebex.Data.Jobs
 
         public object Entity => _entity;
 
-        public JobType JobType => JobType.SaveUpdateJob;
+        public JobType JobType => JobType.SaveUpdate;
     }
 }

@@ -1,6 +1,6 @@
 using Sytebex.Data.Database;
 using Sytebex.Data.Helpers;
-using Sytebex.Data.Messages.Event;
+using static Sytebex.Data.Messages.Event;
 using Sytebex.Data.Model;
 using NHibernate.Linq;
 using System.Linq;
@@ -21,7 +21,7 @@ namespace Sytebex.Data.Jobs
 
         public PriorityType Priority { get; set; }
 
-        public UpdateCalcultionJob(Calculation _calculation, PriorityType priority = PriorityType.Medium)
+        public UpdateCalcultionJob(Calculation _calculation, PriorityType priority = PriorityType.Normal)
         {
             calculation = _calculation;
             Priority = priority;
@@ -37,7 +37,7 @@ namespace Sytebex.Data.Jobs
                 // incoming Id, so a new instance replaces the existing record.
                 var entity = JobHelpers.QueryCalculation(session, calculation.DataObjectType, calculation.GetCalculatableObjectId()).FirstOrDefault();
 
-                if (calculation.State == CalculationState.Delete)
+                if (calculation.State == CalculationState.Cancelled)
                 {
                     if (entity != null)
                         session.Delete(entity);
@@ -65,7 +65,7 @@ namespace Sytebex.Data.Jobs
                             var oldStaus = meter.Status;
                             // State None sets the Calculation flag and any other state clears it;
                             // other status flags are left as they were.
-                            meter.Status = calculation.State == CalculationState.None ? meter.Status | Status.Calculation : meter.Status & ~Status.Calculation;
+                            meter.Status = calculation.State == CalculationState.Calculated ? meter.Status | Status.Calculated : meter.Status & ~Status.Calculated;
                             session.Save(meter);
 
                             // Only a real change in the flag is announced, so repeating the same
@@ -92,6 +92,6 @@ namespace Sytebex.Data.Jobs
         }
 
         public object Entity => calculation;
-        public JobType JobType => JobType.UpdateCalculationJob;
+        public JobType JobType => JobType.UpdateData;
     }
 }

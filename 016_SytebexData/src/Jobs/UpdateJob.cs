@@ -12,7 +12,7 @@ namespace Sytebex.Data.Jobs
         private readonly object _entity;
         public PriorityType Priority { get; set; }
 
-        public UpdateJob(object entity, PriorityType priority = PriorityType.Medium)
+        public UpdateJob(object entity, PriorityType priority = PriorityType.Normal)
         {
             _entity = entity;
             Priority = priority;
@@ -29,6 +29,6 @@ namespace Sytebex.Data.Jobs
         }
 
         public object Entity => _entity;
-        public JobType JobType => JobType.UpdateJob;
+        public JobType JobType => JobType.Update;
     }
 }

@@ -13,7 +13,7 @@ namespace Sytebex.Data.Jobs
         private readonly ProjectSettings _projectSettings;
         public PriorityType Priority { get; set; }
 
-        public UpdateProjectSettingsJob(ProjectSettings projectSettings, PriorityType priority = PriorityType.Medium)
+        public UpdateProjectSettingsJob(ProjectSettings projectSettings, PriorityType priority = PriorityType.Normal)
         {
             _projectSettings = projectSettings;
             Priority = priority;
@@ -40,6 +40,6 @@ namespace Sytebex.Data.Jobs
         }
 
         public object Entity => _projectSettings;
-        public JobType JobType => JobType.UpdateJob;
+        public JobType JobType => JobType.Update;
     }
 }
