@@ -6,7 +6,7 @@ using System.Threading;
 using Sytebex.Data.Jobs;
 using Sytebex.Data.Model;
 using Sytebex.Data.Message;
-using Sytebex.Data.Messages.Event;
+using static Sytebex.Data.Messages.Event;
 
 namespace Sytebex.Data.Services
 {

@@ -8,9 +8,9 @@ namespace Sytebex.Data.Services
     using Sytebex.Data.Dapper;
     using Sytebex.Data.Jobs;
     using Sytebex.Data.Model;
-    using NHibernate;
-    using NHibernate.Linq;
-    using NHibernate.Transform;
+    using global::NHibernate;
+    using global::NHibernate.Linq;
+    using global::NHibernate.Transform;
 
     public partial class DatabaseServices : IDatabaseServices, IDisposable
     {

@@ -16,9 +16,9 @@ namespace Sytebex.Data.Services
 
     using Model;
 
-    using NHibernate;
-    using NHibernate.Linq;
-    using NHibernate.Transform;
+    using global::NHibernate;
+    using global::NHibernate.Linq;
+    using global::NHibernate.Transform;
 
     using Newtonsoft.Json;
 

@@ -7,10 +7,10 @@ namespace Sytebex.Data.Services
     using System.Linq;
     using System.Linq.Expressions;
 
-    using NHibernate;
-    using NHibernate.Criterion;
-    using NHibernate.Linq;
-    using NHibernate.Transform;
+    using global::NHibernate;
+    using global::NHibernate.Criterion;
+    using global::NHibernate.Linq;
+    using global::NHibernate.Transform;
 
     using Sytebex.Data.Database;
     using Sytebex.Data.Jobs;

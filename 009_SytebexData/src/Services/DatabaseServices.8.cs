@@ -10,10 +10,10 @@ namespace Sytebex.Data.Services
 	using Helpers;
 	using Jobs;
 	using Model;
-	using NHibernate;
-	using NHibernate.Criterion;
-	using NHibernate.Linq;
-	using NHibernate.Transform;
+	using global::NHibernate;
+	using global::NHibernate.Criterion;
+	using global::NHibernate.Linq;
+	using global::NHibernate.Transform;
 
 	/// <summary>
 	/// Primary implementation of Database Services. Uses the Unit of Work pattern exposed through

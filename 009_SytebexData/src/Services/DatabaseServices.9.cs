@@ -6,9 +6,9 @@ namespace Sytebex.Data.Services
     using System.Data.SqlClient;
     using System.Linq;
 
-    using NHibernate;
-    using NHibernate.Exceptions;
-    using NHibernate.Type;
+    using global::NHibernate;
+    using global::NHibernate.Exceptions;
+    using global::NHibernate.Type;
 
     using Dapper;
 
@@ -19,12 +19,11 @@ namespace Sytebex.Data.Services
 	using Sytebex.Data.Helpers;
 	using Sytebex.Data.Jobs;
 
-    using Settings;
     using Model;
 
-    using NHibernate.Tool.hbm2ddl;
-    using NHibernate.Linq;
-    using NHibernate.Criterion;
+    using global::NHibernate.Tool.hbm2ddl;
+    using global::NHibernate.Linq;
+    using global::NHibernate.Criterion;
 
 	public partial class DatabaseServices : IDatabaseServices
     {
