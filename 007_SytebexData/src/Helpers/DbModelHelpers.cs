@@ -16,7 +16,7 @@ namespace Sytebex.Data.Helpers
             return session.Query<Project>().Single();
         }
 
-        public static ProjectSettings GetCurrentProjectSettings(ISession session)
+        public static ProjectSettings GetCurrentProjectSettings(this ISession session)
         {
             return GetCurrentProject(session).ProjectSettings;
         }
