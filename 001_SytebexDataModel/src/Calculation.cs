@@ -31,5 +31,11 @@ namespace Sytebex.Data.Model
         public virtual bool IsCompleted { get; set; }
         public virtual CalculationState State { get; set; }
         public virtual string Info { get; set; }
+
+        /// <summary>
+        /// The calculation's target as text, kind and id, e.g. "Meter 1001"; queued calculations are
+        /// matched by it.
+        /// </summary>
+        public virtual string AsString => string.Format("{0} {1}", DataObjectType, this.GetCalculatableObjectId());
     }
 }
