@@ -38,6 +38,8 @@ namespace Sytebex.Data.Jobs
 
 		public IRecord Record => meter;
 
+		public Meter Meter => meter;
+
 		public JobType JobType => JobType.Save;
 
 		public RefreshTuningsJob(Meter _meter, PriorityType priority = PriorityType.Normal)
