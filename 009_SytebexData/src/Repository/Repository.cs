@@ -26,6 +26,9 @@ namespace Sytebex.Data.Repository
 			using (var session = _database.SessionFactory.OpenSession(connection))
 			{
 				session.SaveOrUpdate(item);
+				// As in Delete, the flush sends the change before the connection's transaction
+				// commits.
+				session.Flush();
 				transaction.Commit();
 			}
 		}

@@ -176,7 +176,7 @@ namespace Sytebex.Data.Services
                 {
                     AssyncProcessingInfo.Send(new AssyncProcessingInfoMessage
                     {
-                        ProcessingStatus = ProcessingState.InProgress,
+                        ProcessingStatus = ProcessingState.UpdateInfo,
                         JobsInQueue = _jobs.Count
                     });
                 }
@@ -199,7 +199,7 @@ namespace Sytebex.Data.Services
                 {
                     AssyncProcessingInfo.Send(new AssyncProcessingInfoMessage
                     {
-                        ProcessingStatus = ProcessingState.Queued,
+                        ProcessingStatus = ProcessingState.Started,
                         JobsInQueue = jobs.Count()
                     });
                 }
@@ -315,7 +315,7 @@ namespace Sytebex.Data.Services
                         if (recalcJob != null)
                         {
                             calculation = recalcJob.Calculation;
-                            calculation.State = CalculationState.Error;
+                            calculation.State = CalculationState.Failed;
                             calculation.Info = ex.ToString();
                             calculation.IsCompleted = true;
                         }

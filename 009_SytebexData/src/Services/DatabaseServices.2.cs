@@ -1,5 +1,5 @@
 using Sytebex.Data.Database;
-using Sytebex.Data.Dapper;
+using Dapper;
 using Sytebex.Data.Helpers;
 using Sytebex.Data.Jobs;
 using Sytebex.Data.Model;
@@ -51,9 +51,9 @@ namespace Sytebex.Data.Services
 						{
 							// A meter gets at most one queued RefreshTuningsJob from the existing
 							// queue, and it is added ahead of the meter's recalculation job.
-							if (currentRefreshTuningsJobs.FirstOrDefault(x => x.Meter.ID == job.Calculation.Meter.ID) == null)
+							if (currentRefreshTuningsJobs.FirstOrDefault(x => x.Meter.Id == job.Calculation.Meter.Id) == null)
 							{
-								var refreshJob = new RefreshTuningsJob(job.Calculation.Meter, PriorityType.Jobs);
+								var refreshJob = new RefreshTuningsJob(job.Calculation.Meter, PriorityType.Normal);
 								jobsToAdd.Add(refreshJob);
 							}
 						}
@@ -88,7 +88,7 @@ namespace Sytebex.Data.Services
 
 			// Manual-entry energy and production objects are dropped before the second gathering
 			// pass; any the executed jobs still reach are added back by it.
-			foreach (ICalculatableObject calculableObject in currentCalculatableObjects.Where(x => x.DataObjectType == DataObjectType.ManualEntryEnergy || x.DataObjectType == DataObjectType.ManualEntryProduction).ToList())
+			foreach (ICalculatableObject calculableObject in currentCalculatableObjects.Where(x => x.DataObjectType == DataObjectType.Unspecified || x.DataObjectType == DataObjectType.Unspecified).ToList())
 			{
 				currentCalculatableObjects.Remove(calculableObject);
 			}
@@ -99,12 +99,12 @@ namespace Sytebex.Data.Services
 
 			// Recalculation jobs are never produced for manual-entry energy or production
 			// calculations, whether new or returned by validation.
-			var newJobs = newcalculations.Select<Model.Calculation, IRecalculateJob>(x => new RecalculateJob(x, PriorityType.Recalculate)).Where(x => x.Calculation.DataObjectType != DataObjectType.ManualEntryEnergy && x.Calculation.DataObjectType != DataObjectType.ManualEntryProduction).ToList();
-			var calculationsToRemove = JobHelpers.ValidateCalculations(context, false).Where(x => x.DataObjectType != DataObjectType.ManualEntryEnergy && x.DataObjectType != DataObjectType.ManualEntryProduction);
+			var newJobs = newcalculations.Select<Model.Calculation, IRecalculateJob>(x => x.CreateRecalculateJob(PriorityType.Low)).Where(x => x.Calculation.DataObjectType != DataObjectType.Unspecified && x.Calculation.DataObjectType != DataObjectType.Unspecified).ToList();
+			var calculationsToRemove = JobHelpers.ValidateCalculations(context, false).Where(x => x.DataObjectType != DataObjectType.Unspecified && x.DataObjectType != DataObjectType.Unspecified);
 			// The result is new calculations followed by those flagged by ValidateCalculations;
 			// duplicates between the two are filtered later by ProcessJobs through the calculation
 			// string.
-			recalculateJobs = newJobs.Concat(calculationsToRemove.Select<Model.Calculation, IRecalculateJob>(x => new RecalculateJob(x, PriorityType.Recalculate)).Where(x => x.Calculation.DataObjectType != DataObjectType.ManualEntryEnergy && x.Calculation.DataObjectType != DataObjectType.ManualEntryProduction)).ToList();
+			recalculateJobs = newJobs.Concat(calculationsToRemove.Select<Model.Calculation, IRecalculateJob>(x => x.CreateRecalculateJob(PriorityType.Low)).Where(x => x.Calculation.DataObjectType != DataObjectType.Unspecified && x.Calculation.DataObjectType != DataObjectType.Unspecified)).ToList();
 		}
 
 		/// <summary>
@@ -115,7 +115,7 @@ namespace Sytebex.Data.Services
 		{
 			try
 			{
-				var job = new SaveUpdateJob(entity, PriorityType.Jobs);
+				var job = new SaveUpdateJob(entity, PriorityType.Normal);
 				_transactionalWorker.DoWork(context => { job.Execute(context); });
 				return null;
 			}

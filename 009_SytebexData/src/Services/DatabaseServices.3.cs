@@ -5,7 +5,7 @@ namespace Sytebex.Data.Services
     using System.Data;
     using System.Linq;
     using Sytebex.Data.Database;
-    using Sytebex.Data.Dapper;
+    using global::Dapper;
     using Sytebex.Data.Jobs;
     using Sytebex.Data.Model;
     using global::NHibernate;

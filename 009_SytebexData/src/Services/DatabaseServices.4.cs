@@ -107,7 +107,7 @@ namespace Sytebex.Data.Services
                     }
 
                     // Reading readings set the demand flag, the same as Demand.
-                    if (touType == TouType.Demand || touType == TouType.Reading)
+                    if (touType == TouType.Demand || touType == TouType.BilledDemand)
                     {
                         hasDemand = true;
                     }
@@ -177,7 +177,7 @@ namespace Sytebex.Data.Services
             {
                 // New meters always start as Electric. Single() throws unless exactly one Electric
                 // utility exists.
-                var utility = session.Query<Utility>().Single(u => u.UtilityType == UtilityEnum.Electric);
+                var utility = session.Query<Utility>().Single(u => u.UtilityType == UtilityType.Electricity);
                 var projectSettings = session.GetCurrentProjectSettings();
                 newMeter = area.NewMeter(utility, projectSettings.UnitSystem);
                 // The default name numbers the meter one past the current meter count. After
@@ -189,7 +189,7 @@ namespace Sytebex.Data.Services
             // Saved through the job queue after the session is closed. newMeter.Id is read only
             // after ProcessJobs runs, so the returned tree item depends on the save having
             // assigned it.
-            var job = new MeterSaveJob(newMeter, PriorityType.Immediate);
+            var job = new MeterSaveJob(newMeter, PriorityType.High);
             this.ProcessJobs(new List<IJob> { job });
             return new BO.ProjectTreeItem { ItemId = newMeter.Id, ItemName = newMeter.Name, ItemType = typeof(Meter) };
         }
@@ -200,7 +200,7 @@ namespace Sytebex.Data.Services
             {
                 // True when any meter uses a degree-day method other than None. This relies on
                 // None ordering below every other enum value.
-                var meter = session.Query<Meter>().Where(x => x.DegreeDaysCalculationMethod > DegreeDayCalculationMethod.None).FirstOrDefault();
+                var meter = session.Query<Meter>().Where(x => x.DegreeDaysCalculationMethod > DDCalculationMethod.OptionDisabled).FirstOrDefault();
                 return meter != null;
             }
         }
@@ -244,7 +244,7 @@ namespace Sytebex.Data.Services
                             var skipMeter = true;
                             foreach (var tuning in tunings)
                             {
-                                if (tuning.TuningEquationMembers.Where(m => m.TuningEquationMemberKind == TuningEquationMemberKind.Base).Single().RegressionCoefficient != 0)
+                                if (tuning.TuningEquationMembers.Where(m => m.TuningEquationMemberKind == TuningEquationMemberKind.Baseload).Single().RegressionCoefficient != 0)
                                 {
                                     skipMeter = false;
                                 }
@@ -294,7 +294,7 @@ namespace Sytebex.Data.Services
                             var minStartDate = startDates.Min();
                             var maxEndDate = endDates.Max();
 
-                            var calculatedBills = session.QueryOver<CalculatedBill>().Where(x => x.Meter.Id == meter.Id && x.ScenarioType == ScenarioType.EnergyConservationMeasureBaseline && x.StartDate >= minStartDate && x.EndDate <= maxEndDate).OrderBy(x => x.EndDate).Asc.List();
+                            var calculatedBills = session.QueryOver<CalculatedBill>().Where(x => x.Meter.Id == meter.Id && x.ScenarioType == ScenarioType.Baseline && x.StartDate >= minStartDate && x.EndDate <= maxEndDate).OrderBy(x => x.EndDate).Asc.List();
                             // Keeps only baseline bills whose start and end dates both appear
                             // among the metered bills. Start and end are checked independently,
                             // not as a pair.
@@ -323,8 +323,8 @@ namespace Sytebex.Data.Services
 
                                 if (lastBillInMonth != null)
                                 {
-                                    monthlySumsOfKbtus[i] += lastBillInMonth.GetUsage(TouType.Consumption).GetValueOrDefault().ConvertTo(displayUnit);
-                                    allMonthlySumsOfKBtus[i] += lastBillInMonth.GetUsage(TouType.Consumption).GetValueOrDefault().ConvertTo(kbtuUnit);
+                                    monthlySumsOfKbtus[i] += lastBillInMonth.GetUsage(TouType.Consumption, TouPeriod.SumMax).GetValueOrDefault().ConvertTo(displayUnit);
+                                    allMonthlySumsOfKBtus[i] += lastBillInMonth.GetUsage(TouType.Consumption, TouPeriod.SumMax).GetValueOrDefault().ConvertTo(kbtuUnit);
 
                                     var numDays = lastBillInMonth.GetDays();
                                     monthlySumsOfBaseline[i].Add(numDays);

@@ -115,9 +115,9 @@ namespace Sytebex.Data.Services
                 // A Total adjustment starts at the meter's first bill; any other kind starts at
                 // the tuning start bill, which TuningStartBillNumber gives 1-based, hence the
                 // minus one. A TuningStartBillNumber of zero or above the bill count throws here.
-                var startDate = modificationKind == ModificationKind.Total ? meter.FirstBillDate : bills[meter.TuningStartBillNumber - 1].StartDate;
+                var startDate = modificationKind == ModificationKind.ManualDirect ? meter.FirstBillDate : bills[meter.TuningStartBillNumber - 1].StartDate;
                 modification.StartDate = startDate;
-                int numberOfIncludedBills = modificationKind == ModificationKind.Total ? 0 : meter.TuningStartBillNumber - 1;
+                int numberOfIncludedBills = modificationKind == ModificationKind.ManualDirect ? 0 : meter.TuningStartBillNumber - 1;
                 // Advances past every bill whose span from the start date, counted inclusively, is
                 // under 365 days, so the index stops on the first bill that closes a full year.
                 // For monthly bills starting on 1 January, the December bill ends on day 365, so
@@ -132,7 +132,7 @@ namespace Sytebex.Data.Services
                 // least the end of the tuning range, TuningStartBillNumber + TuningNumberOfBills -
                 // 1. For example, start bill 3, 12 tuning bills and a year closing at index 13
                 // give Max(14, 14) = 14.
-                modification.RepeatItemCount = modificationKind == ModificationKind.Total ?
+                modification.RepeatItemCount = modificationKind == ModificationKind.ManualDirect ?
                     Math.Min(numberOfIncludedBills + 1, bills.Count) :
                     Math.Min(Math.Max(meter.TuningStartBillNumber + meter.TuningNumberOfBills - 1, numberOfIncludedBills + 1), bills.Count);
             }

@@ -190,13 +190,13 @@ namespace Sytebex.Data.Services
                 // Single() requires exactly one electric Utility and one UtilityProvider with Id
                 // -1, and throws otherwise. Both lookups run before the save, so a failed lookup
                 // leaves nothing persisted.
-                rateGroupEntity.Utility = session.Query<Utility>().Single(u => u.UtilityType == UtilityType.Electric);
+                rateGroupEntity.Utility = session.Query<Utility>().Single(u => u.UtilityType == UtilityType.Electricity);
                 rateGroupEntity.UtilityProvider = session.Query<UtilityProvider>().Single(p => p.Id == -1);
 
             }
             // Saving goes through the job pipeline instead of this session. The returned entity is
             // the same instance that was handed to the job.
-            var saveJob = new SaveJob(rateGroupEntity, PriorityType.Immediate);
+            var saveJob = new SaveJob(rateGroupEntity, PriorityType.High);
 
             ProcessJobs(new List<IJob> { saveJob });
             return rateGroupEntity;

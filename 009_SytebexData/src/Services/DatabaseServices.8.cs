@@ -5,7 +5,7 @@ namespace Sytebex.Data.Services
 	using System.Data;
 	using System.Linq;
 	using Database;
-	using Dapper;
+	using global::Dapper;
 	using Extensions;
 	using Helpers;
 	using Jobs;
@@ -49,7 +49,7 @@ namespace Sytebex.Data.Services
 					// Each meter was tuned against this variable, so its tuning is recalculated
 					// without it. Bills are not recalculated. Distinct() means each meter is
 					// queued once even when several equation members used the variable.
-					AsyncRecalculateMeters(metersForVariable, recalcBills: false);
+					AsyncRecalculateMeters(metersForVariable, skipCalculated: true);
 				}
 			}
 		}
@@ -85,7 +85,7 @@ namespace Sytebex.Data.Services
 					ProcessJobs(new List<IJob> { job });
 					// Recalculation covers every meter that used any variable of the deleted
 					// definition, and bills are left unchanged.
-					AsyncRecalculateMeters(metersForVariableDefinition, recalcBills: false);
+					AsyncRecalculateMeters(metersForVariableDefinition, skipCalculated: true);
 				}
 			}
 		}
@@ -310,7 +310,7 @@ namespace Sytebex.Data.Services
 				// The inner join leaves out providers that have no utilities. Inside Where, x is
 				// the joined child row, not the provider.
 				return session.QueryOver<UtilityProvider>()
-					.Inner.JoinQueryOver(x => x.Utilities)
+					.Inner.JoinQueryOver<UtilityProviderUtility>(x => x.Utilities)
 					.Where(x => x.Utility.Id == utilityId)
 					.TransformUsing(Transformers.DistinctRootEntity).Future().ToList();
 			}

@@ -10,7 +10,7 @@ namespace Sytebex.Data.Services
     using global::NHibernate.Exceptions;
     using global::NHibernate.Type;
 
-    using Dapper;
+    using global::Dapper;
 
 	using Database;
 
@@ -106,7 +106,7 @@ namespace Sytebex.Data.Services
                 var used_ids = session.Query<UtilityTouTypeUnits>().Where(x => x.UtilityTouType.Utility.Id == utility_Id && x.UnitSystem == unitSystem).Select(x => x.Unit.Id).ToArray();
                 IList<Unit> units = session.QueryOver<Unit>()
                     .Where(x => x.UnitType == unitType)
-                    .And(x => x.UtilityType == utilityType || x.UtilityType == UtilityType.All)
+                    .And(x => x.UtilityType == utilityType || x.UtilityType == UtilityType.Unspecified)
                     .And(Restrictions.Not(Restrictions.On<Unit>(y => y.Id).IsIn(used_ids)))
                     .List();
                 return units;
@@ -120,7 +120,7 @@ namespace Sytebex.Data.Services
                 IList<Unit> units = session.QueryOver<Unit>()
                     .Where(x => x.UnitType == unitType)
                     .And(x => x.UnitSystem == unitSystem)
-                    .And(x => x.UtilityType == utilityType || x.UtilityType == UtilityType.All)
+                    .And(x => x.UtilityType == utilityType || x.UtilityType == UtilityType.Unspecified)
                     .List();
                 return units;
             }
@@ -195,7 +195,7 @@ namespace Sytebex.Data.Services
 					.Where(x => x.Id == id)
 					.Fetch(x => x.ChildReportFolders).Eager
 					.Fetch(x => x.ReportDefinitions).Eager
-					.TransformUsing(NHibernate.Transform.Transformers.DistinctRootEntity).SingleOrDefault();
+					.TransformUsing(global::NHibernate.Transform.Transformers.DistinctRootEntity).SingleOrDefault();
 
 				return reportFolder;
 			}
@@ -249,7 +249,7 @@ namespace Sytebex.Data.Services
 				ReportDefinition reportDefinition = session.QueryOver<ReportDefinition>()
 					.Where(x => x.Id == id)
 					.Fetch(x => x.ReportSettings).Eager
-					.TransformUsing(NHibernate.Transform.Transformers.DistinctRootEntity).SingleOrDefault();
+					.TransformUsing(global::NHibernate.Transform.Transformers.DistinctRootEntity).SingleOrDefault();
 
 				if (reportDefinition != null)
 				{
@@ -265,9 +265,9 @@ namespace Sytebex.Data.Services
 			{
 				// Only plain reports are matched by name, so saving definitions and library
 				// entries with the same name are ignored.
-				ReportDefinition reportDefinition = session.QueryOver<ReportDefinition>().Where(x => x.Name == name && x.ReportType == ReportType.Report)
+				ReportDefinition reportDefinition = session.QueryOver<ReportDefinition>().Where(x => x.Name == name && x.ReportType == ReportType.LibraryReport)
 					.Fetch(x => x.ReportSettings).Eager
-					.TransformUsing(NHibernate.Transform.Transformers.DistinctRootEntity).SingleOrDefault();
+					.TransformUsing(global::NHibernate.Transform.Transformers.DistinctRootEntity).SingleOrDefault();
 
 				if (reportDefinition != null)
 				{
@@ -361,7 +361,7 @@ namespace Sytebex.Data.Services
 			using (ISession session = this._database.SessionFactory.OpenSession())
 			{
 				var reportDefinition = session.QueryOver<ReportDefinition>()
-					.Where(x => x.Name == name && x.ReportFolder.Id == reportFolderId && x.ReportType == ReportType.SavingDefinition)
+					.Where(x => x.Name == name && x.ReportFolder.Id == reportFolderId && x.ReportType == ReportType.SavedReport)
 					.SingleOrDefault();
 				
 				return reportDefinition;
@@ -383,7 +383,7 @@ namespace Sytebex.Data.Services
 					// The folder must exist, otherwise Single throws and the transaction is rolled
 					// back.
 					reportDefinition.ReportFolder = session.Query<ReportFolder>().Single(x => x.Id == reportFolderId);
-					reportDefinition.ReportType = ReportType.SavingDefinition;
+					reportDefinition.ReportType = ReportType.SavedReport;
 					session.Save(reportDefinition);
 
 					//Now create the saved report using this ReportDerfinition

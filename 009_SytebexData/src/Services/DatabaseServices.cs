@@ -80,7 +80,7 @@ namespace Sytebex.Data.Services
                     .Fetch(x => x.Meter).Eager
                     .Fetch(x => x.PeriodMonth).Eager
                     .Left.JoinQueryOver<BillItem>(x => x.BillItems)
-                    .TransformUsing(NHibernate.Transform.Transformers.DistinctRootEntity)
+                    .TransformUsing(global::NHibernate.Transform.Transformers.DistinctRootEntity)
                     .List();
             }
         }
@@ -94,7 +94,7 @@ namespace Sytebex.Data.Services
                     .Where(x => x.Meter.Id == meterId && x.ScenarioType == scenarioType)
                     .Fetch(x => x.PeriodMonth).Eager
                     .Fetch(x => x.CalculatedBillItems).Eager
-                    .TransformUsing(NHibernate.Transform.Transformers.DistinctRootEntity)
+                    .TransformUsing(global::NHibernate.Transform.Transformers.DistinctRootEntity)
                     .List();
             }
         }
@@ -107,7 +107,7 @@ namespace Sytebex.Data.Services
                     .Where(x => x.Meter.Id == meterId)
                     .Fetch(x => x.PeriodMonth).Eager
                     .Fetch(x => x.CalculatedBillItems).Eager
-                    .TransformUsing(NHibernate.Transform.Transformers.DistinctRootEntity)
+                    .TransformUsing(global::NHibernate.Transform.Transformers.DistinctRootEntity)
                     .List();
             }
         }
@@ -292,27 +292,6 @@ namespace Sytebex.Data.Services
                 var meterCopy = new Meter(meter);
                 var siteId = meter.Area.Site.Id;
                 meterCopy.Area = area;
-                meterCopy.Tunings.ForEachNullable(
-                    tune => tune.TuningEquationMembers.ForEachNullable(member =>
-                    {
-                        // Equation member type 1 points at a meter through FactorId; any member
-                        // whose FactorId differs from the source meter is repointed to the copy.
-                        if (member.EquationMemberType == 1 && member.FactorId != meter.Id)
-                        {
-                            member.Factor = meterCopy;
-                        }
-                        // Type 2 members that name the actual usage or demand series are rebound
-                        // to the copy's Id as a string. The copy has not been saved yet here, so
-                        // the Id used is whatever the constructor left, not the database key.
-                        if(member.EquationMemberType == 2 && ("METER_Actual_Usage".Equals(member.MeterFactorId) || "METER_Actual_Demand".Equals(member.MeterFactorId)))
-                        {
-                            member.MeterFactorId = meterCopy.Id + "";
-                        }
-                    }));
-
-                // Copied calculation names get a timestamp appended so they do not collide with
-                // the originals' names.
-                meterCopy.Calculations.ForEachNullable(calc => calc.CalculationName = NumericStringHelper.AppendTimestamp(calc.CalculationName));
                 meterCopy.Save(session);
                 session.Flush();
                 // Queued after Flush so the job gets the saved meter's Id.
@@ -349,35 +328,6 @@ namespace Sytebex.Data.Services
                 var siteId = meter.Area.Site.Id;
                 var areaId = meter.Area.Id;
                 measureCopy.Meter = meter;
-                measureCopy.MeasureModifierMembers.ForEachNullable(
-                    member =>
-                    {
-                        // A null or false IsCustomRate is normalised to false; a true value is
-                        // kept as is.
-                        if(member.IsCustomRate.HasValue == false ||  member.IsCustomRate.Value == false)
-                        {
-                            member.IsCustomRate = false;
-                        }
-                        // A member that references a meter other than the source measure's meter
-                        // keeps that meter's own site and area. Otherwise it takes the target
-                        // meter's site and area, so the copy follows its new meter.
-                        if(member.MeterId.HasValue && measure.Meter.Id != member.MeterId)
-                        {
-                            var memberMeter = session.Query<Meter>()
-                            .Where(x => (x.Id == member.MeterId))
-                            .SingleOrDefault();
-                            // Assumes the referenced meter still exists; a deleted meter yields
-                            // null here and the Area access throws.
-                            var memberArea = memberMeter.Area;
-                            var memberSite = memberArea.Site;
-                            member.SiteId = memberSite.Id;
-                            member.AreaId = memberArea.Id;
-                        } else
-                        {
-                            member.SiteId = siteId;
-                            member.AreaId = areaId;
-                        }
-                    });
                 measureCopy.Save(session);
                 session.Flush();
                 _jobManager.Enqueue(new[] { new RecalculateMeterJob(meter.Id, PriorityType.High, true) });

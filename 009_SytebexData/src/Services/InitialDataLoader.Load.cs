@@ -86,7 +86,7 @@ namespace Sytebex.Data.Services
         {
             const UnitSystem ip = UnitSystem.Ip;
             const UnitSystem si = UnitSystem.Si;
-            const UtilityType all = UtilityType.All;
+            const UtilityType all = UtilityType.Unspecified;
 
             AddUnit(session, (long)CommonUnitId.Btu, "Btu", "Btu", "British thermal unit", UnitType.Energy, ip, all, 1);
             AddUnit(session, (long)CommonUnitId.KJ, "kJ", "kJ", "Kilojoule", UnitType.Energy, si, all, 0.947817120);
@@ -212,6 +212,9 @@ namespace Sytebex.Data.Services
             AddUtility(session, UtilityType.Compost, UtilityBaseType.Waste, "C", "Compost", waste, wasteDemand, 47, (long)CommonUnitId.M3, 48, (long)CommonUnitId.M3PerDay);
             AddUtility(session, UtilityType.Recycling, UtilityBaseType.Waste, "Y", "Recycling", waste, wasteDemand, 47, (long)CommonUnitId.M3, 48, (long)CommonUnitId.M3PerDay);
             AddUtility(session, UtilityType.FoodWaste, UtilityBaseType.Waste, "O", "Food Waste", waste, wasteDemand, 47, (long)CommonUnitId.M3, 48, (long)CommonUnitId.M3PerDay);
+
+            // Rate groups start with the placeholder provider, which has the fixed id -1.
+            session.Save(new UtilityProvider { Name = "Not specified" }, -1L);
         }
 
         private static long[] Add(long[] unitIds, params long[] more)
