@@ -5,12 +5,12 @@ namespace Sytebex.Data.Services
     using System.Data;
     using System.Linq;
     using Sytebex.Data.Database;
-    using Sytebex.Data.Dapper;
+    using global::Dapper;
     using Sytebex.Data.Jobs;
     using Sytebex.Data.Model;
-    using NHibernate;
-    using NHibernate.Linq;
-    using NHibernate.Transform;
+    using global::NHibernate;
+    using global::NHibernate.Linq;
+    using global::NHibernate.Transform;
 
     public partial class DatabaseServices : IDatabaseServices, IDisposable
     {
