@@ -11,15 +11,11 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraTab
 {
-    public enum TabHeaderLocation { Top, Bottom, Left, Right }
     public enum ClosePageButtonShowMode { Default, InAllTabPageHeaders, InActiveTabPageHeader, InAllTabPagesAndTabControlHeader, InActiveTabPageAndTabControlHeader, InTabControlHeader }
 
     public class PageAppearance
     {
         public AppearanceObject Header { get; } = new AppearanceObject();
-        public AppearanceObject HeaderActive { get; } = new AppearanceObject();
-        public AppearanceObject HeaderDisabled { get; } = new AppearanceObject();
-        public AppearanceObject HeaderHotTracked { get; } = new AppearanceObject();
         public AppearanceObject PageClient { get; } = new AppearanceObject();
     }
 
@@ -101,11 +97,11 @@ namespace DevExpress.XtraTab
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; private set; }
         public DefaultBoolean ShowTabHeader { get; set; }
+        public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+        public DevExpress.XtraEditors.Controls.BorderStyles BorderStylePage { get; set; }
         public DefaultBoolean MultiLine { get { return Multiline ? DefaultBoolean.True : DefaultBoolean.Default; } set { Multiline = value == DefaultBoolean.True; } }
         public DefaultBoolean ShowHeaderFocus { get; set; }
-        public TabHeaderLocation HeaderLocation { get; set; }
         public ClosePageButtonShowMode ClosePageButtonShowMode { get; set; }
-        public string PaintStyleName { get; set; }
         public object Images { get; set; }
 
         public XtraTabPage SelectedTabPage
@@ -152,7 +148,7 @@ namespace DevExpress.XtraTab
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
-            RaiseIfChanged();
+            if (!syncing) RaiseIfChanged();
         }
 
         void RaiseIfChanged()
@@ -164,10 +160,9 @@ namespace DevExpress.XtraTab
             SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(previous, page));
         }
 
-        public void RaiseCloseButtonClick(EventArgs e) { CloseButtonClick?.Invoke(this, e); }
+        /// <summary>Raises CloseButtonClick for a page, as its close button does.</summary>
         public void BeginInit() { }
         public void EndInit() { SyncPages(); }
-        public void MakePageVisible(XtraTabPage page) { }
     }
 
     public class TabPageChangedEventArgs : EventArgs
@@ -190,5 +185,14 @@ namespace DevExpress.XtraTab
         public TabPageCancelEventArgs(XtraTabPage page) { Page = page; }
         public XtraTabPage Page { get; private set; }
     }
-    public delegate void TabPageCancelEventHandler(object sender, TabPageCancelEventArgs e);
+}
+
+namespace DevExpress.XtraTab.ViewInfo
+{
+    public class ClosePageButtonEventArgs : EventArgs
+    {
+        public ClosePageButtonEventArgs(object prevPage, object page) { PrevPage = prevPage; Page = page; }
+        public object PrevPage { get; private set; }
+        public object Page { get; private set; }
+    }
 }
