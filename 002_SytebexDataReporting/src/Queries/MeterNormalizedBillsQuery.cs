@@ -3,7 +3,6 @@ using System.Linq;
 using Sytebex.Data.Reporting.Filters;
 using Sytebex.Data.Model;
 using NHibernate;
-using Sytebex.Data.Intermediate;
 using Sytebex.Data.Helpers;
 
 namespace Sytebex.Data.Reporting.Queries

@@ -2,7 +2,6 @@ using Sytebex.Data.Dapper;
 using Sytebex.BusinessLogic.Helpers;
 using Sytebex.Data.Database;
 using Sytebex.Data.Model;
-using Sytebex.Data.Model.Extensions;
 using Sytebex.Data.Repository;
 using System;
 using System.Collections.Generic;

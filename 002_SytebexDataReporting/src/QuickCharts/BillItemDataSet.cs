@@ -111,7 +111,7 @@ namespace Sytebex.Data.Reporting.QuickCharts
                 };
             }
 
-            private IList<LevelItemQuery.LevelItemRow> QueryMeters()
+            private IList<LevelItemRow> QueryMeters()
             {
                 // The meters are found by filtering the meter level on the chosen item and, when
                 // set, the utility base type; a null UtilityBaseType is passed through as given.
@@ -124,7 +124,7 @@ namespace Sytebex.Data.Reporting.QuickCharts
 
                 using (IDbConnection con = Database.OpenConnection())
                 {
-                    return con.Query<LevelItemQuery.LevelItemRow>(query.BuildSql()).ToList();
+                    return con.Query<LevelItemRow>(query.BuildSql()).ToList();
                 }
             }
 
@@ -173,7 +173,7 @@ namespace Sytebex.Data.Reporting.QuickCharts
                 }
             }
             
-            private IList<LevelItemQuery.LevelItemRow> QueryLevelItems(IList<long> meterIds)
+            private IList<LevelItemRow> QueryLevelItems(IList<long> meterIds)
             {
                 QueryConfig query = new LevelItemQuery
                 {
@@ -183,7 +183,7 @@ namespace Sytebex.Data.Reporting.QuickCharts
 
                 using (IDbConnection con = Database.OpenConnection())
                 {
-                    return con.Query<LevelItemQuery.LevelItemRow>(query.BuildSql()).ToList();
+                    return con.Query<LevelItemRow>(query.BuildSql()).ToList();
                 }
             }
 

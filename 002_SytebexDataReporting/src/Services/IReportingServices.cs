@@ -1,16 +1,16 @@
 using System.Collections.Generic;
 using Sytebex.Data.Model;
 
-using Sytebex.Data.Reporting.QuickCharts.BillData;
-using Sytebex.Data.Reporting.QuickCharts.BillItemDataSet;
-using Sytebex.Data.Reporting.QuickCharts.BillDataByUtility;
-using Sytebex.Data.Reporting.QuickCharts.BillItemDataByUtility;
-using Sytebex.Data.Reporting.QuickCharts.BillDataByYear2;
-using Sytebex.Data.Reporting.QuickCharts.BillData2;
-using Sytebex.Data.Reporting.QuickCharts.BillData3;
-using Sytebex.Data.Reporting.QuickCharts.BillData4;
-using Sytebex.Data.Reporting.QuickCharts.BillItemDataByUtilityMonth;
-using Sytebex.Data.Reporting.QuickCharts.LastXFiscalYears;
+using static Sytebex.Data.Reporting.QuickCharts.BillData;
+using static Sytebex.Data.Reporting.QuickCharts.BillItemDataSet;
+using static Sytebex.Data.Reporting.QuickCharts.BillDataByUtility;
+using static Sytebex.Data.Reporting.QuickCharts.BillItemDataByUtility;
+using static Sytebex.Data.Reporting.QuickCharts.BillDataByYear2;
+using static Sytebex.Data.Reporting.QuickCharts.BillData2;
+using static Sytebex.Data.Reporting.QuickCharts.BillData3;
+using static Sytebex.Data.Reporting.QuickCharts.BillData4;
+using static Sytebex.Data.Reporting.QuickCharts.BillItemDataByUtilityMonth;
+using static Sytebex.Data.Reporting.QuickCharts.LastXFiscalYears;
 
 using Sytebex.Data.Reporting.Reports.BenchmarkReport;
 using Sytebex.Data.Reporting.Reports.BillRegisterReport;

@@ -12,6 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
 
 namespace Sytebex.Data.Reporting.Reports.BaselineBreakoutReport
 {

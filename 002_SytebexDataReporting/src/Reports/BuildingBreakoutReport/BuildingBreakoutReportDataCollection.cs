@@ -1,6 +1,5 @@
 using Sytebex.BusinessLogic.Helpers;
 using Sytebex.Data.Model;
-using Sytebex.Data.Reporting.Calculations;
 using Sytebex.Data.Reporting.Queries;
 
 namespace Sytebex.Data.Reporting.Reports.BuildingBreakoutReport

@@ -10,7 +10,6 @@ using Sytebex.Data.Reporting.Queries;
 using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
 using Sytebex.Data.Reporting.Services;
 using LocalizedStrings = Sytebex.Data.Resources.LocalizedStrings;
-using Sytebex.Data.Service;
 
 namespace Sytebex.Data.Reporting.Reports.BuildingBreakoutReport
 {

@@ -12,6 +12,7 @@ using Sytebex.Data.Reporting.Services;
 using Sytebex.Data.Resources;
 using Sytebex.Data.Repository;
 using Sytebex.UI.Infrastructure.Utils;
+using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
 
 #endregion
 

@@ -2,23 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Sytebex.BusinessLogic.Helpers;
-using Sytebex.Data.BusinessLogic;
-using Sytebex.Data.BusinessLogic.CalculatedBills;
 using Sytebex.Data.Database;
 using Sytebex.Data.Model;
 using Sytebex.Data.Repository;
-using Sytebex.Data.Reporting.Calculations;
-using Sytebex.Data.Reporting.Graphs;
 using Sytebex.Data.Reporting.Queries;
 using Sytebex.Data.Reporting.Services;
 using Sytebex.Data.Resources;
-using CyriRel.BusinessLogic;
-using CyriRel.BusinessLogic.Countries.United_States;
-using CyriRel.BusinessLogic.Utilities;
-using CyriRel.Data.Model.NamedQueries;
-using CyriRel.Data.Repository;
-using CyriRel.Data.Repository.NHibernate;
-using Sytebex.Data.Reporting.Reports.UtilityUsageDetailReport;
+using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
 
 namespace Sytebex.Data.Reporting.Reports.LoadFactorReport
 {

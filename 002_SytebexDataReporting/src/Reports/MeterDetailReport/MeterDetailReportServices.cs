@@ -5,7 +5,6 @@ namespace Sytebex.Data.Reporting.Reports.MeterDetailReport
     using Sytebex.Data.Database;
     using Sytebex.Data.Extensions;
     using Sytebex.Data.Model;
-    using Sytebex.Data.Model.Datasets.AWSituationReport;
     using Sytebex.Data.Model.Enums;
     using Sytebex.Data.Reporting.Queries;
     using Sytebex.Data.Reporting.Services;
@@ -16,6 +15,7 @@ namespace Sytebex.Data.Reporting.Reports.MeterDetailReport
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
 
     /// <summary>
     /// Contains services for generating Meter Detail report data

@@ -1,9 +1,7 @@
-using Sytebex.BusinessLogic.Normalization;
 using Sytebex.Data.Database;
 using Sytebex.Data.Model;
 using Sytebex.Data.Model.Enums;
 using Sytebex.Data.Repository;
-using Sytebex.Data.OperationState.States;
 using Sytebex.Data.Reporting.Queries;
 using Sytebex.UI.Infrastructure.Resources;
 using Sytebex.Data.Resources;
@@ -14,6 +12,7 @@ using Sytebex.BusinessLogic.Helpers;
 using Sytebex.BusinessLogic;
 using System.Linq;
 using Sytebex.UI.Infrastructure.Utils;
+using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
 
 using NormalizedSavingsReportDataSet = Sytebex.Data.Reporting.Reports.NormalizedSavingsReport.NormalizedSavingsReportDataSet;
 

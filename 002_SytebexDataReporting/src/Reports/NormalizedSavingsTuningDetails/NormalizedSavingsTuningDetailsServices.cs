@@ -7,13 +7,12 @@ using Sytebex.BusinessLogic.Tuning;
 using Sytebex.Data.Database;
 using Sytebex.Data.Model;
 using Sytebex.Data.Model.Enums;
-using Sytebex.Data.Queries;
 using Sytebex.Data.Reporting.Queries;
 using Sytebex.Data.Reporting.Services;
 using Sytebex.Data.Repository;
 using Sytebex.UI.Infrastructure.Utils;
 using Sytebex.Data.Helpers;
-using Sytebex.Data.Reporting.Queries.MeterServices;
+using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
 
 namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
 {

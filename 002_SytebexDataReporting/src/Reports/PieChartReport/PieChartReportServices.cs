@@ -4,15 +4,12 @@ using System.Linq;
 using Sytebex.BusinessLogic.Helpers;
 using Sytebex.Data.Database;
 using Sytebex.Data.Model;
-using Sytebex.Data.Model.Extensions;
 using Sytebex.Data.Reporting.Queries;
 using Sytebex.Data.Reporting.Services;
-using Sytebex.Data.Reporting.Services.WordOpenXmlUtils;
 using Sytebex.Data.Repository;
 using Sytebex.UI.Infrastructure.Utils;
 using Sytebex.Data.Model.Enums;
 using Sytebex.Data.Resources;
-using Sytebex.Data.DataResponses;
 
 
 namespace Sytebex.Data.Reporting.Reports.PieChartReport

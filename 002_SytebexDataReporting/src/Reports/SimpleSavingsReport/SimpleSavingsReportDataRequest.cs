@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Sytebex.Data.Infrastructure.Reports;
 using Sytebex.Data.Model;
 
 namespace Sytebex.Data.Reporting.Reports.SimpleSavingsReport

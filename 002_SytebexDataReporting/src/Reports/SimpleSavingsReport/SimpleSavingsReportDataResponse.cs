@@ -1,5 +1,3 @@
-using Sytebex.Data.Infrastructure.Reports;
-using Sytebex.Data.Infrastructure.Utilities;
 
 
 namespace Sytebex.Data.Reporting.Reports.SimpleSavingsReport

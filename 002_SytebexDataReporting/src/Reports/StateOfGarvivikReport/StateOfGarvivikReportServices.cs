@@ -9,15 +9,12 @@ using Sytebex.Data.Reporting.Queries;
 using Sytebex.BusinessLogic;
 using Sytebex.BusinessLogic.Helpers;
 using Sytebex.BusinessLogic.Tuning;
-using Sytebex.Data.Scripting;
 using Sytebex.Data.Resources;
 using NHibernate;
-using Sytebex.Data.Tuning;
 using Sytebex.UI.Infrastructure.Resources;
-using Sytebex.Data.Model.Utilities;
 using NHibernate.Type;
 using NHibernate.Util;
-using Sytebex.BusinessLogic.Scripting;
+using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
 
 
 namespace Sytebex.Data.Reporting.Reports.StateOfGarvivikReport

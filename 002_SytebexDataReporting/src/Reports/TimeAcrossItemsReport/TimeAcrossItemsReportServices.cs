@@ -12,11 +12,8 @@ using NHibernate.Type;
 using Sytebex.Data.Resources;
 using Sytebex.UI.Infrastructure.Utils;
 using Sytebex.Data.Reporting;
-using Sytebex.Data.Utilities;
 using Sytebex.Data.Reporting.Services;
 using NHibernate.Criterion;
-using Sytebex.Data.Reporting.Reports.YearOverYearReport;
-using Sytebex.Data.Reporting.Reports.BrokenMeterReport;
 
 namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
 {

@@ -1,9 +1,7 @@
 using Sytebex.BusinessLogic.Helpers;
-using Sytebex.Data.ChartPointDataTable;
 using Sytebex.Data.Helpers;
 using Sytebex.Data.Model;
 using Sytebex.Data.Model.Enums;
-using Sytebex.Data.Reporting.Extensions;
 using Sytebex.Data.Repository;
 using Sytebex.Data.Reporting.Queries;
 using Sytebex.Data.Resources;

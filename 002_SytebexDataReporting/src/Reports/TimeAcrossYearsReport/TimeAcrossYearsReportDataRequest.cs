@@ -1,6 +1,4 @@
-using Sytebex.Data.BusinessLogic.Common;
 using Sytebex.Data.Model;
-using Sytebex.Data.Reporting.Blocks.Common;
 using System.Collections.Generic;
 
 namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport

@@ -1,4 +1,3 @@
-using Sytebex.Data.BusinessLogic.Common;
 using Sytebex.UI.Infrastructure;
 
 namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport

@@ -10,6 +10,7 @@ using Sytebex.Data.Reporting.Queries;
 using Sytebex.Data.Repository;
 using Sytebex.Data.Resources;
 using Sytebex.UI.Infrastructure.Utils;
+using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
 
 namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
 {

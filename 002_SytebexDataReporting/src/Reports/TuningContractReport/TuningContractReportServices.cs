@@ -1,7 +1,6 @@
 using Sytebex.BusinessLogic.Helpers;
 using Sytebex.Data.Database;
 using Sytebex.Data.Helpers;
-using Sytebex.Data.Helpers.Pivot;
 using Sytebex.Data.Model;
 using Sytebex.Data.Repository;
 using Sytebex.Data.Reporting;

@@ -3,7 +3,6 @@ using Sytebex.Data.Database;
 using Sytebex.Data.Model;
 using Sytebex.Data.Repository;
 using Sytebex.Data.Reporting.Queries;
-using Sytebex.Data.Reporting.Reports.TuningSummaryReport.TuningSummaryReportDataSetTableAdapters;
 using Sytebex.Data.Reporting.Services;
 using Sytebex.Data.Resources;
 using Newtonsoft.Json;
@@ -12,6 +11,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.Linq;
+using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
 
 namespace Sytebex.Data.Reporting.Reports.TuningSummaryReport
 {

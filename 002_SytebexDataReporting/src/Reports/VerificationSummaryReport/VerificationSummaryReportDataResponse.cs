@@ -1,8 +1,6 @@
 using Sytebex.Data.Resources;
 using Sytebex.Data.Model;
-using Sytebex.BusinessLogic.UnitConversion;
 using Sytebex.BusinessLogic.Helpers;
-using Sytebex.Data.Reporting.Reports.VerificationSummaryReport.VerificationSummaryReportDataSetTableAdapters;
 using Sytebex.Data.Database;
 using Newtonsoft.Json;
 

@@ -16,6 +16,7 @@ using Sytebex.BusinessLogic.Modifications;
 using Sytebex.BusinessLogic.Tuning;
 using Sytebex.BusinessLogic.Helpers;
 using Sytebex.BusinessLogic.Extensions;
+using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
 
 namespace Sytebex.Data.Reporting.Reports.VerificationSummaryReport
 {
