@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using Sytebex.BusinessLogic.Extensions;
 using Sytebex.BusinessLogic.Helpers;
+using Dapper;
 using Sytebex.Data.Dapper;
 using Sytebex.Data.Database;
 using Sytebex.Data.Helpers;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Sytebex.BusinessLogic.Helpers;
+using Dapper;
 using Sytebex.Data.Dapper;
 using Sytebex.Data.Database;
 using Sytebex.Data.Model;

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using Dapper;
 using Sytebex.Data.Dapper;
 using Sytebex.Data.Database;
 using Sytebex.Data.Model;

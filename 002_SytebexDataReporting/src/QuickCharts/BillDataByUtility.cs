@@ -1,3 +1,4 @@
+using Dapper;
 using Sytebex.Data.Dapper;
 using Sytebex.BusinessLogic.Helpers;
 using Sytebex.Data.Database;

@@ -1,3 +1,4 @@
+using Dapper;
 using Sytebex.Data.Dapper;
 using Sytebex.Data.Database;
 using Sytebex.BusinessLogic.Extensions;

@@ -1,5 +1,6 @@
 using Sytebex.BusinessLogic.Extensions;
 using Sytebex.BusinessLogic.Helpers;
+using Dapper;
 using Sytebex.Data.Dapper;
 using Sytebex.Data.Database;
 using Sytebex.Data.Model;

@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using Sytebex.BusinessLogic.Extensions;
 using Sytebex.BusinessLogic.Helpers;
+using Dapper;
 using Sytebex.Data.Dapper;
 using Sytebex.Data.Database;
 using Sytebex.Data.Helpers;
@@ -115,7 +116,7 @@ namespace Sytebex.Data.Reporting.QuickCharts
             {
                 // The meters are found by filtering the meter level on the chosen item and, when
                 // set, the utility base type; a null UtilityBaseType is passed through as given.
-                QueryConfig query = new LevelItemQuery
+                Query query = new LevelItemQuery
                 {
                     Level = Level.Meter,
                     LevelFilter = { Level = Level, Ids = { Id } },
@@ -132,7 +133,7 @@ namespace Sytebex.Data.Reporting.QuickCharts
             {
                 // Only the latest month is used here; the window is anchored on it rather than on
                 // the current date.
-                QueryConfig query = new MinMaxNormalizedBillPeriodMonthQuery
+                Query query = new MinMaxNormalizedBillPeriodMonthQuery
                 {
                     NormalizationMethod = NormalizationMethod,
                     Level = Level,
@@ -159,7 +160,7 @@ namespace Sytebex.Data.Reporting.QuickCharts
                 // Area, child items and bill items are all queried one level below the chosen
                 // level, restricted to the meters found under it, so the three result sets share
                 // the same child ids that the join relies on.
-                QueryConfig query = new NormalizedAreaQuery
+                Query query = new NormalizedAreaQuery
                 {
                     Level = EnumHelpers.PreviousLevel(Level),
                     NormalizationMethod = NormalizationMethod,
@@ -175,7 +176,7 @@ namespace Sytebex.Data.Reporting.QuickCharts
             
             private IList<LevelItemRow> QueryLevelItems(IList<long> meterIds)
             {
-                QueryConfig query = new LevelItemQuery
+                Query query = new LevelItemQuery
                 {
                     Level = EnumHelpers.PreviousLevel(Level),
                     LevelFilter = { Level = Level.Meter, Ids = meterIds }
@@ -189,7 +190,7 @@ namespace Sytebex.Data.Reporting.QuickCharts
 
             private IList<NormalizedBillItemQuery.Row> QueryBillItems(PeriodMonth period1, PeriodMonth period2, IList<long> meterIds)
             {
-                QueryConfig query = new NormalizedBillItemQuery
+                Query query = new NormalizedBillItemQuery
                 {
                     Level = EnumHelpers.PreviousLevel(Level),
                     NormalizationMethod = NormalizationMethod,

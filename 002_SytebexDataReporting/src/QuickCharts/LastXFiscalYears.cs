@@ -1,4 +1,5 @@
 using Sytebex.BusinessLogic.Helpers;
+using Dapper;
 using Sytebex.Data.Dapper;
 using Sytebex.Data.Database;
 using Sytebex.Data.Model;

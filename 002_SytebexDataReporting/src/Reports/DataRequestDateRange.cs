@@ -6,7 +6,7 @@ namespace Sytebex.Data.Reporting.Reports
     /// <summary>
     /// Request for the bills of a date range: DateRangeOption says which of the other members
     /// apply (StartDate and EndDate, the last MonthCount months, or the months from
-    /// StartYear/StartMonth to EndYear/EndMonth).
+    /// StartYear/StartMonth to EndYear/EndMonth), and DataGroupByOption how the months are grouped.
     /// </summary>
     public class DataRequestDateRange : DataRequest
     {
@@ -18,5 +18,6 @@ namespace Sytebex.Data.Reporting.Reports
         public int StartYear { get; set; }
         public int EndMonth { get; set; }
         public int EndYear { get; set; }
+        public DataGroupBy DataGroupByOption { get; set; }
     }
 }

@@ -128,7 +128,7 @@ namespace Sytebex.Data.Reporting.Reports.BenchmarkReport
                 return AddRowWithValues(Id, Name);
             }
 
-            public ParentRow FindById(long Id) => (ParentRow)Rows.Find(Id);
+            public ParentRow FindById(long Id) => (ParentRow)Rows.Find(new object[] { Id });
 
             protected override ParentRow CreateRow(DataRowBuilder builder) => new ParentRow(builder);
         }

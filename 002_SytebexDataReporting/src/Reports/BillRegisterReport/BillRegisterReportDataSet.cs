@@ -37,14 +37,14 @@ namespace Sytebex.Data.Reporting.Reports.BillRegisterReport
                 AddColumn("ReportSubTitle", typeof(string));
                 AddColumn("Scope", typeof(string));
                 AddColumn("Description", typeof(string));
-                AddColumn("Aggregate", typeof(string));
+                AddColumn("Aggregate", typeof(bool));
             }
 
             public PropertiesRow NewPropertiesRow() => (PropertiesRow)NewRow();
 
             public void AddPropertiesRow(PropertiesRow row) => Rows.Add(row);
 
-            public PropertiesRow AddPropertiesRow(string ProjectName, string ReportTitle, string ReportSubTitle, string Scope, string Description, string Aggregate)
+            public PropertiesRow AddPropertiesRow(string ProjectName, string ReportTitle, string ReportSubTitle, string Scope, string Description, bool Aggregate)
             {
                 return AddRowWithValues(ProjectName, ReportTitle, ReportSubTitle, Scope, Description, Aggregate);
             }
@@ -88,9 +88,9 @@ namespace Sytebex.Data.Reporting.Reports.BillRegisterReport
                 set => this["Description"] = value;
             }
 
-            public string Aggregate
+            public bool Aggregate
             {
-                get => (string)this["Aggregate"];
+                get => (bool)this["Aggregate"];
                 set => this["Aggregate"] = value;
             }
         }
@@ -113,7 +113,7 @@ namespace Sytebex.Data.Reporting.Reports.BillRegisterReport
                 return AddRowWithValues(Id, Name);
             }
 
-            public Site_Row FindById(long Id) => (Site_Row)Rows.Find(Id);
+            public Site_Row FindById(long Id) => (Site_Row)Rows.Find(new object[] { Id });
 
             protected override Site_Row CreateRow(DataRowBuilder builder) => new Site_Row(builder);
         }
@@ -158,7 +158,7 @@ namespace Sytebex.Data.Reporting.Reports.BillRegisterReport
                 return AddRowWithValues(Id, Name, SiteName);
             }
 
-            public AreaRow FindById(long Id) => (AreaRow)Rows.Find(Id);
+            public AreaRow FindById(long Id) => (AreaRow)Rows.Find(new object[] { Id });
 
             protected override AreaRow CreateRow(DataRowBuilder builder) => new AreaRow(builder);
         }

@@ -54,19 +54,25 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
                 AddColumn("Footer2", typeof(string));
                 AddColumn("Footer3", typeof(string));
                 AddColumn("Footer4", typeof(string));
-                AddColumn("Footer5", typeof(string));
+                AddColumn("Warning", typeof(string));
                 AddColumn("IsCost", typeof(bool));
                 AddColumn("MultiMeter", typeof(bool));
                 AddColumn("DataGroupBy", typeof(int));
             }
 
+            public DataColumn Footer2Column => Columns["Footer2"];
+
+            public DataColumn Footer3Column => Columns["Footer3"];
+
+            public DataColumn Footer4Column => Columns["Footer4"];
+
             public PropertiesRow NewPropertiesRow() => (PropertiesRow)NewRow();
 
             public void AddPropertiesRow(PropertiesRow row) => Rows.Add(row);
 
-            public PropertiesRow AddPropertiesRow(string ProjectName, string Header, string SubHeader, string Title, string SubTitle, string TableHeader, string AggregationLevel, int StartingMonth, string Footer1, string Footer2, string Footer3, string Footer4, string Footer5, bool IsCost, bool MultiMeter, int DataGroupBy)
+            public PropertiesRow AddPropertiesRow(string ProjectName, string Header, string SubHeader, string Title, string SubTitle, string TableHeader, string AggregationLevel, int StartingMonth, string Footer1, string Footer2, string Footer3, string Footer4, string Warning, bool IsCost, bool MultiMeter, int DataGroupBy)
             {
-                return AddRowWithValues(ProjectName, Header, SubHeader, Title, SubTitle, TableHeader, AggregationLevel, StartingMonth, Footer1, Footer2, Footer3, Footer4, Footer5, IsCost, MultiMeter, DataGroupBy);
+                return AddRowWithValues(ProjectName, Header, SubHeader, Title, SubTitle, TableHeader, AggregationLevel, StartingMonth, Footer1, Footer2, Footer3, Footer4, Warning, IsCost, MultiMeter, DataGroupBy);
             }
 
             protected override PropertiesRow CreateRow(DataRowBuilder builder) => new PropertiesRow(builder);
@@ -150,10 +156,10 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
                 set => this["Footer4"] = value;
             }
 
-            public string Footer5
+            public string Warning
             {
-                get => (string)this["Footer5"];
-                set => this["Footer5"] = value;
+                get => (string)this["Warning"];
+                set => this["Warning"] = value;
             }
 
             public bool IsCost

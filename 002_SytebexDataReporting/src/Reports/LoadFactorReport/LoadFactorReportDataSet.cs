@@ -118,7 +118,7 @@ namespace Sytebex.Data.Reporting.Reports.LoadFactorReport
                 return AddRowWithValues(Id, Name, Description);
             }
 
-            public ParentRow FindById(long Id) => (ParentRow)Rows.Find(Id);
+            public ParentRow FindById(long Id) => (ParentRow)Rows.Find(new object[] { Id });
 
             protected override ParentRow CreateRow(DataRowBuilder builder) => new ParentRow(builder);
         }

@@ -204,25 +204,25 @@ namespace Sytebex.Data.Reporting.Reports.MeterDetailReport
             public Ref_MonthsDataTable() : base("Ref_Months")
             {
                 AddColumn("Meter_Id", typeof(int));
-                AddColumn("Month1", typeof(string));
-                AddColumn("Month2", typeof(string));
-                AddColumn("Month3", typeof(string));
-                AddColumn("Month4", typeof(string));
-                AddColumn("Month5", typeof(string));
-                AddColumn("Month6", typeof(string));
-                AddColumn("Month7", typeof(string));
-                AddColumn("Month8", typeof(string));
-                AddColumn("Month9", typeof(string));
-                AddColumn("Month10", typeof(string));
-                AddColumn("Month11", typeof(string));
-                AddColumn("Month12", typeof(string));
+                AddColumn("Month1", typeof(DateTime));
+                AddColumn("Month2", typeof(DateTime));
+                AddColumn("Month3", typeof(DateTime));
+                AddColumn("Month4", typeof(DateTime));
+                AddColumn("Month5", typeof(DateTime));
+                AddColumn("Month6", typeof(DateTime));
+                AddColumn("Month7", typeof(DateTime));
+                AddColumn("Month8", typeof(DateTime));
+                AddColumn("Month9", typeof(DateTime));
+                AddColumn("Month10", typeof(DateTime));
+                AddColumn("Month11", typeof(DateTime));
+                AddColumn("Month12", typeof(DateTime));
             }
 
             public Ref_MonthsRow NewRef_MonthsRow() => (Ref_MonthsRow)NewRow();
 
             public void AddRef_MonthsRow(Ref_MonthsRow row) => Rows.Add(row);
 
-            public Ref_MonthsRow AddRef_MonthsRow(MeterRow parentMeterRowByMeter_Id, string Month1, string Month2, string Month3, string Month4, string Month5, string Month6, string Month7, string Month8, string Month9, string Month10, string Month11, string Month12)
+            public Ref_MonthsRow AddRef_MonthsRow(MeterRow parentMeterRowByMeter_Id, DateTime Month1, DateTime Month2, DateTime Month3, DateTime Month4, DateTime Month5, DateTime Month6, DateTime Month7, DateTime Month8, DateTime Month9, DateTime Month10, DateTime Month11, DateTime Month12)
             {
                 return AddRowWithValues(parentMeterRowByMeter_Id?["Id"], Month1, Month2, Month3, Month4, Month5, Month6, Month7, Month8, Month9, Month10, Month11, Month12);
             }
@@ -242,75 +242,75 @@ namespace Sytebex.Data.Reporting.Reports.MeterDetailReport
                 set => this["Meter_Id"] = value;
             }
 
-            public string Month1
+            public DateTime Month1
             {
-                get => (string)this["Month1"];
+                get => (DateTime)this["Month1"];
                 set => this["Month1"] = value;
             }
 
-            public string Month2
+            public DateTime Month2
             {
-                get => (string)this["Month2"];
+                get => (DateTime)this["Month2"];
                 set => this["Month2"] = value;
             }
 
-            public string Month3
+            public DateTime Month3
             {
-                get => (string)this["Month3"];
+                get => (DateTime)this["Month3"];
                 set => this["Month3"] = value;
             }
 
-            public string Month4
+            public DateTime Month4
             {
-                get => (string)this["Month4"];
+                get => (DateTime)this["Month4"];
                 set => this["Month4"] = value;
             }
 
-            public string Month5
+            public DateTime Month5
             {
-                get => (string)this["Month5"];
+                get => (DateTime)this["Month5"];
                 set => this["Month5"] = value;
             }
 
-            public string Month6
+            public DateTime Month6
             {
-                get => (string)this["Month6"];
+                get => (DateTime)this["Month6"];
                 set => this["Month6"] = value;
             }
 
-            public string Month7
+            public DateTime Month7
             {
-                get => (string)this["Month7"];
+                get => (DateTime)this["Month7"];
                 set => this["Month7"] = value;
             }
 
-            public string Month8
+            public DateTime Month8
             {
-                get => (string)this["Month8"];
+                get => (DateTime)this["Month8"];
                 set => this["Month8"] = value;
             }
 
-            public string Month9
+            public DateTime Month9
             {
-                get => (string)this["Month9"];
+                get => (DateTime)this["Month9"];
                 set => this["Month9"] = value;
             }
 
-            public string Month10
+            public DateTime Month10
             {
-                get => (string)this["Month10"];
+                get => (DateTime)this["Month10"];
                 set => this["Month10"] = value;
             }
 
-            public string Month11
+            public DateTime Month11
             {
-                get => (string)this["Month11"];
+                get => (DateTime)this["Month11"];
                 set => this["Month11"] = value;
             }
 
-            public string Month12
+            public DateTime Month12
             {
-                get => (string)this["Month12"];
+                get => (DateTime)this["Month12"];
                 set => this["Month12"] = value;
             }
 
@@ -326,25 +326,25 @@ namespace Sytebex.Data.Reporting.Reports.MeterDetailReport
             public Bas_MonthsDataTable() : base("Bas_Months")
             {
                 AddColumn("Meter_Id", typeof(int));
-                AddColumn("Month1", typeof(string));
-                AddColumn("Month2", typeof(string));
-                AddColumn("Month3", typeof(string));
-                AddColumn("Month4", typeof(string));
-                AddColumn("Month5", typeof(string));
-                AddColumn("Month6", typeof(string));
-                AddColumn("Month7", typeof(string));
-                AddColumn("Month8", typeof(string));
-                AddColumn("Month9", typeof(string));
-                AddColumn("Month10", typeof(string));
-                AddColumn("Month11", typeof(string));
-                AddColumn("Month12", typeof(string));
+                AddColumn("Month1", typeof(DateTime));
+                AddColumn("Month2", typeof(DateTime));
+                AddColumn("Month3", typeof(DateTime));
+                AddColumn("Month4", typeof(DateTime));
+                AddColumn("Month5", typeof(DateTime));
+                AddColumn("Month6", typeof(DateTime));
+                AddColumn("Month7", typeof(DateTime));
+                AddColumn("Month8", typeof(DateTime));
+                AddColumn("Month9", typeof(DateTime));
+                AddColumn("Month10", typeof(DateTime));
+                AddColumn("Month11", typeof(DateTime));
+                AddColumn("Month12", typeof(DateTime));
             }
 
             public Bas_MonthsRow NewBas_MonthsRow() => (Bas_MonthsRow)NewRow();
 
             public void AddBas_MonthsRow(Bas_MonthsRow row) => Rows.Add(row);
 
-            public Bas_MonthsRow AddBas_MonthsRow(MeterRow parentMeterRowByMeter_Id, string Month1, string Month2, string Month3, string Month4, string Month5, string Month6, string Month7, string Month8, string Month9, string Month10, string Month11, string Month12)
+            public Bas_MonthsRow AddBas_MonthsRow(MeterRow parentMeterRowByMeter_Id, DateTime Month1, DateTime Month2, DateTime Month3, DateTime Month4, DateTime Month5, DateTime Month6, DateTime Month7, DateTime Month8, DateTime Month9, DateTime Month10, DateTime Month11, DateTime Month12)
             {
                 return AddRowWithValues(parentMeterRowByMeter_Id?["Id"], Month1, Month2, Month3, Month4, Month5, Month6, Month7, Month8, Month9, Month10, Month11, Month12);
             }
@@ -364,75 +364,75 @@ namespace Sytebex.Data.Reporting.Reports.MeterDetailReport
                 set => this["Meter_Id"] = value;
             }
 
-            public string Month1
+            public DateTime Month1
             {
-                get => (string)this["Month1"];
+                get => (DateTime)this["Month1"];
                 set => this["Month1"] = value;
             }
 
-            public string Month2
+            public DateTime Month2
             {
-                get => (string)this["Month2"];
+                get => (DateTime)this["Month2"];
                 set => this["Month2"] = value;
             }
 
-            public string Month3
+            public DateTime Month3
             {
-                get => (string)this["Month3"];
+                get => (DateTime)this["Month3"];
                 set => this["Month3"] = value;
             }
 
-            public string Month4
+            public DateTime Month4
             {
-                get => (string)this["Month4"];
+                get => (DateTime)this["Month4"];
                 set => this["Month4"] = value;
             }
 
-            public string Month5
+            public DateTime Month5
             {
-                get => (string)this["Month5"];
+                get => (DateTime)this["Month5"];
                 set => this["Month5"] = value;
             }
 
-            public string Month6
+            public DateTime Month6
             {
-                get => (string)this["Month6"];
+                get => (DateTime)this["Month6"];
                 set => this["Month6"] = value;
             }
 
-            public string Month7
+            public DateTime Month7
             {
-                get => (string)this["Month7"];
+                get => (DateTime)this["Month7"];
                 set => this["Month7"] = value;
             }
 
-            public string Month8
+            public DateTime Month8
             {
-                get => (string)this["Month8"];
+                get => (DateTime)this["Month8"];
                 set => this["Month8"] = value;
             }
 
-            public string Month9
+            public DateTime Month9
             {
-                get => (string)this["Month9"];
+                get => (DateTime)this["Month9"];
                 set => this["Month9"] = value;
             }
 
-            public string Month10
+            public DateTime Month10
             {
-                get => (string)this["Month10"];
+                get => (DateTime)this["Month10"];
                 set => this["Month10"] = value;
             }
 
-            public string Month11
+            public DateTime Month11
             {
-                get => (string)this["Month11"];
+                get => (DateTime)this["Month11"];
                 set => this["Month11"] = value;
             }
 
-            public string Month12
+            public DateTime Month12
             {
-                get => (string)this["Month12"];
+                get => (DateTime)this["Month12"];
                 set => this["Month12"] = value;
             }
 

@@ -105,7 +105,7 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
         {
             public ParentDataTable() : base("Parent")
             {
-                AddColumn("Id", typeof(int));
+                AddColumn("Id", typeof(long));
                 AddColumn("MeterName", typeof(string));
                 AddColumn("ShortMeterName", typeof(string));
                 AddColumn("UtilityName", typeof(string));
@@ -127,7 +127,7 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
 
             public void AddParentRow(ParentRow row) => Rows.Add(row);
 
-            public ParentRow AddParentRow(int Id, string MeterName, string ShortMeterName, string UtilityName, string SiteName, string AreaName, string WeatherLocation, string TmyWeatherLocation, bool IsDemand, string TouPeriod, string AccountNumber, string Unit, string DateUnit, long MeterId, bool DisplayHDDGraph, bool DisplayCDDGraph)
+            public ParentRow AddParentRow(long Id, string MeterName, string ShortMeterName, string UtilityName, string SiteName, string AreaName, string WeatherLocation, string TmyWeatherLocation, bool IsDemand, string TouPeriod, string AccountNumber, string Unit, string DateUnit, long MeterId, bool DisplayHDDGraph, bool DisplayCDDGraph)
             {
                 return AddRowWithValues(Id, MeterName, ShortMeterName, UtilityName, SiteName, AreaName, WeatherLocation, TmyWeatherLocation, IsDemand, TouPeriod, AccountNumber, Unit, DateUnit, MeterId, DisplayHDDGraph, DisplayCDDGraph);
             }
@@ -141,9 +141,9 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
             {
             }
 
-            public int Id
+            public long Id
             {
-                get => (int)this["Id"];
+                get => (long)this["Id"];
                 set => this["Id"] = value;
             }
 
@@ -256,7 +256,7 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
         {
             public PreRetrofitTuningDataTable() : base("PreRetrofitTuning")
             {
-                AddColumn("Parent_Id", typeof(int));
+                AddColumn("Parent_Id", typeof(long));
                 AddColumn("Formula", typeof(string));
                 AddColumn("HasModifications", typeof(bool));
                 AddColumn("HeatingBalancePoint", typeof(string));
@@ -300,9 +300,9 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
             {
             }
 
-            public int Parent_Id
+            public long Parent_Id
             {
-                get => (int)this["Parent_Id"];
+                get => (long)this["Parent_Id"];
                 set => this["Parent_Id"] = value;
             }
 
@@ -455,7 +455,7 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
         {
             public PostRetrofitTuningDataTable() : base("PostRetrofitTuning")
             {
-                AddColumn("Parent_Id", typeof(int));
+                AddColumn("Parent_Id", typeof(long));
                 AddColumn("Formula", typeof(string));
                 AddColumn("HasModifications", typeof(bool));
                 AddColumn("HeatingBalancePoint", typeof(string));
@@ -499,9 +499,9 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
             {
             }
 
-            public int Parent_Id
+            public long Parent_Id
             {
-                get => (int)this["Parent_Id"];
+                get => (long)this["Parent_Id"];
                 set => this["Parent_Id"] = value;
             }
 
@@ -655,7 +655,7 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
             public PreRetrofitBillDataTable() : base("PreRetrofitBill")
             {
                 AddColumn("Id", typeof(long));
-                AddColumn("Parent_Id", typeof(int));
+                AddColumn("Parent_Id", typeof(long));
                 AddColumn("StartDate", typeof(DateTime));
                 AddColumn("EndDate", typeof(DateTime));
                 AddColumn("ChartMonth", typeof(DateTime));
@@ -705,9 +705,9 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
                 set => this["Id"] = value;
             }
 
-            public int Parent_Id
+            public long Parent_Id
             {
-                get => (int)this["Parent_Id"];
+                get => (long)this["Parent_Id"];
                 set => this["Parent_Id"] = value;
             }
 
@@ -861,7 +861,7 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
             public PostRetrofitBillDataTable() : base("PostRetrofitBill")
             {
                 AddColumn("Id", typeof(long));
-                AddColumn("Parent_Id", typeof(int));
+                AddColumn("Parent_Id", typeof(long));
                 AddColumn("StartDate", typeof(DateTime));
                 AddColumn("EndDate", typeof(DateTime));
                 AddColumn("ChartMonth", typeof(DateTime));
@@ -911,9 +911,9 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
                 set => this["Id"] = value;
             }
 
-            public int Parent_Id
+            public long Parent_Id
             {
-                get => (int)this["Parent_Id"];
+                get => (long)this["Parent_Id"];
                 set => this["Parent_Id"] = value;
             }
 
@@ -1066,7 +1066,7 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
         {
             public PreRetrofitDDFitlineDataTable() : base("PreRetrofitDDFitline")
             {
-                AddColumn("Parent_Id", typeof(int));
+                AddColumn("Parent_Id", typeof(long));
                 AddColumn("HddMin", typeof(double));
                 AddColumn("HddFitlineX", typeof(double));
                 AddColumn("CddMin", typeof(double));
@@ -1091,9 +1091,9 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
             {
             }
 
-            public int Parent_Id
+            public long Parent_Id
             {
-                get => (int)this["Parent_Id"];
+                get => (long)this["Parent_Id"];
                 set => this["Parent_Id"] = value;
             }
 
@@ -1132,7 +1132,7 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
         {
             public PostRetrofitDDFitlineDataTable() : base("PostRetrofitDDFitline")
             {
-                AddColumn("Parent_Id", typeof(int));
+                AddColumn("Parent_Id", typeof(long));
                 AddColumn("HddMin", typeof(double));
                 AddColumn("HddFitlineX", typeof(double));
                 AddColumn("CddMin", typeof(double));
@@ -1157,9 +1157,9 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
             {
             }
 
-            public int Parent_Id
+            public long Parent_Id
             {
-                get => (int)this["Parent_Id"];
+                get => (long)this["Parent_Id"];
                 set => this["Parent_Id"] = value;
             }
 
@@ -1198,7 +1198,7 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
         {
             public TMYBillDataTable() : base("TMYBill")
             {
-                AddColumn("Parent_Id", typeof(int));
+                AddColumn("Parent_Id", typeof(long));
                 AddColumn("Month", typeof(int));
                 AddColumn("NumberOfDays", typeof(int));
                 AddColumn("PreRtrofitHDD", typeof(double));
@@ -1231,9 +1231,9 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
             {
             }
 
-            public int Parent_Id
+            public long Parent_Id
             {
-                get => (int)this["Parent_Id"];
+                get => (long)this["Parent_Id"];
                 set => this["Parent_Id"] = value;
             }
 

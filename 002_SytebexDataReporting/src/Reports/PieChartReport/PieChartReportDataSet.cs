@@ -129,7 +129,7 @@ namespace Sytebex.Data.Reporting.Reports.PieChartReport
                 return AddRowWithValues(Id, Name, ShortName);
             }
 
-            public ParentRow FindById(long Id) => (ParentRow)Rows.Find(Id);
+            public ParentRow FindById(long Id) => (ParentRow)Rows.Find(new object[] { Id });
 
             protected override ParentRow CreateRow(DataRowBuilder builder) => new ParentRow(builder);
         }

@@ -46,6 +46,8 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
                 AddColumn("DataGroupBy", typeof(int));
             }
 
+            public DataColumn ReportTitleColumn => Columns["ReportTitle"];
+
             public PropertiesRow NewPropertiesRow() => (PropertiesRow)NewRow();
 
             public void AddPropertiesRow(PropertiesRow row) => Rows.Add(row);

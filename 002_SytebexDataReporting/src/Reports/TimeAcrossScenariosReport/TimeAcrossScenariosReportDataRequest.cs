@@ -5,8 +5,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
 {
     /// <summary>
     /// Request for the time across scenarios report: the unit to report (cost, or the quantity of
-    /// a utility's TOU type in QuantityUnit), the scenarios to compare and how the months are
-    /// grouped, on top of the date range and project items of the base request.
+    /// a utility's TOU type in QuantityUnit), the scenarios to compare, on top of the date range and project items of the base request.
     /// </summary>
     public class TimeAcrossScenariosReportDataRequest : DataRequestDateRangeProjItems
     {
@@ -17,7 +16,6 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
         public Unit QuantityUnit { get; set; }
         public Level AggregationLevel { get; set; }
         public IList<int> ReportYears { get; set; }
-        public DataGroupBy DataGroupByOption { get; set; }
         public ReportScenarioType ReportScenario { get; set; }
         public NormalizationMethod NormalizationMethod { get; set; }
         public bool ShowEvents { get; set; }

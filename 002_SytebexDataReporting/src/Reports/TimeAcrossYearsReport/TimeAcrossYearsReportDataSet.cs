@@ -37,7 +37,10 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
                 AddColumn("IsCostReport", typeof(bool));
                 AddColumn("IsPowerFactorReport", typeof(bool));
                 AddColumn("DataGroupBy", typeof(int));
+                AddColumn("HasDiffRow", typeof(bool)).DefaultValue = false;
             }
+
+            public DataColumn HasDiffRowColumn => Columns["HasDiffRow"];
 
             public PropertiesRow NewPropertiesRow() => (PropertiesRow)NewRow();
 
@@ -45,7 +48,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
 
             public PropertiesRow AddPropertiesRow(string ProjectName, string Header, bool ShowWarning, string AggregationLevel, int StartingMonth, bool SeparateById, bool IsCostReport, bool IsPowerFactorReport, int DataGroupBy)
             {
-                return AddRowWithValues(ProjectName, Header, ShowWarning, AggregationLevel, StartingMonth, SeparateById, IsCostReport, IsPowerFactorReport, DataGroupBy);
+                return AddRowWithValues(ProjectName, Header, ShowWarning, AggregationLevel, StartingMonth, SeparateById, IsCostReport, IsPowerFactorReport, DataGroupBy, null);
             }
 
             protected override PropertiesRow CreateRow(DataRowBuilder builder) => new PropertiesRow(builder);
@@ -110,6 +113,12 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
                 get => (int)this["DataGroupBy"];
                 set => this["DataGroupBy"] = value;
             }
+
+            public bool HasDiffRow
+            {
+                get => (bool)this["HasDiffRow"];
+                set => this["HasDiffRow"] = value;
+            }
         }
 
         public class DetailsDataTable : ReportDataTable<DetailsRow>
@@ -140,6 +149,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
                 AddColumn("SectionName", typeof(string));
                 AddColumn("UtilityUnits", typeof(string));
                 AddColumn("Warning", typeof(string));
+                PrimaryKey = new[] { Columns["Year"], Columns["ItemId"], Columns["UnitId"] };
             }
 
             public DetailsRow NewDetailsRow() => (DetailsRow)NewRow();
@@ -150,6 +160,8 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
             {
                 return AddRowWithValues(Year, Month1, Month2, Month3, Month4, Month5, Month6, Month7, Month8, Month9, Month10, Month11, Month12, Total, Quarter1, Quarter2, Quarter3, Quarter4, ItemId, UnitId, ReportTitle, SectionName, UtilityUnits, Warning);
             }
+
+            public DetailsRow FindByYearItemIdUnitId(string Year, long ItemId, long UnitId) => (DetailsRow)Rows.Find(new object[] { Year, ItemId, UnitId });
 
             protected override DetailsRow CreateRow(DataRowBuilder builder) => new DetailsRow(builder);
         }
