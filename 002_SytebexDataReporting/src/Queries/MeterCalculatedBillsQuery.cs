@@ -137,7 +137,7 @@ namespace Sytebex.Data.Reporting.Queries
             }
 
             sql = sql.Replace("{MeterId}", MeterId.ToString());
-            sql = sql.Replace("{scenarioType}", ScenarioType.ScenarioTypeToSql());
+            sql = sql.Replace("{scenarioType}", EnumHelpers.ScenarioTypeToSql(ScenarioType));
             sql = sql.Replace("{where}", ComposeWhereClause(true));
 
             return sql;

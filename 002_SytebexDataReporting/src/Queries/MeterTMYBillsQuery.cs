@@ -92,7 +92,7 @@ namespace Sytebex.Data.Reporting.Queries
         /// </summary>
         public override string BuildSql()
         {
-            return _sqlTemplate.Replace("{MeterId}", MeterId.ToString()).Replace("{scenarioType}", ScenarioType.ScenarioTypeToSql()).Replace("{where}", ComposeWhereClause(true));
+            return _sqlTemplate.Replace("{MeterId}", MeterId.ToString()).Replace("{scenarioType}", EnumHelpers.ScenarioTypeToSql(ScenarioType)).Replace("{where}", ComposeWhereClause(true));
         }
     }
 

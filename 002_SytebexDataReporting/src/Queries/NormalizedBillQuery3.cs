@@ -99,8 +99,8 @@ namespace Sytebex.Data.Reporting.Queries
 
             
             sql = sql.Replace("{where}", ComposeWhereClause(true));
-            sql = sql.Replace("{level}", Level.LevelToSql());
-            sql = sql.Replace("{normalizationMethod}", NormalizationMethod.NormalizationMethodToSql());
+            sql = sql.Replace("{level}", EnumHelpers.LevelToSql(Level));
+            sql = sql.Replace("{normalizationMethod}", EnumHelpers.NormalizationMethodToSql(NormalizationMethod));
 
             return sql;
         }

@@ -115,8 +115,8 @@ namespace Sytebex.Data.Reporting.Queries
             // The where clause is inserted before the other placeholders. A filter alias
             // containing "{level}" still gets resolved by the next replace.
             sql = sql.Replace("{where}", ComposeWhereClause(true));
-            sql = sql.Replace("{level}", Level.LevelToSql());
-            sql = sql.Replace("{normalizationMethod}", NormalizationMethod.NormalizationMethodToSql());
+            sql = sql.Replace("{level}", EnumHelpers.LevelToSql(Level));
+            sql = sql.Replace("{normalizationMethod}", EnumHelpers.NormalizationMethodToSql(NormalizationMethod));
             // Fiscal year label for a starting month above 1. For StartingMonth 7, June 2020 is
             // year 2020 and July 2020 is year 2021. The group by and order by use the alias Year,
             // which the database must accept.

@@ -179,7 +179,7 @@ namespace Sytebex.Data.Reporting.QuickCharts
                     var result = connection.Query<MinMaxNormalizedBillPeriodMonthQuery.Row>(query.BuildSql()).FirstOrDefault();
                     // A zero MaxPeriodMonthId is treated the same as no row, meaning there are no
                     // normalized bills for this item.
-                    return result == null || result.MaxPeriodMonthId == 0 ? null : result.MaxPeriodMonthId.NewPeriodMonth();
+                    return result == null || result.MaxPeriodMonthId == 0 ? null : ModelHelpers.NewPeriodMonth(result.MaxPeriodMonthId);
                 }
             }
 

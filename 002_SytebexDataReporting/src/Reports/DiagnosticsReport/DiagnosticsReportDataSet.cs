@@ -206,7 +206,7 @@ namespace Sytebex.Data.Reporting.Reports.DiagnosticsReport
                 AddColumn("Meter_Id", typeof(long));
                 AddColumn("StartDate", typeof(DateTime));
                 AddColumn("EndDate", typeof(DateTime));
-                AddColumn("NumberOfDays", typeof(short));
+                AddColumn("NumberOfDays", typeof(int));
                 AddColumn("Consumption", typeof(double));
                 AddColumn("Demand", typeof(double));
                 AddColumn("Cost", typeof(double));
@@ -224,7 +224,7 @@ namespace Sytebex.Data.Reporting.Reports.DiagnosticsReport
 
             public void AddBillRow(BillRow row) => Rows.Add(row);
 
-            public BillRow AddBillRow(long Id, MeterRow parentMeterRowByMeter_Id, DateTime StartDate, DateTime EndDate, short NumberOfDays, double Consumption, double Demand, double Cost, double Price, double ConsumptionPerDay, double LF, double HDD, short Year, short Month, double CDD, string Problems)
+            public BillRow AddBillRow(long Id, MeterRow parentMeterRowByMeter_Id, DateTime StartDate, DateTime EndDate, int NumberOfDays, double Consumption, double Demand, double Cost, double Price, double ConsumptionPerDay, double LF, double HDD, short Year, short Month, double CDD, string Problems)
             {
                 return AddRowWithValues(Id, parentMeterRowByMeter_Id?["Id"], StartDate, EndDate, NumberOfDays, Consumption, Demand, Cost, Price, ConsumptionPerDay, LF, HDD, Year, Month, CDD, Problems);
             }
@@ -262,9 +262,9 @@ namespace Sytebex.Data.Reporting.Reports.DiagnosticsReport
                 set => this["EndDate"] = value;
             }
 
-            public short NumberOfDays
+            public int NumberOfDays
             {
-                get => (short)this["NumberOfDays"];
+                get => (int)this["NumberOfDays"];
                 set => this["NumberOfDays"] = value;
             }
 

@@ -275,7 +275,7 @@ namespace Sytebex.Data.Reporting.Reports.LoadFactorReport
                 AddColumn("Meter_Id", typeof(long));
                 AddColumn("StartDate", typeof(DateTime));
                 AddColumn("EndDate", typeof(DateTime));
-                AddColumn("NumberOfDays", typeof(short));
+                AddColumn("NumberOfDays", typeof(int));
                 AddColumn("Consumption", typeof(double));
                 AddColumn("Demand", typeof(double));
                 AddColumn("Cost", typeof(double));
@@ -287,7 +287,7 @@ namespace Sytebex.Data.Reporting.Reports.LoadFactorReport
 
             public void AddBillRow(BillRow row) => Rows.Add(row);
 
-            public BillRow AddBillRow(long Id, MeterRow parentMeterRowByMeter_Id, DateTime StartDate, DateTime EndDate, short NumberOfDays, double Consumption, double Demand, double Cost, double LF, double LFChart)
+            public BillRow AddBillRow(long Id, MeterRow parentMeterRowByMeter_Id, DateTime StartDate, DateTime EndDate, int NumberOfDays, double Consumption, double Demand, double Cost, double LF, double LFChart)
             {
                 return AddRowWithValues(Id, parentMeterRowByMeter_Id?["Id"], StartDate, EndDate, NumberOfDays, Consumption, Demand, Cost, LF, LFChart);
             }
@@ -325,9 +325,9 @@ namespace Sytebex.Data.Reporting.Reports.LoadFactorReport
                 set => this["EndDate"] = value;
             }
 
-            public short NumberOfDays
+            public int NumberOfDays
             {
-                get => (short)this["NumberOfDays"];
+                get => (int)this["NumberOfDays"];
                 set => this["NumberOfDays"] = value;
             }
 

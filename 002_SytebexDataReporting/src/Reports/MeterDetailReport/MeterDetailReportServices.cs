@@ -55,7 +55,7 @@ using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
             string scenarioNamesForQuery = string.Empty;
             // Only reportScenario[0] is used below. scenarioNamesForQuery supplies the heading
             // text for the Properties row.
-            ScenarioType[] reportScenario = ReportServicesUtils.GetReportScenarios(request.ReportScenario, out scenarioNamesForQuery);
+            ScenarioType[] reportScenario = ReportServicesUtils.GetReportScenarios(request.ReportScenario, ref scenarioNamesForQuery);
             // The YTD request date has to be set before the weather check and the bill queries,
             // since both read the request dates.
             ServicesHelper.SetYtdRequestDate(request, projectSettings);
@@ -778,7 +778,7 @@ using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
                         }
                         // Cost is chosen by ReportServicesUtils according to the configured cost
                         // option, not read from a fixed column.
-                        double cost = ReportServicesUtils.CostByCostOption(billRow);
+                        double cost = ReportServicesUtils.CostByCostOption(billRow, ReportCostOption.Total);
 
                         PerMonthData mSum;
                         // Bills are grouped by the month in CalculatedBillRow.Year and Month. Two

@@ -50,7 +50,7 @@ namespace Sytebex.Data.Reporting.Reports.SimpleSavingsReport
             string descr = string.Empty;
             // Later steps index scenarioArray[0] and [1], so the parsed scenario type must give at
             // least two scenarios.
-            ScenarioType[] scenarioArray = ReportServicesUtils.ParseReportScenarioType(ReportScenario, out descr).ToArray();
+            ScenarioType[] scenarioArray = ReportServicesUtils.ParseReportScenarioType(ReportScenario, ref descr).ToArray();
             IList<ColorSettings> baselineColors = ReportServicesUtils.GetColorSettings(repository, ColorItemType.Scenario);
 
             #region set the start and end dates.

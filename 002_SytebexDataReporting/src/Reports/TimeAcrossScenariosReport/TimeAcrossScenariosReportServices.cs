@@ -411,14 +411,14 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
                     ? request.QuantityUnit == null
                         ? 0
                         : request.QuantityUnit.Id > 0
-                            ? request.QuantityUnit.DisplayFormat.DisplayFormatDecimals()
-                            : flatConfig.ConsumptionUnitDisplayFormat.DisplayFormatDecimals()
+                            ? UnitConversionHelpers.DisplayFormatDecimals(request.QuantityUnit.DisplayFormat)
+                            : UnitConversionHelpers.DisplayFormatDecimals(flatConfig.ConsumptionUnitDisplayFormat)
                     : request.QuantityTouType == TouType.Kw
                         ? request.QuantityUnit == null
                             ? 0
                             : request.QuantityUnit.Id > 0
-                                ? request.QuantityUnit.DisplayFormat.DisplayFormatDecimals()
-                                : flatConfig.DemandUnitDisplayFormat.DisplayFormatDecimals()
+                                ? UnitConversionHelpers.DisplayFormatDecimals(request.QuantityUnit.DisplayFormat)
+                                : UnitConversionHelpers.DisplayFormatDecimals(flatConfig.DemandUnitDisplayFormat)
                         : 1;
 
                 // Choosing the report unit id that groups meters into separate parents: -1 is the

@@ -61,7 +61,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
 
             //fill Options properties...
             var sScenarios = "";
-            var scenarios = ReportServicesUtils.GetReportScenarios(request.ReportScenario, out sScenarios);
+            var scenarios = ReportServicesUtils.GetReportScenarios(request.ReportScenario, ref sScenarios);
 
             //get query result...
             var query = ReportServicesUtils.QueryFlatConfig(request.Level, request.Ids, database);

@@ -434,7 +434,7 @@ namespace Sytebex.Data.Reporting.Reports.VerificationSummaryReport
                                                     double baseForMeasures = total / days;
                                                     IList<double> intersectRawValues = null;
                                                     IList<double> intersectDayValues = null;
-                                                    var currentMeasureItems = measureCalculatorTool.GetIntersectMeasureItems(measures[j], billsOfTheMeter[i].StartDate, billsOfTheMeter[i].EndDate, measureItemsPerMeasure[j], ref intersectRawValues, ref intersectDayValues);
+                                                    var currentMeasureItems = measureCalculatorTool.GetIntersectMeasureItems(measures[j], billsOfTheMeter[i].StartDate, billsOfTheMeter[i].EndDate, measureItemsPerMeasure[j], out intersectRawValues, out intersectDayValues);
 
                                                     for (int k = 0; k < currentMeasureItems.Count; k++)
                                                     {
@@ -526,7 +526,7 @@ namespace Sytebex.Data.Reporting.Reports.VerificationSummaryReport
 
                                                     IList<double> intersectRawValues = null;
                                                     IList<double> intersectDayValues = null;
-                                                    var currentMeasureItems = measureCalculatorTool.GetIntersectMeasureItems(measures[j], billsOfTheMeter[i].StartDate, billsOfTheMeter[i].EndDate, measureItemsPerMeasure[j], ref intersectRawValues, ref intersectDayValues);
+                                                    var currentMeasureItems = measureCalculatorTool.GetIntersectMeasureItems(measures[j], billsOfTheMeter[i].StartDate, billsOfTheMeter[i].EndDate, measureItemsPerMeasure[j], out intersectRawValues, out intersectDayValues);
 
                                                     for (int k = 0; k < currentMeasureItems.Count; k++)
                                                     {
