@@ -546,24 +546,24 @@ namespace Sytebex.Data.Reporting.Reports
         /// Returns 0 for unknown options and for TOU costs that have no value, so missing data
         /// cannot be told apart from a real zero.
         /// </summary>
-        public static double CostByCostOption(CalculatedBillRow bill, ReportCostOption costOption, TouPeriod touPeriod = TouPeriod.SumTou)
+        public static double CostByCostOption(CalculatedBillRow bill, ReportCostOption costOption, TouPeriod touPeriod = TouPeriod.SumMax)
         {
             double value = 0;
             switch (costOption)
             {
-                case ReportCostOption.TotalCost:
+                case ReportCostOption.Total:
                     value = bill.TotalCost;
                     break;
-                case ReportCostOption.CreditCost:
+                case ReportCostOption.Credit:
                     value = bill.CreditCost;
                     break;
-                case ReportCostOption.MiscCost:
+                case ReportCostOption.Miscellaneous:
                     value = bill.MiscCost;
                     break;
-                case ReportCostOption.TaxCost:
+                case ReportCostOption.Tax:
                     value = bill.TaxCost;
                     break;
-                case ReportCostOption.ConsumptionCost:
+                case ReportCostOption.Consumption:
                     {
                         var tempVal = bill.ConsumptionCost(touPeriod);
                         if (tempVal.HasValue)
@@ -574,7 +574,7 @@ namespace Sytebex.Data.Reporting.Reports
                         }
                     }
                     break;
-                case ReportCostOption.DemandCost:
+                case ReportCostOption.Demand:
                     {
                         var tempVal = bill.DemandCost(touPeriod);
                         if (tempVal.HasValue)
@@ -1152,8 +1152,8 @@ namespace Sytebex.Data.Reporting.Reports
                 ? _tuning
                 : touPeriod.HasValue
                     ? tunings.FirstOrDefault(x => x.TouPeriod == touPeriod.Value)
-                    : meter.IsTuneBySumTou ? tunings.FirstOrDefault(x => x.TouPeriod == TouPeriod.SumTou)
-                    : tunings.FirstOrDefault(x => x.TouPeriod != TouPeriod.SumTou);
+                    : meter.IsTuneBySumTou ? tunings.FirstOrDefault(x => x.TouPeriod == TouPeriod.SumMax)
+                    : tunings.FirstOrDefault(x => x.TouPeriod != TouPeriod.SumMax);
 
             if (tuning != null)
             {

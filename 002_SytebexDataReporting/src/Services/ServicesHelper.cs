@@ -207,7 +207,7 @@ namespace Sytebex.Data.Reporting.Services
                 // equal its own total.
                 if (touPeriods.Count > 1)
                 {
-                    touPeriods.Add(TouPeriod.Total);
+                    touPeriods.Add(TouPeriod.SumMax);
                 }
             }
 

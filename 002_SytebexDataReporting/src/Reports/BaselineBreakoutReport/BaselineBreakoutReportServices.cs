@@ -768,12 +768,12 @@ namespace Sytebex.Data.Reporting.Reports.BaselineBreakoutReport
 
                 var mUse = UnitConversionHelpers.ConvertToDisplay(cbr.TotalConsumption.Value, flatConfigRow.ConsumptionUnitMultiplier);
                 var mDmd = cbr.MaxDemand.HasValue ? UnitConversionHelpers.ConvertToDisplay(cbr.MaxDemand.Value, flatConfigRow.DemandUnitMultiplier) : 0;
-                var mUseCost = ReportServicesUtils.CostByCostOption(cbr, ReportCostOption.UsageCost, TouPeriod.Total);
-                var mDmdCost = ReportServicesUtils.CostByCostOption(cbr, ReportCostOption.DemandCost, TouPeriod.Total);
-                var mCredCost = ReportServicesUtils.CostByCostOption(cbr, ReportCostOption.CreditsAdjustments, TouPeriod.Total);
-                var mMiscCost = ReportServicesUtils.CostByCostOption(cbr, ReportCostOption.MiscellaneousTax, TouPeriod.Total);
-                var mTaxCost = ReportServicesUtils.CostByCostOption(cbr, ReportCostOption.PublicRates, TouPeriod.Total);
-                var mTotCost = ReportServicesUtils.CostByCostOption(cbr, ReportCostOption.TotalCost, TouPeriod.Total);
+                var mUseCost = ReportServicesUtils.CostByCostOption(cbr, ReportCostOption.Consumption, TouPeriod.SumMax);
+                var mDmdCost = ReportServicesUtils.CostByCostOption(cbr, ReportCostOption.Demand, TouPeriod.SumMax);
+                var mCredCost = ReportServicesUtils.CostByCostOption(cbr, ReportCostOption.Credit, TouPeriod.SumMax);
+                var mMiscCost = ReportServicesUtils.CostByCostOption(cbr, ReportCostOption.Miscellaneous, TouPeriod.SumMax);
+                var mTaxCost = ReportServicesUtils.CostByCostOption(cbr, ReportCostOption.Tax, TouPeriod.SumMax);
+                var mTotCost = ReportServicesUtils.CostByCostOption(cbr, ReportCostOption.Total, TouPeriod.SumMax);
 
                 MonthData md;
                 if (monthData.ContainsKey(monthId))

@@ -71,7 +71,7 @@ namespace Sytebex.Data.Reporting.Reports.BuildingBreakoutReport
                 // Demand uses kBtuh in place of kBtu under the same null and Id rules.
                 Quantity_Unit = request.QuantityUnit == null ? LocalizedStrings.UnitName_kBtuh : request.QuantityUnit.Id > 0 ? request.QuantityUnit.Name : "";
             }
-            if (request.TouPeriod != TouPeriod.Total)
+            if (request.TouPeriod != TouPeriod.SumMax)
             {
                 QuantityName = string.Format("{0} ({1})", QuantityName, request.TouPeriod.ToString());
             }

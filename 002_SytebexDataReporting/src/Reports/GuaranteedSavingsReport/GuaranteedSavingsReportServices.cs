@@ -74,7 +74,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
             // The && operators bind tighter than ||. This reads as (quantity report on demand) OR
             // (cost report on total demand cost).
             var bDemand = !bCost && (request.QuantityTouType == Model.TouType.Demand) ||
-                          bCost && (request.CostOption == Model.ReportCostOption.TotalDemandCost);
+                          bCost && (request.CostOption == Model.ReportCostOption.Demand);
             var missingMeterRateGroup = false;
             // Quantity unit ids of -1, -2 and -3 are sentinels. -1 means an equivalent kBtu or
             // kBtuh total, -2 means each row's consumption unit, and -3 means each row's demand
@@ -241,7 +241,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
 
             // For time-of-use periods other than all hours, the period title is put in front of
             // the unit label.
-            if (request.TouPeriod != Model.TouPeriod.AllHours)
+            if (request.TouPeriod != Model.TouPeriod.SumMax)
             {
                 var touPeriodTitle =
                     ReportServicesUtils.GetDisplayAttribute(request.TouPeriod);
@@ -366,7 +366,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
                                     ? row.ConsumptionUnit
                                     : string.Format("{0} {1}", row.UtilityName, row.ConsumptionUnit)
                                 : string.Format("Combined {0}", commonUnit.Symbol);
-                            if (!string.IsNullOrEmpty(consumptionName) && request.TouPeriod != Model.TouPeriod.AllHours)
+                            if (!string.IsNullOrEmpty(consumptionName) && request.TouPeriod != Model.TouPeriod.SumMax)
                             {
                                 var touPeriodTitle =
                                     ReportServicesUtils.GetDisplayAttribute(request.TouPeriod);
@@ -394,7 +394,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
                                 ? row.ConsumptionUnit
                                 : string.Format("{0} {1}", row.UtilityName, row.ConsumptionUnit)
                             : string.Format("Combined {0}", commonUnit.Symbol);
-                        if (!string.IsNullOrEmpty(consumptionName) && request.TouPeriod != Model.TouPeriod.AllHours)
+                        if (!string.IsNullOrEmpty(consumptionName) && request.TouPeriod != Model.TouPeriod.SumMax)
                         {
                             var touPeriodTitle =
                                 ReportServicesUtils.GetDisplayAttribute(request.TouPeriod);
@@ -432,7 +432,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
                             var demandName = row.DemandUnit.Contains(row.UtilityName)
                                 ? row.DemandUnit
                                 : string.Format("{0} {1}", row.UtilityName, row.DemandUnit);
-                            if (request.TouPeriod != Model.TouPeriod.AllHours)
+                            if (request.TouPeriod != Model.TouPeriod.SumMax)
                             {
                                 var touPeriodTitle =
                                     ReportServicesUtils.GetDisplayAttribute(request.TouPeriod);
@@ -456,7 +456,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
                         var demandName = row.DemandUnit.Contains(row.UtilityName)
                             ? row.DemandUnit
                             : string.Format("{0} {1}", row.UtilityName, row.DemandUnit);
-                        if (request.TouPeriod != Model.TouPeriod.AllHours)
+                        if (request.TouPeriod != Model.TouPeriod.SumMax)
                         {
                             var touPeriodTitle =
                                 ReportServicesUtils.GetDisplayAttribute(request.TouPeriod);

@@ -253,7 +253,7 @@ namespace Sytebex.Data.Reporting.Reports.SimpleSavingsReport
                                         double cost = 0;
                                         if (request.IncludeCostSavings)
                                         {
-                                            cost = ReportServicesUtils.CostByCostOption(bill, request.CostOption, TouPeriod.Total);
+                                            cost = ReportServicesUtils.CostByCostOption(bill, request.CostOption, TouPeriod.SumMax);
                                         }
                                         // Maps a calendar month to a column from 1 to 12 in
                                         // project-year order. For example, with starting month 4,

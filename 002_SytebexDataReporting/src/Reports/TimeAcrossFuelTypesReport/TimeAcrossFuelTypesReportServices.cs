@@ -144,7 +144,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 			// Consumption is always reported in equivalent kBtu so different fuels can be stacked
 			// on one scale.
 			var dataUnit = isCostReport ? displayUnit : "Equiv-kBtu";
-			if (!String.IsNullOrEmpty(dataUnit) && request.TouPeriod != TouPeriod.Total)
+			if (!String.IsNullOrEmpty(dataUnit) && request.TouPeriod != TouPeriod.SumMax)
 			{
 				dataUnit = $"{ReportServicesUtils.GetDisplayAttribute(request.TouPeriod)} {dataUnit}";
 			}
@@ -255,7 +255,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 						break;
 				}
 
-				if (!String.IsNullOrEmpty(unitForUsageCalc) && request.TouPeriod != TouPeriod.Total)
+				if (!String.IsNullOrEmpty(unitForUsageCalc) && request.TouPeriod != TouPeriod.SumMax)
 				{
 					unitForUsageCalc = $"{ReportServicesUtils.GetDisplayAttribute(request.TouPeriod)} {unitForUsageCalc}";
 				}

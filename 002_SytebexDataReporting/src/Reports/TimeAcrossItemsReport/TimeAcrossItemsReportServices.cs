@@ -181,7 +181,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
                     }
                 }
             }
-            if (!string.IsNullOrEmpty(unitHeader) && request.TouPeriod != TouPeriod.Total)
+            if (!string.IsNullOrEmpty(unitHeader) && request.TouPeriod != TouPeriod.SumMax)
             {
                 unitHeader = string.Format("{0} {1}", ReportServicesUtils.GetDisplayAttribute(request.TouPeriod), unitHeader);
             }
@@ -261,7 +261,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
                     {
                         unitHeaderToUse = common_unit == null ? (flatConfigRow.ConsumptionUnit.Contains(flatConfigRow.UtilityName) ? flatConfigRow.ConsumptionUnit : string.Format("{0} {1}", flatConfigRow.UtilityName, flatConfigRow.ConsumptionUnit))
                             : string.Format("Combined {0}", common_unit.Symbol);
-                        if (!string.IsNullOrEmpty(unitHeaderToUse) && request.TouPeriod != TouPeriod.Total)
+                        if (!string.IsNullOrEmpty(unitHeaderToUse) && request.TouPeriod != TouPeriod.SumMax)
                         {
                             unitHeaderToUse = string.Format("{0} {1}", ReportServicesUtils.GetDisplayAttribute(request.TouPeriod), unitHeaderToUse);
                         }

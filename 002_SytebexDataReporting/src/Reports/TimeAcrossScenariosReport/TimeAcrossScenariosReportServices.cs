@@ -216,7 +216,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
 
             // Prefix the selected TOU period to the unit title.
             if (!string.IsNullOrEmpty(unitTitlePrefix) &&
-                request.TouPeriod != TouPeriod.All)
+                request.TouPeriod != TouPeriod.SumMax)
             {
                 unitTitlePrefix = String.Format(
                     "{0} {1}", 
@@ -483,7 +483,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
                     // Prefix the selected TOU period to the item's unit title.
                     if (!string.IsNullOrEmpty(itemTitlePrefix) &&
                         itemTitlePrefix != unitTitlePrefix &&
-                        request.TouPeriod != TouPeriod.All)
+                        request.TouPeriod != TouPeriod.SumMax)
                     {
                         itemTitlePrefix = string.Format(
                             "{0} {1}",

@@ -294,7 +294,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
             // later get their own prefix.
             if (!string.IsNullOrEmpty(unitIdsString))
             {
-                if (request.TouPeriod != TouPeriod.OverallValue)
+                if (request.TouPeriod != TouPeriod.SumMax)
                 {
                     unitIdsString = string.Format("{0} {1}", ReportServicesUtils.GetDisplayAttribute(request.TouPeriod), unitIdsString);
                 }
@@ -404,7 +404,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
                                 row.UtilityName, row.ConsumptionUnit) :
                                request.QuantityUnit != null && request.QuantityUnit.Id == -3 ? string.Format("{0} {1}",
                                row.UtilityName, row.DemandUnit) : unitIdsString;
-                                if (itemName != unitIdsString && !string.IsNullOrEmpty(itemName) && request.TouPeriod != TouPeriod.OverallValue)
+                                if (itemName != unitIdsString && !string.IsNullOrEmpty(itemName) && request.TouPeriod != TouPeriod.SumMax)
                                 {
                                     itemName = string.Format("{0} {1}", ReportServicesUtils.GetDisplayAttribute(request.TouPeriod), itemName);
                                 }

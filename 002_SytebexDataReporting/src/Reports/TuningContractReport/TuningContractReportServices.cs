@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Newtonsoft.Json;
 using Sytebex.BusinessLogic.Helpers;
 using Sytebex.Data.Database;
 using Sytebex.Data.Helpers;
@@ -35,5 +39,131 @@ namespace Sytebex.Data.Reporting.Reports.TuningContractReport
 
     public class TuningContractReportDataResponse : DataResponse
     {
+    }
+
+    /// <summary>
+    /// Builds the tuning contract report: one Meter row per tuning of each meter of the selected
+    /// items (of the chosen utility, or all when UtilityId is not positive), with its baseline
+    /// equation, balance points, variables and fit statistics, and under it the bills of the
+    /// meter's tuning period, each marked included unless the tuning excludes it.
+    /// </summary>
+    public static class TuningContractReportServices
+    {
+        public static TuningContractReportDataResponse GetData(TuningContractReportDataRequest request, IDatabase database, IRepository repository)
+        {
+            var response = new TuningContractReportDataResponse
+            {
+                DataRequest = request,
+                DataSet = new TuningContractReportDataSet()
+            };
+            var dataSet = (TuningContractReportDataSet)response.DataSet;
+
+            var project = ReportServicesUtils.GetCurrentProject(repository);
+            var projectSettings = project.ProjectSettings;
+            response.ProjectSettings = projectSettings;
+
+            dataSet.Properties.AddPropertiesRow(project.Name,
+                string.Format(LocalizedStrings.TuningContractReportServices_GetData_Tuning_Contract_Report_for_Project, project.Name),
+                request.AddSignature, request.ContractorName, request.ContractorCompany, request.CustomerName, request.CustomerCompany);
+
+            var nhDatabase = database as INHibernateDatabase;
+            foreach (var configRow in ReportServicesUtils.QueryFlatConfig(request.Level, request.Ids, database))
+            {
+                if (request.UtilityId > 0 && configRow.UtilityId != request.UtilityId)
+                {
+                    continue;
+                }
+
+                var meter = ReportServicesUtils.GetMeterById(repository, configRow.Id);
+                // The tuning period is TuningNumberOfBills bills from the 1-based
+                // TuningStartBillNumber, as the tuning itself takes them.
+                var bills = ReportServicesUtils.GetBills(configRow.Id, nhDatabase)
+                    .Skip(meter.TuningStartBillNumber - 1).Take(meter.TuningNumberOfBills).ToList();
+                if (bills.Count == 0 || dataSet.Meter.Any(x => x.Name == configRow.MeterName && x.Account == configRow.AccountNumber))
+                {
+                    continue;
+                }
+
+                var weather = ReportServicesUtils.GetWeather(repository, database, configRow.SiteId);
+                var hasModifications = ReportServicesUtils.GetModifications(configRow.Id, nhDatabase).Any();
+                foreach (var tuning in ReportServicesUtils.GetTunings(configRow.Id, nhDatabase).OrderBy(x => x.TouType).ThenBy(x => x.TouPeriod))
+                {
+                    var isDemand = tuning.TouType == TouType.Demand;
+                    var tuningData = ReportServicesUtils.GetTuningData(repository, database, configRow.Id, tuning.TouType, tuning.TouPeriod, tuning);
+                    var variableNames = tuningData.Variables.Select(x => x.VariableDefinition.Abbreviation).ToList();
+
+                    var meterRow = dataSet.Meter.AddMeterRow(tuning.Id, configRow.MeterName, configRow.AccountNumber, configRow.UtilityName,
+                        configRow.SiteName, configRow.AreaName, weather?.Name ?? string.Empty,
+                        isDemand ? configRow.DemandUnit : configRow.ConsumptionUnit, isDemand, tuning.TouPeriod.ToString(),
+                        ComposeBaselineFormula(tuningData, isDemand ? configRow.DemandUnit : configRow.ConsumptionUnit, isDemand, projectSettings.TuningPrefZeroNMBE),
+                        hasModifications, tuningData.HasCooling, tuningData.HasHeating, tuningData.HasVariables,
+                        UnitConversionHelpers.ConvertToDisplay(tuningData.CoolingBalancePoint, projectSettings.TemperatureUnit),
+                        UnitConversionHelpers.ConvertToDisplay(tuningData.HeatingBalancePoint, projectSettings.TemperatureUnit),
+                        variableNames.ElementAtOrDefault(0) ?? string.Empty, variableNames.ElementAtOrDefault(1) ?? string.Empty,
+                        variableNames.ElementAtOrDefault(2) ?? string.Empty,
+                        tuning.R2, tuning.Cvrmse, tuning.Bias,
+                        tuningData.HasHeating && !tuningData.HasCooling, !tuningData.HasHeating && !tuningData.HasCooling);
+
+                    var excludedBillIds = string.IsNullOrEmpty(tuning.ExcludedBillsJson)
+                        ? new List<long>()
+                        : JsonConvert.DeserializeObject<List<long>>(tuning.ExcludedBillsJson);
+                    foreach (var bill in bills)
+                    {
+                        dataSet.Bill.AddBillRow(bill.Id, meterRow, bill.StartDate, bill.EndDate,
+                            (bill.EndDate - bill.StartDate).Days + 1, !excludedBillIds.Contains(bill.Id));
+                    }
+                }
+            }
+
+            dataSet.AcceptChanges();
+            return response;
+        }
+
+        /// <summary>
+        /// The regression equation in the unit of the tuning: baseload per day, then the
+        /// cooling, heating and variable terms that the tuning has, a negative coefficient
+        /// written as a subtraction and a zero one left out. Degree days are CDD/HDD for usage
+        /// and CDT/HDT for demand.
+        /// </summary>
+        public static string ComposeBaselineFormula(ReportServicesUtils.TuningDataBlock tuningData, string unit, bool isDemand, bool addBiasToBaseload)
+        {
+            var baseload = tuningData.BaseloadCoefficient + (addBiasToBaseload ? tuningData.BiasAdjustValue : 0);
+            var degreeDayKind = isDemand ? "T" : "D";
+            var formula = string.Format("{0} = {1} x #Days", unit, baseload.ToString("0.000"));
+            if (tuningData.HasCooling)
+            {
+                formula += FormulaTerm(tuningData.CoolingCoefficient, "CD" + degreeDayKind);
+            }
+
+            if (tuningData.HasHeating)
+            {
+                formula += FormulaTerm(tuningData.HeatingCoefficient, "HD" + degreeDayKind);
+            }
+
+            if (tuningData.HasVariables)
+            {
+                for (var i = 0; i < tuningData.Variables.Count && i < tuningData.VariableCoefficients.Count; i++)
+                {
+                    formula += FormulaTerm(tuningData.VariableCoefficients[i], tuningData.Variables[i].VariableDefinition.Abbreviation);
+                }
+            }
+
+            return formula;
+        }
+
+        private static string FormulaTerm(double coefficient, string name)
+        {
+            if (coefficient > 0)
+            {
+                return " + " + coefficient.ToString("0.000") + " x " + name;
+            }
+
+            if (coefficient < 0)
+            {
+                return " - " + Math.Abs(coefficient).ToString("0.000") + " x " + name;
+            }
+
+            return string.Empty;
+        }
     }
 }

@@ -73,7 +73,7 @@ namespace Sytebex.Data.Reporting.Reports.TuningSummaryReport
                 {
                     if (!request.UseConsumption && tuning.TouType == TouType.Consumption) continue;
                     if (!request.UseDemand && tuning.TouType == TouType.Demand) continue;
-                    string equation = string.Format("{0}{1} = ", tuning.TouPeriod != TouPeriod.Blended ? tuning.TouPeriod + " " : "",
+                    string equation = string.Format("{0}{1} = ", tuning.TouPeriod != TouPeriod.SumMax ? tuning.TouPeriod + " " : "",
                         tuning.TouType == TouType.Consumption ? configRow.ConsumptionUnit : configRow.DemandUnit);
 
                     var db = ReportServicesUtils.GetTuningData(repository, database, configRow.Id, tuning.TouType, tuning.TouPeriod);
