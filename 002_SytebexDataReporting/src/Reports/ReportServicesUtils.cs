@@ -706,268 +706,268 @@ namespace Sytebex.Data.Reporting.Reports
                     result.Add(ScenarioType.Actual);
                     scenarioTypeString = LocalizedStrings.String_Actual;
                     break;
-                case ReportScenarioType.SimulationActual:
-                    result.Add(ScenarioType.SimulationActual);
+                case ReportScenarioType.SimActual:
+                    result.Add(ScenarioType.SimActual);
                     scenarioTypeString = LocalizedStrings.String_SimActual;
                     break;
                 case ReportScenarioType.Baseline:
-                    result.Add(ScenarioType.PrimaryBaseline);
+                    result.Add(ScenarioType.Baseline);
                     scenarioTypeString = LocalizedStrings.String_Baseline;
                     break;
                 case ReportScenarioType.Target:
-                    result.Add(ScenarioType.PrimaryTarget);
+                    result.Add(ScenarioType.Target);
                     scenarioTypeString = LocalizedStrings.String_Target;
                     break;
                 case ReportScenarioType.Target2:
-                    result.Add(ScenarioType.SecondaryTarget);
+                    result.Add(ScenarioType.Target2);
                     scenarioTypeString = LocalizedStrings.String_Target2;
                     break;
-                case ReportScenarioType.Baseline_Actual:
-                    result.Add(ScenarioType.PrimaryBaseline);
+                case ReportScenarioType.BaselineMinusActual:
+                    result.Add(ScenarioType.Baseline);
                     result.Add(ScenarioType.Actual);
                     scenarioTypeString = LocalizedStrings.String_Baseline_Actual;
                     break;
-                case ReportScenarioType.Baseline_Simulation:
-                    result.Add(ScenarioType.PrimaryBaseline);
-                    result.Add(ScenarioType.SimulationActual);
+                case ReportScenarioType.BaselineMinusSimActual:
+                    result.Add(ScenarioType.Baseline);
+                    result.Add(ScenarioType.SimActual);
                     scenarioTypeString = LocalizedStrings.String_Baseline_SimActual;
                     break;
-                case ReportScenarioType.Baseline_Target:
-                    result.Add(ScenarioType.PrimaryBaseline);
-                    result.Add(ScenarioType.PrimaryTarget);
+                case ReportScenarioType.BaselineMinusTarget:
+                    result.Add(ScenarioType.Baseline);
+                    result.Add(ScenarioType.Target);
                     scenarioTypeString = LocalizedStrings.String_Baseline_Target;
                     break;
-                case ReportScenarioType.Baseline_Target2:
-                    result.Add(ScenarioType.PrimaryBaseline);
-                    result.Add(ScenarioType.SecondaryTarget);
+                case ReportScenarioType.BaselineMinusTarget2:
+                    result.Add(ScenarioType.Baseline);
+                    result.Add(ScenarioType.Target2);
                     scenarioTypeString = LocalizedStrings.String_Baseline_Target2;
                     break;
-                case ReportScenarioType.Simulation_Actual:
-                    result.Add(ScenarioType.SimulationActual);
+                case ReportScenarioType.SimActualMinusActual:
+                    result.Add(ScenarioType.SimActual);
                     result.Add(ScenarioType.Actual);
                     scenarioTypeString = LocalizedStrings.String_SimActual_Actual;
                     break;
-                case ReportScenarioType.Actual_Baseline:
+                case ReportScenarioType.ActualBaseline:
                     result.Add(ScenarioType.Actual);
-                    result.Add(ScenarioType.PrimaryBaseline);
+                    result.Add(ScenarioType.Baseline);
                     scenarioTypeString = LocalizedStrings.String_Actual_Baseline;
                     break;
-                case ReportScenarioType.Actual_Sim_Base_Target:
+                case ReportScenarioType.ActualSimActualBaselineTarget:
                     result.Add(ScenarioType.Actual);
-                    result.Add(ScenarioType.SimulationActual);
-                    result.Add(ScenarioType.PrimaryBaseline);
-                    result.Add(ScenarioType.PrimaryTarget);
+                    result.Add(ScenarioType.SimActual);
+                    result.Add(ScenarioType.Baseline);
+                    result.Add(ScenarioType.Target);
                     scenarioTypeString = LocalizedStrings.String_Actual_SimActual_Baseline_Target;
                     break;
-                case ReportScenarioType.Actual_Sim_Base_Target2:
+                case ReportScenarioType.ActualSimActualBaselineTarget2:
                     result.Add(ScenarioType.Actual);
-                    result.Add(ScenarioType.SimulationActual);
-                    result.Add(ScenarioType.PrimaryBaseline);
-                    result.Add(ScenarioType.SecondaryTarget);
+                    result.Add(ScenarioType.SimActual);
+                    result.Add(ScenarioType.Baseline);
+                    result.Add(ScenarioType.Target2);
                     scenarioTypeString = LocalizedStrings.String_Actual_SimActual_Baseline_Target2;
                     break;
-                case ReportScenarioType.Base_Actual:
-                    result.Add(ScenarioType.PrimaryBaseline);
+                case ReportScenarioType.BaselineSlashActual:
+                    result.Add(ScenarioType.Baseline);
                     result.Add(ScenarioType.Actual);
                     scenarioTypeString = LocalizedStrings.String_BaselineSlashActual;
                     break;
-                case ReportScenarioType.Base_Actual_Sim:
-                    result.Add(ScenarioType.PrimaryBaseline);
+                case ReportScenarioType.BaselineSlashActualSlashSimActual:
+                    result.Add(ScenarioType.Baseline);
                     result.Add(ScenarioType.Actual);
-                    result.Add(ScenarioType.SimulationActual);
+                    result.Add(ScenarioType.SimActual);
                     scenarioTypeString = LocalizedStrings.String_BaselineSlashActualSlashSimActual;
                     break;
-                case ReportScenarioType.Base_Actual_Sim_Target:
-                    result.Add(ScenarioType.PrimaryBaseline);
+                case ReportScenarioType.BaselineSlashActualSlashSimActualSlashTarget:
+                    result.Add(ScenarioType.Baseline);
                     result.Add(ScenarioType.Actual);
-                    result.Add(ScenarioType.SimulationActual);
-                    result.Add(ScenarioType.PrimaryTarget);
+                    result.Add(ScenarioType.SimActual);
+                    result.Add(ScenarioType.Target);
                     scenarioTypeString = LocalizedStrings.String_BaselineSlashActualSlashSimActualSlashTarget;
                     break;
-                case ReportScenarioType.Base_Actual_Sim_Target2:
-                    result.Add(ScenarioType.PrimaryBaseline);
+                case ReportScenarioType.BaselineSlashActualSlashSimActualSlashTarget2:
+                    result.Add(ScenarioType.Baseline);
                     result.Add(ScenarioType.Actual);
-                    result.Add(ScenarioType.SimulationActual);
-                    result.Add(ScenarioType.SecondaryTarget);
+                    result.Add(ScenarioType.SimActual);
+                    result.Add(ScenarioType.Target2);
                     scenarioTypeString = LocalizedStrings.String_BaselineSlashActualSlashSimActualSlashTarget2;
                     break;
-                case ReportScenarioType.Base_Sim:
-                    result.Add(ScenarioType.PrimaryBaseline);
-                    result.Add(ScenarioType.SimulationActual);
+                case ReportScenarioType.BaselineSlashSimActual:
+                    result.Add(ScenarioType.Baseline);
+                    result.Add(ScenarioType.SimActual);
                     scenarioTypeString = LocalizedStrings.String_BaselineSlashSimActual;
                     break;
-                case ReportScenarioType.Base_Target:
-                    result.Add(ScenarioType.PrimaryBaseline);
-                    result.Add(ScenarioType.PrimaryTarget);
+                case ReportScenarioType.BaselineTarget:
+                    result.Add(ScenarioType.Baseline);
+                    result.Add(ScenarioType.Target);
                     scenarioTypeString = LocalizedStrings.String_BaselineSlashTarget;
                     break;
-                case ReportScenarioType.Base_Target2:
-                    result.Add(ScenarioType.PrimaryBaseline);
-                    result.Add(ScenarioType.SecondaryTarget);
+                case ReportScenarioType.BaselineTarget2:
+                    result.Add(ScenarioType.Baseline);
+                    result.Add(ScenarioType.Target2);
                     scenarioTypeString = LocalizedStrings.String_BaselineSlashTarget2;
                     break;
-                case ReportScenarioType.Base_Target_Actual:
-                    result.Add(ScenarioType.PrimaryBaseline);
-                    result.Add(ScenarioType.PrimaryTarget);
+                case ReportScenarioType.BaselineSlashTargetSlashActual:
+                    result.Add(ScenarioType.Baseline);
+                    result.Add(ScenarioType.Target);
                     result.Add(ScenarioType.Actual);
                     scenarioTypeString = LocalizedStrings.String_BaselineSlashTargetSlashActual;
                     break;
-                case ReportScenarioType.Base_Target2_Actual:
-                    result.Add(ScenarioType.PrimaryBaseline);
-                    result.Add(ScenarioType.SecondaryTarget);
+                case ReportScenarioType.BaselineSlashTarget2SlashActual:
+                    result.Add(ScenarioType.Baseline);
+                    result.Add(ScenarioType.Target2);
                     result.Add(ScenarioType.Actual);
                     scenarioTypeString = LocalizedStrings.String_BaselineSlashTarget2SlashActual;
                     break;
-                case ReportScenarioType.Base_Target_Sim:
-                    result.Add(ScenarioType.PrimaryBaseline);
-                    result.Add(ScenarioType.PrimaryTarget);
-                    result.Add(ScenarioType.SimulationActual);
+                case ReportScenarioType.BaselineSlashTargetSlashSimActual:
+                    result.Add(ScenarioType.Baseline);
+                    result.Add(ScenarioType.Target);
+                    result.Add(ScenarioType.SimActual);
                     scenarioTypeString = LocalizedStrings.String_BaselineSlashTargetSlashSimActual;
                     break;
-                case ReportScenarioType.Base_Target2_Sim:
-                    result.Add(ScenarioType.PrimaryBaseline);
-                    result.Add(ScenarioType.SecondaryTarget);
-                    result.Add(ScenarioType.SimulationActual);
+                case ReportScenarioType.BaselineSlashTarget2SlashSimActual:
+                    result.Add(ScenarioType.Baseline);
+                    result.Add(ScenarioType.Target2);
+                    result.Add(ScenarioType.SimActual);
                     scenarioTypeString = LocalizedStrings.String_BaselineSlashTarget2SlashSimActual;
                     break;
-                case ReportScenarioType.Sim_Actual:
-                    result.Add(ScenarioType.SimulationActual);
+                case ReportScenarioType.SimActualSlashActual:
+                    result.Add(ScenarioType.SimActual);
                     result.Add(ScenarioType.Actual);
                     scenarioTypeString = LocalizedStrings.String_SimActualSlashActual;
                     break;
-                case ReportScenarioType.BaseSlashTarget:
-                    result.Add(ScenarioType.PrimaryBaseline);
-                    result.Add(ScenarioType.PrimaryTarget);
+                case ReportScenarioType.BaselineSlashTarget:
+                    result.Add(ScenarioType.Baseline);
+                    result.Add(ScenarioType.Target);
                     scenarioTypeString = LocalizedStrings.String_BaselineSlashTarget;
                     break;
-                case ReportScenarioType.BaseSlashTarget2:
-                    result.Add(ScenarioType.PrimaryBaseline);
-                    result.Add(ScenarioType.SecondaryTarget);
+                case ReportScenarioType.BaselineSlashTarget2:
+                    result.Add(ScenarioType.Baseline);
+                    result.Add(ScenarioType.Target2);
                     scenarioTypeString = LocalizedStrings.String_BaselineSlashTarget2;
                     break;
-                case ReportScenarioType.PrelimBase:
+                case ReportScenarioType.PrelimBaseline:
                     result.Add(ScenarioType.PreliminaryBaseline);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaseline;
                     break;
-                case ReportScenarioType.PrelimBase_Actual:
+                case ReportScenarioType.PrelimBaselineMinusActual:
                     result.Add(ScenarioType.PreliminaryBaseline);
                     result.Add(ScenarioType.Actual);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaseline_Actual;
                     break;
-                case ReportScenarioType.PrelimBase_Sim:
+                case ReportScenarioType.PrelimBaselineMinusSimActual:
                     result.Add(ScenarioType.PreliminaryBaseline);
-                    result.Add(ScenarioType.SimulationActual);
+                    result.Add(ScenarioType.SimActual);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaseline_SimActual;
                     break;
-                case ReportScenarioType.PrelimBase_Target:
+                case ReportScenarioType.PrelimBaselineMinusTarget:
                     result.Add(ScenarioType.PreliminaryBaseline);
-                    result.Add(ScenarioType.PrimaryTarget);
+                    result.Add(ScenarioType.Target);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaseline_Target;
                     break;
-                case ReportScenarioType.PrelimBase_Target2:
+                case ReportScenarioType.PrelimBaselineMinusTarget2:
                     result.Add(ScenarioType.PreliminaryBaseline);
-                    result.Add(ScenarioType.SecondaryTarget);
+                    result.Add(ScenarioType.Target2);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaseline_Target2;
                     break;
-                case ReportScenarioType.PrelimBase_Actual2:
+                case ReportScenarioType.PrelimBaselineSlashActual:
                     result.Add(ScenarioType.PreliminaryBaseline);
                     result.Add(ScenarioType.Actual);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaselineSlashActual;
                     break;
-                case ReportScenarioType.PrelimBase_Actual_Sim:
+                case ReportScenarioType.PrelimBaselineSlashActualSlashSimActual:
                     result.Add(ScenarioType.PreliminaryBaseline);
                     result.Add(ScenarioType.Actual);
-                    result.Add(ScenarioType.SimulationActual);
+                    result.Add(ScenarioType.SimActual);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaselineSlashActualSlashSimActual;
                     break;
-                case ReportScenarioType.PrelimBase_Actual_Sim_Target:
+                case ReportScenarioType.PrelimBaselineSlashActualSlashSimActualSlashTarget:
                     result.Add(ScenarioType.PreliminaryBaseline);
                     result.Add(ScenarioType.Actual);
-                    result.Add(ScenarioType.SimulationActual);
-                    result.Add(ScenarioType.PrimaryTarget);
+                    result.Add(ScenarioType.SimActual);
+                    result.Add(ScenarioType.Target);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaselineSlashActualSlashSimActualSlashTarget;
                     break;
-                case ReportScenarioType.PrelimBase_Actual_Sim_Target2:
+                case ReportScenarioType.PrelimBaselineSlashActualSlashSimActualSlashTarget2:
                     result.Add(ScenarioType.PreliminaryBaseline);
                     result.Add(ScenarioType.Actual);
-                    result.Add(ScenarioType.SimulationActual);
-                    result.Add(ScenarioType.SecondaryTarget);
+                    result.Add(ScenarioType.SimActual);
+                    result.Add(ScenarioType.Target2);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaselineSlashActualSlashSimActualSlashTarget2;
                     break;
-                case ReportScenarioType.PrelimBaseSlashSim:
+                case ReportScenarioType.PrelimBaselineSlashSimActual:
                     result.Add(ScenarioType.PreliminaryBaseline);
-                    result.Add(ScenarioType.SimulationActual);
+                    result.Add(ScenarioType.SimActual);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaselineSlashSimActual;
                     break;
-                case ReportScenarioType.PrelimBaseSlashTarget:
+                case ReportScenarioType.PrelimBaselineSlashTarget:
                     result.Add(ScenarioType.PreliminaryBaseline);
-                    result.Add(ScenarioType.PrimaryTarget);
+                    result.Add(ScenarioType.Target);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaselineSlashTarget;
                     break;
-                case ReportScenarioType.PrelimBaseSlashTarget2:
+                case ReportScenarioType.PrelimBaselineSlashTarget2:
                     result.Add(ScenarioType.PreliminaryBaseline);
-                    result.Add(ScenarioType.SecondaryTarget);
+                    result.Add(ScenarioType.Target2);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaselineSlashTarget2;
                     break;
-                case ReportScenarioType.PrelimBase_Target_Actual:
+                case ReportScenarioType.PrelimBaselineSlashTargetSlashActual:
                     result.Add(ScenarioType.PreliminaryBaseline);
-                    result.Add(ScenarioType.PrimaryTarget);
+                    result.Add(ScenarioType.Target);
                     result.Add(ScenarioType.Actual);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaselineSlashTargetSlashActual;
                     break;
-                case ReportScenarioType.PrelimBase_Target2_Actual:
+                case ReportScenarioType.PrelimBaselineSlashTarget2SlashActual:
                     result.Add(ScenarioType.PreliminaryBaseline);
-                    result.Add(ScenarioType.SecondaryTarget);
+                    result.Add(ScenarioType.Target2);
                     result.Add(ScenarioType.Actual);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaselineSlashTarget2SlashActual;
                     break;
-                case ReportScenarioType.PrelimBase_Target_Sim:
+                case ReportScenarioType.PrelimBaselineSlashTargetSlashSimActual:
                     result.Add(ScenarioType.PreliminaryBaseline);
-                    result.Add(ScenarioType.PrimaryTarget);
-                    result.Add(ScenarioType.SimulationActual);
+                    result.Add(ScenarioType.Target);
+                    result.Add(ScenarioType.SimActual);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaselineSlashTargetSlashSimActual;
                     break;
-                case ReportScenarioType.PrelimBase_Target2_Sim:
+                case ReportScenarioType.PrelimBaselineSlashTarget2SlashSimActual:
                     result.Add(ScenarioType.PreliminaryBaseline);
-                    result.Add(ScenarioType.SecondaryTarget);
-                    result.Add(ScenarioType.SimulationActual);
+                    result.Add(ScenarioType.Target2);
+                    result.Add(ScenarioType.SimActual);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaselineSlashTarget2SlashSimActual;
                     break;
-                case ReportScenarioType.Year1Base:
+                case ReportScenarioType.Year1Baseline:
                     result.Add(ScenarioType.Year1Baseline);
                     scenarioTypeString = LocalizedStrings.String_Year1Baseline;
                     break;
-                case ReportScenarioType.Year1Base_Actual:
+                case ReportScenarioType.ActualMinusYear1Baseline:
                     result.Add(ScenarioType.Actual);
                     result.Add(ScenarioType.Year1Baseline);
                     scenarioTypeString = LocalizedStrings.String_Actual_Year1Baseline;
                     break;
-                case ReportScenarioType.Year1Base_Sim:
-                    result.Add(ScenarioType.SimulationActual);
+                case ReportScenarioType.SimActualMinusYear1Baseline:
+                    result.Add(ScenarioType.SimActual);
                     result.Add(ScenarioType.Year1Baseline);
                     scenarioTypeString = LocalizedStrings.String_SimActual_Year1Baseline;
                     break;
-                case ReportScenarioType.Year1Base_Actual2:
+                case ReportScenarioType.ActualSlashYear1Baseline:
                     result.Add(ScenarioType.Actual);
                     result.Add(ScenarioType.Year1Baseline);
                     scenarioTypeString = LocalizedStrings.String_ActualSlashYear1Baseline;
                     break;
-                case ReportScenarioType.Year1Base_Sim2:
-                    result.Add(ScenarioType.SimulationActual);
+                case ReportScenarioType.SimActualSlashYear1Baseline:
+                    result.Add(ScenarioType.SimActual);
                     result.Add(ScenarioType.Year1Baseline);
                     scenarioTypeString = LocalizedStrings.String_SimActualSlashYear1Baseline;
                     break;
                 // Despite the name, this option pairs PrimaryBaseline with Year1Baseline.
-                case ReportScenarioType.Year1Base_Current_Actual:
-                    result.Add(ScenarioType.PrimaryBaseline);
+                case ReportScenarioType.BaselineSlashYear1BaselineSlashActual:
+                    result.Add(ScenarioType.Baseline);
                     result.Add(ScenarioType.Year1Baseline);
                     result.Add(ScenarioType.Actual);
                     scenarioTypeString = LocalizedStrings.String_BaselineSlashYear1BaselineSlashActual;
                     break;
-                case ReportScenarioType.Year1Base_Current_Sim:
-                    result.Add(ScenarioType.PrimaryBaseline);
+                case ReportScenarioType.BaselineSlashYear1BaselineSlashSimActual:
+                    result.Add(ScenarioType.Baseline);
                     result.Add(ScenarioType.Year1Baseline);
-                    result.Add(ScenarioType.SimulationActual);
+                    result.Add(ScenarioType.SimActual);
                     scenarioTypeString = LocalizedStrings.String_BaselineSlashYear1BaselineSlashSimActual;
                     break;
                 default:

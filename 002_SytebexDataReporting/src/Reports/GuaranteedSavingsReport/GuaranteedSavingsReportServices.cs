@@ -102,7 +102,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
                                       request.ReportScenario == Model.ReportScenarioType
                                           .SavingsForecastedActualVsBaseline)
                                          ? Model.ScenarioType.Actual
-                                         : Model.ScenarioType.Simulate;
+                                         : Model.ScenarioType.SimActual;
 
             // The "to date" scenarios compare against the Target. The forecasted ones compare
             // against the Forecast.
@@ -297,7 +297,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
             var strFooter_2 = string.Format(LocalizedStrings.GuaranteedSavingsReport_Footer2, finance_part);
             // Simulated actual cost gets its own footer wording. Every other case formats the
             // generic footer with the scenario name and "cost" or "usage".
-            var strFooter_3 = bCost && actualScenarioType == Model.ScenarioType.Simulate
+            var strFooter_3 = bCost && actualScenarioType == Model.ScenarioType.SimActual
                 ? LocalizedStrings.GuaranteedSavingsReport_Footer3_SimActualCost
                 : string.Format(LocalizedStrings.GuaranteedSavingsReport_Footer3, actual_scenario_description, finance_part);
 

@@ -80,18 +80,18 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 			// - Baseline vs Target
 			// - Baseline Model vs Actual
 			// - Target Model vs Actual
-			var target1Name = ScenarioType.Target1.ToString();
-			if (projectSettings.IsMultipleTargetsEnabled && (scenariosArray.Contains(ScenarioType.Target1) || scenariosArray.Contains(ScenarioType.Target2)))
+			var target1Name = ScenarioType.Target.ToString();
+			if (projectSettings.IsMultipleTargetsEnabled && (scenariosArray.Contains(ScenarioType.Target) || scenariosArray.Contains(ScenarioType.Target2)))
 			{
 				// With multiple targets, the chosen target's configured name replaces the generic
 				// word in titles and warnings; with several scenarios only its first word is kept
 				// to keep titles short.
-				target1Name = scenariosArray.Contains(ScenarioType.Target1) ? projectSettings.Target1Name : projectSettings.Target2Name;
+				target1Name = scenariosArray.Contains(ScenarioType.Target) ? projectSettings.Target1Name : projectSettings.Target2Name;
 				if (scenariosArray.Count() > 1)
 				{
 					target1Name = ShortTitle(target1Name);
 				}
-				if (scenariosArray.Contains(ScenarioType.Target1))
+				if (scenariosArray.Contains(ScenarioType.Target))
 				{
 					scenarioNamesString = scenarioNamesString.Replace("Target", target1Name);
 				}
@@ -104,10 +104,10 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 			}
 			// Weather data is only checked when a baseline or target scenario is requested, since
 			// only those normalization methods need it.
-			if ((scenariosArray.Contains(ScenarioType.Baseline) || scenariosArray.Contains(ScenarioType.Target1) || scenariosArray.Contains(ScenarioType.Target2)) && !ReportServicesUtils.AllWeatherDataExist(request, database, projectSettings))
+			if ((scenariosArray.Contains(ScenarioType.Baseline) || scenariosArray.Contains(ScenarioType.Target) || scenariosArray.Contains(ScenarioType.Target2)) && !ReportServicesUtils.AllWeatherDataExist(request, database, projectSettings))
 			{
 				var problematicScenarioStatement = "";
-				if (scenariosArray.Contains(ScenarioType.Baseline) && scenariosArray.Contains(ScenarioType.Target1))
+				if (scenariosArray.Contains(ScenarioType.Baseline) && scenariosArray.Contains(ScenarioType.Target))
 				{
 					problematicScenarioStatement = projectSettings.IsMultipleTargetsEnabled
 						? LocalizedStrings.String_BaselineSlashTarget.Replace("Target", target1Name)
@@ -123,7 +123,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 				{
 					problematicScenarioStatement = LocalizedStrings.String_Baseline;
 				}
-				else if (scenariosArray.Contains(ScenarioType.Target1))
+				else if (scenariosArray.Contains(ScenarioType.Target))
 				{
 					problematicScenarioStatement = projectSettings.IsMultipleTargetsEnabled
 						? LocalizedStrings.String_Target.Replace("Target", target1Name)

@@ -62,16 +62,16 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
             kBtu_Unit = ReportServicesUtils.GetUnit(ReportServicesUtils.KBTU_ID, (INHibernateDatabase)database);
 
             // Use the project's target names when multiple targets are enabled
-            string scenarioTargetName = ScenarioType.TargetNormalized.ToString();
+            string scenarioTargetName = ScenarioType.Target.ToString();
             // Scenario labels use the project's own target names when multiple targets are
             // enabled. The check for Target comes first, so Target2 is renamed only when Target is
             // not requested.
             if (projectSettings.IsMultipleTargetsEnabled)
             {
-                if (requestScenarios.Contains(ScenarioType.TargetNormalized) || requestScenarios.Contains(ScenarioType.Target2Normalized))
+                if (requestScenarios.Contains(ScenarioType.Target) || requestScenarios.Contains(ScenarioType.Target2))
                 {
-                    scenarioTargetName = requestScenarios.Contains(ScenarioType.TargetNormalized) ? projectSettings.Target1Name : projectSettings.Target2Name;
-                    if (requestScenarios.Contains(ScenarioType.TargetNormalized))
+                    scenarioTargetName = requestScenarios.Contains(ScenarioType.Target) ? projectSettings.Target1Name : projectSettings.Target2Name;
+                    if (requestScenarios.Contains(ScenarioType.Target))
                     {
                         reportScenarioString = reportScenarioString.Replace("Target", scenarioTargetName);
                     }
@@ -86,28 +86,28 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
             // If weather data does not exists and report based on weather normalization where missing weather month cases are to be ignored this
             // should cause a warning message to be displayed to the user.
 
-            if (requestScenarios.Contains(ScenarioType.BaselineNormalized) || requestScenarios.Contains(ScenarioType.TargetNormalized) || requestScenarios.Contains(ScenarioType.Target2Normalized))
+            if (requestScenarios.Contains(ScenarioType.Baseline) || requestScenarios.Contains(ScenarioType.Target) || requestScenarios.Contains(ScenarioType.Target2))
             {
                 if (!ReportServicesUtils.AllWeatherDataExist(request, database, projectSettings))
                 {
                     string scenarioName = "";
-                    if (requestScenarios.Contains(ScenarioType.BaselineNormalized) && requestScenarios.Contains(ScenarioType.TargetNormalized))
+                    if (requestScenarios.Contains(ScenarioType.Baseline) && requestScenarios.Contains(ScenarioType.Target))
                     {
                         scenarioName = projectSettings.IsMultipleTargetsEnabled ? LocalizedStrings.String_BaselineSlashTarget.Replace("Target", scenarioTargetName) : LocalizedStrings.String_BaselineSlashTarget;
                     }
-                    else if (requestScenarios.Contains(ScenarioType.BaselineNormalized) && requestScenarios.Contains(ScenarioType.Target2Normalized))
+                    else if (requestScenarios.Contains(ScenarioType.Baseline) && requestScenarios.Contains(ScenarioType.Target2))
                     {
                         scenarioName = projectSettings.IsMultipleTargetsEnabled ? LocalizedStrings.String_BaselineSlashTarget2.Replace("Target2", scenarioTargetName) : LocalizedStrings.String_BaselineSlashTarget2;
                     }
-                    else if (requestScenarios.Contains(ScenarioType.BaselineNormalized))
+                    else if (requestScenarios.Contains(ScenarioType.Baseline))
                     {
                         scenarioName = LocalizedStrings.String_Baseline;
                     }
-                    else if (requestScenarios.Contains(ScenarioType.TargetNormalized))
+                    else if (requestScenarios.Contains(ScenarioType.Target))
                     {
                         scenarioName = projectSettings.IsMultipleTargetsEnabled ? LocalizedStrings.String_Target.Replace("Target", scenarioTargetName) : LocalizedStrings.String_Target;
                     }
-                    else if (requestScenarios.Contains(ScenarioType.Target2Normalized))
+                    else if (requestScenarios.Contains(ScenarioType.Target2))
                     {
                         scenarioName = projectSettings.IsMultipleTargetsEnabled ? LocalizedStrings.String_Target2.Replace("Target2", scenarioTargetName) : LocalizedStrings.String_Target2;
                     }

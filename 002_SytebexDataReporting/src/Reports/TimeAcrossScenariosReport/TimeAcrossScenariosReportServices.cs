@@ -120,12 +120,12 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
             }
             // The weather-normalized scenarios need weather data, so a missing-data warning is
             // added. The report is still produced.
-            if (scenarioTypes.Contains(ScenarioType.Baseline) || scenarioTypes.Contains(ScenarioType.PrelimBaseline) || scenarioTypes.Contains(ScenarioType.PreliminaryBaseline) || scenarioTypes.Contains(ScenarioType.Target) || scenarioTypes.Contains(ScenarioType.Target2))
+            if (scenarioTypes.Contains(ScenarioType.Baseline) || scenarioTypes.Contains(ScenarioType.PreliminaryBaseline) || scenarioTypes.Contains(ScenarioType.PreliminaryBaseline) || scenarioTypes.Contains(ScenarioType.Target) || scenarioTypes.Contains(ScenarioType.Target2))
             {
                 if (!ReportServicesUtils.AllWeatherDataExist(request, database, projectSettings))
                 {
                     var scenarioString = "";
-                    var hasBaseline = scenarioTypes.Contains(ScenarioType.Baseline) || scenarioTypes.Contains(ScenarioType.PrelimBaseline) || scenarioTypes.Contains(ScenarioType.PreliminaryBaseline);
+                    var hasBaseline = scenarioTypes.Contains(ScenarioType.Baseline) || scenarioTypes.Contains(ScenarioType.PreliminaryBaseline) || scenarioTypes.Contains(ScenarioType.PreliminaryBaseline);
                     if (hasBaseline && scenarioTypes.Contains(ScenarioType.Target))
                     {
                         scenarioString = projectSettings.IsMultipleTargetsEnabled ? LocalizedStrings.String_BaselineSlashTarget.Replace("Target", scenarioTarget) : LocalizedStrings.String_BaselineSlashTarget;
@@ -1665,7 +1665,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
             // The localized prelim baseline label matches neither form checked in the loop above,
             // so it is mapped here.
             if(name == LocalizedStrings.String_PrelimBaseline)
-                return ScenarioType.PrelimBaseline;
+                return ScenarioType.PreliminaryBaseline;
 
             return null;
         }

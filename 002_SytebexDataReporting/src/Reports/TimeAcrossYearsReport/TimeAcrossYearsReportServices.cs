@@ -97,17 +97,17 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
             var startMonthMinusOne = startMonth == 1 ? 12 : startMonth - 1;
 
             //Target variable is used because report field names are Baseline/Target when Multiple-Targets is off, but BaseLine/TargetX when on.
-            var Target = ScenarioType.TargetA.ToString(); //this variable stores the target's name
+            var Target = ScenarioType.Target.ToString(); //this variable stores the target's name
             // Field names read Target/Target2 unless multiple targets are on. In that case the
             // configured target name replaces the generic word in the scenario description.
             if (projectSettings.IsMultipleTargetsEnabled)
             {
-                if (scenarios.Contains(ScenarioType.TargetA) || scenarios.Contains(ScenarioType.TargetB))
+                if (scenarios.Contains(ScenarioType.Target) || scenarios.Contains(ScenarioType.Target2))
                 {
-                    Target = scenarios.Contains(ScenarioType.TargetA) ?
+                    Target = scenarios.Contains(ScenarioType.Target) ?
                        projectSettings.Target1Name : projectSettings.Target2Name;
 
-                    if (scenarios.Contains(ScenarioType.TargetA))
+                    if (scenarios.Contains(ScenarioType.Target))
                     {
                         sScenarios = sScenarios.Replace("Target", Target);
                     }
@@ -122,8 +122,8 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
             if (scenarios.Contains(ScenarioType.Baseline) ||
                 scenarios.Contains(ScenarioType.BaselineAdj) ||
                 scenarios.Contains(ScenarioType.BaselineAdjProrated) ||
-                scenarios.Contains(ScenarioType.TargetA) ||
-                scenarios.Contains(ScenarioType.TargetB)) //prepare data for  history scenarios.
+                scenarios.Contains(ScenarioType.Target) ||
+                scenarios.Contains(ScenarioType.Target2)) //prepare data for  history scenarios.
             {
                 // This writes to the caller's request object. StartDate and EndDate are set for
                 // each year so the weather check sees that year's range, and the last year checked
@@ -161,11 +161,11 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
                             scenarios.Contains(ScenarioType.BaselineAdjProrated)
                         )
                         {
-                            if (scenarios.Contains(ScenarioType.TargetA))
+                            if (scenarios.Contains(ScenarioType.Target))
                             {
                                 name = projectSettings.IsMultipleTargetsEnabled ? LocalizedStrings.String_BaselineSlashTarget.Replace("Target", Target) : LocalizedStrings.String_BaselineSlashTarget;
                             }
-                            else if (scenarios.Contains(ScenarioType.TargetB))
+                            else if (scenarios.Contains(ScenarioType.Target2))
                             {
                                 name = projectSettings.IsMultipleTargetsEnabled ? LocalizedStrings.String_BaselineSlashTarget2.Replace("Target2", Target) : LocalizedStrings.String_BaselineSlashTarget2;
                             }
@@ -174,11 +174,11 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
                                 name = LocalizedStrings.String_Baseline;
                             }
                         }
-                        else if (scenarios.Contains(ScenarioType.TargetA))
+                        else if (scenarios.Contains(ScenarioType.Target))
                         {
                             name = projectSettings.IsMultipleTargetsEnabled ? LocalizedStrings.String_Target.Replace("Target", Target) : LocalizedStrings.String_Target;
                         }
-                        else if (scenarios.Contains(ScenarioType.TargetB))
+                        else if (scenarios.Contains(ScenarioType.Target2))
                         {
                             name = projectSettings.IsMultipleTargetsEnabled ? LocalizedStrings.String_Target2.Replace("Target2", Target) : LocalizedStrings.String_Target2;
                         }
