@@ -492,7 +492,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 			// Quarters are built from the Jan..Mar etc. columns, which hold fiscal-ordered months,
 			// so Quarter1 is the first fiscal quarter; a quarter is null only when all three of
 			// its months are null.
-			if (request.DataGroupByOption == DataGroupBy.Quarter)
+			if (request.DataGroupByOption == DataGroupBy.Quarterly)
 			{
 				var quarter1 = (detailsRow.IsJanNull() ? 0 : detailsRow.Jan) +
 				               (detailsRow.IsFebNull() ? 0 : detailsRow.Feb) +

@@ -44,7 +44,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
             };
             dataSet = dataResponse.DataSet as TimeAcrossItemsReportDataSet;
             // A graph per year only makes sense when grouping is below year level.
-            bool isOneGraphPerYear = request.OneGraphPerYear && request.DataGroupByOption != DataGroupBy.Year;
+            bool isOneGraphPerYear = request.OneGraphPerYear && request.DataGroupByOption != DataGroupBy.Yearly;
             bool isPageBreakForEachNewYear = request.PageBreakForEachNewYear;
             bool noGraphs = request.DontDisplayGraphs;
             bool isMarkHighAndLowValues = request.MarkHighAndLowValues;
@@ -436,12 +436,12 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
                 foreach (int year in years)
                 {
                     // yearly grouping shares one parent row for all years
-                    int parentYear = request.DataGroupByOption == DataGroupBy.Year ? 0 : year;
+                    int parentYear = request.DataGroupByOption == DataGroupBy.Yearly ? 0 : year;
                     var parentRow = dataSet.Parent.FirstOrDefault(x => x.Year == parentYear && x.ReportUnitId == unitId);
                     // Regular rows are prefixed "Regular Meters" only when reverse data exists, so
                     // that the series names stay distinct.
-                    bool hasRev = reverseDataStruct.ContainsKey(unitId) && ((request.DataGroupByOption != DataGroupBy.Year && reverseDataStruct[unitId].ContainsKey(year) && reverseDataStruct[unitId][year].Count > 0)
-                    || (request.DataGroupByOption == DataGroupBy.Year && reverseDataStruct[unitId].Count > 0));
+                    bool hasRev = reverseDataStruct.ContainsKey(unitId) && ((request.DataGroupByOption != DataGroupBy.Yearly && reverseDataStruct[unitId].ContainsKey(year) && reverseDataStruct[unitId][year].Count > 0)
+                    || (request.DataGroupByOption == DataGroupBy.Yearly && reverseDataStruct[unitId].Count > 0));
                     if (parentRow == null)
                     {
                         string titletouse = string.Format(LocalizedStrings.FormatString_0_1_for_2, reportScenarioString, unitHeaders[unitId], lvlHeader);
@@ -568,7 +568,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
                     // Under monthly grouping the markers use absolute values, so negative
                     // differences and reverse values still rank by size. Zero is treated as "not
                     // set" for the low marker, so zero months never become the lowest.
-                    if (request.DataGroupByOption == DataGroupBy.Month)
+                    if (request.DataGroupByOption == DataGroupBy.Monthly)
                     {
                         double hv = Math.Abs(d);
                         if (hv > highestValue)
@@ -639,7 +639,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
             // year charts match the month chart.
             var lineItem = dataSet.ChartTable_Monthly.FirstOrDefault(x => x.Parent_Id == parentRow.Id && x.ItemId == chartItemId);
 
-            if (request.DataGroupByOption == DataGroupBy.Quarter)
+            if (request.DataGroupByOption == DataGroupBy.Quarterly)
             {
                 // we are calculating quarterly data here (aggregate groups of three consecutive months)
 
@@ -710,7 +710,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
                 dataSet.DetailsCombined.AddDetailsCombinedRow((TimeAcrossItemsReportDataSet.DetailsCombinedRow)dataRow);
             }
 
-            if (request.DataGroupByOption == DataGroupBy.Year)
+            if (request.DataGroupByOption == DataGroupBy.Yearly)
             {
                 // Yearly rows are grouped into decades counted from the first data year. Index 2
                 // is the first year column after start and end. For example, data from 2011 to

@@ -1365,7 +1365,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
         /// </summary>
         private static void AddDetailsRow(TimeAcrossScenariosReportDataSet.DetailsRow detailsRow, int dataStartYear, int dataEndYear)
         {
-            if (request.DataGroupByOption == DataGroupBy.Month)
+            if (request.DataGroupByOption == DataGroupBy.Monthly)
             {
                 double quater1 =
                     (detailsRow.IsJanNull() ? 0.0 : detailsRow.Jan) +
@@ -1472,7 +1472,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
             }
             dataSet.Details.AddDetailsRow(detailsRow);
 
-            if (request.DataGroupByOption == DataGroupBy.Year)
+            if (request.DataGroupByOption == DataGroupBy.Yearly)
             {
                 int year = int.Parse(detailsRow.Year);
                 // Years are grouped into decades from the first data year. For example, start 2015
@@ -1533,7 +1533,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
         /// </summary>
         private static void AddDetailsPercentRow(TimeAcrossScenariosReportDataSet.DetailsRow detailsRow, TimeAcrossScenariosReportDataSet.DetailsRow detailsRowA, TimeAcrossScenariosReportDataSet.DetailsRow detailsRowB, int dataStartYear, int dataEndYear)
         {
-            if (request.DataGroupByOption == DataGroupBy.Month)
+            if (request.DataGroupByOption == DataGroupBy.Monthly)
             {
                 if (detailsRowA.IsQuarter1Null() || detailsRowB.IsQuarter1Null())
                 {
@@ -1589,7 +1589,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
             }
             dataSet.Details.AddDetailsRow(detailsRow);
 
-            if (request.DataGroupByOption == DataGroupBy.Year)
+            if (request.DataGroupByOption == DataGroupBy.Yearly)
             {
                 int year = int.Parse(detailsRow.Year);
                 int decadeIndex = (year - dataStartYear) / 10;
