@@ -1,9 +1,7 @@
 using Sytebex.BusinessLogic.Helpers;
-using Sytebex.Data.ChartPointDataTable;
 using Sytebex.Data.Helpers;
 using Sytebex.Data.Model;
 using Sytebex.Data.Model.Enums;
-using Sytebex.Data.Reporting.Extensions;
 using Sytebex.Data.Repository;
 using Sytebex.Data.Reporting.Queries;
 using Sytebex.Data.Resources;
@@ -122,12 +120,12 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
             }
             // The weather-normalized scenarios need weather data, so a missing-data warning is
             // added. The report is still produced.
-            if (scenarioTypes.Contains(ScenarioType.Baseline) || scenarioTypes.Contains(ScenarioType.PrelimBaseline) || scenarioTypes.Contains(ScenarioType.PreliminaryBaseline) || scenarioTypes.Contains(ScenarioType.Target) || scenarioTypes.Contains(ScenarioType.Target2))
+            if (scenarioTypes.Contains(ScenarioType.Baseline) || scenarioTypes.Contains(ScenarioType.PreliminaryBaseline) || scenarioTypes.Contains(ScenarioType.PreliminaryBaseline) || scenarioTypes.Contains(ScenarioType.Target) || scenarioTypes.Contains(ScenarioType.Target2))
             {
                 if (!ReportServicesUtils.AllWeatherDataExist(request, database, projectSettings))
                 {
                     var scenarioString = "";
-                    var hasBaseline = scenarioTypes.Contains(ScenarioType.Baseline) || scenarioTypes.Contains(ScenarioType.PrelimBaseline) || scenarioTypes.Contains(ScenarioType.PreliminaryBaseline);
+                    var hasBaseline = scenarioTypes.Contains(ScenarioType.Baseline) || scenarioTypes.Contains(ScenarioType.PreliminaryBaseline) || scenarioTypes.Contains(ScenarioType.PreliminaryBaseline);
                     if (hasBaseline && scenarioTypes.Contains(ScenarioType.Target))
                     {
                         scenarioString = projectSettings.IsMultipleTargetsEnabled ? LocalizedStrings.String_BaselineSlashTarget.Replace("Target", scenarioTarget) : LocalizedStrings.String_BaselineSlashTarget;
@@ -218,7 +216,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
 
             // Prefix the selected TOU period to the unit title.
             if (!string.IsNullOrEmpty(unitTitlePrefix) &&
-                request.TouPeriod != TouPeriod.All)
+                request.TouPeriod != TouPeriod.SumMax)
             {
                 unitTitlePrefix = String.Format(
                     "{0} {1}", 
@@ -413,14 +411,14 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
                     ? request.QuantityUnit == null
                         ? 0
                         : request.QuantityUnit.Id > 0
-                            ? request.QuantityUnit.DisplayFormat.DisplayFormatDecimals()
-                            : flatConfig.ConsumptionUnitDisplayFormat.DisplayFormatDecimals()
+                            ? UnitConversionHelpers.DisplayFormatDecimals(request.QuantityUnit.DisplayFormat)
+                            : UnitConversionHelpers.DisplayFormatDecimals(flatConfig.ConsumptionUnitDisplayFormat)
                     : request.QuantityTouType == TouType.Kw
                         ? request.QuantityUnit == null
                             ? 0
                             : request.QuantityUnit.Id > 0
-                                ? request.QuantityUnit.DisplayFormat.DisplayFormatDecimals()
-                                : flatConfig.DemandUnitDisplayFormat.DisplayFormatDecimals()
+                                ? UnitConversionHelpers.DisplayFormatDecimals(request.QuantityUnit.DisplayFormat)
+                                : UnitConversionHelpers.DisplayFormatDecimals(flatConfig.DemandUnitDisplayFormat)
                         : 1;
 
                 // Choosing the report unit id that groups meters into separate parents: -1 is the
@@ -485,7 +483,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
                     // Prefix the selected TOU period to the item's unit title.
                     if (!string.IsNullOrEmpty(itemTitlePrefix) &&
                         itemTitlePrefix != unitTitlePrefix &&
-                        request.TouPeriod != TouPeriod.All)
+                        request.TouPeriod != TouPeriod.SumMax)
                     {
                         itemTitlePrefix = string.Format(
                             "{0} {1}",
@@ -1367,7 +1365,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
         /// </summary>
         private static void AddDetailsRow(TimeAcrossScenariosReportDataSet.DetailsRow detailsRow, int dataStartYear, int dataEndYear)
         {
-            if (request.DataGroupByOption == DataGroupBy.Month)
+            if (request.DataGroupByOption == DataGroupBy.Monthly)
             {
                 double quater1 =
                     (detailsRow.IsJanNull() ? 0.0 : detailsRow.Jan) +
@@ -1474,7 +1472,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
             }
             dataSet.Details.AddDetailsRow(detailsRow);
 
-            if (request.DataGroupByOption == DataGroupBy.Year)
+            if (request.DataGroupByOption == DataGroupBy.Yearly)
             {
                 int year = int.Parse(detailsRow.Year);
                 // Years are grouped into decades from the first data year. For example, start 2015
@@ -1535,7 +1533,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
         /// </summary>
         private static void AddDetailsPercentRow(TimeAcrossScenariosReportDataSet.DetailsRow detailsRow, TimeAcrossScenariosReportDataSet.DetailsRow detailsRowA, TimeAcrossScenariosReportDataSet.DetailsRow detailsRowB, int dataStartYear, int dataEndYear)
         {
-            if (request.DataGroupByOption == DataGroupBy.Month)
+            if (request.DataGroupByOption == DataGroupBy.Monthly)
             {
                 if (detailsRowA.IsQuarter1Null() || detailsRowB.IsQuarter1Null())
                 {
@@ -1591,7 +1589,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
             }
             dataSet.Details.AddDetailsRow(detailsRow);
 
-            if (request.DataGroupByOption == DataGroupBy.Year)
+            if (request.DataGroupByOption == DataGroupBy.Yearly)
             {
                 int year = int.Parse(detailsRow.Year);
                 int decadeIndex = (year - dataStartYear) / 10;
@@ -1667,7 +1665,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
             // The localized prelim baseline label matches neither form checked in the loop above,
             // so it is mapped here.
             if(name == LocalizedStrings.String_PrelimBaseline)
-                return ScenarioType.PrelimBaseline;
+                return ScenarioType.PreliminaryBaseline;
 
             return null;
         }

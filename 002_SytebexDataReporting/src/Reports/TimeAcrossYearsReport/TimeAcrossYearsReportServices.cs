@@ -10,6 +10,7 @@ using Sytebex.Data.Reporting.Queries;
 using Sytebex.Data.Repository;
 using Sytebex.Data.Resources;
 using Sytebex.UI.Infrastructure.Utils;
+using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
 
 namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
 {
@@ -60,7 +61,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
 
             //fill Options properties...
             var sScenarios = "";
-            var scenarios = ReportServicesUtils.GetReportScenarios(request.ReportScenario, out sScenarios);
+            var scenarios = ReportServicesUtils.GetReportScenarios(request.ReportScenario, ref sScenarios);
 
             //get query result...
             var query = ReportServicesUtils.QueryFlatConfig(request.Level, request.Ids, database);
@@ -96,17 +97,17 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
             var startMonthMinusOne = startMonth == 1 ? 12 : startMonth - 1;
 
             //Target variable is used because report field names are Baseline/Target when Multiple-Targets is off, but BaseLine/TargetX when on.
-            var Target = ScenarioType.TargetA.ToString(); //this variable stores the target's name
+            var Target = ScenarioType.Target.ToString(); //this variable stores the target's name
             // Field names read Target/Target2 unless multiple targets are on. In that case the
             // configured target name replaces the generic word in the scenario description.
             if (projectSettings.IsMultipleTargetsEnabled)
             {
-                if (scenarios.Contains(ScenarioType.TargetA) || scenarios.Contains(ScenarioType.TargetB))
+                if (scenarios.Contains(ScenarioType.Target) || scenarios.Contains(ScenarioType.Target2))
                 {
-                    Target = scenarios.Contains(ScenarioType.TargetA) ?
+                    Target = scenarios.Contains(ScenarioType.Target) ?
                        projectSettings.Target1Name : projectSettings.Target2Name;
 
-                    if (scenarios.Contains(ScenarioType.TargetA))
+                    if (scenarios.Contains(ScenarioType.Target))
                     {
                         sScenarios = sScenarios.Replace("Target", Target);
                     }
@@ -121,8 +122,8 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
             if (scenarios.Contains(ScenarioType.Baseline) ||
                 scenarios.Contains(ScenarioType.BaselineAdj) ||
                 scenarios.Contains(ScenarioType.BaselineAdjProrated) ||
-                scenarios.Contains(ScenarioType.TargetA) ||
-                scenarios.Contains(ScenarioType.TargetB)) //prepare data for  history scenarios.
+                scenarios.Contains(ScenarioType.Target) ||
+                scenarios.Contains(ScenarioType.Target2)) //prepare data for  history scenarios.
             {
                 // This writes to the caller's request object. StartDate and EndDate are set for
                 // each year so the weather check sees that year's range, and the last year checked
@@ -160,11 +161,11 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
                             scenarios.Contains(ScenarioType.BaselineAdjProrated)
                         )
                         {
-                            if (scenarios.Contains(ScenarioType.TargetA))
+                            if (scenarios.Contains(ScenarioType.Target))
                             {
                                 name = projectSettings.IsMultipleTargetsEnabled ? LocalizedStrings.String_BaselineSlashTarget.Replace("Target", Target) : LocalizedStrings.String_BaselineSlashTarget;
                             }
-                            else if (scenarios.Contains(ScenarioType.TargetB))
+                            else if (scenarios.Contains(ScenarioType.Target2))
                             {
                                 name = projectSettings.IsMultipleTargetsEnabled ? LocalizedStrings.String_BaselineSlashTarget2.Replace("Target2", Target) : LocalizedStrings.String_BaselineSlashTarget2;
                             }
@@ -173,11 +174,11 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
                                 name = LocalizedStrings.String_Baseline;
                             }
                         }
-                        else if (scenarios.Contains(ScenarioType.TargetA))
+                        else if (scenarios.Contains(ScenarioType.Target))
                         {
                             name = projectSettings.IsMultipleTargetsEnabled ? LocalizedStrings.String_Target.Replace("Target", Target) : LocalizedStrings.String_Target;
                         }
-                        else if (scenarios.Contains(ScenarioType.TargetB))
+                        else if (scenarios.Contains(ScenarioType.Target2))
                         {
                             name = projectSettings.IsMultipleTargetsEnabled ? LocalizedStrings.String_Target2.Replace("Target2", Target) : LocalizedStrings.String_Target2;
                         }
@@ -293,7 +294,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
             // later get their own prefix.
             if (!string.IsNullOrEmpty(unitIdsString))
             {
-                if (request.TouPeriod != TouPeriod.OverallValue)
+                if (request.TouPeriod != TouPeriod.SumMax)
                 {
                     unitIdsString = string.Format("{0} {1}", ReportServicesUtils.GetDisplayAttribute(request.TouPeriod), unitIdsString);
                 }
@@ -403,7 +404,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
                                 row.UtilityName, row.ConsumptionUnit) :
                                request.QuantityUnit != null && request.QuantityUnit.Id == -3 ? string.Format("{0} {1}",
                                row.UtilityName, row.DemandUnit) : unitIdsString;
-                                if (itemName != unitIdsString && !string.IsNullOrEmpty(itemName) && request.TouPeriod != TouPeriod.OverallValue)
+                                if (itemName != unitIdsString && !string.IsNullOrEmpty(itemName) && request.TouPeriod != TouPeriod.SumMax)
                                 {
                                     itemName = string.Format("{0} {1}", ReportServicesUtils.GetDisplayAttribute(request.TouPeriod), itemName);
                                 }
