@@ -1,8 +1,8 @@
+using Dapper;
 using Sytebex.Data.Dapper;
 using Sytebex.BusinessLogic.Helpers;
 using Sytebex.Data.Database;
 using Sytebex.Data.Model;
-using Sytebex.Data.Model.Extensions;
 using Sytebex.Data.Repository;
 using System;
 using System.Collections.Generic;

@@ -5,7 +5,6 @@ namespace Sytebex.Data.Reporting.Reports.MeterDetailReport
     using Sytebex.Data.Database;
     using Sytebex.Data.Extensions;
     using Sytebex.Data.Model;
-    using Sytebex.Data.Model.Datasets.AWSituationReport;
     using Sytebex.Data.Model.Enums;
     using Sytebex.Data.Reporting.Queries;
     using Sytebex.Data.Reporting.Services;
@@ -16,6 +15,7 @@ namespace Sytebex.Data.Reporting.Reports.MeterDetailReport
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
 
     /// <summary>
     /// Contains services for generating Meter Detail report data
@@ -55,7 +55,7 @@ using System.Linq;
             string scenarioNamesForQuery = string.Empty;
             // Only reportScenario[0] is used below. scenarioNamesForQuery supplies the heading
             // text for the Properties row.
-            ScenarioType[] reportScenario = ReportServicesUtils.GetReportScenarios(request.ReportScenario, out scenarioNamesForQuery);
+            ScenarioType[] reportScenario = ReportServicesUtils.GetReportScenarios(request.ReportScenario, ref scenarioNamesForQuery);
             // The YTD request date has to be set before the weather check and the bill queries,
             // since both read the request dates.
             ServicesHelper.SetYtdRequestDate(request, projectSettings);
@@ -778,7 +778,7 @@ using System.Linq;
                         }
                         // Cost is chosen by ReportServicesUtils according to the configured cost
                         // option, not read from a fixed column.
-                        double cost = ReportServicesUtils.CostByCostOption(billRow);
+                        double cost = ReportServicesUtils.CostByCostOption(billRow, ReportCostOption.Total);
 
                         PerMonthData mSum;
                         // Bills are grouped by the month in CalculatedBillRow.Year and Month. Two

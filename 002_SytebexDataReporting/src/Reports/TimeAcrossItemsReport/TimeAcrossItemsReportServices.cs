@@ -12,11 +12,8 @@ using NHibernate.Type;
 using Sytebex.Data.Resources;
 using Sytebex.UI.Infrastructure.Utils;
 using Sytebex.Data.Reporting;
-using Sytebex.Data.Utilities;
 using Sytebex.Data.Reporting.Services;
 using NHibernate.Criterion;
-using Sytebex.Data.Reporting.Reports.YearOverYearReport;
-using Sytebex.Data.Reporting.Reports.BrokenMeterReport;
 
 namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
 {
@@ -47,7 +44,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
             };
             dataSet = dataResponse.DataSet as TimeAcrossItemsReportDataSet;
             // A graph per year only makes sense when grouping is below year level.
-            bool isOneGraphPerYear = request.OneGraphPerYear && request.DataGroupByOption != DataGroupBy.Year;
+            bool isOneGraphPerYear = request.OneGraphPerYear && request.DataGroupByOption != DataGroupBy.Yearly;
             bool isPageBreakForEachNewYear = request.PageBreakForEachNewYear;
             bool noGraphs = request.DontDisplayGraphs;
             bool isMarkHighAndLowValues = request.MarkHighAndLowValues;
@@ -65,16 +62,16 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
             kBtu_Unit = ReportServicesUtils.GetUnit(ReportServicesUtils.KBTU_ID, (INHibernateDatabase)database);
 
             // Use the project's target names when multiple targets are enabled
-            string scenarioTargetName = ScenarioType.TargetNormalized.ToString();
+            string scenarioTargetName = ScenarioType.Target.ToString();
             // Scenario labels use the project's own target names when multiple targets are
             // enabled. The check for Target comes first, so Target2 is renamed only when Target is
             // not requested.
             if (projectSettings.IsMultipleTargetsEnabled)
             {
-                if (requestScenarios.Contains(ScenarioType.TargetNormalized) || requestScenarios.Contains(ScenarioType.Target2Normalized))
+                if (requestScenarios.Contains(ScenarioType.Target) || requestScenarios.Contains(ScenarioType.Target2))
                 {
-                    scenarioTargetName = requestScenarios.Contains(ScenarioType.TargetNormalized) ? projectSettings.Target1Name : projectSettings.Target2Name;
-                    if (requestScenarios.Contains(ScenarioType.TargetNormalized))
+                    scenarioTargetName = requestScenarios.Contains(ScenarioType.Target) ? projectSettings.Target1Name : projectSettings.Target2Name;
+                    if (requestScenarios.Contains(ScenarioType.Target))
                     {
                         reportScenarioString = reportScenarioString.Replace("Target", scenarioTargetName);
                     }
@@ -89,28 +86,28 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
             // If weather data does not exists and report based on weather normalization where missing weather month cases are to be ignored this
             // should cause a warning message to be displayed to the user.
 
-            if (requestScenarios.Contains(ScenarioType.BaselineNormalized) || requestScenarios.Contains(ScenarioType.TargetNormalized) || requestScenarios.Contains(ScenarioType.Target2Normalized))
+            if (requestScenarios.Contains(ScenarioType.Baseline) || requestScenarios.Contains(ScenarioType.Target) || requestScenarios.Contains(ScenarioType.Target2))
             {
                 if (!ReportServicesUtils.AllWeatherDataExist(request, database, projectSettings))
                 {
                     string scenarioName = "";
-                    if (requestScenarios.Contains(ScenarioType.BaselineNormalized) && requestScenarios.Contains(ScenarioType.TargetNormalized))
+                    if (requestScenarios.Contains(ScenarioType.Baseline) && requestScenarios.Contains(ScenarioType.Target))
                     {
                         scenarioName = projectSettings.IsMultipleTargetsEnabled ? LocalizedStrings.String_BaselineSlashTarget.Replace("Target", scenarioTargetName) : LocalizedStrings.String_BaselineSlashTarget;
                     }
-                    else if (requestScenarios.Contains(ScenarioType.BaselineNormalized) && requestScenarios.Contains(ScenarioType.Target2Normalized))
+                    else if (requestScenarios.Contains(ScenarioType.Baseline) && requestScenarios.Contains(ScenarioType.Target2))
                     {
                         scenarioName = projectSettings.IsMultipleTargetsEnabled ? LocalizedStrings.String_BaselineSlashTarget2.Replace("Target2", scenarioTargetName) : LocalizedStrings.String_BaselineSlashTarget2;
                     }
-                    else if (requestScenarios.Contains(ScenarioType.BaselineNormalized))
+                    else if (requestScenarios.Contains(ScenarioType.Baseline))
                     {
                         scenarioName = LocalizedStrings.String_Baseline;
                     }
-                    else if (requestScenarios.Contains(ScenarioType.TargetNormalized))
+                    else if (requestScenarios.Contains(ScenarioType.Target))
                     {
                         scenarioName = projectSettings.IsMultipleTargetsEnabled ? LocalizedStrings.String_Target.Replace("Target", scenarioTargetName) : LocalizedStrings.String_Target;
                     }
-                    else if (requestScenarios.Contains(ScenarioType.Target2Normalized))
+                    else if (requestScenarios.Contains(ScenarioType.Target2))
                     {
                         scenarioName = projectSettings.IsMultipleTargetsEnabled ? LocalizedStrings.String_Target2.Replace("Target2", scenarioTargetName) : LocalizedStrings.String_Target2;
                     }
@@ -184,7 +181,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
                     }
                 }
             }
-            if (!string.IsNullOrEmpty(unitHeader) && request.TouPeriod != TouPeriod.Total)
+            if (!string.IsNullOrEmpty(unitHeader) && request.TouPeriod != TouPeriod.SumMax)
             {
                 unitHeader = string.Format("{0} {1}", ReportServicesUtils.GetDisplayAttribute(request.TouPeriod), unitHeader);
             }
@@ -264,7 +261,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
                     {
                         unitHeaderToUse = common_unit == null ? (flatConfigRow.ConsumptionUnit.Contains(flatConfigRow.UtilityName) ? flatConfigRow.ConsumptionUnit : string.Format("{0} {1}", flatConfigRow.UtilityName, flatConfigRow.ConsumptionUnit))
                             : string.Format("Combined {0}", common_unit.Symbol);
-                        if (!string.IsNullOrEmpty(unitHeaderToUse) && request.TouPeriod != TouPeriod.Total)
+                        if (!string.IsNullOrEmpty(unitHeaderToUse) && request.TouPeriod != TouPeriod.SumMax)
                         {
                             unitHeaderToUse = string.Format("{0} {1}", ReportServicesUtils.GetDisplayAttribute(request.TouPeriod), unitHeaderToUse);
                         }
@@ -439,12 +436,12 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
                 foreach (int year in years)
                 {
                     // yearly grouping shares one parent row for all years
-                    int parentYear = request.DataGroupByOption == DataGroupBy.Year ? 0 : year;
+                    int parentYear = request.DataGroupByOption == DataGroupBy.Yearly ? 0 : year;
                     var parentRow = dataSet.Parent.FirstOrDefault(x => x.Year == parentYear && x.ReportUnitId == unitId);
                     // Regular rows are prefixed "Regular Meters" only when reverse data exists, so
                     // that the series names stay distinct.
-                    bool hasRev = reverseDataStruct.ContainsKey(unitId) && ((request.DataGroupByOption != DataGroupBy.Year && reverseDataStruct[unitId].ContainsKey(year) && reverseDataStruct[unitId][year].Count > 0)
-                    || (request.DataGroupByOption == DataGroupBy.Year && reverseDataStruct[unitId].Count > 0));
+                    bool hasRev = reverseDataStruct.ContainsKey(unitId) && ((request.DataGroupByOption != DataGroupBy.Yearly && reverseDataStruct[unitId].ContainsKey(year) && reverseDataStruct[unitId][year].Count > 0)
+                    || (request.DataGroupByOption == DataGroupBy.Yearly && reverseDataStruct[unitId].Count > 0));
                     if (parentRow == null)
                     {
                         string titletouse = string.Format(LocalizedStrings.FormatString_0_1_for_2, reportScenarioString, unitHeaders[unitId], lvlHeader);
@@ -571,7 +568,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
                     // Under monthly grouping the markers use absolute values, so negative
                     // differences and reverse values still rank by size. Zero is treated as "not
                     // set" for the low marker, so zero months never become the lowest.
-                    if (request.DataGroupByOption == DataGroupBy.Month)
+                    if (request.DataGroupByOption == DataGroupBy.Monthly)
                     {
                         double hv = Math.Abs(d);
                         if (hv > highestValue)
@@ -642,7 +639,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
             // year charts match the month chart.
             var lineItem = dataSet.ChartTable_Monthly.FirstOrDefault(x => x.Parent_Id == parentRow.Id && x.ItemId == chartItemId);
 
-            if (request.DataGroupByOption == DataGroupBy.Quarter)
+            if (request.DataGroupByOption == DataGroupBy.Quarterly)
             {
                 // we are calculating quarterly data here (aggregate groups of three consecutive months)
 
@@ -713,7 +710,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
                 dataSet.DetailsCombined.AddDetailsCombinedRow((TimeAcrossItemsReportDataSet.DetailsCombinedRow)dataRow);
             }
 
-            if (request.DataGroupByOption == DataGroupBy.Year)
+            if (request.DataGroupByOption == DataGroupBy.Yearly)
             {
                 // Yearly rows are grouped into decades counted from the first data year. Index 2
                 // is the first year column after start and end. For example, data from 2011 to

@@ -3,7 +3,6 @@ using Sytebex.Data.Database;
 using Sytebex.Data.Model;
 using Sytebex.Data.Repository;
 using Sytebex.Data.Reporting.Queries;
-using Sytebex.Data.Reporting.Reports.TuningSummaryReport.TuningSummaryReportDataSetTableAdapters;
 using Sytebex.Data.Reporting.Services;
 using Sytebex.Data.Resources;
 using Newtonsoft.Json;
@@ -12,6 +11,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.Linq;
+using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
 
 namespace Sytebex.Data.Reporting.Reports.TuningSummaryReport
 {
@@ -73,7 +73,7 @@ namespace Sytebex.Data.Reporting.Reports.TuningSummaryReport
                 {
                     if (!request.UseConsumption && tuning.TouType == TouType.Consumption) continue;
                     if (!request.UseDemand && tuning.TouType == TouType.Demand) continue;
-                    string equation = string.Format("{0}{1} = ", tuning.TouPeriod != TouPeriod.Blended ? tuning.TouPeriod + " " : "",
+                    string equation = string.Format("{0}{1} = ", tuning.TouPeriod != TouPeriod.SumMax ? tuning.TouPeriod + " " : "",
                         tuning.TouType == TouType.Consumption ? configRow.ConsumptionUnit : configRow.DemandUnit);
 
                     var db = ReportServicesUtils.GetTuningData(repository, database, configRow.Id, tuning.TouType, tuning.TouPeriod);
