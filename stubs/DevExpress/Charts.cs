@@ -63,12 +63,15 @@ namespace DevExpress.XtraCharts
 
     public class FillStyleBase
     {
-        public FillMode FillMode { get; set; }
+        FillMode fillMode;
+        /// <summary>A gradient fill gets the gradient options of the style's shape, kept in Options.</summary>
+        public FillMode FillMode { get { return fillMode; } set { fillMode = value; if (value == FillMode.Gradient && !(Options is FillOptionsColor2Base)) Options = CreateGradientOptions(); } }
         public FillOptionsBase Options { get; set; }
+        internal virtual FillOptionsColor2Base CreateGradientOptions() { return new RectangleGradientFillOptions(); }
     }
     public class RectangleFillStyle : FillStyleBase { }
     public class FillStyle2D : FillStyleBase { }
-    public class PolygonFillStyle : FillStyleBase { }
+    public class PolygonFillStyle : FillStyleBase { internal override FillOptionsColor2Base CreateGradientOptions() { return new PolygonGradientFillOptions(); } }
 
     public class Shadow { public bool Visible { get; set; } public Color Color { get; set; } public int Size { get; set; } }
 
