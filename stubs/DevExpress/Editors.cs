@@ -912,6 +912,8 @@ namespace DevExpress.XtraEditors
             finally { settingByCode = false; }
             ItemCheck?.Invoke(this, new DevExpress.XtraEditors.Controls.ItemCheckEventArgs(index, checking.NewValue));
         }
+        /// <summary>Reads DataSource again, so a list that raises no change events shows its items as they are now.</summary>
+        public override void Refresh() { DataManager?.Refresh(); base.Refresh(); }
         public void CheckAll() { for (var i = 0; i < Items.Count; i++) SetItemChecked(i, true); }
         public void UnCheckAll() { for (var i = 0; i < Items.Count; i++) SetItemChecked(i, false); }
         protected override void OnItemCheck(System.Windows.Forms.ItemCheckEventArgs ice)
