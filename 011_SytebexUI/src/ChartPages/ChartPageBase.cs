@@ -1,6 +1,5 @@
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;
-using Sytebex.Data.Infrastructure.Extentions;
 using Sytebex.Data.Model;
 using Sytebex.Data.Reporting;
 using Sytebex.UI.Charts;

@@ -5,7 +5,7 @@ using Sytebex.Data.Model;
 using Sytebex.UI.Charts;
 using Sytebex.UI.Charts.ConcreteCharts;
 using Sytebex.UI.Charts.Data;
-using Sytebex.UI.Infrastructure.Resources.Strings;
+using Sytebex.UI.Infrastructure.Resources;
 
 namespace Sytebex.UI.ChartPages
 {

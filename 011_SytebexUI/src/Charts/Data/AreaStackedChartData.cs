@@ -5,7 +5,7 @@ using DevExpress.XtraCharts;
 using Sytebex.BusinessLogic.Extensions;
 using Sytebex.Data.Database;
 using Sytebex.Data.Model;
-using Sytebex.Data.Reporting.QuickCharts.BillItemDataByUtilityMonth;
+using static Sytebex.Data.Reporting.QuickCharts.BillItemDataByUtilityMonth;
 using Sytebex.UI.Infrastructure.Extensions;
 using Sytebex.UI.Infrastructure.Resources;
 

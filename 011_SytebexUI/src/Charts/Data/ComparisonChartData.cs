@@ -3,7 +3,7 @@ using Sytebex.Data.Model;
 using Sytebex.Data.Reporting.QuickCharts;
 using Sytebex.BusinessLogic.Extensions;
 using Sytebex.Data.Database;
-using Sytebex.Data.Reporting.QuickCharts.BillItemDataSet;
+using static Sytebex.Data.Reporting.QuickCharts.BillItemDataSet;
 using Resources = Sytebex.UI.Infrastructure.Resources.Strings;
 using Sytebex.UI.Infrastructure.Extensions;
 using System.Collections.Generic;
