@@ -284,6 +284,10 @@ namespace Sytebex.UI.ChartPages
         /// </summary>
         double DisplayScalingFactor()
         {
+            // Mono's gdi32 (libgdiplus) has no GetDeviceCaps; there the screen's DPI alone gives
+            // the scale.
+            if (Type.GetType("Mono.Runtime") != null)
+                return Sytebex.UI.Infrastructure.Utils.UI_Utils.DisplayScalingFactor();
             // A null window handle gives a Graphics for the whole screen.
             using (var graphics = Graphics.FromHwnd(IntPtr.Zero))
             {
