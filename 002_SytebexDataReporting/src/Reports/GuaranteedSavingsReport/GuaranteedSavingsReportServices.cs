@@ -12,6 +12,7 @@ using Sytebex.Data.Reporting.Services;
 using Sytebex.Data.Resources;
 using Sytebex.Data.Repository;
 using Sytebex.UI.Infrastructure.Utils;
+using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
 
 #endregion
 
@@ -73,7 +74,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
             // The && operators bind tighter than ||. This reads as (quantity report on demand) OR
             // (cost report on total demand cost).
             var bDemand = !bCost && (request.QuantityTouType == Model.TouType.Demand) ||
-                          bCost && (request.CostOption == Model.ReportCostOption.TotalDemandCost);
+                          bCost && (request.CostOption == Model.ReportCostOption.Demand);
             var missingMeterRateGroup = false;
             // Quantity unit ids of -1, -2 and -3 are sentinels. -1 means an equivalent kBtu or
             // kBtuh total, -2 means each row's consumption unit, and -3 means each row's demand
@@ -101,7 +102,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
                                       request.ReportScenario == Model.ReportScenarioType
                                           .SavingsForecastedActualVsBaseline)
                                          ? Model.ScenarioType.Actual
-                                         : Model.ScenarioType.Simulate;
+                                         : Model.ScenarioType.SimActual;
 
             // The "to date" scenarios compare against the Target. The forecasted ones compare
             // against the Forecast.
@@ -240,7 +241,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
 
             // For time-of-use periods other than all hours, the period title is put in front of
             // the unit label.
-            if (request.TouPeriod != Model.TouPeriod.AllHours)
+            if (request.TouPeriod != Model.TouPeriod.SumMax)
             {
                 var touPeriodTitle =
                     ReportServicesUtils.GetDisplayAttribute(request.TouPeriod);
@@ -296,7 +297,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
             var strFooter_2 = string.Format(LocalizedStrings.GuaranteedSavingsReport_Footer2, finance_part);
             // Simulated actual cost gets its own footer wording. Every other case formats the
             // generic footer with the scenario name and "cost" or "usage".
-            var strFooter_3 = bCost && actualScenarioType == Model.ScenarioType.Simulate
+            var strFooter_3 = bCost && actualScenarioType == Model.ScenarioType.SimActual
                 ? LocalizedStrings.GuaranteedSavingsReport_Footer3_SimActualCost
                 : string.Format(LocalizedStrings.GuaranteedSavingsReport_Footer3, actual_scenario_description, finance_part);
 
@@ -365,7 +366,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
                                     ? row.ConsumptionUnit
                                     : string.Format("{0} {1}", row.UtilityName, row.ConsumptionUnit)
                                 : string.Format("Combined {0}", commonUnit.Symbol);
-                            if (!string.IsNullOrEmpty(consumptionName) && request.TouPeriod != Model.TouPeriod.AllHours)
+                            if (!string.IsNullOrEmpty(consumptionName) && request.TouPeriod != Model.TouPeriod.SumMax)
                             {
                                 var touPeriodTitle =
                                     ReportServicesUtils.GetDisplayAttribute(request.TouPeriod);
@@ -393,7 +394,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
                                 ? row.ConsumptionUnit
                                 : string.Format("{0} {1}", row.UtilityName, row.ConsumptionUnit)
                             : string.Format("Combined {0}", commonUnit.Symbol);
-                        if (!string.IsNullOrEmpty(consumptionName) && request.TouPeriod != Model.TouPeriod.AllHours)
+                        if (!string.IsNullOrEmpty(consumptionName) && request.TouPeriod != Model.TouPeriod.SumMax)
                         {
                             var touPeriodTitle =
                                 ReportServicesUtils.GetDisplayAttribute(request.TouPeriod);
@@ -431,7 +432,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
                             var demandName = row.DemandUnit.Contains(row.UtilityName)
                                 ? row.DemandUnit
                                 : string.Format("{0} {1}", row.UtilityName, row.DemandUnit);
-                            if (request.TouPeriod != Model.TouPeriod.AllHours)
+                            if (request.TouPeriod != Model.TouPeriod.SumMax)
                             {
                                 var touPeriodTitle =
                                     ReportServicesUtils.GetDisplayAttribute(request.TouPeriod);
@@ -455,7 +456,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
                         var demandName = row.DemandUnit.Contains(row.UtilityName)
                             ? row.DemandUnit
                             : string.Format("{0} {1}", row.UtilityName, row.DemandUnit);
-                        if (request.TouPeriod != Model.TouPeriod.AllHours)
+                        if (request.TouPeriod != Model.TouPeriod.SumMax)
                         {
                             var touPeriodTitle =
                                 ReportServicesUtils.GetDisplayAttribute(request.TouPeriod);

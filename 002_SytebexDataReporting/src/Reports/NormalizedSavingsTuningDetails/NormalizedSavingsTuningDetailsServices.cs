@@ -7,13 +7,12 @@ using Sytebex.BusinessLogic.Tuning;
 using Sytebex.Data.Database;
 using Sytebex.Data.Model;
 using Sytebex.Data.Model.Enums;
-using Sytebex.Data.Queries;
 using Sytebex.Data.Reporting.Queries;
 using Sytebex.Data.Reporting.Services;
 using Sytebex.Data.Repository;
 using Sytebex.UI.Infrastructure.Utils;
 using Sytebex.Data.Helpers;
-using Sytebex.Data.Reporting.Queries.MeterServices;
+using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
 
 namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
 {
@@ -611,7 +610,7 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
                 // offset type other than None means baseline was replaced, and the gap becomes
                 // OffsetQty.
                 var offsetType = modificationResolver.ApplyModifications(modifications.ToList(), modificationItems, simpleBill,
-                    billRow.Fitline, ref baseline, TouType.Consumption, tuning.TouPeriod);
+                    billRow.Fitline, out baseline, TouType.Consumption, tuning.TouPeriod);
                 if (offsetType != Sytebex.BusinessLogic.Modifications.OffsetType.None)
                 {
                     billRow.Baseline = baseline;

@@ -80,18 +80,18 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 			// - Baseline vs Target
 			// - Baseline Model vs Actual
 			// - Target Model vs Actual
-			var target1Name = ScenarioType.Target1.ToString();
-			if (projectSettings.IsMultipleTargetsEnabled && (scenariosArray.Contains(ScenarioType.Target1) || scenariosArray.Contains(ScenarioType.Target2)))
+			var target1Name = ScenarioType.Target.ToString();
+			if (projectSettings.IsMultipleTargetsEnabled && (scenariosArray.Contains(ScenarioType.Target) || scenariosArray.Contains(ScenarioType.Target2)))
 			{
 				// With multiple targets, the chosen target's configured name replaces the generic
 				// word in titles and warnings; with several scenarios only its first word is kept
 				// to keep titles short.
-				target1Name = scenariosArray.Contains(ScenarioType.Target1) ? projectSettings.Target1Name : projectSettings.Target2Name;
+				target1Name = scenariosArray.Contains(ScenarioType.Target) ? projectSettings.Target1Name : projectSettings.Target2Name;
 				if (scenariosArray.Count() > 1)
 				{
 					target1Name = ShortTitle(target1Name);
 				}
-				if (scenariosArray.Contains(ScenarioType.Target1))
+				if (scenariosArray.Contains(ScenarioType.Target))
 				{
 					scenarioNamesString = scenarioNamesString.Replace("Target", target1Name);
 				}
@@ -104,10 +104,10 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 			}
 			// Weather data is only checked when a baseline or target scenario is requested, since
 			// only those normalization methods need it.
-			if ((scenariosArray.Contains(ScenarioType.Baseline) || scenariosArray.Contains(ScenarioType.Target1) || scenariosArray.Contains(ScenarioType.Target2)) && !ReportServicesUtils.AllWeatherDataExist(request, database, projectSettings))
+			if ((scenariosArray.Contains(ScenarioType.Baseline) || scenariosArray.Contains(ScenarioType.Target) || scenariosArray.Contains(ScenarioType.Target2)) && !ReportServicesUtils.AllWeatherDataExist(request, database, projectSettings))
 			{
 				var problematicScenarioStatement = "";
-				if (scenariosArray.Contains(ScenarioType.Baseline) && scenariosArray.Contains(ScenarioType.Target1))
+				if (scenariosArray.Contains(ScenarioType.Baseline) && scenariosArray.Contains(ScenarioType.Target))
 				{
 					problematicScenarioStatement = projectSettings.IsMultipleTargetsEnabled
 						? LocalizedStrings.String_BaselineSlashTarget.Replace("Target", target1Name)
@@ -123,7 +123,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 				{
 					problematicScenarioStatement = LocalizedStrings.String_Baseline;
 				}
-				else if (scenariosArray.Contains(ScenarioType.Target1))
+				else if (scenariosArray.Contains(ScenarioType.Target))
 				{
 					problematicScenarioStatement = projectSettings.IsMultipleTargetsEnabled
 						? LocalizedStrings.String_Target.Replace("Target", target1Name)
@@ -144,7 +144,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 			// Consumption is always reported in equivalent kBtu so different fuels can be stacked
 			// on one scale.
 			var dataUnit = isCostReport ? displayUnit : "Equiv-kBtu";
-			if (!String.IsNullOrEmpty(dataUnit) && request.TouPeriod != TouPeriod.Total)
+			if (!String.IsNullOrEmpty(dataUnit) && request.TouPeriod != TouPeriod.SumMax)
 			{
 				dataUnit = $"{ReportServicesUtils.GetDisplayAttribute(request.TouPeriod)} {dataUnit}";
 			}
@@ -255,7 +255,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 						break;
 				}
 
-				if (!String.IsNullOrEmpty(unitForUsageCalc) && request.TouPeriod != TouPeriod.Total)
+				if (!String.IsNullOrEmpty(unitForUsageCalc) && request.TouPeriod != TouPeriod.SumMax)
 				{
 					unitForUsageCalc = $"{ReportServicesUtils.GetDisplayAttribute(request.TouPeriod)} {unitForUsageCalc}";
 				}
@@ -492,7 +492,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 			// Quarters are built from the Jan..Mar etc. columns, which hold fiscal-ordered months,
 			// so Quarter1 is the first fiscal quarter; a quarter is null only when all three of
 			// its months are null.
-			if (request.DataGroupByOption == DataGroupBy.Quarter)
+			if (request.DataGroupByOption == DataGroupBy.Quarterly)
 			{
 				var quarter1 = (detailsRow.IsJanNull() ? 0 : detailsRow.Jan) +
 				               (detailsRow.IsFebNull() ? 0 : detailsRow.Feb) +
