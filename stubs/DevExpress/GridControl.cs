@@ -22,8 +22,6 @@ namespace DevExpress.XtraGrid
     public class GridLevelNode
     {
         public GridLevelNode() { Nodes = new GridLevelNodeCollection(); }
-        public string RelationName { get; set; }
-        public BaseView LevelTemplate { get; set; }
         public GridLevelNodeCollection Nodes { get; private set; }
     }
 
@@ -54,7 +52,7 @@ namespace DevExpress.XtraGrid
     }
 
     /// <summary>The grid: DataSource (with DataMember) is the list its views read; key and mouse input goes to the focused view.</summary>
-    public class GridControl : Control, ISupportInitialize
+    public class GridControl : DevExpress.XtraEditors.Container.EditorContainer, ISupportInitialize
     {
         public const int InvalidRowHandle = int.MinValue;
         public const int NewItemRowHandle = int.MinValue + 1;
@@ -76,14 +74,10 @@ namespace DevExpress.XtraGrid
         protected override System.Drawing.Size DefaultSize { get { return new System.Drawing.Size(400, 200); } }
         public ViewRepositoryCollection ViewCollection { get; private set; }
         public RepositoryItemCollection RepositoryItems { get; private set; }
-        public PersistentRepository ExternalRepository { get; set; }
         public GridLevelNode LevelTree { get; private set; }
         public ControlNavigator EmbeddedNavigator { get; private set; }
-        public bool UseEmbeddedNavigator { get; set; }
         public UserLookAndFeel LookAndFeel { get; private set; }
-        public IDXMenuManager MenuManager { get; set; }
         public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
-        public bool ShowOnlyPredefinedDetails { get; set; }
 
         public object DataSource
         {
@@ -111,7 +105,6 @@ namespace DevExpress.XtraGrid
         public BaseView FocusedView { get { return MainView; } set { } }
         public BaseView DefaultView { get { return MainView; } }
         public BaseView[] Views { get { return ViewCollection.ToArray(); } }
-        public bool IsPrintingAvailable { get { return false; } }
 
         void OnDataChanged()
         {
@@ -124,14 +117,14 @@ namespace DevExpress.XtraGrid
         public void ForceInitialize() { }
         public void BeginUpdate() { }
         public void EndUpdate() { }
-        public void BeginInit() { }
-        public void EndInit() { }
-        public BaseView CreateView(string name) { return new GridView(); }
+        public virtual void BeginInit() { }
+        public virtual void EndInit() { }
+        /// <summary>Raised for the keys pressed in the grid, before the view handles them.</summary>
+        public event KeyEventHandler ProcessGridKey;
         public void ShowPrintPreview() { }
-        public void ShowRibbonPrintPreview() { }
         public void Print() { }
 
-        protected override void OnKeyDown(KeyEventArgs e) { base.OnKeyDown(e); MainView.RaiseKeyDown(e); }
+        protected override void OnKeyDown(KeyEventArgs e) { base.OnKeyDown(e); ProcessGridKey?.Invoke(this, e); if (!e.Handled) MainView.RaiseKeyDown(e); }
         protected override void OnKeyUp(KeyEventArgs e) { base.OnKeyUp(e); MainView.RaiseKeyUp(e); }
         protected override void OnKeyPress(KeyPressEventArgs e) { base.OnKeyPress(e); MainView.RaiseKeyPress(e); }
         protected override void OnMouseDown(MouseEventArgs e) { base.OnMouseDown(e); MainView.RaiseMouseDown(e); }
