@@ -162,7 +162,14 @@ namespace Sytebex.Data.Model
 		Ft3 = 13,
 		M3 = 14,
 		Ft3PerDay = 15,
-		M3PerDay = 16
+		M3PerDay = 16,
+		// The default units the Metrix import falls back on, by the ids of their rows in the initial data.
+		MillionBtu = 18,
+		Therm = 19,
+		Kwh = 20,
+		ThousandCubicFeet = 25,
+		MlbPound = 35,
+		Kilowatt = 37
 	}
 
 	public enum DDCalculationMethod : int
