@@ -193,12 +193,12 @@ namespace Sytebex.ImportExport.Metrix
 				// With an explicit target, the COM project converts all of its values to that
 				// system before anything is read. Without one, the file's own system becomes the
 				// target.
-				_mx.Units = TargetUnitSystem.Value == UnitSystem.SI ? MetrixUnits.SI : MetrixUnits.English;
+				_mx.Units = TargetUnitSystem.Value == UnitSystem.Si ? MetrixUnits.SI : MetrixUnits.English;
 				_mx.Projects.UpdateAllUnits();
 			}
 			else
 			{
-				TargetUnitSystem = _mx.Units == MetrixUnits.SI ? UnitSystem.SI : UnitSystem.English;
+				TargetUnitSystem = _mx.Units == MetrixUnits.SI ? UnitSystem.Si : UnitSystem.Ip;
 			}
 
 			_project.ProjectSettings.UnitSystem = TargetUnitSystem.Value;
@@ -277,12 +277,12 @@ namespace Sytebex.ImportExport.Metrix
 								{
 									Date = day,
 									Weather = weather,
-									HighTemperature = TargetUnitSystem == UnitSystem.SI
-										? UnitConversionHelpers.ConvertToDatabase(mxWeatherHistory.GetMaxTemp(day), _units[CommonUnitId.Celcius])
-										: UnitConversionHelpers.ConvertToDatabase(mxWeatherHistory.GetMaxTemp(day), _units[CommonUnitId.Fahrenheit]),
-									LowTemperature = TargetUnitSystem == UnitSystem.SI
-										? UnitConversionHelpers.ConvertToDatabase(mxWeatherHistory.GetMinTemp(day), _units[CommonUnitId.Celcius])
-										: UnitConversionHelpers.ConvertToDatabase(mxWeatherHistory.GetMinTemp(day), _units[CommonUnitId.Fahrenheit])
+									HighTemperature = TargetUnitSystem == UnitSystem.Si
+										? UnitConversionHelpers.ConvertToDatabase(mxWeatherHistory.GetMaxTemp(day), _units[CommonUnitId.C])
+										: UnitConversionHelpers.ConvertToDatabase(mxWeatherHistory.GetMaxTemp(day), _units[CommonUnitId.F]),
+									LowTemperature = TargetUnitSystem == UnitSystem.Si
+										? UnitConversionHelpers.ConvertToDatabase(mxWeatherHistory.GetMinTemp(day), _units[CommonUnitId.C])
+										: UnitConversionHelpers.ConvertToDatabase(mxWeatherHistory.GetMinTemp(day), _units[CommonUnitId.F])
 								};
 								weather.WeatherDays.Add(day, weatherDay);
 							}
@@ -326,9 +326,9 @@ namespace Sytebex.ImportExport.Metrix
 							EffectiveDate = hItem.Date,
 							PeriodMonth = ModelHelpers.NewPeriodMonth(hItem.Date),
 							PercentConditioned = hItem.ConditionedPercent,
-							SquareArea = TargetUnitSystem == UnitSystem.SI
-								? UnitConversionHelpers.ConvertToDatabase(hItem.TotalArea, _units[CommonUnitId.SquareMeter])
-								: UnitConversionHelpers.ConvertToDatabase(hItem.TotalArea, _units[CommonUnitId.SquareFoot]),
+							SquareArea = TargetUnitSystem == UnitSystem.Si
+								? UnitConversionHelpers.ConvertToDatabase(hItem.TotalArea, _units[CommonUnitId.M2])
+								: UnitConversionHelpers.ConvertToDatabase(hItem.TotalArea, _units[CommonUnitId.Ft2]),
 							Comment = hItem.Comment
 						};
 						_session.Save(areaHistoryItem);
@@ -388,7 +388,7 @@ namespace Sytebex.ImportExport.Metrix
 								{
 									VariableDefinition = variableDefinition,
 									EndDate = varHItem.Date,
-									PeriodMonth = reportingMonth.NewPeriodMonth(),
+									PeriodMonth = reportingMonth.ToPeriodMonth(),
 									Value = varHItem.Value
 								};
 
@@ -435,9 +435,9 @@ namespace Sytebex.ImportExport.Metrix
 			// AssignDDCalcMethodToMeters covers only the meters of this area, never the whole
 			// project.
 			metersByMethod = new Dictionary<DDCalculationMethod, List<Meter>>();
-			metersByMethod.Add(DDCalculationMethod.Actual, new List<Meter>());
-			metersByMethod.Add(DDCalculationMethod.Assessment, new List<Meter>());
-			metersByMethod.Add(DDCalculationMethod.Undefined, new List<Meter>());
+			metersByMethod.Add(DDCalculationMethod.DegreeHours24, new List<Meter>());
+			metersByMethod.Add(DDCalculationMethod.DailyDegreeDays, new List<Meter>());
+			metersByMethod.Add(DDCalculationMethod.OptionDisabled, new List<Meter>());
 
 			foreach (MetrixCom.IMeter mxMeter in mxArea.Meters)
 			{
@@ -460,13 +460,13 @@ namespace Sytebex.ImportExport.Metrix
 					meter.TotalType = mxMeter.ManualTotal ? BillTotalType.Manual : BillTotalType.Calculated;
 
 					if (mxMeter.CostCalculationMethod == MetrixCom.enumCalculationMethod.SingleUtilityRate)
-						meter.PricingMode = PricingModeKind.Rates;
+						meter.PricingMode = PricingModeKind.UtilityRate;
 					if (mxMeter.CostCalculationMethod == MetrixCom.enumCalculationMethod.AverageCost)
-						meter.PricingMode = PricingModeKind.Average;
+						meter.PricingMode = PricingModeKind.AverageUtility;
 					if (mxMeter.CostCalculationMethod == MetrixCom.enumCalculationMethod.MultipleUtilityRate)
-						meter.PricingMode = PricingModeKind.Rates;
+						meter.PricingMode = PricingModeKind.UtilityRate;
 					if (mxMeter.CostCalculationMethod == MetrixCom.enumCalculationMethod.AverageTotalCost)
-						meter.PricingMode = PricingModeKind.Total;
+						meter.PricingMode = PricingModeKind.AverageTotal;
 
 					meter.MeterNumber = !string.IsNullOrEmpty(mxMeter.ImportMeterName) ? mxMeter.ImportMeterName : meter.Name;
 					meter.AccountNumber = mxMeter.ImportAccountNumber;
@@ -498,7 +498,7 @@ namespace Sytebex.ImportExport.Metrix
 
 					if (mxMeter.MonthlyMinPrice)
 					{
-						meter.PricingMinimumMode = PricingMinimumKind.Monthly;
+						meter.PricingMinimumMode = PricingMinimumKind.MonthlyMinimum;
 
 						MonthlyMinimums mMinimums = mxMeterLocal.MonthlyMinimums;
 						// Monthly minimums are indexed from 0 here. Null entries are skipped.
@@ -521,7 +521,7 @@ namespace Sytebex.ImportExport.Metrix
 					}
 					else
 					{
-						meter.PricingMinimumMode = PricingMinimumKind.Fixed;
+						meter.PricingMinimumMode = PricingMinimumKind.OneMinimum;
 
 						// A zero minimum price is treated as unset and leaves the meter default in
 						// place.
@@ -604,7 +604,7 @@ namespace Sytebex.ImportExport.Metrix
 					meter.IsTuneBySumTou = true;
 					var mTouTypeE = default(MeterTouType);
 
-					if ((meter.MeterTouTypes.TryGetValue(TouType.Energy, out mTouTypeE)))
+					if ((meter.MeterTouTypes.TryGetValue(TouType.Consumption, out mTouTypeE)))
 					{
 						if (mTouTypeE.HasOnPeak || mTouTypeE.HasOffPeak || mTouTypeE.HasPartPeak || mTouTypeE.HasSuperOffPeak)
 							meter.Tunings.Add(GetTuningEquation(mxTuning, TOU_Period.Sum_TOU, TOU_Type.Energy, meter));
@@ -622,7 +622,7 @@ namespace Sytebex.ImportExport.Metrix
 				{
 					meter.IsTuneBySumTou = false;
 					var touTypeEnergy = (MeterTouType) null;
-					if (meter.MeterTouTypes.TryGetValue(TouType.Energy, out touTypeEnergy))
+					if (meter.MeterTouTypes.TryGetValue(TouType.Consumption, out touTypeEnergy))
 					{
 						if (touTypeEnergy.HasOnPeak)
 							meter.Tunings.Add(GetTuningEquation(mxTuning, TOU_Period.On_Pk, TOU_Type.Energy, meter));
@@ -661,28 +661,28 @@ namespace Sytebex.ImportExport.Metrix
 			// are excluded.
 			tuning.ExcludedBillsJson = "[]";
 			tuning.Meter = meter;
-			tuning.TuningType = TuningType.TOU;
+			tuning.TuningType = TuningType.PreRetrofit;
 			tuning.TuningClosed = true;
 
 			switch (touPeriod)
 			{
 				case TOU_Period.Off_Pk:
-					tuning.TouPeriod = TouPeriod.Off;
+					tuning.TouPeriod = TouPeriod.OffPeak;
 					break;
 				case TOU_Period.On_Pk:
-					tuning.TouPeriod = TouPeriod.On;
+					tuning.TouPeriod = TouPeriod.OnPeak;
 					break;
 				case TOU_Period.Part_Pk:
-					tuning.TouPeriod = TouPeriod.Part;
+					tuning.TouPeriod = TouPeriod.PartPeak;
 					break;
 				case TOU_Period.Sum_TOU:
-					tuning.TouPeriod = TouPeriod.Sum;
+					tuning.TouPeriod = TouPeriod.SumMax;
 					break;
 				case TOU_Period.Sup_Off_Pk:
-					tuning.TouPeriod = TouPeriod.SpOff;
+					tuning.TouPeriod = TouPeriod.SuperOffPeak;
 					break;
 				default:
-					tuning.TouPeriod = TouPeriod.Sum;
+					tuning.TouPeriod = TouPeriod.SumMax;
 					break;
 			}
 
@@ -695,16 +695,16 @@ namespace Sytebex.ImportExport.Metrix
 					tuning.TouType = TouType.Demand;
 					break;
 				case TOU_Type.Energy:
-					tuning.TouType = TouType.Energy;
+					tuning.TouType = TouType.Consumption;
 					break;
 				case TOU_Type.PF:
-					tuning.TouType = TouType.Reactive;
+					tuning.TouType = TouType.PF;
 					break;
 				case TOU_Type.Supply:
 					tuning.TouType = TouType.Supply;
 					break;
 				default:
-					tuning.TouType = TouType.Energy;
+					tuning.TouType = TouType.Consumption;
 					break;
 			}
 
@@ -719,7 +719,7 @@ namespace Sytebex.ImportExport.Metrix
 
 			var constMember = new TuningEquationMember
 			{
-				TuningEquationMemberKind = TuningEquationMemberKind.Const,
+				TuningEquationMemberKind = TuningEquationMemberKind.Baseload,
 				RegressionCoefficient = tuningResult.Const_coeff,
 				Tuning = tuning
 			};
@@ -731,7 +731,7 @@ namespace Sytebex.ImportExport.Metrix
 			else
 				cddMember.BalancePoint = tuningResult.ClgBalPt;
 			cddMember.TStats = tuningResult.CDD_tstat;
-			cddMember.TuningEquationMemberKind = TuningEquationMemberKind.CDD;
+			cddMember.TuningEquationMemberKind = TuningEquationMemberKind.Cooling;
 			cddMember.RegressionCoefficient = tuningResult.CDD_coeff;
 			cddMember.Tuning = tuning;
 
@@ -746,7 +746,7 @@ namespace Sytebex.ImportExport.Metrix
 			else
 				hddMember.BalancePoint = tuningResult.HtgBalPt;
 			hddMember.TStats = tuningResult.HDD_tstat;
-			hddMember.TuningEquationMemberKind = TuningEquationMemberKind.HDD;
+			hddMember.TuningEquationMemberKind = TuningEquationMemberKind.Heating;
 			hddMember.RegressionCoefficient = tuningResult.HDD_coeff;
 			hddMember.Tuning = tuning;
 
@@ -805,8 +805,8 @@ namespace Sytebex.ImportExport.Metrix
 					// Only Forecast measures are added to the meter at line 926. For Standard
 					// measures, the properties are filled here but never attached.
 					measure.MeasureType = mxMeasure.SpecificationOptions.Equals(MeasureSpecOptions.MeasureFactorHistory)
-						? MeasureKind.Forecast
-						: MeasureKind.Standard;
+						? MeasureKind.ManualDirect
+						: MeasureKind.ManualRegression;
 					measure.Name = mxMeasure.Name ?? string.Format("Measure {0}", i);
 					measure.StartDate = mxMeasure.StartDate;
 					measure.EndDate = mxMeasure.EndDate;
@@ -820,7 +820,7 @@ namespace Sytebex.ImportExport.Metrix
 					measure.RepeatItemCount = mxMeasure.MeasureHistory.NumTemplateRows;
 					measure.RepeatItemsThrough = mxMeasure.EndDate;
 					measure.IsCopyYearData = false;
-					measure.DemandKind = MeasureDemandKind.Billed;
+					measure.DemandKind = MeasureDemandKind.DemandLikeConsumption;
 
 					switch (mxMeasure.MeasureHistory.TimePeriods)
 					{
@@ -837,11 +837,11 @@ namespace Sytebex.ImportExport.Metrix
 							measure.TimePeriodKind = MeasurePeriodKind.Monthly;
 							break;
 						case TimePeriods.BillingPeriods:
-							measure.TimePeriodKind = MeasurePeriodKind.Period;
+							measure.TimePeriodKind = MeasurePeriodKind.Billing;
 							break;
 					}
 
-					if (measure.MeasureType.Equals(MeasureKind.Forecast))
+					if (measure.MeasureType.Equals(MeasureKind.ManualDirect))
 					{
 						foreach (ModificationHistoryRow mxRow in mxMeasure.MeasureHistory)
 						{
@@ -860,19 +860,19 @@ namespace Sytebex.ImportExport.Metrix
 								switch (mxTouType)
 								{
 									case TOU_Type.Negotiate:
-										touType = TouType.Custom;
+										touType = TouType.VariableCharge;
 										break;
 									case TOU_Type.Energy:
-										touType = TouType.Energy;
+										touType = TouType.Consumption;
 										break;
 									case TOU_Type.Demand:
 										touType = TouType.Demand;
 										break;
 									case TOU_Type.PF:
-										touType = TouType.Reactive;
+										touType = TouType.PF;
 										break;
 									default:
-										touType = TouType.Custom;
+										touType = TouType.VariableCharge;
 										break;
 								}
 
@@ -885,15 +885,18 @@ namespace Sytebex.ImportExport.Metrix
 
 									if (touType == TouType.Demand)
 									{
-										switch (mu.UtilityBaseType)
+										switch (mu.UtilityType)
 										{
-											case UtilityBaseType.Electric:
+											case UtilityType.Electricity:
+											case UtilityType.Electricity3Phase:
 												mUnit = _units[CommonUnitId.Kilowatt];
 												break;
-											case UtilityBaseType.Gas:
+											case UtilityType.NaturalGas:
+											case UtilityType.NaturalGasVol:
+											case UtilityType.NaturalGasLgVol:
 												mUnit = _units[CommonUnitId.ThousandCubicFeet];
 												break;
-											case UtilityBaseType.Steam:
+											case UtilityType.Steam:
 												mUnit = _units[CommonUnitId.MillionBtu];
 												break;
 											default:
@@ -907,15 +910,18 @@ namespace Sytebex.ImportExport.Metrix
 									}
 									else
 									{
-										switch (mu.UtilityBaseType)
+										switch (mu.UtilityType)
 										{
-											case UtilityBaseType.Electric:
+											case UtilityType.Electricity:
+											case UtilityType.Electricity3Phase:
 												mUnit = _units[CommonUnitId.Kwh];
 												break;
-											case UtilityBaseType.Gas:
+											case UtilityType.NaturalGas:
+											case UtilityType.NaturalGasVol:
+											case UtilityType.NaturalGasLgVol:
 												mUnit = _units[CommonUnitId.Therm];
 												break;
-											case UtilityBaseType.Steam:
+											case UtilityType.Steam:
 												mUnit = _units[CommonUnitId.MlbPound];
 												break;
 											default:
@@ -1039,10 +1045,10 @@ namespace Sytebex.ImportExport.Metrix
 
 					ModificationKind type =
 						mxModification.SpecificationOptions.Equals(ModificationSpecOptions.AutoAbsolute)
-							? ModificationKind.Absolute
+							? ModificationKind.AutomaticAbsolute
 							: (mxModification.SpecificationOptions.Equals(ModificationSpecOptions.AutoOffset)
-								? ModificationKind.Offset
-								: ModificationKind.Measure);
+								? ModificationKind.AutomaticFractional
+								: ModificationKind.ManualDirect);
 
 					// Set applicable periods as bitcode
 					int demandPeriod = 0;
@@ -1050,7 +1056,7 @@ namespace Sytebex.ImportExport.Metrix
 					// the names, demandPeriod holds the energy periods and is assigned to
 					// ConsumptionPeriod below, and consumptionPeriod holds the demand periods for
 					// DemandPeriod.
-					if (mxModification.ApplyToQuantity || type == ModificationKind.Measure)
+					if (mxModification.ApplyToQuantity || type == ModificationKind.ManualDirect)
 					{
 						for (int i2 = 1; i2 <= mxModification.ModificationHistory.NumTOU_Energy; i2++)
 						{
@@ -1059,19 +1065,19 @@ namespace Sytebex.ImportExport.Metrix
 					}
 					// A Bill-Matching modification on a Sum-TOU meter is forced to the Sum bit
 					// code, whatever period count the file gives.
-					if (name == "Bill-Matching" && mxModification.ApplyToQuantity && meter.IsTuneBySumTou && demandPeriod != TouPeriodBitCode.GetBitCode(TouPeriod.Sum))
-						demandPeriod = TouPeriodBitCode.GetBitCode(TouPeriod.Sum);
+					if (name == "Bill-Matching" && mxModification.ApplyToQuantity && meter.IsTuneBySumTou && demandPeriod != TouPeriodBitCode.GetBitCode(TouPeriod.SumMax))
+						demandPeriod = TouPeriodBitCode.GetBitCode(TouPeriod.SumMax);
 
 					int consumptionPeriod = 0;
-					if (mxModification.ApplyToDemand || type == ModificationKind.Measure)
+					if (mxModification.ApplyToDemand || type == ModificationKind.ManualDirect)
 					{
 						for (int i2 = 1; i2 <= mxModification.ModificationHistory.NumTOU_Demand; i2++)
 						{
 							consumptionPeriod += (int)Math.Pow(2, i2 - 1);
 						}
 					}
-					if (name == "Bill-Matching" && mxModification.ApplyToDemand && meter.IsTuneBySumTou && consumptionPeriod != TouPeriodBitCode.GetBitCode(TouPeriod.Sum))
-						consumptionPeriod = TouPeriodBitCode.GetBitCode(TouPeriod.Sum);
+					if (name == "Bill-Matching" && mxModification.ApplyToDemand && meter.IsTuneBySumTou && consumptionPeriod != TouPeriodBitCode.GetBitCode(TouPeriod.SumMax))
+						consumptionPeriod = TouPeriodBitCode.GetBitCode(TouPeriod.SumMax);
 
 
 					// Create Modification and assign to meter
@@ -1090,11 +1096,11 @@ namespace Sytebex.ImportExport.Metrix
 						RepeatItemCount = mxModification.ModificationHistory.NumTemplateRows,
 						RepeatItemsThrough = mxModification.EndDate,
 						IsCopyYearData = false,
-						DemandKind = ModificationDemandKind.Billed,
-						IsApplyingToDemand = mxModification.ApplyToDemand || type == ModificationKind.Measure,
-						IsApplyingToConsumption = mxModification.ApplyToQuantity || type == ModificationKind.Measure,
-						IsMatchExludedBills = mxModification.MatchExcludedBills || type == ModificationKind.Measure,
-						IsMatchIncludedBills = mxModification.MatchIncludedBills || type == ModificationKind.Measure,
+						DemandKind = ModificationDemandKind.DemandLikeConsumption,
+						IsApplyingToDemand = mxModification.ApplyToDemand || type == ModificationKind.ManualDirect,
+						IsApplyingToConsumption = mxModification.ApplyToQuantity || type == ModificationKind.ManualDirect,
+						IsMatchExludedBills = mxModification.MatchExcludedBills || type == ModificationKind.ManualDirect,
+						IsMatchIncludedBills = mxModification.MatchIncludedBills || type == ModificationKind.ManualDirect,
 						IsAccountForLeapYears = true
 					};
 
@@ -1113,7 +1119,7 @@ namespace Sytebex.ImportExport.Metrix
 							modification.TimePeriodKind = ModificationPeriodKind.Monthly;
 							break;
 						case TimePeriods.BillingPeriods:
-							modification.TimePeriodKind = ModificationPeriodKind.Period;
+							modification.TimePeriodKind = ModificationPeriodKind.Billing;
 							break;
 					}
 
@@ -1129,9 +1135,9 @@ namespace Sytebex.ImportExport.Metrix
 					appliedToSuperOffPeakDemand = false,
 					appliedToSumPeakDemand = false;
 
-					if (modification.ModificationType.Equals(ModificationKind.Absolute) ||
-						modification.ModificationType.Equals(ModificationKind.Measure) ||
-						modification.ModificationType.Equals(ModificationKind.Offset))
+					if (modification.ModificationType.Equals(ModificationKind.AutomaticAbsolute) ||
+						modification.ModificationType.Equals(ModificationKind.ManualDirect) ||
+						modification.ModificationType.Equals(ModificationKind.AutomaticFractional))
 					{
 						ModificationHistory mxHistory = mxModification.ModificationHistory;
 						var mxRowIndex = 0;
@@ -1159,25 +1165,25 @@ namespace Sytebex.ImportExport.Metrix
 									switch (mxTouType)
 									{
 										case TOU_Type.Negotiate:
-											touType = TouType.Custom;
+											touType = TouType.VariableCharge;
 											break;
 										case TOU_Type.Energy:
-											touType = TouType.Energy;
+											touType = TouType.Consumption;
 											break;
 										case TOU_Type.Demand:
 											touType = TouType.Demand;
 											break;
 										case TOU_Type.PF:
-											touType = TouType.Reactive;
+											touType = TouType.PF;
 											break;
 										default:
-											touType = TouType.Custom;
+											touType = TouType.VariableCharge;
 											break;
 									}
 
 									// Energy or demand data is left out when the modification does
 									// not apply to consumption or to demand.
-									if (touType == TouType.Energy && !modification.IsApplyingToConsumption)
+									if (touType == TouType.Consumption && !modification.IsApplyingToConsumption)
 										continue;
 									if (touType == TouType.Demand && !modification.IsApplyingToDemand)
 										continue;
@@ -1191,15 +1197,18 @@ namespace Sytebex.ImportExport.Metrix
 
 										if (touType == TouType.Demand)
 										{
-											switch (mu.UtilityBaseType)
+											switch (mu.UtilityType)
 											{
-												case UtilityBaseType.Electric:
+												case UtilityType.Electricity:
+												case UtilityType.Electricity3Phase:
 													mUnit = _units[CommonUnitId.Kilowatt];
 													break;
-												case UtilityBaseType.Gas:
+												case UtilityType.NaturalGas:
+												case UtilityType.NaturalGasVol:
+												case UtilityType.NaturalGasLgVol:
 													mUnit = _units[CommonUnitId.ThousandCubicFeet];
 													break;
-												case UtilityBaseType.Steam:
+												case UtilityType.Steam:
 													mUnit = _units[CommonUnitId.MillionBtu];
 													break;
 												default:
@@ -1210,15 +1219,18 @@ namespace Sytebex.ImportExport.Metrix
 										}
 										else
 										{
-											switch (mu.UtilityBaseType)
+											switch (mu.UtilityType)
 											{
-												case UtilityBaseType.Electric:
+												case UtilityType.Electricity:
+												case UtilityType.Electricity3Phase:
 													mUnit = _units[CommonUnitId.Kwh];
 													break;
-												case UtilityBaseType.Gas:
+												case UtilityType.NaturalGas:
+												case UtilityType.NaturalGasVol:
+												case UtilityType.NaturalGasLgVol:
 													mUnit = _units[CommonUnitId.Therm];
 													break;
-												case UtilityBaseType.Steam:
+												case UtilityType.Steam:
 													mUnit = _units[CommonUnitId.MlbPound];
 													break;
 												default:
@@ -1273,7 +1285,7 @@ namespace Sytebex.ImportExport.Metrix
 
 										itemsData.Add(itemData);
 
-										if (touType == TouType.Energy)
+										if (touType == TouType.Consumption)
 										{
 											if (itemData.OnPeakUsageOffset != 0 || itemData.OnPeakUsageModifer != 0)
 												appliedToOnPeakConsumption = true;
@@ -1312,7 +1324,7 @@ namespace Sytebex.ImportExport.Metrix
 
 					// A Measure-kind modification that holds any non-zero Sum values is limited to
 					// Sum TOU only.
-					if (type == ModificationKind.Measure && (appliedToSumPeakConsumption || appliedToSumPeakDemand))
+					if (type == ModificationKind.ManualDirect && (appliedToSumPeakConsumption || appliedToSumPeakDemand))
 					{
 						modification.IsApplyingToSumTOUonly = true;
 					}
@@ -1327,12 +1339,12 @@ namespace Sytebex.ImportExport.Metrix
 							// An equation is marked bill-matched only when the modification
 							// applies to its TOU type and holds a non-zero value for its period.
 							// For Sum, the rule is that the period bit code equals Sum.
-							if ((equation.TouType == TouType.Energy && modification.IsApplyingToConsumption)
-								&& ((equation.TouPeriod == TouPeriod.On && appliedToOnPeakConsumption)
-									|| (equation.TouPeriod == TouPeriod.Off && appliedToOffPeakConsumption)
-									|| (equation.TouPeriod == TouPeriod.Part && appliedToPartPeakConsumption)
-									|| (equation.TouPeriod == TouPeriod.SpOff && appliedToSuperOffPeakConsumption)
-									|| (equation.TouPeriod == TouPeriod.Sum && mxModification.ApplyToQuantity && demandPeriod == TouPeriodBitCode.GetBitCode(TouPeriod.Sum))
+							if ((equation.TouType == TouType.Consumption && modification.IsApplyingToConsumption)
+								&& ((equation.TouPeriod == TouPeriod.OnPeak && appliedToOnPeakConsumption)
+									|| (equation.TouPeriod == TouPeriod.OffPeak && appliedToOffPeakConsumption)
+									|| (equation.TouPeriod == TouPeriod.PartPeak && appliedToPartPeakConsumption)
+									|| (equation.TouPeriod == TouPeriod.SuperOffPeak && appliedToSuperOffPeakConsumption)
+									|| (equation.TouPeriod == TouPeriod.SumMax && mxModification.ApplyToQuantity && demandPeriod == TouPeriodBitCode.GetBitCode(TouPeriod.SumMax))
 									)
 								)
 							{
@@ -1340,11 +1352,11 @@ namespace Sytebex.ImportExport.Metrix
 							}
 
 							if ((equation.TouType == TouType.Demand && modification.IsApplyingToDemand)
-								&& ((equation.TouPeriod == TouPeriod.On && appliedToOnPeakDemand)
-									|| (equation.TouPeriod == TouPeriod.Off && appliedToOffPeakDemand)
-									|| (equation.TouPeriod == TouPeriod.Part && appliedToPartPeakDemand)
-									|| (equation.TouPeriod == TouPeriod.SpOff && appliedToSuperOffPeakDemand)
-									|| (equation.TouPeriod == TouPeriod.Sum && mxModification.ApplyToDemand && consumptionPeriod == TouPeriodBitCode.GetBitCode(TouPeriod.Sum))
+								&& ((equation.TouPeriod == TouPeriod.OnPeak && appliedToOnPeakDemand)
+									|| (equation.TouPeriod == TouPeriod.OffPeak && appliedToOffPeakDemand)
+									|| (equation.TouPeriod == TouPeriod.PartPeak && appliedToPartPeakDemand)
+									|| (equation.TouPeriod == TouPeriod.SuperOffPeak && appliedToSuperOffPeakDemand)
+									|| (equation.TouPeriod == TouPeriod.SumMax && mxModification.ApplyToDemand && consumptionPeriod == TouPeriodBitCode.GetBitCode(TouPeriod.SumMax))
 									)
 								)
 							{
@@ -1366,7 +1378,7 @@ namespace Sytebex.ImportExport.Metrix
 			{
 				// A meter without bills offers nothing to compare. It is treated as Undefined and
 				// later follows the area's choice.
-				metersByMethod[DDCalculationMethod.Undefined].Add(meter);
+				metersByMethod[DDCalculationMethod.OptionDisabled].Add(meter);
 				return;
 			}
 
@@ -1377,15 +1389,15 @@ namespace Sytebex.ImportExport.Metrix
 			double hBal = 0;
 			double cBal = 0;
 
-			var tuning = meter.Tunings.Where(x => x.TouType == TouType.Energy).FirstOrDefault();
+			var tuning = meter.Tunings.Where(x => x.TouType == TouType.Consumption).FirstOrDefault();
 			IList<double> hddCalculated, cddCalculated;
 			if (tuning != null)
 			{
-				var hddMember = tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.HDD).FirstOrDefault();
+				var hddMember = tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Heating).FirstOrDefault();
 				if (hddMember != null)
 					hBal = hddMember.BalancePoint;
 
-				var cddMember = tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CDD).FirstOrDefault();
+				var cddMember = tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Cooling).FirstOrDefault();
 				if (cddMember != null)
 					cBal = cddMember.BalancePoint;
 			}
@@ -1416,9 +1428,9 @@ namespace Sytebex.ImportExport.Metrix
 
 			// Calculate Degree Days using the 'Actual' method
 			// and then compare these values with the imported ones
-			ddMethod = DDCalculationMethod.Actual;
+			ddMethod = DDCalculationMethod.DegreeHours24;
 			TuningCalculator.CalculateDegreeDays(bills, weatherDays, hBal, cBal, out hddCalculated,
-				out cddCalculated, ddMethod, meter.MaxDeltaTDemand ?? _project.ProjectSettings.TuningMaxDeltaTDemand, TouType.Energy);
+				out cddCalculated, ddMethod, meter.MaxDeltaTDemand ?? _project.ProjectSettings.TuningMaxDeltaTDemand, TouType.Consumption);
 
 			bool actualBillMatch = true;
 			for (int i = 0; i < bills.Count; i++)
@@ -1442,9 +1454,9 @@ namespace Sytebex.ImportExport.Metrix
 
 			// Calculate Degree Days using the 'Assessment' method
 			// and then compare these values with the imported ones
-			ddMethod = DDCalculationMethod.Assessment;
+			ddMethod = DDCalculationMethod.DailyDegreeDays;
 			TuningCalculator.CalculateDegreeDays(bills, weatherDays, hBal, cBal, out hddCalculated,
-				out cddCalculated, ddMethod, meter.MaxDeltaTDemand ?? _project.ProjectSettings.TuningMaxDeltaTDemand, TouType.Energy);
+				out cddCalculated, ddMethod, meter.MaxDeltaTDemand ?? _project.ProjectSettings.TuningMaxDeltaTDemand, TouType.Consumption);
 
 			bool assessmentBillMatch = true;
 			for (int i = 0; i < bills.Count; i++)
@@ -1464,11 +1476,11 @@ namespace Sytebex.ImportExport.Metrix
 			// Assessment.
 			if (actualBillMatch && !assessmentBillMatch)
 			{
-				metersByMethod[DDCalculationMethod.Actual].Add(meter);
+				metersByMethod[DDCalculationMethod.DegreeHours24].Add(meter);
 			}
 			else
 			{
-				metersByMethod[DDCalculationMethod.Assessment].Add(meter);
+				metersByMethod[DDCalculationMethod.DailyDegreeDays].Add(meter);
 			}
 		}
 
@@ -1479,23 +1491,23 @@ namespace Sytebex.ImportExport.Metrix
 			// One meter in the area that needs Actual is enough to put every other meter in the
 			// area on Assessment. When none needs it, all of them become Undefined, so an area
 			// whose meters all match the Assessment method ends up Undefined.
-			var withActual = metersByMethod[DDCalculationMethod.Actual].Count > 0;
+			var withActual = metersByMethod[DDCalculationMethod.DegreeHours24].Count > 0;
 
-			foreach (var meter in metersByMethod[DDCalculationMethod.Assessment])
+			foreach (var meter in metersByMethod[DDCalculationMethod.DailyDegreeDays])
 			{
-				meter.DegreeDaysCalculationMethod = withActual ? DDCalculationMethod.Assessment : DDCalculationMethod.Undefined;
+				meter.DegreeDaysCalculationMethod = withActual ? DDCalculationMethod.DailyDegreeDays : DDCalculationMethod.OptionDisabled;
 				savedMeters.Add(meter);
 			}
-			foreach (var meter in metersByMethod[DDCalculationMethod.Undefined])
+			foreach (var meter in metersByMethod[DDCalculationMethod.OptionDisabled])
 			{
-				meter.DegreeDaysCalculationMethod = withActual ? DDCalculationMethod.Assessment : DDCalculationMethod.Undefined;
+				meter.DegreeDaysCalculationMethod = withActual ? DDCalculationMethod.DailyDegreeDays : DDCalculationMethod.OptionDisabled;
 				savedMeters.Add(meter);
 			}
 			if (withActual)
 			{
-				foreach (var meter in metersByMethod[DDCalculationMethod.Actual])
+				foreach (var meter in metersByMethod[DDCalculationMethod.DegreeHours24])
 				{
-					meter.DegreeDaysCalculationMethod = DDCalculationMethod.Actual;
+					meter.DegreeDaysCalculationMethod = DDCalculationMethod.DegreeHours24;
 					savedMeters.Add(meter);
 				}
 			}
@@ -1510,11 +1522,11 @@ namespace Sytebex.ImportExport.Metrix
 		{
 			var mUtility  = meter.Utility;
 
-			UnitType demandUnitType = (mUtility.UtilityBaseType == UtilityBaseType.Steam ? Data.Model.UnitType.Power :
-						(mUtility.UtilityBaseType == UtilityBaseType.Gas ? Data.Model.UnitType.Volume :
-						Data.Model.UnitType.Electricity));
-			UnitType consumptionUnitType = (mUtility.UtilityBaseType == UtilityBaseType.Steam ? Data.Model.UnitType.Mlb :
-						(mUtility.UtilityBaseType == UtilityBaseType.Gas ? Data.Model.UnitType.Gas :
+			UnitType demandUnitType = (mUtility.UtilityType == UtilityType.Steam ? Data.Model.UnitType.Power :
+						((mUtility.UtilityType == UtilityType.NaturalGas || mUtility.UtilityType == UtilityType.NaturalGasVol || mUtility.UtilityType == UtilityType.NaturalGasLgVol) ? Data.Model.UnitType.Volume :
+						Data.Model.UnitType.Power));
+			UnitType consumptionUnitType = (mUtility.UtilityType == UtilityType.Steam ? Data.Model.UnitType.Energy :
+						((mUtility.UtilityType == UtilityType.NaturalGas || mUtility.UtilityType == UtilityType.NaturalGasVol || mUtility.UtilityType == UtilityType.NaturalGasLgVol) ? Data.Model.UnitType.Energy :
 						Data.Model.UnitType.Energy));
 
 			Unit demandUnit = null;
@@ -1548,15 +1560,18 @@ namespace Sytebex.ImportExport.Metrix
 
 			if (demandUnit == null)
 			{
-				switch( mUtility.UtilityBaseType)
+				switch( mUtility.UtilityType)
 				{
-					case UtilityBaseType.Electric:
+					case UtilityType.Electricity:
+					case UtilityType.Electricity3Phase:
 						demandUnit = _units[CommonUnitId.Kilowatt];
 						break;
-					case UtilityBaseType.Gas:
+					case UtilityType.NaturalGas:
+					case UtilityType.NaturalGasVol:
+					case UtilityType.NaturalGasLgVol:
 						demandUnit = _units[CommonUnitId.ThousandCubicFeet];
 						break;
-					case UtilityBaseType.Steam:
+					case UtilityType.Steam:
 						demandUnit = _units[CommonUnitId.MillionBtu];
 						break;
 					default:
@@ -1580,15 +1595,18 @@ namespace Sytebex.ImportExport.Metrix
 			bool usesDefaultConsumptionUnit = false;
 			if(consumptionUnit == null || diffPct > 0.5)
 			{
-				switch( mUtility.UtilityBaseType)
+				switch( mUtility.UtilityType)
 				{
-					case UtilityBaseType.Electric:
+					case UtilityType.Electricity:
+					case UtilityType.Electricity3Phase:
 						consumptionUnit = _units[CommonUnitId.Kwh];
 						break;
-					case UtilityBaseType.Gas:
+					case UtilityType.NaturalGas:
+					case UtilityType.NaturalGasVol:
+					case UtilityType.NaturalGasLgVol:
 						consumptionUnit = _units[CommonUnitId.Therm];
 						break;
-					case UtilityBaseType.Steam:
+					case UtilityType.Steam:
 						consumptionUnit = _units[CommonUnitId.MlbPound];
 						break;
 					default:
@@ -1610,7 +1628,7 @@ namespace Sytebex.ImportExport.Metrix
 					{
 						Meter = meter,
 						EndDate = mxBill.Date,
-						PeriodMonth = reportingMonth.NewPeriodMonth(),
+						PeriodMonth = reportingMonth.ToPeriodMonth(),
 						CreditCost = mxBill.CreditCost,
 						Estimated = mxBill.Estimated,
 						MiscCost = mxBill.MiscCost,
@@ -1627,13 +1645,13 @@ namespace Sytebex.ImportExport.Metrix
 						int numTouItems;
 						switch( touType )
 						{
-							case TouType.Reactive:
+							case TouType.PF:
 								numTouItems = mxMeter.Bills.NumTOU_PF;
 								break;
 							case TouType.Demand:
 								numTouItems = mxMeter.Bills.NumTOU_Demand;
 								break;
-							case TouType.Energy:
+							case TouType.Consumption:
 								numTouItems = mxMeter.Bills.NumTOU_Energy;
 								break;
 							default:
@@ -1693,7 +1711,7 @@ namespace Sytebex.ImportExport.Metrix
 									}
 
 									break;
-								case TouType.Energy:
+								case TouType.Consumption:
 									if (usesDefaultConsumptionUnit)
 									{
 										// A zero usage is left untouched, so the multiplication is
@@ -1734,7 +1752,7 @@ namespace Sytebex.ImportExport.Metrix
 												: (double?)null;
 									}
 									break;
-								case TouType.Reactive:
+								case TouType.PF:
 									// Power factor is stored in the file as a percentage and saved
 									// as a fraction: 92 becomes 0.92. No unit conversion is
 									// applied.
@@ -1751,7 +1769,7 @@ namespace Sytebex.ImportExport.Metrix
 							// Import TOU Bill costs
 
 							touTypeMx = touType == TouType.Demand ? TOU_Type.Demand :
-									(touType == TouType.Energy ? TOU_Type.Energy : TOU_Type.Monthly);
+									(touType == TouType.Consumption ? TOU_Type.Energy : TOU_Type.Monthly);
 
 							// On-peak cost is read whenever detailed cost exists. The other
 							// periods also need their period to be enabled, and otherwise stay
@@ -1779,19 +1797,19 @@ namespace Sytebex.ImportExport.Metrix
 				TOU_Period touPeriod;
 				switch (t.TouPeriod)
 				{
-					case TouPeriod.Off:
+					case TouPeriod.OffPeak:
 						touPeriod = TOU_Period.Off_Pk;
 						break;
-					case TouPeriod.On:
+					case TouPeriod.OnPeak:
 						touPeriod = TOU_Period.On_Pk;
 						break;
-					case TouPeriod.Part:
+					case TouPeriod.PartPeak:
 						touPeriod = TOU_Period.Part_Pk;
 						break;
-					case TouPeriod.Sum:
+					case TouPeriod.SumMax:
 						touPeriod = TOU_Period.Sum_TOU;
 						break;
-					case TouPeriod.SpOff:
+					case TouPeriod.SuperOffPeak:
 						touPeriod = TOU_Period.Sup_Off_Pk;
 						break;
 					default:
@@ -1808,10 +1826,10 @@ namespace Sytebex.ImportExport.Metrix
 					case TouType.Demand:
 						touType = TOU_Type.Demand;
 						break;
-					case TouType.Energy:
+					case TouType.Consumption:
 						touType = TOU_Type.Energy;
 						break;
-					case TouType.Reactive:
+					case TouType.PF:
 						touType = TOU_Type.PF;
 						break;
 					case TouType.Supply:

@@ -62,7 +62,7 @@ namespace Sytebex.ImportExport.Metrix
             int touCount = 0;
             switch (meterTouType.TouType)
             {
-                case TouType.Energy:
+                case TouType.Consumption:
                     {
                         touCount = mxMeter.Bills.NumTOU_Energy;
                         meterTouType.HasDetailedCost = mxMeter.Bills.CostEnergy;
@@ -89,17 +89,17 @@ namespace Sytebex.ImportExport.Metrix
                     }
                     break;
 
-                case TouType.DeliveryCharges:
+                case TouType.Supply:
                     // These types have no period count from the bills, so HasOnPeak ends up
                     // cleared.
                     touCount = 0;
                     break;
 
-                case TouType.Reactive:
+                case TouType.PF:
                     touCount = mxMeter.Bills.NumTOU_PF;
                     break;
 
-                case TouType.Total:
+                case TouType.Cost:
                     touCount = 0;
                     break;
             }
@@ -133,15 +133,15 @@ namespace Sytebex.ImportExport.Metrix
             {
                 switch (utility.UtilityType)
                 {
-                    case UtilityType.Gas:
-                    case UtilityType.GasAlternative:
-                    case UtilityType.GasMixed:
+                    case UtilityType.NaturalGas:
+                    case UtilityType.NaturalGasVol:
+                    case UtilityType.NaturalGasLgVol:
                         // This fallback runs only when no unit matched by name. A therm unit under
                         // metric falls back to MJ, and M3 under imperial falls back to MCF. Other
                         // utility types keep their current display unit.
-                        if (unitName.StartsWith("THERM") && unitSystem == UnitSystem.Metric)
+                        if (unitName.StartsWith("THERM") && unitSystem == UnitSystem.Si)
                             unit = units.FirstOrDefault(x => x.Name.ToUpper() == "MJ");
-                        else if (unitName == "M3" && unitSystem == UnitSystem.Imperial)
+                        else if (unitName == "M3" && unitSystem == UnitSystem.Ip)
                             unit = units.FirstOrDefault(x => x.Name.ToUpper() == "MCF");
                         break;
                 }
