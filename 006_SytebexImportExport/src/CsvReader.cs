@@ -34,7 +34,7 @@ namespace Sytebex.ImportExport
             // Maps a zero-based column index in the file to the field mapping that fills it;
             // columns without an entry are ignored.
             IDictionary<int, ImportFieldMap<T>> order;
-            if (importDefinition.MapType == ImportMapType.Named)
+            if (importDefinition.MapType == MapType.Headers)
             {
                 order = new Dictionary<int, ImportFieldMap<T>>();
                 // In named mode the first line is always the heading row; each heading is matched

@@ -21,8 +21,8 @@ namespace Sytebex.ImportExport
 
             // The Unknown type has no fields and a null default, so lookups by any template type
             // find an entry.
-            TemplateFields.Add(ImportExportTemplateType.Unknown, new List<IField>());
-            DefaultFields.Add(ImportExportTemplateType.Unknown, null);
+            TemplateFields.Add(ImportExportTemplateType.None, new List<IField>());
+            DefaultFields.Add(ImportExportTemplateType.None, null);
 
             List<BillField> billFields = new List<BillField>
             {
@@ -550,8 +550,8 @@ namespace Sytebex.ImportExport
 
             // The list order here is the order in which the fields are offered; Single requires
             // exactly one None entry in the list.
-            TemplateFields.Add(ImportExportTemplateType.Bills, billFields.Cast<IField>().ToList());
-            DefaultFields.Add(ImportExportTemplateType.Bills, billFields.Single(x => x.FieldType == BillImportExportFieldType.None));
+            TemplateFields.Add(ImportExportTemplateType.BillImportExport, billFields.Cast<IField>().ToList());
+            DefaultFields.Add(ImportExportTemplateType.BillImportExport, billFields.Single(x => x.FieldType == BillImportExportFieldType.None));
         }
     }
 }

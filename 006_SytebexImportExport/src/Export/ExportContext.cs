@@ -7,7 +7,7 @@ namespace Sytebex.ImportExport.Export
         public ExportContext()
         {
             // Exports write metric values unless the caller changes the unit system.
-            UnitSystem = UnitSystem.Metric;
+            UnitSystem = UnitSystem.Si;
         }
 
         public UnitSystem UnitSystem { get; set; }

@@ -24,7 +24,7 @@ namespace Sytebex.ImportExport.Import
         public ImportContext()
         {
             // Imports read values as metric unless the caller changes the unit system.
-            UnitSystem = UnitSystem.Metric;
+            UnitSystem = UnitSystem.Si;
         }
 
         public UnitSystem UnitSystem { get; set; }

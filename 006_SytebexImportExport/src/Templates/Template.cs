@@ -44,7 +44,7 @@ namespace Sytebex.ImportExport.Templates
         {
             Mappings = new List<Mapping>();
             Guid = Guid.NewGuid();
-            TemplateType = ImportExportTemplateType.Bills;
+            TemplateType = ImportExportTemplateType.BillImportExport;
             Delimiter = ",";
             TextQualifier = "\"";
         }

@@ -64,7 +64,7 @@ namespace Sytebex.ImportExport.Bills.Export
 					"ConsumptionConversionFactor",
 					BillImportExportFieldType.ConsumptionConversionFactor,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return GetConversionFactor( x, c, TouType.Usage ); }
+					( x, c ) => { return GetConversionFactor( x, c, TouType.Consumption ); }
 				),
 				CreateField<Bill, double>(
 					"DemandConversionFactor",
@@ -132,7 +132,7 @@ namespace Sytebex.ImportExport.Bills.Export
 					ProcessingMethod.Numeric,
 					( x, c ) => {
 						// The display unit can be null when the meter has no unit for consumption.
-						var unit = x.Meter.GetDisplayUnit( TouType.Usage );
+						var unit = x.Meter.GetDisplayUnit( TouType.Consumption );
 						if ( unit != null )
 						{
 							return unit.Id;
@@ -148,7 +148,7 @@ namespace Sytebex.ImportExport.Bills.Export
 					BillImportExportFieldType.ConsumptionUnitName,
 					ProcessingMethod.Text,
 					( x, c ) => {
-						var unit = x.Meter.GetDisplayUnit( TouType.Usage );
+						var unit = x.Meter.GetDisplayUnit( TouType.Consumption );
 						if ( unit != null )
 						{
 							return unit.Name;
@@ -226,61 +226,61 @@ namespace Sytebex.ImportExport.Bills.Export
 					"SuperOnPeakConsumptionUsage",
 					BillImportExportFieldType.SuperOnPeakConsumptionUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.Usage, TouPeriod.Superpeak ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.Consumption, TouPeriod.SupOnPk ); }
 				),
 				CreateField<Bill, decimal?>(
 					"SuperOnPeakConsumptionCost",
 					BillImportExportFieldType.SuperOnPeakConsumptionCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetCost( TouType.Usage, TouPeriod.Superpeak ); }
+					( x, c ) => { return x.GetCost( TouType.Consumption, TouPeriod.SupOnPk ); }
 				),
 				CreateField<Bill, double?>(
 					"OnPeakConsumptionUsage",
 					BillImportExportFieldType.OnPeakConsumptionUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.Usage, TouPeriod.OnPeak ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.Consumption, TouPeriod.OnPk ); }
 				),
 				CreateField<Bill, decimal?>(
 					"OnPeakConsumptionCost",
 					BillImportExportFieldType.OnPeakConsumptionCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetCost( TouType.Usage, TouPeriod.OnPeak ); }
+					( x, c ) => { return x.GetCost( TouType.Consumption, TouPeriod.OnPk ); }
 				),
 				CreateField<Bill, double?>(
 					"OffPeakConsumptionUsage",
 					BillImportExportFieldType.OffPeakConsumptionUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetDisplayUsage( TouType.Usage, TouPeriod.OffPeak ); }
+					( x, c ) => {return x.GetDisplayUsage( TouType.Consumption, TouPeriod.OffPk ); }
 				),
 				CreateField<Bill, decimal?>(
 					"OffPeakConsumptionCost",
 					BillImportExportFieldType.OffPeakConsumptionCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.Usage, TouPeriod.OffPeak ); }
+					( x, c ) => {return x.GetCost( TouType.Consumption, TouPeriod.OffPk ); }
 				),
 				CreateField<Bill, double?>(
 					"PartPeakConsumptionUsage",
 					BillImportExportFieldType.PartPeakConsumptionUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetDisplayUsage( TouType.Usage, TouPeriod.Partialpeak ); }
+					( x, c ) => {return x.GetDisplayUsage( TouType.Consumption, TouPeriod.PartPk ); }
 				),
 				CreateField<Bill, decimal?>(
 					"PartPeakConsumptionCost",
 					BillImportExportFieldType.PartPeakConsumptionCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.Usage, TouPeriod.Partialpeak ); }
+					( x, c ) => {return x.GetCost( TouType.Consumption, TouPeriod.PartPk ); }
 				),
 				CreateField<Bill, double?>(
 					"SuperOffPeakConsumptionUsage",
 					BillImportExportFieldType.SuperOffPeakConsumptionUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.Usage, TouPeriod.Superoffpeak ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.Consumption, TouPeriod.SupOffPk ); }
 				),
 				CreateField<Bill, decimal?>(
 					"SuperOffPeakConsumptionCost",
 					BillImportExportFieldType.SuperOffPeakConsumptionCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetCost( TouType.Usage, TouPeriod.Superoffpeak ); }
+					( x, c ) => { return x.GetCost( TouType.Consumption, TouPeriod.SupOffPk ); }
 				),
 
 				#endregion
@@ -291,61 +291,61 @@ namespace Sytebex.ImportExport.Bills.Export
 					"SuperOnPeakDemandUsage",
 					BillImportExportFieldType.SuperOnPeakDemandUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.Demand, TouPeriod.Superpeak ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.Demand, TouPeriod.SupOnPk ); }
 				),
 				CreateField<Bill, decimal?>(
 					"SuperOnPeakDemandCost",
 					BillImportExportFieldType.SuperOnPeakDemandCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetCost( TouType.Demand, TouPeriod.Superpeak ); }
+					( x, c ) => { return x.GetCost( TouType.Demand, TouPeriod.SupOnPk ); }
 				),
 				CreateField<Bill, double?>(
 					"OnPeakDemandUsage",
 					BillImportExportFieldType.OnPeakDemandUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.Demand, TouPeriod.OnPeak ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.Demand, TouPeriod.OnPk ); }
 				),
 				CreateField<Bill, decimal?>(
 					"OnPeakDemandCost",
 					BillImportExportFieldType.OnPeakDemandCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.Demand, TouPeriod.OnPeak ); }
+					( x, c ) => {return x.GetCost( TouType.Demand, TouPeriod.OnPk ); }
 				),
 				CreateField<Bill, double?>(
 					"OffPeakDemandUsage",
 					BillImportExportFieldType.OffPeakDemandUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetDisplayUsage( TouType.Demand, TouPeriod.OffPeak ); }
+					( x, c ) => {return x.GetDisplayUsage( TouType.Demand, TouPeriod.OffPk ); }
 				),
 				CreateField<Bill, decimal?>(
 					"OffPeakDemandCost",
 					BillImportExportFieldType.OffPeakDemandCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.Demand, TouPeriod.OffPeak ); }
+					( x, c ) => {return x.GetCost( TouType.Demand, TouPeriod.OffPk ); }
 				),
 				CreateField<Bill, double?>(
 					"PartPeakDemandUsage",
 						BillImportExportFieldType.PartPeakDemandUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetDisplayUsage( TouType.Demand, TouPeriod.Partialpeak ); }
+					( x, c ) => {return x.GetDisplayUsage( TouType.Demand, TouPeriod.PartPk ); }
 				),
 				CreateField<Bill, decimal?>(
 					"PartPeakDemandCost",
 					BillImportExportFieldType.PartPeakDemandCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.Demand, TouPeriod.Partialpeak ); }
+					( x, c ) => {return x.GetCost( TouType.Demand, TouPeriod.PartPk ); }
 				),
 				CreateField<Bill, double?>(
 					"SuperOffPeakDemandUsage",
 					BillImportExportFieldType.SuperOffPeakDemandUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.Demand, TouPeriod.Superoffpeak ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.Demand, TouPeriod.SupOffPk ); }
 				),
 				CreateField<Bill, decimal?>(
 					"SuperOffPeakDemandCost",
 					BillImportExportFieldType.SuperOffPeakDemandCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetCost( TouType.Demand, TouPeriod.Superoffpeak ); }
+					( x, c ) => { return x.GetCost( TouType.Demand, TouPeriod.SupOffPk ); }
 				),
 
 				#endregion
@@ -356,61 +356,61 @@ namespace Sytebex.ImportExport.Bills.Export
 					"SuperOnPeakSupplyUsage",
 					BillImportExportFieldType.SuperOnPeakSupplyUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.Supply, TouPeriod.Superpeak ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.Supply, TouPeriod.SupOnPk ); }
 				),
 				CreateField<Bill, decimal?>(
 					"SuperOnPeakSupplyCost",
 					BillImportExportFieldType.SuperOnPeakSupplyCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetCost( TouType.Supply, TouPeriod.Superpeak ); }
+					( x, c ) => { return x.GetCost( TouType.Supply, TouPeriod.SupOnPk ); }
 				),
 				CreateField<Bill, double?>(
 					"OnPeakSupplyUsage",
 					BillImportExportFieldType.OnPeakSupplyUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.Supply, TouPeriod.OnPeak ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.Supply, TouPeriod.OnPk ); }
 				),
 				CreateField<Bill, decimal?>(
 					"OnPeakSupplyCost",
 					BillImportExportFieldType.OnPeakSupplyCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.Supply, TouPeriod.OnPeak ); }
+					( x, c ) => {return x.GetCost( TouType.Supply, TouPeriod.OnPk ); }
 				),
 				CreateField<Bill, double?>(
 					"OffPeakSupplyUsage",
 					BillImportExportFieldType.OffPeakSupplyUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetDisplayUsage( TouType.Supply, TouPeriod.OffPeak ); }
+					( x, c ) => {return x.GetDisplayUsage( TouType.Supply, TouPeriod.OffPk ); }
 				),
 				CreateField<Bill, decimal?>(
 					"OffPeakSupplyCost",
 					BillImportExportFieldType.OffPeakSupplyCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.Supply, TouPeriod.OffPeak ); }
+					( x, c ) => {return x.GetCost( TouType.Supply, TouPeriod.OffPk ); }
 				),
 				CreateField<Bill, double?>(
 					"PartPeakSupplyUsage",
 					BillImportExportFieldType.PartPeakSupplyUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetDisplayUsage( TouType.Supply, TouPeriod.Partialpeak ); }
+					( x, c ) => {return x.GetDisplayUsage( TouType.Supply, TouPeriod.PartPk ); }
 				),
 				CreateField<Bill, decimal?>(
 					"PartPeakSupplyCost",
 					BillImportExportFieldType.PartPeakSupplyCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.Supply, TouPeriod.Partialpeak ); }
+					( x, c ) => {return x.GetCost( TouType.Supply, TouPeriod.PartPk ); }
 				),
 				CreateField<Bill, double?>(
 					"SuperOffPeakSupplyUsage",
 					BillImportExportFieldType.SuperOffPeakSupplyUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.Supply, TouPeriod.Superoffpeak ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.Supply, TouPeriod.SupOffPk ); }
 				),
 				CreateField<Bill, decimal?>(
 					"SuperOffPeakSupplyCost",
 					BillImportExportFieldType.SuperOffPeakSupplyCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetCost( TouType.Supply, TouPeriod.Superoffpeak ); }
+					( x, c ) => { return x.GetCost( TouType.Supply, TouPeriod.SupOffPk ); }
 				),
 
 				#endregion
@@ -421,61 +421,61 @@ namespace Sytebex.ImportExport.Bills.Export
 					"SuperOnPeakPFUsage",
 					BillImportExportFieldType.SuperOnPeakPFUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.PowerFactor, TouPeriod.Superpeak ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.PF, TouPeriod.SupOnPk ); }
 				),
 				CreateField<Bill, decimal?>(
 					"SuperOnPeakPFCost",
 					BillImportExportFieldType.SuperOnPeakPFCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetCost( TouType.PowerFactor, TouPeriod.Superpeak ); }
+					( x, c ) => { return x.GetCost( TouType.PF, TouPeriod.SupOnPk ); }
 				),
 				CreateField<Bill, double?>(
 					"OnPeakPFUsage",
 					BillImportExportFieldType.OnPeakPFUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.PowerFactor, TouPeriod.OnPeak ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.PF, TouPeriod.OnPk ); }
 				),
 				CreateField<Bill, decimal?>(
 					"OnPeakPFCost",
 					BillImportExportFieldType.OnPeakPFCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.PowerFactor, TouPeriod.OnPeak ); }
+					( x, c ) => {return x.GetCost( TouType.PF, TouPeriod.OnPk ); }
 				),
 				CreateField<Bill, double?>(
 					"OffPeakPFUsage",
 					BillImportExportFieldType.OffPeakPFUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetDisplayUsage( TouType.PowerFactor, TouPeriod.OffPeak ); }
+					( x, c ) => {return x.GetDisplayUsage( TouType.PF, TouPeriod.OffPk ); }
 				),
 				CreateField<Bill, decimal?>(
 					"OffPeakPFCost",
 					BillImportExportFieldType.OffPeakPFCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.PowerFactor, TouPeriod.OffPeak ); }
+					( x, c ) => {return x.GetCost( TouType.PF, TouPeriod.OffPk ); }
 				),
 				CreateField<Bill, double?>(
 					"PartPeakPFUsage",
 					BillImportExportFieldType.PartPeakPFUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetDisplayUsage( TouType.PowerFactor, TouPeriod.Partialpeak ); }
+					( x, c ) => {return x.GetDisplayUsage( TouType.PF, TouPeriod.PartPk ); }
 				),
 				CreateField<Bill, decimal?>(
 					"PartPeakPFCost",
 					BillImportExportFieldType.PartPeakPFCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.PowerFactor, TouPeriod.Partialpeak ); }
+					( x, c ) => {return x.GetCost( TouType.PF, TouPeriod.PartPk ); }
 				),
 				CreateField<Bill, double?>(
 					"SuperOffPeakPFUsage",
 					BillImportExportFieldType.SuperOffPeakPFUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.PowerFactor, TouPeriod.Superoffpeak ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.PF, TouPeriod.SupOffPk ); }
 				),
 				CreateField<Bill, decimal?>(
 					"SuperOffPeakPFCost",
 					BillImportExportFieldType.SuperOffPeakPFCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetCost( TouType.PowerFactor, TouPeriod.Superoffpeak ); }
+					( x, c ) => { return x.GetCost( TouType.PF, TouPeriod.SupOffPk ); }
 				),
 
 				#endregion
@@ -486,63 +486,63 @@ namespace Sytebex.ImportExport.Bills.Export
 					"SuperOnPeakBilledDemandUsage",
 					BillImportExportFieldType.SuperOnPeakBilledDemandUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.BilledDemand, TouPeriod.Superpeak ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.BilledDemand, TouPeriod.SupOnPk ); }
 				),
 				CreateField<Bill, decimal?>(
 					"SuperOnPeakBilledDemandCost",
 					BillImportExportFieldType.SuperOnPeakBilledDemandCost,
 					ProcessingMethod.Numeric,
 					( x, c ) => {
-						return x.GetCost( TouType.BilledDemand, TouPeriod.Superpeak );
+						return x.GetCost( TouType.BilledDemand, TouPeriod.SupOnPk );
 					}
 				),
 				CreateField<Bill, double?>(
 					"OnPeakBilledDemandUsage",
 					BillImportExportFieldType.OnPeakBilledDemandUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.BilledDemand, TouPeriod.OnPeak ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.BilledDemand, TouPeriod.OnPk ); }
 				),
 				CreateField<Bill, decimal?>(
 					"OnPeakBilledDemandCost",
 					BillImportExportFieldType.OnPeakBilledDemandCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.BilledDemand, TouPeriod.OnPeak ); }
+					( x, c ) => {return x.GetCost( TouType.BilledDemand, TouPeriod.OnPk ); }
 				),
 				CreateField<Bill, double?>(
 					"OffPeakBilledDemandUsage",
 					BillImportExportFieldType.OffPeakBilledDemandUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetDisplayUsage( TouType.BilledDemand, TouPeriod.OffPeak ); }
+					( x, c ) => {return x.GetDisplayUsage( TouType.BilledDemand, TouPeriod.OffPk ); }
 				),
 				CreateField<Bill, decimal?>(
 					"OffPeakBilledDemandCost",
 					BillImportExportFieldType.OffPeakBilledDemandCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.BilledDemand, TouPeriod.OffPeak ); }
+					( x, c ) => {return x.GetCost( TouType.BilledDemand, TouPeriod.OffPk ); }
 				),
 				CreateField<Bill, double?>(
 					"PartPeakBilledDemandUsage",
 					BillImportExportFieldType.PartPeakBilledDemandUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetDisplayUsage( TouType.BilledDemand, TouPeriod.Partialpeak ); }
+					( x, c ) => {return x.GetDisplayUsage( TouType.BilledDemand, TouPeriod.PartPk ); }
 				),
 				CreateField<Bill, decimal?>(
 					"PartPeakBilledDemandCost",
 					BillImportExportFieldType.PartPeakBilledDemandCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.BilledDemand, TouPeriod.Partialpeak ); }
+					( x, c ) => {return x.GetCost( TouType.BilledDemand, TouPeriod.PartPk ); }
 				),
 				CreateField<Bill, double?>(
 					"SuperOffPeakBilledDemandUsage",
 					BillImportExportFieldType.SuperOffPeakBilledDemandUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.BilledDemand, TouPeriod.Superoffpeak ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.BilledDemand, TouPeriod.SupOffPk ); }
 				),
 				CreateField<Bill, decimal?>(
 					"SuperOffPeakBilledDemandCost",
 					BillImportExportFieldType.SuperOffPeakBilledDemandCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetCost( TouType.BilledDemand, TouPeriod.Superoffpeak ); }
+					( x, c ) => { return x.GetCost( TouType.BilledDemand, TouPeriod.SupOffPk ); }
 				),
 				#endregion
 			};

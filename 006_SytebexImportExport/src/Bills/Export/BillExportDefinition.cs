@@ -1,5 +1,4 @@
 using Sytebex.ImportExport.Export;
-using Sytebex.ImportExport.Properties;
 
 namespace Sytebex.ImportExport.Bills.Export
 {

@@ -2,7 +2,6 @@ using System;
 using Sytebex.ImportExport.Import;
 using Sytebex.ImportExport.Templates;
 using Sytebex.ImportExport.Export;
-using Sytebex.ImportExport.Properties;
 using Sytebex.Data.Model;
 using System.Linq;
 

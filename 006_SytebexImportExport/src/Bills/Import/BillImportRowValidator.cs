@@ -5,7 +5,6 @@ using Sytebex.BusinessLogic.Extensions;
 using Sytebex.BusinessLogic.Helpers;
 using Sytebex.Data.Extensions;
 using Sytebex.Data.Model;
-using Sytebex.Data.Model.Meters;
 using Sytebex.ImportExport.Import;
 
 namespace Sytebex.ImportExport.Bills.Import

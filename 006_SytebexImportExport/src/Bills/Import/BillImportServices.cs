@@ -21,7 +21,7 @@ namespace Sytebex.ImportExport.Bills.Import
                 MapType = template.FisrtDataRow > 0 &&
                           template.IgnoreHeadings == false
                     ? MapType.Headers
-                    : MapType.Number
+                    : MapType.Ordinal
             };
 
             // Maps are added in column order, so Fields lists columns left to right.

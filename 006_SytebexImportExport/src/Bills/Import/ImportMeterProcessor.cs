@@ -279,7 +279,7 @@ namespace Sytebex.ImportExport.Bills.Import
                 bill.MiscCost = row.MiscCost;
                 // With a managed total, the file's total is stored as given, even when it is null.
                 // Otherwise the total is recomputed from the bill's parts.
-                bill.TotalCost = meter.TotalType == BillTotalType.Managed
+                bill.TotalCost = meter.TotalType == BillTotalType.Manual
                                      ? row.TotalCost
                                      : bill.CalculateTotal();
             }

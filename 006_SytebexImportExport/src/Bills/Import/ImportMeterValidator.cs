@@ -18,7 +18,7 @@ namespace Sytebex.ImportExport.Bills.Import
 
         public static void FindMatch(this ImportMeter importMeter, IList<Data.Model.Meter> dbMeters, IList<ImportMeter> importMeters)
         {
-            if (importMeter.Status != ImportStatus.Success)
+            if (importMeter.Status != ImportStatus.Valid)
             {
                 importMeter.Action = ImportAction.Skip;
             }
@@ -79,7 +79,7 @@ namespace Sytebex.ImportExport.Bills.Import
         {
             // A meter fails only when every row has a data error. An empty row list counts as
             // all-error, so it also fails.
-            importMeter.Status = importMeter.ImportRows.All(x => x.HasDataError) ? ImportStatus.Fail : ImportStatus.Success;
+            importMeter.Status = importMeter.ImportRows.All(x => x.HasDataError) ? ImportStatus.Invalid : ImportStatus.Valid;
         }
 
         

@@ -45,7 +45,7 @@ namespace Sytebex.ImportExport.Bills.Export.Csv
             }
             catch (Exception ex)
             {
-                step.Status = StepStatus.Failed;
+                step.Status = StepStatus.Failure;
                 step.Info = step.Info + Environment.NewLine + ex.Message;
             }
         }
@@ -117,7 +117,7 @@ namespace Sytebex.ImportExport.Bills.Export.Csv
             }
             // Only reached when the whole file was written; the count is of selected meters, not
             // of bills.
-            step.Status = StepStatus.Sucessful;
+            step.Status = StepStatus.Success;
             step.Info = string.Format("{0} meter(s) are exported to {1}", export.Meters.Count, export.Path);
         }
     }

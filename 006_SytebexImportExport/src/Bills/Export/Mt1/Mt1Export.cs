@@ -14,7 +14,7 @@ namespace Sytebex.ImportExport.Bills.Export.Mt1
             Meters = new List<Meter>();
             // Set in the constructor so every instance starts metric; anything assigned to
             // Context.UnitSystem later replaces it.
-            Context.UnitSystem = UnitSystem.Metric;
+            Context.UnitSystem = UnitSystem.Si;
         }
 
         public string Path { get; set; }

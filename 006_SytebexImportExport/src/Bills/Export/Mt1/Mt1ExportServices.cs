@@ -46,7 +46,7 @@ namespace Sytebex.ImportExport.Bills.Export.Mt1
             }
             catch (Exception ex)
             {
-                step.Status = StepStatus.Failed;
+                step.Status = StepStatus.Failure;
                 // The exception message is appended to any existing step info, so earlier text is
                 // kept.
                 step.Info = step.Info + Environment.NewLine + ex.Message;
@@ -114,7 +114,7 @@ namespace Sytebex.ImportExport.Bills.Export.Mt1
             }
             // The step is only marked successful when every write above completed without an
             // exception.
-            step.Status = StepStatus.Sucessful;
+            step.Status = StepStatus.Success;
             step.Info = string.Format("{0} meter(s) are exported to {1}", export.Meters.Count, export.Path);
         }
     }

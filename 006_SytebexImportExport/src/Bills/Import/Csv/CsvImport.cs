@@ -4,7 +4,6 @@ using System.Linq;
 using Sytebex.Data.ImportExport;
 using Sytebex.Data.Jobs;
 using Sytebex.Data.Model;
-using Sytebex.Data.Model.ImportExport;
 using Sytebex.Data.Services;
 using Sytebex.ImportExport.Import;
 using Sytebex.ImportExport.Templates;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Microsoft.VisualBasic.CompilerServices;
-using Sytebex.BusinessLogic.MeterHistory;
 using Sytebex.Data.Model;
 using Sytebex.ImportExport.Import;
 
@@ -24,7 +23,7 @@ namespace Sytebex.ImportExport.Bills.Import.Mt1
             ImportMeters = new List<ImportMeter>();
             // Values are read as English units unless the caller changes the context before
             // parsing.
-            Context.UnitSystem = Sytebex.Data.Model.UnitSystem.English;
+            Context.UnitSystem = Sytebex.Data.Model.UnitSystem.Ip;
         }
 
         public Mt1ImportStep NewStep(Mt1ImportSteps step)

@@ -2,19 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Sytebex.BusinessLogic.Extensions;
-using Sytebex.BusinessLogic.MeterHistory;
 using Sytebex.Data;
-using Sytebex.Data.Import;
 using Sytebex.Data.ImportExport;
 using Sytebex.Data.Jobs;
-using Sytebex.Data.Jobs.Import;
 using Sytebex.Data.Model;
 using Sytebex.Data.Services;
 using Sytebex.ImportExport.Export;
 using Sytebex.ImportExport.Import;
 using Sytebex.ImportExport.Resources;
 using System.IO;
-using Sytebex.ImportExport.Extensions;
 using Environment = System.Environment;
 
 namespace Sytebex.ImportExport.Bills.Import.Mt1
@@ -60,7 +56,7 @@ namespace Sytebex.ImportExport.Bills.Import.Mt1
 
                         // Meters are only grouped when at least one row survived validation; an
                         // all-invalid file stops here.
-                        if (step.Status == StepStatus.Error) return;
+                        if (step.Status == StepStatus.Failure) return;
 
                         // Meter grouping reports into its own step and is then merged, so its
                         // status and message join the parse result.
@@ -84,7 +80,7 @@ namespace Sytebex.ImportExport.Bills.Import.Mt1
             {
                 // Any failure, including a missing file or a database error, turns into an error
                 // status with the message appended, so the caller never sees the exception.
-                step.Status = StepStatus.Error;
+                step.Status = StepStatus.Failure;
                 step.Info = step.Info + Environment.NewLine + exc.Message;
             }
         }
@@ -143,7 +139,7 @@ namespace Sytebex.ImportExport.Bills.Import.Mt1
             // is a warning and the valid 2 carry on. Zero rows also counts as error, since 0 == 0.
             if (validationErrorCount == rowCount)
             {
-                step.Status = StepStatus.Error;
+                step.Status = StepStatus.Failure;
                 step.Info = info;
                 return;
             }
@@ -172,7 +168,7 @@ namespace Sytebex.ImportExport.Bills.Import.Mt1
             // meters at all is an error too.
             if (import.ImportMeters.All(x => x.Status == ImportStatus.Invalid))
             {
-                step.Status = StepStatus.Error;
+                step.Status = StepStatus.Failure;
                 step.Info = (step.Info == "" ? "" : Environment.NewLine) +
                             Strings.Mt1ImportServices_ParseMeters_No_valid_meters_found;
                 return;

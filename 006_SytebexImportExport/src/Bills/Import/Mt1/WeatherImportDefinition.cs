@@ -1,5 +1,4 @@
 using System.Linq;
-using Sytebex.ImportExport.Mt1;
 
 namespace Sytebex.ImportExport.Bills.Import.Mt1
 {

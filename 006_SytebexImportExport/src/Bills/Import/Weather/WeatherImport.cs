@@ -1,12 +1,8 @@
 using System.Collections.Generic;
-using Sytebex.BusinessLogic.MeterHistory;
-using Sytebex.Data.Import;
 using Sytebex.Data.Jobs;
-using Sytebex.Data.Jobs.Import;
 using Sytebex.Data.Model;
 using Sytebex.ImportExport.Bills.Import.Mt1;
 using Sytebex.ImportExport.Import;
-using Sytebex.ImportExport.Resources;
 
 namespace Sytebex.ImportExport.Bills.Import.Weather
 {
@@ -23,7 +19,7 @@ namespace Sytebex.ImportExport.Bills.Import.Weather
         
         public WeatherImport()
         {
-            Context.UnitSystem = Data.Model.UnitSystem.English;
+            Context.UnitSystem = Data.Model.UnitSystem.Ip;
             ImportWeathers = new List<Data.Model.Weather>();
             ImportWeathersExist = new Dictionary<string, bool>();
             Actions = new Dictionary<string, ImportAction>();

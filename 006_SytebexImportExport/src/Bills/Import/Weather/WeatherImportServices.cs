@@ -4,18 +4,14 @@ using System.IO;
 using System.Linq;
 using Sytebex.BusinessLogic.Extensions;
 using Sytebex.BusinessLogic.Helpers;
-using Sytebex.BusinessLogic.MeterHistory;
 using Sytebex.Data;
-using Sytebex.Data.Import;
 using Sytebex.Data.ImportExport;
 using Sytebex.Data.Jobs;
-using Sytebex.Data.Jobs.Import;
 using Sytebex.Data.Model;
 using Sytebex.Data.Services;
 using Sytebex.ImportExport.Export;
 using Sytebex.ImportExport.Import;
 using Sytebex.ImportExport.Resources;
-using Sytebex.ImportExport.Settings;
 using Environment = System.Environment;
 
 namespace Sytebex.ImportExport.Bills.Import.Weather
@@ -52,7 +48,7 @@ namespace Sytebex.ImportExport.Bills.Import.Weather
                 {
                     case WeatherImportSteps.Parse:
                         Parse(import, step, dbRootData, existingProjectWeathers);
-                        if (step.Status == StepStatus.Error) return;
+                        if (step.Status == StepStatus.Failure) return;
                         break;
                     case WeatherImportSteps.Import:
                         Import(import, step);
@@ -63,7 +59,7 @@ namespace Sytebex.ImportExport.Bills.Import.Weather
             }
             catch (Exception exc)
             {
-                step.Status = StepStatus.Error;
+                step.Status = StepStatus.Failure;
                 step.Info = step.Info + Environment.NewLine + exc.Message;
             }
         }
@@ -141,7 +137,7 @@ namespace Sytebex.ImportExport.Bills.Import.Weather
             // rows are still listed in the message.
             if (!import.ImportWeathers.Any() || import.ImportWeathers.Select(x => x.WeatherDays.Count).Sum() == 0)
             {
-                step.Status = StepStatus.Error;
+                step.Status = StepStatus.Failure;
                 step.Info = info;
                 return;
             }
@@ -169,9 +165,9 @@ namespace Sytebex.ImportExport.Bills.Import.Weather
             foreach (var line in content)
             {
                 var point = 0;
-                var wban = line.TakeFirstPart(0, ref point);
-                var code = line.TakeFirstPart(point + 1, ref point);
-                var description = line.TakeFirstPart(point + 1, ref point);
+                var wban = line.TakeFirstPart(0, out point);
+                var code = line.TakeFirstPart(point + 1, out point);
+                var description = line.TakeFirstPart(point + 1, out point);
 
                 // A line whose numbers part is shorter than two fields throws here, which ends the
                 // whole parse step as an error.
