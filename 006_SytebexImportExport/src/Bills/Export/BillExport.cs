@@ -585,7 +585,8 @@ namespace Sytebex.ImportExport.Bills.Export
 			var meter = bill.Meter;
 			// Looks up the meter's settings for this TOU type; the result is null-checked on the
 			// next line before use.
-			var meterTouType = meter.MeterTouTypes[touType];
+			MeterTouType meterTouType;
+			meter.MeterTouTypes.TryGetValue( touType, out meterTouType );
 			// A meter with no entry for this TOU type, or with no display unit set, has its values
 			// shown in base units. So the factor is 1 and the column always holds a number rather
 			// than being empty.
