@@ -226,61 +226,61 @@ namespace Sytebex.ImportExport.Bills.Export
 					"SuperOnPeakConsumptionUsage",
 					BillImportExportFieldType.SuperOnPeakConsumptionUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.Consumption, TouPeriod.SupOnPk ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.Consumption, TouPeriod.SuperOnPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"SuperOnPeakConsumptionCost",
 					BillImportExportFieldType.SuperOnPeakConsumptionCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetCost( TouType.Consumption, TouPeriod.SupOnPk ); }
+					( x, c ) => { return x.GetCost( TouType.Consumption, TouPeriod.SuperOnPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"OnPeakConsumptionUsage",
 					BillImportExportFieldType.OnPeakConsumptionUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.Consumption, TouPeriod.OnPk ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.Consumption, TouPeriod.OnPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"OnPeakConsumptionCost",
 					BillImportExportFieldType.OnPeakConsumptionCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetCost( TouType.Consumption, TouPeriod.OnPk ); }
+					( x, c ) => { return x.GetCost( TouType.Consumption, TouPeriod.OnPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"OffPeakConsumptionUsage",
 					BillImportExportFieldType.OffPeakConsumptionUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetDisplayUsage( TouType.Consumption, TouPeriod.OffPk ); }
+					( x, c ) => {return x.GetDisplayUsage( TouType.Consumption, TouPeriod.OffPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"OffPeakConsumptionCost",
 					BillImportExportFieldType.OffPeakConsumptionCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.Consumption, TouPeriod.OffPk ); }
+					( x, c ) => {return x.GetCost( TouType.Consumption, TouPeriod.OffPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"PartPeakConsumptionUsage",
 					BillImportExportFieldType.PartPeakConsumptionUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetDisplayUsage( TouType.Consumption, TouPeriod.PartPk ); }
+					( x, c ) => {return x.GetDisplayUsage( TouType.Consumption, TouPeriod.PartPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"PartPeakConsumptionCost",
 					BillImportExportFieldType.PartPeakConsumptionCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.Consumption, TouPeriod.PartPk ); }
+					( x, c ) => {return x.GetCost( TouType.Consumption, TouPeriod.PartPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"SuperOffPeakConsumptionUsage",
 					BillImportExportFieldType.SuperOffPeakConsumptionUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.Consumption, TouPeriod.SupOffPk ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.Consumption, TouPeriod.SuperOffPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"SuperOffPeakConsumptionCost",
 					BillImportExportFieldType.SuperOffPeakConsumptionCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetCost( TouType.Consumption, TouPeriod.SupOffPk ); }
+					( x, c ) => { return x.GetCost( TouType.Consumption, TouPeriod.SuperOffPeak ); }
 				),
 
 				#endregion
@@ -291,61 +291,61 @@ namespace Sytebex.ImportExport.Bills.Export
 					"SuperOnPeakDemandUsage",
 					BillImportExportFieldType.SuperOnPeakDemandUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.Demand, TouPeriod.SupOnPk ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.Demand, TouPeriod.SuperOnPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"SuperOnPeakDemandCost",
 					BillImportExportFieldType.SuperOnPeakDemandCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetCost( TouType.Demand, TouPeriod.SupOnPk ); }
+					( x, c ) => { return x.GetCost( TouType.Demand, TouPeriod.SuperOnPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"OnPeakDemandUsage",
 					BillImportExportFieldType.OnPeakDemandUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.Demand, TouPeriod.OnPk ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.Demand, TouPeriod.OnPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"OnPeakDemandCost",
 					BillImportExportFieldType.OnPeakDemandCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.Demand, TouPeriod.OnPk ); }
+					( x, c ) => {return x.GetCost( TouType.Demand, TouPeriod.OnPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"OffPeakDemandUsage",
 					BillImportExportFieldType.OffPeakDemandUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetDisplayUsage( TouType.Demand, TouPeriod.OffPk ); }
+					( x, c ) => {return x.GetDisplayUsage( TouType.Demand, TouPeriod.OffPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"OffPeakDemandCost",
 					BillImportExportFieldType.OffPeakDemandCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.Demand, TouPeriod.OffPk ); }
+					( x, c ) => {return x.GetCost( TouType.Demand, TouPeriod.OffPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"PartPeakDemandUsage",
 						BillImportExportFieldType.PartPeakDemandUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetDisplayUsage( TouType.Demand, TouPeriod.PartPk ); }
+					( x, c ) => {return x.GetDisplayUsage( TouType.Demand, TouPeriod.PartPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"PartPeakDemandCost",
 					BillImportExportFieldType.PartPeakDemandCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.Demand, TouPeriod.PartPk ); }
+					( x, c ) => {return x.GetCost( TouType.Demand, TouPeriod.PartPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"SuperOffPeakDemandUsage",
 					BillImportExportFieldType.SuperOffPeakDemandUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.Demand, TouPeriod.SupOffPk ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.Demand, TouPeriod.SuperOffPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"SuperOffPeakDemandCost",
 					BillImportExportFieldType.SuperOffPeakDemandCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetCost( TouType.Demand, TouPeriod.SupOffPk ); }
+					( x, c ) => { return x.GetCost( TouType.Demand, TouPeriod.SuperOffPeak ); }
 				),
 
 				#endregion
@@ -356,61 +356,61 @@ namespace Sytebex.ImportExport.Bills.Export
 					"SuperOnPeakSupplyUsage",
 					BillImportExportFieldType.SuperOnPeakSupplyUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.Supply, TouPeriod.SupOnPk ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.Supply, TouPeriod.SuperOnPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"SuperOnPeakSupplyCost",
 					BillImportExportFieldType.SuperOnPeakSupplyCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetCost( TouType.Supply, TouPeriod.SupOnPk ); }
+					( x, c ) => { return x.GetCost( TouType.Supply, TouPeriod.SuperOnPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"OnPeakSupplyUsage",
 					BillImportExportFieldType.OnPeakSupplyUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.Supply, TouPeriod.OnPk ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.Supply, TouPeriod.OnPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"OnPeakSupplyCost",
 					BillImportExportFieldType.OnPeakSupplyCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.Supply, TouPeriod.OnPk ); }
+					( x, c ) => {return x.GetCost( TouType.Supply, TouPeriod.OnPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"OffPeakSupplyUsage",
 					BillImportExportFieldType.OffPeakSupplyUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetDisplayUsage( TouType.Supply, TouPeriod.OffPk ); }
+					( x, c ) => {return x.GetDisplayUsage( TouType.Supply, TouPeriod.OffPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"OffPeakSupplyCost",
 					BillImportExportFieldType.OffPeakSupplyCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.Supply, TouPeriod.OffPk ); }
+					( x, c ) => {return x.GetCost( TouType.Supply, TouPeriod.OffPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"PartPeakSupplyUsage",
 					BillImportExportFieldType.PartPeakSupplyUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetDisplayUsage( TouType.Supply, TouPeriod.PartPk ); }
+					( x, c ) => {return x.GetDisplayUsage( TouType.Supply, TouPeriod.PartPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"PartPeakSupplyCost",
 					BillImportExportFieldType.PartPeakSupplyCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.Supply, TouPeriod.PartPk ); }
+					( x, c ) => {return x.GetCost( TouType.Supply, TouPeriod.PartPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"SuperOffPeakSupplyUsage",
 					BillImportExportFieldType.SuperOffPeakSupplyUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.Supply, TouPeriod.SupOffPk ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.Supply, TouPeriod.SuperOffPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"SuperOffPeakSupplyCost",
 					BillImportExportFieldType.SuperOffPeakSupplyCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetCost( TouType.Supply, TouPeriod.SupOffPk ); }
+					( x, c ) => { return x.GetCost( TouType.Supply, TouPeriod.SuperOffPeak ); }
 				),
 
 				#endregion
@@ -421,61 +421,61 @@ namespace Sytebex.ImportExport.Bills.Export
 					"SuperOnPeakPFUsage",
 					BillImportExportFieldType.SuperOnPeakPFUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.PF, TouPeriod.SupOnPk ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.PF, TouPeriod.SuperOnPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"SuperOnPeakPFCost",
 					BillImportExportFieldType.SuperOnPeakPFCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetCost( TouType.PF, TouPeriod.SupOnPk ); }
+					( x, c ) => { return x.GetCost( TouType.PF, TouPeriod.SuperOnPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"OnPeakPFUsage",
 					BillImportExportFieldType.OnPeakPFUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.PF, TouPeriod.OnPk ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.PF, TouPeriod.OnPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"OnPeakPFCost",
 					BillImportExportFieldType.OnPeakPFCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.PF, TouPeriod.OnPk ); }
+					( x, c ) => {return x.GetCost( TouType.PF, TouPeriod.OnPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"OffPeakPFUsage",
 					BillImportExportFieldType.OffPeakPFUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetDisplayUsage( TouType.PF, TouPeriod.OffPk ); }
+					( x, c ) => {return x.GetDisplayUsage( TouType.PF, TouPeriod.OffPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"OffPeakPFCost",
 					BillImportExportFieldType.OffPeakPFCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.PF, TouPeriod.OffPk ); }
+					( x, c ) => {return x.GetCost( TouType.PF, TouPeriod.OffPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"PartPeakPFUsage",
 					BillImportExportFieldType.PartPeakPFUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetDisplayUsage( TouType.PF, TouPeriod.PartPk ); }
+					( x, c ) => {return x.GetDisplayUsage( TouType.PF, TouPeriod.PartPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"PartPeakPFCost",
 					BillImportExportFieldType.PartPeakPFCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.PF, TouPeriod.PartPk ); }
+					( x, c ) => {return x.GetCost( TouType.PF, TouPeriod.PartPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"SuperOffPeakPFUsage",
 					BillImportExportFieldType.SuperOffPeakPFUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.PF, TouPeriod.SupOffPk ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.PF, TouPeriod.SuperOffPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"SuperOffPeakPFCost",
 					BillImportExportFieldType.SuperOffPeakPFCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetCost( TouType.PF, TouPeriod.SupOffPk ); }
+					( x, c ) => { return x.GetCost( TouType.PF, TouPeriod.SuperOffPeak ); }
 				),
 
 				#endregion
@@ -486,63 +486,63 @@ namespace Sytebex.ImportExport.Bills.Export
 					"SuperOnPeakBilledDemandUsage",
 					BillImportExportFieldType.SuperOnPeakBilledDemandUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.BilledDemand, TouPeriod.SupOnPk ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.BilledDemand, TouPeriod.SuperOnPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"SuperOnPeakBilledDemandCost",
 					BillImportExportFieldType.SuperOnPeakBilledDemandCost,
 					ProcessingMethod.Numeric,
 					( x, c ) => {
-						return x.GetCost( TouType.BilledDemand, TouPeriod.SupOnPk );
+						return x.GetCost( TouType.BilledDemand, TouPeriod.SuperOnPeak );
 					}
 				),
 				CreateField<Bill, double?>(
 					"OnPeakBilledDemandUsage",
 					BillImportExportFieldType.OnPeakBilledDemandUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.BilledDemand, TouPeriod.OnPk ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.BilledDemand, TouPeriod.OnPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"OnPeakBilledDemandCost",
 					BillImportExportFieldType.OnPeakBilledDemandCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.BilledDemand, TouPeriod.OnPk ); }
+					( x, c ) => {return x.GetCost( TouType.BilledDemand, TouPeriod.OnPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"OffPeakBilledDemandUsage",
 					BillImportExportFieldType.OffPeakBilledDemandUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetDisplayUsage( TouType.BilledDemand, TouPeriod.OffPk ); }
+					( x, c ) => {return x.GetDisplayUsage( TouType.BilledDemand, TouPeriod.OffPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"OffPeakBilledDemandCost",
 					BillImportExportFieldType.OffPeakBilledDemandCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.BilledDemand, TouPeriod.OffPk ); }
+					( x, c ) => {return x.GetCost( TouType.BilledDemand, TouPeriod.OffPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"PartPeakBilledDemandUsage",
 					BillImportExportFieldType.PartPeakBilledDemandUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetDisplayUsage( TouType.BilledDemand, TouPeriod.PartPk ); }
+					( x, c ) => {return x.GetDisplayUsage( TouType.BilledDemand, TouPeriod.PartPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"PartPeakBilledDemandCost",
 					BillImportExportFieldType.PartPeakBilledDemandCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.BilledDemand, TouPeriod.PartPk ); }
+					( x, c ) => {return x.GetCost( TouType.BilledDemand, TouPeriod.PartPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"SuperOffPeakBilledDemandUsage",
 					BillImportExportFieldType.SuperOffPeakBilledDemandUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.BilledDemand, TouPeriod.SupOffPk ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.BilledDemand, TouPeriod.SuperOffPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"SuperOffPeakBilledDemandCost",
 					BillImportExportFieldType.SuperOffPeakBilledDemandCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetCost( TouType.BilledDemand, TouPeriod.SupOffPk ); }
+					( x, c ) => { return x.GetCost( TouType.BilledDemand, TouPeriod.SuperOffPeak ); }
 				),
 				#endregion
 			};

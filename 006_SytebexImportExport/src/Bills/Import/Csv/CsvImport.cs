@@ -213,7 +213,7 @@ namespace Sytebex.ImportExport.Bills.Import.Csv
             // Only meters returned by the processor are saved, each as a separate job.
             IList<Meter> meters = ImportMeterProcessor.Process(import.ImportMeters, _services);
             List<IJob> jobs = meters.Select(meter =>
-                                                new MeterSaveOrUpdateJob(meter, PriorityType.Acquisition))
+                                                new MeterSaveOrUpdateJob(meter, PriorityType.Normal))
                                     .Cast<IJob>().ToList();
             _services.ProcessJobs(jobs);
 

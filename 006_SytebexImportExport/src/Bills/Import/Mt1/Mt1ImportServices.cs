@@ -207,7 +207,7 @@ namespace Sytebex.ImportExport.Bills.Import.Mt1
             // immediate save job and processed in one batch.
             IList<Meter> meters = ImportMeterProcessor.Process(import.ImportMeters, _services);
 
-            var saveQueue = meters.Select(meter => new MeterSaveOrUpdateJob(meter, PriorityType.Immediate)).Cast<IJob>().ToList(); 
+            var saveQueue = meters.Select(meter => new MeterSaveOrUpdateJob(meter, PriorityType.High)).Cast<IJob>().ToList(); 
             _services.ProcessJobs(saveQueue);
 
             step.Status = StepStatus.Success;

@@ -397,7 +397,7 @@ namespace Sytebex.ImportExport.Bills.Import.Weather
                     }
                     // New creates the location; any other non-skip action is passed as an update
                     // of existing data.
-                    weathers.Add(new WeatherSaveJob(weather, import.Actions[weather.LocationId] == ImportAction.New, PriorityType.Immediate));
+                    weathers.Add(new WeatherSaveJob(weather, import.Actions[weather.LocationId] == ImportAction.New, PriorityType.High));
                 }
             }
             _services.ProcessJobs(weathers);
