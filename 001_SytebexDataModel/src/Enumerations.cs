@@ -190,6 +190,49 @@ namespace Sytebex.Data.Model
 
         [Display(ResourceType = typeof(Resources), Name = "ReportScenarioType_PrelimBaselineSlashTarget2SlashSimActual")]
         PrelimBaselineSlashTarget2SlashSimActual = 52,
+
+        /// <summary>
+        /// The time across scenarios report's differences and recent-period comparisons. They have
+        /// no Display attribute, so their name is their label.
+        /// </summary>
+        Difference = 53,
+        DifferenceReverse = 54,
+        DifferenceTarget = 55,
+        DifferenceTarget2 = 56,
+        Differencepf = 57,
+        DifferencepfReverse = 58,
+        DifferenceTargetpf = 59,
+        DifferenceTarget2pf = 60,
+        DifferenceBaselinePrelimBaseline = 61,
+        DifferenceBaselinePrelimBaselinepf = 62,
+        DifferenceBaselinePrelimBaselineReverse = 63,
+        RecentPeriod = 64,
+        RecentPeriodReverse = 65,
+        RecentPeriodpf = 66,
+        RecentPeriodpfReverse = 67,
+        RecentPeriodTarget2 = 68,
+        RecentPeriodTarget2pf = 69,
+        DifferenceRecentPeriodAndScenario = 70,
+        DifferenceRecentPeriodAndScenarioReverse = 71,
+        DifferenceRecentPeriodAndTarget = 72,
+        DifferenceRecentPeriodAndPrelimBaseline = 73,
+        DifferenceBlAndRPandRP = 74,
+        DifferenceBlAndRPandRPReverse = 75,
+        DifferenceRecentPeriodAndTarget2 = 76,
+        DifferenceTargetAndRPandRP = 77,
+        DifferenceTargetAndRPandRPReverse = 78,
+        DifferenceRecentPeriodAndScenariopf = 79,
+        DifferenceRecentPeriodAndScenariopfReverse = 80,
+        DifferenceRecentPeriodAndTargetpf = 81,
+        DifferenceBlAndRPandRPpf = 82,
+        DifferenceBlAndRPandRPpfReverse = 83,
+        DifferenceRecentPeriodAndPrelimBaselinepf = 84,
+        DifferenceRecentPeriodAndTarget2pf = 85,
+        DifferenceTargetAndRPandRPpf = 86,
+        DifferenceTargetAndRPandRPpfReverse = 87,
+        DifferenceRecentPeriodAndPrelimBaselineReverse = 88,
+        DifferenceTarget2AndRPandRP = 89,
+        DifferenceTarget2AndRPandRPReverse = 90,
     }
 
     /// <summary>
