@@ -354,6 +354,17 @@ namespace Sytebex.Data.Model
 
         [Display( ResourceType = typeof( Resources ), Name = "ScenarioType_PrelimBaselineMinusTarget2" )]
         PrelimBaselineMinusTarget2 = 27,
+
+        /// <summary>
+        /// Both, Excel and UserDefined ask the bill queries of 002 to read the second ("2") columns;
+        /// the query then reads its rows as Actual, Baseline or Calculated. Data fills the second place
+        /// when a report asks for one scenario only.
+        /// </summary>
+        Both = 28,
+        Excel = 29,
+        UserDefined = 30,
+        Calculated = 31,
+        Data = 32,
     }
 
     public enum SortType
