@@ -52,6 +52,7 @@ namespace Sytebex.Data.Model
 		Monthly = 0,
 		Quarterly = 1,
 		Yearly = 2,
+		Decade = 3,
 	}
 
 	/// <summary>
