@@ -42,7 +42,7 @@ namespace Sytebex.BusinessLogic.Tuning
         /// only partly covered by weather is scaled up to its full length.
         /// </summary>
         public static void CalculateDegreeDays(IList<Bill> bills, IList<WeatherDay> weatherDays, double heatingBalancePoint, double coolingBalancePoint,
-            out IList<double> heatingDegreeDays, out IList<double> coolingDegreeDays, DDCalculationMethod ddCalculationMethod, bool maxDeltaTDemand, TouType touType,
+            out IList<double> heatingDegreeDays, out IList<double> coolingDegreeDays, DDCalculationMethod ddCalculationMethod, bool maxDeltaTDemand, TouType touType = TouType.Consumption,
             bool useKFractionForFirstBill = false, double heatingOffset = 0, double coolingOffset = 0)
         {
             var weatherByDate = new Dictionary<DateTime, WeatherDay>();
