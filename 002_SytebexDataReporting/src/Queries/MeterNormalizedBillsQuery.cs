@@ -137,7 +137,7 @@ namespace Sytebex.Data.Reporting.Queries
                 // TotalCost has no alias in the template, so it gets one to keep the result column
                 // named TotalCost.
                 sql = sql.Replace("TotalCost", "TotalCost2 as TotalCost");
-                ScenarioType = ScenarioType.Normalized;
+                ScenarioType = ScenarioType.Baseline;
             }
 
             //edge case since a year begins at the beginning of the month of the start of the year really.

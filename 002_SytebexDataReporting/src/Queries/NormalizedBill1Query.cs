@@ -97,7 +97,7 @@ namespace Sytebex.Data.Reporting.Queries
                 sql = sql.Replace("TotalCost)", "TotalCost2)");
                 // The property is changed for good, so building again after this reads TotalCost
                 // rather than TotalCost2.
-                ScenarioType = ScenarioType.Normalized;
+                ScenarioType = ScenarioType.Baseline;
             }
 
             // The where clause goes in before {level} is replaced so the level alias of the filter

@@ -141,7 +141,7 @@ namespace Sytebex.Data.Reporting.Queries
                 sql = sql.Replace("Cost)", "Cost2)");
                 // Excel data is stored under the Normalized scenario; the property is changed, so
                 // building the same query again reads the first columns.
-                ScenarioType = ScenarioType.Normalized;
+                ScenarioType = ScenarioType.Baseline;
             }
 
             // The where clause is inserted before {level} is replaced so the level alias of the

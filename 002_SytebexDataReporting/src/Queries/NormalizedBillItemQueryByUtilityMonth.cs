@@ -152,7 +152,7 @@ namespace Sytebex.Data.Reporting.Queries
                 sql = sql.Replace("Cost)", "Cost2)");
                 // Stored as Normalized because Excel data is filtered by the Normalized scenario;
                 // this also changes the property, so a later build uses the first columns.
-                ScenarioType = ScenarioType.Normalized;
+                ScenarioType = ScenarioType.Baseline;
             }
 
             // The where clause is inserted before {level} is replaced, so a level placeholder

@@ -57,6 +57,7 @@ namespace Sytebex.Data.Reporting.Reports
 
         public static long KBTU_ID { get; } = 17;
         public static long KBTUH_ID { get; } = 19;
+        public const int MonthsPerYear = 12;
 
         public static Modification GetModificationById(IRepository repository, long modificationId)
         {
@@ -187,7 +188,7 @@ namespace Sytebex.Data.Reporting.Reports
                     var endDatePlus1Month = new DateTime(presetEndDate.Year, presetEndDate.Month, 1);
                     startDate = endDatePlus1Month.AddMonths(-(request.MonthCount - 1));
                     break;
-                case DateRangeParameterOption.ThisYear:
+                case DateRangeParameterOption.Ytd:
                     // This sets request.StartDate and EndDate as a side effect on the caller's
                     // request object.
                     ServicesHelper.SetYtdRequestDate(request, projectSettings);
@@ -286,8 +287,8 @@ namespace Sytebex.Data.Reporting.Reports
                     query.PeriodMonthFilter.PeriodMonth1 = lastPeriodMonth.Add(-(request.MonthCount - 1));
                     actualQuery.PeriodMonthFilter.PeriodMonth1 = lastPeriodMonth.Add(-(request.MonthCount - 1));
                     break;
-                case DateRangeParameterOption.Period:
-                case DateRangeParameterOption.ThisYear:
+                case DateRangeParameterOption.StartEndDates:
+                case DateRangeParameterOption.Ytd:
                     query.DateRangeFilter.StartDate = request.StartDate;
                     query.DateRangeFilter.EndDate = request.EndDate;
                     actualQuery.DateRangeFilter.StartDate = request.StartDate;
@@ -298,7 +299,7 @@ namespace Sytebex.Data.Reporting.Reports
                         actualQuery.DateRangeFilter.Alias = "pm.EndDate";
                     }
                     break;
-                case DateRangeParameterOption.MonthPeriod:
+                case DateRangeParameterOption.ReportingMonth:
                     var startDate = new DateTime(request.StartYear, request.StartMonth, 1);
                     var endDate = new DateTime(request.EndYear, request.EndMonth, 1);
                     // This is the last day of the end month. Example: 2021-02 gives 2021-02-28.
@@ -325,7 +326,7 @@ namespace Sytebex.Data.Reporting.Reports
                 foreach (var bill in data)
                 {
                     // Every row is marked as Actual normalization, whatever the scenario.
-                    bill.NormalizationMethod = NormalizationMethod.Actual;
+                    bill.NormalizationMethod = NormalizationMethod.BillDate;
                 }
 
                 // Paging by bill number applies only to AllBills. startBillNumber is 1-based: 1
@@ -419,7 +420,7 @@ namespace Sytebex.Data.Reporting.Reports
             string sql = string.Empty;
             // Actual normalization is delegated to the calculated-bill query, so AllBills and
             // MonthPeriod requests are handled there.
-            if (normalizationMethod == NormalizationMethod.Actual)
+            if (normalizationMethod == NormalizationMethod.BillDate)
             {
                 return QueryCalculatedMeterBills(meterId, scenarioType, request, database);
             }
@@ -443,8 +444,8 @@ namespace Sytebex.Data.Reporting.Reports
 
                     query.PeriodMonthFilter.PeriodMonth1 = lastPeriodMonth.Add(-(request.MonthCount - 1));
                     break;
-                case DateRangeParameterOption.Period:
-                case DateRangeParameterOption.ThisYear:
+                case DateRangeParameterOption.StartEndDates:
+                case DateRangeParameterOption.Ytd:
                     query.DateRangeFilter.StartDate = request.StartDate;
                     query.DateRangeFilter.EndDate = request.EndDate;
                     break;
@@ -489,13 +490,13 @@ namespace Sytebex.Data.Reporting.Reports
                 case DateRangeParameterOption.LastMonths:
                     billsStr += string.Format(LocalizedStrings.String_BillsForTheLastMonths, monthCount);
                     break;
-                case DateRangeParameterOption.Period:
+                case DateRangeParameterOption.StartEndDates:
                     billsStr += string.Format(LocalizedStrings.String_BillsForThePeriod, startDate.ToShortDateString(), endDate.ToShortDateString());
                     break;
-                case DateRangeParameterOption.MonthPeriod:
+                case DateRangeParameterOption.ReportingMonth:
                     billsStr += string.Format(LocalizedStrings.String_BillsForThePeriod, startDate.ToString("MMM yyyy"), endDate.ToString("MMM yyyy"));
                     break;
-                case DateRangeParameterOption.ThisYear:
+                case DateRangeParameterOption.Ytd:
                     billsStr += string.Format(LocalizedStrings.String_ThisYearsBills, startDate.ToShortDateString(), endDate.ToShortDateString());
                     break;
             }
@@ -514,7 +515,7 @@ namespace Sytebex.Data.Reporting.Reports
                     // must be built the same way. With MonthCount 12 the bills with index greater
                     // than last-12 are kept, which is exactly the last 12 months.
                     return 12 * bill.Year + bill.Month > lastBillYearMonth - request.MonthCount;
-                case DateRangeParameterOption.MonthPeriod:
+                case DateRangeParameterOption.ReportingMonth:
                     // The (Year-1)*12 offset is applied to both sides, so ordering is all that
                     // matters. Both the start and end months are inclusive.
                     int billYearMonth = (bill.Year - 1) * 12 + bill.Month;
@@ -1221,8 +1222,8 @@ namespace Sytebex.Data.Reporting.Reports
 
                 // The bill window follows the tuning type. Primary uses the first set of meter
                 // fields and any other type uses the second.
-                result.StartBillNumber = tuning.TuningType == TuningType.Primary ? meter.TuningStartBillNumber : meter.Tuning2StartBillNumber;
-                result.TuneBillsCount = tuning.TuningType == TuningType.Primary ? meter.TuningNumberOfBills : meter.Tuning2NumberOfBills;
+                result.StartBillNumber = tuning.TuningType == TuningType.PreRetrofit ? meter.TuningStartBillNumber : meter.Tuning2StartBillNumber;
+                result.TuneBillsCount = tuning.TuningType == TuningType.PreRetrofit ? meter.TuningNumberOfBills : meter.Tuning2NumberOfBills;
                 if (!string.IsNullOrEmpty(tuning.ExcludedBillsJson))
                 {
                     // ExcludedBills is left as an empty list when no JSON is stored.

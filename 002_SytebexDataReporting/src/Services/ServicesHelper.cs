@@ -41,8 +41,8 @@ namespace Sytebex.Data.Reporting.Services
             // Queries bill months at utility level with a filter on utility Id 1.
             MinMaxBillPeriodMonthQuery sql = new MinMaxBillPeriodMonthQuery
             {
-                Level = Level.Utility,
-                LevelFilter = { Level = Level.Utility, Ids = { 1 } }
+                Level = Level.Project,
+                LevelFilter = { Level = Level.Project, Ids = { 1 } }
             };
 
             using (IDbConnection conn = database.OpenConnection())
@@ -93,8 +93,8 @@ namespace Sytebex.Data.Reporting.Services
 
             MinMaxBillPeriodMonthQuery sql = new MinMaxBillPeriodMonthQuery
             {
-                Level = Level.Utility,
-                LevelFilter = { Level = Level.Utility, Ids = { 1 } }
+                Level = Level.Project,
+                LevelFilter = { Level = Level.Project, Ids = { 1 } }
             };
 
             using (IDbConnection conn = database.OpenConnection())
@@ -132,8 +132,8 @@ namespace Sytebex.Data.Reporting.Services
 
             ProjectUtilitiesQuery sql = new ProjectUtilitiesQuery
             {
-                Level = Level.Utility,
-                LevelFilter = { Level = Level.Utility, Ids = { 1 } }
+                Level = Level.Project,
+                LevelFilter = { Level = Level.Project, Ids = { 1 } }
             };
 
             using (IDbConnection conn = database.OpenConnection())
@@ -332,7 +332,7 @@ namespace Sytebex.Data.Reporting.Services
         /// </summary>
         public static void SetYtdRequestDate(DataRequestDateRange inRequest, ProjectSettings projectSettings)
         {
-            if (inRequest.DateRangeOption == DateRangeParameterOption.YearToDate)
+            if (inRequest.DateRangeOption == DateRangeParameterOption.Ytd)
             {
                 var currentYearStart = new DateTime(DateTime.Now.Year, 1, 1);
                 if (projectSettings.StartingMonth != 1)
@@ -359,8 +359,8 @@ namespace Sytebex.Data.Reporting.Services
         {
             // True if any meter uses modeled pricing, minimum rates, or a positive minimum demand
             // or usage.
-            return repository.Find<Meter>(x => (int)x.PricingMode == (int)MeterPricingMode.Modeled
-                || (int)x.PricingMinimumMode == (int)MeterPricingMinimumMode.MinimumRates
+            return repository.Find<Meter>(x => (int)x.PricingMode == (int)PricingModeKind.UtilityRate
+                || (int)x.PricingMinimumMode == (int)PricingMinimumKind.MonthlyMinimum
                 || x.PricingMinimumDemand > 0
                 || x.PricingMinimumUsage > 0).Any();
         }

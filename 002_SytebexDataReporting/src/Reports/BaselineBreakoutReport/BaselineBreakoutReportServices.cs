@@ -88,7 +88,7 @@ namespace Sytebex.Data.Reporting.Reports.BaselineBreakoutReport
             // When the scenario has no saved color, the default color for that scenario type is
             // used instead.
             baselineColor = colorSettings.FirstOrDefault(x => x.Name == ScenarioType.Baseline.ToString())?.ColorARGB ?? ColorUtils.DefaultColorARGB((int)ScenarioType.Baseline);
-            referenceColor = colorSettings.FirstOrDefault(x => x.Name == ScenarioType.Reference.ToString())?.ColorARGB ?? ColorUtils.DefaultColorARGB((int)ScenarioType.Reference);
+            referenceColor = colorSettings.FirstOrDefault(x => x.Name == ScenarioType.Actual.ToString())?.ColorARGB ?? ColorUtils.DefaultColorARGB((int)ScenarioType.Actual);
             var calendarStartYearMonth = projectSettings.StartingMonth;
             // The fiscal year ends in the month before StartingMonth. A StartingMonth of 1 wraps
             // to an end month of 12.
@@ -98,7 +98,7 @@ namespace Sytebex.Data.Reporting.Reports.BaselineBreakoutReport
 
             // Checks weather for every requested year by date range. The first year with missing
             // weather adds one warning and stops the check, but the report is still built.
-            request.DateRangeOption = DateRangeParameterOption.By_Dates;
+            request.DateRangeOption = DateRangeParameterOption.StartEndDates;
             foreach (var year in request.ReportYears)
             {
                 // Months are counted as year*12+month. For StartingMonth 4 and year 2020:
@@ -162,16 +162,16 @@ namespace Sytebex.Data.Reporting.Reports.BaselineBreakoutReport
 
             var weatherDays = ReportServicesUtils.GetWeatherDays(repository, database, flatConfigRow.SiteId).ToList();
 
-            var tuningData = ReportServicesUtils.GetTuningData(repository, database, flatConfigRow.Id, TouType.Total);
+            var tuningData = ReportServicesUtils.GetTuningData(repository, database, flatConfigRow.Id, TouType.Consumption);
 
             var baselineFormula = ComposeBaseLineFormula(flatConfigRow, tuningData);
 
             // The reference bills are queried by bill. Later queries switch request back to date
             // ranges, so request is changed in place for each step.
-            request.DateRangeOption = DateRangeParameterOption.By_Bills;
+            request.DateRangeOption = DateRangeParameterOption.AllBills;
 
             List<CalculatedBillRow> billRows =
-                ReportServicesUtils.QueryCalculatedMeterBills(flatConfigRow.Id, ScenarioType.Reference, request, database, 0, 0);
+                ReportServicesUtils.QueryCalculatedMeterBills(flatConfigRow.Id, ScenarioType.Actual, request, database, 0, 0);
 
             if (billRows.Count == 0) return;
 
@@ -201,7 +201,7 @@ namespace Sytebex.Data.Reporting.Reports.BaselineBreakoutReport
 
             // The warning is only raised for metered-rate pricing with no rate group items.
             // Otherwise it stays an empty string.
-            var noRateWarning = meter.PricingMode == PricingModeKind.Metered_Rate && meterRateGroupItems.Count == 0 ?
+            var noRateWarning = meter.PricingMode == PricingModeKind.UtilityRate && meterRateGroupItems.Count == 0 ?
                 string.Format(LocalizedStrings.ReportNoRateWarning, flatConfigRow.MeterName) : "";
 
             //Column Titles
@@ -253,7 +253,7 @@ namespace Sytebex.Data.Reporting.Reports.BaselineBreakoutReport
                 billPeriodLabels[5], billPeriodLabels[6], billPeriodLabels[7], billPeriodLabels[8], billPeriodLabels[9], billPeriodLabels[10], billPeriodLabels[11], LocalizedStrings.Total);
             dataSet.Ref_Months.AcceptChanges();
 
-            request.DateRangeOption = DateRangeParameterOption.By_Dates;
+            request.DateRangeOption = DateRangeParameterOption.StartEndDates;
             // The reference months cover the tuning window, from the end date of the first tuning
             // bill to the end date of the last.
             request.EndDate = tuningEndBillRow.EndDate;
@@ -331,7 +331,7 @@ namespace Sytebex.Data.Reporting.Reports.BaselineBreakoutReport
 
             double[] fitlineValues = null;
             // Fitline usage for each baseline bill, in the order of simpleBills.
-            var kWhToFitlineSimpleBillsArray = fitlineResolver.GetFitline(tuning, null, ref fitlineValues, true);
+            var kWhToFitlineSimpleBillsArray = fitlineResolver.GetFitline(tuning, null, out fitlineValues, true);
             var ReferenceUsageDeviationArray = new double[12];
             var ReferenceCostDeviationArray = new double[12];
             // Fewer than 12 values are right-aligned and the front is padded with zeros. Longer
@@ -692,7 +692,7 @@ namespace Sytebex.Data.Reporting.Reports.BaselineBreakoutReport
             {
                 double fitlineValue = fitline[i];
                 modificationResolver
-                    .ApplyModifications(new List<Modification>() { modification }, multipleModificationsArrayToPassIntoModificationResolver, simpleBills[i], fitline[i], ref fitlineValue, TouType.Total, tuning.TouPeriod);
+                    .ApplyModifications(new List<Modification>() { modification }, multipleModificationsArrayToPassIntoModificationResolver, simpleBills[i], fitline[i], out fitlineValue, TouType.Consumption, tuning.TouPeriod);
                 monthlyModificationArray[i] = fitlineValue - fitline[i];
             }
             return monthlyModificationArray;
@@ -808,7 +808,7 @@ namespace Sytebex.Data.Reporting.Reports.BaselineBreakoutReport
                 // simpleBills[i].
                 TuningCalculator.CalculateDegreeDays(simpleBills, weatherDays, tuningData.HeatingBalancePoint, tuningData.CoolingBalancePoint,
                                                 out IList<double> HDD, out IList<double> CDD, flatConfigRow.DegreeDaysCalculationMethod, flatConfigRow.MaxDeltaTDemand ?? projectSettings.TuningMaxDeltaTDemand,
-                                                TouType.Total, false, 0, 0);
+                                                TouType.Consumption, false, 0, 0);
                 for (int i = 0; i < simpleBills.Count; i++)
                 {
                     foreach (var cbr in billRows)

@@ -56,18 +56,18 @@ namespace Sytebex.Data.Reporting.Reports.BenchmarkReport
 
             // Weather-dependent scenarios need weather data for every bill; a gap adds a warning
             // to the response but does not stop the report.
-            if ((request.ReportScenario == ReportScenarioType.TargetWeather) ||
-                (request.ReportScenario == ReportScenarioType.BaselineCustom) ||
-                (request.ReportScenario == ReportScenarioType.BaselineCustom2) ||
-                (request.ReportScenario == ReportScenarioType.TargetCustom) || (request.ReportScenario == ReportScenarioType.TargetCustom2))
+            if ((request.ReportScenario == ReportScenarioType.Year1Baseline) ||
+                (request.ReportScenario == ReportScenarioType.Baseline) ||
+                (request.ReportScenario == ReportScenarioType.PrelimBaseline) ||
+                (request.ReportScenario == ReportScenarioType.Target) || (request.ReportScenario == ReportScenarioType.Target2))
             {
                 // first, make sure there was weather data for all of the bills within the date range
                 if (!ReportServicesUtils.AllWeatherDataExist(request, database, projectSettings))
                 {
                     // Both custom target scenarios name the target in the warning; every other
                     // scenario here reports as baseline.
-                    var reportPart = request.ReportScenario == ReportScenarioType.TargetCustom
-                        || request.ReportScenario == ReportScenarioType.TargetCustom2
+                    var reportPart = request.ReportScenario == ReportScenarioType.Target
+                        || request.ReportScenario == ReportScenarioType.Target2
                         ? LocalizedStrings.String_Target : LocalizedStrings.String_Baseline;
                     var warning = string.Format(LocalizedStrings.MissingWeatherDataWarning, reportPart);
                     response.Errors.Add(warning);
@@ -87,16 +87,16 @@ namespace Sytebex.Data.Reporting.Reports.BenchmarkReport
                 multiplier *= 1000.0;
             }
 
-            var areaOrDay = request.ReportVariableOption == ReportVariableOption.AreaAdjusted ? "/ " + projectSettings.AreaUnit.Symbol
-                : (request.ReportVariableOption == ReportVariableOption.DayAdjusted ? LocalizedStrings.BenchmarkReportServices_GetData_Days : "");
+            var areaOrDay = request.ReportVariableOption == ReportVariableOption.SquareUnits ? "/ " + projectSettings.AreaUnit.Symbol
+                : (request.ReportVariableOption == ReportVariableOption.NumberOfDays ? LocalizedStrings.BenchmarkReportServices_GetData_Days : "");
 
             var scenarioText = Utils.GetDisplayAttribute<ReportScenarioType>(request.ReportScenario);
 
-            if (projectSettings.IsMultipleTargetsEnabled && request.ReportScenario == ReportScenarioType.TargetCustom)
+            if (projectSettings.IsMultipleTargetsEnabled && request.ReportScenario == ReportScenarioType.Target)
             {
                 scenarioText = ShortTitle(projectSettings.Target1Name);
             }
-            else if (projectSettings.IsMultipleTargetsEnabled && request.ReportScenario == ReportScenarioType.TargetCustom2)
+            else if (projectSettings.IsMultipleTargetsEnabled && request.ReportScenario == ReportScenarioType.Target2)
             {
                 scenarioText = ShortTitle(projectSettings.Target2Name);
             }
@@ -106,7 +106,7 @@ namespace Sytebex.Data.Reporting.Reports.BenchmarkReport
 
             // Combined reports always subtotal at facility level, whatever aggregation level was
             // asked for.
-            var subtotalTitle = ReportServicesUtils.GetDisplayAttribute<Level>(separate ? request.AggregationLevel : Level.Facility);
+            var subtotalTitle = ReportServicesUtils.GetDisplayAttribute<Level>(separate ? request.AggregationLevel : Level.Site);
 
             // Adjusts the request dates for year-to-date before the date range text below is built
             // from them.
@@ -172,7 +172,7 @@ namespace Sytebex.Data.Reporting.Reports.BenchmarkReport
                 {
                     var meterObj = ReportServicesUtils.GetMeterById(repository, meter.Id);
                     var rateGroupItems = ReportServicesUtils.GetMeterRateGroupItemsByMeterId(repository, meter.Id);
-                    if (meterObj.PricingMode == PricingModeKind.RateStructure && rateGroupItems.Count == 0)
+                    if (meterObj.PricingMode == PricingModeKind.UtilityRate && rateGroupItems.Count == 0)
                     {
                         missingRate = true;
                     }
@@ -185,8 +185,8 @@ namespace Sytebex.Data.Reporting.Reports.BenchmarkReport
 
                 // BaselineCustom bills are read from the plain baseline scenario; all other report
                 // scenarios map by value onto ScenarioType.
-                var scenario = request.ReportScenario == ReportScenarioType.BaselineCustom ? ScenarioType.Baseline
-                                : (request.ReportScenario == ReportScenarioType.TargetCustom2 ? ScenarioType.TargetCustom2
+                var scenario = request.ReportScenario == ReportScenarioType.Baseline ? ScenarioType.Baseline
+                                : (request.ReportScenario == ReportScenarioType.Target2 ? ScenarioType.Target2
                                 : (ScenarioType) request.ReportScenario);
 
                 // Bills are queried per meter, so several meters on one site or area all add into
@@ -210,14 +210,14 @@ namespace Sytebex.Data.Reporting.Reports.BenchmarkReport
                     var areaAdjusted = 1.0;
                     switch (request.ReportVariableOption)
                     {
-                        case ReportVariableOption.AreaAdjusted:
+                        case ReportVariableOption.SquareUnits:
                         {
                             // Every bill is divided by the area in effect on the end date, not the
                             // area at the bill's own date.
                             areaAdjusted = areaNow;
                             break;
                         }
-                        case ReportVariableOption.DayAdjusted:
+                        case ReportVariableOption.NumberOfDays:
                         {
                             // Both end days count, so a bill from the 1st to the 30th is divided
                             // by 30 days.
@@ -225,7 +225,7 @@ namespace Sytebex.Data.Reporting.Reports.BenchmarkReport
                             areaAdjusted = duration.TotalDays + 1.0;
                             break;
                         }
-                        case ReportVariableOption.Original:
+                        case ReportVariableOption.NoVariable:
                             break; // defaults are already OK
                     }
 

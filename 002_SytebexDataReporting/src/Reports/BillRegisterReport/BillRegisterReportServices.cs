@@ -30,12 +30,12 @@ namespace Sytebex.Data.Reporting.Reports.BillRegisterReport
             var projectName = project != null ? project.Name : "?";
             // Utility level names the project in the title; other levels say "Selected" or "All"
             // followed by the level name with an "s" appended.
-            var scope = request.Level == Level.Utility ? string.Format("{0}\"{1}\"", LocalizedStrings.BillRegisterReportServices_GetData_Bill_Data_for, projectName) : string.Format("{0}{1}{2}s", LocalizedStrings.BillRegisterReportServices_GetData_Bill_Data_for, selected ? LocalizedStrings.Selected : LocalizedStrings.All, request.Level);
+            var scope = request.Level == Level.Project ? string.Format("{0}\"{1}\"", LocalizedStrings.BillRegisterReportServices_GetData_Bill_Data_for, projectName) : string.Format("{0}{1}{2}s", LocalizedStrings.BillRegisterReportServices_GetData_Bill_Data_for, selected ? LocalizedStrings.Selected : LocalizedStrings.All, request.Level);
             var blurb = LocalizedStrings.BillRegisterReportServices_GetData_This_report_displays;
             Services.ServicesHelper.SetYtdRequestDate(request, ps);
             var start = request.StartDate;
             var end = request.EndDate;
-            if (request.DateRangeOption == DateRangeParameterOption.MonthRange) //using month range (new year,month / year,month), move through the start and end months
+            if (request.DateRangeOption == DateRangeParameterOption.ReportingMonth) //using month range (new year,month / year,month), move through the start and end months
             {
                 // Month range spans whole months: for example, March 2023 to May 2023 gives
                 // 2023-03-01 through 2023-05-31.
@@ -91,7 +91,7 @@ namespace Sytebex.Data.Reporting.Reports.BillRegisterReport
                     monthlyBills.Add(new Bill { StartDate = calculatedBill.StartDate, EndDate = calculatedBill.EndDate });
                 }
                 var weatherDays = ReportServicesUtils.GetWeatherDays(repository, database, flatConfigRow.SiteId);
-                var tuningData = ReportServicesUtils.GetTuningData(repository, database, flatConfigRow.Id, TouType.All);
+                var tuningData = ReportServicesUtils.GetTuningData(repository, database, flatConfigRow.Id, TouType.Consumption);
                 // The default balance point is used for heating and cooling when there is no
                 // tuning data, or when it lacks that side.
                 var heatingBalancePoint = TuningConstants.DefaultBalancePoint;

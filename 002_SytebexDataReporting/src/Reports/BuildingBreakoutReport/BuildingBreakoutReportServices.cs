@@ -65,7 +65,7 @@ namespace Sytebex.Data.Reporting.Reports.BuildingBreakoutReport
             // A null unit means kBtu display; a unit with Id zero or below leaves the label empty
             // so each meter's own unit is used.
             string Quantity_Unit = request.QuantityUnit == null ? LocalizedStrings.UnitName_kBtu : request.QuantityUnit.Id > 0 ? request.QuantityUnit.Name : "";
-            if (request.QuantityTouType == TouType.kW)
+            if (request.QuantityTouType == TouType.Demand)
             {
                 QuantityName = request.QuantityTouType.ToString();
                 // Demand uses kBtuh in place of kBtu under the same null and Id rules.
@@ -100,13 +100,13 @@ namespace Sytebex.Data.Reporting.Reports.BuildingBreakoutReport
 
                 // Check YTD
                 int lastbillyearmonth = calculatedBills.Count > 0 ? 12 * calculatedBills[calculatedBills.Count - 1].Year + calculatedBills[calculatedBills.Count - 1].Month : int.MaxValue;
-                string defaultUnit = request.QuantityTouType == TouType.kW ? flat.DemandUnit : flat.ConsumptionUnit;
+                string defaultUnit = request.QuantityTouType == TouType.Demand ? flat.DemandUnit : flat.ConsumptionUnit;
                 // Loop over list of bills
                 for (int i = 0; i < calculatedBills.Count; i++)
                 {
                     CalculatedBillRow bill = calculatedBills[i];
                     double rawQuantity;
-                    if (request.QuantityTouType == TouType.kW)
+                    if (request.QuantityTouType == TouType.Demand)
                     {
                         double quantity = bill.Demand(request.TouPeriod) ?? 0;
                         // With no unit requested, values convert by the kBtuh multiplier;

@@ -43,7 +43,7 @@ namespace Sytebex.Data.Reporting.Reports.CustomDataReport
         /// </summary>
         public void SetYtdRequestDate(ProjectSettings projectSettings)
         {
-            if (DateOption == DateRangeParameterOption.YearToDate)
+            if (DateOption == DateRangeParameterOption.Ytd)
             {
                 StartDate = new DateTime(DateTime.Now.Year, 1, 1);
                 // With a fiscal year starting in a month other than January, the start moves to

@@ -65,7 +65,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
             var multiMeter = request.SeparateById;
             var levelDisplayAttribute =
                 ReportServicesUtils.GetDisplayAttribute(multiMeter ? request.Level : Model.Level.Project);
-            var colorSettings = ReportServicesUtils.GetColorSettings(repository, ColorItemType.EnergyType);
+            var colorSettings = ReportServicesUtils.GetColorSettings(repository, ColorItemType.Scenario);
             // A null or empty id list means everything at the chosen level. It only changes the
             // subtitle text ("all selected").
             var showAll = request.Ids == null || request.Ids.Count == 0;
@@ -98,18 +98,18 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
 
             // Only the two "Actual vs Baseline" scenarios compare against metered actuals. Every
             // other scenario compares against simulated data.
-            var actualScenarioType = (request.ReportScenario == Model.ReportScenarioType.SavingsToDateActualVsBaseline ||
+            var actualScenarioType = (request.ReportScenario == Model.ReportScenarioType.BaselineSlashTargetSlashActual ||
                                       request.ReportScenario == Model.ReportScenarioType
-                                          .SavingsForecastedActualVsBaseline)
+                                          .BaselineSlashTarget2SlashActual)
                                          ? Model.ScenarioType.Actual
                                          : Model.ScenarioType.SimActual;
 
             // The "to date" scenarios compare against the Target. The forecasted ones compare
             // against the Forecast.
-            var targetScenarioType = (request.ReportScenario == Model.ReportScenarioType.SavingsToDateActualVsBaseline ||
-                                      request.ReportScenario == Model.ReportScenarioType.SavingsToDateActualVsTarget)
+            var targetScenarioType = (request.ReportScenario == Model.ReportScenarioType.BaselineSlashTargetSlashActual ||
+                                      request.ReportScenario == Model.ReportScenarioType.BaselineSlashTargetSlashSimActual)
                                          ? Model.ScenarioType.Target
-                                         : Model.ScenarioType.Forecast;
+                                         : Model.ScenarioType.Target2;
             
 			// Build the header string telling what range of dates the report data is based on.
             var strHeader = LocalizedStrings.ReportServices_This_report_is_based_on;
@@ -658,7 +658,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
                                         ReportServicesUtils.GetMeterRateGroupItemsByMeterId(repository,
                                             configRow.Id);
 
-                                    if (meter.PricingMode == Model.PricingModeKind.UseRateGroup && meterRateGroupItems.Count == 0)
+                                    if (meter.PricingMode == Model.PricingModeKind.UtilityRate && meterRateGroupItems.Count == 0)
                                     {
                                         missingMeterRateGroup = true;
                                     }
@@ -1189,7 +1189,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
         private static void GetStartEndYearMonths(GuaranteedSavingsReportDataRequest request, IDatabase database,
             List<long> levelIDs, out int periodStartYearMonth, out int periodEndYearMonth)
         {
-            if (request.DateRangeOption == Model.DateRangeParameterOption.AllDates)
+            if (request.DateRangeOption == Model.DateRangeParameterOption.AllBills)
             {
                 // find all min/max
                 Model.PeriodMonth min;
@@ -1198,7 +1198,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
                 request.StartDate = min.StartDate;
                 request.EndDate = max.EndDate;
             }
-            else if (request.DateRangeOption == Model.DateRangeParameterOption.LastNMonths)
+            else if (request.DateRangeOption == Model.DateRangeParameterOption.LastMonths)
             {
                 // find the latest period month
                 Model.PeriodMonth min;
@@ -1210,7 +1210,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
                 request.StartDate = new DateTime(request.EndDate.Year, request.EndDate.Month, 1)
                     .AddMonths(-(request.MonthCount - 1));
             }
-            else if (request.DateRangeOption == Model.DateRangeParameterOption.YearToDate)
+            else if (request.DateRangeOption == Model.DateRangeParameterOption.Ytd)
             {
                 ServicesHelper.SetYtdRequestDate(request, projectSettings);
             }
@@ -1284,7 +1284,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
             // For Convert Database Values To Display Values.
             var dateRange = new DataRequestDateRange
             {
-                DateRangeOption = Model.DateRangeParameterOption.DateRange,
+                DateRangeOption = Model.DateRangeParameterOption.StartEndDates,
             };
 
             // This decodes the period into calendar dates. The end date is the last day of its

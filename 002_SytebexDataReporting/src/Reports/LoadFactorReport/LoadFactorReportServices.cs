@@ -59,7 +59,7 @@ namespace Sytebex.Data.Reporting.Reports.LoadFactorReport
 
             foreach (FlatConfigQuery.FlatConfigRow flatConfig in ReportServicesUtils.QueryFlatConfig(
                 request.Level, request.Ids, database,
-                null, new UtilityType?(UtilityType.Electric)))
+                null, new UtilityType?(UtilityType.Electricity)))
             {
                 // Only electric meters that track demand in at least one TOU period can have a
                 // load factor, so all others are skipped.

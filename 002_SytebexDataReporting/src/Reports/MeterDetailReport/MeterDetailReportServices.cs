@@ -129,7 +129,7 @@ using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
                 List<MeterRateGroupItem> meterRats = ReportServicesUtils.GetMeterRateGroupItemsByMeterId(repository, meterRow.Id);
                 // The warning is raised only when the meter has no pricing mode and also no rate
                 // group items. Having either one suppresses it.
-                string warning = meterMetadata.PricingMode == PricingModeKind.NotAssigned && meterRats.Count == 0 ?
+                string warning = meterMetadata.PricingMode == PricingModeKind.UtilityRate && meterRats.Count == 0 ?
                     string.Format(LocalizedStrings.ReportNoRateWarning, meterRow.MeterName) : "";
 
                 // Names of 30 characters or more are cut to 28 characters plus "...", which gives
@@ -147,7 +147,7 @@ using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
                 // baseline blocks. That way all three get the same balance points and variable
                 // list.
                 ReportServicesUtils.TuningDataBlock tunData = ReportServicesUtils.GetTuningData(repository, database,
-                    meterRow.Id, TouType.NoTou, null, null);
+                    meterRow.Id, TouType.Consumption, null, null);
 
                 // zapisz daty zakresu i kosztorysu, aby potem przywrócić
                 DateRangeParameterOption dateRangeOption = request.DateRangeOption;
@@ -161,12 +161,12 @@ using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
                 // MeterDataStart turns into a 12-month window ending at this meter's last billing
                 // period. For example, a period ending 30 June gives a start of 1 July one year
                 // earlier.
-                if (request.DateRangeOption == DateRangeParameterOption.MeterDataStart)
+                if (request.DateRangeOption == DateRangeParameterOption.LastMonths)
                 {
                     request.EndDate = lastBillingPeriodMonth.EndDate;
                     request.StartDate = lastBillingPeriodMonth.EndDate.AddDays(1).AddYears(-1);
                 }
-                else if (request.DateRangeOption == DateRangeParameterOption.CurrentDate)
+                else if (request.DateRangeOption == DateRangeParameterOption.StartEndDates)
                 {
                     // CurrentDate keeps the requested end and reaches back one year less a day. An
                     // end of 31 March gives a start of 1 April of the year before.
@@ -190,8 +190,8 @@ using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
 
                 // CustomDate makes the reference query use the dates now in the request, and not
                 // rederive them from the meter's data.
-                request.DateRangeOption = DateRangeParameterOption.CustomDate;
-                List<CalculatedBillRow> refBills = ReportServicesUtils.QueryCalculatedMeterBills(meterRow.Id, ScenarioType.Reference, request, database);
+                request.DateRangeOption = DateRangeParameterOption.StartEndDates;
+                List<CalculatedBillRow> refBills = ReportServicesUtils.QueryCalculatedMeterBills(meterRow.Id, ScenarioType.Actual, request, database);
                 int startNumber;
                 int endNumber;
                 CalculatedBillRow sdate;
@@ -202,7 +202,7 @@ using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
 
                 switch (request.ReferencePeriodOption)
                 {
-                    case ReferencePeriodParameterOption.BaselineStartYear:
+                    case ReferencePeriodParameterOption.First12TuningMonths:
                         // TuningStartBillNumber is 1-based, so subtracting 1 gives the list index.
                         // The window is at most 12 bills and is cut short at the end of refBills.
                         startNumber = (int)meterMetadata.TuningStartBillNumber - 1;
@@ -212,7 +212,7 @@ using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
                         refPeriodStart = new DateTime(sdate.Year, (int)sdate.Month, 1);
                         refPeriodEnd = refPeriodStart.AddMonths(12).AddDays(-1);
                         break;
-                    case ReferencePeriodParameterOption.BaselineEndYear:
+                    case ReferencePeriodParameterOption.Last12TuningMonths:
                         // The last bill of the tuning range as a 0-based index. For example, start
                         // bill 3 and 24 bills give index 2 + 23 = 25, and the 12-bill window then
                         // starts at index 14.
@@ -228,7 +228,7 @@ using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
                         refPeriodEnd = new DateTime(edate.Year, (int)edate.Month, 1).AddMonths(1).AddDays(-1);
                         refPeriodStart = refPeriodEnd.AddDays(1).AddMonths(-12);
                         break;
-                    case ReferencePeriodParameterOption.LastYearWithCompleteData:
+                    case ReferencePeriodParameterOption.Last12MonthsTillDate:
                     default:
                         // -1 means that no bill ends on or before the requested reference end
                         // month.
@@ -273,7 +273,7 @@ using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
 
                 // The reference year is now fixed. CustomMonth with explicit start and end fields
                 // makes the bill filter in BillsToPeriodMonthData use exactly these months.
-                request.DateRangeOption = DateRangeParameterOption.CustomMonth;
+                request.DateRangeOption = DateRangeParameterOption.ReportingMonth;
                 request.StartDate = refPeriodStart;
                 request.StartYear = refPeriodStart.Year;
                 request.StartMonth = refPeriodStart.Month;
@@ -364,7 +364,7 @@ using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
 
                     // Scenario and baseline are filtered on the span from the first to the last
                     // scenario bill end date, not on the original request range.
-                    request.DateRangeOption = DateRangeParameterOption.CurrentDate;
+                    request.DateRangeOption = DateRangeParameterOption.StartEndDates;
                     request.EndDate = lastBill.EndDate;
                     request.StartDate = firstBill.EndDate;
                     // Unlike the reference labels, these run in time order from endDate1. Slot 0
@@ -378,7 +378,7 @@ using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
 
                     // Usage and demand are rounded to the meter's display decimals only for the
                     // Monthly scenario. The other scenarios keep full precision in their sums.
-                    bool returnBalPoints = reportScenario[0] == ScenarioType.Monthly;
+                    bool returnBalPoints = reportScenario[0] == ScenarioType.Actual;
                     // The -1 keeps the slots in time order, so slot i holds the i-th month after
                     // endDate1.
                     PerMonthData[] periodMonthScen = PerMonthDataToArray(BillsToPeriodMonthData(request, meterRow, billsScen, weatherDays, tunData, out hasDemand, returnBalPoints), tunData, endDate1, -1);
@@ -823,7 +823,7 @@ using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
                     out IList<double> degreeDaysHeating, out IList<double> degreeDaysCooling,
                     ddCalcMethod, flatConfigRow.MaxDeltaTDemand == null ? projectSettings.TuningMaxDeltaTDemand
                             : (bool)flatConfigRow.MaxDeltaTDemand,
-                    TouType.NoTou);
+                    TouType.Consumption);
 
                 for (int count = 0; count < billsForCDD.Count; count++) {
                     // Bills are matched by exact start and end dates. Several rows with the same
@@ -869,7 +869,7 @@ using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
                     // values line up with billsForCDD by index.
                     IList<double> variables = TuningCalculator.CalculateVariables(billsForCDD,
                         varRegs.OrderBy(x => x.EndDate).ToList(),
-                        tunData.Variables[vNr].FirstReadingStartDate, tunData.tuning.TouType == TouType.SpecificTou);
+                        tunData.Variables[vNr].FirstReadingStartDate, tunData.tuning.TouType == TouType.Demand);
                     for (var count = 0; count < billsForCDD.Count; count++) {
                         foreach (var bl in bills.Where(x => x.StartDate == billsForCDD[count].StartDate &&
                             x.EndDate == billsForCDD[count].EndDate)) {

@@ -45,7 +45,7 @@ namespace Sytebex.Data.Reporting.Reports.MissingBillsReport
             var startDate = request.StartDate;
             var endDate = request.EndDate;
 
-            if (request.DateRangeOption == Model.DateRangeParameterOption.SpecificDateRange)
+            if (request.DateRangeOption == Model.DateRangeParameterOption.ReportingMonth)
             {
                 // Specific ranges always start on the first of the start month and end on the last
                 // day of the end month.
@@ -84,8 +84,8 @@ namespace Sytebex.Data.Reporting.Reports.MissingBillsReport
 
                 // For these two options the horizon is clipped to the requested end date, so no
                 // trailing dates are projected past the report period.
-                if (request.DateRangeOption == Model.DateRangeParameterOption.ProjectLatestDataPastNumberMonths ||
-                    request.DateRangeOption == Model.DateRangeParameterOption.SpecificDateRange)
+                if (request.DateRangeOption == Model.DateRangeParameterOption.LastMonths ||
+                    request.DateRangeOption == Model.DateRangeParameterOption.ReportingMonth)
                 {
                     if (lastEndDate > request.EndDate)
                     {

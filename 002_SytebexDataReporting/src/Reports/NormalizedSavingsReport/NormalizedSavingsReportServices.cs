@@ -53,8 +53,8 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsReport
 
             response.ProjectSettings = projectSettings;
             string projectName = project != null ? project.Name : "?";
-            ScenarioType[] scenarios = { ScenarioType.NormalizedPre, ScenarioType.NormalizedPost };
-            IList<ColorSettings> colorsettings = ReportServicesUtils.GetColorSettings(repository, ColorItemType.NormalizedSavings);
+            ScenarioType[] scenarios = { ScenarioType.Baseline, ScenarioType.PostRetrofitBaseline };
+            IList<ColorSettings> colorsettings = ReportServicesUtils.GetColorSettings(repository, ColorItemType.Scenario);
             
             IList<FlatConfigQuery.FlatConfigRow> allRows = ReportServicesUtils.QueryFlatConfig(request.Level, request.Ids, database);
 
@@ -153,7 +153,7 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsReport
                         {
                             // Get new data row and set yearly total
                             
-                            string itemName = scenario == ScenarioType.NormalizedPre ? Strings.PreRetrofit : Strings.PostRetrofit;
+                            string itemName = scenario == ScenarioType.Baseline ? Strings.PreRetrofit : Strings.PostRetrofit;
 
                             NormalizedSavingsReportDataSet.DetailsRow usageRow = CreateDetailsRow(dataSet, groupRawId_1_usage, itemName, consumptionUnit, entityName, utilityName, false);
                             NormalizedSavingsReportDataSet.DetailsRow demandRow = hasDemandUnit ? CreateDetailsRow(dataSet, groupRawId_1_demand, itemName, demandUnit, entityName, utilityName, false) : null;
@@ -161,12 +161,12 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsReport
 
                             switch (scenario)
                             {
-                                case ScenarioType.NormalizedPre:
+                                case ScenarioType.Baseline:
                                     preUsageRow = usageRow;
                                     preDemandRow = demandRow;
                                     preCostRow = costRow;
                                     break;
-                                case ScenarioType.NormalizedPost:
+                                case ScenarioType.PostRetrofitBaseline:
                                     postUsageRow = usageRow;
                                     postDemandRow = demandRow;
                                     postCostRow = costRow;
@@ -187,7 +187,7 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsReport
                                     {
                                         Meter meter = ReportServicesUtils.GetMeterById(repository, row.Id);
                                         var meterRateGroupItems = ReportServicesUtils.GetMeterRateGroupItemsByMeterId(repository, row.Id);
-                                        if (meter.PricingMode == PricingModeKind.DirectMeterRate && meterRateGroupItems.Count == 0)
+                                        if (meter.PricingMode == PricingModeKind.UtilityRate && meterRateGroupItems.Count == 0)
                                             warningFlagSet = true;
                                     }
 

@@ -259,8 +259,8 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
                 AddColumn("Parent_Id", typeof(long));
                 AddColumn("Formula", typeof(string));
                 AddColumn("HasModifications", typeof(bool));
-                AddColumn("HeatingBalancePoint", typeof(string));
-                AddColumn("CoolingBalancePoint", typeof(string));
+                AddColumn("HeatingBalancePoint", typeof(double));
+                AddColumn("CoolingBalancePoint", typeof(double));
                 AddColumn("HasCooling", typeof(bool));
                 AddColumn("HasHeating", typeof(bool));
                 AddColumn("HasVariables", typeof(bool));
@@ -286,7 +286,7 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
 
             public void AddPreRetrofitTuningRow(PreRetrofitTuningRow row) => Rows.Add(row);
 
-            public PreRetrofitTuningRow AddPreRetrofitTuningRow(ParentRow parentParentRowByParent_Id, string Formula, bool HasModifications, string HeatingBalancePoint, string CoolingBalancePoint, bool HasCooling, bool HasHeating, bool HasVariables, int NumberOfBills, DateTime FromDate, DateTime ToDate, string Type, int CalibrationNotAppliedCount, double R2, double Bias, double Cvrmse, double SSE, string Var1Name, string Var2Name, string Var3Name, bool DisplayHDDonGraph, int ColorActual, int ColorBaseline, int ColorFitline)
+            public PreRetrofitTuningRow AddPreRetrofitTuningRow(ParentRow parentParentRowByParent_Id, string Formula, bool HasModifications, double HeatingBalancePoint, double CoolingBalancePoint, bool HasCooling, bool HasHeating, bool HasVariables, int NumberOfBills, DateTime FromDate, DateTime ToDate, string Type, int CalibrationNotAppliedCount, double R2, double Bias, double Cvrmse, double SSE, string Var1Name, string Var2Name, string Var3Name, bool DisplayHDDonGraph, int ColorActual, int ColorBaseline, int ColorFitline)
             {
                 return AddRowWithValues(parentParentRowByParent_Id?["Id"], Formula, HasModifications, HeatingBalancePoint, CoolingBalancePoint, HasCooling, HasHeating, HasVariables, NumberOfBills, FromDate, ToDate, Type, CalibrationNotAppliedCount, R2, Bias, Cvrmse, SSE, Var1Name, Var2Name, Var3Name, DisplayHDDonGraph, ColorActual, ColorBaseline, ColorFitline);
             }
@@ -318,15 +318,15 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
                 set => this["HasModifications"] = value;
             }
 
-            public string HeatingBalancePoint
+            public double HeatingBalancePoint
             {
-                get => (string)this["HeatingBalancePoint"];
+                get => (double)this["HeatingBalancePoint"];
                 set => this["HeatingBalancePoint"] = value;
             }
 
-            public string CoolingBalancePoint
+            public double CoolingBalancePoint
             {
-                get => (string)this["CoolingBalancePoint"];
+                get => (double)this["CoolingBalancePoint"];
                 set => this["CoolingBalancePoint"] = value;
             }
 
@@ -458,8 +458,8 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
                 AddColumn("Parent_Id", typeof(long));
                 AddColumn("Formula", typeof(string));
                 AddColumn("HasModifications", typeof(bool));
-                AddColumn("HeatingBalancePoint", typeof(string));
-                AddColumn("CoolingBalancePoint", typeof(string));
+                AddColumn("HeatingBalancePoint", typeof(double));
+                AddColumn("CoolingBalancePoint", typeof(double));
                 AddColumn("HasCooling", typeof(bool));
                 AddColumn("HasHeating", typeof(bool));
                 AddColumn("HasVariables", typeof(bool));
@@ -485,7 +485,7 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
 
             public void AddPostRetrofitTuningRow(PostRetrofitTuningRow row) => Rows.Add(row);
 
-            public PostRetrofitTuningRow AddPostRetrofitTuningRow(ParentRow parentParentRowByParent_Id, string Formula, bool HasModifications, string HeatingBalancePoint, string CoolingBalancePoint, bool HasCooling, bool HasHeating, bool HasVariables, int NumberOfBills, DateTime FromDate, DateTime ToDate, string Type, int CalibrationNotAppliedCount, double R2, double Bias, double Cvrmse, double SSE, string Var1Name, string Var2Name, string Var3Name, bool DisplayHDDonGraph, int ColorActual, int ColorBaseline, int ColorFitline)
+            public PostRetrofitTuningRow AddPostRetrofitTuningRow(ParentRow parentParentRowByParent_Id, string Formula, bool HasModifications, double HeatingBalancePoint, double CoolingBalancePoint, bool HasCooling, bool HasHeating, bool HasVariables, int NumberOfBills, DateTime FromDate, DateTime ToDate, string Type, int CalibrationNotAppliedCount, double R2, double Bias, double Cvrmse, double SSE, string Var1Name, string Var2Name, string Var3Name, bool DisplayHDDonGraph, int ColorActual, int ColorBaseline, int ColorFitline)
             {
                 return AddRowWithValues(parentParentRowByParent_Id?["Id"], Formula, HasModifications, HeatingBalancePoint, CoolingBalancePoint, HasCooling, HasHeating, HasVariables, NumberOfBills, FromDate, ToDate, Type, CalibrationNotAppliedCount, R2, Bias, Cvrmse, SSE, Var1Name, Var2Name, Var3Name, DisplayHDDonGraph, ColorActual, ColorBaseline, ColorFitline);
             }
@@ -517,15 +517,15 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
                 set => this["HasModifications"] = value;
             }
 
-            public string HeatingBalancePoint
+            public double HeatingBalancePoint
             {
-                get => (string)this["HeatingBalancePoint"];
+                get => (double)this["HeatingBalancePoint"];
                 set => this["HeatingBalancePoint"] = value;
             }
 
-            public string CoolingBalancePoint
+            public double CoolingBalancePoint
             {
-                get => (string)this["CoolingBalancePoint"];
+                get => (double)this["CoolingBalancePoint"];
                 set => this["CoolingBalancePoint"] = value;
             }
 

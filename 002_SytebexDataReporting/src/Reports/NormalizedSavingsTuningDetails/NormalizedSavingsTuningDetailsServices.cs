@@ -72,7 +72,7 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
             var title = Sytebex.Data.Resources.LocalizedStrings.NormalizedSavingsTuningDetails_Title;
             var subTitle = Sytebex.Data.Resources.LocalizedStrings.ReportServices_This_report_displays + Sytebex.Data.Resources.LocalizedStrings.TuningPeriodBillsOnly;
 
-            colorSettings = ReportServicesUtils.GetColorSettings(repository, ColorItemType.ColumnChart);
+            colorSettings = ReportServicesUtils.GetColorSettings(repository, ColorItemType.Scenario);
             ServicesHelper.SetYtdRequestDate(request, projectSettings);
             UtilityType? sourceUtilityType = null;
             if (request.UtilityId > 0)
@@ -133,18 +133,18 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
             // Bill numbers are clamped to at least 1 so a missing tuning start or count still
             // queries one bill.
             preRetrofitActualBillRows = ReportServicesUtils.QueryCalculatedMeterBills(flatConfigRow.Id,
-                    ScenarioType.ActualBills, request, database, Math.Max(meter.TuningStartBillNumber, 1), Math.Max(meter.TuningNumberOfBills, 1));
+                    ScenarioType.Actual, request, database, Math.Max(meter.TuningStartBillNumber, 1), Math.Max(meter.TuningNumberOfBills, 1));
             preRetrofitBillRows = ReportServicesUtils.QueryCalculatedMeterBills(flatConfigRow.Id,
                     ScenarioType.Baseline, request, database);
             postRetrofitActualBillRows = ReportServicesUtils.QueryCalculatedMeterBills(flatConfigRow.Id,
-                    ScenarioType.ActualBills, request, database, Math.Max(meter.Tuning2StartBillNumber, 1), Math.Max(meter.Tuning2NumberOfBills, 1));
+                    ScenarioType.Actual, request, database, Math.Max(meter.Tuning2StartBillNumber, 1), Math.Max(meter.Tuning2NumberOfBills, 1));
             postRetrofitBillRows = ReportServicesUtils.QueryCalculatedMeterBills(flatConfigRow.Id,
-                    ScenarioType.RevisedBaseline, request, database);
+                    ScenarioType.PostRetrofitBaseline, request, database);
 
             preRetrofitTMYBillsBaseline = ReportServicesUtils.QueryTMYMeterBills(flatConfigRow.Id, ScenarioType.Baseline, database);
             preRetrofitTMYBillsFitline = ReportServicesUtils.QueryTMYMeterBills(flatConfigRow.Id, ScenarioType.Fitline, database);
-            postRetrofitTMYBillsBaseline = ReportServicesUtils.QueryTMYMeterBills(flatConfigRow.Id, ScenarioType.RevisedBaseline, database);
-            postRetrofitTMYBillsFitline = ReportServicesUtils.QueryTMYMeterBills(flatConfigRow.Id, ScenarioType.RevisedFitline, database);
+            postRetrofitTMYBillsBaseline = ReportServicesUtils.QueryTMYMeterBills(flatConfigRow.Id, ScenarioType.PostRetrofitBaseline, database);
+            postRetrofitTMYBillsFitline = ReportServicesUtils.QueryTMYMeterBills(flatConfigRow.Id, ScenarioType.PostRetrofitFitline, database);
 
             // Simple bills keep only the dates and are rebuilt per meter, in the same order as the
             // actual bill rows so indexes match.
@@ -294,9 +294,9 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
             {
                 formulaText += " + Offset";
             }
-            var scenarioActual = isPreRetrofit ? ScenarioType.ActualBills : ScenarioType.RevisedActualBills;
-            var scenarioFitline = isPreRetrofit ? ScenarioType.Fitline : ScenarioType.RevisedFitline;
-            var scenarioBaseline = isPreRetrofit ? ScenarioType.Baseline : ScenarioType.RevisedBaseline;
+            var scenarioActual = isPreRetrofit ? ScenarioType.Actual : ScenarioType.PostRetrofitActual;
+            var scenarioFitline = isPreRetrofit ? ScenarioType.Fitline : ScenarioType.PostRetrofitFitline;
+            var scenarioBaseline = isPreRetrofit ? ScenarioType.Baseline : ScenarioType.PostRetrofitBaseline;
             // A color from the settings wins; otherwise the default palette is indexed by the
             // scenario's enum value minus one.
             var colorActual = (colorSettings.FirstOrDefault(x => x.Name == scenarioActual.ToString()))?.ColorARGB;
@@ -311,7 +311,7 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
             var type = "Linear Regression";
             if (tuning.IsBillMatched)
             {
-                Sytebex.Data.Model.TuningEquationMember eqMember = tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Baseline).FirstOrDefault();
+                Sytebex.Data.Model.TuningEquationMember eqMember = tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Baseload).FirstOrDefault();
                 // A bill-matched tuning with a zero baseline coefficient is pure bill matching;
                 // otherwise, even when no baseline member exists, it counts as regression with
                 // matching.
@@ -635,7 +635,7 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
                                     billRow.OffsetType = Sytebex.Data.Resources.LocalizedStrings.Fractional;
                                     break;
                                 }
-                            case OffsetType.Absolute:
+                            case OffsetType.Asoulte:
                                 {
                                     billRow.OffsetType = Sytebex.Data.Resources.LocalizedStrings.Absolute;
                                     break;

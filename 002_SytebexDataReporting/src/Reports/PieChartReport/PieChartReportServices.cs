@@ -97,7 +97,7 @@ namespace Sytebex.Data.Reporting.Reports.PieChartReport
             // otherwise everything is grouped under the project.
             string groupByString = ReportServicesUtils.GetDisplayAttribute(isShowChildLevelSummary ? request.Level : Level.Project);
 
-            var colorSettingsList = ReportServicesUtils.GetColorSettings(repository, ColorItemType.UtilityType);
+            var colorSettingsList = ReportServicesUtils.GetColorSettings(repository, ColorItemType.Utility);
 
             kBtu_Unit = ReportServicesUtils.GetUnit(ReportServicesUtils.KBTU_ID, (INHibernateDatabase)database);
 
@@ -128,7 +128,7 @@ namespace Sytebex.Data.Reporting.Reports.PieChartReport
                 var flatConfigRows = ReportServicesUtils.QueryFlatConfig(request.Level,
                                                                          isShowProjectLevelSummary ? new List<long>() : request.Ids,
                                                                          database,
-                                                                         UtilityBaseType.All);
+                                                                         null);
 
                 foreach (var flatConfigRow in flatConfigRows)
                 {

@@ -64,7 +64,7 @@ namespace Sytebex.Data.Reporting.Reports.SimpleSavingsReport
             int endmonthint = (12 * reportYear) + projectYearEndMonth;          //number of months since year 0
             int startmonthint = endmonthint - 12 + 1;
             //reset the start and end dates from the options.
-            request.DateRangeOption = DateRangeParameterOption.System;
+            request.DateRangeOption = DateRangeParameterOption.StartEndDates;
             // Converts the month count back to a month from 1 to 12. Subtracting 1 first keeps
             // December at 12 rather than 0.
             int startyearmonth = ((startmonthint - 1) % 12) + 1;                //1-12 startyearmonth
@@ -187,13 +187,13 @@ namespace Sytebex.Data.Reporting.Reports.SimpleSavingsReport
                                 levelName, utilityName, scenarioArray[1].ToString())
                             : null;
 
-                        if (scen == ScenarioType.Actual || scen == ScenarioType.Prorated)
+                        if (scen == ScenarioType.Actual || scen == ScenarioType.SimActual)
                         {
                             grandTotaldsRowActualUsg = dsRowUsg;
                             grandTotaldsRowActualDem = dsRowDem;
                             grandTotaldsRowActualCst = dsRowCst;
                         }
-                        else if (scen == ScenarioType.Normalized)
+                        else if (scen == ScenarioType.Baseline)
                         {
                             grandTotaldsRowNormalizedUsg = dsRowUsg;
                             grandTotaldsRowNormalizedDem = dsRowDem;
@@ -220,7 +220,7 @@ namespace Sytebex.Data.Reporting.Reports.SimpleSavingsReport
                                 {
                                     var meter = ReportServicesUtils.GetMeterById(repository, flatConfigRow.Id);
                                     var rateGroupItems = ReportServicesUtils.GetMeterRateGroupItemsByMeterId(repository, flatConfigRow.Id);
-                                    if (meter.PricingMode == PricingModeKind.RateGroup && rateGroupItems.Count == 0)
+                                    if (meter.PricingMode == PricingModeKind.UtilityRate && rateGroupItems.Count == 0)
                                     {
                                         reportHasNoRates = true;
                                     }
@@ -229,7 +229,7 @@ namespace Sytebex.Data.Reporting.Reports.SimpleSavingsReport
                                 // them.
                                 double cQnv = flatConfigRow.IsReverse ? -1 : 1;
                                 var normalizedBillList = ReportServicesUtils.QueryNormalizedMeterBills(flatConfigRow.Id,
-                                    NormalizationMethod.BaseYear, scen, request.ReportYears, startingMonth, database);
+                                    NormalizationMethod.Proration, scen, request.ReportYears, startingMonth, database);
                                 foreach (var bill in normalizedBillList)
                                 {
                                     var combinedyearMonth = bill.Year * 12 + bill.Month;

@@ -95,8 +95,8 @@ namespace Sytebex.Data.Reporting.Reports.StateOfGarvivikReport
                 bool maxDeltaTDemand = flatConfigRow.MaxDeltaTDemand ?? projectSettings.TuningMaxDeltaTDemand;
                 
                 var actualBills = ReportServicesUtils.QueryCalculatedMeterBills(flatConfigRow.Id, ScenarioType.Actual, _request, database);
-                var prelimBills = ReportServicesUtils.QueryCalculatedMeterBills(flatConfigRow.Id, ScenarioType.Base2, _request, database);
-                var baseBills = ReportServicesUtils.QueryCalculatedMeterBills(flatConfigRow.Id, ScenarioType.Base, _request, database);
+                var prelimBills = ReportServicesUtils.QueryCalculatedMeterBills(flatConfigRow.Id, ScenarioType.PreliminaryBaseline, _request, database);
+                var baseBills = ReportServicesUtils.QueryCalculatedMeterBills(flatConfigRow.Id, ScenarioType.Baseline, _request, database);
 
                 // With no actual bills, the year number falls back to the calendar year of
                 // EndDate.

@@ -72,7 +72,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 			string scenarioNamesString = string.Empty;
 			var scenariosArray = ReportServicesUtils.GetReportScenarios(request.ReportScenario, ref scenarioNamesString);
 
-			colorSettings = ReportServicesUtils.GetColorSettings(repository, ColorItemType.UtilityColor);
+			colorSettings = ReportServicesUtils.GetColorSettings(repository, ColorItemType.Utility);
 			kBtu_Unit = ReportServicesUtils.GetUnit(ReportServicesUtils.KBTU_ID, database as INHibernateDatabase);
 
 			// We need to check for missing weather data.
@@ -195,12 +195,12 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 			foreach (var meterConfig in meterConfigs)
 			{
 				// Check for missing rates
-				if (request.ReportScenario != ReportScenarioType.RateComparison && isCostReport)
+				if (request.ReportScenario != ReportScenarioType.Actual && isCostReport)
 				{
 					var meter = ReportServicesUtils.GetMeterById(repository, meterConfig.Id);
 					var rateGroupItems = ReportServicesUtils.GetMeterRateGroupItemsByMeterId(repository, meterConfig.Id); ;
 
-					if (meter.PricingMode == PricingModeKind.NonRate && rateGroupItems.Count == 0)
+					if (meter.PricingMode == PricingModeKind.UtilityRate && rateGroupItems.Count == 0)
 					{
 						rateHasIssue = String.Format(LocalizedStrings.ReportNoRateWarning, meterConfig.MeterName);
 					}
@@ -286,7 +286,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 				for (var scenarioNum = 0; scenarioNum <= 1; scenarioNum++)
 				{
 					// Rate comparison uses a single scenario here, so the second pass is skipped.
-					if (scenarioNum == 1 && scenariosArray[1] == ScenarioType.RateComparison)
+					if (scenarioNum == 1 && scenariosArray[1] == ScenarioType.Data)
 					{
 						break;
 					}
@@ -360,7 +360,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 				dataSet.Properties.Rows[0][dataSet.Properties.ReportTitleColumn.Ordinal] += dataSelectionsString;
 			}
 
-			if (isCostReport && request.ReportScenario != ReportScenarioType.RateComparison && rateHasIssue != "")
+			if (isCostReport && request.ReportScenario != ReportScenarioType.Actual && rateHasIssue != "")
 			{
 				dataSet.Properties.Rows[0]["Warnings"] = isAnyIdSelected && currentAssociatedNames.Count > 0 && request.Level == Level.Meter
 					? LocalizedStrings.ReportNoRateWarning3
@@ -629,7 +629,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 				request.StartDate = firstPeriodMonth.StartDate;
 				request.EndDate = lastPeriodMonth.EndDate;
 			}
-			else if (request.DateRangeOption == DateRangeParameterOption.MonthsPrior)
+			else if (request.DateRangeOption == DateRangeParameterOption.LastMonths)
 			{
 				ReportServicesUtils.QueryMaxPeriodMonth(request.Level, request.Ids, database, out PeriodMonth firstPeriodMonth, out PeriodMonth lastPeriodMonth);
 				request.EndDate = lastPeriodMonth.EndDate;
@@ -637,7 +637,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 				// with 12 months starts the previous April.
 				request.StartDate = new DateTime(request.EndDate.Year, request.EndDate.Month, 1).AddMonths(-(request.MonthCount - 1));
 			}
-			else if (request.DateRangeOption == DateRangeParameterOption.YearToDate)
+			else if (request.DateRangeOption == DateRangeParameterOption.Ytd)
 			{
 				ServicesHelper.SetYtdRequestDate(request, projectSettings);
 			}
@@ -660,7 +660,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 				case DateRangeParameterOption.AllBills:
 					return true;
 
-				case DateRangeParameterOption.MonthsPrior:
+				case DateRangeParameterOption.LastMonths:
 					// Keeps the last MonthCount months counted back from the meter's own last
 					// bill, not from the request end date.
 					return billYearMonth > lastBillYearMonth - request.MonthCount;

@@ -57,7 +57,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
             billsDateRanges += ReportServicesUtils.MakeBillsDateRangeString(request.DateRangeOption, request.MonthCount, request.StartDate, request.EndDate);
             ServicesHelper.SetYtdRequestDate(request, projectSettings);
 
-            colorSettings = ReportServicesUtils.GetColorSettings(repository, ColorItemType.Consumption);
+            colorSettings = ReportServicesUtils.GetColorSettings(repository, ColorItemType.Item);
 
             kBtu_Unit = ReportServicesUtils.GetUnit(ReportServicesUtils.KBTU_ID, (INHibernateDatabase)database);
 
@@ -277,11 +277,11 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
                 // In a non-normal scenario, a computed-price meter with no rate group yields no
                 // cost. The warning is recorded per unit, and only the last such meter's text is
                 // kept.
-                if (!(request.ReportScenario == ReportScenarioType.Normal) && isCost)
+                if (!(request.ReportScenario == ReportScenarioType.Actual) && isCost)
                 {
                     var meter = ReportServicesUtils.GetMeterById(repository, flatConfigRow.Id);
                     bool anyRate = ReportServicesUtils.GetMeterRateGroupItemsByMeterId(repository, flatConfigRow.Id).Count > 0;
-                    if (meter.PricingMode == PricingModeKind.Computed && !anyRate)
+                    if (meter.PricingMode == PricingModeKind.UtilityRate && !anyRate)
                     {
                         unitWarnings[itemUnitId] = string.Format(LocalizedStrings.ReportNoRateWarning, flatConfigRow.MeterName);
                     }
@@ -303,7 +303,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
 
                 for (int scenarioIdx = 0; scenarioIdx <= 1; scenarioIdx++)
                 {
-                    if (scenarioIdx == 1 && requestScenarios[1] == ScenarioType.None)
+                    if (scenarioIdx == 1 && requestScenarios[1] == ScenarioType.Data)
                         continue;
                     // Scenario 1 is subtracted from scenario 0, so with two scenarios each cell
                     // holds the difference between them. A reverse meter flips the sign again,
@@ -445,7 +445,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
                     if (parentRow == null)
                     {
                         string titletouse = string.Format(LocalizedStrings.FormatString_0_1_for_2, reportScenarioString, unitHeaders[unitId], lvlHeader);
-                        string warnToUse = (isCost && request.ReportScenario != ReportScenarioType.Normal && unitWarnings[unitId] != "") ? ((!isAllRowsInCollectionSelected && showLevelIds.Count > 0) && request.Level == Level.Meter ? LocalizedStrings.ReportNoRateWarning3 : LocalizedStrings.ReportNoRateWarning2) : "";
+                        string warnToUse = (isCost && request.ReportScenario != ReportScenarioType.Actual && unitWarnings[unitId] != "") ? ((!isAllRowsInCollectionSelected && showLevelIds.Count > 0) && request.Level == Level.Meter ? LocalizedStrings.ReportNoRateWarning3 : LocalizedStrings.ReportNoRateWarning2) : "";
                         parentRow = dataSet.Parent.AddParentRow((ushort)parentYear, parentYear.ToString(), unitId, unitHeaders[unitId],
                                                                 titletouse, warnToUse, 0, 0, 0, 0, 0, 0, hasRev); //warning string is used have warning about rates
 
@@ -818,13 +818,13 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
 
             // Handle requesting latest or past bills.
 
-            if (request.DateRangeOption == DateRangeParameterOption.LatestN)
+            if (request.DateRangeOption == DateRangeParameterOption.AllBills)
             {
                 ReportServicesUtils.QueryMaxPeriodMonth(request.Level, request.Ids, database, out PeriodMonth minPeriodMonth, out PeriodMonth maxPeriodMonth);
                 request.StartDate = minPeriodMonth.StartDate;
                 request.EndDate = maxPeriodMonth.EndDate;
             }
-            else if (request.DateRangeOption == DateRangeParameterOption.PastN)
+            else if (request.DateRangeOption == DateRangeParameterOption.LastMonths)
             {
                 ReportServicesUtils.QueryMaxPeriodMonth(request.Level, request.Ids, database, out PeriodMonth _, out PeriodMonth maxPeriodMonth);
                 request.EndDate = maxPeriodMonth.EndDate;
@@ -851,10 +851,10 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
             switch (request.DateRangeOption)
             {
                 //this should be never hit because this report must have a date range option
-                case DateRangeParameterOption.All:
+                case DateRangeParameterOption.AllBills:
                     return true;
                 //this means we need to filter by requested MonthCount in 
-                case DateRangeParameterOption.PastN:
+                case DateRangeParameterOption.LastMonths:
                     // This keeps the last MonthCount months before the meter's own latest bill.
                     // For example, with a last bill in June and a count of 3, it keeps April to
                     // June.

@@ -82,7 +82,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
                 ? true
                 : request.SeparateById;
             var costReport = request.ReportUnitType == ReportUnitType.Cost;
-            var pfReport = request.QuantityTouType == TouType.Pf;
+            var pfReport = request.QuantityTouType == TouType.PF;
             var message = LocalizedStrings.ReportServices_This_report_is_based_on;
             message += ReportServicesUtils.MakeBillsDateRangeString(
                 request.DateRangeOption,
@@ -193,7 +193,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
                     unitTitlePrefix = String.Format(
                         "{0} {1}",
                         LocalizedStrings.TotalUtility,
-                        request.QuantityTouType == TouType.Kw ? LocalizedStrings.Demand_kBtuh : LocalizedStrings.EquivKBtu);
+                        request.QuantityTouType == TouType.Demand ? LocalizedStrings.Demand_kBtuh : LocalizedStrings.EquivKBtu);
                 }
                 else if (request.UtilityId > 0)
                 {
@@ -391,13 +391,13 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
                 // Choosing the display multiplier: the project's kBtu or kBtuh unit when no unit
                 // is chosen, the chosen unit when its Id is greater than 0, and otherwise the
                 // meter's own unit. Power factor is scaled by 100 to give a percent.
-                var itemMultiplier = request.QuantityTouType == TouType.Kwh
+                var itemMultiplier = request.QuantityTouType == TouType.Consumption
                     ? request.QuantityUnit == null
                         ? kBtu_Unit.Multiplier
                         : request.QuantityUnit.Id > 0
                             ? request.QuantityUnit.Multiplier
                             : flatConfig.ConsumptionUnitMultiplier
-                    : request.QuantityTouType == TouType.Kw
+                    : request.QuantityTouType == TouType.Demand
                         ? request.QuantityUnit == null
                             ? kBtuh_Unit.Multiplier
                             : request.QuantityUnit.Id > 0
@@ -407,13 +407,13 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
                             ? 100
                             : 1;
 
-                var itemPrecision = request.QuantityTouType == TouType.Kwh
+                var itemPrecision = request.QuantityTouType == TouType.Consumption
                     ? request.QuantityUnit == null
                         ? 0
                         : request.QuantityUnit.Id > 0
                             ? UnitConversionHelpers.DisplayFormatDecimals(request.QuantityUnit.DisplayFormat)
                             : UnitConversionHelpers.DisplayFormatDecimals(flatConfig.ConsumptionUnitDisplayFormat)
-                    : request.QuantityTouType == TouType.Kw
+                    : request.QuantityTouType == TouType.Demand
                         ? request.QuantityUnit == null
                             ? 0
                             : request.QuantityUnit.Id > 0
@@ -424,13 +424,13 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
                 // Choosing the report unit id that groups meters into separate parents: -1 is the
                 // total equivalent unit, 0 is cost or power factor, and otherwise it is the unit
                 // id.
-                var itemUnitId = request.QuantityTouType == TouType.Kwh
+                var itemUnitId = request.QuantityTouType == TouType.Consumption
                     ? request.QuantityUnit == null
                         ? -1
                         : request.QuantityUnit.Id > 0
                             ? request.QuantityUnit.Id
                             : flatConfig.ConsumptionUnitId
-                    : request.QuantityTouType == TouType.Kw
+                    : request.QuantityTouType == TouType.Demand
                         ? request.QuantityUnit == null
                             ? -1
                             : request.QuantityUnit.Id > 0
@@ -471,11 +471,11 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
                         {
                             itemTitlePrefix = String.Format("Combined {0}", combinedUnit.Symbol);
                         }
-                        else if (request.QuantityTouType == TouType.Kwh)
+                        else if (request.QuantityTouType == TouType.Consumption)
                         {
                             itemTitlePrefix = flatConfig.ConsumptionUnit.Contains(flatConfig.UtilityName) ? flatConfig.ConsumptionUnit : string.Format("{0} {1}", flatConfig.UtilityName, flatConfig.ConsumptionUnit);
                         }
-                        else if(request.QuantityTouType == TouType.Kw)
+                        else if(request.QuantityTouType == TouType.Demand)
                         {
                             itemTitlePrefix = flatConfig.DemandUnit.Contains(flatConfig.UtilityName) ? flatConfig.DemandUnit : string.Format("{0} {1}", flatConfig.UtilityName, flatConfig.DemandUnit);
                         }
@@ -496,11 +496,11 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
                 }
                 
                 // a quick fix for not getting blank cost reports for meters that have no rates.
-                if (!(request.ReportScenario == ReportScenarioType.NoAdjustment) && costReport)
+                if (!(request.ReportScenario == ReportScenarioType.Actual) && costReport)
                 {
                     var meter = ReportServicesUtils.GetMeterById(repository, flatConfig.Id);
                     var meterRateGroupItems = ReportServicesUtils.GetMeterRateGroupItemsByMeterId(repository, flatConfig.Id);
-                    if(meter.PricingMode == PricingModeKind.Custom && meterRateGroupItems.Count == 0)
+                    if(meter.PricingMode == PricingModeKind.UtilityRate && meterRateGroupItems.Count == 0)
                     {
                         reportWarningsByMeterUnit[itemUnitId] = String.Format(LocalizedStrings.ReportNoRateWarning, flatConfig.MeterName);
                     }
@@ -721,14 +721,14 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
                         }
                         else
                         {
-                            if (request.QuantityTouType == TouType.Kwh && billRow.Consumption(request.TouPeriod).HasValue)
+                            if (request.QuantityTouType == TouType.Consumption && billRow.Consumption(request.TouPeriod).HasValue)
                             {
                                 // Each bill is rounded to the display precision before it is
                                 // summed, so the totals match the shown monthly figures.
                                 parentDetailsDataByMeterUnit[itemUnitId][rowScenarioId][detailsItemId][yearMonth] += price *
                                     Math.Round(UnitConversionHelpers.ConvertToDisplay(billRow.Consumption(request.TouPeriod).Value, itemMultiplier), itemPrecision);
                             }
-                            else if (request.QuantityTouType == TouType.Kw && billRow.Demand(request.TouPeriod).HasValue)
+                            else if (request.QuantityTouType == TouType.Demand && billRow.Demand(request.TouPeriod).HasValue)
                             {
                                 parentDetailsDataByMeterUnit[itemUnitId][rowScenarioId][detailsItemId][yearMonth] += price *
                                     Math.Round(UnitConversionHelpers.ConvertToDisplay(billRow.Demand(request.TouPeriod).Value, itemMultiplier), itemPrecision);
@@ -1081,7 +1081,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
             // units that collected a warning. Specific meter selections at meter level get the
             // wording for that case.
             if (isCostReport &&
-                request.ReportScenario != ReportScenarioType.NoAdjustment &&
+                request.ReportScenario != ReportScenarioType.Actual &&
                 warnings != "")
             {
                 reportWarning = isAllSelected == false &&
@@ -1678,11 +1678,11 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
         {
             int billYearMonth = 12 * bill.Year + (int)bill.Month;
 
-            if (request.DateRangeOption == DateRangeParameterOption.All)
+            if (request.DateRangeOption == DateRangeParameterOption.AllBills)
             {
                 return true;
             }
-            else if (request.DateRangeOption == DateRangeParameterOption.MonthCount)
+            else if (request.DateRangeOption == DateRangeParameterOption.LastMonths)
             {
                 // MonthCount keeps the last N months, counted back from the newest bill rather
                 // than from today. For example, if the last bill is 12*2020+6 and N=3, the bills

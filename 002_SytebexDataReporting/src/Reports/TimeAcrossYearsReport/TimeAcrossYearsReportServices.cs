@@ -57,7 +57,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
 
             var separateReportById = request.SeparateById;
             var isCostReport = request.ReportUnitType == ReportUnitType.Cost;
-            var isPowerFactorReport = request.QuantityTouType == TouType.PowerFactor;
+            var isPowerFactorReport = request.QuantityTouType == TouType.PF;
 
             //fill Options properties...
             var sScenarios = "";
@@ -84,7 +84,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
                 (int) request.DataGroupByOption
             );
 
-            colorSettings = ReportServicesUtils.GetColorSettings(repository, ColorItemType.Chart_Year);
+            colorSettings = ReportServicesUtils.GetColorSettings(repository, ColorItemType.Year);
 
             kBtu_Unit = ReportServicesUtils.GetUnit(ReportServicesUtils.KBTU_ID, (INHibernateDatabase) database);
             kBtuh_Unit = ReportServicesUtils.GetUnit(ReportServicesUtils.KBTUH_ID, (INHibernateDatabase) database);
@@ -120,15 +120,15 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
 
             //prepare details table
             if (scenarios.Contains(ScenarioType.Baseline) ||
-                scenarios.Contains(ScenarioType.BaselineAdj) ||
-                scenarios.Contains(ScenarioType.BaselineAdjProrated) ||
+                scenarios.Contains(ScenarioType.PreliminaryBaseline) ||
+                scenarios.Contains(ScenarioType.Year1Baseline) ||
                 scenarios.Contains(ScenarioType.Target) ||
                 scenarios.Contains(ScenarioType.Target2)) //prepare data for  history scenarios.
             {
                 // This writes to the caller's request object. StartDate and EndDate are set for
                 // each year so the weather check sees that year's range, and the last year checked
                 // stays on the request.
-                request.DateRangeOption = DateRangeParameterOption.ReportYears;
+                request.DateRangeOption = DateRangeParameterOption.StartEndDates;
 
                 //Check if we have weather data for this range
                 foreach (var yr in request.ReportYears)
@@ -157,8 +157,8 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
                         var name = "";
 
                         if (scenarios.Contains(ScenarioType.Baseline) ||
-                            scenarios.Contains(ScenarioType.BaselineAdj) ||
-                            scenarios.Contains(ScenarioType.BaselineAdjProrated)
+                            scenarios.Contains(ScenarioType.PreliminaryBaseline) ||
+                            scenarios.Contains(ScenarioType.Year1Baseline)
                         )
                         {
                             if (scenarios.Contains(ScenarioType.Target))
@@ -412,13 +412,13 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
 
                             #region Check for missing Rate
 
-                            if (request.ReportScenario != ReportScenarioType.Improved && isCostReport)
+                            if (request.ReportScenario != ReportScenarioType.Actual && isCostReport)
                             {
                                 var meter = ReportServicesUtils.GetMeterById(repository, row.Id);
                                 var meterRateGroupItems = ReportServicesUtils.GetMeterRateGroupItemsByMeterId(repository, row.Id);
                                 // The warning keeps only the last meter found without rates for
                                 // this unit.
-                                if (meter.PricingMode == PricingModeKind.Item && meterRateGroupItems.Count == 0)
+                                if (meter.PricingMode == PricingModeKind.UtilityRate && meterRateGroupItems.Count == 0)
                                 {
                                     warn = string.Format(LocalizedStrings.ReportNoRateWarning, row.MeterName);
                                 }
@@ -553,7 +553,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
                         res = Math.Round(UnitConversionHelpers.ConvertToDisplay((double)bill.Demand(request.TouPeriod), multiplier), rounding);
                         reportValueByYearMonthKey[key] += signMultiplier * res;
                     }
-                    else if (request.QuantityTouType == TouType.PowerFactor && bill.PF(request.TouPeriod) != null)
+                    else if (request.QuantityTouType == TouType.PF && bill.PF(request.TouPeriod) != null)
                     {
                         // The stored fraction becomes a percentage with one decimal, e.g. 0.9234
                         // gives 92.3.

@@ -42,7 +42,7 @@ namespace Sytebex.Data.Reporting.Reports.TuningSummaryReport
             dataSet.Properties.AddPropertiesRow(project.Name, parameters);
             ServicesHelper.SetYtdRequestDate(request, projectSettings);
 
-            if (request.DateRangeOption == DateRangeParameterOption.PastYear || request.DateRangeOption == DateRangeParameterOption.Ytd)
+            if (request.DateRangeOption == DateRangeParameterOption.StartEndDates || request.DateRangeOption == DateRangeParameterOption.Ytd)
             {
                 // Snaps the end date to the last day of its month, e.g. 14 March becomes 31 March,
                 // then the start becomes the first of that month twelve months earlier.

@@ -87,7 +87,7 @@ namespace Sytebex.Data.Reporting.Reports.VerificationSummaryReport
                     long dataMeterId = flatConfigRow.Id;
                     Meter meter = ReportServicesUtils.GetMeterById(repository, flatConfigRow.Id);
 
-                    List<CalculatedBillRow> meterBills = ReportServicesUtils.QueryCalculatedMeterBills(flatConfigRow.Id, ScenarioType.Reporting, request, database);
+                    List<CalculatedBillRow> meterBills = ReportServicesUtils.QueryCalculatedMeterBills(flatConfigRow.Id, ScenarioType.Actual, request, database);
 
                     if (meterBills.Count > 0)
                     {
@@ -154,9 +154,9 @@ namespace Sytebex.Data.Reporting.Reports.VerificationSummaryReport
     
                             if (checkTot)
                             {
-                                foreach (Tuning tuning in tunings.Where(x => x.TouType == TouType.Total))
+                                foreach (Tuning tuning in tunings.Where(x => x.TouType == TouType.Consumption))
                                 {
-                                    var tDataBlock = ReportServicesUtils.GetTuningData(repository, database, flatConfigRow.Id, TouType.Total, tuning.TouPeriod);
+                                    var tDataBlock = ReportServicesUtils.GetTuningData(repository, database, flatConfigRow.Id, TouType.Consumption, tuning.TouPeriod);
 
                                     IList<double> computedHeatingDegreeDays;
                                     IList<double> computedCoolingDegreeDays;
@@ -169,7 +169,7 @@ namespace Sytebex.Data.Reporting.Reports.VerificationSummaryReport
                                         , out computedCoolingDegreeDays
                                         , meter.DegreeDaysCalculationMethod
                                         , meter.MaxDeltaTDemand ?? projectSettings.TuningMaxDeltaTDemand
-                                        , TouType.Total);
+                                        , TouType.Consumption);
                                     // Degree days are converted in place to the project's display
                                     // temperature unit before they are multiplied by the tuning
                                     // coefficients.
@@ -192,9 +192,9 @@ namespace Sytebex.Data.Reporting.Reports.VerificationSummaryReport
 
                             if (checkMax)
                             {
-                                foreach (Tuning tuning in tunings.Where(x => x.TouType == TouType.Peak))
+                                foreach (Tuning tuning in tunings.Where(x => x.TouType == TouType.Demand))
                                 {
-                                    var tDataBlock = ReportServicesUtils.GetTuningData(repository, database, flatConfigRow.Id, TouType.Peak, tuning.TouPeriod);
+                                    var tDataBlock = ReportServicesUtils.GetTuningData(repository, database, flatConfigRow.Id, TouType.Demand, tuning.TouPeriod);
 
                                     IList<double> computedHeatingDegreeDays;
                                     IList<double> computedCoolingDegreeDays;
@@ -207,7 +207,7 @@ namespace Sytebex.Data.Reporting.Reports.VerificationSummaryReport
                                         , out computedCoolingDegreeDays
                                         , meter.DegreeDaysCalculationMethod
                                         , meter.MaxDeltaTDemand ?? projectSettings.TuningMaxDeltaTDemand
-                                        , TouType.Peak);
+                                        , TouType.Demand);
                                     // Demand degree days get the same display-unit conversion as
                                     // energy degree days.
                                     for (int i = 0; i < computedHeatingDegreeDays.Count; ++i)
@@ -346,8 +346,8 @@ namespace Sytebex.Data.Reporting.Reports.VerificationSummaryReport
                                 new MeasureResolver(
                                     meterTouTypes
                                     , weatherDays.ToList()
-                                    , meterTouTypes.Find(x => x.TouType == TouType.Total).DisplayUnit
-                                    , meterTouTypes.Find(x => x.TouType == TouType.Peak).DisplayUnit
+                                    , meterTouTypes.Find(x => x.TouType == TouType.Consumption).DisplayUnit
+                                    , meterTouTypes.Find(x => x.TouType == TouType.Demand).DisplayUnit
                                     , projectSettings.TemperatureUnit
                                     , meter.DegreeDaysCalculationMethod
                                     , meter.MaxDeltaTDemand ?? projectSettings.TuningMaxDeltaTDemand);
@@ -412,9 +412,9 @@ namespace Sytebex.Data.Reporting.Reports.VerificationSummaryReport
                                             if (modifications.Count > 0)
                                             {
                                                 // ApplyModifications starts from tunTotal and
-                                                // updates resTotal through ref. modTotal therefore
+                                                // sets resTotal through out. modTotal therefore
                                                 // holds only the change it made.
-                                                modificationsCalculatorTool.ApplyModifications(modifications.ToList(), modificationItemsPerModification, billsOfTheMeter[i], tunTotal, ref resTotal, TouType.Total, tun.Key);
+                                                modificationsCalculatorTool.ApplyModifications(modifications.ToList(), modificationItemsPerModification, billsOfTheMeter[i], tunTotal, out resTotal, TouType.Consumption, tun.Key);
                                             }
 
                                             double modTotal = resTotal - tunTotal;
@@ -439,16 +439,16 @@ namespace Sytebex.Data.Reporting.Reports.VerificationSummaryReport
                                                     for (int k = 0; k < currentMeasureItems.Count; k++)
                                                     {
                                                         var currentMeasureItem = currentMeasureItems[k];
-                                                        if(currentMeasureItem.MeasureItemsData.Any(m => m.TouType == TouType.Total))
+                                                        if(currentMeasureItem.MeasureItemsData.Any(m => m.TouType == TouType.Consumption))
                                                         { // the intersect happens on all touTypes, but the sum happens only for the totalTou; if not, the behavior is not defined
-                                                            double coef = currentMeasureItem.GetMultiplier(TouType.Total, tun.Key) / 100.0;                                                        
+                                                            double coef = currentMeasureItem.GetMultiplier(TouType.Consumption, tun.Key) / 100.0;                                                        
                                                             // The offset is spread by the share of the item
                                                             // falling inside this bill. For example, an offset
                                                             // of 300 with a raw value of 30 and 10 intersecting
                                                             // days adds 300 / 30 * 10 = 100. A raw value of zero
                                                             // or less adds no offset, which also avoids dividing
                                                             // by zero.
-                                                            double offset = intersectRawValues[k] > 0 ? currentMeasureItem.GetOffset(TouType.Total, tun.Key) / intersectRawValues[k] * intersectDayValues[k] : 0;
+                                                            double offset = intersectRawValues[k] > 0 ? currentMeasureItem.GetOffset(TouType.Consumption, tun.Key) / intersectRawValues[k] * intersectDayValues[k] : 0;
                                                             total += (baseForMeasures * intersectDayValues[k] * coef) + offset;
                                                         }
                                                     }
@@ -509,7 +509,7 @@ namespace Sytebex.Data.Reporting.Reports.VerificationSummaryReport
 
                                             if (modifications.Count > 0)
                                             {
-                                                modificationsCalculatorTool.ApplyModifications(modifications.ToList(), modificationItemsPerModification, billsOfTheMeter[i], tunTotal, ref resTotal, TouType.Peak, tun.Key);
+                                                modificationsCalculatorTool.ApplyModifications(modifications.ToList(), modificationItemsPerModification, billsOfTheMeter[i], tunTotal, out resTotal, TouType.Demand, tun.Key);
                                             }
 
                                             double modTotal = resTotal - tunTotal;
@@ -531,12 +531,12 @@ namespace Sytebex.Data.Reporting.Reports.VerificationSummaryReport
                                                     for (int k = 0; k < currentMeasureItems.Count; k++)
                                                     {
                                                         var currentMeasureItem = currentMeasureItems[k];
-                                                        if (currentMeasureItem.MeasureItemsData.Any(m => m.TouType == TouType.Peak))
+                                                        if (currentMeasureItem.MeasureItemsData.Any(m => m.TouType == TouType.Demand))
                                                         {
-                                                            double coef = currentMeasureItem.GetMultiplier(TouType.Peak, tun.Key) / 100.0;
+                                                            double coef = currentMeasureItem.GetMultiplier(TouType.Demand, tun.Key) / 100.0;
                                                             // Same offset spreading as for energy. A raw value
                                                             // of zero or less contributes no offset.
-                                                            double offset =  intersectRawValues[k] > 0 ? currentMeasureItem.GetOffset(TouType.Peak, tun.Key) /intersectRawValues[k] * intersectDayValues[k] : 0 ;
+                                                            double offset =  intersectRawValues[k] > 0 ? currentMeasureItem.GetOffset(TouType.Demand, tun.Key) /intersectRawValues[k] * intersectDayValues[k] : 0 ;
                                                             total += (baseForMeasures * intersectDayValues[k] * coef) + offset;
                                                         }
                                                     }
