@@ -16,7 +16,6 @@ using NHibernate;
 using NHibernate.Transform;
 using System;
 using System.Collections.Generic;
-using System.Data.Common;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Reflection;
@@ -1333,7 +1332,7 @@ namespace Sytebex.Data.Reporting.Reports
         public static IList<Tuning> GetTunings(long meterId, INHibernateDatabase database)
         {
             using (var dbConnection = database.OpenConnection())
-            using (ISession session = database.SessionFactory.OpenSession((DbConnection)dbConnection))
+            using (ISession session = database.SessionFactory.OpenSession(dbConnection))
             {
                 // Each eager collection fetch multiplies the joined rows, so DistinctRootEntity is
                 // applied to return each tuning once.
@@ -1371,7 +1370,7 @@ namespace Sytebex.Data.Reporting.Reports
         public static IList<Modification> GetModifications(long meterId, INHibernateDatabase database)
         {
             using (var dbConnection = database.OpenConnection())
-            using (ISession session = database.SessionFactory.OpenSession((DbConnection)dbConnection))
+            using (ISession session = database.SessionFactory.OpenSession(dbConnection))
             {
                 var result =
                     session
@@ -1417,7 +1416,7 @@ namespace Sytebex.Data.Reporting.Reports
         public static IList<Bill> GetBills(long meterId, INHibernateDatabase database)
         {
             using (var dbConnection = database.OpenConnection())
-            using (ISession session = database.SessionFactory.OpenSession((DbConnection)dbConnection))
+            using (ISession session = database.SessionFactory.OpenSession(dbConnection))
             {
                 var result =
                     session
@@ -1436,7 +1435,7 @@ namespace Sytebex.Data.Reporting.Reports
         public static IList<Bill> GetSimpleBills(long meterId, DateTime startDate, DateTime endDate, INHibernateDatabase database)
         {
             using (var dbConnection = database.OpenConnection())
-            using (ISession session = database.SessionFactory.OpenSession((DbConnection)dbConnection))
+            using (ISession session = database.SessionFactory.OpenSession(dbConnection))
             {
                 var result =
                     session
@@ -1452,7 +1451,7 @@ namespace Sytebex.Data.Reporting.Reports
         public static IList<Bill> GetSimpleBills(long meterId, int year, int month, INHibernateDatabase database)
         {
             using (var dbConnection = database.OpenConnection())
-            using (ISession session = database.SessionFactory.OpenSession((DbConnection)dbConnection))
+            using (ISession session = database.SessionFactory.OpenSession(dbConnection))
             {
                 var result =
                     session
@@ -1468,7 +1467,7 @@ namespace Sytebex.Data.Reporting.Reports
         public static Unit GetUnit(long unitId, INHibernateDatabase database)
         {
             using (var dbConnection = database.OpenConnection())
-            using (ISession session = database.SessionFactory.OpenSession((DbConnection)dbConnection))
+            using (ISession session = database.SessionFactory.OpenSession(dbConnection))
             {
                 return session
                         .QueryOver<Unit>()
@@ -1481,7 +1480,7 @@ namespace Sytebex.Data.Reporting.Reports
         {
             List<EventItem> result = new List<EventItem>();
             using (var dbConnection = database.OpenConnection())
-            using (ISession session = database.SessionFactory.OpenSession((DbConnection)dbConnection))
+            using (ISession session = database.SessionFactory.OpenSession(dbConnection))
             {
                 var datacol = request.Ids?.ToList();
                 if (ShowEvents)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.Common;
 using System.Data;
 using System.Linq;
 using System.Linq.Expressions;
@@ -113,7 +112,7 @@ namespace Sytebex.Data.Reporting.Services
         {
             // Uses repository.database for both the connection and the session.
             using (IDbConnection conn = repository.database.OpenConnection())
-            using (ISession session = repository.database.SessionFactory.OpenSession((DbConnection)conn))
+            using (ISession session = repository.database.SessionFactory.OpenSession(conn))
             {
                 var maxMeterBills = session.Query<Meter>().Select(x => x.TuningNumberOfBills);
                 // The Count check avoids Max() on an empty sequence, which would throw; no meters
@@ -223,7 +222,7 @@ namespace Sytebex.Data.Reporting.Services
             IList<Unit> duplicateUnits = new List<Unit>();
 
             using (IDbConnection dbConn = repository.database.OpenConnection())
-            using (ISession session = repository.database.SessionFactory.OpenSession((DbConnection)dbConn))
+            using (ISession session = repository.database.SessionFactory.OpenSession(dbConn))
             {
                 // This query locates only duplicate units based on the same Symbol and Multiplier and returns the multiple instances of each of these units
                 // Create the temporary table
@@ -290,7 +289,7 @@ namespace Sytebex.Data.Reporting.Services
         public static IList<TouType> GetTouTypesByUtilityId(IRepository repository, long utilityId)
         {
             using (IDbConnection dbConn = repository.database.OpenConnection())
-            using (ISession session = repository.database.SessionFactory.OpenSession((DbConnection)dbConn))
+            using (ISession session = repository.database.SessionFactory.OpenSession(dbConn))
             {
                 // Meter ids are loaded first, then used in an IN restriction; an empty list means
                 // no meters for the utility.
@@ -317,7 +316,7 @@ namespace Sytebex.Data.Reporting.Services
         public static IList<Unit> GetUtilityMeterTouTypetUnits(IRepository repository, long utilityId, TouType touType)
         {
             using (IDbConnection dbConn = repository.database.OpenConnection())
-            using (ISession session = repository.database.SessionFactory.OpenSession((DbConnection)dbConn))
+            using (ISession session = repository.database.SessionFactory.OpenSession(dbConn))
             {
                 List<long> meterIds = session.Query<Meter>().Where(x => x.Utility.Id == utilityId).Select(x => x.Id).ToList();
                 // Meters without a display unit are skipped, and repeated units collapse via
