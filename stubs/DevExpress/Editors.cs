@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
@@ -18,6 +19,28 @@ namespace DevExpress.XtraEditors
     public enum LabelLineOrientation { Default, Horizontal, Vertical }
     public enum LineLocation { Default, Top, Bottom, Left, Right, Center }
     public enum FindMode { Default, Always, FindClick }
+    public enum PopupCloseMode { Normal, Immediate, Cancel, CloseUpKey, ButtonClick }
+    public enum MessageBeepSound { None, Asterisk, Beep, Exclamation, Hand, Question }
+
+    /// <summary>The settings of a message box: its text, caption, buttons and icon.</summary>
+    public class XtraMessageBoxArgs
+    {
+        public string Text { get; set; }
+        public string Caption { get; set; }
+        public DialogResult[] Buttons { get; set; }
+        public Icon Icon { get; set; }
+        public MessageBeepSound MessageBeepSound { get; set; }
+        public int DefaultButtonIndex { get; set; }
+        public IWin32Window Owner { get; set; }
+        /// <summary>Raised with the message form before it shows; the stand-in shows a Windows Forms message box, which has no such form.</summary>
+        public event EventHandler<XtraMessageShowingArgs> Showing;
+    }
+
+    public class XtraMessageShowingArgs : EventArgs
+    {
+        public XtraMessageShowingArgs(Form form) { Form = form; }
+        public Form Form { get; private set; }
+    }
     public enum FormBorderEffect { Default, None, Shadow, Glow }
 
     /// <summary>An editor whose settings changed (read-only state, caption, list) and must show them again.</summary>
@@ -57,8 +80,8 @@ namespace DevExpress.XtraEditors
         public ToolTipController ToolTipController { get; set; }
         public string ToolTip { get; set; }
         public SuperToolTip SuperTip { get; set; }
-        public bool IsEditorActive { get { return Focused || ContainsFocus; } }
         public virtual bool IsPopupOpen { get { return false; } }
+        public DevExpress.Utils.Menu.IDXMenuManager MenuManager { get; set; }
 
         public event EventHandler EditValueChanged { add { properties.EditValueChanged += value; } remove { properties.EditValueChanged -= value; } }
         public event ChangingEventHandler EditValueChanging { add { properties.EditValueChanging += value; } remove { properties.EditValueChanging -= value; } }
@@ -119,11 +142,8 @@ namespace DevExpress.XtraEditors
         }
         public virtual void SelectAll() { }
         public virtual void Reset() { EditValue = null; }
-        public void SendKey(object message, KeyEventArgs e) { OnKeyDown(e); }
         public virtual void BeginInit() { properties.BeginInit(); }
         public virtual void EndInit() { properties.EndInit(); }
-        public void ShowToolTip() { }
-        public void HideToolTip() { }
     }
 
     /// <summary>A one-line text editor: an inner TextBox shows the formatted value; typing sets EditValue (a number or date under a mask).</summary>
@@ -209,8 +229,10 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>An editor with a drop-down: ShowPopup and ClosePopup raise the pop-up events; closing accepts the value given by CloseUp.</summary>
-    public class PopupBaseEdit : ButtonEdit
+    public class PopupBaseEdit : ButtonEdit, DevExpress.Utils.Win.IPopupControl
     {
+        /// <summary>The pop-up window; the stand-in opens none.</summary>
+        public Form PopupWindow { get { return null; } }
         bool popupOpen;
         internal override RepositoryItem CreateRepositoryItem() { return new RepositoryItemPopupBase(); }
         public new RepositoryItemPopupBase Properties { get { return (RepositoryItemPopupBase)base.Properties; } }
@@ -226,7 +248,6 @@ namespace DevExpress.XtraEditors
             Properties.RaisePopup(this);
         }
         public virtual void ClosePopup() { ClosePopup(PopupCloseMode.Normal, true); }
-        public virtual void CancelPopup() { ClosePopup(PopupCloseMode.Cancel, false); }
         internal void ClosePopup(PopupCloseMode mode, bool accept)
         {
             if (!popupOpen) return;
@@ -262,7 +283,7 @@ namespace DevExpress.XtraEditors
         /// <summary>Typed text that names an item chooses that item.</summary>
         internal override object ParseBoxText(string text)
         {
-            foreach (var item in Properties.Items) if (item != null && item.ToString() == text) return item;
+            foreach (var item in Properties.Items.Cast<object>()) if (item != null && item.ToString() == text) return item;
             return base.ParseBoxText(text);
         }
     }
@@ -306,6 +327,9 @@ namespace DevExpress.XtraEditors
 
     public class LookUpEdit : LookUpEditBase
     {
+        public LookUpEdit() { Properties.ListChanged += (s, e) => ListChanged?.Invoke(this, e); }
+        /// <summary>Raised when the list of Properties.DataSource changes.</summary>
+        public event ListChangedEventHandler ListChanged;
         /// <summary>Index of the chosen row in the list; setting it chooses that row's value.</summary>
         public int ItemIndex
         {
@@ -339,7 +363,6 @@ namespace DevExpress.XtraEditors
             get { return EditValue is DateTime date ? date : DateTime.MinValue; }
             set { EditValue = value; }
         }
-        public DateTime DateTimeOffset { get { return DateTime; } }
     }
 
     public class TimeEdit : ButtonEdit
@@ -352,6 +375,8 @@ namespace DevExpress.XtraEditors
     /// <summary>A number editor: EditValue and Value are a decimal kept within MinValue and MaxValue.</summary>
     public class SpinEdit : ButtonEdit
     {
+        public event EventHandler ValueChanged;
+        protected override void OnEditValueChanged() { base.OnEditValueChanged(); ValueChanged?.Invoke(this, EventArgs.Empty); }
         public SpinEdit() { SetEditValue(0m, true); }
         internal override RepositoryItem CreateRepositoryItem() { return new RepositoryItemSpinEdit(); }
         public new RepositoryItemSpinEdit Properties { get { return (RepositoryItemSpinEdit)base.Properties; } }
@@ -423,93 +448,66 @@ namespace DevExpress.XtraEditors
         public PopupContainerEdit OwnerEdit { get; internal set; }
     }
 
-    /// <summary>A check box whose EditValue is Properties.ValueChecked or ValueUnchecked; a click raises EditValueChanging, which may cancel it.</summary>
-    public class CheckEdit : CheckBox, ISupportInitialize, IEditorOwner
+    /// <summary>A check box editor: an inner CheckBox shows it; EditValue is Properties.ValueChecked or ValueUnchecked, and a click raises EditValueChanging, which may cancel it.</summary>
+    public class CheckEdit : BaseEdit
     {
-        readonly RepositoryItemCheckEdit properties;
-        bool settingState;
+        readonly CheckBox box = new CheckBox { Dock = DockStyle.Fill, AutoCheck = false };
+        bool showing;
 
         public CheckEdit()
         {
-            properties = CreateProperties();
-            properties.OwnerEdit = this;
-            AutoCheck = false;
+            box.Click += (s, e) => { if (!Properties.ReadOnly && Enabled) Toggle(); OnClick(e); };
+            box.KeyDown += (s, e) => OnKeyDown(e);
+            Controls.Add(box);
+            SetEditValue(Properties.ValueUnchecked, true);
         }
-        internal virtual RepositoryItemCheckEdit CreateProperties() { return new RepositoryItemCheckEdit(); }
-        public RepositoryItemCheckEdit Properties { get { return properties; } }
-        public object EditValue
+        internal override RepositoryItem CreateRepositoryItem() { return new RepositoryItemCheckEdit(); }
+        public new RepositoryItemCheckEdit Properties { get { return (RepositoryItemCheckEdit)base.Properties; } }
+        protected override Size DefaultSize { get { return new Size(75, 19); } }
+        public CheckState CheckState
         {
-            get { return properties.ValueOf(CheckState); }
-            set { ChangeState(properties.StateOf(value)); }
+            get { return Properties.StateOf(EditValue); }
+            set { EditValue = Properties.ValueOf(value); }
         }
-        public object OldEditValue { get; private set; }
-        public bool IsModified { get; set; }
-        public bool ReadOnly { get { return properties.ReadOnly; } set { properties.ReadOnly = value; } }
-        public bool EnterMoveNextControl { get; set; }
-        public string ErrorText { get; set; }
-        public BorderStyles BorderStyle { get; set; }
-        public UserLookAndFeel LookAndFeel { get { return properties.LookAndFeel; } }
-        public ToolTipController ToolTipController { get; set; }
-        public string ToolTip { get; set; }
-        public event EventHandler EditValueChanged { add { properties.EditValueChanged += value; } remove { properties.EditValueChanged -= value; } }
-        public event ChangingEventHandler EditValueChanging { add { properties.EditValueChanging += value; } remove { properties.EditValueChanging -= value; } }
-        public event EventHandler Modified;
-
-        public override string Text { get { return properties.Caption ?? base.Text; } set { properties.Caption = value; base.Text = value; } }
+        public bool Checked { get { return CheckState == CheckState.Checked; } set { CheckState = value ? CheckState.Checked : CheckState.Unchecked; } }
+        public event EventHandler CheckedChanged;
+        public event EventHandler CheckStateChanged;
+        public override string Text { get { return Properties.Caption ?? string.Empty; } set { Properties.Caption = value; } }
+        public bool AutoSizeInLayoutControl { get; set; }
 
         /// <summary>Turns the check on or off, as a click does.</summary>
         public void Toggle()
         {
-            var next = CheckState == CheckState.Checked ? CheckState.Unchecked : properties.AllowGrayed && CheckState == CheckState.Unchecked ? CheckState.Indeterminate : CheckState.Checked;
-            ChangeState(next);
+            var next = CheckState == CheckState.Checked ? CheckState.Unchecked : Properties.AllowGrayed && CheckState == CheckState.Unchecked ? CheckState.Indeterminate : CheckState.Checked;
+            CheckState = next;
         }
 
-        bool ChangeState(CheckState state)
+        protected override void OnEditValueChanged()
         {
-            if (state == CheckState) return true;
-            var changing = new ChangingEventArgs(properties.ValueOf(CheckState), properties.ValueOf(state));
-            properties.RaiseEditValueChanging(this, changing);
-            if (changing.Cancel) return false;
-            settingState = true;
-            try { CheckState = properties.StateOf(changing.NewValue); }
-            finally { settingState = false; }
-            return true;
+            RefreshDisplayText();
+            base.OnEditValueChanged();
+            Properties.RaiseCheckedChanged(this);
+            CheckStateChanged?.Invoke(this, EventArgs.Empty);
+            CheckedChanged?.Invoke(this, EventArgs.Empty);
         }
 
-        protected override void OnClick(EventArgs e)
+        public override void RefreshDisplayText()
         {
-            if (!properties.ReadOnly) Toggle();
-            base.OnClick(e);
+            if (showing) return;
+            showing = true;
+            try { box.CheckState = CheckState; box.Text = Properties.Caption ?? string.Empty; box.Enabled = !Properties.ReadOnly; }
+            finally { showing = false; }
         }
-
-        protected override void OnCheckStateChanged(EventArgs e)
-        {
-            if (!settingState)
-            {
-                var changing = new ChangingEventArgs(OldEditValue, EditValue);
-                properties.RaiseEditValueChanging(this, changing);
-            }
-            OldEditValue = EditValue;
-            IsModified = true;
-            base.OnCheckStateChanged(e);
-            properties.RaiseCheckedChanged(this);
-            properties.RaiseEditValueChanged(this);
-            Modified?.Invoke(this, EventArgs.Empty);
-        }
-
-        void IEditorOwner.RefreshDisplayText() { if (properties.Caption != null && base.Text != properties.Caption) base.Text = properties.Caption; }
-        public virtual bool DoValidate() { var e = new CancelEventArgs(); OnValidating(e); if (e.Cancel) return false; OnValidated(EventArgs.Empty); return true; }
-        public void BeginInit() { properties.BeginInit(); }
-        public void EndInit() { properties.EndInit(); ((IEditorOwner)this).RefreshDisplayText(); }
     }
 
-    /// <summary>An on/off switch: IsOn and EditValue follow the check state and Toggled is raised when it changes.</summary>
+    /// <summary>An on/off switch: IsOn follows the check state and Toggled is raised when it changes.</summary>
     public class ToggleSwitch : CheckEdit
     {
-        internal override RepositoryItemCheckEdit CreateProperties() { return new RepositoryItemCheckEdit(); }
+        internal override RepositoryItem CreateRepositoryItem() { return new RepositoryItemToggleSwitch(); }
+        public new RepositoryItemToggleSwitch Properties { get { return (RepositoryItemToggleSwitch)base.Properties; } }
         public bool IsOn { get { return Checked; } set { Checked = value; } }
         public event EventHandler Toggled;
-        protected override void OnCheckStateChanged(EventArgs e) { base.OnCheckStateChanged(e); Toggled?.Invoke(this, EventArgs.Empty); }
+        protected override void OnEditValueChanged() { base.OnEditValueChanged(); Toggled?.Invoke(this, EventArgs.Empty); }
     }
 
     /// <summary>A group of radio buttons, one for each item of Properties.Items; EditValue is the value of the chosen item.</summary>
@@ -605,7 +603,6 @@ namespace DevExpress.XtraEditors
         public object EditValue { get { return Position; } set { Position = Convert.ToInt32(value ?? 0, CultureInfo.CurrentCulture); } }
         public event EventHandler PositionChanged;
         public new void Increment(int value) { Position += value; }
-        public new void PerformStep() { Position += Properties.Step; }
         public void Reset() { Position = Properties.Minimum; }
         public void BeginInit() { }
         public void EndInit() { Minimum = Properties.Minimum; Maximum = Math.Max(Properties.Maximum, Properties.Minimum); }
@@ -634,7 +631,6 @@ namespace DevExpress.XtraEditors
         public new BorderStyles BorderStyle { get; set; }
         public bool AllowHtmlString { get; set; }
         public bool ShowLineShadow { get; set; }
-        public bool UseMnemonic2 { get; set; }
         public ImageAlignToText ImageAlignToText { get; set; }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
         public ToolTipController ToolTipController { get; set; }
@@ -658,8 +654,6 @@ namespace DevExpress.XtraEditors
         public BorderStyles ButtonStyle { get; set; }
         public bool AllowFocus { get; set; } = true;
         public bool AllowHtmlDraw { get; set; }
-        public ImageAlignToText ImageToTextAlignment { get; set; }
-        public int ImageToTextIndent { get; set; }
         public new object ImageList { get; set; }
         public ToolTipController ToolTipController { get; set; }
         public string ToolTip { get; set; }
@@ -688,8 +682,6 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; private set; }
         public UserLookAndFeel LookAndFeel { get; private set; }
         public new BorderStyles BorderStyle { get; set; }
-        public Image ContentImage { get; set; }
-        public ContentAlignment ContentImageAlignment { get; set; }
         public bool UseDisabledStatePainter { get; set; } = true;
         public void BeginInit() { }
         public void EndInit() { }
@@ -698,10 +690,10 @@ namespace DevExpress.XtraEditors
     /// <summary>A panel with a caption drawn along its top.</summary>
     public class GroupControl : PanelControl
     {
+        public bool AllowTouchScroll { get; set; }
         public GroupControl() { ShowCaption = true; AppearanceCaption = new AppearanceObject(); Padding = new Padding(2, 21, 2, 2); }
         public bool ShowCaption { get { return showCaption; } set { showCaption = value; Padding = value ? new Padding(2, 21, 2, 2) : new Padding(2); Invalidate(); } }
         bool showCaption;
-        public Locations CaptionLocation { get; set; }
         public AppearanceObject AppearanceCaption { get; private set; }
         public override string Text { get { return base.Text; } set { base.Text = value; Invalidate(); } }
         protected override void OnPaint(PaintEventArgs e)
@@ -717,46 +709,116 @@ namespace DevExpress.XtraEditors
         public XtraScrollableControl() { AutoScroll = true; Appearance = new AppearanceObject(); LookAndFeel = new UserLookAndFeel(null); }
         public AppearanceObject Appearance { get; private set; }
         public UserLookAndFeel LookAndFeel { get; private set; }
-        public bool AlwaysScrollActiveControlIntoView { get; set; } = true;
-        public bool FireScrollEventOnMouseWheel { get; set; }
         public void BeginInit() { }
         public void EndInit() { }
     }
 
     public enum SplitFixedPanel { None, Panel1, Panel2 }
     public enum SplitPanelVisibility { Both, Panel1, Panel2 }
+    public enum SplitCollapsePanel { None, Panel1, Panel2 }
 
-    /// <summary>Two panels beside each other (or one above the other) with a splitter between.</summary>
-    public class SplitContainerControl : SplitContainer, ISupportInitialize
+    /// <summary>A panel of a split container.</summary>
+    public class SplitGroupPanel : PanelControl
     {
-        public SplitContainerControl() { Appearance = new AppearanceObject(); LookAndFeel = new UserLookAndFeel(null); }
-        public AppearanceObject Appearance { get; private set; }
-        public UserLookAndFeel LookAndFeel { get; private set; }
-        /// <summary>True puts the panels side by side.</summary>
-        public bool Horizontal { get { return Orientation == Orientation.Vertical; } set { Orientation = value ? Orientation.Vertical : Orientation.Horizontal; } }
-        public int SplitterPosition
-        {
-            get { return SplitterDistance; }
-            set { try { SplitterDistance = value; } catch (ArgumentException) { } catch (InvalidOperationException) { } }
-        }
-        public new SplitFixedPanel FixedPanel
-        {
-            get { return (SplitFixedPanel)(int)base.FixedPanel; }
-            set { base.FixedPanel = (FixedPanel)(int)value; }
-        }
-        public SplitPanelVisibility PanelVisibility
-        {
-            get { return Panel1Collapsed ? SplitPanelVisibility.Panel2 : Panel2Collapsed ? SplitPanelVisibility.Panel1 : SplitPanelVisibility.Both; }
-            set { Panel1Collapsed = value == SplitPanelVisibility.Panel2; Panel2Collapsed = value == SplitPanelVisibility.Panel1; }
-        }
-        public bool Collapsed { get { return Panel1Collapsed || Panel2Collapsed; } set { if (CollapsePanel == SplitCollapsePanel.Panel1) Panel1Collapsed = value; else if (CollapsePanel == SplitCollapsePanel.Panel2) Panel2Collapsed = value; } }
-        public SplitCollapsePanel CollapsePanel { get; set; }
+        public int MinSize { get; set; }
         public bool ShowCaption { get; set; }
-        public void BeginInit() { }
-        public void EndInit() { }
     }
 
-    public enum SplitCollapsePanel { None, Panel1, Panel2 }
+    /// <summary>
+    /// Two panels side by side (Horizontal) or one above the other, with a splitter between them; the first panel can be
+    /// collapsed, which raises SplitGroupPanelCollapsing and SplitGroupPanelCollapsed.
+    /// </summary>
+    public class SplitContainerControl : PanelControl
+    {
+        readonly Splitter splitter = new Splitter();
+        bool horizontal = true;
+        bool collapsed;
+
+        public SplitContainerControl()
+        {
+            Panel1 = new SplitGroupPanel();
+            Panel2 = new SplitGroupPanel { Dock = DockStyle.Fill };
+            splitter.SplitterMoving += (s, e) => OnSplitterMoving(e);
+            Controls.Add(Panel2);
+            Controls.Add(splitter);
+            Controls.Add(Panel1);
+            Layout();
+        }
+        protected override Size DefaultSize { get { return new Size(400, 200); } }
+        public SplitGroupPanel Panel1 { get; private set; }
+        public SplitGroupPanel Panel2 { get; private set; }
+        /// <summary>True puts the panels side by side.</summary>
+        public bool Horizontal { get { return horizontal; } set { horizontal = value; Layout(); } }
+        public int SplitterPosition
+        {
+            get { return horizontal ? Panel1.Width : Panel1.Height; }
+            set { if (horizontal) Panel1.Width = value; else Panel1.Height = value; }
+        }
+        public SplitFixedPanel FixedPanel { get; set; }
+        public SplitCollapsePanel CollapsePanel { get; set; }
+        public SplitPanelVisibility PanelVisibility
+        {
+            get { return !Panel1.Visible ? SplitPanelVisibility.Panel2 : !Panel2.Visible ? SplitPanelVisibility.Panel1 : SplitPanelVisibility.Both; }
+            set { Panel1.Visible = value != SplitPanelVisibility.Panel2; Panel2.Visible = value != SplitPanelVisibility.Panel1; splitter.Visible = value == SplitPanelVisibility.Both; }
+        }
+        /// <summary>Collapses or restores the CollapsePanel.</summary>
+        public bool Collapsed
+        {
+            get { return collapsed; }
+            set
+            {
+                if (collapsed == value) return;
+                var panel = CollapsePanel == SplitCollapsePanel.Panel2 ? Panel2 : CollapsePanel == SplitCollapsePanel.Panel1 ? Panel1 : null;
+                var e = new SplitGroupPanelCollapsingEventArgs(panel, value);
+                SplitGroupPanelCollapsing?.Invoke(this, e);
+                if (e.Cancel) return;
+                collapsed = value;
+                if (panel != null) { panel.Visible = !value; splitter.Visible = !value; }
+                SplitGroupPanelCollapsed?.Invoke(this, new SplitGroupPanelCollapsedEventArgs(panel, value));
+            }
+        }
+        public bool ShowCaption { get; set; }
+        public event SplitMovingEventHandler SplitterMoving;
+        public event EventHandler SplitterPositionChanged;
+        public event SplitGroupPanelCollapsingEventHandler SplitGroupPanelCollapsing;
+        public event SplitGroupPanelCollapsedEventHandler SplitGroupPanelCollapsed;
+
+        void OnSplitterMoving(SplitterEventArgs e)
+        {
+            var moving = new SplitMovingEventArgs(new Point(e.SplitX, e.SplitY));
+            SplitterMoving?.Invoke(this, moving);
+            if (!moving.Cancel) SplitterPositionChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        new void Layout()
+        {
+            Panel1.Dock = horizontal ? DockStyle.Left : DockStyle.Top;
+            splitter.Dock = horizontal ? DockStyle.Left : DockStyle.Top;
+        }
+    }
+
+    public class SplitMovingEventArgs : CancelEventArgs
+    {
+        public SplitMovingEventArgs(Point currentPoint) { CurrentPoint = currentPoint; }
+        public Point CurrentPoint { get; private set; }
+    }
+    public delegate void SplitMovingEventHandler(object sender, SplitMovingEventArgs e);
+
+    public class SplitGroupPanelCollapsedEventArgs : EventArgs
+    {
+        public SplitGroupPanelCollapsedEventArgs(SplitGroupPanel panel, bool collapsed) { Panel = panel; Collapsed = collapsed; }
+        public SplitGroupPanel Panel { get; private set; }
+        public bool Collapsed { get; private set; }
+    }
+    public delegate void SplitGroupPanelCollapsedEventHandler(object sender, SplitGroupPanelCollapsedEventArgs e);
+
+    public class SplitGroupPanelCollapsingEventArgs : CancelEventArgs
+    {
+        public SplitGroupPanelCollapsingEventArgs(SplitGroupPanel panel, bool collapsed) { Panel = panel; Collapsed = collapsed; }
+        public SplitGroupPanel Panel { get; private set; }
+        public bool Collapsed { get; private set; }
+    }
+    public delegate void SplitGroupPanelCollapsingEventHandler(object sender, SplitGroupPanelCollapsingEventArgs e);
 
     public class SplitterControl : Splitter
     {
@@ -771,9 +833,6 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; private set; }
         public UserLookAndFeel LookAndFeel { get; private set; }
         public FormBorderEffect FormBorderEffect { get; set; }
-        public bool AllowFormSkin { get; set; } = true;
-        public DefaultBoolean ShowMdiChildCaptionInParentTitle { get; set; }
-        public bool CloseBox { get; set; } = true;
     }
 
     /// <summary>A user control; its look-and-feel settings change nothing.</summary>
@@ -799,6 +858,22 @@ namespace DevExpress.XtraEditors
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons) { return MessageBox.Show(owner, text, caption, buttons); }
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) { return MessageBox.Show(owner, text, caption, buttons, icon); }
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton) { return MessageBox.Show(owner, text, caption, buttons, icon, defaultButton); }
+        /// <summary>Shows the box with the buttons and icon the arguments name, as the nearest Windows Forms message box.</summary>
+        public static DialogResult Show(XtraMessageBoxArgs args)
+        {
+            var buttons = args.Buttons ?? new[] { DialogResult.OK };
+            var has = new Func<DialogResult, bool>(r => Array.IndexOf(buttons, r) >= 0);
+            var kind = has(DialogResult.Abort) ? MessageBoxButtons.AbortRetryIgnore
+                : has(DialogResult.Yes) && has(DialogResult.Cancel) ? MessageBoxButtons.YesNoCancel
+                : has(DialogResult.Yes) ? MessageBoxButtons.YesNo
+                : has(DialogResult.Retry) ? MessageBoxButtons.RetryCancel
+                : has(DialogResult.Cancel) ? MessageBoxButtons.OKCancel : MessageBoxButtons.OK;
+            var icon = args.Icon == SystemIcons.Question ? MessageBoxIcon.Question : args.Icon == SystemIcons.Error ? MessageBoxIcon.Error
+                : args.Icon == SystemIcons.Warning || args.Icon == SystemIcons.Exclamation ? MessageBoxIcon.Warning
+                : args.Icon == SystemIcons.Information || args.Icon == SystemIcons.Asterisk ? MessageBoxIcon.Information : MessageBoxIcon.None;
+            var defaultButton = args.DefaultButtonIndex == 1 ? MessageBoxDefaultButton.Button2 : args.DefaultButtonIndex == 2 ? MessageBoxDefaultButton.Button3 : MessageBoxDefaultButton.Button1;
+            return args.Owner == null ? MessageBox.Show(args.Text, args.Caption, kind, icon, defaultButton) : MessageBox.Show(args.Owner, args.Text, args.Caption, kind, icon, defaultButton);
+        }
         public static Icon MessageBoxIconToIcon(MessageBoxIcon icon)
         {
             switch (icon)
@@ -813,13 +888,15 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A checked list over DataSource: ItemChecking may refuse a change; ItemCheck follows it.</summary>
-    public class CheckedListBoxControl : CheckedListBox
+    public class CheckedListBoxControl : CheckedListBox, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         bool settingByCode;
         public CheckedListBoxControl() { CheckOnClick = true; }
+        public bool IncrementalSearch { get; set; }
         public int ItemCount { get { return Items.Count; } }
         public object GetItem(int index) { return index >= 0 && index < Items.Count ? Items[index] : null; }
-        public object GetItemValue(int index) { var item = GetItem(index); return string.IsNullOrEmpty(ValueMember) ? item : DevExpress.Data.BoundData.GetValue(item, ValueMember); }
         public string GetItemText(int index) { return GetItemText(GetItem(index)); }
         public new event DevExpress.XtraEditors.Controls.ItemCheckEventHandler ItemCheck;
         public event ItemCheckingEventHandler ItemChecking;
@@ -849,5 +926,20 @@ namespace DevExpress.XtraEditors
             var state = ice.NewValue;
             if (IsHandleCreated) BeginInvoke((MethodInvoker)(() => ItemCheck?.Invoke(this, new DevExpress.XtraEditors.Controls.ItemCheckEventArgs(index, state))));
         }
+    }
+}
+
+namespace DevExpress.XtraEditors.Popup
+{
+    /// <summary>The drop-down window of a look-up.</summary>
+    public class PopupLookUpEditForm : System.Windows.Forms.Form { }
+}
+
+namespace DevExpress.XtraEditors.Container
+{
+    /// <summary>A control that hosts in-place editors (grids and tree lists).</summary>
+    public class EditorContainer : System.Windows.Forms.Control
+    {
+        public DevExpress.Utils.Menu.IDXMenuManager MenuManager { get; set; }
     }
 }

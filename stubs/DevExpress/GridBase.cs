@@ -61,8 +61,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual void EndInit() { }
         public virtual void BeginUpdate() { }
         public virtual void EndUpdate() { }
-        public virtual void BeginDataUpdate() { }
-        public virtual void EndDataUpdate() { RefreshData(); }
         public virtual void RefreshData() { }
         public virtual void LayoutChanged() { Layout?.Invoke(this, EventArgs.Empty); }
         public void Invalidate() { gridControl?.Invalidate(); }
@@ -73,12 +71,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual bool UpdateCurrentRow() { return true; }
         public bool IsFocusedView { get { return gridControl != null && gridControl.FocusedView == this; } }
         public void Focus() { gridControl?.Focus(); }
-        public void SaveLayoutToXml(string path) { }
-        public void RestoreLayoutFromXml(string path) { }
-        public void SaveLayoutToStream(System.IO.Stream stream) { }
-        public void RestoreLayoutFromStream(System.IO.Stream stream) { }
-        public void SaveLayoutToRegistry(string path) { }
-        public void RestoreLayoutFromRegistry(string path) { }
         protected override void Dispose(bool disposing) { IsDisposing = true; base.Dispose(disposing); }
     }
 
@@ -100,14 +92,44 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal virtual GridColumnCollection CreateColumnCollection() { return new GridColumnCollection(this); }
         public GridColumnCollection Columns { get; private set; }
+        public DevExpress.XtraGrid.Views.Grid.GridOptionsSelection OptionsSelection { get; } = new DevExpress.XtraGrid.Views.Grid.GridOptionsSelection();
+        public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+        /// <summary>Whether a cell of the focused row was changed since the row was focused or posted.</summary>
+        public bool FocusedRowModified { get; private set; }
+        public object GetFocusedValue() { return FocusedValue; }
+        public int GetFocusedDataSourceRowIndex() { return GetDataSourceRowIndex(FocusedRowHandle); }
+        public int ViewRowHandleToDataSourceIndex(int rowHandle) { return GetDataSourceRowIndex(rowHandle); }
+        public object GetListSourceRowCellValue(int listSourceRowIndex, string fieldName) { return GetRowCellValue(GetRowHandle(listSourceRowIndex), fieldName); }
+        public object GetListSourceRowCellValue(int listSourceRowIndex, GridColumn column) { return GetRowCellValue(GetRowHandle(listSourceRowIndex), column); }
+        /// <summary>The handle of the row that is the given row object, or InvalidRowHandle.</summary>
+        public int FindRow(object row) { var list = List; var index = list == null ? -1 : list.IndexOf(row); return index < 0 ? GridControl.InvalidRowHandle : index; }
+        /// <summary>The handle of the first row whose field holds the value, or InvalidRowHandle.</summary>
+        public int LocateByValue(string fieldName, object value)
+        {
+            for (var handle = 0; handle < RowCount; handle++)
+                if (DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit.KeyEquals(GetRowCellValue(handle, fieldName), value)) return handle;
+            return GridControl.InvalidRowHandle;
+        }
+        public int LocateByValue(int startRowHandle, GridColumn column, object value)
+        {
+            for (var handle = Math.Max(0, startRowHandle); handle < RowCount; handle++)
+                if (DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit.KeyEquals(GetRowCellValue(handle, column), value)) return handle;
+            return GridControl.InvalidRowHandle;
+        }
+        /// <summary>Drops the focused new row that was not posted.</summary>
+        public void CancelUpdateCurrentRow()
+        {
+            FocusedRowModified = false;
+            var row = GetFocusedRow();
+            if (row is IEditableObject editable) editable.CancelEdit();
+        }
+        public void ShowEditorByMouse() { ShowEditor(); }
+        public event EventHandler EndSorting;
+        public event EventHandler StartSorting;
         public virtual GridColumn CreateColumn() { return new GridColumn(); }
-        public GridColumn[] VisibleColumnsArray { get { return VisibleColumns.ToArray(); } }
         public VisibleColumnCollection VisibleColumns { get { return new VisibleColumnCollection(Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex)); } }
-        public GridColumn GetVisibleColumn(int visibleIndex) { var visible = VisibleColumns; return visibleIndex >= 0 && visibleIndex < visible.Count ? visible[visibleIndex] : null; }
         public string ActiveFilterString { get; set; }
         public bool ActiveFilterEnabled { get; set; } = true;
-        public ColumnViewActiveFilter ActiveFilter { get; } = new ColumnViewActiveFilter();
-        public string FindFilterText { get; set; }
         public string NewItemRowText { get; set; }
         public RepositoryItemCollection RepositoryItems { get { return GridControl == null ? null : GridControl.RepositoryItems; } }
 
@@ -169,14 +191,9 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool IsValidRowHandle(int rowHandle) { return rowHandle >= 0 && rowHandle < RowCount || rowHandle == GridControl.NewItemRowHandle && newRow != null; }
         public bool IsDataRow(int rowHandle) { return rowHandle >= 0 && rowHandle < RowCount; }
         public bool IsNewItemRow(int rowHandle) { return rowHandle == GridControl.NewItemRowHandle; }
-        public bool IsGroupRow(int rowHandle) { return false; }
-        public bool IsFilterRow(int rowHandle) { return rowHandle == GridControl.AutoFilterRowHandle; }
         public int GetRowHandle(int dataSourceIndex) { return dataSourceIndex >= 0 && dataSourceIndex < RowCount ? dataSourceIndex : GridControl.InvalidRowHandle; }
         public int GetDataSourceRowIndex(int rowHandle) { return IsDataRow(rowHandle) ? rowHandle : -1; }
-        public int GetVisibleIndex(int rowHandle) { return IsDataRow(rowHandle) ? rowHandle : -1; }
         public int GetVisibleRowHandle(int visibleIndex) { return IsDataRow(visibleIndex) ? visibleIndex : GridControl.InvalidRowHandle; }
-        public int GetNextVisibleRow(int visibleIndex) { return visibleIndex + 1 < RowCount ? visibleIndex + 1 : GridControl.InvalidRowHandle; }
-        public int GetPrevVisibleRow(int visibleIndex) { return visibleIndex - 1 >= 0 ? visibleIndex - 1 : GridControl.InvalidRowHandle; }
 
         object newRow;
 
@@ -187,9 +204,7 @@ namespace DevExpress.XtraGrid.Views.Base
             var list = List;
             return list != null && rowHandle >= 0 && rowHandle < list.Count ? list[rowHandle] : null;
         }
-        public DataRow GetDataRow(int rowHandle) { return (GetRow(rowHandle) as DataRowView)?.Row ?? GetRow(rowHandle) as DataRow; }
         public object GetFocusedRow() { return GetRow(FocusedRowHandle); }
-        public DataRow GetFocusedDataRow() { return GetDataRow(FocusedRowHandle); }
         public object GetRowCellValue(int rowHandle, string fieldName) { return GetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName) ?? new GridColumn { FieldName = fieldName }); }
 
         /// <summary>A cell's value: the row's field, or for an unbound column what CustomUnboundColumnData gives.</summary>
@@ -218,6 +233,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 RaiseCustomUnboundColumnData(new CustomColumnDataEventArgs(column, GetDataSourceRowIndex(rowHandle), value, false, row));
             else
                 BoundData.SetValue(row, column.FieldName, value);
+            if (rowHandle == FocusedRowHandle) FocusedRowModified = true;
             RaiseCellValueChanged(new CellValueChangedEventArgs(rowHandle, column, GetRowCellValue(rowHandle, column)));
         }
         public void SetRowCellValue(int rowHandle, string fieldName, object value) { SetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName) ?? new GridColumn { FieldName = fieldName }, value); }
@@ -227,7 +243,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public void SetFocusedRowCellValue(string fieldName, object value) { SetRowCellValue(FocusedRowHandle, fieldName, value); }
         public object FocusedValue { get { return GetRowCellValue(FocusedRowHandle, FocusedColumn); } }
         public void SetFocusedValue(object value) { SetRowCellValue(FocusedRowHandle, FocusedColumn, value); }
-        public object EditingValue { get { return FocusedValue; } set { SetFocusedValue(value); } }
 
         /// <summary>The text a cell shows: the column editor's or display format, then CustomColumnDisplayText.</summary>
         public string GetRowCellDisplayText(int rowHandle, GridColumn column)
@@ -243,7 +258,6 @@ namespace DevExpress.XtraGrid.Views.Base
             return e.DisplayText;
         }
         public string GetRowCellDisplayText(int rowHandle, string fieldName) { return GetRowCellDisplayText(rowHandle, Columns.ColumnByFieldName(fieldName)); }
-        public string GetFocusedDisplayText() { return GetRowCellDisplayText(FocusedRowHandle, FocusedColumn); }
         public string GetFocusedRowCellDisplayText(GridColumn column) { return GetRowCellDisplayText(FocusedRowHandle, column); }
         public string GetFocusedRowCellDisplayText(string fieldName) { return GetRowCellDisplayText(FocusedRowHandle, fieldName); }
 
@@ -263,7 +277,6 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
         public void PopulateColumns(object dataSource) { PopulateColumns(); }
-        public GridColumn GetColumn(string fieldName) { return Columns.ColumnByFieldName(fieldName); }
 
         // Focus
 
@@ -282,6 +295,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 var previous = focusedRowHandle;
                 if (!RaiseBeforeLeaveRow(previous)) return;
                 focusedRowHandle = value;
+                FocusedRowModified = false;
                 if (!IsMultiSelect)
                 {
                     selectedRows.Clear();
@@ -308,8 +322,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public void MoveLast() { FocusedRowHandle = RowCount - 1; }
         public void MoveNext() { FocusedRowHandle = FocusedRowHandle + 1; }
         public void MovePrev() { FocusedRowHandle = FocusedRowHandle - 1; }
-        public void MoveBy(int delta) { FocusedRowHandle = FocusedRowHandle + delta; }
-        public void MoveTo(int rowHandle) { FocusedRowHandle = rowHandle; }
         public bool IsFirstRow { get { return FocusedRowHandle == 0; } }
         public bool IsLastRow { get { return FocusedRowHandle == RowCount - 1; } }
         public virtual void MakeRowVisible(int rowHandle) { }
@@ -325,11 +337,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (!IsMultiSelect) return IsValidRowHandle(FocusedRowHandle) ? new[] { FocusedRowHandle } : new int[0];
             return selectedRows.Where(IsDataRow).ToArray();
         }
-        public bool IsRowSelected(int rowHandle) { return GetSelectedRows().Contains(rowHandle); }
         public void SelectRow(int rowHandle) { if (IsDataRow(rowHandle) && selectedRows.Add(rowHandle)) OnSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Add, rowHandle)); }
-        public void UnselectRow(int rowHandle) { if (selectedRows.Remove(rowHandle)) OnSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Remove, rowHandle)); }
-        public void SelectRows(int startRowHandle, int endRowHandle) { for (var h = Math.Min(startRowHandle, endRowHandle); h <= Math.Max(startRowHandle, endRowHandle); h++) SelectRow(h); }
-        public void SelectRange(int startRowHandle, int endRowHandle) { SelectRows(startRowHandle, endRowHandle); }
         public virtual void SelectAll() { BeginSelection(); for (var h = 0; h < RowCount; h++) SelectRow(h); EndSelection(); }
         public void ClearSelection()
         {
@@ -344,13 +352,13 @@ namespace DevExpress.XtraGrid.Views.Base
             selectionChangedWhileLocked = false;
             RaiseSelectionChanged(new SelectionChangedEventArgs());
         }
-        public void CancelSelection() { selectionLock = 0; selectionChangedWhileLocked = false; }
         void OnSelectionChanged(SelectionChangedEventArgs e)
         {
             if (selectionLock > 0) { selectionChangedWhileLocked = true; return; }
             RaiseSelectionChanged(e);
         }
 
+        public void SelectCell(GridCell cell) { if (cell != null) SelectCell(cell.RowHandle, cell.Column); }
         public void SelectCell(int rowHandle, GridColumn column)
         {
             if (column == null || selectedCells.Any(c => c.RowHandle == rowHandle && c.Column == column)) return;
@@ -366,7 +374,6 @@ namespace DevExpress.XtraGrid.Views.Base
             for (var h = Math.Min(startRowHandle, endRowHandle); h <= Math.Max(startRowHandle, endRowHandle); h++)
                 for (var c = Math.Max(first, 0); c <= last; c++) SelectCell(h, visible[c]);
         }
-        public void UnselectCell(int rowHandle, GridColumn column) { selectedCells.RemoveAll(c => c.RowHandle == rowHandle && c.Column == column); }
         /// <summary>Selected cells; without cell selection, the focused cell.</summary>
         public GridCell[] GetSelectedCells()
         {
@@ -380,7 +387,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public BaseEdit ActiveEditor { get { return null; } }
         public bool IsEditing { get { return false; } }
-        public bool IsEditorFocused { get { return false; } }
         public override bool PostEditor() { return true; }
 
         /// <summary>Validates the focused row: ValidateRow, and InvalidRowException when it is not valid.</summary>
@@ -395,6 +401,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 return false;
             }
             if (FocusedRowHandle == GridControl.NewItemRowHandle) newRow = null;
+            FocusedRowModified = false;
             RaiseRowUpdated(new RowObjectEventArgs(FocusedRowHandle, GetFocusedRow()));
             return true;
         }
@@ -440,22 +447,11 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public override void RefreshData() { ClampFocus(); Invalidate(); }
         public void RefreshRow(int rowHandle) { Invalidate(); }
-        public void RefreshRowCell(int rowHandle, GridColumn column) { Invalidate(); }
-        public void InvalidateRow(int rowHandle) { Invalidate(); }
-        public void InvalidateRowCell(int rowHandle, GridColumn column) { Invalidate(); }
-        public void BeginSort() { }
-        public void EndSort() { }
-        public void ClearSorting() { foreach (var column in Columns) column.SortOrder = ColumnSortOrder.None; }
-        public void ClearColumnsFilter() { ActiveFilterString = null; }
-        public void ApplyFindFilter(string text) { FindFilterText = text; }
+        public void BeginSort() { StartSorting?.Invoke(this, EventArgs.Empty); }
+        public void EndSort() { EndSorting?.Invoke(this, EventArgs.Empty); }
         public void ShowFindPanel() { }
-        public void HideFindPanel() { }
         public void BestFitColumns() { }
         public void BestFitColumns(bool onlyVisibleRows) { }
-        public void ShowCustomization() { }
-        public void HideCustomization() { }
-        public void ExpandAllGroups() { }
-        public void CollapseAllGroups() { }
         public void ShowPrintPreview() { }
         public void Print() { }
 
@@ -470,8 +466,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public event CustomColumnDataEventHandler CustomUnboundColumnData;
         public event ValidateRowEventHandler ValidateRow;
         public event InvalidRowExceptionEventHandler InvalidRowException;
-        public event BaseContainerValidateEditorEventHandler ValidatingEditor;
-        public event InvalidValueExceptionEventHandler InvalidValueException;
         public event InitNewRowEventHandler InitNewRow;
         public event RowObjectEventHandler RowUpdated;
         public event RowDeletedEventHandler RowDeleted;
@@ -480,8 +474,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public event EventHandler ShownEditor;
         public event EventHandler HiddenEditor;
         public event RowCellCustomDrawEventHandler CustomDrawCell;
-        public event ColumnEventHandler ColumnFilterChanged;
-        public event EventHandler ColumnPositionChanged;
 
         internal void RaiseFocusedRowChanged(int previous, int current) { FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(previous, current)); }
         bool RaiseBeforeLeaveRow(int rowHandle)
@@ -523,6 +515,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridCell(int rowHandle, GridColumn column) { RowHandle = rowHandle; Column = column; }
         public int RowHandle { get; private set; }
         public GridColumn Column { get; private set; }
+        public override bool Equals(object obj) { return obj is GridCell other && other.RowHandle == RowHandle && other.Column == Column; }
+        public override int GetHashCode() { return RowHandle ^ (Column == null ? 0 : Column.GetHashCode()); }
     }
 
     public class FocusedRowChangedEventArgs : EventArgs
@@ -546,7 +540,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public RowEventArgs(int rowHandle) { RowHandle = rowHandle; }
         public int RowHandle { get; private set; }
     }
-    public delegate void RowEventHandler(object sender, RowEventArgs e);
 
     public class RowObjectEventArgs : RowEventArgs
     {
@@ -590,8 +583,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public object Value { get; private set; }
         public string DisplayText { get; set; }
         public int ListSourceRowIndex { get; private set; }
-        public int GroupRowHandle { get { return 0; } }
-        public bool IsForGroupRow { get { return false; } }
     }
     public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
 
@@ -602,7 +593,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public int ListSourceRowIndex { get; private set; }
         public object Value { get; set; }
         public bool IsGetData { get; private set; }
-        public bool IsSetData { get { return !IsGetData; } }
         public object Row { get; private set; }
     }
     public delegate void CustomColumnDataEventHandler(object sender, CustomColumnDataEventArgs e);
@@ -637,7 +627,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public InvalidValueExceptionEventArgs(string errorText, object value) : base(errorText, null) { Value = value; }
         public object Value { get; private set; }
     }
-    public delegate void InvalidValueExceptionEventHandler(object sender, InvalidValueExceptionEventArgs e);
 
     public class BaseContainerValidateEditorEventArgs : EventArgs
     {
@@ -646,7 +635,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool Valid { get; set; }
         public string ErrorText { get; set; }
     }
-    public delegate void BaseContainerValidateEditorEventHandler(object sender, BaseContainerValidateEditorEventArgs e);
 
     public class RowCellCustomDrawEventArgs : EventArgs
     {
@@ -660,6 +648,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public Graphics Graphics { get; private set; }
         public Rectangle Bounds { get; private set; }
         public bool Handled { get; set; }
+        public GridCell Cell { get { return new GridCell(RowHandle, Column); } }
         public DevExpress.Utils.Drawing.GraphicsCache Cache { get { return new DevExpress.Utils.Drawing.GraphicsCache(Graphics); } }
     }
     public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
