@@ -23,9 +23,9 @@ namespace DevExpress.Utils.Menu
         public Shortcut Shortcut { get; set; }
         public object Tag { get; set; }
         public DXMenuItemPriority Priority { get; set; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
         public event EventHandler Click;
         /// <summary>Raises Click as choosing the item does.</summary>
-        public void GenerateClickEvent() { OnClick(); }
         protected virtual void OnClick() { Click?.Invoke(this, EventArgs.Empty); }
 
         internal virtual ToolStripItem CreateStripItem()
