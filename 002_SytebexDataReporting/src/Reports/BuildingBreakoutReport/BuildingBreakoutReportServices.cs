@@ -10,7 +10,6 @@ using Sytebex.Data.Reporting.Queries;
 using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
 using Sytebex.Data.Reporting.Services;
 using LocalizedStrings = Sytebex.Data.Resources.LocalizedStrings;
-using Sytebex.Data.Service;
 
 namespace Sytebex.Data.Reporting.Reports.BuildingBreakoutReport
 {
@@ -72,7 +71,7 @@ namespace Sytebex.Data.Reporting.Reports.BuildingBreakoutReport
                 // Demand uses kBtuh in place of kBtu under the same null and Id rules.
                 Quantity_Unit = request.QuantityUnit == null ? LocalizedStrings.UnitName_kBtuh : request.QuantityUnit.Id > 0 ? request.QuantityUnit.Name : "";
             }
-            if (request.TouPeriod != TouPeriod.Total)
+            if (request.TouPeriod != TouPeriod.SumMax)
             {
                 QuantityName = string.Format("{0} ({1})", QuantityName, request.TouPeriod.ToString());
             }
