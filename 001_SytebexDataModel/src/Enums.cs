@@ -53,6 +53,7 @@ namespace Sytebex.Data.Model
 		Quarterly = 1,
 		Yearly = 2,
 		Decade = 3,
+		Item = 4,
 	}
 
 	/// <summary>
