@@ -483,7 +483,11 @@ namespace Sytebex.Data.Model
 		[Display(ResourceType = typeof(Sytebex.UI.Infrastructure.Resources.Strings), Name = "ReportPageHeaderFooterType_DateTime")]
 		DateTime = 2,
 		[Display(ResourceType = typeof(Sytebex.UI.Infrastructure.Resources.Strings), Name = "ReportPageHeaderFooterType_Image")]
-		Image = 3
+		Image = 3,
+		/// <summary>
+		/// An empty header or footer slot: nothing is printed there.
+		/// </summary>
+		None = 4
 	}
 
 	public enum OpeningPosition : int
