@@ -887,13 +887,38 @@ namespace DevExpress.XtraEditors
         }
     }
 
+    /// <summary>An item of a checked list that shows a text of its own for its value.</summary>
+    public class CheckedListBoxItem
+    {
+        public CheckedListBoxItem(object value, string description) { Value = value; Description = description; }
+        public object Value { get; set; }
+        public string Description { get; set; }
+        public override string ToString() { return Description ?? Convert.ToString(Value); }
+    }
+
+    /// <summary>The items of a checked list; an item added with a description is found again by its value.</summary>
+    public class CheckedListBoxItemCollection
+    {
+        readonly CheckedListBoxControl owner;
+        internal CheckedListBoxItemCollection(CheckedListBoxControl owner) { this.owner = owner; }
+        public int Count { get { return owner.ListItems.Count; } }
+        public object this[int index] { get { var item = owner.ListItems[index]; return item is CheckedListBoxItem listItem ? listItem.Value : item; } }
+        public int Add(object value) { return owner.ListItems.Add(value); }
+        public int Add(object value, string description) { return owner.ListItems.Add(new CheckedListBoxItem(value, description)); }
+        public void Clear() { owner.ListItems.Clear(); }
+        public int IndexOf(object value) { for (var i = 0; i < Count; i++) if (Equals(this[i], value)) return i; return -1; }
+    }
+
     /// <summary>A checked list over DataSource: ItemChecking may refuse a change; ItemCheck follows it.</summary>
     public class CheckedListBoxControl : CheckedListBox, ISupportInitialize
     {
         public void BeginInit() { }
         public void EndInit() { }
         bool settingByCode;
-        public CheckedListBoxControl() { CheckOnClick = true; }
+        public CheckedListBoxControl() { CheckOnClick = true; Items = new CheckedListBoxItemCollection(this); }
+        /// <summary>The items: values, or values with the text shown for them.</summary>
+        public new CheckedListBoxItemCollection Items { get; private set; }
+        internal ObjectCollection ListItems { get { return base.Items; } }
         public bool IncrementalSearch { get; set; }
         public int ItemCount { get { return Items.Count; } }
         public object GetItem(int index) { return index >= 0 && index < Items.Count ? Items[index] : null; }
