@@ -472,6 +472,8 @@ namespace DevExpress.XtraReports.UI
         public string DisplayName { get; set; }
         public ReportUnit ReportUnit { get; set; }
         public XtraReportScripts Scripts { get; private set; }
+        /// <summary>The report's script code, kept as text; the stand-in runs no scripts.</summary>
+        public string ScriptsSource { get; set; }
         public XRControlStyleSheet StyleSheet { get; private set; }
         public ParameterCollection Parameters { get; private set; }
         public PrintingSystemBase PrintingSystem { get { return printingSystem ?? (printingSystem = new PrintingSystem()); } }
