@@ -510,7 +510,7 @@ namespace Sytebex.UI.Reporting.Infrastructure
         private void Export(string filename)
         {
             // Export Mode: single file
-            if (exportMode == ReportExportMode.SinglePage || documentSections.Count <= 1)
+            if (exportMode == ReportExportMode.SingleFile || documentSections.Count <= 1)
             {
                 HtmlExportMode tmpExportMode = htmlExportOptions.ExportMode;
                 htmlExportOptions.ExportMode = HtmlExportMode.SingleFile;

@@ -14,6 +14,7 @@ using DevExpress.XtraTab;
 using DevExpress.XtraPrinting.Control;
 using DevExpress.XtraEditors;
 using Sytebex.UI.Infrastructure;
+using Resources = Sytebex.UI.Infrastructure.Resources;
 using Sytebex.UI.Reporting.UI.View;
 using Sytebex.Data.Model;
 

@@ -132,13 +132,13 @@ namespace Sytebex.UI.Reporting.Infrastructure
                     {
                         break;
                     }
-                case ReportPageHeaderFooterType.Date:
-                case ReportPageHeaderFooterType.FreeText:
+                case ReportPageHeaderFooterType.DateTime:
+                case ReportPageHeaderFooterType.CustomText:
                     {
                         xrPicture.Visible = false;
                         xrPageNumber.Visible = false;
                         xrCustomText.Visible = true;
-                        if (type == ReportPageHeaderFooterType.Date)
+                        if (type == ReportPageHeaderFooterType.DateTime)
                         {
                             // dateFormat indexes the nine entries of dateTimeFormat, so it must
                             // stay between 0 and 8. The date is taken when the band prints.
@@ -192,7 +192,7 @@ namespace Sytebex.UI.Reporting.Infrastructure
                         }
                         break;
                     }
-                case ReportPageHeaderFooterType.Picture:
+                case ReportPageHeaderFooterType.Image:
                     {
                         xrCustomText.Visible = false;
                         xrPageNumber.Visible = false;

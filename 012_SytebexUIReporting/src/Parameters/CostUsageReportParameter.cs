@@ -77,9 +77,9 @@ namespace Sytebex.UI.Reporting.Parameters
         {
             get
             {
-                var _result = ReportCostOption.AllCosts;
+                var _result = ReportCostOption.Total;
 
-                if (((BillValueType)BillValueType) == UI.Reporting.Infrastructure.BillValueType.Cost
+                if (((BillValueType)BillValueType) == Infrastructure.BillValueType.Cost
                     && UtilityCostOptionId < CostUsageReportParameter.UTILITY_OFFSET)
                 {
                     _result = (ReportCostOption)UtilityCostOptionId;
@@ -98,7 +98,7 @@ namespace Sytebex.UI.Reporting.Parameters
             get
             {
                 Int64 _result = -1;
-                if (((BillValueType)BillValueType) == UI.Reporting.Infrastructure.BillValueType.Quantity)
+                if (((BillValueType)BillValueType) == Infrastructure.BillValueType.Quantity)
                 {
                     _result = utilityId >= UTILITY_OFFSET ? utilityId - UTILITY_OFFSET : utilityId;
                 }
@@ -133,7 +133,7 @@ namespace Sytebex.UI.Reporting.Parameters
         /// </summary>
         public override bool ValidateParameters(out string errorMessage)
         {
-            if (MustSelectUtility && BillValueType == UI.Reporting.Infrastructure.BillValueType.Quantity && UtilityId < 0)
+            if (MustSelectUtility && BillValueType == Infrastructure.BillValueType.Quantity && UtilityId < 0)
             {
                 errorMessage = string.Format("{0}: No Utility selected", Name);
                 return false;

@@ -172,7 +172,7 @@ namespace Sytebex.UI.Reporting.Parameters
 
             switch (this.DateRangeParameterOption.Value)
             {
-                case DateRangeParameterOption.MonthCount:
+                case Data.Model.DateRangeParameterOption.LastMonths:
                     // Accepts 1 to 120 months inclusive, so at most ten years.
                     if (this.MonthCount < 1 || this.MonthCount > 120)
                     {
@@ -180,10 +180,10 @@ namespace Sytebex.UI.Reporting.Parameters
                         return false;
                     }
                     break;
-                case DateRangeParameterOption.StartEndDate:
+                case Data.Model.DateRangeParameterOption.StartEndDates:
                     //Always verify dates unless grouping by Month for a time span of greater than 10 years
                     bool groupingByMonth = this.DataGroupByControlsVisible
-                                           && this.DataGroupByOption.Value == Data.Model.DataGroupBy.Month;
+                                           && this.DataGroupByOption.Value == Data.Model.DataGroupBy.Monthly;
 
                     // Equal start and end dates pass.
                     if (this.StartDate > this.EndDate)

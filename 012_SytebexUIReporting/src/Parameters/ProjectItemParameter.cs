@@ -57,7 +57,7 @@ namespace Sytebex.UI.Reporting.Parameters
             // Selected ids are required only below Organization level and when not all items are
             // chosen. ProjectItemParameterOption is never assigned here, so it must be set before
             // validation.
-            if (ReportLevel != Level.Organization && this.ProjectItemParameterOption.Value != ProjectItemParameterOptions.AllItems)
+            if (ReportLevel != Level.Project && this.ProjectItemParameterOption.Value != ProjectItemParameterOptions.AllItems)
             {
                 if (SelectedItemIds == null || SelectedItemIds.Count == 0)
                 {

@@ -27,7 +27,7 @@ namespace Sytebex.UI.Reporting.Parameters
             Name = "ReportUnitReportParameter";
             // -1 means no utility is selected.
             UtilityId = -1;
-            CostOption = ReportCostOption.UtilityCost;
+            CostOption = ReportCostOption.Total;
             QuantityTouType = TouType.Consumption;
             QuantityUnit = null;
             CanSelectCostOption = true;

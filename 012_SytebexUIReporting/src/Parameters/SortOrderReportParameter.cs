@@ -31,7 +31,7 @@ namespace Sytebex.UI.Reporting.Parameters
 
         public void SetDefaults()
         {
-            ReportSortOrder = ReportSortOrder.MostRecent;
+            ReportSortOrder = ReportSortOrder.AsInTreeStructure;
         }
 
         #endregion

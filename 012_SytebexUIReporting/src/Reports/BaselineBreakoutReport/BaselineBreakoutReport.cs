@@ -51,15 +51,15 @@ namespace Sytebex.UI.Reporting.Reports.BaselineBreakoutReport
                 {
                     AggregationLevel = new SingleChoice<Level>()
                     {
-                        List = {Level.Consumption, Level.Cost, Level.Demand, Level.Production},
-                        Value = Level.Consumption
+                        List = {Level.Project, Level.Site, Level.Area, Level.Meter},
+                        Value = Level.Project
                     }
                 };
                 ProjectItemParameter = new ProjectItemParameter()
                 {
                     ProjectItemParameterOption = SingleChoice<ProjectItemParameterOptions>.FromEnum(
                         ProjectItemParameterOptions.AllItems),
-                    ReportLevel = Level.Cost,
+                    ReportLevel = Level.Site,
                     IsSeparatingAllowed = false,
                     IsSeparatingEnabled = false,
                     IsSeparatingControlVisible = false,

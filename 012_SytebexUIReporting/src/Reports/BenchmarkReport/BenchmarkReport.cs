@@ -63,8 +63,8 @@ namespace Sytebex.UI.Reporting.Reports.BenchmarkReport
                                                          AggregationLevel =
                                                              new SingleChoice<Level>
                                                                  {
-                                                                     List = { Level.BuildingGroup, Level.Building },
-                                                                     Value = Level.Building
+                                                                     List = { Level.Project, Level.Site },
+                                                                     Value = Level.Site
                                                                  }
                                                      };
 
@@ -78,7 +78,7 @@ namespace Sytebex.UI.Reporting.Reports.BenchmarkReport
                 this.ProjectItemParameter = new ProjectItemParameter
                                                 {
                                                     ProjectItemParameterOption = SingleChoice<ProjectItemParameterOptions>.FromEnum(ProjectItemParameterOptions.AllItems),
-                                                    ReportLevel = Level.Building
+                                                    ReportLevel = Level.Site
                                                 };
 
                 this.DateRangeParameter = new DateRangeParameter();
@@ -94,11 +94,11 @@ namespace Sytebex.UI.Reporting.Reports.BenchmarkReport
                 this.RefreshScenarios();
                 // Target1 is the default because it is the first entry whichever branch
                 // RefreshScenarios takes.
-                this.ScenarioParameter.ReportScenario.Value = ReportScenarioType.Target1;
+                this.ScenarioParameter.ReportScenario.Value = ReportScenarioType.Target;
 
                 this.VariableParameter = new VariableParameter
                                              {
-                                                 ReportVariable = SingleChoice<ReportVariableOption>.FromEnum(ReportVariableOption.NotNormalized),
+                                                 ReportVariable = SingleChoice<ReportVariableOption>.FromEnum(ReportVariableOption.NoVariable),
                                                  UnitSystem = ProjectSettings.UnitSystem
                                              };
             }
@@ -138,9 +138,9 @@ namespace Sytebex.UI.Reporting.Reports.BenchmarkReport
 
             // With the baseline-year method only the two target scenarios are offered; year,
             // fiscal-year and baseline comparisons are listed only for other baseline methods.
-            if (this.ProjectSettings.BaselineMethod == BaselineMethod.BaselineYear)
+            if (this.ProjectSettings.BaselineMethod == BaselineMethod.PreRetrofit)
             {
-                this.ScenarioParameter.ReportScenario.List.Add(ReportScenarioType.Target1);
+                this.ScenarioParameter.ReportScenario.List.Add(ReportScenarioType.Target);
                 this.ScenarioParameter.ReportScenario.List.Add(ReportScenarioType.Target2);
             }
             else
@@ -148,7 +148,7 @@ namespace Sytebex.UI.Reporting.Reports.BenchmarkReport
                 var scenarioList = 
                     new List<ReportScenarioType>()
                         {
-                            ReportScenarioType.Target1, ReportScenarioType.Target2, ReportScenarioType.Year1, 
+                            ReportScenarioType.Target, ReportScenarioType.Target2, ReportScenarioType.Year1Baseline, 
                             ReportScenarioType.CurrentFY, ReportScenarioType.Year, 
                         };
                 if (this.ProjectSettings.IsMultipleTargetsEnabled)

@@ -56,14 +56,14 @@ namespace Sytebex.UI.Reporting.Reports.BillRegisterReport
                 // (read-only), all items with one report per sub-account, and cost units only.
                 AggregationLevelParameter = new AggregationLevelParameter
                 {
-                    AggregationLevel = new SingleChoice<Level> {List = {Level.SubAccount}, Value = Level.SubAccount},
+                    AggregationLevel = new SingleChoice<Level> {List = {Level.Meter}, Value = Level.Meter},
                     IsReadOnly = true,
                 };
 
                 ProjectItemParameter = new ProjectItemParameter
                 {
                     ProjectItemParameterOption = SingleChoice<ProjectItemParameterOptions>.FromEnum(ProjectItemParameterOptions.AllItems),
-                    ReportLevel = Level.SubAccount,
+                    ReportLevel = Level.Meter,
                     IsSeparatingAllowed = true,
                     IsSeparatingControlVisible = true,
                     SeparateReportPerLevelEntity = true,

@@ -54,8 +54,8 @@ namespace Sytebex.UI.Reporting.Reports.BuildingBreakoutReport
                 {
                     AggregationLevel = new SingleChoice<Level>()
                     {
-                        List = {Level.Building,Level.Floor},
-                        Value = Level.Building,
+                        List = {Level.Site,Level.Area},
+                        Value = Level.Site,
                     }
                 };
 
@@ -70,7 +70,7 @@ namespace Sytebex.UI.Reporting.Reports.BuildingBreakoutReport
                     AllowPowerFactor = false,
                     EquivKbtuQuantityForAllUtilities = true,
                     CanSelectTouPeriod = true,
-                    CostOption = ReportCostOption.None
+                    CostOption = ReportCostOption.Total
                 };
             }
 

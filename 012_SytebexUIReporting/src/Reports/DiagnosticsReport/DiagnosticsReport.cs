@@ -65,15 +65,15 @@ namespace Sytebex.UI.Reporting.Reports.DiagnosticsReport {
                     AggregationLevel = new SingleChoice<Level> {
                         List =
                         {
-                            Level.PortFolio
+                            Level.Project
                         },
-                        Value = Level.PortFolio
+                        Value = Level.Project
                     },
                     IsReadOnly = true
                 };
                 ProjectItemParameter = new ProjectItemParameter {
                     ProjectItemParameterOption = SingleChoice<ProjectItemParameterOptions>.FromEnum(ProjectItemParameterOptions.AllItems),
-                    ReportLevel = Level.PortFolio,
+                    ReportLevel = Level.Project,
                     IsSeparatingAllowed = false,
                     IsSeparatingControlVisible = false
                 };
@@ -83,7 +83,7 @@ namespace Sytebex.UI.Reporting.Reports.DiagnosticsReport {
                 // hidden in the UI.
                 ReportUnitParameter = new ReportUnitReportParameter {
                     ReportUnitType =
-                        SingleChoice<ReportUnitType>.FromEnum(ReportUnitType.FacilityReportUnit),
+                        SingleChoice<ReportUnitType>.FromEnum(ReportUnitType.Quantity),
                     CanSelectCostOption = false,
                     CanSelectQuantityOption = false
                 };

@@ -55,11 +55,11 @@ namespace Sytebex.UI.Reporting.Reports.GuaranteedSavingsReport
                         // ReportUnitReportParameter. If the list also holds a
                         // ReportUnitReportParameter, whichever comes later in the list wins.
                         var ptParameter = parameter as CostUsageReportParameter;
-                        // Only BillValueType.Total maps to Cost; every other bill value type
+                        // Only BillValueType.Cost maps to Cost; every other bill value type
                         // reports as Usage.
-                        var typeOfUnit = ptParameter.BillValueType == BillValueType.Total
+                        var typeOfUnit = ptParameter.BillValueType == BillValueType.Cost
                             ? ReportUnitType.Cost
-                            : ReportUnitType.Usage;
+                            : ReportUnitType.Quantity;
 
                         ReportUnitParameter = new ReportUnitReportParameter
                         {
@@ -95,8 +95,8 @@ namespace Sytebex.UI.Reporting.Reports.GuaranteedSavingsReport
                     AggregationLevel =
                         new SingleChoice<Level>
                         {
-                            List = { Level.Site, Level.Account, Level.Meter, Level.Channel },
-                            Value = Level.Account
+                            List = { Level.Site, Level.Project, Level.Meter, Level.Area },
+                            Value = Level.Project
                         },
                     
                 };
@@ -105,7 +105,7 @@ namespace Sytebex.UI.Reporting.Reports.GuaranteedSavingsReport
                 {
                     ProjectItemParameterOption =
                         SingleChoice<ProjectItemParameterOptions>.FromEnum(ProjectItemParameterOptions.AllItems),
-                    ReportLevel = Level.Account,
+                    ReportLevel = Level.Project,
                     SeparateReportPerLevelEntity = true,
                     IsSeparatingEnabled = true,
                     IsShowEventsModsControlVisible = true
@@ -120,7 +120,7 @@ namespace Sytebex.UI.Reporting.Reports.GuaranteedSavingsReport
                     AllowPowerFactor = false,
                     EquivKbtuQuantityForAllUtilities = true,
                     CanSelectTouPeriod = true,
-                    CostOption = ReportCostOption.NetCost,
+                    CostOption = ReportCostOption.Total,
                     UseCombineCommonUnitsControl = true
                 };
 
@@ -143,7 +143,7 @@ namespace Sytebex.UI.Reporting.Reports.GuaranteedSavingsReport
                 // The value is set after RefreshScenarios fills the list, so the chosen scenario
                 // is one of the listed entries.
                 ScenarioParameter.ReportScenario.Value = useModeledOrMinimumRates
-                    ? ReportScenarioType.Modeled
+                    ? ReportScenarioType.SimActual
                     : ReportScenarioType.Actual;
 
                 GuaranteedSavingsReportParameter =new GuaranteedSavingsReportParameter();
@@ -187,7 +187,7 @@ namespace Sytebex.UI.Reporting.Reports.GuaranteedSavingsReport
             ScenarioParameter.ReportScenario.List.Clear();
             // Actual is the common Scenario
             ScenarioParameter.ReportScenario.List.Add(ReportScenarioType.Actual);
-            ScenarioParameter.ReportScenario.List.Add(ReportScenarioType.Modeled);
+            ScenarioParameter.ReportScenario.List.Add(ReportScenarioType.SimActual);
         }
 
         public override DataSet GetData()

@@ -49,7 +49,7 @@ namespace Sytebex.UI.Reporting.Reports.LoadFactorReport
                 // level, and that level cannot be changed.
                 AggregationLevelParameter = new AggregationLevelParameter
                 {
-                    AggregationLevel = SingleChoice<Level>.FromEnum(Level.Services),
+                    AggregationLevel = SingleChoice<Level>.FromEnum(Level.Meter),
                     IsReadOnly = true
                 };
 
@@ -57,7 +57,7 @@ namespace Sytebex.UI.Reporting.Reports.LoadFactorReport
                 {
                     ProjectItemParameterOption = SingleChoice<ProjectItemParameterOptions>.
                         FromEnum(ProjectItemParameterOptions.AllItems),
-                    ReportLevel = Level.Services
+                    ReportLevel = Level.Meter
                 };
 
                 DateRangeParameter = new DateRangeParameter();

@@ -45,7 +45,7 @@ namespace Sytebex.UI.Reporting.Reports.MeterDetailReport
                         DateRangeParameter.DateRangeLabelText = Strings.YearEnding;
                         // Only a year-ending period is offered; the whole-report-period option is
                         // switched off in both the passed and the default setup.
-                        DateRangeParameter.enabledOptions[DateRangeParameterOption.EntireReportPeriod] = false;
+                        DateRangeParameter.enabledOptions[DateRangeParameterOption.AllBills] = false;
                         DateRangeParameter.BlockTitle = Strings.PerformancePeriod;
                     }
                     else if (reportParameter.GetType() == typeof(ReferencePeriodParameter))
@@ -70,7 +70,7 @@ namespace Sytebex.UI.Reporting.Reports.MeterDetailReport
                 {
                     SortOrderReportParameter = new SortOrderReportParameter
                     {
-                        ReportSortOrder = ReportSortOrder.ItemName
+                        ReportSortOrder = ReportSortOrder.Alphabetical
                     };
 
                     reportParameters.Add(SortOrderReportParameter);
@@ -82,7 +82,7 @@ namespace Sytebex.UI.Reporting.Reports.MeterDetailReport
                 // energy units, with cost and quantity options locked.
                 ReportUnitReportParameter = new ReportUnitReportParameter
                 {
-                    ReportUnitType = SingleChoice<ReportUnitType>.FromEnum(ReportUnitType.EnergyUnit),
+                    ReportUnitType = SingleChoice<ReportUnitType>.FromEnum(ReportUnitType.Quantity),
                     CanSelectCostOption = false,
                     CanSelectQuantityOption = false,
                     AllowQuantityForAllUtilities = true
@@ -92,8 +92,8 @@ namespace Sytebex.UI.Reporting.Reports.MeterDetailReport
                 {
                     AggregationLevel = new SingleChoice<Level>
                     {
-                        List = { Level.Utility, Level.Department, Level.Area, Level.End_Use },
-                        Value = Level.End_Use,
+                        List = { Level.Project, Level.Site, Level.Area, Level.Meter },
+                        Value = Level.Meter,
                     },
                     IsReadOnly = false,
                 };
@@ -101,7 +101,7 @@ namespace Sytebex.UI.Reporting.Reports.MeterDetailReport
                 ProjectItemParameter = new ProjectItemParameter
                 {
                     ProjectItemParameterOption = SingleChoice<ProjectItemParameterOptions>.FromEnum(ProjectItemParameterOptions.AllItems),
-                    ReportLevel = Level.End_Use,
+                    ReportLevel = Level.Meter,
                     IsSeparatingAllowed = false,
                     IsSeparatingControlVisible = false
                 };
@@ -114,8 +114,8 @@ namespace Sytebex.UI.Reporting.Reports.MeterDetailReport
                 {
                     ReportScenario = new SingleChoice<ReportScenarioType>
                         {
-                            List = { ReportScenarioType.Actual, ReportScenarioType.ModeledOrMinimumRating },
-                            Value = isModeledOrMinimumRatesUsed ? ReportScenarioType.ModeledOrMinimumRating : ReportScenarioType.Actual
+                            List = { ReportScenarioType.Actual, ReportScenarioType.SimActual },
+                            Value = isModeledOrMinimumRatesUsed ? ReportScenarioType.SimActual : ReportScenarioType.Actual
                         }
                 };
 
@@ -126,23 +126,23 @@ namespace Sytebex.UI.Reporting.Reports.MeterDetailReport
                     StartDateVisible = false,
                     DateRangeLabelText = Strings.YearEnding,
                 };
-                DateRangeParameter.DateRangeParameterOption.Value = DateRangeParameterOption.RollingTwelveMonths;
-                DateRangeParameter.enabledOptions[DateRangeParameterOption.EntireReportPeriod] = false;
+                DateRangeParameter.DateRangeParameterOption.Value = DateRangeParameterOption.LastMonths;
+                DateRangeParameter.enabledOptions[DateRangeParameterOption.AllBills] = false;
                 DateRangeParameter.BlockTitle = Strings.PerformancePeriod;
 
                 ReferencePeriodParameter = new ReferencePeriodParameter();
-                ReferencePeriodParameter.ReferencePeriodParameterOption.Value = ReferencePeriodParameterOption.MonthEndingAtEndOfPerfPeriod;
+                ReferencePeriodParameter.ReferencePeriodParameterOption.Value = ReferencePeriodParameterOption.Last12MonthsTillDate;
 
                 // The reference-year option needs more than twelve tuning months, so 12 months
                 // leaves it disabled and 13 enables it.
                 int maxTuningMonthCount = _reportingService.GetMaxTuningMonthCount();
-                ReferencePeriodParameter.enabledOptions[ReferencePeriodParameterOption.ReferenceYearEndingReferencePeriod] = maxTuningMonthCount > 12;
+                ReferencePeriodParameter.enabledOptions[ReferencePeriodParameterOption.Last12TuningMonths] = maxTuningMonthCount > 12;
 
                 MeterDetailReportParameter = new MeterDetailsReportParameter();
 
                 SortOrderReportParameter = new SortOrderReportParameter
                 {
-                    ReportSortOrder = ReportSortOrder.ItemName
+                    ReportSortOrder = ReportSortOrder.Alphabetical
                 };
             }
 
@@ -217,11 +217,11 @@ namespace Sytebex.UI.Reporting.Reports.MeterDetailReport
             request.ReportScenario = (ReportScenarioType)ScenarioParameter.ReportScenario;
             if (request.ReportScenario == ReportScenarioType.Actual)
             {
-                request.ReportScenario = ReportScenarioType.ActualForAll;
+                request.ReportScenario = ReportScenarioType.ActualBaseline;
             }
-            if (request.ReportScenario == ReportScenarioType.ModeledOrMinimumRating)
+            if (request.ReportScenario == ReportScenarioType.SimActual)
             {
-                request.ReportScenario = ReportScenarioType.ModeledOrMinimumRatingForAll;
+                request.ReportScenario = ReportScenarioType.SimActualMinusActual;
             }
 
             request.ReferencePeriodOption = (ReferencePeriodParameterOption)ReferencePeriodParameter.ReferencePeriodParameterOption;

@@ -8,6 +8,7 @@ using Sytebex.Data.Reporting.Services;
 using Sytebex.UI.Reporting.Infrastructure;
 using Sytebex.UI.Reporting.Parameters;
 using Sytebex.UI.Infrastructure;
+using Resources = Sytebex.UI.Infrastructure.Resources;
 using Model = Sytebex.Data.Model;
 
 namespace Sytebex.UI.Reporting.Reports.MissingBillsReport
@@ -51,10 +52,10 @@ namespace Sytebex.UI.Reporting.Reports.MissingBillsReport
                 // and no separating option.
                 AggregationLevelParameter = new AggregationLevelParameter
                 {
-                    AggregationLevel = new SingleChoice<Model.Level>
+                    AggregationLevel = new SingleChoice<Data.Model.Level>
                     {
-                        List = {Model.Level.Asset},
-                        Value = Model.Level.Asset
+                        List = {Data.Model.Level.Meter},
+                        Value = Data.Model.Level.Meter
                     },
                     IsReadOnly = true
                 };
@@ -62,7 +63,7 @@ namespace Sytebex.UI.Reporting.Reports.MissingBillsReport
                 ProjectItemParameter = new ProjectItemParameter
                 {
                     ProjectItemParameterOption = SingleChoice<ProjectItemParameterOptions>.FromEnum(ProjectItemParameterOptions.AllItems),
-                    ReportLevel = Model.Level.Asset,
+                    ReportLevel = Data.Model.Level.Meter,
                     IsSeparatingAllowed = false,
                     IsSeparatingControlVisible =  false
                 };

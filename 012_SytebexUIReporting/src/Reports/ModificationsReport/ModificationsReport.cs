@@ -49,7 +49,7 @@ namespace Sytebex.UI.Reporting.Reports.ModificationsReport
             {
                 ReportUnitReportParameter = new ReportUnitReportParameter()
                 {
-                    ReportUnitType = SingleChoice<Data.Model.ReportUnitType>.FromEnum (Data.Model.ReportUnitType.Consumption),
+                    ReportUnitType = SingleChoice<Data.Model.ReportUnitType>.FromEnum (Data.Model.ReportUnitType.Quantity),
                     CanSelectCostOption = false,
                     CanSelectQuantityOption = false
                 };
@@ -81,7 +81,7 @@ namespace Sytebex.UI.Reporting.Reports.ModificationsReport
                 };  
                 // Set after construction because the option lives on the object the initializer
                 // has just created.
-                DateRangeParameter.DateRangeParameterOption.Value = Data.Model.DateRangeParameterOption.ForStandardPhase;
+                DateRangeParameter.DateRangeParameterOption.Value = Data.Model.DateRangeParameterOption.AllBills;
             }
             
             // Runs for both supplied and default parameters. If a supplied list lacks a unit or
@@ -89,7 +89,7 @@ namespace Sytebex.UI.Reporting.Reports.ModificationsReport
             ReportUnitReportParameter.AllowQuantityForAllUtilities = true;
             // ForPeriod is switched off for every instance of this report, including one built
             // from supplied parameters.
-            DateRangeParameter.enabledOptions[Data.Model.DateRangeParameterOption.ForPeriod] = false;
+            DateRangeParameter.enabledOptions[Data.Model.DateRangeParameterOption.StartEndDates] = false;
             // This order sets the order in which the parameters are listed.
             ReportParameters = new List<AbstractReportParameter>()
             {

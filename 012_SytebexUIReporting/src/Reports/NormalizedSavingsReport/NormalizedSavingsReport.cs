@@ -41,15 +41,15 @@ namespace Sytebex.UI.Reporting.Reports.NormalizedSavingsReport
                 {
                     AggregationLevel = new SingleChoice<Level>()
                     {
-                        List = { Level.Facility, Level.FacilityPart, Level.Production, Level.Utility },
-                        Value = Level.Utility
+                        List = { Level.Site, Level.Area, Level.Meter, Level.Project },
+                        Value = Level.Project
                     }
                 };
 
                 ProjectItemParameter = new ProjectItemParameter
                 {
                     ProjectItemParameterOption = SingleChoice<ProjectItemParameterOptions>.FromEnum(ProjectItemParameterOptions.AllItems),
-                    ReportLevel = Level.Utility,
+                    ReportLevel = Level.Project,
                     SeparateReportPerLevelEntity = true,
                     IsSeparatingEnabled = false// parameter is not visible in a list at all, so, user won't be able to change this
                 };

@@ -6,7 +6,6 @@ using Sytebex.Data.Reporting.Services;
 using Sytebex.UI.Infrastructure.Resources;
 using Sytebex.UI.Reporting.Infrastructure;
 using Sytebex.UI.Reporting.Parameters;
-using Sytebex.UI.Reporting.Service;
 
 namespace Sytebex.UI.Reporting.Reports.NormalizedSavingsTuningDetails
 {
@@ -53,7 +52,7 @@ namespace Sytebex.UI.Reporting.Reports.NormalizedSavingsTuningDetails
                 // level.
                 ReportUnitReportParameter = new ReportUnitReportParameter
                 {
-                    ReportUnitType = SingleChoice<ReportUnitType>.FromEnum(ReportUnitType.Standard),
+                    ReportUnitType = SingleChoice<ReportUnitType>.FromEnum(ReportUnitType.Quantity),
                     CanSelectCostOption = false,
                     CanSelectQuantityOption = false,
                     AllowQuantityForAllUtilities = true
@@ -62,14 +61,14 @@ namespace Sytebex.UI.Reporting.Reports.NormalizedSavingsTuningDetails
                 {
                     AggregationLevel = new SingleChoice<Level>
                     {
-                        List = { Level.Project, Level.Group, Level.System, Level.SubSystem },
-                        Value = Level.SubSystem
+                        List = { Level.Project, Level.Site, Level.Area, Level.Meter },
+                        Value = Level.Meter
                     }
                 };
                 ProjectItemParameter = new ProjectItemParameter
                 {
                     ProjectItemParameterOption = SingleChoice<ProjectItemParameterOptions>.FromEnum(ProjectItemParameterOptions.AllItems),
-                    ReportLevel = Level.Group,
+                    ReportLevel = Level.Site,
                     IsSeparatingAllowed = false,
                     IsSeparatingControlVisible = false
                 };
@@ -94,7 +93,7 @@ namespace Sytebex.UI.Reporting.Reports.NormalizedSavingsTuningDetails
 
             var dataRequest = new NormalizedSavingsTuningDetailsDataRequest
             {
-                DateRangeOption = DateRangeParameterOption.AllDates,
+                DateRangeOption = DateRangeParameterOption.AllBills,
                 Ids = new List<long>()
             };
 

@@ -62,15 +62,15 @@ namespace Sytebex.UI.Reporting.Reports.PieChartReport
                 {
                     AggregationLevel = new SingleChoice<Data.Model.Level>()
                     {
-                        List = { Data.Model.Level.Business, Data.Model.Level.Region, Data.Model.Level.Country },
-                        Value = Data.Model.Level.Business
+                        List = { Data.Model.Level.Project, Data.Model.Level.Site, Data.Model.Level.Area },
+                        Value = Data.Model.Level.Project
                     },
                     IsReadOnly = false
                 };
                 this.ProjectItemParameter = new ProjectItemParameter()
                 {
                     ProjectItemParameterOption = SingleChoice<ProjectItemParameterOptions>.FromEnum(ProjectItemParameterOptions.AllItems),
-                    ReportLevel = Data.Model.Level.Business,
+                    ReportLevel = Data.Model.Level.Project,
                     IsControlVisible = false
                 };
                 this.DateRangeParameter = new DateRangeParameter();

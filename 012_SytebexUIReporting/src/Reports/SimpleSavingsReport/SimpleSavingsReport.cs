@@ -50,8 +50,8 @@ namespace Sytebex.UI.Reporting.Reports.SimpleSavingsReport
                 {
                     AggregationLevel = new SingleChoice<Level>
                     {
-                        List = { Level.Portfolio, Level.Account, Level.Site, Level.Service },
-                        Value = Level.Account
+                        List = { Level.Project, Level.Meter, Level.Site, Level.Area },
+                        Value = Level.Meter
                     }
                 };
                 // By default every item is reported at account level. Separation is requested but
@@ -59,7 +59,7 @@ namespace Sytebex.UI.Reporting.Reports.SimpleSavingsReport
                 ProjectItemParameter = new ProjectItemParameter
                 {
                     ProjectItemParameterOption = SingleChoice<ProjectItemParameterOptions>.FromEnum(ProjectItemParameterOptions.AllItems),
-                    ReportLevel = Level.Account,
+                    ReportLevel = Level.Meter,
                     SeparateReportPerLevelEntity = true,
                     IsSeparatingEnabled = false
                 };
@@ -75,8 +75,8 @@ namespace Sytebex.UI.Reporting.Reports.SimpleSavingsReport
                 {
                     ReportScenario = new SingleChoice<ReportScenarioType>
                     {
-                        List = { ReportScenarioType.BaseAdjusted, ReportScenarioType.MinimummRateAdjusted},
-                        Value = isModeledOrMinimumRatesUsed? ReportScenarioType.MinimummRateAdjusted: ReportScenarioType.BaseAdjusted
+                        List = { ReportScenarioType.BaselineMinusActual, ReportScenarioType.BaselineMinusSimActual},
+                        Value = isModeledOrMinimumRatesUsed? ReportScenarioType.BaselineMinusSimActual: ReportScenarioType.BaselineMinusActual
                     }
                 };
                 SimpleSavingsReportParameter = new SimpleSavingsReportParameter();
@@ -142,7 +142,7 @@ namespace Sytebex.UI.Reporting.Reports.SimpleSavingsReport
             dataRequest.IncludeUnitSavings = SimpleSavingsReportParameter.IncludeUnitSavings;
             dataRequest.IncludeKWSavings = SimpleSavingsReportParameter.IncludeKWSavings;
             dataRequest.IncludeCostSavings = SimpleSavingsReportParameter.IncludeCostSavings;
-            dataResponse = _reportingService.GetData<SimpleSavingsReportDataRequest>(dataRequest);
+            dataResponse = _reportingService.GetData(dataRequest);
 
             if (dataResponse != null)
             {

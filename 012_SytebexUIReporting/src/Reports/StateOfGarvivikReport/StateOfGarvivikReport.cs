@@ -5,7 +5,6 @@ using Sytebex.Data.Reporting.Reports;
 using Sytebex.Data.Reporting.Reports.StateOfGarvivikReport;
 using Sytebex.Data.Reporting.Services;
 using Sytebex.UI.Infrastructure.Resources;
-using Sytebex.UI.Reporting.Data;
 using Sytebex.UI.Reporting.Infrastructure;
 using Sytebex.UI.Reporting.Parameters;
 
@@ -41,7 +40,7 @@ namespace Sytebex.UI.Reporting.Reports.StateOfGarvivikReport
                 ProjectItemParameter = new ProjectItemParameter
                 {
                     ProjectItemParameterOption = SingleChoice<ProjectItemParameterOptions>.FromEnum(ProjectItemParameterOptions.AllItems),
-                    ReportLevel = Level.Building,
+                    ReportLevel = Level.Site,
                     SeparateReportPerLevelEntity = true,
                     IsSeparatingEnabled = false
                 };
@@ -79,7 +78,7 @@ namespace Sytebex.UI.Reporting.Reports.StateOfGarvivikReport
 
             request.Level = ProjectItemParameter.ReportLevel;
             request.SeparateById = ProjectItemParameter.SeparateReportPerLevelEntity;
-            request.DateRangeOption = DateRangeParameterOption.YearEnding;
+            request.DateRangeOption = DateRangeParameterOption.StartEndDates;
             request.EndDate = YearEndingDateParameter.EndDate;
 
             dataResponse = _reportingService.GetData(request);

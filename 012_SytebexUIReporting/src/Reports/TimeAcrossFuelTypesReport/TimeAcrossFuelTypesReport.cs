@@ -9,7 +9,6 @@ using Sytebex.UI.Infrastructure.Resources;
 using Sytebex.UI.Reporting.Infrastructure;
 using Sytebex.UI.Reporting.Parameters;
 using Sytebex.UI.Reporting.Reports.TimeAcrossFuelTypesReport;
-using Sytebex.UI.Reporting.Reports.TimeAndLevelAcrossFuelTypesReport;
 using TimeAcrossFuelTypesReportTemplate = Sytebex.UI.Reporting.Reports.TimeAcrossFuelTypesReport.TimeAcrossFuelTypesReportTemplate;
 
 namespace Sytebex.UI.Reporting.Reports.TimeAcrossFuelTypesReport
@@ -51,7 +50,7 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossFuelTypesReport
             {
                 AggregationLevelParameter = new AggregationLevelParameter
                 {
-                    AggregationLevel = SingleChoice<Level>.FromEnum(Level.Agency),
+                    AggregationLevel = SingleChoice<Level>.FromEnum(Level.Project),
                     IsReadOnly = false
                 };
 
@@ -65,7 +64,7 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossFuelTypesReport
                 ProjectItemParameter = new ProjectItemParameter()
                 {
                     ProjectItemParameterOption = SingleChoice<ProjectItemParameterOptions>.FromEnum(ProjectItemParameterOptions.AllItems),
-                    ReportLevel = Level.Facility,
+                    ReportLevel = Level.Site,
                     SeparateReportPerLevelEntity = true,
                     IsSeparatingEnabled = false,
                     IsControlVisible = false
@@ -91,14 +90,14 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossFuelTypesReport
                 // The default scenario is set after RefreshScenarios fills the list, so the value
                 // is picked from a populated choice list.
                 ScenarioParameter.ReportScenario.Value = isModeledOrMinimumRatesUsed
-                    ? ReportScenarioType.Year1
-                    : ReportScenarioType.ProjectBudget;
+                    ? ReportScenarioType.SimActual
+                    : ReportScenarioType.Actual;
 
                 this.NormalizationMethodParameter = new NormalizationMethodParameter()
                 {
                     NormalizationMethod = new SingleChoice<NormalizationMethod>()
                     {
-                        List = {NormalizationMethod.None, NormalizationMethod.NormalizedAnnualConsumption},
+                        List = {NormalizationMethod.BillDate, NormalizationMethod.Proration},
                         Value = (NormalizationMethod)Enum.Parse(typeof(NormalizationMethod), normalizationMethod.ToString())
                     },
                     IsReadOnly = true
@@ -137,24 +136,24 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossFuelTypesReport
 
             // Billing-history baselines offer only three scenarios and skip the target and Year 1
             // extras below.
-            if (ProjectSettings.BaselineMethod == BaselineMethod.BillingHistory)
+            if (ProjectSettings.BaselineMethod == BaselineMethod.PreRetrofit)
             {
-                ScenarioParameter.ReportScenario.List.Add(ReportScenarioType.ProjectBudget);
-                ScenarioParameter.ReportScenario.List.Add(ReportScenarioType.Year1);
-                ScenarioParameter.ReportScenario.List.Add(ReportScenarioType.NormalizedUsage);
+                ScenarioParameter.ReportScenario.List.Add(ReportScenarioType.Actual);
+                ScenarioParameter.ReportScenario.List.Add(ReportScenarioType.SimActual);
+                ScenarioParameter.ReportScenario.List.Add(ReportScenarioType.Year1Baseline);
                 return;
             }
 
             var completeList = new List<ReportScenarioType>
                 {
-                    ReportScenarioType.ProjectBudget,
-                    ReportScenarioType.Year1,
+                    ReportScenarioType.Actual,
+                    ReportScenarioType.SimActual,
                     ReportScenarioType.ReportYears,
                     ReportScenarioType.ModeledScenarios,
                     ReportScenarioType.FullCapital,
                     ReportScenarioType.LessCapital,
                     ReportScenarioType.CapitalOnly,
-                    ReportScenarioType.NormalizedUsage
+                    ReportScenarioType.Year1Baseline
                 };
 
             if (ProjectSettings.IsMultipleTargetsEnabled)

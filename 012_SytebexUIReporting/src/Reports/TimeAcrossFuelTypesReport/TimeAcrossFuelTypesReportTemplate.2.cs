@@ -16,7 +16,7 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossFuelTypesReport {
     public partial class TimeAcrossFuelTypesReportTemplate : ReportTemplate {
         private void xrChart1_BeforePrint(object sender, PrintEventArgs e) {
             switch (dataGroupBy) {
-                case DataGroupBy.Month:
+                case DataGroupBy.Monthly:
                     var yearMonths = new List<int>();
                     var currentItemId = DetailReport1.GetCurrentColumnValue("ItemId");
                     foreach (DataRow row in dataSource.ChartTable_Monthly.Select(string.Format("ItemId={0}", currentItemId))) {
@@ -46,7 +46,7 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossFuelTypesReport {
                     xyDiagram.AxisX.WholeRange.SetMinMaxValues(minYearMonth, maxYearMonth);
                     xyDiagram.AxisX.VisualRange.SetMinMaxValues(minYearMonth, maxYearMonth);
                     break;
-                case DataGroupBy.Quarter:
+                case DataGroupBy.Quarterly:
                     var rows = dataSource.ChartTable_Quarterly.Select(string.Format("ItemId={0}", DetailReport1.GetCurrentColumnValue("ItemId")));
                     var yearQuarters = new List<int>();
                     foreach (DataRow row in rows) {
@@ -79,7 +79,7 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossFuelTypesReport {
                     xyDiagram.AxisX.WholeRange.SetMinMaxValues(minQuarter, maxQuarter);
                     xyDiagram.AxisX.VisualRange.SetMinMaxValues(minQuarter, maxQuarter);
                     break;
-                case DataGroupBy.Year:
+                case DataGroupBy.Yearly:
                     var yearRow = dataSource.ChartTable_Yearly.Select(string.Format("ItemId={0}", DetailReport2.GetCurrentColumnValue("ItemId")));
                     var years = new List<int>();
                     foreach (DataRow row in yearRow) {

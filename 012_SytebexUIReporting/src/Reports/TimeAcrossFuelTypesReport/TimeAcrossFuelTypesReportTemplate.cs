@@ -5,7 +5,6 @@ using DevExpress.XtraCharts;
 using DevExpress.XtraReports.UI;
 using Sytebex.Data.Model;
 using Sytebex.UI.Infrastructure.Resources;
-using Sytebex.UI.Reporting.Common;
 using Sytebex.UI.Reporting.Infrastructure;
 
 namespace Sytebex.UI.Reporting.Reports.TimeAcrossFuelTypesReport
@@ -284,7 +283,7 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossFuelTypesReport
             // nothing and leaves xyDiagram unset.
             switch (dataGroupBy)                    
             {
-                case DataGroupBy.Month:
+                case DataGroupBy.Monthly:
                     DetailReport2.Dispose();
                     xrTableQuarterHeaders.Dispose();
                     xrTableDataQuarterly.Dispose();
@@ -299,7 +298,7 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossFuelTypesReport
                     // each group.
                     xrChart1.SeriesTemplate.DataFilters[0].ColumnName = "ChartTable_Monthly.ItemId";
                     xyDiagram = xrChart1.Diagram as XYDiagram;
-                    SetAxisLabelAndFormat(xyDiagram.AxisY, row.Units, decimalPlaces: 0);
+                    SetAxisLabelAndFormat(xyDiagram.AxisY, row.Units, 0);
                     if (isCostReport)
                     {
                         foreach (var t in new[] { xrTableCell2, xrTableCell3, xrTableCell4, xrTableCell5, xrTableCell6, xrTableCell7, xrTableCell8, xrTableCell9, xrTableCell10, xrTableCell11, xrTableCell12, xrTableCell13, xrTableCell14 })
@@ -319,7 +318,7 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossFuelTypesReport
                         }
                     }
                     break;
-                case DataGroupBy.Quarter:
+                case DataGroupBy.Quarterly:
                     DetailReport2.Dispose();
                     xrTableMonthHeaders.Dispose();
                     xrTableDataMonthly.Dispose();
@@ -331,7 +330,7 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossFuelTypesReport
                     xrChart1.SeriesTemplate.ValueDataMembers[0] = "ChartTable_Quarterly.DataValue";
                     xrChart1.SeriesTemplate.DataFilters[0].ColumnName = "ChartTable_Quarterly.ItemId";
                     xyDiagram = xrChart1.Diagram as XYDiagram;
-                    SetAxisLabelAndFormat(xyDiagram.AxisY, row.Units, decimalPlaces: 0);
+                    SetAxisLabelAndFormat(xyDiagram.AxisY, row.Units, 0);
                     if (isCostReport)
                     {
                         // Four quarter cells plus a total, matching the Q1 to Q4 and QTotal
@@ -347,12 +346,12 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossFuelTypesReport
                         }
                     }
                     break;
-                case DataGroupBy.Year:
+                case DataGroupBy.Yearly:
                     DetailReport1.Dispose();
                     // The yearly layout draws with xrChart2, which keeps its designer data
                     // members. Its filter is set by xrLabel47's handler.
                     xyDiagram = xrChart2.Diagram as XYDiagram;
-                    SetAxisLabelAndFormat(xyDiagram.AxisY, row.Units, decimalPlaces: 0);
+                    SetAxisLabelAndFormat(xyDiagram.AxisY, row.Units, 0);
                     if (isCostReport)
                     {
                         foreach (var t in new[] { xrTableCell139, xrTableCell140, xrTableCell141, xrTableCell142, xrTableCell143, xrTableCell144, xrTableCell145, xrTableCell146, xrTableCell147, xrTableCell148, xrTableCell149 })

@@ -7,7 +7,6 @@ using Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport;
 using Sytebex.Data.Reporting.Services;
 using Sytebex.UI.Infrastructure.Resources;
 using Sytebex.UI.Reporting.Infrastructure;
-using Sytebex.UI.Reporting.ItemsSelection;
 using Sytebex.UI.Reporting.Parameters;
 
 namespace Sytebex.UI.Reporting.Reports.TimeAcrossItemsReport
@@ -121,8 +120,8 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossItemsReport
 				{
 					AggregationLevel = new SingleChoice<Level>
 					{
-						List = { Level.Facility, Level.Building, Level.Space },
-						Value = Level.Facility
+						List = { Level.Site, Level.Project, Level.Area },
+						Value = Level.Site
 					}
 				};
 				CostUsageReportParameter = new CostUsageReportParameter
@@ -137,7 +136,7 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossItemsReport
 				ProjectItemParameter = new ProjectItemParameter
 				{
 					ProjectItemParameterOption = SingleChoice<ProjectItemParameterOptions>.FromEnum(ProjectItemParameterOptions.AllItems),
-					ReportLevel = Level.Facility,
+					ReportLevel = Level.Site,
 					IsSeparatingAllowed = false,
 					IsSeparatingControlVisible = false,
 					SeparateReportPerLevelEntity = false,
@@ -151,13 +150,13 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossItemsReport
 				// reads both; the default value is set afterwards so it is picked from the
 				// refreshed list.
 				RefreshScenarios();
-				ScenarioParameter.ReportScenario.Value = modeledOrMinimum ? ReportScenarioType.ModeledOrMinimumRates : ReportScenarioType.EnterOrUse;
+				ScenarioParameter.ReportScenario.Value = modeledOrMinimum ? ReportScenarioType.SimActual : ReportScenarioType.Actual;
 
 				NormalizationMethodParameter = new NormalizationMethodParameter
 				{
 					NormalizationMethod = new SingleChoice<NormalizationMethod>()
 					{
-						List = { NormalizationMethod.None, NormalizationMethod.Normalized },
+						List = { NormalizationMethod.BillDate, NormalizationMethod.Proration },
 						Value = (NormalizationMethod)System.Enum.Parse(typeof(NormalizationMethod), normalizationMethod.ToString())
 					},
 					IsReadOnly = true
@@ -201,21 +200,21 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossItemsReport
 			// selected value is not reset here.
 			ScenarioParameter.ReportScenario.List.Clear();
 
-			if (ProjectSettings.BaselineMethod == BaselineMethod.FirstYear)
+			if (ProjectSettings.BaselineMethod == BaselineMethod.PreRetrofit)
 			{
-				ScenarioParameter.ReportScenario.List.Add(ReportScenarioType.EnterOrUse);
-				ScenarioParameter.ReportScenario.List.Add(ReportScenarioType.ModeledOrMinimumRates);
+				ScenarioParameter.ReportScenario.List.Add(ReportScenarioType.Actual);
+				ScenarioParameter.ReportScenario.List.Add(ReportScenarioType.SimActual);
 				ScenarioParameter.ReportScenario.List.Add(ReportScenarioType.Year1Baseline);
 			}
 			else
 			{
 				var scenariolist = new List<ReportScenarioType>
 				{
-					ReportScenarioType.EnterOrUse,
-					ReportScenarioType.ModeledOrMinimumRates,
+					ReportScenarioType.Actual,
+					ReportScenarioType.SimActual,
 					ReportScenarioType.PriorFiscalYear,
 					ReportScenarioType.Year1Consumption,
-					ReportScenarioType.ModeledRates,
+					ReportScenarioType.Baseline,
 					ReportScenarioType.ModeledAlternative,
 					ReportScenarioType.PreviousYear,
 					ReportScenarioType.CurrentFY,
@@ -230,7 +229,7 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossItemsReport
 					// Each insert looks up its anchor's current index, so earlier inserts shifting
 					// positions do not misplace later ones; the anchors must stay in the base list
 					// or IndexOf returns -1 and the item goes to the front.
-					scenariolist.Insert(scenariolist.IndexOf(ReportScenarioType.ModeledRates) + 1, ReportScenarioType.Target1CurrentFY);
+					scenariolist.Insert(scenariolist.IndexOf(ReportScenarioType.Baseline) + 1, ReportScenarioType.Target);
 					scenariolist.Insert(scenariolist.IndexOf(ReportScenarioType.CurrentFY) + 1, ReportScenarioType.Target2CurrentFY);
 					scenariolist.Insert(scenariolist.IndexOf(ReportScenarioType.PriorFYPreviousYear) + 1, ReportScenarioType.PoliciesTarget2LastFY);
 					ScenarioParameter.Target1Name = ProjectSettings.Target1Name;
@@ -263,8 +262,8 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossItemsReport
 				CostOption = CostUsageReportParameter.CostOption,
 				UtilityId = CostUsageReportParameter.UtilityId,
 				QuantityTouType = CostUsageReportParameter.PowerFactorSelected
-					? TouType.PowerFactor
-					: TouType.Quantity,
+					? TouType.PF
+					: TouType.Consumption,
 				TouPeriod = CostUsageReportParameter.TouPeriod,
 				CombineCommonUnitsAcrossUtilityTypes = CostUsageReportParameter.CombineCommonUnitsAcrossUtilityTypes,
 				Ids = new List<long>()

@@ -64,24 +64,24 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossScenariosReport {
             else {
                 // create report parameters
             this.AggregationLevelParameter = new AggregationLevelParameter {
-                AggregationLevel = new SingleChoice<Level> { List = { Level.Building, Level.Floor, Level.Department, Level.Room }, Value = Level.Floor }
+                AggregationLevel = new SingleChoice<Level> { List = { Level.Site, Level.Area, Level.Project, Level.Meter }, Value = Level.Area }
             };
 
             this.ReportUnitParameter = new ReportUnitReportParameter {
-                ReportUnitType = SingleChoice<Data.Model.ReportUnitType>.FromEnum(Data.Model.ReportUnitType.AllReportUnits),
+                ReportUnitType = SingleChoice<Data.Model.ReportUnitType>.FromEnum(Data.Model.ReportUnitType.Quantity),
                 CanSelectCostOption = true,
                 CanSelectQuantityOption = true,
                 AllowQuantityForAllUtilities = true,
                 EquivKbtuQuantityForAllUtilities = true,
                 AllowPowerFactor = false,
                     CanSelectTouPeriod = true,	
-                CostOption = Data.Model.ReportCostOption.Commodity,
+                CostOption = Data.Model.ReportCostOption.Consumption,
                     UseCombineCommonUnitsControl = true
                 };
 
                 this.ProjectItemParameter = new ProjectItemParameter {
                     ProjectItemParameterOption = SingleChoice<ProjectItemParameterOptions>.FromEnum(ProjectItemParameterOptions.AllItems),
-                    ReportLevel = Level.Floor,
+                    ReportLevel = Level.Area,
                 IsShowEventsModsControlVisible = true
                 };
 
@@ -102,14 +102,14 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossScenariosReport {
                 this.RefreshScenarios();
 
                 this.ScenarioParameter.ReportScenario.Value = isModeledOrMinimumRatesUsed
-                        ? ReportScenarioType.Modeled
+                        ? ReportScenarioType.SimActual
                         : ReportScenarioType.Actual;
 
                 // The list offers two methods, but the value comes from the constructor argument,
                 // resolved by its enum name. The control is read-only, so the caller decides the
                 // method.
                 this.NormalizationMethodParameter = new NormalizationMethodParameter {
-                    NormalizationMethod = new SingleChoice<NormalizationMethod> { List = { NormalizationMethod.BtuPerSqFtDaysAdjustedToDay, NormalizationMethod.BtuPerSqFtDays }, Value = (NormalizationMethod)System.Enum.Parse(typeof(NormalizationMethod), normalizationMethod.ToString()) },
+                    NormalizationMethod = new SingleChoice<NormalizationMethod> { List = { NormalizationMethod.Proration, NormalizationMethod.BillDate }, Value = (NormalizationMethod)System.Enum.Parse(typeof(NormalizationMethod), normalizationMethod.ToString()) },
                     IsReadOnly = true
                 };
             }
@@ -154,11 +154,11 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossScenariosReport {
             this.ScenarioParameter.ReportScenario.List.Clear();
             var scenarios = new List<ReportScenarioType> {
                 ReportScenarioType.Actual,
-                ReportScenarioType.Modeled,
+                ReportScenarioType.SimActual,
                 ReportScenarioType.ModeledNormalized,
-                ReportScenarioType.ActualAndYear1, 
-                ReportScenarioType.Normalized,
-                ReportScenarioType.ActualVsModeled,
+                ReportScenarioType.ActualSlashYear1Baseline, 
+                ReportScenarioType.Baseline,
+                ReportScenarioType.SimActualMinusActual,
                 ReportScenarioType.LeaseTargetBudgetNormalized,
                 ReportScenarioType.LeaseTargetBudget, 
                 ReportScenarioType.LeaseTargetBudgetModeled,
@@ -187,7 +187,7 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossScenariosReport {
                 // Each optional scenario is placed relative to an anchor found with IndexOf. If an
                 // anchor is removed from the base list, IndexOf returns -1, so a "+1" insert goes
                 // to the front and a plain insert throws. Keep every anchor in the list above.
-                scenarios.Insert(scenarios.IndexOf(ReportScenarioType.Normalized) + 1, ReportScenarioType.Target1);
+                scenarios.Insert(scenarios.IndexOf(ReportScenarioType.Baseline) + 1, ReportScenarioType.Target);
                 scenarios.Insert(scenarios.IndexOf(ReportScenarioType.LeaseTargetBudget) + 1, ReportScenarioType.Target2);
                 scenarios.Insert(scenarios.IndexOf(ReportScenarioType.LeaseTargetBudgetModeledNormalized) + 1, ReportScenarioType.Target1TargetBudgetModeledNormalized);
                 scenarios.Insert(scenarios.IndexOf(ReportScenarioType.ModeledMonthlyTargetPreview) + 1, ReportScenarioType.Target2ModeledMonthlyTargetPreview);
@@ -205,10 +205,10 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossScenariosReport {
             // This block runs after the target block, and none of its anchors are target
             // scenarios, so the two options can be combined in either state.
             if (this._reportingService.IsYear1OptionUsed()) {
-                scenarios.Insert(scenarios.IndexOf(ReportScenarioType.ActualAndYear1) + 1, ReportScenarioType.ActualVsYear1);
+                scenarios.Insert(scenarios.IndexOf(ReportScenarioType.ActualSlashYear1Baseline) + 1, ReportScenarioType.ActualMinusYear1Baseline);
                 // Without "+1" the entry goes before its anchor. Year1 therefore sits just ahead
                 // of ActualVsModeled.
-                scenarios.Insert(scenarios.IndexOf(ReportScenarioType.ActualVsModeled), ReportScenarioType.Year1);
+                scenarios.Insert(scenarios.IndexOf(ReportScenarioType.SimActualMinusActual), ReportScenarioType.Year1Baseline);
                 scenarios.Insert(scenarios.IndexOf(ReportScenarioType.CurrentFiscalYearLease) + 1, ReportScenarioType.CurrentFiscalYearYear1);
                 scenarios.Insert(scenarios.IndexOf(ReportScenarioType.CurrentFiscalYearLeaseNormalized), ReportScenarioType.CurrentFiscalYearYear1Normalized);
                 // Both lines insert before ActualMap, so the result reads

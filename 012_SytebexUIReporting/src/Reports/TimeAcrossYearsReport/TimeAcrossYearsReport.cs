@@ -73,12 +73,12 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossYearsReport
                 // Defaults used when no selections are supplied. ProjectSettings is loaded only on
                 // this path, so a caller passing parameters must have ProjectSettings set before
                 // RefreshScenarios or GetData read it.
-                AggregationLevelParameter = new AggregationLevelParameter { AggregationLevel = SingleChoice<Level>.FromEnum(Level.Building), IsReadOnly = false };
+                AggregationLevelParameter = new AggregationLevelParameter { AggregationLevel = SingleChoice<Level>.FromEnum(Level.Site), IsReadOnly = false };
 
                 ProjectItemParameter = new ProjectItemParameter
                 {
                     ProjectItemParameterOption = SingleChoice<ProjectItemParameterOptions>.FromEnum(ProjectItemParameterOptions.AllItems),
-                    ReportLevel = Level.Facility
+                    ReportLevel = Level.Site
                 };
 
                 ReportYearsParameter = new ReportYearsParameter ();
@@ -99,7 +99,7 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossYearsReport
                 // because it fills the scenario list that the next line picks a value from.
                 RefreshScenarios();
 
-                ScenarioParameter.ReportScenario.Value = isModeledBaselineUsed ? ReportScenarioType.Modeled : ReportScenarioType.Actual;
+                ScenarioParameter.ReportScenario.Value = isModeledBaselineUsed ? ReportScenarioType.SimActual : ReportScenarioType.Actual;
 
                 NormalizationMethodParameter = new NormalizationMethodParameter
                 {
@@ -108,8 +108,8 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossYearsReport
                         {
                             List =
                             {
-                                NormalizationMethod.ByAreaAndWeather,
-                                NormalizationMethod.ByArea
+                                NormalizationMethod.Proration,
+                                NormalizationMethod.BillDate
                             },
                             Value = (NormalizationMethod)Enum.Parse(typeof(NormalizationMethod), normalizationMethod.ToString())
                         },
@@ -118,7 +118,7 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossYearsReport
 
                 ReportUnitParameter = new ReportUnitReportParameter
                 {
-                    ReportUnitType = SingleChoice<ReportUnitType>.FromEnum(ReportUnitType.Btu),
+                    ReportUnitType = SingleChoice<ReportUnitType>.FromEnum(ReportUnitType.Quantity),
 
                     CanSelectCostOption = true,
                     CanSelectQuantityOption = true,
@@ -126,7 +126,7 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossYearsReport
                     EquivKbtuQuantityForAllUtilities = true,
                     CanSelectTouPeriod = true,
 
-                    CostOption = ReportCostOption.CyriRel
+                    CostOption = ReportCostOption.Total
                 };
             }
 
@@ -171,27 +171,27 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossYearsReport
 
             // The facility baseline method offers only these three scenarios. It returns before
             // the target and Year 1 insertions, so those never apply to it.
-            if (ProjectSettings.BaselineMethod == BaselineMethod.FacilityMethod) {
+            if (ProjectSettings.BaselineMethod == BaselineMethod.PreRetrofit) {
                 ScenarioParameter.ReportScenario.List.Add(ReportScenarioType.Actual);
-                ScenarioParameter.ReportScenario.List.Add(ReportScenarioType.Modeled);
-                ScenarioParameter.ReportScenario.List.Add(ReportScenarioType.FullMeritModeled);
+                ScenarioParameter.ReportScenario.List.Add(ReportScenarioType.SimActual);
+                ScenarioParameter.ReportScenario.List.Add(ReportScenarioType.Year1Baseline);
                 return;
             }
 
             var scenarios = new List<ReportScenarioType>
             {
                 ReportScenarioType.Actual,
-                ReportScenarioType.Modeled,
+                ReportScenarioType.SimActual,
                 ReportScenarioType.ActualYear1UsefulLifeRates,
                 ReportScenarioType.ModeledYear1UsefulLifeRates,
-                ReportScenarioType.Normalized,
+                ReportScenarioType.Baseline,
                 ReportScenarioType.EndUseEnergy,
                 ReportScenarioType.EndUseEnergyEquipment,
                 ReportScenarioType.NormalizedToModeledInstallYear,
                 ReportScenarioType.ModeledMinimumLifeBaselineRates,
                 ReportScenarioType.ModeledMinimumLifeBaselineRatesYear1UsefulLifeRates,
                 ReportScenarioType.NormalizedToModeledMinimumLifeBaselineRatesInstallYear,
-                ReportScenarioType.FullMeritModeled
+                ReportScenarioType.Year1Baseline
             };
 
             // Each target scenario goes directly after its base scenario. Each lookup runs against
@@ -199,7 +199,7 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossYearsReport
             // insert at position 0.
             if (ProjectSettings.IsMultipleTargetsEnabled)
             {
-	            scenarios.Insert(scenarios.IndexOf(ReportScenarioType.Normalized) + 1, ReportScenarioType.NormalizedTarget1);
+	            scenarios.Insert(scenarios.IndexOf(ReportScenarioType.Baseline) + 1, ReportScenarioType.Target);
 	            scenarios.Insert(scenarios.IndexOf(ReportScenarioType.NormalizedToModeledInstallYear) + 1, ReportScenarioType.NormalizedToModeledInstallYearTarget1);
                 scenarios.Insert(scenarios.IndexOf(ReportScenarioType.NormalizedToModeledMinimumLifeBaselineRatesInstallYear) + 1, ReportScenarioType.NormalizedToModeledMinimumLifeBaselinesRatesTarget1);
                 ScenarioParameter.Target1Name = ProjectSettings.Target1Name;

@@ -51,7 +51,7 @@ namespace Sytebex.UI.Reporting.Reports.TuningContractReport {
                 // quantity choices are hidden.
                 ReportUnitReportParameter = new ReportUnitReportParameter {
                     ReportUnitType =
-                        SingleChoice<ReportUnitType>.FromEnum(ReportUnitType.SiteReportUnit),
+                        SingleChoice<ReportUnitType>.FromEnum(ReportUnitType.Quantity),
                     CanSelectCostOption = false,
                     CanSelectQuantityOption = false,
                     AllowQuantityForAllUtilities = true
@@ -60,16 +60,16 @@ namespace Sytebex.UI.Reporting.Reports.TuningContractReport {
                     AggregationLevel = new SingleChoice<Level> {
                         List =
                         {
-                            Level.Building, Level.Virtual, Level.Facility, Level.PortFolio
+                            Level.Site, Level.Meter, Level.Area, Level.Project
                         },
-                        Value = Level.PortFolio
+                        Value = Level.Project
                     }
                 };
                 // The default report level is Virtual, although the aggregation level defaults to
                 // portfolio.
                 ProjectItemParameter = new ProjectItemParameter {
                     ProjectItemParameterOption = SingleChoice<ProjectItemParameterOptions>.FromEnum(ProjectItemParameterOptions.AllItems),
-                    ReportLevel = Level.Virtual,
+                    ReportLevel = Level.Meter,
                     IsSeparatingAllowed = false,
                     IsSeparatingControlVisible = false
                 };
@@ -93,7 +93,7 @@ namespace Sytebex.UI.Reporting.Reports.TuningContractReport {
             DataSet = new TuningContractReportDataSet();
 
             var request = new TuningContractReportDataRequest{
-                DateRangeOption = DateRangeParameterOption.AllData,
+                DateRangeOption = DateRangeParameterOption.AllBills,
                 Ids = new List<long>(),
             };
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using Dex = DevExpress.XtraReports.UI;
-using Sytebex.Data.Model.Mvvm;
 using Sytebex.Data.Model;
 using Sytebex.UI.Infrastructure.Resources;
 using Sytebex.UI.Reporting.Infrastructure;

@@ -27,7 +27,7 @@ namespace Sytebex.UI.Reporting.Reports.VerificationSummaryReport
             AggregationLevelParameter = new AggregationLevelParameter
             {
                 AggregationLevel =
-                    new SingleChoice<Level> {List = {Level.Customer}, Value = Level.Customer},
+                    new SingleChoice<Level> {List = {Level.Project}, Value = Level.Project},
                 IsReadOnly = false
             };
 
@@ -54,7 +54,7 @@ namespace Sytebex.UI.Reporting.Reports.VerificationSummaryReport
                 ProjectItemParameter = new ProjectItemParameter
                 {
                     ProjectItemParameterOption = SingleChoice<ProjectItemParameterOptions>.FromEnum(ProjectItemParameterOptions.OneItem),
-                    ReportLevel = Level.Customer,
+                    ReportLevel = Level.Project,
                     LevelSelectorEnabled = false,
                     MaxCheckedItems = 1,
                     IsSeparatingAllowed = false,
@@ -62,7 +62,7 @@ namespace Sytebex.UI.Reporting.Reports.VerificationSummaryReport
                 };
 
                 DateRangeParameter = new DateRangeParameter();
-                DateRangeParameter.DateRangeParameterOption.Value = DateRangeParameterOption.CurrentMonth;
+                DateRangeParameter.DateRangeParameterOption.Value = DateRangeParameterOption.ReportingMonth;
             }
 
             // Order here sets the order the parameters are listed in: date range first, then the

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using CyriRel.UI.Controls;
 using CyriRel.UI.ViewModel;
-using CyriRel.UI.Enum;
 
 namespace Sytebex.UI.Reporting.UI.View
 {

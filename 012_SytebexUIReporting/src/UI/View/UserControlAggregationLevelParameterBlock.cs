@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using DevExpress.XtraEditors.Popup;
+using Sytebex.UI.Infrastructure.Utils;
 using Sytebex.UI.Reporting.Infrastructure;
 using Sytebex.UI.Reporting.UI.ViewModel;
 

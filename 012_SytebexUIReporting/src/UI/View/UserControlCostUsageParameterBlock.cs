@@ -154,7 +154,7 @@ namespace Sytebex.UI.Reporting.UI.View
             // selection falls back to Total.
             if (!isTouPeriodVisible || !lookupTouPeriod.Enabled)
             {
-                CostUsageViewModel.SelectedTouPeriod = TouPeriod.Total;
+                CostUsageViewModel.SelectedTouPeriod = TouPeriod.SumMax;
             }
 
             // Likewise a hidden or disabled checkbox must not leave summing switched on.
@@ -193,7 +193,7 @@ namespace Sytebex.UI.Reporting.UI.View
             // period the user cannot see.
             if (!lookupTouPeriod.Enabled)
             {
-                CostUsageViewModel.SelectedTouPeriod = TouPeriod.Total;
+                CostUsageViewModel.SelectedTouPeriod = TouPeriod.SumMax;
             }
 
             // Pushes the possibly reset period back to the editor, since the lookup binding may

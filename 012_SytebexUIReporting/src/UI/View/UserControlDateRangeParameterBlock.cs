@@ -77,7 +77,7 @@ namespace Sytebex.UI.Reporting.UI.View
                 foreach (var option in viewModel.SourceList)
                 {
                     string description = Strings.ResourceManager.GetString("DateRangeParameterOption_" + option.ToString());
-                    if (option == DateRangeParameterOption.YearStartToNow)
+                    if (option == DateRangeParameterOption.Ytd)
                         description += string.Format(" ({0} - {1})", yearStartDate.ToShortDateString(), DateTime.Now.Date.ToShortDateString());
 
                     radioGroupDateRange.Properties.Items.Add(new RadioGroupItem(option, description));
@@ -87,7 +87,7 @@ namespace Sytebex.UI.Reporting.UI.View
                 // months" entry.
                 for (int i = 1; i <= 36; i++)
                 {
-                    comboLastMonths.Properties.Items.Add(i.ToString() + " " + Infrastructure.Resources.Strings.Months);
+                    comboLastMonths.Properties.Items.Add(i.ToString() + " " + Strings.Months);
                 }
 
                 panelReportingMonth.Visible = viewModel.IsStartDateControlVisible && viewModel.IsReportingMonthControlsVisible;

@@ -8,7 +8,6 @@ namespace Sytebex.UI.Reporting.UI.View
     using Sytebex.Data.Model;
     using Sytebex.UI.Reporting.Infrastructure;
     using DevExpress.XtraEditors;
-    using Sytebex.UI.Infrastructure.UserControls;
     using Sytebex.UI.Infrastructure.Resources;
     using System.Runtime.CompilerServices;
 

@@ -267,7 +267,7 @@ namespace Sytebex.UI.Reporting.UI.View
       {
         // A hidden or disabled period is cleared in the view model, so a stale period is not used
         // when the report runs.
-        this.ReportUnitViewModel.SelectedTouPeriod = TouPeriod.Invalid;
+        this.ReportUnitViewModel.SelectedTouPeriod = TouPeriod.SumMax;
       }
 
       if (!this.isSumCommonUnitsVisible || !this.chkSumCommonUnits.Enabled)
@@ -306,8 +306,8 @@ namespace Sytebex.UI.Reporting.UI.View
                 // A cost report can be split by period only for energy cost or emission cost.
                 if (this.radioGroupCostUsage.SelectedIndex == 0)
                 {
-                    var touEnabled = this.ReportUnitViewModel.SelectedCostOption == ReportCostOption.energy_cost ||
-                                     this.ReportUnitViewModel.SelectedCostOption == ReportCostOption.emission_cost;
+                    var touEnabled = this.ReportUnitViewModel.SelectedCostOption == ReportCostOption.Consumption ||
+                                     this.ReportUnitViewModel.SelectedCostOption == ReportCostOption.Demand;
                     this.lookupTouPeriod.Enabled = touEnabled;
                 }
                 else
@@ -319,7 +319,7 @@ namespace Sytebex.UI.Reporting.UI.View
       // match.
       if (!this.lookupTouPeriod.Enabled)
       {
-        this.ReportUnitViewModel.SelectedTouPeriod = TouPeriod.Invalid;
+        this.ReportUnitViewModel.SelectedTouPeriod = TouPeriod.SumMax;
       }
 
       this.lookupTouPeriod.EditValue = this.ReportUnitViewModel.SelectedTouPeriod;
@@ -381,7 +381,7 @@ namespace Sytebex.UI.Reporting.UI.View
     {
       if (this.cb_QuantityUnits.SelectedItem == null)
       {
-        this.ReportUnitViewModel.SetSelectedQuantityUnit(TouType.Invalid, null);
+        this.ReportUnitViewModel.SetSelectedQuantityUnit(TouType.Consumption, null);
       }
       else
       {

@@ -65,10 +65,10 @@ namespace Sytebex.UI.Reporting.UI.View
       // leaves a trailing space in the label.
       switch (variable)
       {
-        case ReportVariableOption.Energy:
+        case ReportVariableOption.SquareUnits:
           relation = "/ " + projectSettings.AreaUnit.Symbol;
           break;
-        case ReportVariableOption.EUI:
+        case ReportVariableOption.NumberOfDays:
           relation = "/ #Days";
           break;
         default:

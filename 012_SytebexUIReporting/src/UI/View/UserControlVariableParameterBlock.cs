@@ -40,7 +40,7 @@ namespace Sytebex.UI.Reporting.UI.View
                     // Dollars is labelled by area unit: English uses the "SquareFeets" key, any
                     // other unit system "SquareMeters". Other options use their enum name as the
                     // key, passed as both arguments.
-                    string name = (reportVariableOption == ReportVariableOption.Dollars) ? (viewModel.UnitSystem == Sytebex.Data.Model.UnitSystem.English ? "SquareFeets" : "SquareMeters") : reportVariableOption.ToString();
+                    string name = (reportVariableOption == ReportVariableOption.SquareUnits) ? (viewModel.UnitSystem == Sytebex.Data.Model.UnitSystem.Ip ? "SquareFeets" : "SquareMeters") : reportVariableOption.ToString();
                     this.comboVariable.Properties.Items.Add(Sytebex.UI.Reporting.Infrastructure.Utils.GetLocalizedString(name, name));
                 }
                 this.comboVariable.DataBindings.Add("SelectedIndex", viewModel, "SelectedIndex");

@@ -2,7 +2,6 @@ namespace Sytebex.UI.Reporting.UI.ViewModel
 {        
     using Sytebex.Data.Model;
     using Sytebex.UI.Reporting.Parameters;
-    using Sytebex.UI.Reporting.ViewModel;
     using System.Collections.Generic;
 
     public class BillAssignmentParameterBlockViewModel 

@@ -1,5 +1,5 @@
 using Sytebex.Data.Message;
-using Sytebex.Data.Messages.Event;
+using static Sytebex.Data.Messages.Event;
 using Sytebex.Data.Model;
 using Sytebex.Data.Reporting.Services;
 using Sytebex.UI.Reporting.Infrastructure;
@@ -41,7 +41,7 @@ namespace Sytebex.UI.Reporting.UI.ViewModel
             var commonUnits = "";
             foreach (var projectUtility in _reportingServices.GetProjectUtilities(-1))
             {
-                var units = _reportingServices.GetUtilityMeterTouTypetUnits(projectUtility.Value, TouType.Normal);
+                var units = _reportingServices.GetUtilityMeterTouTypetUnits(projectUtility.Value, TouType.Consumption);
                 var listItemName = "";
                 var unitSymbol = "";
                 if (units != null)
@@ -138,14 +138,14 @@ namespace Sytebex.UI.Reporting.UI.ViewModel
                 foreach (TouPeriod touPeriod in _reportingServices.GetProjectTouPeriods())
                 {
                     var touPeriodLookup = new TouPeriodLookup { Name = Sytebex.UI.Reporting.Infrastructure.Utils.GetDisplayAttribute(touPeriod), Value = touPeriod };
-                    if (touPeriod == TouPeriod.All)
+                    if (touPeriod == TouPeriod.SumMax)
                         touPeriodLookup.Name = Sytebex.UI.Infrastructure.Resources.Strings.AllTouPeriods;
                     touPeriodList.Add(touPeriodLookup);
                 }
             }
             // Always resets the stored ToU period to All, even when the period list is hidden and
             // left empty.
-            SelectedTouPeriod = TouPeriod.All;
+            SelectedTouPeriod = TouPeriod.SumMax;
 
             // Determine if control are enabled
             IsCostCyriRelontrolEnabled = costUsageReportParam.CanSelectCostOption && CostOrUsageOptionIndex == 0;
@@ -205,8 +205,8 @@ namespace Sytebex.UI.Reporting.UI.ViewModel
 
                 // Determine Tou Period Type
                 var touType = newVal > 100000
-                              ? TouType.PowerFactor
-                              : TouType.Normal;
+                              ? TouType.PF
+                              : TouType.Consumption;
 
                 // Broadcast so other blocks can switch between power-factor and normal ToU
                 // periods.

@@ -4,10 +4,8 @@ using System.Linq;
 using Sytebex.Data.BO;
 using Sytebex.Data.Model;
 using Sytebex.Data.Services;
-using Sytebex.Type.Helper;
 using Sytebex.UI.Infrastructure.Resources;
 using Sytebex.UI.Reporting.Infrastructure;
-using Sytebex.UI.Reporting.Infrastructure.Events;
 using Sytebex.UI.Reporting.Parameters;
 using CyriRel.UI.ViewModel;
 using System.ComponentModel;
@@ -61,7 +59,7 @@ namespace Sytebex.UI.Reporting.UI.ViewModel
             IsButtonSelectEnabled = !(projectItemParameter.ProjectItemParameterOption.Value == ProjectItemParameterOptions.AllItems);
             // Portfolio level always reports over everything, so the all-or-some choice is locked
             // there.
-            IsRadioGroupEnabled = (projectItemParameter.ReportLevel != Level.Portfolio && projectItemParameter.ProjectItemParameterOption.Value != ProjectItemParameterOptions.AllItems);
+            IsRadioGroupEnabled = (projectItemParameter.ReportLevel != Level.Project && projectItemParameter.ProjectItemParameterOption.Value != ProjectItemParameterOptions.AllItems);
             LevelSelectorEnabled = projectItemParameter.LevelSelectorEnabled;
             SourceList = AggregationLevelItems.List;
 
@@ -69,7 +67,7 @@ namespace Sytebex.UI.Reporting.UI.ViewModel
 
             // Forces AllItems for Portfolio even if the saved option said otherwise; this runs
             // after LoadProjectItems, so saved selections are still matched first.
-            if (projectItemParameter.ReportLevel == Level.Portfolio)
+            if (projectItemParameter.ReportLevel == Level.Project)
             {
                 ProjectItemParameterIndex = 0;
             }
@@ -251,17 +249,17 @@ namespace Sytebex.UI.Reporting.UI.ViewModel
                 if (_projectItemParam.ReportLevel != value)
                 {
                     _projectItemParam.ReportLevel = value;
-                    IsRadioGroupEnabled = (value != Level.Portfolio);
+                    IsRadioGroupEnabled = (value != Level.Project);
 
                     // The separate-report control is only toggled when the parameter allows
                     // separating at all.
                     if (isSeparatingAllowed)
                     {
-                        IsSeparatingControlVisible = (value != Level.Portfolio);
+                        IsSeparatingControlVisible = (value != Level.Project);
                     }
                     // A per-entity report has no meaning at Portfolio level, so the flag is
                     // cleared there.
-                    if (value == Level.Portfolio && IsSeparatingEnabled)
+                    if (value == Level.Project && IsSeparatingEnabled)
                     {
                         SeparateReportPerLevelEntity = false;
                     }

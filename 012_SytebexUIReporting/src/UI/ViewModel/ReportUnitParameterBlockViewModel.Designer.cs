@@ -56,14 +56,14 @@ namespace Sytebex.UI.Reporting.UI.ViewModel
                 foreach (TouPeriod item in _projTouPeriodList)
                 {
                     var n = new TouPeriodLookup { Name = Sytebex.UI.Reporting.Infrastructure.Utils.GetDisplayAttribute<TouPeriod>(item), Value = item };
-                    if (item == TouPeriod.All)
+                    if (item == TouPeriod.SumMax)
                     {
                         n.Name = Sytebex.UI.Infrastructure.Resources.Strings.AllTouPeriods;
                     }
                     touPeriodList.Add(n);
                 }
             }
-            SelectedTouPeriod = TouPeriod.All;
+            SelectedTouPeriod = TouPeriod.SumMax;
 
             IsUtilityCyriRelontrolEnabled = _reportUnitReportParameter.CanSelectUtilityOption;
             IsCostCyriRelontrolEnabled = _reportUnitReportParameter.CanSelectCostOption;
@@ -167,7 +167,7 @@ namespace Sytebex.UI.Reporting.UI.ViewModel
 
             set
             {
-                reportUnitReportParam.CostOption = CostItems.ContainsKey(value) ? value : ReportCostOption.AllEnergyCostPlusFixedCharges;
+                reportUnitReportParam.CostOption = CostItems.ContainsKey(value) ? value : ReportCostOption.Total;
             }
         }
 
@@ -231,14 +231,14 @@ namespace Sytebex.UI.Reporting.UI.ViewModel
             var QuantityUnits = new Dictionary<string, Tuple<TouType, Unit>>();
             if (this.SelectedUtilityId <= 0 && reportUnitReportParam.EquivKbtuQuantityForAllUtilities)
             {
-                QuantityUnits.Add(Sytebex.UI.Infrastructure.Resources.Strings.TotalEquivKBtu, new Tuple<TouType, Unit>(TouType.Energy, null));
+                QuantityUnits.Add(Sytebex.UI.Infrastructure.Resources.Strings.TotalEquivKBtu, new Tuple<TouType, Unit>(TouType.Consumption, null));
             }
 
             if (this.SelectedUtilityId > 0) // specific utility selected 
             {
                 foreach (TouType ttype in reportingServices.GetTouTypesByUtilityId(reportUnitReportParam.UtilityId))
                 {
-                    if (ttype == TouType.PowerFactor && reportUnitReportParam.AllowPowerFactor == false)
+                    if (ttype == TouType.PF && reportUnitReportParam.AllowPowerFactor == false)
                     {
                         continue;
                     }
@@ -278,7 +278,7 @@ namespace Sytebex.UI.Reporting.UI.ViewModel
                 string unitList = string.Empty;
                 foreach (var util in projectUtilities)
                 {
-                    foreach (var u in reportingServices.GetUtilityMeterTouTypetUnits(util.Value, TouType.Energy))
+                    foreach (var u in reportingServices.GetUtilityMeterTouTypetUnits(util.Value, TouType.Consumption))
                     {
                         if (!unitList.Contains(u.Symbol))
                         {
@@ -287,7 +287,7 @@ namespace Sytebex.UI.Reporting.UI.ViewModel
                     }
                 }
                 var allEnergyUnitsName = string.Format(Sytebex.UI.Infrastructure.Resources.Strings.AllMeterUnits, unitList);
-                QuantityUnits.Add(allEnergyUnitsName, new Tuple<TouType, Unit>(TouType.Energy, new Unit { Id = -2 }));
+                QuantityUnits.Add(allEnergyUnitsName, new Tuple<TouType, Unit>(TouType.Consumption, new Unit { Id = -2 }));
 
                 unitList = string.Empty;
                 foreach (var util in projectUtilities)

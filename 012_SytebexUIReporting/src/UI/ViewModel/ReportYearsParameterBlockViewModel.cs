@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using System.Linq;
-using Sytebex.Data.Messages.Event;
-using Sytebex.Data.Messages.Message;
 using Sytebex.Data.Model;
 using Sytebex.Data.Reporting.Services;
 using Sytebex.Data.Services;
-using Sytebex.Reporting.Resources;
 using Sytebex.UI.Reporting.Parameters;
 
 namespace Sytebex.UI.Reporting.UI.ViewModel

@@ -4,7 +4,7 @@ using System.Linq;
 using Sytebex.UI.Reporting.Parameters;
 using Sytebex.Data.Model;
 using Sytebex.Data.Message;
-using Sytebex.Data.Messages.Event;
+using static Sytebex.Data.Messages.Event;
 
 
 namespace Sytebex.UI.Reporting.UI.ViewModel
@@ -39,11 +39,11 @@ namespace Sytebex.UI.Reporting.UI.ViewModel
               return;
 
           // Critical-peak usage keeps only NoScenario, Normalized, Target and PreviousYearPlus.
-          if (msg.TouType == TouType.CriticalPeakType)
+          if (msg.TouType == TouType.PF)
           {
               // Runs backwards so RemoveAt does not shift entries still to be checked.
               for (int I = SourceList.Count - 1; I >= 0; I -= 1)
-                  if (SourceList[I] != ReportScenarioType.NoScenario && SourceList[I] != ReportScenarioType.Normalized
+                  if (SourceList[I] != ReportScenarioType.Actual && SourceList[I] != ReportScenarioType.Baseline
                       && SourceList[I] != ReportScenarioType.Target && SourceList[I] != ReportScenarioType.PreviousYearPlus)
                   {
                       SourceList.RemoveAt(I);

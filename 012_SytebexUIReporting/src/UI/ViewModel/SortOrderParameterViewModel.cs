@@ -2,7 +2,6 @@ namespace Sytebex.UI.Reporting.UI.ViewModel
 {
     using Sytebex.Data.Model.Enums;        
     using Sytebex.UI.Reporting.Parameters;
-    using Sytebex.UI.Reporting.ViewModel;
 
     /// <summary>
     /// Binds the report sort order to the wrapped parameter; the value is stored there and nothing

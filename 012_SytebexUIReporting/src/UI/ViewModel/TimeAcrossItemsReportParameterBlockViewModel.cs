@@ -3,7 +3,6 @@ namespace Sytebex.UI.Reporting.UI.ViewModel
     using DevExpress.XtraCharts;
     using Sytebex.Data.Model.Enums;
     using Sytebex.Data.Reporting.Services;
-    using Sytebex.Data.Reporting.Services.DataRequests;    
     using Sytebex.UI.Reporting.Parameters;
     using Sytebex.UI.Reporting.UI.View;
 

@@ -1,5 +1,4 @@
 using Sytebex.UI.Reporting.Parameters;
-using Sytebex.Reporting.Resources;
 
 namespace Sytebex.UI.Reporting.UI.ViewModel
 {
