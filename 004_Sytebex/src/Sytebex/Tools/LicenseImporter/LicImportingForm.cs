@@ -128,9 +128,18 @@ namespace Sytebex.Tools.LicenseImporter
 
             LicenseData licenseData;
 
-            if (_licenseService.ReadLicenseFromRegistry(out licenseData))
+            try
             {
-                res = licenseData.LicenseBody;
+                if (_licenseService.ReadLicenseFromRegistry(out licenseData))
+                {
+                    res = licenseData.LicenseBody;
+                }
+            }
+            catch (Exception e)
+            {
+                // A licence key that can't be loaded leaves the body empty, as
+                // ReadComputerGuidFromRegistry leaves the identifier empty.
+                Trace.TraceError(e.Message);
             }
             return res;
         }
