@@ -17,9 +17,11 @@ using static CyriRel.Tests.ImportExport.ImportExportFixtures;
 namespace CyriRel.Tests.ImportExport
 {
     /// <summary>
-    /// BillExport.Units is shared by every export, so the tests that fill it run one at a time.
+    /// BillExport.Units is shared by every export, so the tests that fill it run one at a time;
+    /// they run apart from the other collections too, since a ProgramDomain sets the process's
+    /// application data folder while it lives.
     /// </summary>
-    [CollectionDefinition("BillExport.Units")]
+    [CollectionDefinition("BillExport.Units", DisableParallelization = true)]
     public class BillExportUnitsCollection
     {
     }
