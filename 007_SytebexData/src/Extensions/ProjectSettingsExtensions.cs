@@ -17,9 +17,9 @@ namespace Sytebex.Data.Extensions
         {
             switch (unitSystem)
             {
-                case UnitSystem.Si:
+                case UnitSystem.Ip:
                     {
-                        projectSettings.UnitSystem = UnitSystem.Si;
+                        projectSettings.UnitSystem = UnitSystem.Ip;
                         // Load returns proxies by id without a query; these ids must exist in the
                         // Unit table, or the failure shows up only when a proxy is first used.
                         projectSettings.AreaUnit = session.Load<Unit>(9L);
@@ -32,9 +32,9 @@ namespace Sytebex.Data.Extensions
                         projectSettings.WasteDemandUnit = session.Load<Unit>(15L);
                         break;
                     }
-                case UnitSystem.Ip:
+                case UnitSystem.Si:
                     {
-                        projectSettings.UnitSystem = UnitSystem.Ip;
+                        projectSettings.UnitSystem = UnitSystem.Si;
                         projectSettings.AreaUnit = session.Load<Unit>(10L);
                         projectSettings.TemperatureUnit = session.Load<Unit>(12L);
                         projectSettings.EnergyDemandUnit = session.Load<Unit>(4L);
