@@ -64,7 +64,7 @@ namespace Sytebex.ImportExport.Bills.Export
 					"ConsumptionConversionFactor",
 					BillImportExportFieldType.ConsumptionConversionFactor,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return GetConversionFactor( x, c, TouType.Usage ); }
+					( x, c ) => { return GetConversionFactor( x, c, TouType.Consumption ); }
 				),
 				CreateField<Bill, double>(
 					"DemandConversionFactor",
@@ -132,7 +132,7 @@ namespace Sytebex.ImportExport.Bills.Export
 					ProcessingMethod.Numeric,
 					( x, c ) => {
 						// The display unit can be null when the meter has no unit for consumption.
-						var unit = x.Meter.GetDisplayUnit( TouType.Usage );
+						var unit = x.Meter.GetDisplayUnit( TouType.Consumption );
 						if ( unit != null )
 						{
 							return unit.Id;
@@ -148,7 +148,7 @@ namespace Sytebex.ImportExport.Bills.Export
 					BillImportExportFieldType.ConsumptionUnitName,
 					ProcessingMethod.Text,
 					( x, c ) => {
-						var unit = x.Meter.GetDisplayUnit( TouType.Usage );
+						var unit = x.Meter.GetDisplayUnit( TouType.Consumption );
 						if ( unit != null )
 						{
 							return unit.Name;
@@ -226,61 +226,61 @@ namespace Sytebex.ImportExport.Bills.Export
 					"SuperOnPeakConsumptionUsage",
 					BillImportExportFieldType.SuperOnPeakConsumptionUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.Usage, TouPeriod.Superpeak ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.Consumption, TouPeriod.SuperOnPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"SuperOnPeakConsumptionCost",
 					BillImportExportFieldType.SuperOnPeakConsumptionCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetCost( TouType.Usage, TouPeriod.Superpeak ); }
+					( x, c ) => { return x.GetCost( TouType.Consumption, TouPeriod.SuperOnPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"OnPeakConsumptionUsage",
 					BillImportExportFieldType.OnPeakConsumptionUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.Usage, TouPeriod.OnPeak ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.Consumption, TouPeriod.OnPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"OnPeakConsumptionCost",
 					BillImportExportFieldType.OnPeakConsumptionCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetCost( TouType.Usage, TouPeriod.OnPeak ); }
+					( x, c ) => { return x.GetCost( TouType.Consumption, TouPeriod.OnPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"OffPeakConsumptionUsage",
 					BillImportExportFieldType.OffPeakConsumptionUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetDisplayUsage( TouType.Usage, TouPeriod.OffPeak ); }
+					( x, c ) => {return x.GetDisplayUsage( TouType.Consumption, TouPeriod.OffPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"OffPeakConsumptionCost",
 					BillImportExportFieldType.OffPeakConsumptionCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.Usage, TouPeriod.OffPeak ); }
+					( x, c ) => {return x.GetCost( TouType.Consumption, TouPeriod.OffPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"PartPeakConsumptionUsage",
 					BillImportExportFieldType.PartPeakConsumptionUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetDisplayUsage( TouType.Usage, TouPeriod.Partialpeak ); }
+					( x, c ) => {return x.GetDisplayUsage( TouType.Consumption, TouPeriod.PartPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"PartPeakConsumptionCost",
 					BillImportExportFieldType.PartPeakConsumptionCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.Usage, TouPeriod.Partialpeak ); }
+					( x, c ) => {return x.GetCost( TouType.Consumption, TouPeriod.PartPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"SuperOffPeakConsumptionUsage",
 					BillImportExportFieldType.SuperOffPeakConsumptionUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.Usage, TouPeriod.Superoffpeak ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.Consumption, TouPeriod.SuperOffPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"SuperOffPeakConsumptionCost",
 					BillImportExportFieldType.SuperOffPeakConsumptionCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetCost( TouType.Usage, TouPeriod.Superoffpeak ); }
+					( x, c ) => { return x.GetCost( TouType.Consumption, TouPeriod.SuperOffPeak ); }
 				),
 
 				#endregion
@@ -291,13 +291,13 @@ namespace Sytebex.ImportExport.Bills.Export
 					"SuperOnPeakDemandUsage",
 					BillImportExportFieldType.SuperOnPeakDemandUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.Demand, TouPeriod.Superpeak ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.Demand, TouPeriod.SuperOnPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"SuperOnPeakDemandCost",
 					BillImportExportFieldType.SuperOnPeakDemandCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetCost( TouType.Demand, TouPeriod.Superpeak ); }
+					( x, c ) => { return x.GetCost( TouType.Demand, TouPeriod.SuperOnPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"OnPeakDemandUsage",
@@ -327,25 +327,25 @@ namespace Sytebex.ImportExport.Bills.Export
 					"PartPeakDemandUsage",
 						BillImportExportFieldType.PartPeakDemandUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetDisplayUsage( TouType.Demand, TouPeriod.Partialpeak ); }
+					( x, c ) => {return x.GetDisplayUsage( TouType.Demand, TouPeriod.PartPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"PartPeakDemandCost",
 					BillImportExportFieldType.PartPeakDemandCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.Demand, TouPeriod.Partialpeak ); }
+					( x, c ) => {return x.GetCost( TouType.Demand, TouPeriod.PartPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"SuperOffPeakDemandUsage",
 					BillImportExportFieldType.SuperOffPeakDemandUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.Demand, TouPeriod.Superoffpeak ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.Demand, TouPeriod.SuperOffPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"SuperOffPeakDemandCost",
 					BillImportExportFieldType.SuperOffPeakDemandCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetCost( TouType.Demand, TouPeriod.Superoffpeak ); }
+					( x, c ) => { return x.GetCost( TouType.Demand, TouPeriod.SuperOffPeak ); }
 				),
 
 				#endregion
@@ -356,13 +356,13 @@ namespace Sytebex.ImportExport.Bills.Export
 					"SuperOnPeakSupplyUsage",
 					BillImportExportFieldType.SuperOnPeakSupplyUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.Supply, TouPeriod.Superpeak ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.Supply, TouPeriod.SuperOnPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"SuperOnPeakSupplyCost",
 					BillImportExportFieldType.SuperOnPeakSupplyCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetCost( TouType.Supply, TouPeriod.Superpeak ); }
+					( x, c ) => { return x.GetCost( TouType.Supply, TouPeriod.SuperOnPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"OnPeakSupplyUsage",
@@ -392,25 +392,25 @@ namespace Sytebex.ImportExport.Bills.Export
 					"PartPeakSupplyUsage",
 					BillImportExportFieldType.PartPeakSupplyUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetDisplayUsage( TouType.Supply, TouPeriod.Partialpeak ); }
+					( x, c ) => {return x.GetDisplayUsage( TouType.Supply, TouPeriod.PartPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"PartPeakSupplyCost",
 					BillImportExportFieldType.PartPeakSupplyCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.Supply, TouPeriod.Partialpeak ); }
+					( x, c ) => {return x.GetCost( TouType.Supply, TouPeriod.PartPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"SuperOffPeakSupplyUsage",
 					BillImportExportFieldType.SuperOffPeakSupplyUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.Supply, TouPeriod.Superoffpeak ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.Supply, TouPeriod.SuperOffPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"SuperOffPeakSupplyCost",
 					BillImportExportFieldType.SuperOffPeakSupplyCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetCost( TouType.Supply, TouPeriod.Superoffpeak ); }
+					( x, c ) => { return x.GetCost( TouType.Supply, TouPeriod.SuperOffPeak ); }
 				),
 
 				#endregion
@@ -421,61 +421,61 @@ namespace Sytebex.ImportExport.Bills.Export
 					"SuperOnPeakPFUsage",
 					BillImportExportFieldType.SuperOnPeakPFUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.PowerFactor, TouPeriod.Superpeak ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.PF, TouPeriod.SuperOnPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"SuperOnPeakPFCost",
 					BillImportExportFieldType.SuperOnPeakPFCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetCost( TouType.PowerFactor, TouPeriod.Superpeak ); }
+					( x, c ) => { return x.GetCost( TouType.PF, TouPeriod.SuperOnPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"OnPeakPFUsage",
 					BillImportExportFieldType.OnPeakPFUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.PowerFactor, TouPeriod.OnPeak ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.PF, TouPeriod.OnPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"OnPeakPFCost",
 					BillImportExportFieldType.OnPeakPFCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.PowerFactor, TouPeriod.OnPeak ); }
+					( x, c ) => {return x.GetCost( TouType.PF, TouPeriod.OnPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"OffPeakPFUsage",
 					BillImportExportFieldType.OffPeakPFUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetDisplayUsage( TouType.PowerFactor, TouPeriod.OffPeak ); }
+					( x, c ) => {return x.GetDisplayUsage( TouType.PF, TouPeriod.OffPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"OffPeakPFCost",
 					BillImportExportFieldType.OffPeakPFCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.PowerFactor, TouPeriod.OffPeak ); }
+					( x, c ) => {return x.GetCost( TouType.PF, TouPeriod.OffPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"PartPeakPFUsage",
 					BillImportExportFieldType.PartPeakPFUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetDisplayUsage( TouType.PowerFactor, TouPeriod.Partialpeak ); }
+					( x, c ) => {return x.GetDisplayUsage( TouType.PF, TouPeriod.PartPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"PartPeakPFCost",
 					BillImportExportFieldType.PartPeakPFCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.PowerFactor, TouPeriod.Partialpeak ); }
+					( x, c ) => {return x.GetCost( TouType.PF, TouPeriod.PartPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"SuperOffPeakPFUsage",
 					BillImportExportFieldType.SuperOffPeakPFUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.PowerFactor, TouPeriod.Superoffpeak ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.PF, TouPeriod.SuperOffPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"SuperOffPeakPFCost",
 					BillImportExportFieldType.SuperOffPeakPFCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetCost( TouType.PowerFactor, TouPeriod.Superoffpeak ); }
+					( x, c ) => { return x.GetCost( TouType.PF, TouPeriod.SuperOffPeak ); }
 				),
 
 				#endregion
@@ -486,14 +486,14 @@ namespace Sytebex.ImportExport.Bills.Export
 					"SuperOnPeakBilledDemandUsage",
 					BillImportExportFieldType.SuperOnPeakBilledDemandUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.BilledDemand, TouPeriod.Superpeak ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.BilledDemand, TouPeriod.SuperOnPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"SuperOnPeakBilledDemandCost",
 					BillImportExportFieldType.SuperOnPeakBilledDemandCost,
 					ProcessingMethod.Numeric,
 					( x, c ) => {
-						return x.GetCost( TouType.BilledDemand, TouPeriod.Superpeak );
+						return x.GetCost( TouType.BilledDemand, TouPeriod.SuperOnPeak );
 					}
 				),
 				CreateField<Bill, double?>(
@@ -524,25 +524,25 @@ namespace Sytebex.ImportExport.Bills.Export
 					"PartPeakBilledDemandUsage",
 					BillImportExportFieldType.PartPeakBilledDemandUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetDisplayUsage( TouType.BilledDemand, TouPeriod.Partialpeak ); }
+					( x, c ) => {return x.GetDisplayUsage( TouType.BilledDemand, TouPeriod.PartPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"PartPeakBilledDemandCost",
 					BillImportExportFieldType.PartPeakBilledDemandCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => {return x.GetCost( TouType.BilledDemand, TouPeriod.Partialpeak ); }
+					( x, c ) => {return x.GetCost( TouType.BilledDemand, TouPeriod.PartPeak ); }
 				),
 				CreateField<Bill, double?>(
 					"SuperOffPeakBilledDemandUsage",
 					BillImportExportFieldType.SuperOffPeakBilledDemandUsage,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetDisplayUsage( TouType.BilledDemand, TouPeriod.Superoffpeak ); }
+					( x, c ) => { return x.GetDisplayUsage( TouType.BilledDemand, TouPeriod.SuperOffPeak ); }
 				),
 				CreateField<Bill, decimal?>(
 					"SuperOffPeakBilledDemandCost",
 					BillImportExportFieldType.SuperOffPeakBilledDemandCost,
 					ProcessingMethod.Numeric,
-					( x, c ) => { return x.GetCost( TouType.BilledDemand, TouPeriod.Superoffpeak ); }
+					( x, c ) => { return x.GetCost( TouType.BilledDemand, TouPeriod.SuperOffPeak ); }
 				),
 				#endregion
 			};
@@ -585,7 +585,8 @@ namespace Sytebex.ImportExport.Bills.Export
 			var meter = bill.Meter;
 			// Looks up the meter's settings for this TOU type; the result is null-checked on the
 			// next line before use.
-			var meterTouType = meter.MeterTouTypes[touType];
+			MeterTouType meterTouType;
+			meter.MeterTouTypes.TryGetValue( touType, out meterTouType );
 			// A meter with no entry for this TOU type, or with no display unit set, has its values
 			// shown in base units. So the factor is 1 and the column always holds a number rather
 			// than being empty.
