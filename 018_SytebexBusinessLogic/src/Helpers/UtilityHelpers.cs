@@ -130,7 +130,7 @@ namespace Sytebex.BusinessLogic.Helpers
 
         /// <summary>
         /// Picks the base unit id from TouType, the utility's base type and the unit system; for
-        /// example Volume Demand in Imperial gives 8.
+        /// example Volume Demand in Imperial gives 7 (CommonUnitId: odd ids imperial, even ids metric).
         /// </summary>
         public static long GetBaseUnitId(Utility utilityHelpers, TouType touType, UnitSystem unitSystem)
         {
@@ -141,12 +141,12 @@ namespace Sytebex.BusinessLogic.Helpers
                     switch (utilityHelpers.UtilityBaseType)
                     {
                         case UtilityBaseType.Energy:
-                            // Any unit system other than Metric takes the second id of each pair.
-                            return unitSystem == UnitSystem.Si ? 1 : 2;
+                            // Any unit system other than Ip takes the second id of each pair.
+                            return unitSystem == UnitSystem.Ip ? 1 : 2;
                         case UtilityBaseType.Water:
-                            return unitSystem == UnitSystem.Si ? 5 : 6;
+                            return unitSystem == UnitSystem.Ip ? 5 : 6;
                         case UtilityBaseType.Waste:
-                            return unitSystem == UnitSystem.Si ? 13 : 14;
+                            return unitSystem == UnitSystem.Ip ? 13 : 14;
                         default:
                             // An unlisted UtilityBaseType throws rather than falling back to a
                             // default unit.
@@ -157,11 +157,11 @@ namespace Sytebex.BusinessLogic.Helpers
                     switch (utilityHelpers.UtilityBaseType)
                     {
                         case UtilityBaseType.Energy:
-                            return unitSystem == UnitSystem.Si ? 3 : 4;
+                            return unitSystem == UnitSystem.Ip ? 3 : 4;
                         case UtilityBaseType.Water:
-                            return unitSystem == UnitSystem.Si ? 7 : 8;
+                            return unitSystem == UnitSystem.Ip ? 7 : 8;
                         case UtilityBaseType.Waste:
-                            return unitSystem == UnitSystem.Si ? 15 : 16;
+                            return unitSystem == UnitSystem.Ip ? 15 : 16;
                         default:
                             throw new System.ArgumentOutOfRangeException();
                     }

@@ -17,12 +17,12 @@ namespace CyriRel.Tests.ImportExport
     internal static class ImportExportFixtures
     {
         // Unit ids as UtilityHelpers.GetBaseUnitId gives them for an energy utility: consumption
-        // 1 (SI) / 2 (IP), demand 3 (SI) / 4 (IP).
-        public static readonly Unit KWh = new Unit { Id = 2, Name = "kWh", Multiplier = 1, UnitSystem = UnitSystem.Ip };
-        public static readonly Unit KWhSi = new Unit { Id = 1, Name = "kWh", Multiplier = 1, UnitSystem = UnitSystem.Si };
+        // 1 (IP) / 2 (SI), demand 3 (IP) / 4 (SI).
+        public static readonly Unit KWh = new Unit { Id = 1, Name = "kWh", Multiplier = 1, UnitSystem = UnitSystem.Ip };
+        public static readonly Unit KWhSi = new Unit { Id = 2, Name = "kWh", Multiplier = 1, UnitSystem = UnitSystem.Si };
         public static readonly Unit MWh = new Unit { Id = 20, Name = "MWh", Multiplier = 1000, UnitSystem = UnitSystem.Ip };
-        public static readonly Unit KW = new Unit { Id = 4, Name = "kW", Multiplier = 1, UnitSystem = UnitSystem.Ip };
-        public static readonly Unit KWSi = new Unit { Id = 3, Name = "kW", Multiplier = 1, UnitSystem = UnitSystem.Si };
+        public static readonly Unit KW = new Unit { Id = 3, Name = "kW", Multiplier = 1, UnitSystem = UnitSystem.Ip };
+        public static readonly Unit KWSi = new Unit { Id = 4, Name = "kW", Multiplier = 1, UnitSystem = UnitSystem.Si };
         public static readonly Unit Therm = new Unit { Id = 30, Name = "therm", Multiplier = 29.3, UnitSystem = UnitSystem.Ip };
 
         public static readonly Utility Electricity = NewElectricity();
