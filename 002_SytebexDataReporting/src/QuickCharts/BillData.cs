@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using Sytebex.BusinessLogic.Extensions;
 using Sytebex.BusinessLogic.Helpers;
+using Dapper;
 using Sytebex.Data.Dapper;
 using Sytebex.Data.Database;
 using Sytebex.Data.Helpers;
@@ -178,7 +179,7 @@ namespace Sytebex.Data.Reporting.QuickCharts
                     var result = connection.Query<MinMaxNormalizedBillPeriodMonthQuery.Row>(query.BuildSql()).FirstOrDefault();
                     // A zero MaxPeriodMonthId is treated the same as no row, meaning there are no
                     // normalized bills for this item.
-                    return result == null || result.MaxPeriodMonthId == 0 ? null : result.MaxPeriodMonthId.NewPeriodMonth();
+                    return result == null || result.MaxPeriodMonthId == 0 ? null : ModelHelpers.NewPeriodMonth(result.MaxPeriodMonthId);
                 }
             }
 

@@ -2,15 +2,13 @@ using Newtonsoft.Json;
 using Sytebex.BusinessLogic.Extensions;
 using Sytebex.BusinessLogic.Globals;
 using Sytebex.BusinessLogic.Helpers;
+using Dapper;
 using Sytebex.Data.Dapper;
 using Sytebex.Data.Database;
 using Sytebex.Data.Model;
 using Sytebex.Data.Model.Enums;
 using Sytebex.Data.Reporting.Queries;
 using Sytebex.Data.Reporting.Queries.FlatConfigQuery;
-using Sytebex.Data.Reporting.Queries.Options.DateRanges;
-using Sytebex.Data.Reporting.Queries.Options.Levels;
-using Sytebex.Data.Reporting.Queries.Options.Utilities;
 using Sytebex.Data.Reporting.Services;
 using Sytebex.Data.Repository;
 using Sytebex.Data.Resources;
@@ -58,6 +56,7 @@ namespace Sytebex.Data.Reporting.Reports
 
         public static long KBTU_ID { get; } = 17;
         public static long KBTUH_ID { get; } = 19;
+        public const int MonthsPerYear = 12;
 
         public static Modification GetModificationById(IRepository repository, long modificationId)
         {
@@ -188,7 +187,7 @@ namespace Sytebex.Data.Reporting.Reports
                     var endDatePlus1Month = new DateTime(presetEndDate.Year, presetEndDate.Month, 1);
                     startDate = endDatePlus1Month.AddMonths(-(request.MonthCount - 1));
                     break;
-                case DateRangeParameterOption.ThisYear:
+                case DateRangeParameterOption.Ytd:
                     // This sets request.StartDate and EndDate as a side effect on the caller's
                     // request object.
                     ServicesHelper.SetYtdRequestDate(request, projectSettings);
@@ -287,8 +286,8 @@ namespace Sytebex.Data.Reporting.Reports
                     query.PeriodMonthFilter.PeriodMonth1 = lastPeriodMonth.Add(-(request.MonthCount - 1));
                     actualQuery.PeriodMonthFilter.PeriodMonth1 = lastPeriodMonth.Add(-(request.MonthCount - 1));
                     break;
-                case DateRangeParameterOption.Period:
-                case DateRangeParameterOption.ThisYear:
+                case DateRangeParameterOption.StartEndDates:
+                case DateRangeParameterOption.Ytd:
                     query.DateRangeFilter.StartDate = request.StartDate;
                     query.DateRangeFilter.EndDate = request.EndDate;
                     actualQuery.DateRangeFilter.StartDate = request.StartDate;
@@ -299,7 +298,7 @@ namespace Sytebex.Data.Reporting.Reports
                         actualQuery.DateRangeFilter.Alias = "pm.EndDate";
                     }
                     break;
-                case DateRangeParameterOption.MonthPeriod:
+                case DateRangeParameterOption.ReportingMonth:
                     var startDate = new DateTime(request.StartYear, request.StartMonth, 1);
                     var endDate = new DateTime(request.EndYear, request.EndMonth, 1);
                     // This is the last day of the end month. Example: 2021-02 gives 2021-02-28.
@@ -326,7 +325,7 @@ namespace Sytebex.Data.Reporting.Reports
                 foreach (var bill in data)
                 {
                     // Every row is marked as Actual normalization, whatever the scenario.
-                    bill.NormalizationMethod = NormalizationMethod.Actual;
+                    bill.NormalizationMethod = NormalizationMethod.BillDate;
                 }
 
                 // Paging by bill number applies only to AllBills. startBillNumber is 1-based: 1
@@ -420,7 +419,7 @@ namespace Sytebex.Data.Reporting.Reports
             string sql = string.Empty;
             // Actual normalization is delegated to the calculated-bill query, so AllBills and
             // MonthPeriod requests are handled there.
-            if (normalizationMethod == NormalizationMethod.Actual)
+            if (normalizationMethod == NormalizationMethod.BillDate)
             {
                 return QueryCalculatedMeterBills(meterId, scenarioType, request, database);
             }
@@ -444,8 +443,8 @@ namespace Sytebex.Data.Reporting.Reports
 
                     query.PeriodMonthFilter.PeriodMonth1 = lastPeriodMonth.Add(-(request.MonthCount - 1));
                     break;
-                case DateRangeParameterOption.Period:
-                case DateRangeParameterOption.ThisYear:
+                case DateRangeParameterOption.StartEndDates:
+                case DateRangeParameterOption.Ytd:
                     query.DateRangeFilter.StartDate = request.StartDate;
                     query.DateRangeFilter.EndDate = request.EndDate;
                     break;
@@ -490,13 +489,13 @@ namespace Sytebex.Data.Reporting.Reports
                 case DateRangeParameterOption.LastMonths:
                     billsStr += string.Format(LocalizedStrings.String_BillsForTheLastMonths, monthCount);
                     break;
-                case DateRangeParameterOption.Period:
+                case DateRangeParameterOption.StartEndDates:
                     billsStr += string.Format(LocalizedStrings.String_BillsForThePeriod, startDate.ToShortDateString(), endDate.ToShortDateString());
                     break;
-                case DateRangeParameterOption.MonthPeriod:
+                case DateRangeParameterOption.ReportingMonth:
                     billsStr += string.Format(LocalizedStrings.String_BillsForThePeriod, startDate.ToString("MMM yyyy"), endDate.ToString("MMM yyyy"));
                     break;
-                case DateRangeParameterOption.ThisYear:
+                case DateRangeParameterOption.Ytd:
                     billsStr += string.Format(LocalizedStrings.String_ThisYearsBills, startDate.ToShortDateString(), endDate.ToShortDateString());
                     break;
             }
@@ -515,7 +514,7 @@ namespace Sytebex.Data.Reporting.Reports
                     // must be built the same way. With MonthCount 12 the bills with index greater
                     // than last-12 are kept, which is exactly the last 12 months.
                     return 12 * bill.Year + bill.Month > lastBillYearMonth - request.MonthCount;
-                case DateRangeParameterOption.MonthPeriod:
+                case DateRangeParameterOption.ReportingMonth:
                     // The (Year-1)*12 offset is applied to both sides, so ordering is all that
                     // matters. Both the start and end months are inclusive.
                     int billYearMonth = (bill.Year - 1) * 12 + bill.Month;
@@ -547,24 +546,24 @@ namespace Sytebex.Data.Reporting.Reports
         /// Returns 0 for unknown options and for TOU costs that have no value, so missing data
         /// cannot be told apart from a real zero.
         /// </summary>
-        public static double CostByCostOption(CalculatedBillRow bill, ReportCostOption costOption, TouPeriod touPeriod = TouPeriod.SumTou)
+        public static double CostByCostOption(CalculatedBillRow bill, ReportCostOption costOption, TouPeriod touPeriod = TouPeriod.SumMax)
         {
             double value = 0;
             switch (costOption)
             {
-                case ReportCostOption.TotalCost:
+                case ReportCostOption.Total:
                     value = bill.TotalCost;
                     break;
-                case ReportCostOption.CreditCost:
+                case ReportCostOption.Credit:
                     value = bill.CreditCost;
                     break;
-                case ReportCostOption.MiscCost:
+                case ReportCostOption.Miscellaneous:
                     value = bill.MiscCost;
                     break;
-                case ReportCostOption.TaxCost:
+                case ReportCostOption.Tax:
                     value = bill.TaxCost;
                     break;
-                case ReportCostOption.ConsumptionCost:
+                case ReportCostOption.Consumption:
                     {
                         var tempVal = bill.ConsumptionCost(touPeriod);
                         if (tempVal.HasValue)
@@ -575,7 +574,7 @@ namespace Sytebex.Data.Reporting.Reports
                         }
                     }
                     break;
-                case ReportCostOption.DemandCost:
+                case ReportCostOption.Demand:
                     {
                         var tempVal = bill.DemandCost(touPeriod);
                         if (tempVal.HasValue)
@@ -707,268 +706,268 @@ namespace Sytebex.Data.Reporting.Reports
                     result.Add(ScenarioType.Actual);
                     scenarioTypeString = LocalizedStrings.String_Actual;
                     break;
-                case ReportScenarioType.SimulationActual:
-                    result.Add(ScenarioType.SimulationActual);
+                case ReportScenarioType.SimActual:
+                    result.Add(ScenarioType.SimActual);
                     scenarioTypeString = LocalizedStrings.String_SimActual;
                     break;
                 case ReportScenarioType.Baseline:
-                    result.Add(ScenarioType.PrimaryBaseline);
+                    result.Add(ScenarioType.Baseline);
                     scenarioTypeString = LocalizedStrings.String_Baseline;
                     break;
                 case ReportScenarioType.Target:
-                    result.Add(ScenarioType.PrimaryTarget);
+                    result.Add(ScenarioType.Target);
                     scenarioTypeString = LocalizedStrings.String_Target;
                     break;
                 case ReportScenarioType.Target2:
-                    result.Add(ScenarioType.SecondaryTarget);
+                    result.Add(ScenarioType.Target2);
                     scenarioTypeString = LocalizedStrings.String_Target2;
                     break;
-                case ReportScenarioType.Baseline_Actual:
-                    result.Add(ScenarioType.PrimaryBaseline);
+                case ReportScenarioType.BaselineMinusActual:
+                    result.Add(ScenarioType.Baseline);
                     result.Add(ScenarioType.Actual);
                     scenarioTypeString = LocalizedStrings.String_Baseline_Actual;
                     break;
-                case ReportScenarioType.Baseline_Simulation:
-                    result.Add(ScenarioType.PrimaryBaseline);
-                    result.Add(ScenarioType.SimulationActual);
+                case ReportScenarioType.BaselineMinusSimActual:
+                    result.Add(ScenarioType.Baseline);
+                    result.Add(ScenarioType.SimActual);
                     scenarioTypeString = LocalizedStrings.String_Baseline_SimActual;
                     break;
-                case ReportScenarioType.Baseline_Target:
-                    result.Add(ScenarioType.PrimaryBaseline);
-                    result.Add(ScenarioType.PrimaryTarget);
+                case ReportScenarioType.BaselineMinusTarget:
+                    result.Add(ScenarioType.Baseline);
+                    result.Add(ScenarioType.Target);
                     scenarioTypeString = LocalizedStrings.String_Baseline_Target;
                     break;
-                case ReportScenarioType.Baseline_Target2:
-                    result.Add(ScenarioType.PrimaryBaseline);
-                    result.Add(ScenarioType.SecondaryTarget);
+                case ReportScenarioType.BaselineMinusTarget2:
+                    result.Add(ScenarioType.Baseline);
+                    result.Add(ScenarioType.Target2);
                     scenarioTypeString = LocalizedStrings.String_Baseline_Target2;
                     break;
-                case ReportScenarioType.Simulation_Actual:
-                    result.Add(ScenarioType.SimulationActual);
+                case ReportScenarioType.SimActualMinusActual:
+                    result.Add(ScenarioType.SimActual);
                     result.Add(ScenarioType.Actual);
                     scenarioTypeString = LocalizedStrings.String_SimActual_Actual;
                     break;
-                case ReportScenarioType.Actual_Baseline:
+                case ReportScenarioType.ActualBaseline:
                     result.Add(ScenarioType.Actual);
-                    result.Add(ScenarioType.PrimaryBaseline);
+                    result.Add(ScenarioType.Baseline);
                     scenarioTypeString = LocalizedStrings.String_Actual_Baseline;
                     break;
-                case ReportScenarioType.Actual_Sim_Base_Target:
+                case ReportScenarioType.ActualSimActualBaselineTarget:
                     result.Add(ScenarioType.Actual);
-                    result.Add(ScenarioType.SimulationActual);
-                    result.Add(ScenarioType.PrimaryBaseline);
-                    result.Add(ScenarioType.PrimaryTarget);
+                    result.Add(ScenarioType.SimActual);
+                    result.Add(ScenarioType.Baseline);
+                    result.Add(ScenarioType.Target);
                     scenarioTypeString = LocalizedStrings.String_Actual_SimActual_Baseline_Target;
                     break;
-                case ReportScenarioType.Actual_Sim_Base_Target2:
+                case ReportScenarioType.ActualSimActualBaselineTarget2:
                     result.Add(ScenarioType.Actual);
-                    result.Add(ScenarioType.SimulationActual);
-                    result.Add(ScenarioType.PrimaryBaseline);
-                    result.Add(ScenarioType.SecondaryTarget);
+                    result.Add(ScenarioType.SimActual);
+                    result.Add(ScenarioType.Baseline);
+                    result.Add(ScenarioType.Target2);
                     scenarioTypeString = LocalizedStrings.String_Actual_SimActual_Baseline_Target2;
                     break;
-                case ReportScenarioType.Base_Actual:
-                    result.Add(ScenarioType.PrimaryBaseline);
+                case ReportScenarioType.BaselineSlashActual:
+                    result.Add(ScenarioType.Baseline);
                     result.Add(ScenarioType.Actual);
                     scenarioTypeString = LocalizedStrings.String_BaselineSlashActual;
                     break;
-                case ReportScenarioType.Base_Actual_Sim:
-                    result.Add(ScenarioType.PrimaryBaseline);
+                case ReportScenarioType.BaselineSlashActualSlashSimActual:
+                    result.Add(ScenarioType.Baseline);
                     result.Add(ScenarioType.Actual);
-                    result.Add(ScenarioType.SimulationActual);
+                    result.Add(ScenarioType.SimActual);
                     scenarioTypeString = LocalizedStrings.String_BaselineSlashActualSlashSimActual;
                     break;
-                case ReportScenarioType.Base_Actual_Sim_Target:
-                    result.Add(ScenarioType.PrimaryBaseline);
+                case ReportScenarioType.BaselineSlashActualSlashSimActualSlashTarget:
+                    result.Add(ScenarioType.Baseline);
                     result.Add(ScenarioType.Actual);
-                    result.Add(ScenarioType.SimulationActual);
-                    result.Add(ScenarioType.PrimaryTarget);
+                    result.Add(ScenarioType.SimActual);
+                    result.Add(ScenarioType.Target);
                     scenarioTypeString = LocalizedStrings.String_BaselineSlashActualSlashSimActualSlashTarget;
                     break;
-                case ReportScenarioType.Base_Actual_Sim_Target2:
-                    result.Add(ScenarioType.PrimaryBaseline);
+                case ReportScenarioType.BaselineSlashActualSlashSimActualSlashTarget2:
+                    result.Add(ScenarioType.Baseline);
                     result.Add(ScenarioType.Actual);
-                    result.Add(ScenarioType.SimulationActual);
-                    result.Add(ScenarioType.SecondaryTarget);
+                    result.Add(ScenarioType.SimActual);
+                    result.Add(ScenarioType.Target2);
                     scenarioTypeString = LocalizedStrings.String_BaselineSlashActualSlashSimActualSlashTarget2;
                     break;
-                case ReportScenarioType.Base_Sim:
-                    result.Add(ScenarioType.PrimaryBaseline);
-                    result.Add(ScenarioType.SimulationActual);
+                case ReportScenarioType.BaselineSlashSimActual:
+                    result.Add(ScenarioType.Baseline);
+                    result.Add(ScenarioType.SimActual);
                     scenarioTypeString = LocalizedStrings.String_BaselineSlashSimActual;
                     break;
-                case ReportScenarioType.Base_Target:
-                    result.Add(ScenarioType.PrimaryBaseline);
-                    result.Add(ScenarioType.PrimaryTarget);
+                case ReportScenarioType.BaselineTarget:
+                    result.Add(ScenarioType.Baseline);
+                    result.Add(ScenarioType.Target);
                     scenarioTypeString = LocalizedStrings.String_BaselineSlashTarget;
                     break;
-                case ReportScenarioType.Base_Target2:
-                    result.Add(ScenarioType.PrimaryBaseline);
-                    result.Add(ScenarioType.SecondaryTarget);
+                case ReportScenarioType.BaselineTarget2:
+                    result.Add(ScenarioType.Baseline);
+                    result.Add(ScenarioType.Target2);
                     scenarioTypeString = LocalizedStrings.String_BaselineSlashTarget2;
                     break;
-                case ReportScenarioType.Base_Target_Actual:
-                    result.Add(ScenarioType.PrimaryBaseline);
-                    result.Add(ScenarioType.PrimaryTarget);
+                case ReportScenarioType.BaselineSlashTargetSlashActual:
+                    result.Add(ScenarioType.Baseline);
+                    result.Add(ScenarioType.Target);
                     result.Add(ScenarioType.Actual);
                     scenarioTypeString = LocalizedStrings.String_BaselineSlashTargetSlashActual;
                     break;
-                case ReportScenarioType.Base_Target2_Actual:
-                    result.Add(ScenarioType.PrimaryBaseline);
-                    result.Add(ScenarioType.SecondaryTarget);
+                case ReportScenarioType.BaselineSlashTarget2SlashActual:
+                    result.Add(ScenarioType.Baseline);
+                    result.Add(ScenarioType.Target2);
                     result.Add(ScenarioType.Actual);
                     scenarioTypeString = LocalizedStrings.String_BaselineSlashTarget2SlashActual;
                     break;
-                case ReportScenarioType.Base_Target_Sim:
-                    result.Add(ScenarioType.PrimaryBaseline);
-                    result.Add(ScenarioType.PrimaryTarget);
-                    result.Add(ScenarioType.SimulationActual);
+                case ReportScenarioType.BaselineSlashTargetSlashSimActual:
+                    result.Add(ScenarioType.Baseline);
+                    result.Add(ScenarioType.Target);
+                    result.Add(ScenarioType.SimActual);
                     scenarioTypeString = LocalizedStrings.String_BaselineSlashTargetSlashSimActual;
                     break;
-                case ReportScenarioType.Base_Target2_Sim:
-                    result.Add(ScenarioType.PrimaryBaseline);
-                    result.Add(ScenarioType.SecondaryTarget);
-                    result.Add(ScenarioType.SimulationActual);
+                case ReportScenarioType.BaselineSlashTarget2SlashSimActual:
+                    result.Add(ScenarioType.Baseline);
+                    result.Add(ScenarioType.Target2);
+                    result.Add(ScenarioType.SimActual);
                     scenarioTypeString = LocalizedStrings.String_BaselineSlashTarget2SlashSimActual;
                     break;
-                case ReportScenarioType.Sim_Actual:
-                    result.Add(ScenarioType.SimulationActual);
+                case ReportScenarioType.SimActualSlashActual:
+                    result.Add(ScenarioType.SimActual);
                     result.Add(ScenarioType.Actual);
                     scenarioTypeString = LocalizedStrings.String_SimActualSlashActual;
                     break;
-                case ReportScenarioType.BaseSlashTarget:
-                    result.Add(ScenarioType.PrimaryBaseline);
-                    result.Add(ScenarioType.PrimaryTarget);
+                case ReportScenarioType.BaselineSlashTarget:
+                    result.Add(ScenarioType.Baseline);
+                    result.Add(ScenarioType.Target);
                     scenarioTypeString = LocalizedStrings.String_BaselineSlashTarget;
                     break;
-                case ReportScenarioType.BaseSlashTarget2:
-                    result.Add(ScenarioType.PrimaryBaseline);
-                    result.Add(ScenarioType.SecondaryTarget);
+                case ReportScenarioType.BaselineSlashTarget2:
+                    result.Add(ScenarioType.Baseline);
+                    result.Add(ScenarioType.Target2);
                     scenarioTypeString = LocalizedStrings.String_BaselineSlashTarget2;
                     break;
-                case ReportScenarioType.PrelimBase:
+                case ReportScenarioType.PrelimBaseline:
                     result.Add(ScenarioType.PreliminaryBaseline);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaseline;
                     break;
-                case ReportScenarioType.PrelimBase_Actual:
+                case ReportScenarioType.PrelimBaselineMinusActual:
                     result.Add(ScenarioType.PreliminaryBaseline);
                     result.Add(ScenarioType.Actual);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaseline_Actual;
                     break;
-                case ReportScenarioType.PrelimBase_Sim:
+                case ReportScenarioType.PrelimBaselineMinusSimActual:
                     result.Add(ScenarioType.PreliminaryBaseline);
-                    result.Add(ScenarioType.SimulationActual);
+                    result.Add(ScenarioType.SimActual);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaseline_SimActual;
                     break;
-                case ReportScenarioType.PrelimBase_Target:
+                case ReportScenarioType.PrelimBaselineMinusTarget:
                     result.Add(ScenarioType.PreliminaryBaseline);
-                    result.Add(ScenarioType.PrimaryTarget);
+                    result.Add(ScenarioType.Target);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaseline_Target;
                     break;
-                case ReportScenarioType.PrelimBase_Target2:
+                case ReportScenarioType.PrelimBaselineMinusTarget2:
                     result.Add(ScenarioType.PreliminaryBaseline);
-                    result.Add(ScenarioType.SecondaryTarget);
+                    result.Add(ScenarioType.Target2);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaseline_Target2;
                     break;
-                case ReportScenarioType.PrelimBase_Actual2:
+                case ReportScenarioType.PrelimBaselineSlashActual:
                     result.Add(ScenarioType.PreliminaryBaseline);
                     result.Add(ScenarioType.Actual);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaselineSlashActual;
                     break;
-                case ReportScenarioType.PrelimBase_Actual_Sim:
+                case ReportScenarioType.PrelimBaselineSlashActualSlashSimActual:
                     result.Add(ScenarioType.PreliminaryBaseline);
                     result.Add(ScenarioType.Actual);
-                    result.Add(ScenarioType.SimulationActual);
+                    result.Add(ScenarioType.SimActual);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaselineSlashActualSlashSimActual;
                     break;
-                case ReportScenarioType.PrelimBase_Actual_Sim_Target:
+                case ReportScenarioType.PrelimBaselineSlashActualSlashSimActualSlashTarget:
                     result.Add(ScenarioType.PreliminaryBaseline);
                     result.Add(ScenarioType.Actual);
-                    result.Add(ScenarioType.SimulationActual);
-                    result.Add(ScenarioType.PrimaryTarget);
+                    result.Add(ScenarioType.SimActual);
+                    result.Add(ScenarioType.Target);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaselineSlashActualSlashSimActualSlashTarget;
                     break;
-                case ReportScenarioType.PrelimBase_Actual_Sim_Target2:
+                case ReportScenarioType.PrelimBaselineSlashActualSlashSimActualSlashTarget2:
                     result.Add(ScenarioType.PreliminaryBaseline);
                     result.Add(ScenarioType.Actual);
-                    result.Add(ScenarioType.SimulationActual);
-                    result.Add(ScenarioType.SecondaryTarget);
+                    result.Add(ScenarioType.SimActual);
+                    result.Add(ScenarioType.Target2);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaselineSlashActualSlashSimActualSlashTarget2;
                     break;
-                case ReportScenarioType.PrelimBaseSlashSim:
+                case ReportScenarioType.PrelimBaselineSlashSimActual:
                     result.Add(ScenarioType.PreliminaryBaseline);
-                    result.Add(ScenarioType.SimulationActual);
+                    result.Add(ScenarioType.SimActual);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaselineSlashSimActual;
                     break;
-                case ReportScenarioType.PrelimBaseSlashTarget:
+                case ReportScenarioType.PrelimBaselineSlashTarget:
                     result.Add(ScenarioType.PreliminaryBaseline);
-                    result.Add(ScenarioType.PrimaryTarget);
+                    result.Add(ScenarioType.Target);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaselineSlashTarget;
                     break;
-                case ReportScenarioType.PrelimBaseSlashTarget2:
+                case ReportScenarioType.PrelimBaselineSlashTarget2:
                     result.Add(ScenarioType.PreliminaryBaseline);
-                    result.Add(ScenarioType.SecondaryTarget);
+                    result.Add(ScenarioType.Target2);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaselineSlashTarget2;
                     break;
-                case ReportScenarioType.PrelimBase_Target_Actual:
+                case ReportScenarioType.PrelimBaselineSlashTargetSlashActual:
                     result.Add(ScenarioType.PreliminaryBaseline);
-                    result.Add(ScenarioType.PrimaryTarget);
+                    result.Add(ScenarioType.Target);
                     result.Add(ScenarioType.Actual);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaselineSlashTargetSlashActual;
                     break;
-                case ReportScenarioType.PrelimBase_Target2_Actual:
+                case ReportScenarioType.PrelimBaselineSlashTarget2SlashActual:
                     result.Add(ScenarioType.PreliminaryBaseline);
-                    result.Add(ScenarioType.SecondaryTarget);
+                    result.Add(ScenarioType.Target2);
                     result.Add(ScenarioType.Actual);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaselineSlashTarget2SlashActual;
                     break;
-                case ReportScenarioType.PrelimBase_Target_Sim:
+                case ReportScenarioType.PrelimBaselineSlashTargetSlashSimActual:
                     result.Add(ScenarioType.PreliminaryBaseline);
-                    result.Add(ScenarioType.PrimaryTarget);
-                    result.Add(ScenarioType.SimulationActual);
+                    result.Add(ScenarioType.Target);
+                    result.Add(ScenarioType.SimActual);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaselineSlashTargetSlashSimActual;
                     break;
-                case ReportScenarioType.PrelimBase_Target2_Sim:
+                case ReportScenarioType.PrelimBaselineSlashTarget2SlashSimActual:
                     result.Add(ScenarioType.PreliminaryBaseline);
-                    result.Add(ScenarioType.SecondaryTarget);
-                    result.Add(ScenarioType.SimulationActual);
+                    result.Add(ScenarioType.Target2);
+                    result.Add(ScenarioType.SimActual);
                     scenarioTypeString = LocalizedStrings.String_PrelimBaselineSlashTarget2SlashSimActual;
                     break;
-                case ReportScenarioType.Year1Base:
+                case ReportScenarioType.Year1Baseline:
                     result.Add(ScenarioType.Year1Baseline);
                     scenarioTypeString = LocalizedStrings.String_Year1Baseline;
                     break;
-                case ReportScenarioType.Year1Base_Actual:
+                case ReportScenarioType.ActualMinusYear1Baseline:
                     result.Add(ScenarioType.Actual);
                     result.Add(ScenarioType.Year1Baseline);
                     scenarioTypeString = LocalizedStrings.String_Actual_Year1Baseline;
                     break;
-                case ReportScenarioType.Year1Base_Sim:
-                    result.Add(ScenarioType.SimulationActual);
+                case ReportScenarioType.SimActualMinusYear1Baseline:
+                    result.Add(ScenarioType.SimActual);
                     result.Add(ScenarioType.Year1Baseline);
                     scenarioTypeString = LocalizedStrings.String_SimActual_Year1Baseline;
                     break;
-                case ReportScenarioType.Year1Base_Actual2:
+                case ReportScenarioType.ActualSlashYear1Baseline:
                     result.Add(ScenarioType.Actual);
                     result.Add(ScenarioType.Year1Baseline);
                     scenarioTypeString = LocalizedStrings.String_ActualSlashYear1Baseline;
                     break;
-                case ReportScenarioType.Year1Base_Sim2:
-                    result.Add(ScenarioType.SimulationActual);
+                case ReportScenarioType.SimActualSlashYear1Baseline:
+                    result.Add(ScenarioType.SimActual);
                     result.Add(ScenarioType.Year1Baseline);
                     scenarioTypeString = LocalizedStrings.String_SimActualSlashYear1Baseline;
                     break;
                 // Despite the name, this option pairs PrimaryBaseline with Year1Baseline.
-                case ReportScenarioType.Year1Base_Current_Actual:
-                    result.Add(ScenarioType.PrimaryBaseline);
+                case ReportScenarioType.BaselineSlashYear1BaselineSlashActual:
+                    result.Add(ScenarioType.Baseline);
                     result.Add(ScenarioType.Year1Baseline);
                     result.Add(ScenarioType.Actual);
                     scenarioTypeString = LocalizedStrings.String_BaselineSlashYear1BaselineSlashActual;
                     break;
-                case ReportScenarioType.Year1Base_Current_Sim:
-                    result.Add(ScenarioType.PrimaryBaseline);
+                case ReportScenarioType.BaselineSlashYear1BaselineSlashSimActual:
+                    result.Add(ScenarioType.Baseline);
                     result.Add(ScenarioType.Year1Baseline);
-                    result.Add(ScenarioType.SimulationActual);
+                    result.Add(ScenarioType.SimActual);
                     scenarioTypeString = LocalizedStrings.String_BaselineSlashYear1BaselineSlashSimActual;
                     break;
                 default:
@@ -1153,8 +1152,8 @@ namespace Sytebex.Data.Reporting.Reports
                 ? _tuning
                 : touPeriod.HasValue
                     ? tunings.FirstOrDefault(x => x.TouPeriod == touPeriod.Value)
-                    : meter.IsTuneBySumTou ? tunings.FirstOrDefault(x => x.TouPeriod == TouPeriod.SumTou)
-                    : tunings.FirstOrDefault(x => x.TouPeriod != TouPeriod.SumTou);
+                    : meter.IsTuneBySumTou ? tunings.FirstOrDefault(x => x.TouPeriod == TouPeriod.SumMax)
+                    : tunings.FirstOrDefault(x => x.TouPeriod != TouPeriod.SumMax);
 
             if (tuning != null)
             {
@@ -1222,8 +1221,8 @@ namespace Sytebex.Data.Reporting.Reports
 
                 // The bill window follows the tuning type. Primary uses the first set of meter
                 // fields and any other type uses the second.
-                result.StartBillNumber = tuning.TuningType == TuningType.Primary ? meter.TuningStartBillNumber : meter.Tuning2StartBillNumber;
-                result.TuneBillsCount = tuning.TuningType == TuningType.Primary ? meter.TuningNumberOfBills : meter.Tuning2NumberOfBills;
+                result.StartBillNumber = tuning.TuningType == TuningType.PreRetrofit ? meter.TuningStartBillNumber : meter.Tuning2StartBillNumber;
+                result.TuneBillsCount = tuning.TuningType == TuningType.PreRetrofit ? meter.TuningNumberOfBills : meter.Tuning2NumberOfBills;
                 if (!string.IsNullOrEmpty(tuning.ExcludedBillsJson))
                 {
                     // ExcludedBills is left as an empty list when no JSON is stored.

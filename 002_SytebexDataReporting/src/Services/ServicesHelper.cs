@@ -9,6 +9,7 @@ using NHibernate.Criterion;
 using NHibernate.Linq;
 
 using Sytebex.BusinessLogic.Helpers;
+using Dapper;
 using Sytebex.Data.Dapper;
 using Sytebex.Data.Database;
 using Sytebex.Data.Helpers;
@@ -39,8 +40,8 @@ namespace Sytebex.Data.Reporting.Services
             // Queries bill months at utility level with a filter on utility Id 1.
             MinMaxBillPeriodMonthQuery sql = new MinMaxBillPeriodMonthQuery
             {
-                Level = Level.Utility,
-                LevelFilter = { Level = Level.Utility, Ids = { 1 } }
+                Level = Level.Project,
+                LevelFilter = { Level = Level.Project, Ids = { 1 } }
             };
 
             using (IDbConnection conn = database.OpenConnection())
@@ -91,8 +92,8 @@ namespace Sytebex.Data.Reporting.Services
 
             MinMaxBillPeriodMonthQuery sql = new MinMaxBillPeriodMonthQuery
             {
-                Level = Level.Utility,
-                LevelFilter = { Level = Level.Utility, Ids = { 1 } }
+                Level = Level.Project,
+                LevelFilter = { Level = Level.Project, Ids = { 1 } }
             };
 
             using (IDbConnection conn = database.OpenConnection())
@@ -130,8 +131,8 @@ namespace Sytebex.Data.Reporting.Services
 
             ProjectUtilitiesQuery sql = new ProjectUtilitiesQuery
             {
-                Level = Level.Utility,
-                LevelFilter = { Level = Level.Utility, Ids = { 1 } }
+                Level = Level.Project,
+                LevelFilter = { Level = Level.Project, Ids = { 1 } }
             };
 
             using (IDbConnection conn = database.OpenConnection())
@@ -205,7 +206,7 @@ namespace Sytebex.Data.Reporting.Services
                 // equal its own total.
                 if (touPeriods.Count > 1)
                 {
-                    touPeriods.Add(TouPeriod.Total);
+                    touPeriods.Add(TouPeriod.SumMax);
                 }
             }
 
@@ -330,7 +331,7 @@ namespace Sytebex.Data.Reporting.Services
         /// </summary>
         public static void SetYtdRequestDate(DataRequestDateRange inRequest, ProjectSettings projectSettings)
         {
-            if (inRequest.DateRangeOption == DateRangeParameterOption.YearToDate)
+            if (inRequest.DateRangeOption == DateRangeParameterOption.Ytd)
             {
                 var currentYearStart = new DateTime(DateTime.Now.Year, 1, 1);
                 if (projectSettings.StartingMonth != 1)
@@ -357,8 +358,8 @@ namespace Sytebex.Data.Reporting.Services
         {
             // True if any meter uses modeled pricing, minimum rates, or a positive minimum demand
             // or usage.
-            return repository.Find<Meter>(x => (int)x.PricingMode == (int)MeterPricingMode.Modeled
-                || (int)x.PricingMinimumMode == (int)MeterPricingMinimumMode.MinimumRates
+            return repository.Find<Meter>(x => (int)x.PricingMode == (int)PricingModeKind.UtilityRate
+                || (int)x.PricingMinimumMode == (int)PricingMinimumKind.MonthlyMinimum
                 || x.PricingMinimumDemand > 0
                 || x.PricingMinimumUsage > 0).Any();
         }

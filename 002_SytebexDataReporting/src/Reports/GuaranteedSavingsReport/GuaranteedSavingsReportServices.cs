@@ -12,6 +12,7 @@ using Sytebex.Data.Reporting.Services;
 using Sytebex.Data.Resources;
 using Sytebex.Data.Repository;
 using Sytebex.UI.Infrastructure.Utils;
+using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
 
 #endregion
 
@@ -64,7 +65,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
             var multiMeter = request.SeparateById;
             var levelDisplayAttribute =
                 ReportServicesUtils.GetDisplayAttribute(multiMeter ? request.Level : Model.Level.Project);
-            var colorSettings = ReportServicesUtils.GetColorSettings(repository, ColorItemType.EnergyType);
+            var colorSettings = ReportServicesUtils.GetColorSettings(repository, ColorItemType.Scenario);
             // A null or empty id list means everything at the chosen level. It only changes the
             // subtitle text ("all selected").
             var showAll = request.Ids == null || request.Ids.Count == 0;
@@ -73,7 +74,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
             // The && operators bind tighter than ||. This reads as (quantity report on demand) OR
             // (cost report on total demand cost).
             var bDemand = !bCost && (request.QuantityTouType == Model.TouType.Demand) ||
-                          bCost && (request.CostOption == Model.ReportCostOption.TotalDemandCost);
+                          bCost && (request.CostOption == Model.ReportCostOption.Demand);
             var missingMeterRateGroup = false;
             // Quantity unit ids of -1, -2 and -3 are sentinels. -1 means an equivalent kBtu or
             // kBtuh total, -2 means each row's consumption unit, and -3 means each row's demand
@@ -97,18 +98,18 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
 
             // Only the two "Actual vs Baseline" scenarios compare against metered actuals. Every
             // other scenario compares against simulated data.
-            var actualScenarioType = (request.ReportScenario == Model.ReportScenarioType.SavingsToDateActualVsBaseline ||
+            var actualScenarioType = (request.ReportScenario == Model.ReportScenarioType.BaselineSlashTargetSlashActual ||
                                       request.ReportScenario == Model.ReportScenarioType
-                                          .SavingsForecastedActualVsBaseline)
+                                          .BaselineSlashTarget2SlashActual)
                                          ? Model.ScenarioType.Actual
-                                         : Model.ScenarioType.Simulate;
+                                         : Model.ScenarioType.SimActual;
 
             // The "to date" scenarios compare against the Target. The forecasted ones compare
             // against the Forecast.
-            var targetScenarioType = (request.ReportScenario == Model.ReportScenarioType.SavingsToDateActualVsBaseline ||
-                                      request.ReportScenario == Model.ReportScenarioType.SavingsToDateActualVsTarget)
+            var targetScenarioType = (request.ReportScenario == Model.ReportScenarioType.BaselineSlashTargetSlashActual ||
+                                      request.ReportScenario == Model.ReportScenarioType.BaselineSlashTargetSlashSimActual)
                                          ? Model.ScenarioType.Target
-                                         : Model.ScenarioType.Forecast;
+                                         : Model.ScenarioType.Target2;
             
 			// Build the header string telling what range of dates the report data is based on.
             var strHeader = LocalizedStrings.ReportServices_This_report_is_based_on;
@@ -240,7 +241,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
 
             // For time-of-use periods other than all hours, the period title is put in front of
             // the unit label.
-            if (request.TouPeriod != Model.TouPeriod.AllHours)
+            if (request.TouPeriod != Model.TouPeriod.SumMax)
             {
                 var touPeriodTitle =
                     ReportServicesUtils.GetDisplayAttribute(request.TouPeriod);
@@ -296,7 +297,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
             var strFooter_2 = string.Format(LocalizedStrings.GuaranteedSavingsReport_Footer2, finance_part);
             // Simulated actual cost gets its own footer wording. Every other case formats the
             // generic footer with the scenario name and "cost" or "usage".
-            var strFooter_3 = bCost && actualScenarioType == Model.ScenarioType.Simulate
+            var strFooter_3 = bCost && actualScenarioType == Model.ScenarioType.SimActual
                 ? LocalizedStrings.GuaranteedSavingsReport_Footer3_SimActualCost
                 : string.Format(LocalizedStrings.GuaranteedSavingsReport_Footer3, actual_scenario_description, finance_part);
 
@@ -365,7 +366,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
                                     ? row.ConsumptionUnit
                                     : string.Format("{0} {1}", row.UtilityName, row.ConsumptionUnit)
                                 : string.Format("Combined {0}", commonUnit.Symbol);
-                            if (!string.IsNullOrEmpty(consumptionName) && request.TouPeriod != Model.TouPeriod.AllHours)
+                            if (!string.IsNullOrEmpty(consumptionName) && request.TouPeriod != Model.TouPeriod.SumMax)
                             {
                                 var touPeriodTitle =
                                     ReportServicesUtils.GetDisplayAttribute(request.TouPeriod);
@@ -393,7 +394,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
                                 ? row.ConsumptionUnit
                                 : string.Format("{0} {1}", row.UtilityName, row.ConsumptionUnit)
                             : string.Format("Combined {0}", commonUnit.Symbol);
-                        if (!string.IsNullOrEmpty(consumptionName) && request.TouPeriod != Model.TouPeriod.AllHours)
+                        if (!string.IsNullOrEmpty(consumptionName) && request.TouPeriod != Model.TouPeriod.SumMax)
                         {
                             var touPeriodTitle =
                                 ReportServicesUtils.GetDisplayAttribute(request.TouPeriod);
@@ -431,7 +432,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
                             var demandName = row.DemandUnit.Contains(row.UtilityName)
                                 ? row.DemandUnit
                                 : string.Format("{0} {1}", row.UtilityName, row.DemandUnit);
-                            if (request.TouPeriod != Model.TouPeriod.AllHours)
+                            if (request.TouPeriod != Model.TouPeriod.SumMax)
                             {
                                 var touPeriodTitle =
                                     ReportServicesUtils.GetDisplayAttribute(request.TouPeriod);
@@ -455,7 +456,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
                         var demandName = row.DemandUnit.Contains(row.UtilityName)
                             ? row.DemandUnit
                             : string.Format("{0} {1}", row.UtilityName, row.DemandUnit);
-                        if (request.TouPeriod != Model.TouPeriod.AllHours)
+                        if (request.TouPeriod != Model.TouPeriod.SumMax)
                         {
                             var touPeriodTitle =
                                 ReportServicesUtils.GetDisplayAttribute(request.TouPeriod);
@@ -657,7 +658,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
                                         ReportServicesUtils.GetMeterRateGroupItemsByMeterId(repository,
                                             configRow.Id);
 
-                                    if (meter.PricingMode == Model.PricingModeKind.UseRateGroup && meterRateGroupItems.Count == 0)
+                                    if (meter.PricingMode == Model.PricingModeKind.UtilityRate && meterRateGroupItems.Count == 0)
                                     {
                                         missingMeterRateGroup = true;
                                     }
@@ -1188,7 +1189,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
         private static void GetStartEndYearMonths(GuaranteedSavingsReportDataRequest request, IDatabase database,
             List<long> levelIDs, out int periodStartYearMonth, out int periodEndYearMonth)
         {
-            if (request.DateRangeOption == Model.DateRangeParameterOption.AllDates)
+            if (request.DateRangeOption == Model.DateRangeParameterOption.AllBills)
             {
                 // find all min/max
                 Model.PeriodMonth min;
@@ -1197,7 +1198,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
                 request.StartDate = min.StartDate;
                 request.EndDate = max.EndDate;
             }
-            else if (request.DateRangeOption == Model.DateRangeParameterOption.LastNMonths)
+            else if (request.DateRangeOption == Model.DateRangeParameterOption.LastMonths)
             {
                 // find the latest period month
                 Model.PeriodMonth min;
@@ -1209,7 +1210,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
                 request.StartDate = new DateTime(request.EndDate.Year, request.EndDate.Month, 1)
                     .AddMonths(-(request.MonthCount - 1));
             }
-            else if (request.DateRangeOption == Model.DateRangeParameterOption.YearToDate)
+            else if (request.DateRangeOption == Model.DateRangeParameterOption.Ytd)
             {
                 ServicesHelper.SetYtdRequestDate(request, projectSettings);
             }
@@ -1283,7 +1284,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
             // For Convert Database Values To Display Values.
             var dateRange = new DataRequestDateRange
             {
-                DateRangeOption = Model.DateRangeParameterOption.DateRange,
+                DateRangeOption = Model.DateRangeParameterOption.StartEndDates,
             };
 
             // This decodes the period into calendar dates. The end date is the last day of its

@@ -1,9 +1,7 @@
-using Sytebex.BusinessLogic.Normalization;
 using Sytebex.Data.Database;
 using Sytebex.Data.Model;
 using Sytebex.Data.Model.Enums;
 using Sytebex.Data.Repository;
-using Sytebex.Data.OperationState.States;
 using Sytebex.Data.Reporting.Queries;
 using Sytebex.UI.Infrastructure.Resources;
 using Sytebex.Data.Resources;
@@ -14,6 +12,7 @@ using Sytebex.BusinessLogic.Helpers;
 using Sytebex.BusinessLogic;
 using System.Linq;
 using Sytebex.UI.Infrastructure.Utils;
+using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
 
 using NormalizedSavingsReportDataSet = Sytebex.Data.Reporting.Reports.NormalizedSavingsReport.NormalizedSavingsReportDataSet;
 
@@ -54,8 +53,8 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsReport
 
             response.ProjectSettings = projectSettings;
             string projectName = project != null ? project.Name : "?";
-            ScenarioType[] scenarios = { ScenarioType.NormalizedPre, ScenarioType.NormalizedPost };
-            IList<ColorSettings> colorsettings = ReportServicesUtils.GetColorSettings(repository, ColorItemType.NormalizedSavings);
+            ScenarioType[] scenarios = { ScenarioType.Baseline, ScenarioType.PostRetrofitBaseline };
+            IList<ColorSettings> colorsettings = ReportServicesUtils.GetColorSettings(repository, ColorItemType.Scenario);
             
             IList<FlatConfigQuery.FlatConfigRow> allRows = ReportServicesUtils.QueryFlatConfig(request.Level, request.Ids, database);
 
@@ -154,7 +153,7 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsReport
                         {
                             // Get new data row and set yearly total
                             
-                            string itemName = scenario == ScenarioType.NormalizedPre ? Strings.PreRetrofit : Strings.PostRetrofit;
+                            string itemName = scenario == ScenarioType.Baseline ? Strings.PreRetrofit : Strings.PostRetrofit;
 
                             NormalizedSavingsReportDataSet.DetailsRow usageRow = CreateDetailsRow(dataSet, groupRawId_1_usage, itemName, consumptionUnit, entityName, utilityName, false);
                             NormalizedSavingsReportDataSet.DetailsRow demandRow = hasDemandUnit ? CreateDetailsRow(dataSet, groupRawId_1_demand, itemName, demandUnit, entityName, utilityName, false) : null;
@@ -162,12 +161,12 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsReport
 
                             switch (scenario)
                             {
-                                case ScenarioType.NormalizedPre:
+                                case ScenarioType.Baseline:
                                     preUsageRow = usageRow;
                                     preDemandRow = demandRow;
                                     preCostRow = costRow;
                                     break;
-                                case ScenarioType.NormalizedPost:
+                                case ScenarioType.PostRetrofitBaseline:
                                     postUsageRow = usageRow;
                                     postDemandRow = demandRow;
                                     postCostRow = costRow;
@@ -188,7 +187,7 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsReport
                                     {
                                         Meter meter = ReportServicesUtils.GetMeterById(repository, row.Id);
                                         var meterRateGroupItems = ReportServicesUtils.GetMeterRateGroupItemsByMeterId(repository, row.Id);
-                                        if (meter.PricingMode == PricingModeKind.DirectMeterRate && meterRateGroupItems.Count == 0)
+                                        if (meter.PricingMode == PricingModeKind.UtilityRate && meterRateGroupItems.Count == 0)
                                             warningFlagSet = true;
                                     }
 

@@ -4,15 +4,12 @@ using System.Linq;
 using Sytebex.BusinessLogic.Helpers;
 using Sytebex.Data.Database;
 using Sytebex.Data.Model;
-using Sytebex.Data.Model.Extensions;
 using Sytebex.Data.Reporting.Queries;
 using Sytebex.Data.Reporting.Services;
-using Sytebex.Data.Reporting.Services.WordOpenXmlUtils;
 using Sytebex.Data.Repository;
 using Sytebex.UI.Infrastructure.Utils;
 using Sytebex.Data.Model.Enums;
 using Sytebex.Data.Resources;
-using Sytebex.Data.DataResponses;
 
 
 namespace Sytebex.Data.Reporting.Reports.PieChartReport
@@ -100,7 +97,7 @@ namespace Sytebex.Data.Reporting.Reports.PieChartReport
             // otherwise everything is grouped under the project.
             string groupByString = ReportServicesUtils.GetDisplayAttribute(isShowChildLevelSummary ? request.Level : Level.Project);
 
-            var colorSettingsList = ReportServicesUtils.GetColorSettings(repository, ColorItemType.UtilityType);
+            var colorSettingsList = ReportServicesUtils.GetColorSettings(repository, ColorItemType.Utility);
 
             kBtu_Unit = ReportServicesUtils.GetUnit(ReportServicesUtils.KBTU_ID, (INHibernateDatabase)database);
 
@@ -131,7 +128,7 @@ namespace Sytebex.Data.Reporting.Reports.PieChartReport
                 var flatConfigRows = ReportServicesUtils.QueryFlatConfig(request.Level,
                                                                          isShowProjectLevelSummary ? new List<long>() : request.Ids,
                                                                          database,
-                                                                         UtilityBaseType.All);
+                                                                         null);
 
                 foreach (var flatConfigRow in flatConfigRows)
                 {

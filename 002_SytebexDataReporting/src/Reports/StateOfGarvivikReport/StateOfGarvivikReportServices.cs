@@ -9,15 +9,12 @@ using Sytebex.Data.Reporting.Queries;
 using Sytebex.BusinessLogic;
 using Sytebex.BusinessLogic.Helpers;
 using Sytebex.BusinessLogic.Tuning;
-using Sytebex.Data.Scripting;
 using Sytebex.Data.Resources;
 using NHibernate;
-using Sytebex.Data.Tuning;
 using Sytebex.UI.Infrastructure.Resources;
-using Sytebex.Data.Model.Utilities;
 using NHibernate.Type;
 using NHibernate.Util;
-using Sytebex.BusinessLogic.Scripting;
+using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
 
 
 namespace Sytebex.Data.Reporting.Reports.StateOfGarvivikReport
@@ -98,8 +95,8 @@ namespace Sytebex.Data.Reporting.Reports.StateOfGarvivikReport
                 bool maxDeltaTDemand = flatConfigRow.MaxDeltaTDemand ?? projectSettings.TuningMaxDeltaTDemand;
                 
                 var actualBills = ReportServicesUtils.QueryCalculatedMeterBills(flatConfigRow.Id, ScenarioType.Actual, _request, database);
-                var prelimBills = ReportServicesUtils.QueryCalculatedMeterBills(flatConfigRow.Id, ScenarioType.Base2, _request, database);
-                var baseBills = ReportServicesUtils.QueryCalculatedMeterBills(flatConfigRow.Id, ScenarioType.Base, _request, database);
+                var prelimBills = ReportServicesUtils.QueryCalculatedMeterBills(flatConfigRow.Id, ScenarioType.PreliminaryBaseline, _request, database);
+                var baseBills = ReportServicesUtils.QueryCalculatedMeterBills(flatConfigRow.Id, ScenarioType.Baseline, _request, database);
 
                 // With no actual bills, the year number falls back to the calendar year of
                 // EndDate.

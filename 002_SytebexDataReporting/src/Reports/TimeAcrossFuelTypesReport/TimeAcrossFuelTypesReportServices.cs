@@ -72,7 +72,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 			string scenarioNamesString = string.Empty;
 			var scenariosArray = ReportServicesUtils.GetReportScenarios(request.ReportScenario, ref scenarioNamesString);
 
-			colorSettings = ReportServicesUtils.GetColorSettings(repository, ColorItemType.UtilityColor);
+			colorSettings = ReportServicesUtils.GetColorSettings(repository, ColorItemType.Utility);
 			kBtu_Unit = ReportServicesUtils.GetUnit(ReportServicesUtils.KBTU_ID, database as INHibernateDatabase);
 
 			// We need to check for missing weather data.
@@ -80,18 +80,18 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 			// - Baseline vs Target
 			// - Baseline Model vs Actual
 			// - Target Model vs Actual
-			var target1Name = ScenarioType.Target1.ToString();
-			if (projectSettings.IsMultipleTargetsEnabled && (scenariosArray.Contains(ScenarioType.Target1) || scenariosArray.Contains(ScenarioType.Target2)))
+			var target1Name = ScenarioType.Target.ToString();
+			if (projectSettings.IsMultipleTargetsEnabled && (scenariosArray.Contains(ScenarioType.Target) || scenariosArray.Contains(ScenarioType.Target2)))
 			{
 				// With multiple targets, the chosen target's configured name replaces the generic
 				// word in titles and warnings; with several scenarios only its first word is kept
 				// to keep titles short.
-				target1Name = scenariosArray.Contains(ScenarioType.Target1) ? projectSettings.Target1Name : projectSettings.Target2Name;
+				target1Name = scenariosArray.Contains(ScenarioType.Target) ? projectSettings.Target1Name : projectSettings.Target2Name;
 				if (scenariosArray.Count() > 1)
 				{
 					target1Name = ShortTitle(target1Name);
 				}
-				if (scenariosArray.Contains(ScenarioType.Target1))
+				if (scenariosArray.Contains(ScenarioType.Target))
 				{
 					scenarioNamesString = scenarioNamesString.Replace("Target", target1Name);
 				}
@@ -104,10 +104,10 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 			}
 			// Weather data is only checked when a baseline or target scenario is requested, since
 			// only those normalization methods need it.
-			if ((scenariosArray.Contains(ScenarioType.Baseline) || scenariosArray.Contains(ScenarioType.Target1) || scenariosArray.Contains(ScenarioType.Target2)) && !ReportServicesUtils.AllWeatherDataExist(request, database, projectSettings))
+			if ((scenariosArray.Contains(ScenarioType.Baseline) || scenariosArray.Contains(ScenarioType.Target) || scenariosArray.Contains(ScenarioType.Target2)) && !ReportServicesUtils.AllWeatherDataExist(request, database, projectSettings))
 			{
 				var problematicScenarioStatement = "";
-				if (scenariosArray.Contains(ScenarioType.Baseline) && scenariosArray.Contains(ScenarioType.Target1))
+				if (scenariosArray.Contains(ScenarioType.Baseline) && scenariosArray.Contains(ScenarioType.Target))
 				{
 					problematicScenarioStatement = projectSettings.IsMultipleTargetsEnabled
 						? LocalizedStrings.String_BaselineSlashTarget.Replace("Target", target1Name)
@@ -123,7 +123,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 				{
 					problematicScenarioStatement = LocalizedStrings.String_Baseline;
 				}
-				else if (scenariosArray.Contains(ScenarioType.Target1))
+				else if (scenariosArray.Contains(ScenarioType.Target))
 				{
 					problematicScenarioStatement = projectSettings.IsMultipleTargetsEnabled
 						? LocalizedStrings.String_Target.Replace("Target", target1Name)
@@ -144,7 +144,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 			// Consumption is always reported in equivalent kBtu so different fuels can be stacked
 			// on one scale.
 			var dataUnit = isCostReport ? displayUnit : "Equiv-kBtu";
-			if (!String.IsNullOrEmpty(dataUnit) && request.TouPeriod != TouPeriod.Total)
+			if (!String.IsNullOrEmpty(dataUnit) && request.TouPeriod != TouPeriod.SumMax)
 			{
 				dataUnit = $"{ReportServicesUtils.GetDisplayAttribute(request.TouPeriod)} {dataUnit}";
 			}
@@ -195,12 +195,12 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 			foreach (var meterConfig in meterConfigs)
 			{
 				// Check for missing rates
-				if (request.ReportScenario != ReportScenarioType.RateComparison && isCostReport)
+				if (request.ReportScenario != ReportScenarioType.Actual && isCostReport)
 				{
 					var meter = ReportServicesUtils.GetMeterById(repository, meterConfig.Id);
 					var rateGroupItems = ReportServicesUtils.GetMeterRateGroupItemsByMeterId(repository, meterConfig.Id); ;
 
-					if (meter.PricingMode == PricingModeKind.NonRate && rateGroupItems.Count == 0)
+					if (meter.PricingMode == PricingModeKind.UtilityRate && rateGroupItems.Count == 0)
 					{
 						rateHasIssue = String.Format(LocalizedStrings.ReportNoRateWarning, meterConfig.MeterName);
 					}
@@ -255,7 +255,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 						break;
 				}
 
-				if (!String.IsNullOrEmpty(unitForUsageCalc) && request.TouPeriod != TouPeriod.Total)
+				if (!String.IsNullOrEmpty(unitForUsageCalc) && request.TouPeriod != TouPeriod.SumMax)
 				{
 					unitForUsageCalc = $"{ReportServicesUtils.GetDisplayAttribute(request.TouPeriod)} {unitForUsageCalc}";
 				}
@@ -286,7 +286,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 				for (var scenarioNum = 0; scenarioNum <= 1; scenarioNum++)
 				{
 					// Rate comparison uses a single scenario here, so the second pass is skipped.
-					if (scenarioNum == 1 && scenariosArray[1] == ScenarioType.RateComparison)
+					if (scenarioNum == 1 && scenariosArray[1] == ScenarioType.Data)
 					{
 						break;
 					}
@@ -360,7 +360,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 				dataSet.Properties.Rows[0][dataSet.Properties.ReportTitleColumn.Ordinal] += dataSelectionsString;
 			}
 
-			if (isCostReport && request.ReportScenario != ReportScenarioType.RateComparison && rateHasIssue != "")
+			if (isCostReport && request.ReportScenario != ReportScenarioType.Actual && rateHasIssue != "")
 			{
 				dataSet.Properties.Rows[0]["Warnings"] = isAnyIdSelected && currentAssociatedNames.Count > 0 && request.Level == Level.Meter
 					? LocalizedStrings.ReportNoRateWarning3
@@ -492,7 +492,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 			// Quarters are built from the Jan..Mar etc. columns, which hold fiscal-ordered months,
 			// so Quarter1 is the first fiscal quarter; a quarter is null only when all three of
 			// its months are null.
-			if (request.DataGroupByOption == DataGroupBy.Quarter)
+			if (request.DataGroupByOption == DataGroupBy.Quarterly)
 			{
 				var quarter1 = (detailsRow.IsJanNull() ? 0 : detailsRow.Jan) +
 				               (detailsRow.IsFebNull() ? 0 : detailsRow.Feb) +
@@ -629,7 +629,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 				request.StartDate = firstPeriodMonth.StartDate;
 				request.EndDate = lastPeriodMonth.EndDate;
 			}
-			else if (request.DateRangeOption == DateRangeParameterOption.MonthsPrior)
+			else if (request.DateRangeOption == DateRangeParameterOption.LastMonths)
 			{
 				ReportServicesUtils.QueryMaxPeriodMonth(request.Level, request.Ids, database, out PeriodMonth firstPeriodMonth, out PeriodMonth lastPeriodMonth);
 				request.EndDate = lastPeriodMonth.EndDate;
@@ -637,7 +637,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 				// with 12 months starts the previous April.
 				request.StartDate = new DateTime(request.EndDate.Year, request.EndDate.Month, 1).AddMonths(-(request.MonthCount - 1));
 			}
-			else if (request.DateRangeOption == DateRangeParameterOption.YearToDate)
+			else if (request.DateRangeOption == DateRangeParameterOption.Ytd)
 			{
 				ServicesHelper.SetYtdRequestDate(request, projectSettings);
 			}
@@ -660,7 +660,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 				case DateRangeParameterOption.AllBills:
 					return true;
 
-				case DateRangeParameterOption.MonthsPrior:
+				case DateRangeParameterOption.LastMonths:
 					// Keeps the last MonthCount months counted back from the meter's own last
 					// bill, not from the request end date.
 					return billYearMonth > lastBillYearMonth - request.MonthCount;

@@ -12,11 +12,8 @@ using NHibernate.Type;
 using Sytebex.Data.Resources;
 using Sytebex.UI.Infrastructure.Utils;
 using Sytebex.Data.Reporting;
-using Sytebex.Data.Utilities;
 using Sytebex.Data.Reporting.Services;
 using NHibernate.Criterion;
-using Sytebex.Data.Reporting.Reports.YearOverYearReport;
-using Sytebex.Data.Reporting.Reports.BrokenMeterReport;
 
 namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
 {
@@ -47,7 +44,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
             };
             dataSet = dataResponse.DataSet as TimeAcrossItemsReportDataSet;
             // A graph per year only makes sense when grouping is below year level.
-            bool isOneGraphPerYear = request.OneGraphPerYear && request.DataGroupByOption != DataGroupBy.Year;
+            bool isOneGraphPerYear = request.OneGraphPerYear && request.DataGroupByOption != DataGroupBy.Yearly;
             bool isPageBreakForEachNewYear = request.PageBreakForEachNewYear;
             bool noGraphs = request.DontDisplayGraphs;
             bool isMarkHighAndLowValues = request.MarkHighAndLowValues;
@@ -60,21 +57,21 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
             billsDateRanges += ReportServicesUtils.MakeBillsDateRangeString(request.DateRangeOption, request.MonthCount, request.StartDate, request.EndDate);
             ServicesHelper.SetYtdRequestDate(request, projectSettings);
 
-            colorSettings = ReportServicesUtils.GetColorSettings(repository, ColorItemType.Consumption);
+            colorSettings = ReportServicesUtils.GetColorSettings(repository, ColorItemType.Item);
 
             kBtu_Unit = ReportServicesUtils.GetUnit(ReportServicesUtils.KBTU_ID, (INHibernateDatabase)database);
 
             // Use the project's target names when multiple targets are enabled
-            string scenarioTargetName = ScenarioType.TargetNormalized.ToString();
+            string scenarioTargetName = ScenarioType.Target.ToString();
             // Scenario labels use the project's own target names when multiple targets are
             // enabled. The check for Target comes first, so Target2 is renamed only when Target is
             // not requested.
             if (projectSettings.IsMultipleTargetsEnabled)
             {
-                if (requestScenarios.Contains(ScenarioType.TargetNormalized) || requestScenarios.Contains(ScenarioType.Target2Normalized))
+                if (requestScenarios.Contains(ScenarioType.Target) || requestScenarios.Contains(ScenarioType.Target2))
                 {
-                    scenarioTargetName = requestScenarios.Contains(ScenarioType.TargetNormalized) ? projectSettings.Target1Name : projectSettings.Target2Name;
-                    if (requestScenarios.Contains(ScenarioType.TargetNormalized))
+                    scenarioTargetName = requestScenarios.Contains(ScenarioType.Target) ? projectSettings.Target1Name : projectSettings.Target2Name;
+                    if (requestScenarios.Contains(ScenarioType.Target))
                     {
                         reportScenarioString = reportScenarioString.Replace("Target", scenarioTargetName);
                     }
@@ -89,28 +86,28 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
             // If weather data does not exists and report based on weather normalization where missing weather month cases are to be ignored this
             // should cause a warning message to be displayed to the user.
 
-            if (requestScenarios.Contains(ScenarioType.BaselineNormalized) || requestScenarios.Contains(ScenarioType.TargetNormalized) || requestScenarios.Contains(ScenarioType.Target2Normalized))
+            if (requestScenarios.Contains(ScenarioType.Baseline) || requestScenarios.Contains(ScenarioType.Target) || requestScenarios.Contains(ScenarioType.Target2))
             {
                 if (!ReportServicesUtils.AllWeatherDataExist(request, database, projectSettings))
                 {
                     string scenarioName = "";
-                    if (requestScenarios.Contains(ScenarioType.BaselineNormalized) && requestScenarios.Contains(ScenarioType.TargetNormalized))
+                    if (requestScenarios.Contains(ScenarioType.Baseline) && requestScenarios.Contains(ScenarioType.Target))
                     {
                         scenarioName = projectSettings.IsMultipleTargetsEnabled ? LocalizedStrings.String_BaselineSlashTarget.Replace("Target", scenarioTargetName) : LocalizedStrings.String_BaselineSlashTarget;
                     }
-                    else if (requestScenarios.Contains(ScenarioType.BaselineNormalized) && requestScenarios.Contains(ScenarioType.Target2Normalized))
+                    else if (requestScenarios.Contains(ScenarioType.Baseline) && requestScenarios.Contains(ScenarioType.Target2))
                     {
                         scenarioName = projectSettings.IsMultipleTargetsEnabled ? LocalizedStrings.String_BaselineSlashTarget2.Replace("Target2", scenarioTargetName) : LocalizedStrings.String_BaselineSlashTarget2;
                     }
-                    else if (requestScenarios.Contains(ScenarioType.BaselineNormalized))
+                    else if (requestScenarios.Contains(ScenarioType.Baseline))
                     {
                         scenarioName = LocalizedStrings.String_Baseline;
                     }
-                    else if (requestScenarios.Contains(ScenarioType.TargetNormalized))
+                    else if (requestScenarios.Contains(ScenarioType.Target))
                     {
                         scenarioName = projectSettings.IsMultipleTargetsEnabled ? LocalizedStrings.String_Target.Replace("Target", scenarioTargetName) : LocalizedStrings.String_Target;
                     }
-                    else if (requestScenarios.Contains(ScenarioType.Target2Normalized))
+                    else if (requestScenarios.Contains(ScenarioType.Target2))
                     {
                         scenarioName = projectSettings.IsMultipleTargetsEnabled ? LocalizedStrings.String_Target2.Replace("Target2", scenarioTargetName) : LocalizedStrings.String_Target2;
                     }
@@ -184,7 +181,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
                     }
                 }
             }
-            if (!string.IsNullOrEmpty(unitHeader) && request.TouPeriod != TouPeriod.Total)
+            if (!string.IsNullOrEmpty(unitHeader) && request.TouPeriod != TouPeriod.SumMax)
             {
                 unitHeader = string.Format("{0} {1}", ReportServicesUtils.GetDisplayAttribute(request.TouPeriod), unitHeader);
             }
@@ -264,7 +261,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
                     {
                         unitHeaderToUse = common_unit == null ? (flatConfigRow.ConsumptionUnit.Contains(flatConfigRow.UtilityName) ? flatConfigRow.ConsumptionUnit : string.Format("{0} {1}", flatConfigRow.UtilityName, flatConfigRow.ConsumptionUnit))
                             : string.Format("Combined {0}", common_unit.Symbol);
-                        if (!string.IsNullOrEmpty(unitHeaderToUse) && request.TouPeriod != TouPeriod.Total)
+                        if (!string.IsNullOrEmpty(unitHeaderToUse) && request.TouPeriod != TouPeriod.SumMax)
                         {
                             unitHeaderToUse = string.Format("{0} {1}", ReportServicesUtils.GetDisplayAttribute(request.TouPeriod), unitHeaderToUse);
                         }
@@ -280,11 +277,11 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
                 // In a non-normal scenario, a computed-price meter with no rate group yields no
                 // cost. The warning is recorded per unit, and only the last such meter's text is
                 // kept.
-                if (!(request.ReportScenario == ReportScenarioType.Normal) && isCost)
+                if (!(request.ReportScenario == ReportScenarioType.Actual) && isCost)
                 {
                     var meter = ReportServicesUtils.GetMeterById(repository, flatConfigRow.Id);
                     bool anyRate = ReportServicesUtils.GetMeterRateGroupItemsByMeterId(repository, flatConfigRow.Id).Count > 0;
-                    if (meter.PricingMode == PricingModeKind.Computed && !anyRate)
+                    if (meter.PricingMode == PricingModeKind.UtilityRate && !anyRate)
                     {
                         unitWarnings[itemUnitId] = string.Format(LocalizedStrings.ReportNoRateWarning, flatConfigRow.MeterName);
                     }
@@ -306,7 +303,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
 
                 for (int scenarioIdx = 0; scenarioIdx <= 1; scenarioIdx++)
                 {
-                    if (scenarioIdx == 1 && requestScenarios[1] == ScenarioType.None)
+                    if (scenarioIdx == 1 && requestScenarios[1] == ScenarioType.Data)
                         continue;
                     // Scenario 1 is subtracted from scenario 0, so with two scenarios each cell
                     // holds the difference between them. A reverse meter flips the sign again,
@@ -439,16 +436,16 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
                 foreach (int year in years)
                 {
                     // yearly grouping shares one parent row for all years
-                    int parentYear = request.DataGroupByOption == DataGroupBy.Year ? 0 : year;
+                    int parentYear = request.DataGroupByOption == DataGroupBy.Yearly ? 0 : year;
                     var parentRow = dataSet.Parent.FirstOrDefault(x => x.Year == parentYear && x.ReportUnitId == unitId);
                     // Regular rows are prefixed "Regular Meters" only when reverse data exists, so
                     // that the series names stay distinct.
-                    bool hasRev = reverseDataStruct.ContainsKey(unitId) && ((request.DataGroupByOption != DataGroupBy.Year && reverseDataStruct[unitId].ContainsKey(year) && reverseDataStruct[unitId][year].Count > 0)
-                    || (request.DataGroupByOption == DataGroupBy.Year && reverseDataStruct[unitId].Count > 0));
+                    bool hasRev = reverseDataStruct.ContainsKey(unitId) && ((request.DataGroupByOption != DataGroupBy.Yearly && reverseDataStruct[unitId].ContainsKey(year) && reverseDataStruct[unitId][year].Count > 0)
+                    || (request.DataGroupByOption == DataGroupBy.Yearly && reverseDataStruct[unitId].Count > 0));
                     if (parentRow == null)
                     {
                         string titletouse = string.Format(LocalizedStrings.FormatString_0_1_for_2, reportScenarioString, unitHeaders[unitId], lvlHeader);
-                        string warnToUse = (isCost && request.ReportScenario != ReportScenarioType.Normal && unitWarnings[unitId] != "") ? ((!isAllRowsInCollectionSelected && showLevelIds.Count > 0) && request.Level == Level.Meter ? LocalizedStrings.ReportNoRateWarning3 : LocalizedStrings.ReportNoRateWarning2) : "";
+                        string warnToUse = (isCost && request.ReportScenario != ReportScenarioType.Actual && unitWarnings[unitId] != "") ? ((!isAllRowsInCollectionSelected && showLevelIds.Count > 0) && request.Level == Level.Meter ? LocalizedStrings.ReportNoRateWarning3 : LocalizedStrings.ReportNoRateWarning2) : "";
                         parentRow = dataSet.Parent.AddParentRow((ushort)parentYear, parentYear.ToString(), unitId, unitHeaders[unitId],
                                                                 titletouse, warnToUse, 0, 0, 0, 0, 0, 0, hasRev); //warning string is used have warning about rates
 
@@ -571,7 +568,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
                     // Under monthly grouping the markers use absolute values, so negative
                     // differences and reverse values still rank by size. Zero is treated as "not
                     // set" for the low marker, so zero months never become the lowest.
-                    if (request.DataGroupByOption == DataGroupBy.Month)
+                    if (request.DataGroupByOption == DataGroupBy.Monthly)
                     {
                         double hv = Math.Abs(d);
                         if (hv > highestValue)
@@ -642,7 +639,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
             // year charts match the month chart.
             var lineItem = dataSet.ChartTable_Monthly.FirstOrDefault(x => x.Parent_Id == parentRow.Id && x.ItemId == chartItemId);
 
-            if (request.DataGroupByOption == DataGroupBy.Quarter)
+            if (request.DataGroupByOption == DataGroupBy.Quarterly)
             {
                 // we are calculating quarterly data here (aggregate groups of three consecutive months)
 
@@ -713,7 +710,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
                 dataSet.DetailsCombined.AddDetailsCombinedRow((TimeAcrossItemsReportDataSet.DetailsCombinedRow)dataRow);
             }
 
-            if (request.DataGroupByOption == DataGroupBy.Year)
+            if (request.DataGroupByOption == DataGroupBy.Yearly)
             {
                 // Yearly rows are grouped into decades counted from the first data year. Index 2
                 // is the first year column after start and end. For example, data from 2011 to
@@ -821,13 +818,13 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
 
             // Handle requesting latest or past bills.
 
-            if (request.DateRangeOption == DateRangeParameterOption.LatestN)
+            if (request.DateRangeOption == DateRangeParameterOption.AllBills)
             {
                 ReportServicesUtils.QueryMaxPeriodMonth(request.Level, request.Ids, database, out PeriodMonth minPeriodMonth, out PeriodMonth maxPeriodMonth);
                 request.StartDate = minPeriodMonth.StartDate;
                 request.EndDate = maxPeriodMonth.EndDate;
             }
-            else if (request.DateRangeOption == DateRangeParameterOption.PastN)
+            else if (request.DateRangeOption == DateRangeParameterOption.LastMonths)
             {
                 ReportServicesUtils.QueryMaxPeriodMonth(request.Level, request.Ids, database, out PeriodMonth _, out PeriodMonth maxPeriodMonth);
                 request.EndDate = maxPeriodMonth.EndDate;
@@ -854,10 +851,10 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
             switch (request.DateRangeOption)
             {
                 //this should be never hit because this report must have a date range option
-                case DateRangeParameterOption.All:
+                case DateRangeParameterOption.AllBills:
                     return true;
                 //this means we need to filter by requested MonthCount in 
-                case DateRangeParameterOption.PastN:
+                case DateRangeParameterOption.LastMonths:
                     // This keeps the last MonthCount months before the meter's own latest bill.
                     // For example, with a last bill in June and a count of 3, it keeps April to
                     // June.

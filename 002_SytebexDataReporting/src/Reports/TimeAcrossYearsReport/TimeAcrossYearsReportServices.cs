@@ -10,6 +10,7 @@ using Sytebex.Data.Reporting.Queries;
 using Sytebex.Data.Repository;
 using Sytebex.Data.Resources;
 using Sytebex.UI.Infrastructure.Utils;
+using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
 
 namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
 {
@@ -56,11 +57,11 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
 
             var separateReportById = request.SeparateById;
             var isCostReport = request.ReportUnitType == ReportUnitType.Cost;
-            var isPowerFactorReport = request.QuantityTouType == TouType.PowerFactor;
+            var isPowerFactorReport = request.QuantityTouType == TouType.PF;
 
             //fill Options properties...
             var sScenarios = "";
-            var scenarios = ReportServicesUtils.GetReportScenarios(request.ReportScenario, out sScenarios);
+            var scenarios = ReportServicesUtils.GetReportScenarios(request.ReportScenario, ref sScenarios);
 
             //get query result...
             var query = ReportServicesUtils.QueryFlatConfig(request.Level, request.Ids, database);
@@ -83,7 +84,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
                 (int) request.DataGroupByOption
             );
 
-            colorSettings = ReportServicesUtils.GetColorSettings(repository, ColorItemType.Chart_Year);
+            colorSettings = ReportServicesUtils.GetColorSettings(repository, ColorItemType.Year);
 
             kBtu_Unit = ReportServicesUtils.GetUnit(ReportServicesUtils.KBTU_ID, (INHibernateDatabase) database);
             kBtuh_Unit = ReportServicesUtils.GetUnit(ReportServicesUtils.KBTUH_ID, (INHibernateDatabase) database);
@@ -96,17 +97,17 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
             var startMonthMinusOne = startMonth == 1 ? 12 : startMonth - 1;
 
             //Target variable is used because report field names are Baseline/Target when Multiple-Targets is off, but BaseLine/TargetX when on.
-            var Target = ScenarioType.TargetA.ToString(); //this variable stores the target's name
+            var Target = ScenarioType.Target.ToString(); //this variable stores the target's name
             // Field names read Target/Target2 unless multiple targets are on. In that case the
             // configured target name replaces the generic word in the scenario description.
             if (projectSettings.IsMultipleTargetsEnabled)
             {
-                if (scenarios.Contains(ScenarioType.TargetA) || scenarios.Contains(ScenarioType.TargetB))
+                if (scenarios.Contains(ScenarioType.Target) || scenarios.Contains(ScenarioType.Target2))
                 {
-                    Target = scenarios.Contains(ScenarioType.TargetA) ?
+                    Target = scenarios.Contains(ScenarioType.Target) ?
                        projectSettings.Target1Name : projectSettings.Target2Name;
 
-                    if (scenarios.Contains(ScenarioType.TargetA))
+                    if (scenarios.Contains(ScenarioType.Target))
                     {
                         sScenarios = sScenarios.Replace("Target", Target);
                     }
@@ -119,15 +120,15 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
 
             //prepare details table
             if (scenarios.Contains(ScenarioType.Baseline) ||
-                scenarios.Contains(ScenarioType.BaselineAdj) ||
-                scenarios.Contains(ScenarioType.BaselineAdjProrated) ||
-                scenarios.Contains(ScenarioType.TargetA) ||
-                scenarios.Contains(ScenarioType.TargetB)) //prepare data for  history scenarios.
+                scenarios.Contains(ScenarioType.PreliminaryBaseline) ||
+                scenarios.Contains(ScenarioType.Year1Baseline) ||
+                scenarios.Contains(ScenarioType.Target) ||
+                scenarios.Contains(ScenarioType.Target2)) //prepare data for  history scenarios.
             {
                 // This writes to the caller's request object. StartDate and EndDate are set for
                 // each year so the weather check sees that year's range, and the last year checked
                 // stays on the request.
-                request.DateRangeOption = DateRangeParameterOption.ReportYears;
+                request.DateRangeOption = DateRangeParameterOption.StartEndDates;
 
                 //Check if we have weather data for this range
                 foreach (var yr in request.ReportYears)
@@ -156,15 +157,15 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
                         var name = "";
 
                         if (scenarios.Contains(ScenarioType.Baseline) ||
-                            scenarios.Contains(ScenarioType.BaselineAdj) ||
-                            scenarios.Contains(ScenarioType.BaselineAdjProrated)
+                            scenarios.Contains(ScenarioType.PreliminaryBaseline) ||
+                            scenarios.Contains(ScenarioType.Year1Baseline)
                         )
                         {
-                            if (scenarios.Contains(ScenarioType.TargetA))
+                            if (scenarios.Contains(ScenarioType.Target))
                             {
                                 name = projectSettings.IsMultipleTargetsEnabled ? LocalizedStrings.String_BaselineSlashTarget.Replace("Target", Target) : LocalizedStrings.String_BaselineSlashTarget;
                             }
-                            else if (scenarios.Contains(ScenarioType.TargetB))
+                            else if (scenarios.Contains(ScenarioType.Target2))
                             {
                                 name = projectSettings.IsMultipleTargetsEnabled ? LocalizedStrings.String_BaselineSlashTarget2.Replace("Target2", Target) : LocalizedStrings.String_BaselineSlashTarget2;
                             }
@@ -173,11 +174,11 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
                                 name = LocalizedStrings.String_Baseline;
                             }
                         }
-                        else if (scenarios.Contains(ScenarioType.TargetA))
+                        else if (scenarios.Contains(ScenarioType.Target))
                         {
                             name = projectSettings.IsMultipleTargetsEnabled ? LocalizedStrings.String_Target.Replace("Target", Target) : LocalizedStrings.String_Target;
                         }
-                        else if (scenarios.Contains(ScenarioType.TargetB))
+                        else if (scenarios.Contains(ScenarioType.Target2))
                         {
                             name = projectSettings.IsMultipleTargetsEnabled ? LocalizedStrings.String_Target2.Replace("Target2", Target) : LocalizedStrings.String_Target2;
                         }
@@ -293,7 +294,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
             // later get their own prefix.
             if (!string.IsNullOrEmpty(unitIdsString))
             {
-                if (request.TouPeriod != TouPeriod.OverallValue)
+                if (request.TouPeriod != TouPeriod.SumMax)
                 {
                     unitIdsString = string.Format("{0} {1}", ReportServicesUtils.GetDisplayAttribute(request.TouPeriod), unitIdsString);
                 }
@@ -403,7 +404,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
                                 row.UtilityName, row.ConsumptionUnit) :
                                request.QuantityUnit != null && request.QuantityUnit.Id == -3 ? string.Format("{0} {1}",
                                row.UtilityName, row.DemandUnit) : unitIdsString;
-                                if (itemName != unitIdsString && !string.IsNullOrEmpty(itemName) && request.TouPeriod != TouPeriod.OverallValue)
+                                if (itemName != unitIdsString && !string.IsNullOrEmpty(itemName) && request.TouPeriod != TouPeriod.SumMax)
                                 {
                                     itemName = string.Format("{0} {1}", ReportServicesUtils.GetDisplayAttribute(request.TouPeriod), itemName);
                                 }
@@ -411,13 +412,13 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
 
                             #region Check for missing Rate
 
-                            if (request.ReportScenario != ReportScenarioType.Improved && isCostReport)
+                            if (request.ReportScenario != ReportScenarioType.Actual && isCostReport)
                             {
                                 var meter = ReportServicesUtils.GetMeterById(repository, row.Id);
                                 var meterRateGroupItems = ReportServicesUtils.GetMeterRateGroupItemsByMeterId(repository, row.Id);
                                 // The warning keeps only the last meter found without rates for
                                 // this unit.
-                                if (meter.PricingMode == PricingModeKind.Item && meterRateGroupItems.Count == 0)
+                                if (meter.PricingMode == PricingModeKind.UtilityRate && meterRateGroupItems.Count == 0)
                                 {
                                     warn = string.Format(LocalizedStrings.ReportNoRateWarning, row.MeterName);
                                 }
@@ -552,7 +553,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
                         res = Math.Round(UnitConversionHelpers.ConvertToDisplay((double)bill.Demand(request.TouPeriod), multiplier), rounding);
                         reportValueByYearMonthKey[key] += signMultiplier * res;
                     }
-                    else if (request.QuantityTouType == TouType.PowerFactor && bill.PF(request.TouPeriod) != null)
+                    else if (request.QuantityTouType == TouType.PF && bill.PF(request.TouPeriod) != null)
                     {
                         // The stored fraction becomes a percentage with one decimal, e.g. 0.9234
                         // gives 92.3.

@@ -3,7 +3,6 @@ using Sytebex.Data.Database;
 using Sytebex.Data.Model;
 using Sytebex.Data.Repository;
 using Sytebex.Data.Reporting.Queries;
-using Sytebex.Data.Reporting.Reports.TuningSummaryReport.TuningSummaryReportDataSetTableAdapters;
 using Sytebex.Data.Reporting.Services;
 using Sytebex.Data.Resources;
 using Newtonsoft.Json;
@@ -12,6 +11,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.Linq;
+using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
 
 namespace Sytebex.Data.Reporting.Reports.TuningSummaryReport
 {
@@ -42,7 +42,7 @@ namespace Sytebex.Data.Reporting.Reports.TuningSummaryReport
             dataSet.Properties.AddPropertiesRow(project.Name, parameters);
             ServicesHelper.SetYtdRequestDate(request, projectSettings);
 
-            if (request.DateRangeOption == DateRangeParameterOption.PastYear || request.DateRangeOption == DateRangeParameterOption.Ytd)
+            if (request.DateRangeOption == DateRangeParameterOption.StartEndDates || request.DateRangeOption == DateRangeParameterOption.Ytd)
             {
                 // Snaps the end date to the last day of its month, e.g. 14 March becomes 31 March,
                 // then the start becomes the first of that month twelve months earlier.
@@ -73,7 +73,7 @@ namespace Sytebex.Data.Reporting.Reports.TuningSummaryReport
                 {
                     if (!request.UseConsumption && tuning.TouType == TouType.Consumption) continue;
                     if (!request.UseDemand && tuning.TouType == TouType.Demand) continue;
-                    string equation = string.Format("{0}{1} = ", tuning.TouPeriod != TouPeriod.Blended ? tuning.TouPeriod + " " : "",
+                    string equation = string.Format("{0}{1} = ", tuning.TouPeriod != TouPeriod.SumMax ? tuning.TouPeriod + " " : "",
                         tuning.TouType == TouType.Consumption ? configRow.ConsumptionUnit : configRow.DemandUnit);
 
                     var db = ReportServicesUtils.GetTuningData(repository, database, configRow.Id, tuning.TouType, tuning.TouPeriod);
