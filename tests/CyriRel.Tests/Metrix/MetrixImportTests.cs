@@ -25,10 +25,20 @@ using MxUtility = MetrixCom.Utility;
 namespace CyriRel.Tests.Metrix
 {
     /// <summary>
+    /// A ProgramDomain points the templates at a folder of its own through the process's
+    /// environment, so the import tests run apart from the other test classes.
+    /// </summary>
+    [CollectionDefinition("Metrix import", DisableParallelization = true)]
+    public class MetrixImportCollection
+    {
+    }
+
+    /// <summary>
     /// The Metrix import as the import program runs it: a Metrix project (the stand-in's JSON) is
     /// loaded by MetrixDataLoader into a new project file made by the InPlace controller. The
     /// import runs in a ProgramDomain, since the loader writes the entry assembly's version.
     /// </summary>
+    [Collection("Metrix import")]
     public class MetrixImportTests : IClassFixture<ProgramDomain>
     {
         private const float NorthHigh = 50f, SouthHigh = 70f;
