@@ -78,8 +78,9 @@ namespace Sytebex.Data.Services
         #region Units
 
         /// <summary>
-        /// Values are stored in the IP unit of each quantity (multiplier 1); every other unit
-        /// converts to it by value * Multiplier + Offset. Ids 1 to 16 are the CommonUnitId units.
+        /// Values are stored in the IP unit of each quantity (multiplier 1), temperatures in degrees
+        /// Celsius, as the tuning and the Metrix import store them; every other unit converts to it by
+        /// value * Multiplier + Offset. Ids 1 to 16 are the CommonUnitId units.
         /// Names are unique, since units are also looked up by name.
         /// </summary>
         private void LoadUnits(ISession session)
@@ -98,8 +99,8 @@ namespace Sytebex.Data.Services
             AddUnit(session, (long)CommonUnitId.LPerHour, "L/h", "L/h", "Liters per hour", UnitType.WaterDemand, si, all, 0.264172052);
             AddUnit(session, (long)CommonUnitId.Ft2, "ft²", "ft²", "Square foot", UnitType.Area, ip, all, 1);
             AddUnit(session, (long)CommonUnitId.M2, "m²", "m²", "Square meter", UnitType.Area, si, all, 10.763910417);
-            AddUnit(session, (long)CommonUnitId.F, "°F", "°F", "Degree Fahrenheit", UnitType.Temperature, ip, all, 1);
-            AddUnit(session, (long)CommonUnitId.C, "°C", "°C", "Degree Celsius", UnitType.Temperature, si, all, 1.8, 32);
+            AddUnit(session, (long)CommonUnitId.F, "°F", "°F", "Degree Fahrenheit", UnitType.Temperature, ip, all, 5.0 / 9.0, -160.0 / 9.0);
+            AddUnit(session, (long)CommonUnitId.C, "°C", "°C", "Degree Celsius", UnitType.Temperature, si, all, 1);
             AddUnit(session, (long)CommonUnitId.Ft3, "ft³", "ft³", "Cubic foot", UnitType.WasteConsumption, ip, all, 1);
             AddUnit(session, (long)CommonUnitId.M3, "m³", "m³", "Cubic meter", UnitType.WasteConsumption, si, all, 35.314666721);
             AddUnit(session, (long)CommonUnitId.Ft3PerDay, "ft³/day", "ft³/day", "Cubic feet per day", UnitType.WasteDemand, ip, all, 1);

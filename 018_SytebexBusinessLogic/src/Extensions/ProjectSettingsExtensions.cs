@@ -7,7 +7,7 @@ namespace Sytebex.BusinessLogic.Extensions
     {
         /// <summary>
         /// Switches the unit system and replaces every unit with a new Unit that carries only an
-        /// Id. Each SI Id is paired with the IP Id one higher in the same category.
+        /// Id. Each IP Id is paired with the SI Id one higher in the same category (CommonUnitId).
         /// </summary>
         public static void SetUnitSystem(this ProjectSettings projectSettings, UnitSystem unitSystem)
         {
@@ -15,9 +15,9 @@ namespace Sytebex.BusinessLogic.Extensions
             // carries only an Id. Any other enum value throws before the settings are changed.
             switch (unitSystem)
             {
-                case UnitSystem.Si:
+                case UnitSystem.Ip:
                     {
-                        projectSettings.UnitSystem = UnitSystem.Si;
+                        projectSettings.UnitSystem = UnitSystem.Ip;
                         projectSettings.AreaUnit = new Unit { Id = 9L };
                         projectSettings.TemperatureUnit = new Unit { Id = 11L };
                         projectSettings.EnergyDemandUnit = new Unit { Id = 3L };
@@ -28,9 +28,9 @@ namespace Sytebex.BusinessLogic.Extensions
                         projectSettings.WasteDemandUnit = new Unit { Id = 15L };
                         break;
                     }
-                case UnitSystem.Ip:
+                case UnitSystem.Si:
                     {
-                        projectSettings.UnitSystem = UnitSystem.Ip;
+                        projectSettings.UnitSystem = UnitSystem.Si;
                         projectSettings.AreaUnit = new Unit { Id = 10L };
                         projectSettings.TemperatureUnit = new Unit { Id = 12L };
                         projectSettings.EnergyDemandUnit = new Unit { Id = 4L };

@@ -55,7 +55,8 @@ namespace CyriRel.Tests.ImportExport
             domain.Run(ImportWeather);
 
             Assert.Equal("Success: 1 weather location(s) imported." + Environment.NewLine, domain.GetData<string>("weatherStep"));
-            Assert.Equal("SFO:60/62", domain.GetData<string>("weathers"));
+            // 60 and 62 °F, stored in degrees Celsius.
+            Assert.Equal("SFO:15.56/16.67", domain.GetData<string>("weathers"));
         }
 
         private static string Folder()
@@ -130,7 +131,7 @@ namespace CyriRel.Tests.ImportExport
                 var databaseServices = controller.Database.DatabaseServices;
                 domain.SetData("weatherStep", $"{step.Status}: {step.Info}");
                 domain.SetData("weathers", string.Join(",", databaseServices.GetAllWeathersOnly()
-                    .Select(x => $"{x.LocationId}:{string.Join("/", databaseServices.GetWeatherDays(x.Id).OrderBy(d => d.Date).Select(d => d.HighTemperature))}")));
+                    .Select(x => $"{x.LocationId}:{string.Join("/", databaseServices.GetWeatherDays(x.Id).OrderBy(d => d.Date).Select(d => Math.Round(d.HighTemperature, 2)))}")));
             }
         }
     }
