@@ -1929,20 +1929,5 @@ namespace Sytebex.Shell.View
         }
 
         #endregion
-
-        public System.Windows.Forms.Panel panel1;
-        public DevExpress.XtraEditors.GroupControl panelMain;
-        public DevExpress.XtraEditors.GroupControl panelCover;
-        public DevExpress.XtraEditors.LabelControl _labelName;
-        public System.Windows.Forms.Panel panelContainer;
-        public System.Windows.Forms.Panel panelName;
-        public DevExpress.XtraEditors.CheckEdit applyDemandCredit;
-        private DevExpress.XtraEditors.PanelControl touPeriodsPanel;
-        public DevExpress.XtraEditors.CheckEdit _OnPeakActive;
-        public DevExpress.XtraEditors.CheckEdit _SuperOffPeakActive;
-        public DevExpress.XtraEditors.CheckEdit _OffPeakActive;
-        public DevExpress.XtraEditors.CheckEdit _PartPeakActive;
-        private DevExpress.XtraEditors.TextEdit touPeriodsBorder;
-        public System.Windows.Forms.Panel panelBilledDemand;
     }
 }

@@ -16,11 +16,6 @@ namespace Sytebex.Shell.View
 {
     public partial class RateView
     {
-        /// <summary> 
-        /// Required designer variable.
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
-
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
