@@ -1,6 +1,5 @@
 using DevExpress.XtraEditors.Controls;
 using Sytebex.Shell.Model.Message;
-using Messages;
 using System;
 using System.Diagnostics;
 using System.Reflection;
@@ -11,7 +10,6 @@ using System.Drawing;
 using System.Diagnostics;
 using Sytebex.Shell.View.Tools;
 using Sytebex.BusinessLogic.Licensing;
-using DataAccess;
 using DevExpress.XtraNavBar;
 using DevExpress.XtraBars.Ribbon;
 

@@ -26,7 +26,6 @@ using Sytebex.Data;
 using Sytebex.Data.Message;
 using Sytebex.Data.Model;
 using Sytebex.Shell.Model.Message.Import;
-using ExcelFormulaParser;
 using System.IO;
 using DevExpress.XtraTab;
 using Sytebex.Shell.Security;

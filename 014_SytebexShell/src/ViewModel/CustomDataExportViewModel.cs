@@ -20,6 +20,7 @@ using Cursor = System.Windows.Forms.Cursor;
 using Application = Sytebex.Shell.Utils.Application;
 using System.Collections;
 using Sytebex.Data.ImportExport;
+using Sytebex.ImportExport;
 
 namespace Sytebex.Shell.ViewModel
 {
