@@ -4,19 +4,11 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using GalaSoft.MvvmLight;
 using Sytebex.Data.Model;
-using Sytebex.Engine.UIModules;
 using Sytebex.Shell.Model.Record;
-using Sytebex.Shell.View.Controls;
-using Sytebex.Shell.View.DataControls;
-using Sytebex.Shell.View.Misc.Reports;
 using Sytebex.Shell.View.Tools;
 using Sytebex.Shell.ViewModel;
 using Sytebex.Shell.ViewModel.BindingSupport;
-using Sytebex.Shell.Extensions;
-using Sytebex.Utilities;
 using GalaSoft.MvvmLight.Command;
-using Sytebex.Shell.View.PopupEditors;
-using Sytebex.Shell.View.Misc;
 
 
 namespace Sytebex.Shell.View

@@ -6,7 +6,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Drawing;
 using System.Linq;
 using System.Linq.Expressions;
-using DevExpress.Data.Filtering;
 using DevExpress.Utils;
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;
@@ -15,7 +14,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.BandedGrid;
-using DevExpress.XtraGrid.Views.Layout.Events;
 using Sytebex.Data.Infrastructure;
 using Sytebex.Data.Model;
 using Sytebex.Shell.Model;
@@ -24,10 +22,8 @@ using Sytebex.Shell.Model.Record;
 using Sytebex.Shell.Resources;
 using Sytebex.Shell.Utils;
 using Sytebex.Shell.View.DynamicUi;
-using Sytebex.Shell.View.TypeEditors;
 using Sytebex.Shell.ViewModel;
 using Sytebex.Shell.ViewModel.BindingSupport;
-using Tuple = Sytebex.Data.Model.Tuple;
 
 #endregion
 

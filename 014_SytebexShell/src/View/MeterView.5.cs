@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using DevExpress.Data.Filtering;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
@@ -10,10 +9,8 @@ using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using Sytebex.BusinessLogic.Globals;
 using Sytebex.Shell.Model.Record;
-using Sytebex.Shell.View.Dialogs;
 using Sytebex.Shell.ViewModel;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.BandedGrid.ViewInfo;
 using Sytebex.Data.Model;
 using Sytebex.Shell.Utils;
 using Sytebex.Shell.View.Tools;

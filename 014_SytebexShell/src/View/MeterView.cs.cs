@@ -8,15 +8,13 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.BandedGrid;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraTab;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using Sytebex.Messages;
-using Sytebex.Messages.Event;
-using Sytebex.Messages.Validation;
-using Sytebex.Messages.Request;
+using static Sytebex.Shell.Messages.Event;
+using static Sytebex.Shell.Messages.Validation;
+using static Sytebex.Shell.Messages.Request;
 using Sytebex.Data.Model;
 using Sytebex.Data.Jobs;
 using Sytebex.Shell.ViewModel;
@@ -25,7 +23,6 @@ using Sytebex.Shell.Security;
 using Sytebex.Shell.Model.Message;
 using Sytebex.Shell.Utils;
 using Sytebex.Shell.View.Tools;
-using Sytebex.Shell.ViewModel.Equation;
 
 namespace Sytebex.Shell.View
 {

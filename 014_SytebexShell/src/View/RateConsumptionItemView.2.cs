@@ -3,22 +3,17 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Mask;
-using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraTab;
 using DevExpress.XtraTab.ViewInfo;
 using GalaSoft.MvvmLight.Command;
 using Sytebex.Data.Model;
 using Sytebex.Shell.View.Tools;
-using CyriRel.UI.Controls.Common;
-using CyriRel.UI.Controls.ViewUtilities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using System.Web.UI;
 using Sytebex.Shell.ViewModel.Rates;
 using DevExpress.XtraCharts;
-using DevExpress.XtraBars.Docking;
 
 namespace Sytebex.Shell.View
 {
@@ -63,7 +58,7 @@ namespace Sytebex.Shell.View
 
                 _demandTouPeriod.DataBindings.Clear();
                 _demandTouPeriod.Properties.Columns.Clear();
-                _demandTouPeriod.BindComboBox(ViewModel.TOUPeriods[touPeriod], ViewModel.DemandTOUperiods, "DemandTOUperiod", "Value");
+                ViewUtils.BindComboBox(_demandTouPeriod, ViewModel.TOUPeriods[touPeriod], ViewModel.DemandTOUperiods, "DemandTOUperiod", "Value");
                 _demandTouPeriod.Properties.DropDownRows = ViewModel.DemandTOUperiods.Count;
 
                 editConsumptionCharge.DataBindings.Clear();

@@ -14,11 +14,9 @@ using Sytebex.Data.Model;
 using Sytebex.Shell.ViewModel.Rates;
 using Sytebex.Shell.ViewModel.Rates.Del;
 using Sytebex.Shell.Resources;
-using DevExpress.XtraBars.Ribbon.ViewInfo;
 using System.Drawing.Drawing2D;
 using Sytebex.Shell.View.Tools;
 using Sytebex.UI.Infrastructure.Utils;
-using Sytebex.UI.Infrastructure.Helpers;
 using Sytebex.Shell.Utils;
 
 namespace Sytebex.Shell.View

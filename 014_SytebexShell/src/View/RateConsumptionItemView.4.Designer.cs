@@ -1,7 +1,6 @@
-using Sytebex.Shell.Properties;
-
 namespace Sytebex.Shell.View
 {
+	using Sytebex.Shell.Properties;
 	partial class RateConsumptionItemView
 	{
 		void InitializeComponentPart5() {

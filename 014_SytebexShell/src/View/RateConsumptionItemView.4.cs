@@ -6,10 +6,10 @@ using DevExpress.Utils.Menu;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using Sytebex.Shell.Properties;
 
 namespace Sytebex.Shell.View
 {
+    using Sytebex.Shell.Properties;
     public partial class RateConsumptionItemView : BaseView
     {
         private void tierEditor_Properties_BeforeShowMenu(object sender, BeforeShowMenuEventArgs e)

@@ -4,17 +4,9 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.DXErrorProvider;
-using DevExpress.XtraPrinting.Native;
 using DevExpress.XtraReports.Parameters;
-using Sytebex.Shell.Infrastructure.Interface;
 using Sytebex.Shell.ViewModel;
-using Sytebex.Shell.Utility;
 using CyriRel.UI.Controls;
-using CyriRel.UI.Infrastructure.Exception;
-using CyriRel.Data.Infrastructure;
-using CyriRel.Data.Model;
-using CyriRel.BusinessLogic;
-using CyriRel.Data.Database;
 
 namespace Sytebex.Shell.View {
     public partial class RateConsumptionItemView : BaseView {

@@ -5,21 +5,9 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using CyriRel.BusinessLogic;
-using CyriRel.BusinessLogic.Common;
-using CyriRel.Data;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Base;
-using CyriRel.Data.Model;
-using CyriRel.Data.Repositories;
-using CyriRel.Data.Reporting.Charts.Data;
-using CyriRel.Data.Repositories.Building;
-using CyriRel.Data.Infrastructure;
-using Metrix.Shell.Presenter;
-using CyriRel.BusinessLogic.Providers;
-using CyriRel.BusinessLogic.Units;
-using CyriRel.Data.Reporting.ReportSupport;
 using Button = DevExpress.XtraEditors.SimpleButton;
 using ButtonEdit = DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit;
 using CheckEdit = DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit;
@@ -30,10 +18,8 @@ using MemoEdit = DevExpress.XtraEditors.Repository.RepositoryItemMemoEdit;
 using NumbericEdit = DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit;
 using TextEdit = DevExpress.XtraEditors.Repository.RepositoryItemTextEdit;
 using TimeEdit = DevExpress.XtraEditors.TimeEdit;
-using IListService = CyriRel.Data.Providers.IListService;
 
 using DevExpress.XtraEditors.Controls;
-using DevExpress.Data.Mask;
 using Sytebex.Shell.ViewModel;
 namespace Sytebex.Shell.View
 {

@@ -2,13 +2,10 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.DXErrorProvider;
 using Sytebex.BusinessLogic.Security;
-using Sytebex.BusinessLogic.Utils;
 using Sytebex.Data.Model;
 using Sytebex.Shell.Resources;
 using Sytebex.Shell.Security;
 using Sytebex.Shell.Utils;
-using Sytebex.UI.Infrastructure.Core;
-using Sytebex.UI.Resources.ProjectProperties;
 using Sytebex.WinUtils.Dialogs;
 using System;
 using System.ComponentModel;
@@ -16,9 +13,7 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using PIC = Sytebex.UI.Infrastructure.Resources;
-using UIC = Sytebex.UI.Infrastructure.Core;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraEditors.ViewInfo;
 
 
 namespace Sytebex.Shell.View

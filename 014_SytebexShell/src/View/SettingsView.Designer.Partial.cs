@@ -3,9 +3,7 @@ using System.ComponentModel;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
 using Normevex.Utilities;
-using CyriRel.BusinessLogic.AppContext;
 using CyriRel.UI.Controls;
-using CyriRel.UI.Infrastructure.Models;
 
 namespace Sytebex.Shell.View
 {

@@ -13,16 +13,13 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Layout;
 using GalaSoft.MvvmLight;
-using Sytebex.BusinessLogic.Charts.Model;
 using Sytebex.BusinessLogic.Helpers;
 using Sytebex.Data.Model;
 using Sytebex.Data.Model.Enums;
 using Sytebex.Shell.Resources;
 using Sytebex.Shell.ViewModel;
 using Sytebex.Shell.Utils;
-using Sytebex.Shell.View.GridHelper;
 using Sytebex.Shell.View.Tools;
 
 namespace Sytebex.Shell.View

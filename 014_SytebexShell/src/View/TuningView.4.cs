@@ -12,17 +12,15 @@ namespace Sytebex.Shell.View
     using DevExpress.XtraGrid.Views.Base;
     using DevExpress.XtraGrid.Views.Grid;
     using Sytebex.Data.Model;
-    using Sytebex.Shell.Controls;
-    using Sytebex.Shell.Messages;
+    using static Sytebex.Shell.Messages;
     using Sytebex.Shell.Model;
     using Sytebex.Shell.Model.Message;
     using Sytebex.Shell.Resources;
     using Sytebex.Shell.View.Tools;
     using Sytebex.Shell.ViewModel;
     using Sytebex.UI.Charts.ConcreteCharts;
-    using Sytebex.UI.Controls;
-    using Sytebex.UI.Controls.GridColumns;
     using InfrastructureStrings = Sytebex.UI.Infrastructure.Resources.Strings;
+    using Application = Sytebex.Shell.Application;
     using DevExpress.XtraCharts;
 
     public partial class TuningView : BaseView
