@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.Common;
 using System.Data;
 using System.Linq;
 using System.Linq.Expressions;
@@ -41,8 +40,8 @@ namespace Sytebex.Data.Reporting.Services
             // Queries bill months at utility level with a filter on utility Id 1.
             MinMaxBillPeriodMonthQuery sql = new MinMaxBillPeriodMonthQuery
             {
-                Level = Level.Utility,
-                LevelFilter = { Level = Level.Utility, Ids = { 1 } }
+                Level = Level.Project,
+                LevelFilter = { Level = Level.Project, Ids = { 1 } }
             };
 
             using (IDbConnection conn = database.OpenConnection())
@@ -93,8 +92,8 @@ namespace Sytebex.Data.Reporting.Services
 
             MinMaxBillPeriodMonthQuery sql = new MinMaxBillPeriodMonthQuery
             {
-                Level = Level.Utility,
-                LevelFilter = { Level = Level.Utility, Ids = { 1 } }
+                Level = Level.Project,
+                LevelFilter = { Level = Level.Project, Ids = { 1 } }
             };
 
             using (IDbConnection conn = database.OpenConnection())
@@ -113,7 +112,7 @@ namespace Sytebex.Data.Reporting.Services
         {
             // Uses repository.database for both the connection and the session.
             using (IDbConnection conn = repository.database.OpenConnection())
-            using (ISession session = repository.database.SessionFactory.OpenSession((DbConnection)conn))
+            using (ISession session = repository.database.SessionFactory.OpenSession(conn))
             {
                 var maxMeterBills = session.Query<Meter>().Select(x => x.TuningNumberOfBills);
                 // The Count check avoids Max() on an empty sequence, which would throw; no meters
@@ -132,8 +131,8 @@ namespace Sytebex.Data.Reporting.Services
 
             ProjectUtilitiesQuery sql = new ProjectUtilitiesQuery
             {
-                Level = Level.Utility,
-                LevelFilter = { Level = Level.Utility, Ids = { 1 } }
+                Level = Level.Project,
+                LevelFilter = { Level = Level.Project, Ids = { 1 } }
             };
 
             using (IDbConnection conn = database.OpenConnection())
@@ -223,7 +222,7 @@ namespace Sytebex.Data.Reporting.Services
             IList<Unit> duplicateUnits = new List<Unit>();
 
             using (IDbConnection dbConn = repository.database.OpenConnection())
-            using (ISession session = repository.database.SessionFactory.OpenSession((DbConnection)dbConn))
+            using (ISession session = repository.database.SessionFactory.OpenSession(dbConn))
             {
                 // This query locates only duplicate units based on the same Symbol and Multiplier and returns the multiple instances of each of these units
                 // Create the temporary table
@@ -290,7 +289,7 @@ namespace Sytebex.Data.Reporting.Services
         public static IList<TouType> GetTouTypesByUtilityId(IRepository repository, long utilityId)
         {
             using (IDbConnection dbConn = repository.database.OpenConnection())
-            using (ISession session = repository.database.SessionFactory.OpenSession((DbConnection)dbConn))
+            using (ISession session = repository.database.SessionFactory.OpenSession(dbConn))
             {
                 // Meter ids are loaded first, then used in an IN restriction; an empty list means
                 // no meters for the utility.
@@ -317,7 +316,7 @@ namespace Sytebex.Data.Reporting.Services
         public static IList<Unit> GetUtilityMeterTouTypetUnits(IRepository repository, long utilityId, TouType touType)
         {
             using (IDbConnection dbConn = repository.database.OpenConnection())
-            using (ISession session = repository.database.SessionFactory.OpenSession((DbConnection)dbConn))
+            using (ISession session = repository.database.SessionFactory.OpenSession(dbConn))
             {
                 List<long> meterIds = session.Query<Meter>().Where(x => x.Utility.Id == utilityId).Select(x => x.Id).ToList();
                 // Meters without a display unit are skipped, and repeated units collapse via
@@ -332,7 +331,7 @@ namespace Sytebex.Data.Reporting.Services
         /// </summary>
         public static void SetYtdRequestDate(DataRequestDateRange inRequest, ProjectSettings projectSettings)
         {
-            if (inRequest.DateRangeOption == DateRangeParameterOption.YearToDate)
+            if (inRequest.DateRangeOption == DateRangeParameterOption.Ytd)
             {
                 var currentYearStart = new DateTime(DateTime.Now.Year, 1, 1);
                 if (projectSettings.StartingMonth != 1)
@@ -359,8 +358,8 @@ namespace Sytebex.Data.Reporting.Services
         {
             // True if any meter uses modeled pricing, minimum rates, or a positive minimum demand
             // or usage.
-            return repository.Find<Meter>(x => (int)x.PricingMode == (int)MeterPricingMode.Modeled
-                || (int)x.PricingMinimumMode == (int)MeterPricingMinimumMode.MinimumRates
+            return repository.Find<Meter>(x => (int)x.PricingMode == (int)PricingModeKind.UtilityRate
+                || (int)x.PricingMinimumMode == (int)PricingMinimumKind.MonthlyMinimum
                 || x.PricingMinimumDemand > 0
                 || x.PricingMinimumUsage > 0).Any();
         }
