@@ -39,6 +39,11 @@ namespace Sytebex.UI.Charts
         public TX X { get; private set; }
         public TY Y { get; private set; }
         /// <summary>
+        /// Argument and Value are X and Y under the names a chart gives a point's axes.
+        /// </summary>
+        public TX Argument { get { return X; } set { X = value; } }
+        public TY Value { get { return Y; } set { Y = value; } }
+        /// <summary>
         /// Tag and Color can be set on this struct, but changing a copy, such as one read from a
         /// list, leaves the stored point unchanged.
         /// </summary>

@@ -26,7 +26,7 @@ namespace Sytebex.UI.Charts.Data
 				NormalizationMethod = chartDataRequest.NormalizationMethod,
 				ScenarioType = ScenarioType.Actual,
 				PeriodMonthCount = 12,
-				TouType = TouType.Total,
+				TouType = TouType.Consumption,
 				Id = chartDataRequest.Id
 			};
 

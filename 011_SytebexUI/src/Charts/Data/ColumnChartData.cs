@@ -30,7 +30,7 @@ namespace Sytebex.UI.Charts.Data {
                 NormalizationMethod = chartDataRequest.NormalizationMethod
             };
             var years = Globals.CurrentDatabase.ReportingServices.GetLastXYears(yearsRequest);
-            var colorSettings = Globals.CurrentDatabase.DatabaseServices.GetColorSettings(ColorItemType.FiscalYear);
+            var colorSettings = Globals.CurrentDatabase.DatabaseServices.GetColorSettings(ColorItemType.Year);
 
             if (years.HasData == false) {
                 return new ChartData();
@@ -158,7 +158,7 @@ namespace Sytebex.UI.Charts.Data {
                 NormalizationMethod = chartDataRequest.NormalizationMethod
             };
             var years = Globals.CurrentDatabase.ReportingServices.GetLastXYears(yearsRequest);
-            var colorSettings = Globals.CurrentDatabase.DatabaseServices.GetColorSettings(ColorItemType.FiscalYear);
+            var colorSettings = Globals.CurrentDatabase.DatabaseServices.GetColorSettings(ColorItemType.Year);
 
             if (years.HasData == false) {
                 return new ChartData();
@@ -262,7 +262,7 @@ namespace Sytebex.UI.Charts.Data {
                 NormalizationMethod = chartDataRequest.NormalizationMethod
             };
             var years = Globals.CurrentDatabase.ReportingServices.GetLastXYears(yearsRequest);
-            var colorSettings = Globals.CurrentDatabase.DatabaseServices.GetColorSettings(ColorItemType.FiscalYear);
+            var colorSettings = Globals.CurrentDatabase.DatabaseServices.GetColorSettings(ColorItemType.Year);
             if (years.HasData == false) {
                 return new ChartData();
             }
@@ -277,7 +277,7 @@ namespace Sytebex.UI.Charts.Data {
                 ScenarioType = ScenarioType.Actual,
                 PeriodMonthCount = 60,
                 Id = chartDataRequest.Id,
-                TouType = TouType.All,
+                TouType = TouType.Consumption,
             };
             var rawData = Globals.CurrentDatabase.ReportingServices.GetBillItemDataByUtilityMonth(request);
 
@@ -376,7 +376,7 @@ namespace Sytebex.UI.Charts.Data {
                 NormalizationMethod = chartDataRequest.NormalizationMethod
             };
             var years = Globals.CurrentDatabase.ReportingServices.GetLastXYears(yearsRequest);
-            var colorSettings = Globals.CurrentDatabase.DatabaseServices.GetColorSettings(ColorItemType.FiscalYear);
+            var colorSettings = Globals.CurrentDatabase.DatabaseServices.GetColorSettings(ColorItemType.Year);
 
             if (years.HasData == false) {
                 return chartDataList;
@@ -389,7 +389,7 @@ namespace Sytebex.UI.Charts.Data {
                 NormalizationMethod = chartDataRequest.NormalizationMethod,
                 ScenarioTypes = new List<ScenarioType> { ScenarioType.Actual },
                 Years = yearList,
-                TouType = TouType.All,
+                TouType = TouType.Consumption,
                 Id = chartDataRequest.Id
             };
             var rawData = Globals.CurrentDatabase.ReportingServices.GetBillItemData4(request);
@@ -579,7 +579,7 @@ namespace Sytebex.UI.Charts.Data {
 
             chartData.ChartAreasData.Add(chartArea);
 
-            var colorSettings = Globals.CurrentDatabase.DatabaseServices.GetColorSettings(ColorItemType.ScenarioType);
+            var colorSettings = Globals.CurrentDatabase.DatabaseServices.GetColorSettings(ColorItemType.Scenario);
             var setting = colorSettings.FirstOrDefault(x => x.Name == ScenarioType.Actual.ToString())?.ColorARGB;
             if (setting == null)
                 setting = ColorUtils.DefaultColorARGB((int)ScenarioType.Actual - 1);
@@ -602,9 +602,9 @@ namespace Sytebex.UI.Charts.Data {
                 Color = System.Drawing.Color.FromArgb((int)setting)
             };
 
-            setting = colorSettings.FirstOrDefault(x => x.Name == ScenarioType.ActualBaselineDifference.ToString())?.ColorARGB;
+            setting = colorSettings.FirstOrDefault(x => x.Name == ScenarioType.BaselineMinusActual.ToString())?.ColorARGB;
             if (setting == null)
-                setting = ColorUtils.DefaultColorARGB((int)ScenarioType.ActualBaselineDifference - 1);
+                setting = ColorUtils.DefaultColorARGB((int)ScenarioType.BaselineMinusActual - 1);
 
             var diffSeries = new SeriesData {
                 Name = "Diff",
@@ -741,7 +741,7 @@ namespace Sytebex.UI.Charts.Data {
 
             #region Get Colors
 
-            var settings = Globals.CurrentDatabase.DatabaseServices.GetColorSettings(ColorItemType.ScenarioType);
+            var settings = Globals.CurrentDatabase.DatabaseServices.GetColorSettings(ColorItemType.Scenario);
             var setting = settings.FirstOrDefault(x => x.Name == ScenarioType.Actual.ToString())?.ColorARGB;
             if (setting == null)
                 setting = ColorUtils.DefaultColorARGB((int)ScenarioType.Actual - 1);
@@ -765,9 +765,9 @@ namespace Sytebex.UI.Charts.Data {
                 Color = System.Drawing.Color.FromArgb((int)setting)
             };
 
-            setting = settings.FirstOrDefault(x => x.Name == ScenarioType.ActualBaselineDifference.ToString())?.ColorARGB;
+            setting = settings.FirstOrDefault(x => x.Name == ScenarioType.BaselineMinusActual.ToString())?.ColorARGB;
             if (setting == null)
-                setting = ColorUtils.DefaultColorARGB((int)ScenarioType.ActualBaselineDifference - 1);
+                setting = ColorUtils.DefaultColorARGB((int)ScenarioType.BaselineMinusActual - 1);
 
             var diffSeries = new SeriesData {
                 Name = "Diff",

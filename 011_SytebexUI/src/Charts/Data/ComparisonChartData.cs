@@ -23,7 +23,7 @@ namespace Sytebex.UI.Charts.Data {
                 NormalizationMethod = chartDataRequest.NormalizationMethod,
                 ScenarioType = ScenarioType.Actual,
                 PeriodMonthCount = 12,
-                TouType = TouType.TotalOnly,
+                TouType = TouType.Consumption,
                 Id = chartDataRequest.Id
             };
             var response = Globals.CurrentDatabase.ReportingServices.GetBillItemData(request);

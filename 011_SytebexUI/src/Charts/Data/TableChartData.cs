@@ -21,7 +21,7 @@ namespace Sytebex.UI.Charts.Data {
                 NormalizationMethod = chartDataRequest.NormalizationMethod,
                 ScenarioType = Sytebex.Data.Model.ScenarioType.Actual,
                 PeriodMonthCount = 12,
-                TouType = Sytebex.Data.Model.TouType.TotalOnly,
+                TouType = Sytebex.Data.Model.TouType.Consumption,
                 Id = chartDataRequest.Id
             };
             var response = Globals.CurrentDatabase.ReportingServices.GetBillItemDataByUtility( request );
