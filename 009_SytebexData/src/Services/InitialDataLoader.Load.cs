@@ -360,7 +360,9 @@ namespace Sytebex.Data.Services
                 Name = "New Project",
                 Description = "New project description"
             };
-            session.Save(project);
+            // The project is the one fixed id 1, by which the reporting services and the shell
+            // read it.
+            session.Save(project, 1L);
 
             var energyConsumption = _units[(long)CommonUnitId.Btu];
             var energyDemand = _units[(long)CommonUnitId.BtuPerHour];
