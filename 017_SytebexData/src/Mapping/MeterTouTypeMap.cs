@@ -23,7 +23,7 @@ namespace Sytebex.Data.Mapping
             References(x => x.Meter).Index(MapUtils.Idx<MeterTouType, Meter>(x => x.Id)).Not.Nullable();
             
             Map(x => x.TouType).EnumType<TouType>();
-            References(x => x.DisplayUnit).Index(MapUtils.Idx<Unit, Meter>(x => x.Id));
+            References(x => x.DisplayUnit).Column("Unit_Id").Index(MapUtils.Idx<Unit, Meter>(x => x.Id));
             Map(x => x.HasOnPeak);
             Map(x => x.HasOffPeak);
             Map(x => x.HasPartPeak);
