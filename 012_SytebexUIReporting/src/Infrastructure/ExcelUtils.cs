@@ -20,9 +20,9 @@ namespace Sytebex.UI.Reporting.Infrastructure
         public ExcelUtils()
         {
             disposed = false;
-            ExcelApp =
-                (Application)Activator.CreateInstance(
-                    Marshal.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+            // Created as ExportToCsvCommandHandler creates it; a lookup by class id works only
+            // through Windows COM.
+            ExcelApp = new Application();
             // Keeps Excel from showing prompts on sheet deletes, overwrites and closes, which
             // would block the automation.
             ExcelApp.DisplayAlerts = false;

@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using CyriRel.Tests.Core;
+using CyriRel.Tests.ImportExport;
+using Sytebex.Data.Database;
+using Sytebex.Data.Jobs;
+using Sytebex.Data.Model;
+using Sytebex.Data.Reporting.Reports.SimpleSavingsReport;
+using Sytebex.ImportExport.Bills.Import;
+using Sytebex.ImportExport.Bills.Import.Csv;
+using Sytebex.UI.Reporting.Reports.SimpleSavingsReport;
+using Sytebex.UI.Reporting.UI.View;
+using Sytebex.UI.Reporting.UI.ViewModel;
+using Xunit;
+
+namespace CyriRel.Tests.UI
+{
+    /// <summary>
+    /// A report job of 012 as the shell joins it: the report made with the reporting services of a
+    /// project database and its default parameters, the report years chosen by the shell's block,
+    /// its data fetched and put into its template, the document created and exported as the CSV
+    /// command handler exports it. Runs in a ProgramDomain, since the project database reads the
+    /// program's version.
+    /// </summary>
+    public class ReportJobTests : IClassFixture<ProgramDomain>
+    {
+        private readonly ProgramDomain domain;
+
+        public ReportJobTests(ProgramDomain domain)
+        {
+            this.domain = domain;
+            domain.SetData("folder", Path.Combine(domain.Folder, Guid.NewGuid().ToString("N")));
+        }
+
+        [Fact]
+        public void SimpleSavingsReport_ExportedToCsv_HoldsTheMeterAndTheFiguresTheServicesComputedFromItsBills()
+        {
+            domain.Run(RunSimpleSavingsReport);
+
+            Assert.Null(domain.GetData<string>("error"));
+            var csv = domain.GetData<string[]>("csv");
+            // The report covers the year of the bills.
+            Assert.Equal(2023, domain.GetData<int>("year"));
+            Assert.Contains(csv, line => line.Contains("Main Meter"));
+            // Every row the services computed prints with its months and total as the report
+            // formats them; the actual usage row holds the bills themselves (1010 to 1120 kWh).
+            var rows = domain.GetData<string[]>("rows");
+            Assert.Equal(9, rows.Length);
+            foreach (var row in rows)
+                Assert.Contains(row, csv);
+            Assert.Contains(string.Join("\t", new[] { "Actual" }
+                .Concat(Enumerable.Range(1, 12).Select(m => (1000 + 10 * m).ToString("n0")))
+                .Concat(new[] { 12780.ToString("n0"), "kWh" })), csv);
+        }
+
+        private static void RunSimpleSavingsReport()
+        {
+            var domain = AppDomain.CurrentDomain;
+            var folder = (string)domain.GetData("folder");
+            Directory.CreateDirectory(folder);
+            var bills = Path.Combine(folder, "bills.csv");
+            var lines = new List<string> { "Meter,Account,Utility,Start,End,Usage,Cost,Unit" };
+            for (var month = 1; month <= 12; month++)
+            {
+                var start = new DateTime(2023, month, 1);
+                lines.Add(string.Format(CultureInfo.InvariantCulture, "Main Meter,A-9,E,{0:yyyy-MM-dd},{1:yyyy-MM-dd},{2},{3},kWh",
+                    start, start.AddMonths(1).AddDays(-1), 1000 + 10 * month, 150 + month));
+            }
+            File.WriteAllLines(bills, lines);
+
+            using (var controller = new InPlaceDatabaseController())
+            {
+                // The new project's site and area take the imported meter and its year of bills;
+                // the meter is then recalculated as the shell has it recalculated.
+                controller.CreateDatabase(Path.Combine(folder, "Project.CyriRel"));
+                var database = controller.Database;
+                var import = new CsvImport { Path = bills, Template = CsvImportTests.BillTemplate() };
+                foreach (var kind in new[] { CsvImportSteps.Parse, CsvImportSteps.Match, CsvImportSteps.Import })
+                {
+                    if (kind == CsvImportSteps.Import)
+                        import.ImportMeters.Single().Action = ImportAction.New;
+                    database.ImportExportServices.CsvImporServices.ProcessStep(import, import.NewStep(kind));
+                }
+                var meter = database.DatabaseServices.GetAllMeters().Single();
+                database.DatabaseServices.ProcessRecalculationJobs(new List<IJob> { new RecalculateMeterJob(meter.Id, PriorityType.High) });
+                controller.SaveDatabase();
+
+                try
+                {
+                    var report = new SimpleSavingsReport(database.ReportingServices);
+                    new UserControlReportYearsParameterBlock().SetViewModel(new ReportYearsParameterBlockViewModel(database.ReportingServices, report.ReportYearsParameter));
+
+                    string message;
+                    if (!report.ValidateReportParameters(out message)) throw new InvalidOperationException(message);
+                    var data = (SimpleSavingsReportDataSet)report.GetData();
+                    if (!report.ValidateResultData(out message)) throw new InvalidOperationException(message);
+                    report.UpdateReportTemplate(data);
+                    var printingSystem = report.ReportTemplate.PrintingSystem;
+                    report.ReportTemplate.CreateDocument();
+                    var csv = Path.Combine(folder, "report.csv");
+                    printingSystem.ExportToCsv(csv, printingSystem.ExportOptions.Csv);
+
+                    domain.SetData("year", report.ReportYearsParameter.ReportYears.Single());
+                    domain.SetData("csv", File.ReadAllLines(csv));
+                    domain.SetData("rows", data.Details.Cast<SimpleSavingsReportDataSet.DetailsRow>()
+                        .Select(x => string.Join("\t", new[] { x.ItemName }
+                            .Concat(Enumerable.Range(1, 13).Select(i => ((double)x[i]).ToString("n0")))
+                            .Concat(new[] { x.Units })))
+                        .ToArray());
+                }
+                catch (Exception e)
+                {
+                    domain.SetData("error", e.ToString());
+                }
+            }
+        }
+    }
+}
