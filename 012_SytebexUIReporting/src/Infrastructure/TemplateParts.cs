@@ -58,15 +58,17 @@ namespace Sytebex.UI.Reporting.Infrastructure
 
         /// <summary>
         /// A table of one row whose cells are bound to the given columns of dataMember, each with
-        /// the format (a format given to a text column leaves its text as it is).
+        /// the format (a format given to a text column leaves its text as it is). A column given
+        /// as "Name|{0:d}" takes the format after the bar instead.
         /// </summary>
         public static XRTable Cells(string dataMember, string format, float top, params string[] columns)
         {
             var row = new XRTableRow();
             foreach (var column in columns)
             {
+                var parts = column.Split('|');
                 var cell = new XRTableCell { Padding = new PaddingInfo(2, 2, 0, 0, 100F) };
-                cell.DataBindings.Add(new XRBinding("Text", null, dataMember + "." + column, format ?? string.Empty));
+                cell.DataBindings.Add(new XRBinding("Text", null, dataMember + "." + parts[0], parts.Length > 1 ? parts[1] : format ?? string.Empty));
                 row.Cells.Add(cell);
             }
             return Table(top, row);
