@@ -105,7 +105,9 @@ namespace DevExpress.XtraReports.UI
                     previousKeys = keys;
                 }
                 SetRow(owner, rows, rows.Count - 1);
-                for (var g = headers.Count - 1; g >= 0; g--) { scopeRows = GroupRows(rows, headers, g, rows.Count - 1); PrintBand(FooterOf(headers[g], footers)); }
+                // Without rows no group was opened, so no group footer closes one.
+                if (rows.Count > 0)
+                    for (var g = headers.Count - 1; g >= 0; g--) { scopeRows = GroupRows(rows, headers, g, rows.Count - 1); PrintBand(FooterOf(headers[g], footers)); }
                 scopeRows = rows;
                 foreach (var footer in footers.Where(f => !headers.Any(h => h.Level == f.Level))) PrintBand(footer);
                 PrintBand(reportFooter);
