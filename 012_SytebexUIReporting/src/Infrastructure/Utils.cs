@@ -27,8 +27,19 @@ namespace Sytebex.UI.Reporting.Infrastructure
         /// </summary>
         private static readonly Dictionary<string, string> _localizedStrings = new Dictionary<string, string>();
 
-        [DllImport("gdi32.dll", CharSet = CharSet.Auto)]
-        static extern int GetDeviceCaps(IntPtr hdc, int nIndex);
+        /// <summary>
+        /// The screen sizes and resolution GDI's GetDeviceCaps gives for a screen device context,
+        /// read through Windows Forms and GDI+, which also run where gdi32 is not there (Mono).
+        /// The screen is not scaled behind the program's back there, so its logical and physical
+        /// heights are the same.
+        /// </summary>
+        static int GetDeviceCaps(IntPtr hdc, int nIndex)
+        {
+            if (nIndex == (int)DeviceCap.LOGPIXELSY)
+                using (var graphics = Graphics.FromHdc(hdc))
+                    return (int)graphics.DpiY;
+            return System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height;
+        }
 
         /// <summary>
         /// Index values passed to the GDI GetDeviceCaps call.
