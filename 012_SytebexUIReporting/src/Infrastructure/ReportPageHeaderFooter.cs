@@ -201,7 +201,7 @@ namespace Sytebex.UI.Reporting.Infrastructure
                         {
                             xrPicture.Visible = true;
                             xrPicture.TopF = 0;
-                            // Picture takes the full panel height, and its width follows from the
+                            // Image takes the full panel height, and its width follows from the
                             // image aspect ratio, e.g. a 200x100 image in a 40-high band gets
                             // width 80.
                             xrPicture.HeightF = this.HeightF;

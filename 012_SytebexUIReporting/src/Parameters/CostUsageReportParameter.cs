@@ -71,7 +71,7 @@ namespace Sytebex.UI.Reporting.Parameters
 
         /// <summary>
         /// A cost option only applies to Cost reports whose id is below the offset. Otherwise the
-        /// result is AllCosts.
+        /// result is Total.
         /// </summary>
         public ReportCostOption CostOption
         {

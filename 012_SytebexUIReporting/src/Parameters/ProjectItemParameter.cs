@@ -54,7 +54,7 @@ namespace Sytebex.UI.Reporting.Parameters
 
         public override bool ValidateParameters(out string errorMessage)
         {
-            // Selected ids are required only below Organization level and when not all items are
+            // Selected ids are required only below Project level and when not all items are
             // chosen. ProjectItemParameterOption is never assigned here, so it must be set before
             // validation.
             if (ReportLevel != Level.Project && this.ProjectItemParameterOption.Value != ProjectItemParameterOptions.AllItems)

@@ -92,7 +92,7 @@ namespace Sytebex.UI.Reporting.Reports.BenchmarkReport
                     ReportScenario = new SingleChoice<ReportScenarioType>(),
                 };
                 this.RefreshScenarios();
-                // Target1 is the default because it is the first entry whichever branch
+                // Target is the default because it is the first entry whichever branch
                 // RefreshScenarios takes.
                 this.ScenarioParameter.ReportScenario.Value = ReportScenarioType.Target;
 

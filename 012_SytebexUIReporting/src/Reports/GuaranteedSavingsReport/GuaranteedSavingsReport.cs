@@ -56,7 +56,7 @@ namespace Sytebex.UI.Reporting.Reports.GuaranteedSavingsReport
                         // ReportUnitReportParameter, whichever comes later in the list wins.
                         var ptParameter = parameter as CostUsageReportParameter;
                         // Only BillValueType.Cost maps to Cost; every other bill value type
-                        // reports as Usage.
+                        // reports as Quantity.
                         var typeOfUnit = ptParameter.BillValueType == BillValueType.Cost
                             ? ReportUnitType.Cost
                             : ReportUnitType.Quantity;
@@ -178,11 +178,11 @@ namespace Sytebex.UI.Reporting.Reports.GuaranteedSavingsReport
         {
             _reportingService.IsModeledOrMinimumRatesUsed();
 
-            // Only Actual and Modeled are normal scenario for this report these are not enabled for multiple target selection
+            // Only Actual and SimActual are normal scenario for this report these are not enabled for multiple target selection
 
             ScenarioParameter.IsMultipleTargetsEnabled = false;
 
-            // The list is cleared first so that repeated refreshes do not add Actual and Modeled
+            // The list is cleared first so that repeated refreshes do not add Actual and SimActual
             // twice.
             ScenarioParameter.ReportScenario.List.Clear();
             // Actual is the common Scenario

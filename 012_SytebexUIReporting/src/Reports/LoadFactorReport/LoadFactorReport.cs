@@ -45,7 +45,7 @@ namespace Sytebex.UI.Reporting.Reports.LoadFactorReport
             }
             else
             {
-                // With no supplied parameters the report defaults to all items at the Services
+                // With no supplied parameters the report defaults to all items at the Meter
                 // level, and that level cannot be changed.
                 AggregationLevelParameter = new AggregationLevelParameter
                 {

@@ -87,7 +87,7 @@ namespace Sytebex.UI.Reporting.Reports.ModificationsReport
             // Runs for both supplied and default parameters. If a supplied list lacks a unit or
             // date range parameter, these lines throw a NullReferenceException.
             ReportUnitReportParameter.AllowQuantityForAllUtilities = true;
-            // ForPeriod is switched off for every instance of this report, including one built
+            // StartEndDates is switched off for every instance of this report, including one built
             // from supplied parameters.
             DateRangeParameter.enabledOptions[Data.Model.DateRangeParameterOption.StartEndDates] = false;
             // This order sets the order in which the parameters are listed.

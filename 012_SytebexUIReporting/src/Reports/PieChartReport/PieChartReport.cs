@@ -56,7 +56,7 @@ namespace Sytebex.UI.Reporting.Reports.PieChartReport
             }
             else
             {
-                // These defaults apply only when no parameter list is given: Business level, all
+                // These defaults apply only when no parameter list is given: Project level, all
                 // items, and quantity as the bill value.
                 this.AggregationLevelParameter = new AggregationLevelParameter()
                 {

@@ -68,8 +68,9 @@ namespace Sytebex.UI.Reporting.Reports.SimpleSavingsReport
                 {
                     SingleSelectionMode = true
                 };
-                // The default scenario follows the service. MinimummRateAdjusted is preselected
-                // only when modeled or minimum rates are in use; otherwise it is BaseAdjusted.
+                // The default scenario follows the service. BaselineMinusSimActual is preselected
+                // only when modeled or minimum rates are in use; otherwise it is
+                // BaselineMinusActual.
                 var isModeledOrMinimumRatesUsed = reportingService.IsModeledOrMinimumRatesUsed();
                 ScenarioParameter = new ScenarioParameter(false)
                 {

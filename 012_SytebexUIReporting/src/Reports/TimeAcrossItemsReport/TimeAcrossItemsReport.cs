@@ -239,7 +239,7 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossItemsReport
 				{
 					scenariolist.Insert(scenariolist.IndexOf(ReportScenarioType.Year1Consumption) + 1, ReportScenarioType.Target1PriorFY);
 					// Inserted before ModeledAlternative, not after an anchor, so Target2PriorFY
-					// lands right after ModeledRates, or after Target1CurrentFY when multiple
+					// lands right after Baseline, or after Target when multiple
 					// targets are enabled, because that block runs first.
 					scenariolist.Insert(scenariolist.IndexOf(ReportScenarioType.ModeledAlternative), ReportScenarioType.Target2PriorFY);
 					scenariolist.Add(ReportScenarioType.CurrentFYConsumption);

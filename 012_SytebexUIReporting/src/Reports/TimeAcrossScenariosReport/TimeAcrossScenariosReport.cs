@@ -98,7 +98,7 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossScenariosReport {
                 };
 
                 // The scenario list has to be filled before the default Value is chosen below. The
-                // default is Modeled when modeled or minimum rates are in use, otherwise Actual.
+                // default is SimActual when modeled or minimum rates are in use, otherwise Actual.
                 this.RefreshScenarios();
 
                 this.ScenarioParameter.ReportScenario.Value = isModeledOrMinimumRatesUsed
@@ -206,8 +206,8 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossScenariosReport {
             // scenarios, so the two options can be combined in either state.
             if (this._reportingService.IsYear1OptionUsed()) {
                 scenarios.Insert(scenarios.IndexOf(ReportScenarioType.ActualSlashYear1Baseline) + 1, ReportScenarioType.ActualMinusYear1Baseline);
-                // Without "+1" the entry goes before its anchor. Year1 therefore sits just ahead
-                // of ActualVsModeled.
+                // Without "+1" the entry goes before its anchor. Year1Baseline therefore sits just
+                // ahead of SimActualMinusActual.
                 scenarios.Insert(scenarios.IndexOf(ReportScenarioType.SimActualMinusActual), ReportScenarioType.Year1Baseline);
                 scenarios.Insert(scenarios.IndexOf(ReportScenarioType.CurrentFiscalYearLease) + 1, ReportScenarioType.CurrentFiscalYearYear1);
                 scenarios.Insert(scenarios.IndexOf(ReportScenarioType.CurrentFiscalYearLeaseNormalized), ReportScenarioType.CurrentFiscalYearYear1Normalized);

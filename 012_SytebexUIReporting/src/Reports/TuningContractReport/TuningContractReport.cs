@@ -65,8 +65,8 @@ namespace Sytebex.UI.Reporting.Reports.TuningContractReport {
                         Value = Level.Project
                     }
                 };
-                // The default report level is Virtual, although the aggregation level defaults to
-                // portfolio.
+                // The default report level is Meter, although the aggregation level defaults to
+                // Project.
                 ProjectItemParameter = new ProjectItemParameter {
                     ProjectItemParameterOption = SingleChoice<ProjectItemParameterOptions>.FromEnum(ProjectItemParameterOptions.AllItems),
                     ReportLevel = Level.Meter,

@@ -9,7 +9,7 @@ using Sytebex.Data.Reporting.Services;
 namespace Sytebex.UI.Reporting.Reports.VerificationSummaryReport
 {
     /// <summary>
-    /// Customer-level verification summary; the aggregation level always offers only Customer.
+    /// Project-level verification summary; the aggregation level always offers only Project.
     /// </summary>
     public class VerificationSummaryReport : AbstractReport
     {

@@ -61,7 +61,7 @@ namespace Sytebex.UI.Reporting.UI.View
 
       ReportVariableOption variable = _variableViewModel.SourceList[_variableViewModel.SelectedIndex];
       string relation;
-      // Energy adds a per-area suffix and EUI adds per-days. Other variables add no suffix, which
+      // SquareUnits adds a per-area suffix and NumberOfDays adds per-days. Other variables add no suffix, which
       // leaves a trailing space in the label.
       switch (variable)
       {
@@ -76,7 +76,7 @@ namespace Sytebex.UI.Reporting.UI.View
           break;
       }
 
-      // For example, a scenario, the "$" symbol and the EUI variable give "<scenario> $ / #Days".
+      // For example, a scenario, the "$" symbol and the NumberOfDays variable give "<scenario> $ / #Days".
       string str = string.Format("{0} {1} {2}", scenario, costOrUsage, relation);
       labelUOM.Text = str;
     }

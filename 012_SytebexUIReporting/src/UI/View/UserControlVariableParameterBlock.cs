@@ -37,7 +37,7 @@ namespace Sytebex.UI.Reporting.UI.View
                 this.comboVariable.Properties.Items.Clear();
                 foreach (ReportVariableOption reportVariableOption in viewModel.SourceList)
                 {
-                    // Dollars is labelled by area unit: English uses the "SquareFeets" key, any
+                    // SquareUnits is labelled by area unit: Ip uses the "SquareFeets" key, any
                     // other unit system "SquareMeters". Other options use their enum name as the
                     // key, passed as both arguments.
                     string name = (reportVariableOption == ReportVariableOption.SquareUnits) ? (viewModel.UnitSystem == Sytebex.Data.Model.UnitSystem.Ip ? "SquareFeets" : "SquareMeters") : reportVariableOption.ToString();

@@ -57,7 +57,7 @@ namespace Sytebex.UI.Reporting.UI.ViewModel
             AggregationLevelItems = SingleChoice<Level>.FromEnum();
             // Picking individual items only makes sense when the option is not AllItems.
             IsButtonSelectEnabled = !(projectItemParameter.ProjectItemParameterOption.Value == ProjectItemParameterOptions.AllItems);
-            // Portfolio level always reports over everything, so the all-or-some choice is locked
+            // Project level always reports over everything, so the all-or-some choice is locked
             // there.
             IsRadioGroupEnabled = (projectItemParameter.ReportLevel != Level.Project && projectItemParameter.ProjectItemParameterOption.Value != ProjectItemParameterOptions.AllItems);
             LevelSelectorEnabled = projectItemParameter.LevelSelectorEnabled;
@@ -65,7 +65,7 @@ namespace Sytebex.UI.Reporting.UI.ViewModel
 
             LoadProjectItems();
 
-            // Forces AllItems for Portfolio even if the saved option said otherwise; this runs
+            // Forces AllItems for Project even if the saved option said otherwise; this runs
             // after LoadProjectItems, so saved selections are still matched first.
             if (projectItemParameter.ReportLevel == Level.Project)
             {
@@ -257,7 +257,7 @@ namespace Sytebex.UI.Reporting.UI.ViewModel
                     {
                         IsSeparatingControlVisible = (value != Level.Project);
                     }
-                    // A per-entity report has no meaning at Portfolio level, so the flag is
+                    // A per-entity report has no meaning at Project level, so the flag is
                     // cleared there.
                     if (value == Level.Project && IsSeparatingEnabled)
                     {

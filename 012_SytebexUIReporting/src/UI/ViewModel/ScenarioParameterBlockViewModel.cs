@@ -38,7 +38,7 @@ namespace Sytebex.UI.Reporting.UI.ViewModel
           if (_scenarioParameter.UseRadioGroupControl)
               return;
 
-          // Critical-peak usage keeps only NoScenario, Normalized, Target and PreviousYearPlus.
+          // Power-factor usage keeps only Actual, Baseline, Target and PreviousYearPlus.
           if (msg.TouType == TouType.PF)
           {
               // Runs backwards so RemoveAt does not shift entries still to be checked.
