@@ -64,7 +64,7 @@ namespace Sytebex.Tools.MxImport
                             {
                                 // An existing target keeps its own unit system, and the panel is
                                 // locked so the import uses it.
-                                rgUnitSystem.SelectedIndex = ps.UnitSystem == UnitSystem.SI ? 1 : 0;
+                                rgUnitSystem.SelectedIndex = ps.UnitSystem == UnitSystem.Si ? 1 : 0;
                                 panelUnitSystem.Enabled = false;                                
                             }
                         }
@@ -264,8 +264,8 @@ namespace Sytebex.Tools.MxImport
                 ICyriRelDatabase od = newController.Database;
 
                 // This must follow the item order of rgUnitSystem, where index 0 is "IP" (mapped
-                // to UnitSystem.US) and index 1 is "SI".
-                var targetUnitSystem = rgUnitSystem.SelectedIndex == 0 ? UnitSystem.US : UnitSystem.SI;
+                // to UnitSystem.Ip) and index 1 is "SI".
+                var targetUnitSystem = rgUnitSystem.SelectedIndex == 0 ? UnitSystem.Ip : UnitSystem.Si;
                 MetrixDataLoader loader = new MetrixDataLoader
                 {
                     ProjectPath = mxPath,
