@@ -519,6 +519,8 @@ namespace DevExpress.XtraEditors
         public RadioGroup()
         {
             Properties.Items.CollectionChanged += (s, e) => BuildButtons();
+            // The designer ends the init of the properties (not of the editor) after it has set the size.
+            Properties.PropertiesChanged += (s, e) => BuildButtons();
         }
         internal override RepositoryItem CreateRepositoryItem() { return new RepositoryItemRadioGroup(); }
         public new RepositoryItemRadioGroup Properties { get { return (RepositoryItemRadioGroup)base.Properties; } }
@@ -553,12 +555,14 @@ namespace DevExpress.XtraEditors
         {
             SuspendLayout();
             Controls.Clear();
-            var columns = Properties.Columns > 0 ? Properties.Columns : 1;
+            // Columns 0 lays the items out in as many columns as it takes to fit them in the rows the height holds.
+            var rowsThatFit = Math.Max(Height / 22, 1);
+            var columns = Properties.Columns > 0 ? Properties.Columns : Math.Max((Properties.Items.Count + rowsThatFit - 1) / rowsThatFit, 1);
             var rows = (Properties.Items.Count + columns - 1) / Math.Max(columns, 1);
             for (var i = 0; i < Properties.Items.Count; i++)
             {
                 var index = i;
-                var button = new RadioButton { Text = Properties.Items[i].Description, Tag = i, AutoSize = true, Location = new Point(4 + (i % columns) * Math.Max(Width / columns, 1), 2 + (i / columns) * 22) };
+                var button = new RadioButton { Text = Properties.Items[i].Description, Tag = i, Size = new Size(Math.Max(Width / columns - 4, 1), 22), Location = new Point(4 + (i % columns) * Math.Max(Width / columns, 1), 2 + (i / columns) * 22) };
                 button.CheckedChanged += (s, e) => { if (!building && ((RadioButton)s).Checked) SelectedIndex = index; };
                 Controls.Add(button);
             }
