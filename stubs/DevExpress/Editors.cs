@@ -514,6 +514,7 @@ namespace DevExpress.XtraEditors
     public class RadioGroup : BaseEdit
     {
         int lastIndex = -1;
+        int selectedIndex = -1;
         bool building;
 
         public RadioGroup()
@@ -525,16 +526,28 @@ namespace DevExpress.XtraEditors
         internal override RepositoryItem CreateRepositoryItem() { return new RepositoryItemRadioGroup(); }
         public new RepositoryItemRadioGroup Properties { get { return (RepositoryItemRadioGroup)base.Properties; } }
         protected override Size DefaultSize { get { return new Size(100, 96); } }
+        /// <summary>The item picked last, as long as the value is still its value: items that share a value (the designer's null) stay apart.</summary>
         public int SelectedIndex
         {
-            get { return Properties.Items.GetItemIndexByValue(EditValue); }
-            set { EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value].Value : null; }
+            get { return selectedIndex >= 0 && selectedIndex < Properties.Items.Count && ValueEquals(Properties.Items[selectedIndex].Value, EditValue) ? selectedIndex : Properties.Items.GetItemIndexByValue(EditValue); }
+            set
+            {
+                selectedIndex = value >= 0 && value < Properties.Items.Count ? value : -1;
+                EditValue = selectedIndex >= 0 ? Properties.Items[selectedIndex].Value : null;
+                RefreshDisplayText();
+                RaiseSelectedIndexChangedIfMoved();
+            }
         }
         public event EventHandler SelectedIndexChanged { add { Properties.SelectedIndexChanged += value; } remove { Properties.SelectedIndexChanged -= value; } }
 
         protected override void OnEditValueChanged()
         {
             base.OnEditValueChanged();
+            RaiseSelectedIndexChangedIfMoved();
+        }
+
+        void RaiseSelectedIndexChangedIfMoved()
+        {
             var index = SelectedIndex;
             if (index != lastIndex) { lastIndex = index; Properties.RaiseSelectedIndexChanged(this); }
         }
