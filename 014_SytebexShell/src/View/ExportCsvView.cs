@@ -46,7 +46,7 @@ namespace Sytebex.Shell.View.ImportExport
             if (!Application.Context.ProjectInfo.IsProjectOpened)
                 return;
             foreach (var meter in Application.DataReader.GetAllMeters().OrderBy(x => x.Name))
-                _meters.Items.Add(meter, true);
+                _meters.SetItemChecked(_meters.Items.Add(meter), true);
         }
 
         private void _fileName_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
@@ -81,7 +81,7 @@ namespace Sytebex.Shell.View.ImportExport
             {
                 Path = _fileName.Text,
                 Template = template,
-                Meters = _meters.CheckedItems.Cast<Meter>().ToList()
+                Meters = _meters.CheckedIndices.Cast<int>().Select(i => (Meter)_meters.Items[i]).ToList()
             };
             var step = export.NewStep(CsvExportSteps.Export);
             ImportExportViewUtils.Services.CsvExportServices.ProcessStep(export, step);

@@ -43,7 +43,7 @@ namespace Sytebex.Shell.View.ImportExport
             if (!Application.Context.ProjectInfo.IsProjectOpened)
                 return;
             foreach (var meter in Application.DataReader.GetAllMeters().OrderBy(x => x.Name))
-                _meters.Items.Add(meter, true);
+                _meters.SetItemChecked(_meters.Items.Add(meter), true);
         }
 
         private void _fileName_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
@@ -76,7 +76,7 @@ namespace Sytebex.Shell.View.ImportExport
             var export = new Mt1Export
             {
                 Path = _fileName.Text,
-                Meters = _meters.CheckedItems.Cast<Meter>().ToList()
+                Meters = _meters.CheckedIndices.Cast<int>().Select(i => (Meter)_meters.Items[i]).ToList()
             };
             var step = export.NewStep(Mt1ExportSteps.Export);
             ImportExportViewUtils.Services.Mt1ExportServices.ProcessStep(export, step);

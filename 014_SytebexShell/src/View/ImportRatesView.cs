@@ -63,7 +63,7 @@ namespace Sytebex.Shell.View.ImportExport
             try
             {
                 foreach (var rateGroup in Application.DataReader.GetRateGroupsStructure(_fileName.Text).OrderBy(x => x.Name))
-                    _rateGroups.Items.Add(rateGroup, true);
+                    _rateGroups.SetItemChecked(_rateGroups.Items.Add(rateGroup), true);
             }
             catch (Exception ex)
             {
@@ -76,7 +76,7 @@ namespace Sytebex.Shell.View.ImportExport
 
         private void _buttonImport_Click(object sender, EventArgs e)
         {
-            var selected = _rateGroups.CheckedItems.Cast<RateGroup>().ToList();
+            var selected = _rateGroups.CheckedIndices.Cast<int>().Select(i => (RateGroup)_rateGroups.Items[i]).ToList();
             if (selected.Count == 0)
                 return;
 

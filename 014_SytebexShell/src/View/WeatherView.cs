@@ -131,7 +131,7 @@ namespace Sytebex.Shell.View
                 _years.Items.Clear();
                 var years = ViewModel.WeatherMonthEditors.Select(x => ((WeatherMonthRecord)x.Record).Year).Distinct().OrderBy(x => x);
                 foreach (var year in years)
-                    _years.Items.Add(year, true);
+                    _years.SetItemChecked(_years.Items.Add(year), true);
             }
             finally
             {
@@ -142,7 +142,7 @@ namespace Sytebex.Shell.View
 
         private void BuildDegreeDayCharts()
         {
-            ViewModel.BuildHddCddCharts(_years.CheckedItems.Cast<int>().ToList());
+            ViewModel.BuildHddCddCharts(_years.CheckedIndices.Cast<int>().Select(i => (int)_years.Items[i]).ToList());
             chartHdd.BindData(ViewModel.ChartHddData);
             chartCumulativeHdd.BindData(ViewModel.ChartCumulativeHddData);
             chartCdd.BindData(ViewModel.ChartCddData);
