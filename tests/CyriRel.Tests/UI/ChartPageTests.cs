@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using CyriRel.Tests.Core;
+using Sytebex.BusinessLogic.Extensions;
+using Sytebex.BusinessLogic.Helpers;
+using Sytebex.Data.Database;
+using Sytebex.Data.Jobs;
+using Sytebex.Data.Model;
+using Sytebex.Data.Services;
+using Sytebex.UI.ChartPages;
+using Sytebex.UI.Charts;
+using Xunit;
+
+namespace CyriRel.Tests.UI
+{
+    /// <summary>
+    /// A chart page bound to a project file as the meter view binds it: the project is made with
+    /// the database services the shell's edit service calls, and the page is shown, given the
+    /// project's normalization method and loaded with the meter's id.
+    /// </summary>
+    public class ChartPageTests : IClassFixture<ProgramDomain>
+    {
+        private readonly ProgramDomain domain;
+
+        public ChartPageTests(ProgramDomain domain)
+        {
+            this.domain = domain;
+        }
+
+        [Fact]
+        public void MeterChartPage_ShowsEachMonthOfTheMetersBills_AsUsageCostAndEnergy()
+        {
+            domain.SetData("path", Path.Combine(domain.Folder, Guid.NewGuid().ToString("N") + ".CyriRel"));
+
+            domain.Run(ShowMeterChartPage);
+
+            var months = CultureInfo.CurrentCulture.DateTimeFormat.AbbreviatedMonthNames.Take(12);
+            // One series a fiscal year, a point a month: the kWh and the cost of each bill, and
+            // its energy in MMBtu (3412.14 Btu a kWh).
+            Assert.Equal(new[] { "2023" }, domain.GetData<string[]>("ColumnChart2.series"));
+            Assert.Equal(months.Select((m, i) => m + "=" + (1100 + 100 * i)), domain.GetData<string[]>("ColumnChart2.points"));
+            Assert.Equal(new[] { "2023" }, domain.GetData<string[]>("TotalMoneyChart.series"));
+            Assert.Equal(months.Select((m, i) => m + "=" + (101 + i)), domain.GetData<string[]>("TotalMoneyChart.points"));
+            Assert.Equal(new[] { "2023" }, domain.GetData<string[]>("TotalMMBTUChart.series"));
+            Assert.Equal(months.Select((m, i) => m + "=" + Math.Round((1100 + 100 * i) * 0.00341214, 3)), domain.GetData<string[]>("TotalMMBTUChart.points"));
+        }
+
+        private static void ShowMeterChartPage()
+        {
+            var domain = AppDomain.CurrentDomain;
+            using (var controller = new InPlaceDatabaseController())
+            {
+                controller.CreateDatabase((string)domain.GetData("path"));
+                var database = controller.Database;
+                Globals.CurrentDatabase = database;
+                var services = database.DatabaseServices;
+
+                // A site, an area and a meter, as the project tree adds them.
+                var project = database.Repository.FindAll<Project>().Single();
+                var site = new Site { Name = "Main Campus", Project = project, Country = project.Country, State = project.State };
+                Save(services, site);
+                var area = new Area { Name = "Library", Site = site, Country = site.Country, State = site.State };
+                Save(services, area);
+                var meter = services.GetMeterById(services.CreateMeter(new Area { Id = area.Id }).ItemId);
+
+                // A year of monthly bills, entered in the meter's display unit and saved as the
+                // bill view saves them: the bill with its consumption item.
+                var unit = meter.MeterTouTypes[TouType.Consumption].DisplayUnit;
+                var bills = new List<Bill>();
+                for (var month = 1; month <= 12; month++)
+                {
+                    var bill = new Bill { Meter = new Meter { Id = meter.Id }, StartDate = new DateTime(2023, month, 1), TotalCost = 100m + month };
+                    bill.EndDate = bill.StartDate.AddMonths(1).AddDays(-1);
+                    bill.PeriodMonth = ModelHelpers.NewPeriodMonth(bill.EndDate);
+                    bill.BillItems.Add(new BillItem { Bill = bill, TouType = TouType.Consumption });
+                    bill.SetUsage(TouType.Consumption, TouPeriod.OnPeak, (1000d + 100 * month).ConvertFrom(unit));
+                    bill.SetCost(TouType.Consumption, TouPeriod.OnPeak, 100m + month);
+                    services.ProcessJobs(new List<IJob> { new BillSaveJob(bill, PriorityType.Low) });
+                    bills.Add(bill);
+                }
+                // The meter view then dates the meter's first bill from its bills and saves it.
+                meter = services.GetMeterById(meter.Id);
+                meter.FirstBillDate = BillRegisterHelpers.CalculateFirstBillStartDate(bills) ?? DateTime.MinValue;
+                Save(services, meter);
+                services.RecalculateMeters();
+
+                using (var form = new Form())
+                {
+                    var page = new MeterChartPage { Dock = DockStyle.Fill };
+                    form.Controls.Add(page);
+                    form.Show();
+                    page.NormalizationMethod = services.GetCurrectProjectSettings().NormalizationMethod;
+                    page.LoadCharts(meter.Id);
+
+                    // The holders load on threads of their own and bind on the form's thread:
+                    // each ends with its chart bound or itself hidden for want of data.
+                    var holders = page.Controls.OfType<Control>().SelectMany(x => x.Controls.OfType<ChartHolder>()).ToList();
+                    var clock = Stopwatch.StartNew();
+                    while (holders.Any(x => x.Visible && ((IChart)x.Chart).Chart.Series.Count == 0) && clock.Elapsed < TimeSpan.FromSeconds(60))
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(20);
+                    }
+                    foreach (var holder in holders)
+                    {
+                        var series = ((IChart)holder.Chart).Chart.Series;
+                        domain.SetData(holder.ChartName + ".series", series.Select(x => x.Name).ToArray());
+                        domain.SetData(holder.ChartName + ".points", series.SelectMany(x => x.Points).Select(x => x.Argument + "=" + Math.Round(x.Value, 3)).ToArray());
+                    }
+                }
+                Globals.CurrentDatabase = null;
+            }
+        }
+
+        /// <summary>
+        /// What the shell's edit service does to save an entity: one high-priority save job.
+        /// </summary>
+        private static void Save(IDatabaseServices services, object entity)
+        {
+            services.ProcessJobs(new List<IJob> { new SaveUpdateJob(entity, PriorityType.High) });
+        }
+    }
+}
