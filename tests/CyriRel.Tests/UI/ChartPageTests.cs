@@ -24,6 +24,16 @@ namespace CyriRel.Tests.UI
     /// the database services the shell's edit service calls, and the page is shown, given the
     /// project's normalization method and loaded with the meter's id.
     /// </summary>
+    /// <summary>
+    /// A program domain points the process's local application data at its own folder while
+    /// its templates are made, so the chart page runs while no other domain runs.
+    /// </summary>
+    [CollectionDefinition("UI.ChartPage", DisableParallelization = true)]
+    public class ChartPageCollection
+    {
+    }
+
+    [Collection("UI.ChartPage")]
     public class ChartPageTests : IClassFixture<ProgramDomain>
     {
         private readonly ProgramDomain domain;
