@@ -18,13 +18,20 @@ using Xunit;
 
 namespace CyriRel.Tests.UI
 {
+    [CollectionDefinition("ReportJob", DisableParallelization = true)]
+    public class ReportJobCollection
+    {
+    }
+
     /// <summary>
     /// A report job of 012 as the shell joins it: the report made with the reporting services of a
     /// project database and its default parameters, the report years chosen by the shell's block,
     /// its data fetched and put into its template, the document created and exported as the CSV
     /// command handler exports it. Runs in a ProgramDomain, since the project database reads the
-    /// program's version.
+    /// program's version, apart from the other tests, since the domain sets the template folder
+    /// through the process environment.
     /// </summary>
+    [Collection("ReportJob")]
     public class ReportJobTests : IClassFixture<ProgramDomain>
     {
         private readonly ProgramDomain domain;
