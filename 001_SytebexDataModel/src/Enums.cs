@@ -113,7 +113,9 @@ namespace Sytebex.Data.Model
 		TuningBillValue = 49,
 		MeterMonthlyMaximum = 50,
 		SecuritySettings = 51,
-		SecurityAudit = 52
+		SecurityAudit = 52,
+		ManualEntryEnergy = 53,
+		ManualEntryProduction = 54
 	}
 
 	public enum BaselineMethod : int
