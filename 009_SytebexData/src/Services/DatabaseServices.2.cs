@@ -88,7 +88,7 @@ namespace Sytebex.Data.Services
 
 			// Manual-entry energy and production objects are dropped before the second gathering
 			// pass; any the executed jobs still reach are added back by it.
-			foreach (ICalculatableObject calculableObject in currentCalculatableObjects.Where(x => x.DataObjectType == DataObjectType.Unspecified || x.DataObjectType == DataObjectType.Unspecified).ToList())
+			foreach (ICalculatableObject calculableObject in currentCalculatableObjects.Where(x => x.DataObjectType == DataObjectType.ManualEntryEnergy || x.DataObjectType == DataObjectType.ManualEntryProduction).ToList())
 			{
 				currentCalculatableObjects.Remove(calculableObject);
 			}
@@ -99,12 +99,12 @@ namespace Sytebex.Data.Services
 
 			// Recalculation jobs are never produced for manual-entry energy or production
 			// calculations, whether new or returned by validation.
-			var newJobs = newcalculations.Select<Model.Calculation, IRecalculateJob>(x => x.CreateRecalculateJob(PriorityType.Low)).Where(x => x.Calculation.DataObjectType != DataObjectType.Unspecified && x.Calculation.DataObjectType != DataObjectType.Unspecified).ToList();
-			var calculationsToRemove = JobHelpers.ValidateCalculations(context, false).Where(x => x.DataObjectType != DataObjectType.Unspecified && x.DataObjectType != DataObjectType.Unspecified);
+			var newJobs = newcalculations.Select<Model.Calculation, IRecalculateJob>(x => x.CreateRecalculateJob(PriorityType.Low)).Where(x => x.Calculation.DataObjectType != DataObjectType.ManualEntryEnergy && x.Calculation.DataObjectType != DataObjectType.ManualEntryProduction).ToList();
+			var calculationsToRemove = JobHelpers.ValidateCalculations(context, false).Where(x => x.DataObjectType != DataObjectType.ManualEntryEnergy && x.DataObjectType != DataObjectType.ManualEntryProduction);
 			// The result is new calculations followed by those flagged by ValidateCalculations;
 			// duplicates between the two are filtered later by ProcessJobs through the calculation
 			// string.
-			recalculateJobs = newJobs.Concat(calculationsToRemove.Select<Model.Calculation, IRecalculateJob>(x => x.CreateRecalculateJob(PriorityType.Low)).Where(x => x.Calculation.DataObjectType != DataObjectType.Unspecified && x.Calculation.DataObjectType != DataObjectType.Unspecified)).ToList();
+			recalculateJobs = newJobs.Concat(calculationsToRemove.Select<Model.Calculation, IRecalculateJob>(x => x.CreateRecalculateJob(PriorityType.Low)).Where(x => x.Calculation.DataObjectType != DataObjectType.ManualEntryEnergy && x.Calculation.DataObjectType != DataObjectType.ManualEntryProduction)).ToList();
 		}
 
 		/// <summary>
