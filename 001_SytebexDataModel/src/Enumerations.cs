@@ -386,6 +386,7 @@ namespace Sytebex.Data.Model
         Tuned = 0x2,
         BillMatch = 0x4,
         New = 0x8,
+        Inactive = 0x10,
     }
 
     /// <summary>
