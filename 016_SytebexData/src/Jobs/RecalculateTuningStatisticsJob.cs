@@ -54,8 +54,8 @@ namespace Sytebex.Data.Jobs
                     // The Inactive bit is split off so it survives the recalculation: only the
                     // remaining bits are compared with the freshly computed status, and Inactive
                     // is OR-ed back in before saving.
-                    var status = meter.Status & Status.Calculated;
-                    var oldStatus = meter.Status & ~Status.Calculated;
+                    var status = meter.Status & Status.Inactive;
+                    var oldStatus = meter.Status & ~Status.Inactive;
 
                     tunings = session.QueryOver<Tuning>()
                         .Where(x => x.Meter.Id == meterId)
