@@ -7,8 +7,8 @@ using Sytebex.Data.Model;
 namespace Sytebex.Data.Jobs
 {
 	/// <summary>
-	/// Runs a recalculation and records its outcome in Calculation: Successful, Failed, or
-	/// WaitingForDependencies when the target does not exist yet.
+	/// Runs a recalculation and records its outcome in Calculation: Calculated, Failed, or
+	/// Pending when the target does not exist yet.
 	/// </summary>
 	public abstract class RecalculateJob<T> : IRecalculateJob where T : ICalculatableObject
 	{

@@ -133,7 +133,7 @@ namespace Sytebex.Data.Jobs
 
             if (!bills.Any())
             {
-                // A meter without bills reports only Empty; no tuning statistics are touched.
+                // A meter without bills reports only New; no tuning statistics are touched.
                 status = Status.New;
             }
             else
@@ -145,7 +145,7 @@ namespace Sytebex.Data.Jobs
                 {
                     foreach (var tuning in tunings.Where(x => !x.TuningClosed))
                     {
-                        // Heating tunings use the first tuning window of the meter, and all other
+                        // PreRetrofit tunings use the first tuning window of the meter, and all other
                         // tunings use the second. Start numbers are 1-based: a start of 1 and a
                         // count of 12 take the first 12 bills by EndDate.
                         var includedBillIds = tuning.TuningType == TuningType.PreRetrofit ?
@@ -229,7 +229,7 @@ namespace Sytebex.Data.Jobs
                         var isBiasAcceptable = TuningValidator.IsBiasAcceptable(tuning.Bias, projectSettings.TuningPrefMeanBias);
 
                         // A single failing tuning marks the whole meter's fitline invalid. A meter
-                        // with closed tunings, or with no open tunings, keeps FitlineValid.
+                        // with closed tunings, or with no open tunings, keeps Tuned.
                         isValidFitline = isValidFitline && isCvrmsAcceptable && isR2Acceptable && isBiasAcceptable;
 
 
@@ -248,7 +248,7 @@ namespace Sytebex.Data.Jobs
                 {
                     status |= Status.Tuned;
                 }
-                // HasFitlineModifications is set whenever the meter has any Absolute or Normalized
+                // BillMatch is set whenever the meter has any AutomaticAbsolute or AutomaticFractional
                 // modification, regardless of tuning type or fit validity.
                 if (session.QueryOver<Modification>().Where(x => x.Meter.Id == meterId && (x.ModificationType == ModificationKind.AutomaticAbsolute || x.ModificationType == ModificationKind.AutomaticFractional)).RowCount() > 0)
                 {
@@ -288,7 +288,7 @@ namespace Sytebex.Data.Jobs
                         var variableRegisterItems2 = variableRegisterData.VariableRegisterItems;
                         // Variable readings are sorted by EndDate so that they can be allocated
                         // across bills in order. The last flag selects daily allocation when the
-                        // tuning is a Day tuning.
+                        // tuning is a Demand tuning.
                         var regNineCoolingValues = TuningCalculator.CalculateVariables(bills, variableRegisterItems2.OrderBy(x => x.EndDate).ToList(), variableRegisterData.FirstReadingStartDate, tuning.TouType == TouType.Demand);
 
                         variableBillValues.Add(variableRegisterData.Id, regNineCoolingValues);
@@ -395,7 +395,7 @@ namespace Sytebex.Data.Jobs
                     {
                         if (equationMembers[j3].TuningEquationMemberKind == TuningEquationMemberKind.Baseload)
                         {
-                            // A Days member is the constant term of the per-day model, so its
+                            // A Baseload member is the constant term of the per-day model, so its
                             // regressor is 1 on every row.
                             X[j, j3] = 1;
                         }
@@ -429,7 +429,7 @@ namespace Sytebex.Data.Jobs
             if (TuningCalculator.CalculationKind == TuningCalculationKind.DivideByDays)
             {
                 var dailyFactor = TuningCalculator.CalculateDailyFactor(c, Y, X);
-                // In SpaceChangeDaily mode, the daily correction is folded into the first
+                // In DivideByDays mode, the daily correction is folded into the first
                 // coefficient, which the code treats as the intercept.
                 c[0] += dailyFactor;
             }
@@ -522,8 +522,8 @@ namespace Sytebex.Data.Jobs
         }
 
         /// <summary>
-        /// Gives the day weight of a bill. Monthly bills count both the start and end dates, so Jan
-        /// 1 to Jan 31 gives 31 days. Daily tuning counts each bill as 1 day, and any other TOU
+        /// Gives the day weight of a bill. Consumption bills count both the start and end dates, so Jan
+        /// 1 to Jan 31 gives 31 days. Demand tuning counts each bill as 1 day, and any other TOU
         /// type gives 0.
         /// </summary>
         private double GetDays(Bill bill, TouType touType)

@@ -71,9 +71,9 @@ namespace Sytebex.Data.Jobs
 					foreach (Tuning tuning in meter.Tunings)
 					{
 						// A stored tuning is kept only if its TOU type is applicable and present
-						// on the meter with at least one period. Year1 tunings are kept only while
+						// on the meter with at least one period. Year1Baseline tunings are kept only while
 						// the meter uses Year1 tuning. The period must be one the meter currently
-						// tunes: Sum when tuning by summed TOU, otherwise one of the type's own
+						// tunes: SumMax when tuning by summed TOU, otherwise one of the type's own
 						// periods.
 						if (tuning.TouType != TouType.PF && meter.MeterTouTypes.ContainsKey(tuning.TouType) && meter.MeterTouTypes[tuning.TouType].TouPeriodCount() != 0 && (meter.IsUsingYear1Tuning || tuning.TuningType != TuningType.Year1Baseline) && (!meter.IsTuneBySumTou ? meter.MeterTouTypes[tuning.TouType].GetTouPeriods(true).Contains(tuning.TouPeriod) : new List<TouPeriod> { TouPeriod.SumMax }.Contains(tuning.TouPeriod)))
 						{
@@ -104,7 +104,7 @@ namespace Sytebex.Data.Jobs
 										TouType = meterTouType.TouType,
 										TouPeriod = touPeriod
 									};
-									// A new tuning starts with exactly one Coefficient0 member.
+									// A new tuning starts with exactly one Baseload member.
 									// The default-bill and base-load steps below treat a single
 									// member as a default tuning they may overwrite.
 									tuning2.TuningEquationMembers.Add(new TuningEquationMember
@@ -163,7 +163,7 @@ namespace Sytebex.Data.Jobs
 				where x.EndDate.Subtract(firstBillDate).TotalDays < 380.0
 				select x).ToList();
 			bool flag = false;
-			// The bill count is reset only for an automatic, open Tuning1 that either still holds
+			// The bill count is reset only for an automatic, open PreRetrofit tuning that either still holds
 			// its default single member while every bill falls in the window, or has fewer bills
 			// than the minimum. The result is never below MinimumBillsToTune.
 			if (meter.TuningStartBillNumber <= 1 && !meter.IsTuningClosed && ((tunings.Any((Tuning x) => x.TuningType == TuningType.PreRetrofit && !x.IsManual && !x.TuningClosed && x.TuningEquationMembers.Count == 1) && bills.Count == tuningBills.Count) || (tunings.Any((Tuning x) => x.TuningType == TuningType.PreRetrofit && !x.IsManual && !x.TuningClosed) && meter.TuningNumberOfBills < TuningConstants.MinimumBillsToTune)))
@@ -185,8 +185,8 @@ namespace Sytebex.Data.Jobs
 			}
 			else if (meter.Tuning2StartBillNumber <= 1 && !meter.IsTuningClosed && ((tunings.Any((Tuning x) => x.TuningType == TuningType.Year1Baseline && !x.IsManual && !x.TuningClosed && x.TuningEquationMembers.Count == 1) && bills.Count == tuningBills.Count) || (tunings.Any((Tuning x) => x.TuningType == TuningType.Year1Baseline && !x.IsManual && !x.TuningClosed) && meter.Tuning2NumberOfBills < TuningConstants.MinimumBillsToTune)))
 			{
-				// Year1 starts on the bill after the Tuning1 range. A start of 1 with 12 bills
-				// gives 13. Its 380-day window is measured from the day after the last Tuning1
+				// Year1Baseline starts on the bill after the PreRetrofit range. A start of 1 with 12 bills
+				// gives 13. Its 380-day window is measured from the day after the last PreRetrofit
 				// bill.
 				meter.Tuning2StartBillNumber = meter.TuningStartBillNumber + meter.TuningNumberOfBills;
 				firstBillDate = ((tuningBills.Count <= 0) ? meter.FirstBillDate : tuningBills.Last().EndDate.AddDays(1.0));
@@ -262,7 +262,7 @@ namespace Sytebex.Data.Jobs
 					array = TuningCalculator.CalculateCoefficients(array2, array3);
 					if (TuningCalculator.CalculationKind == TuningCalculationKind.DivideByDays)
 					{
-						// Area calculation adds a daily factor on top of the fitted constant.
+						// DivideByDays calculation adds a daily factor on top of the fitted constant.
 						array[0] += TuningCalculator.CalculateDailyFactor(array, array2, array3);
 					}
 					item.TuningEquationMembers[0].RegressionCoefficient = array[0];
@@ -286,7 +286,7 @@ namespace Sytebex.Data.Jobs
 			}
 			if (touType == TouType.Demand)
 			{
-				// Maximum demand is not spread over days, so the usage is used as is.
+				// Demand is not spread over days, so the usage is used as is.
 				return 1.0;
 			}
 			return 0.0;

@@ -10,7 +10,7 @@ namespace Sytebex.Data.Jobs
 {
     /// <summary>
     /// Keeps at most one calculation per calculated object and mirrors its state into the
-    /// Calculation flag of a meter's status.
+    /// Calculated flag of a meter's status.
     /// </summary>
     public class UpdateCalcultionJob : IEntityJob
     {
@@ -63,7 +63,7 @@ namespace Sytebex.Data.Jobs
                         if (meter != null)
                         {
                             var oldStaus = meter.Status;
-                            // State None sets the Calculation flag and any other state clears it;
+                            // State Calculated sets the Calculated flag and any other state clears it;
                             // other status flags are left as they were.
                             meter.Status = calculation.State == CalculationState.Calculated ? meter.Status | Status.Calculated : meter.Status & ~Status.Calculated;
                             session.Save(meter);
