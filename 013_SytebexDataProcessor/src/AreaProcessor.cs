@@ -22,7 +22,7 @@ namespace Sytebex.Data.Processor
         };
 
         /// <summary>
-        /// Normalization methods to process. The default value is { CutOffByEndOfMonth, ProratedByCalculatedDays }
+        /// Normalization methods to process. The default value is { CutOff, Proration }
         /// </summary>
         public IList<NormalizationMethod> NormalizationMethods { get; set; } = new List<NormalizationMethod>()
         {

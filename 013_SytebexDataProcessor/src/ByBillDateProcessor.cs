@@ -110,8 +110,8 @@ namespace Sytebex.Data.Processor
                 scenario.CalculatedBills.Add(calculatedBill);
             }
 
-            // TMY bills are only built for current consumption, current contract and the two
-            // pre-installation current consumption steps.
+            // TMY bills are only built for the Baseline, Fitline, PostRetrofitBaseline and
+            // PostRetrofitFitline scenarios.
             if (meter.Area.Site.Project.ProjectSettings.BaselineMethod == BaselineMethod.PreAndPostRetrofit)
             {
                 if (this.ScenarioType == ScenarioType.Baseline ||

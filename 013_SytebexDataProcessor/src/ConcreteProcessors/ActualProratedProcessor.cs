@@ -4,7 +4,7 @@ using Sytebex.Data.Model;
 namespace Sytebex.Data.Processor.ConcreteProcessors
 {
     /// <summary>
-    /// Prorated Actual scenario. It offers both the standard and TOU weather-normalized baseline
+    /// Prorated Actual scenario. It offers both the PreRetrofit and PreAndPostRetrofit baseline
     /// methods.
     /// </summary>
     public class ActualProratedProcessor : ProratedProcessor, IMeterProcessor

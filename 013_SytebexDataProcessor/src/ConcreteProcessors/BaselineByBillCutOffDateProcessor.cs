@@ -4,8 +4,8 @@ using Sytebex.Data.Model;
 namespace Sytebex.Data.Processor.ConcreteProcessors
 {
     /// <summary>
-    /// Cuts the BaselineByBillCutOffDate scenario by reporting date. It offers both the standard
-    /// and TOU weather-normalized baseline methods.
+    /// Cuts the Baseline scenario by reporting date. It offers both the PreRetrofit
+    /// and PreAndPostRetrofit baseline methods.
     /// </summary>
     public class BaselineByBillCutOffDateProcessor : ByReportingDateProcessor, IMeterProcessor
     {

@@ -4,8 +4,8 @@ using Sytebex.Data.Model;
 namespace Sytebex.Data.Processor.ConcreteProcessors
 {
     /// <summary>
-    /// By-bill-date processor. It writes to the BaselineByBillCutOffDate scenario type and offers
-    /// the standard and TOU weather-normalized methods.
+    /// By-bill-date processor. It writes to the Baseline scenario type and offers
+    /// the PreRetrofit and PreAndPostRetrofit methods.
     /// </summary>
     public class BaselineByBillDateProcessor : ByBillDateProcessor, IMeterProcessor
     {

@@ -4,7 +4,7 @@ using Sytebex.Data.Model;
 namespace Sytebex.Data.Processor.ConcreteProcessors
 {
     /// <summary>
-    /// Prorated processor for the BaselineByBillCutOffDate scenario. It offers both
+    /// Prorated processor for the Baseline scenario. It offers both
     /// weather-normalized baseline methods.
     /// </summary>
     public class BaselineProratedProcessor : ProratedProcessor, IMeterProcessor

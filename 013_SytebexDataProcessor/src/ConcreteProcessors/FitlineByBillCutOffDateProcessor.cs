@@ -4,8 +4,8 @@ using Sytebex.Data.Model;
 namespace Sytebex.Data.Processor.ConcreteProcessors
 {
     /// <summary>
-    /// Cuts the FitlineByBillCutOffDate scenario by reporting date. It offers both the standard and
-    /// TOU weather-normalized baseline methods.
+    /// Cuts the Fitline scenario by reporting date. It offers both the PreRetrofit and
+    /// PreAndPostRetrofit baseline methods.
     /// </summary>
     public class FitlineByBillCutOffDateProcessor : ByReportingDateProcessor, IMeterProcessor
     {

@@ -4,7 +4,7 @@ using Sytebex.Data.Model;
 namespace Sytebex.Data.Processor.ConcreteProcessors
 {
     /// <summary>
-    /// Prorated processor for the FitlineByBillCutOffDate scenario. It offers both
+    /// Prorated processor for the Fitline scenario. It offers both
     /// weather-normalized baseline methods.
     /// </summary>
     public class FitlineProratedProcessor : ProratedProcessor, IMeterProcessor

@@ -4,8 +4,8 @@ using Sytebex.Data.Model;
 namespace Sytebex.Data.Processor.ConcreteProcessors
 {
     /// <summary>
-    /// Cuts the PostActionBaselineByBillCutOffDate scenario by reporting date. It offers only the
-    /// TOU weather-normalized baseline method.
+    /// Cuts the PostRetrofitBaseline scenario by reporting date. It offers only the
+    /// PreAndPostRetrofit baseline method.
     /// </summary>
     public class PostRetrofitBaselineByBillCutOffDateProcessor : ByReportingDateProcessor, IMeterProcessor
     {

@@ -4,8 +4,8 @@ using Sytebex.Data.Model;
 namespace Sytebex.Data.Processor.ConcreteProcessors
 {
     /// <summary>
-    /// By-bill-date processor. It writes to the PostActionBaselineByBillCutOffDate scenario type
-    /// and offers only the TOU weather-normalized method.
+    /// By-bill-date processor. It writes to the PostRetrofitBaseline scenario type
+    /// and offers only the PreAndPostRetrofit method.
     /// </summary>
     public class PostRetrofitBaselineByBillDateProcessor : ByBillDateProcessor, IMeterProcessor
     {

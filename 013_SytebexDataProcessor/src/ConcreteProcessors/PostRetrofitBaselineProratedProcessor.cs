@@ -4,8 +4,8 @@ using Sytebex.Data.Model;
 namespace Sytebex.Data.Processor.ConcreteProcessors
 {
     /// <summary>
-    /// Prorated processor for PostActionBaselineByBillCutOffDate. It offers only the TOU
-    /// weather-normalized baseline method.
+    /// Prorated processor for PostRetrofitBaseline. It offers only the PreAndPostRetrofit
+    /// baseline method.
     /// </summary>
     public class PostRetrofitBaselineProratedProcessor : ProratedProcessor, IMeterProcessor
     {

@@ -4,8 +4,8 @@ using Sytebex.Data.Model;
 namespace Sytebex.Data.Processor.ConcreteProcessors
 {
     /// <summary>
-    /// Cuts the PostActionFitlineByBillCutOffDate scenario by reporting date. It offers only the
-    /// TOU weather-normalized baseline method.
+    /// Cuts the PostRetrofitFitline scenario by reporting date. It offers only the
+    /// PreAndPostRetrofit baseline method.
     /// </summary>
     public class PostRetrofitFitlineByBillCutOffDateProcessor : ByReportingDateProcessor, IMeterProcessor
     {

@@ -4,8 +4,8 @@ using Sytebex.Data.Model;
 namespace Sytebex.Data.Processor.ConcreteProcessors
 {
     /// <summary>
-    /// By-bill-date processor. It writes to the PostActionFitlineByBillCutOffDate scenario type and
-    /// offers only the TOU weather-normalized method.
+    /// By-bill-date processor. It writes to the PostRetrofitFitline scenario type and
+    /// offers only the PreAndPostRetrofit method.
     /// </summary>
     public class PostRetrofitFitlineByBillDateProcessor : ByBillDateProcessor, IMeterProcessor
     {

@@ -4,8 +4,8 @@ using Sytebex.Data.Model;
 namespace Sytebex.Data.Processor.ConcreteProcessors
 {
     /// <summary>
-    /// Prorated processor for PostActionFitlineByBillCutOffDate. It offers only the TOU
-    /// weather-normalized baseline method.
+    /// Prorated processor for PostRetrofitFitline. It offers only the PreAndPostRetrofit
+    /// baseline method.
     /// </summary>
     public class PostRetrofitFitlineProratedProcessor : ProratedProcessor, IMeterProcessor
     {

@@ -4,8 +4,8 @@ using Sytebex.Data.Model;
 namespace Sytebex.Data.Processor.ConcreteProcessors
 {
     /// <summary>
-    /// Cuts the PrelimBaselineByBillCutOffDate scenario by reporting date. It offers only the
-    /// standard weather-normalized baseline method.
+    /// Cuts the PreliminaryBaseline scenario by reporting date. It offers only the
+    /// PreRetrofit baseline method.
     /// </summary>
     public class PrelimBaselineByBillCutOffDateProcessor : ByReportingDateProcessor, IMeterProcessor
     {

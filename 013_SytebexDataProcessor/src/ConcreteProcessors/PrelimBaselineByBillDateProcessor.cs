@@ -4,8 +4,8 @@ using Sytebex.Data.Model;
 namespace Sytebex.Data.Processor.ConcreteProcessors
 {
     /// <summary>
-    /// By-bill-date processor. It writes to the PrelimBaselineByBillCutOffDate scenario type and
-    /// offers only the standard weather-normalized method.
+    /// By-bill-date processor. It writes to the PreliminaryBaseline scenario type and
+    /// offers only the PreRetrofit method.
     /// </summary>
     public class PrelimBaselineByBillDateProcessor : ByBillDateProcessor, IMeterProcessor
     {

@@ -4,8 +4,8 @@ using Sytebex.Data.Model;
 namespace Sytebex.Data.Processor.ConcreteProcessors
 {
     /// <summary>
-    /// Prorated processor for PrelimBaselineByBillCutOffDate. It offers only the standard
-    /// weather-normalized baseline method.
+    /// Prorated processor for PreliminaryBaseline. It offers only the PreRetrofit
+    /// baseline method.
     /// </summary>
     public class PrelimBaselineProratedProcessor : ProratedProcessor, IMeterProcessor
     {

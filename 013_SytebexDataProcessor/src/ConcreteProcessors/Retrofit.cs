@@ -42,7 +42,7 @@ namespace Sytebex.Data.Processor.ConcreteProcessors
     #region PreRetrofit
 
     /// <summary>
-    /// Same grouping as the post-retrofit variant but fixed to ScenarioType.PreRetrofit; the two
+    /// Same grouping as the post-retrofit variant but fixed to ScenarioType.Actual; the two
     /// differ only in the scenario passed to the base.
     /// </summary>
     public class PreRetrofitByBillCutOffDateProcessor : ByReportingDateProcessor, IMeterProcessor

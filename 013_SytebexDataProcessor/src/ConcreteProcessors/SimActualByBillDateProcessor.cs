@@ -4,8 +4,8 @@ using Sytebex.Data.Model;
 namespace Sytebex.Data.Processor.ConcreteProcessors
 {
     /// <summary>
-    /// By-bill-date processor. It writes to the SimulatedActualByBillCutOffDate scenario type and
-    /// offers both the standard and TOU weather-normalized methods.
+    /// By-bill-date processor. It writes to the SimActual scenario type and
+    /// offers both the PreRetrofit and PreAndPostRetrofit methods.
     /// </summary>
     public class SimActualByBillDateProcessor : ByBillDateProcessor, IMeterProcessor
     {

@@ -4,7 +4,7 @@ using Sytebex.Data.Model;
 namespace Sytebex.Data.Processor.ConcreteProcessors
 {
     /// <summary>
-    /// Prorated processor for SimulatedActualByBillCutOffDate. It offers both weather-normalized
+    /// Prorated processor for SimActual. It offers both weather-normalized
     /// baseline methods.
     /// </summary>
     public class SimActualProratedProcessor : ProratedProcessor, IMeterProcessor

@@ -4,8 +4,8 @@ using Sytebex.Data.Model;
 namespace Sytebex.Data.Processor.ConcreteProcessors
 {
     /// <summary>
-    /// Cuts the TargetByBillCutOffDate scenario by reporting date. It offers only the standard
-    /// weather-normalized baseline method.
+    /// Cuts the Target scenario by reporting date. It offers only the PreRetrofit
+    /// baseline method.
     /// </summary>
     public class TargetByBillCutOffDateProcessor : ByReportingDateProcessor, IMeterProcessor
     {

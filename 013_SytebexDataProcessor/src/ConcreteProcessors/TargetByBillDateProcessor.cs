@@ -4,8 +4,8 @@ using Sytebex.Data.Model;
 namespace Sytebex.Data.Processor.ConcreteProcessors
 {
     /// <summary>
-    /// By-bill-date processor. It writes to the TargetByBillCutOffDate scenario type and offers
-    /// only the standard weather-normalized method.
+    /// By-bill-date processor. It writes to the Target scenario type and offers
+    /// only the PreRetrofit method.
     /// </summary>
     public class TargetByBillDateProcessor : ByBillDateProcessor, IMeterProcessor
     {

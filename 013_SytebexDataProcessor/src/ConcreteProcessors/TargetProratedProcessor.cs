@@ -4,8 +4,8 @@ using Sytebex.Data.Model;
 namespace Sytebex.Data.Processor.ConcreteProcessors
 {
     /// <summary>
-    /// Prorated processor for TargetByBillCutOffDate. It offers only the standard
-    /// weather-normalized baseline method.
+    /// Prorated processor for Target. It offers only the PreRetrofit
+    /// baseline method.
     /// </summary>
     public class TargetProratedProcessor : ProratedProcessor, IMeterProcessor
     {

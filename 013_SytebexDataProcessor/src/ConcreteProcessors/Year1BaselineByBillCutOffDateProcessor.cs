@@ -4,8 +4,8 @@ using Sytebex.Data.Model;
 namespace Sytebex.Data.Processor.ConcreteProcessors
 {
     /// <summary>
-    /// Cuts the DesignByBillCutOffDate scenario by reporting date. It offers only the standard
-    /// weather-normalized baseline method.
+    /// Cuts the Year1Baseline scenario by reporting date. It offers only the PreRetrofit
+    /// baseline method.
     /// </summary>
     internal class Year1BaselineByBillCutOffDateProcessor : ByReportingDateProcessor, IMeterProcessor
     {

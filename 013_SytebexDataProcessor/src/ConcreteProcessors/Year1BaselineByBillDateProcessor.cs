@@ -4,8 +4,8 @@ using Sytebex.Data.Model;
 namespace Sytebex.Data.Processor.ConcreteProcessors
 {
     /// <summary>
-    /// By-bill-date processor. It writes to the DesignByBillCutOffDate scenario type and offers
-    /// only the standard weather-normalized method.
+    /// By-bill-date processor. It writes to the Year1Baseline scenario type and offers
+    /// only the PreRetrofit method.
     /// </summary>
     internal class Year1BaselineByBillDateProcessor : ByBillDateProcessor, IMeterProcessor
     {

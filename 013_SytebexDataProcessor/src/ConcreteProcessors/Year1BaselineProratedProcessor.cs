@@ -4,8 +4,8 @@ using Sytebex.Data.Model;
 namespace Sytebex.Data.Processor.ConcreteProcessors
 {
     /// <summary>
-    /// Prorated processor for DesignByBillCutOffDate. It offers only the standard
-    /// weather-normalized baseline method.
+    /// Prorated processor for Year1Baseline. It offers only the PreRetrofit
+    /// baseline method.
     /// </summary>
     internal class Year1BaselineProratedProcessor : ProratedProcessor, IMeterProcessor
     {
