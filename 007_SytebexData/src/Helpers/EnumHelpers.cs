@@ -63,7 +63,7 @@ namespace Sytebex.Data.Helpers
         }
 
         /// <summary>
-        /// Steps one level coarser: Period to Season to Annual. Annual and Month both map to Month.
+        /// Steps one level down: Project to Site to Area. Area and Meter both map to Meter.
         /// </summary>
         public static Level PreviousLevel(this Level level)
         {

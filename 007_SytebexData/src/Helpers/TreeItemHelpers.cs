@@ -185,7 +185,7 @@ namespace Sytebex.Data.Helpers
                 }
             }
 
-            // Measures are listed only under the classic baseline method.
+            // Measures are listed only under the classic (PreRetrofit) baseline method.
             if (project.ProjectSettings.BaselineMethod == BaselineMethod.PreRetrofit)
             {
                 List<Measure> measures;
@@ -304,13 +304,13 @@ namespace Sytebex.Data.Helpers
         private static bool getChildReports(ProjectTreeItem projectItem, ReportFolder reportFolder)
         {
             bool isChildadded = false;            
-            bool isTmyMode = project.ProjectSettings.BaselineMethod == BaselineMethod.PreAndPostRetrofit;//check if baseline is TMY mode;
+            bool isTmyMode = project.ProjectSettings.BaselineMethod == BaselineMethod.PreAndPostRetrofit;//check if baseline is TMY (PreAndPostRetrofit) mode;
 
             foreach (var reportDefinition in reportFolder.ReportDefinitions.OrderBy(x => x.SequenceNumber).ThenBy(x => x.Name))
             {
                 if(isReportLicensed(reportDefinition))
                 {
-                    // The baseline-mode checks apply only to bill-matching reports. In TMY mode
+                    // The baseline-mode checks apply only to library reports. In TMY mode
                     // such a report needs ShowForTMYWeatherMode, and otherwise it needs
                     // ShowForClassicBaselineMode.
                     if (reportDefinition.ReportType != ReportType.LibraryReport ||
@@ -369,8 +369,8 @@ namespace Sytebex.Data.Helpers
             }
             catch { }
                         
-            // Dashboard reports get no settings children in this tree.
-            if (reportDefinition.ReportType != ReportType.GroupReport)//exclude dashboards, it would be managed internally.
+            // Group reports get no settings children in this tree.
+            if (reportDefinition.ReportType != ReportType.GroupReport)//exclude group reports, they would be managed internally.
             {
                 foreach (var reportSettings in reportDefinition.ReportSettings)
                 {
