@@ -193,7 +193,7 @@ namespace Sytebex.Data.Services
         {
             lock (_lock)
             {
-                // The Queued message is sent only when the queue goes from empty to non-empty, and
+                // The Started message is sent only when the queue goes from empty to non-empty, and
                 // counts the incoming jobs before duplicates are removed.
                 if (_jobs.Count == 0 && jobs.Count() > 0)
                 {

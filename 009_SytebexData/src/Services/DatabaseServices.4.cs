@@ -106,7 +106,7 @@ namespace Sytebex.Data.Services
                         hasConsumption = true;
                     }
 
-                    // Reading readings set the demand flag, the same as Demand.
+                    // BilledDemand readings set the demand flag, the same as Demand.
                     if (touType == TouType.Demand || touType == TouType.BilledDemand)
                     {
                         hasDemand = true;
@@ -175,7 +175,7 @@ namespace Sytebex.Data.Services
             Model.Meter newMeter;
             using (var session = _database.SessionFactory.OpenSession())
             {
-                // New meters always start as Electric. Single() throws unless exactly one Electric
+                // New meters always start as Electricity. Single() throws unless exactly one Electricity
                 // utility exists.
                 var utility = session.Query<Utility>().Single(u => u.UtilityType == UtilityType.Electricity);
                 var projectSettings = session.GetCurrentProjectSettings();
@@ -198,8 +198,8 @@ namespace Sytebex.Data.Services
         {
             using (var session = _database.SessionFactory.OpenSession())
             {
-                // True when any meter uses a degree-day method other than None. This relies on
-                // None ordering below every other enum value.
+                // True when any meter uses a degree-day method other than OptionDisabled. This relies on
+                // OptionDisabled ordering below every other enum value.
                 var meter = session.Query<Meter>().Where(x => x.DegreeDaysCalculationMethod > DDCalculationMethod.OptionDisabled).FirstOrDefault();
                 return meter != null;
             }

@@ -112,7 +112,7 @@ namespace Sytebex.Data.Services
                 modification.ConsumptionPeriod = consumptionPeriodCode;
                 modification.DemandPeriod = demandPeriodCode;
                 modification.IsShowingInTuningContract = true;
-                // A Total adjustment starts at the meter's first bill; any other kind starts at
+                // A ManualDirect adjustment starts at the meter's first bill; any other kind starts at
                 // the tuning start bill, which TuningStartBillNumber gives 1-based, hence the
                 // minus one. A TuningStartBillNumber of zero or above the bill count throws here.
                 var startDate = modificationKind == ModificationKind.ManualDirect ? meter.FirstBillDate : bills[meter.TuningStartBillNumber - 1].StartDate;

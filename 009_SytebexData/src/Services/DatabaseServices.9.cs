@@ -263,8 +263,8 @@ namespace Sytebex.Data.Services
 		{
 			using (ISession session = this._database.SessionFactory.OpenSession())
 			{
-				// Only plain reports are matched by name, so saving definitions and library
-				// entries with the same name are ignored.
+				// Only library reports are matched by name, so saved and group reports with the
+				// same name are ignored.
 				ReportDefinition reportDefinition = session.QueryOver<ReportDefinition>().Where(x => x.Name == name && x.ReportType == ReportType.LibraryReport)
 					.Fetch(x => x.ReportSettings).Eager
 					.TransformUsing(global::NHibernate.Transform.Transformers.DistinctRootEntity).SingleOrDefault();
