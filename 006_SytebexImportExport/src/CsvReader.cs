@@ -54,7 +54,7 @@ namespace Sytebex.ImportExport
                 for (int i = 0; i < (importDefinition.FirstDataRow - 1); i++)
                     parser.ReadFields();
             }
-            else // ImportMapType.Ordinal
+            else // MapType.Ordinal
             {
                 // In ordinal mode FileField.Ordinal is one-based, so ordinal 1 reads column index
                 // 0; two mappings with the same ordinal make ToDictionary throw.

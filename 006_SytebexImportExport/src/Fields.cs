@@ -19,7 +19,7 @@ namespace Sytebex.ImportExport
             TemplateFields = new Dictionary<ImportExportTemplateType, IList<IField>>();
             DefaultFields = new Dictionary<ImportExportTemplateType, IField>();
 
-            // The Unknown type has no fields and a null default, so lookups by any template type
+            // The None type has no fields and a null default, so lookups by any template type
             // find an entry.
             TemplateFields.Add(ImportExportTemplateType.None, new List<IField>());
             DefaultFields.Add(ImportExportTemplateType.None, null);

@@ -277,7 +277,7 @@ namespace Sytebex.ImportExport.Bills.Import
                 bill.CreditCost = row.CreditCost;
                 bill.TaxCost = row.TaxCost;
                 bill.MiscCost = row.MiscCost;
-                // With a managed total, the file's total is stored as given, even when it is null.
+                // With a manual total, the file's total is stored as given, even when it is null.
                 // Otherwise the total is recomputed from the bill's parts.
                 bill.TotalCost = meter.TotalType == BillTotalType.Manual
                                      ? row.TotalCost

@@ -21,7 +21,7 @@ namespace Sytebex.ImportExport.Bills.Import.Mt1
         {
             ImportDefinition = new Mt1ImportDefinition();
             ImportMeters = new List<ImportMeter>();
-            // Values are read as English units unless the caller changes the context before
+            // Values are read as IP units unless the caller changes the context before
             // parsing.
             Context.UnitSystem = Sytebex.Data.Model.UnitSystem.Ip;
         }
