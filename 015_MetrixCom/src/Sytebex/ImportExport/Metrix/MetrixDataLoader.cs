@@ -802,7 +802,7 @@ namespace Sytebex.ImportExport.Metrix
 				{
 					i++;
 					var measure = new Measure {Meter = meter};
-					// Only Forecast measures are added to the meter at line 926. For Standard
+					// Only ManualDirect measures are added to the meter at line 926. For ManualRegression
 					// measures, the properties are filled here but never attached.
 					measure.MeasureType = mxMeasure.SpecificationOptions.Equals(MeasureSpecOptions.MeasureFactorHistory)
 						? MeasureKind.ManualDirect
@@ -1376,7 +1376,7 @@ namespace Sytebex.ImportExport.Metrix
 		{
 			if (mxMeter.Bills.Count == 0)
 			{
-				// A meter without bills offers nothing to compare. It is treated as Undefined and
+				// A meter without bills offers nothing to compare. It is treated as OptionDisabled and
 				// later follows the area's choice.
 				metersByMethod[DDCalculationMethod.OptionDisabled].Add(meter);
 				return;
@@ -1426,7 +1426,7 @@ namespace Sytebex.ImportExport.Metrix
 
 			DDCalculationMethod ddMethod;
 
-			// Calculate Degree Days using the 'Actual' method
+			// Calculate Degree Days using the 'Actual' method (DegreeHours24)
 			// and then compare these values with the imported ones
 			ddMethod = DDCalculationMethod.DegreeHours24;
 			TuningCalculator.CalculateDegreeDays(bills, weatherDays, hBal, cBal, out hddCalculated,
@@ -1452,7 +1452,7 @@ namespace Sytebex.ImportExport.Metrix
 				}
 			}
 
-			// Calculate Degree Days using the 'Assessment' method
+			// Calculate Degree Days using the 'Assessment' method (DailyDegreeDays)
 			// and then compare these values with the imported ones
 			ddMethod = DDCalculationMethod.DailyDegreeDays;
 			TuningCalculator.CalculateDegreeDays(bills, weatherDays, hBal, cBal, out hddCalculated,
@@ -1471,9 +1471,9 @@ namespace Sytebex.ImportExport.Metrix
 				}
 			}
 
-			// Actual is chosen only when Actual matches every bill and Assessment does not. When
-			// both match, neither matches, or only Assessment matches, the meter falls back to
-			// Assessment.
+			// Actual (DegreeHours24) is chosen only when Actual matches every bill and Assessment
+			// (DailyDegreeDays) does not. When both match, neither matches, or only Assessment
+			// matches, the meter falls back to Assessment.
 			if (actualBillMatch && !assessmentBillMatch)
 			{
 				metersByMethod[DDCalculationMethod.DegreeHours24].Add(meter);
@@ -1489,8 +1489,8 @@ namespace Sytebex.ImportExport.Metrix
 			var savedMeters = new List<Meter>();
 
 			// One meter in the area that needs Actual is enough to put every other meter in the
-			// area on Assessment. When none needs it, all of them become Undefined, so an area
-			// whose meters all match the Assessment method ends up Undefined.
+			// area on Assessment. When none needs it, all of them become OptionDisabled, so an area
+			// whose meters all match the Assessment method ends up OptionDisabled.
 			var withActual = metersByMethod[DDCalculationMethod.DegreeHours24].Count > 0;
 
 			foreach (var meter in metersByMethod[DDCalculationMethod.DailyDegreeDays])
