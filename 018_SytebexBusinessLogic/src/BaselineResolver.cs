@@ -62,7 +62,7 @@ namespace Sytebex.BusinessLogic
             temperatureUnit = _temperatureUnit;
             maxDeltaTDemand = _maxDeltaTDemand;
             scenarioType = _scenarioType;
-            // The tuning type comes only from the first tuning. Baseline is used when there are no
+            // The tuning type comes only from the first tuning. PreRetrofit is used when there are no
             // tunings.
             tuningType = _tunings.Count > 0 ? _tunings[0].TuningType : TuningType.PreRetrofit;
             baselinemethod = _meter.Area.Site.Project.ProjectSettings.BaselineMethod;
@@ -181,7 +181,7 @@ namespace Sytebex.BusinessLogic
             {
                 // Bill numbers start at 1, so 1 is subtracted to get a count of bills to skip. The
                 // window is read from the second tuning settings when the first tuning is not of
-                // type Baseline.
+                // type PreRetrofit.
                 var skipBillNumber = (tuningType == TuningType.PreRetrofit ? meter.TuningStartBillNumber : meter.Tuning2StartBillNumber) - 1;
                 var takeBillNumber = tuningType == TuningType.PreRetrofit ? meter.TuningNumberOfBills : meter.Tuning2NumberOfBills;
                 return bills.Skip(skipBillNumber).Take(takeBillNumber).ToList();

@@ -95,7 +95,7 @@ namespace Sytebex.BusinessLogic
 
             //Узнаем типы времени и перидоды тарифов, используемые счетчиком
             touTypesAndPeriods = new Dictionary<TouType, List<TouPeriod>>();
-            // Only meter types with at least one period flag get a dictionary entry. Block is
+            // Only meter types with at least one period flag get a dictionary entry. SumMax is
             // never added, and each period appears at most once per type.
             foreach (var it in meterTouTypes.Where(x => x.HasOnPeak || x.HasOffPeak || x.HasPartPeak || x.HasSuperOffPeak || x.HasSuperOnPeak))
             {
@@ -147,7 +147,7 @@ namespace Sytebex.BusinessLogic
 
             sourceBills = _sourceBills;
 
-            // Maximum items are built only for a Manual maximum outside RawUtility mode. Otherwise
+            // Maximum items are built only for a MonthlyMaximum setting outside UtilityRate mode. Otherwise
             // monthlyMaximumPrices keeps its earlier value, which may be null.
             if (rateSettings.PricingMaximumMode == PricingMaximumKind.MonthlyMaximum && rateSettings.PricingMode != PricingModeKind.UtilityRate)
             {
@@ -157,7 +157,7 @@ namespace Sytebex.BusinessLogic
                     rateSettings.MonthlyMaximumEscalationFactor);
             }
 
-            // Minimum items are built for a Manual minimum and also in every RawUtility case. The
+            // Minimum items are built for a MonthlyMinimum setting and also in every UtilityRate case. The
             // resolver uses them for its own monthly minimums.
             if (rateSettings.PricingMinimumMode == PricingMinimumKind.MonthlyMinimum || rateSettings.PricingMode == PricingModeKind.UtilityRate)
             {
@@ -206,7 +206,7 @@ namespace Sytebex.BusinessLogic
                 double? rateConsumption = null;
                 if (rateSettings.PricingMode == PricingModeKind.UtilityRate)
                 {
-                    // In RawUtility mode the rate is the calculated total divided by calculated
+                    // In UtilityRate mode the rate is the calculated total divided by calculated
                     // energy.
                     rateConsumption = GetBillUtilityRate(calculatedBills[i]);
                 }
@@ -216,7 +216,7 @@ namespace Sytebex.BusinessLogic
                 }
                 else if (rateSettings.PricingMode == PricingModeKind.AverageUtility)
                 {
-                    // Energy sets ConsumptionRate and demand sets DemandRate, both at Block level.
+                    // Consumption sets ConsumptionRate and demand sets DemandRate, both at SumMax level.
                     rateConsumption = GetBillAvgUtilityRate(TouType.Consumption, TouPeriod.SumMax, _sourceBills[i]);
                     var avgDemandUtilityRate = GetBillAvgUtilityRate(TouType.Demand, TouPeriod.SumMax, _sourceBills[i]);
                     // The demand rate is only overwritten when the source bill yields one.
@@ -371,7 +371,7 @@ namespace Sytebex.BusinessLogic
         /// <returns></returns>
         private decimal GetMiscCost(CalculatedBill calculatedBill, Bill sourceBill)
         {
-            // Misc is zero unless enabled. In RawUtility mode it comes from the resolver's daily
+            // Misc is zero unless enabled. In UtilityRate mode it comes from the resolver's daily
             // charges for the bill dates.
             if (!rateSettings.HasMisc)
                 return decimal.Zero;
@@ -451,7 +451,7 @@ namespace Sytebex.BusinessLogic
             var totalCost = billCosts;
             if (rateSettings.PricingMode == PricingModeKind.UtilityRate)
             {
-                // In RawUtility mode the resolver's monthly min/max bounds apply to the pre-tax
+                // In UtilityRate mode the resolver's monthly min/max bounds apply to the pre-tax
                 // sum. Tax is then added outside the bounds.
                 totalCost = rateService.CheckTotalCostsWithMinMaxValues(billCosts, calculatedBill.StartDate, calculatedBill.EndDate);
             }
@@ -477,7 +477,7 @@ namespace Sytebex.BusinessLogic
             if (rateSettings.PricingMode == PricingModeKind.UtilityRate)
                 return decimal.Zero;
 
-            // An Auto minimum with no positive rate returns the cost itself. Because the clamp
+            // A OneMinimum setting with no positive rate returns the cost itself. Because the clamp
             // only lifts when min > cost, it then has no effect. The demand version returns zero
             // instead, which has the same effect.
             if (rateSettings.PricingMinimumMode == PricingMinimumKind.OneMinimum &&
@@ -486,11 +486,11 @@ namespace Sytebex.BusinessLogic
 
             var type = TouType.Consumption;
             var period = TouPeriod.SumMax;
-            // This requires an Energy entry in meterTouTypes; First throws otherwise.
+            // This requires a Consumption entry in meterTouTypes; First throws otherwise.
             var pricingUnit = meterTouTypes.First(x => x.TouType == type).DisplayUnit;
 
             var usageConsumption = sourceBill.GetUsage(type, period) ?? 0;
-            // In FromSourceBill mode, a source bill with no energy usage gets no bound.
+            // In AverageUtility mode, a source bill with no energy usage gets no bound.
             if (rateSettings.PricingMode == PricingModeKind.AverageUtility && usageConsumption == 0)
                 return decimal.Zero;
             double? sourceConsumptionUsage = calculatedBill.GetUsage(type, period);
@@ -573,7 +573,7 @@ namespace Sytebex.BusinessLogic
             if (sourceBills == null)
                 return decimal.Zero;
 
-            // Demand has no separate bounds in FromSourceTotalBill mode, because its rate covers
+            // Demand has no separate bounds in AverageTotal mode, because its rate covers
             // the whole bill on energy.
             if (rateSettings.PricingMode == PricingModeKind.AverageTotal)
                 return decimal.Zero;
@@ -581,7 +581,7 @@ namespace Sytebex.BusinessLogic
             if (rateSettings.PricingMode == PricingModeKind.UtilityRate)
                 return decimal.Zero;
 
-            // An Auto demand minimum with no positive rate gives zero, which leaves demand cost
+            // A OneMinimum demand setting with no positive rate gives zero, which leaves demand cost
             // unbounded from below.
             if (rateSettings.PricingMinimumMode == PricingMinimumKind.OneMinimum &&
                 rateSettings.PricingMinimumDemand <= 0)
@@ -668,7 +668,7 @@ namespace Sytebex.BusinessLogic
         private bool CalculateBillItemsCosts(List<CalculatedBill> calculatedBills, ScenarioType scenarioType, IList<Bill> rateBills = null)
         {
             // This returns false without touching the bills when there are no source bills, the
-            // scenario type is unsupported, or the bill is OptimalBill in RawUtility mode.
+            // scenario type is unsupported, or the bill is SimActual in UtilityRate mode.
             if (sourceBills == null)
                 return false;
 
@@ -719,12 +719,12 @@ namespace Sytebex.BusinessLogic
                     // Переберем периоды модуляции
                     foreach (var touPeriod in touTypesAndPeriods[type])
                     {
-                        // Block totals are not priced per period. This skip only matters if Block
+                        // SumMax totals are not priced per period. This skip only matters if SumMax
                         // ever enters the list.
                         if (touPeriod == TouPeriod.SumMax) continue; //...пропускаем, нас интересуют периоды модуляции
 
                         var value = 0d;
-                        // In FromSourceTotalBill mode only energy is repriced, at the all-in rate.
+                        // In AverageTotal mode only energy is repriced, at the all-in rate.
                         // Demand keeps its cost.
                         if (rateSettings.PricingMode == PricingModeKind.AverageTotal &&
                             type == TouType.Consumption)
@@ -775,7 +775,7 @@ namespace Sytebex.BusinessLogic
                                 .ToDecimal();
                             calcBill.SetCost(type, touPeriod, modifiedCost);
 
-                            // Second-usage costs are produced only for Standard scenarios.
+                            // Second-usage costs are produced only for Target scenarios.
                             if (scenarioType == ScenarioType.Target)
                             {
                                 double? usage2 = calcBill.GetUsage2(type, touPeriod);
@@ -796,7 +796,7 @@ namespace Sytebex.BusinessLogic
                     if (rateSettings.PricingMode == PricingModeKind.UtilityRate &&
                         type == TouType.Demand)
                     {
-                        // In RawUtility demand, the summed maximum is priced at the Block rate
+                        // In UtilityRate demand, the summed maximum is priced at the SumMax rate
                         // after removing the not-rated part. Other cases reset it to zero with no
                         // unit.
                         double sumMaxWithoutNrUsage = calcBillItemType.Value.SumMaxUsage.ConvertTo(pricingDemandUnit);
@@ -877,7 +877,7 @@ namespace Sytebex.BusinessLogic
         }
 
         /// <summary>
-        /// This is the unit rate for one Demand or Energy period, taken from a source bill. Other
+        /// This is the unit rate for one Demand or Consumption period, taken from a source bill. Other
         /// types give null, and so do missing usage, cost or unit.
         /// </summary>
         public double? GetBillAvgUtilityRate(TouType touType, TouPeriod touPeriod, Bill sourceBill)
@@ -902,7 +902,7 @@ namespace Sytebex.BusinessLogic
 
             var additionalCost = 0d;
             // OnPeak also carries a share of tax, misc and credit. The share is weighted by this
-            // type's Block cost over the combined energy and demand Block cost. Example:
+            // type's SumMax cost over the combined energy and demand SumMax cost. Example:
             // 300/(300+100)=0.75, and tax 40 on 1000 units adds 0.03.
             if (touPeriod == TouPeriod.OnPeak)
             {

@@ -130,7 +130,7 @@ namespace Sytebex.BusinessLogic
                 }
                 else if (rateSettings.PricingMode == PricingModeKind.AverageUtility)
                 {
-                    // Blended pricing uses the average utility rate of this source bill; a missing
+                    // AverageUtility pricing uses the average utility rate of this source bill; a missing
                     // rate gives a zero cost.
                     double unitRateValue = costService.GetBillAvgUtilityRate(TouType.Demand, touPeriod, sourceBill).GetValueOrDefault();
                     calculatedItem.SetCost(touPeriod, CalcBillItemCost(unitRateValue, usageConv, displayUnit));
@@ -334,7 +334,7 @@ namespace Sytebex.BusinessLogic
                         GetVarChargeCalculatedBillItemValues(TouType.BilledDemand, calculatedBill, calculatedItem, varCharge);
                         break;
                     case VariableChargeType.Static:
-                        // Ratchet demand has no per-period usage; the rate service result is taken
+                        // A Static charge has no per-period usage; the rate service result is taken
                         // as the cost itself and booked to the charge's period, or SumMax when
                         // none is set.
                         decimal cost = rateService.GetVariableChargeRate(calculatedBill, varCharge, null).ToDecimal();

@@ -77,8 +77,8 @@ namespace Sytebex.BusinessLogic.Extensions
         public static void SetCalculatedSumMaxTotalCost(this IBillItem billItem, double rate = 0.0d, Unit displayUnit = null)
         {
             billItem.SumMaxCost = billItem.GetCalculatedSumOrMaxOfCost(rate, displayUnit);
-            // The order matters here. GetCalculatedTotalCost adds SumMaxCost for the Summer and
-            // Winter TOU types, so SumMaxCost has to be stored first or the total will use the old
+            // The order matters here. GetCalculatedTotalCost adds SumMaxCost for the Demand,
+            // BilledDemand and PF TOU types, so SumMaxCost has to be stored first or the total will use the old
             // value.
             billItem.TotalCost = billItem.GetCalculatedTotalCost();
         }
@@ -190,7 +190,7 @@ namespace Sytebex.BusinessLogic.Extensions
                 calculatedBillItem.SuperOffPeakCost2;
         }
         /// <summary>
-        /// For Summer, FourPeriodWinter and FivePeriodWinter items, the result is the largest
+        /// For Demand, BilledDemand and PF items, the result is the largest
         /// single period, not the sum. For example, usages 10, 30, 20, 0 and 0 give 30 for these
         /// types and 60 for every other type.
         /// </summary>
@@ -239,7 +239,7 @@ namespace Sytebex.BusinessLogic.Extensions
             }
         }
         /// <summary>
-        /// For the Summer and Winter types, the cost is the usage (sum or peak) times rate. Every
+        /// For the Demand, BilledDemand and PF types, the cost is the usage (sum or peak) times rate. Every
         /// other type returns the sum of the stored period costs, and in that case rate and
         /// displayUnit are ignored.
         /// </summary>
@@ -294,7 +294,7 @@ namespace Sytebex.BusinessLogic.Extensions
             }
         }
         /// <summary>
-        /// The Summer and Winter types add SumMaxCost on top of the period costs. Other types use
+        /// The Demand, BilledDemand and PF types add SumMaxCost on top of the period costs. Other types use
         /// the period costs alone.
         /// </summary>
         public static decimal GetCalculatedTotalCost(this IBillItem calculatedBillItem)

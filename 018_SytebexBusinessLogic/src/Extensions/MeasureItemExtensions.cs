@@ -12,8 +12,8 @@ namespace Sytebex.BusinessLogic.Extensions
     public static class MeasureItemExtensions
     {
         /// <summary>
-        /// MidPeak writes the OffPeak fields; there is no separate OffPeak entry. Only five periods
-        /// are mapped here, so AllTou throws KeyNotFoundException.
+        /// OffPeak writes the OffPeak fields. Only five periods
+        /// are mapped here, so SumMax throws KeyNotFoundException.
         /// </summary>
         private static readonly IDictionary<TouPeriod, Action<MeasureItem, TouType, double>>
             OffsetSetters = new SortedDictionary<TouPeriod, Action<MeasureItem, TouType, double>>()
@@ -80,7 +80,7 @@ namespace Sytebex.BusinessLogic.Extensions
             };
 
         /// <summary>
-        /// Throws KeyNotFoundException for any period not in OffsetGetters, including AllTou.
+        /// Throws KeyNotFoundException for any period not in OffsetGetters, including SumMax.
         /// </summary>
         public static double GetOffset(this MeasureItem MeasureItem, TouType touType, TouPeriod touPeriod)
         {

@@ -102,7 +102,7 @@ namespace Sytebex.BusinessLogic.Extensions
         /// <summary>
         /// Yields the enabled periods in a fixed order, then the sum period last when at least two
         /// are enabled and skipSumTou is false. For example, on- and off-peak enabled yields
-        /// OnPeak, OffPeak, SumOfTouPeriod.
+        /// OnPeak, OffPeak, SumMax.
         /// </summary>
         public static IEnumerable<TouPeriod> GetTouPeriods(this MeterTouType meterTouType, bool skipSumTou = false)
         {

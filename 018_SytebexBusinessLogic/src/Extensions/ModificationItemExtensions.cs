@@ -6,7 +6,7 @@ using System.Collections.Generic;
 namespace Sytebex.BusinessLogic.Extensions
 {
     /// <summary>
-    /// Per-period accessors for ModificationItem data rows. Unlike the MeasureItem version, AllTou
+    /// Per-period accessors for ModificationItem data rows. Unlike the MeasureItem version, SumMax
     /// is mapped to the SumMax fields.
     /// </summary>
     public static class ModificationItemExtensions
@@ -65,7 +65,7 @@ namespace Sytebex.BusinessLogic.Extensions
         }
 
         /// <summary>
-        /// Sums across every TouPeriod value, including AllTou. For example, OnPeak 5, MidPeak 3
+        /// Sums across every TouPeriod value, including SumMax. For example, OnPeak 5, OffPeak 3
         /// and SumMax 2 give 10. A period value added to the enum but not to OffsetGetters makes
         /// this throw.
         /// </summary>

@@ -16,8 +16,8 @@ namespace Sytebex.BusinessLogic.Globals
         public static readonly IEnumerable<TouPeriod> AllTouPeriods = new List<TouPeriod>(Enum.GetValues(typeof(TouPeriod)).Cast<TouPeriod>());
 
         /// <summary>
-        /// Only the Sum period is excluded, so callers can aggregate over the real periods without
-        /// counting Sum twice.
+        /// Only the SumMax period is excluded, so callers can aggregate over the real periods without
+        /// counting SumMax twice.
         /// </summary>
         public static readonly IEnumerable<TouPeriod> NonSumMaxTouPeriods = new List<TouPeriod>(Enum.GetValues(typeof(TouPeriod)).Cast<TouPeriod>().Except(new[] {TouPeriod.SumMax}));
     }

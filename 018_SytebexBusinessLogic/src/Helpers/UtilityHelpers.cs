@@ -9,11 +9,11 @@ namespace Sytebex.BusinessLogic.Helpers
     {
         /// <summary>
         /// Maps a one-letter utility code to its UtilityType; null or an unlisted code yields
-        /// Unknown rather than throwing.
+        /// Unspecified rather than throwing.
         /// </summary>
         public static UtilityType GetUtilityTypeByCode(string code)
         {
-            // Matching is case-sensitive, so "e" maps to Unknown, not Electricity.
+            // Matching is case-sensitive, so "e" maps to Unspecified, not Electricity.
             switch (code)
             {
                 case "E":
@@ -80,7 +80,7 @@ namespace Sytebex.BusinessLogic.Helpers
 
         /// <summary>
         /// Maps a numeric utility type id to UtilityType; several ids can share one type, and any
-        /// unlisted id yields Unknown.
+        /// unlisted id yields Unspecified.
         /// </summary>
         public static UtilityType GetUtilityTypeByUtilityType(int utilityType)
         {
@@ -130,7 +130,7 @@ namespace Sytebex.BusinessLogic.Helpers
 
         /// <summary>
         /// Picks the base unit id from TouType, the utility's base type and the unit system; for
-        /// example Volume Demand in Imperial gives 7 (CommonUnitId: odd ids imperial, even ids metric).
+        /// example Water Demand in Ip gives 7 (CommonUnitId: odd ids imperial, even ids metric).
         /// </summary>
         public static long GetBaseUnitId(Utility utilityHelpers, TouType touType, UnitSystem unitSystem)
         {

@@ -79,7 +79,7 @@ namespace Sytebex.BusinessLogic.Measures
 
 			if (Measure.MeasureType == MeasureKind.ManualDirect)
 			{
-				// DataGenerated measures start as empty items, one per period and TOU type, and
+				// ManualDirect measures start as empty items, one per period and TOU type, and
 				// their values come only from the stored manual items applied below.
 				listMeasureItemReturn = GetEmptyMeasureItems(Measure, tunings.Select(x => x.TouType).Distinct().ToList(), billList);
 			}
@@ -233,7 +233,7 @@ namespace Sytebex.BusinessLogic.Measures
 					}
 					else
 					{
-						// Periods other than Annual, Quarterly and Monthly return the date
+						// Periods other than Yearly, Quarterly and Monthly return the date
 						// unchanged. A period kind that reaches this branch advances by one day
 						// per item.
 						itemEndDate = GetTimePeriodEndDate(itemEndDate.AddDays(1.0), Measure.TimePeriodKind);
@@ -309,7 +309,7 @@ namespace Sytebex.BusinessLogic.Measures
 					// ignored.
 					if ((j < measureItems.Count) && (measureItems[j].EndDate == measure.MeasureItems[i].EndDate))
 					{
-						// DataGenerated measures take every stored item's values, whether or not
+						// ManualDirect measures take every stored item's values, whether or not
 						// it is anchored. Other measure types take only anchored items.
 						if ((measure.MeasureItems[i].ManualAnchor) || (measure.MeasureType == MeasureKind.ManualDirect))
 						{

@@ -849,7 +849,7 @@ namespace Sytebex.BusinessLogic.Modifications
                     ProrateNextYearsYearlyBase(baseItems.LastOrDefault(), itemsToModify, baseListStartDate);
                     break;
 
-                // Prorate modifications have a single item, so there is nothing to carry forward.
+                // Other modifications have a single item, so there is nothing to carry forward.
                 case ModificationPeriodKind.Other:
                 default:
                     break;
@@ -867,7 +867,7 @@ namespace Sytebex.BusinessLogic.Modifications
         {
             List<ModificationItem> ModificationItems = new List<ModificationItem>();
 
-            if (Modification.ModificationType == ModificationKind.ManualDirect)  // could be Offset/FitlineRegression/Recommended
+            if (Modification.ModificationType == ModificationKind.ManualDirect)  // could be AutomaticAbsolute/ManualRegression/AutomaticFractional
                 return ModificationItems;
 
             FitlineResolver fitlineResolver = new FitlineResolver(this.weatherDays, billList, this.temperatureUnit, this.ddCalculationMethod, this.maxDeltaTDemand);
@@ -965,7 +965,7 @@ namespace Sytebex.BusinessLogic.Modifications
         {
             List<ModificationItem> modificationItems = new List<ModificationItem>();
 
-            if (Modification.ModificationType == ModificationKind.ManualDirect)  // could be Offset/FitlineRegression/Recommended
+            if (Modification.ModificationType == ModificationKind.ManualDirect)  // could be AutomaticAbsolute/ManualRegression/AutomaticFractional
                 return modificationItems;
 
             FitlineResolver fitlineResolver = new FitlineResolver(this.weatherDays, billList, this.temperatureUnit, this.ddCalculationMethod, this.maxDeltaTDemand);
@@ -1022,7 +1022,7 @@ namespace Sytebex.BusinessLogic.Modifications
 
                                 // A missing usage reading counts as 0.
                                 double usage = billList[i].GetUsage(touType, touPeriod)?.ConvertTo(touTypeDisplayUnit) ?? 0;
-                                // Recommended and regression kinds use a percentage error against
+                                // AutomaticFractional and regression kinds use a percentage error against
                                 // the fitline, and 0 when the fitline is 0. Other kinds use the
                                 // absolute difference.
                                 error = !isRecommendedType ? (usage - fitlineBillPeriods[i]) :

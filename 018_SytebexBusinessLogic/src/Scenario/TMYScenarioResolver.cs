@@ -105,8 +105,8 @@ namespace Sytebex.BusinessLogic.Scenario
 
         public IList<TMYBill> ResolveScenario(IList<Bill> _allMeterBills, ScenarioType _scenarioType)
         {
-            // Trailing-year tuning and bill-last-year without tuning use the secondary tuning.
-            // Every other scenario uses the standard tuning. Tunings and modifications are
+            // PostRetrofitBaseline and PostRetrofitFitline use the PostRetrofit tuning.
+            // Every other scenario uses the PreRetrofit tuning. Tunings and modifications are
             // filtered by the same type.
             TuningType tuningType = (_scenarioType == ScenarioType.PostRetrofitBaseline || _scenarioType == ScenarioType.PostRetrofitFitline
             ? TuningType.PostRetrofit : TuningType.PreRetrofit);
@@ -295,7 +295,7 @@ namespace Sytebex.BusinessLogic.Scenario
             }
 
             IList<Bill> manualBills = null;
-            // Manual pricing always uses the secondary tuning bill window, whatever tuning type
+            // Pricing other than UtilityRate always uses the secondary tuning bill window, whatever tuning type
             // this scenario uses.
             if (rateSettings.PricingMode != PricingModeKind.UtilityRate)
             {
@@ -338,7 +338,7 @@ namespace Sytebex.BusinessLogic.Scenario
             {
                 // Throws if the variable's id is absent from the supplied variables dictionary.
                 var variableRegisters = variables[((Record)tuningMember.Variable).Id].VariableRegisterItems;
-                // The last argument flags on-peak demand tunings, so their variable values are
+                // The last argument flags Demand tunings, so their variable values are
                 // derived differently from usage.
                 TMYVariableValues.Add(tuningMember, TuningCalculator.CalculateTMYVariables(variableRegisters, startDate, tuning.TouType == TouType.Demand));
             }
