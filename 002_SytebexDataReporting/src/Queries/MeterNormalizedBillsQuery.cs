@@ -126,7 +126,7 @@ namespace Sytebex.Data.Reporting.Queries
             var sql = _sqlTemplate;
 
             // For Excel the second set of columns is read, and the scenario is then stored as
-            // Normalized, so the query changes its own ScenarioType and a second build will not
+            // Baseline, so the query changes its own ScenarioType and a second build will not
             // pick the Excel columns again.
             if (ScenarioType == ScenarioType.Excel)
             {

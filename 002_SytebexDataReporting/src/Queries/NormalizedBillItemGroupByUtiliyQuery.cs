@@ -139,7 +139,7 @@ namespace Sytebex.Data.Reporting.Queries
             {
                 sql = sql.Replace("Usage)", "Usage2)");
                 sql = sql.Replace("Cost)", "Cost2)");
-                // Excel data is stored under the Normalized scenario; the property is changed, so
+                // Excel data is stored under the Baseline scenario; the property is changed, so
                 // building the same query again reads the first columns.
                 ScenarioType = ScenarioType.Baseline;
             }

@@ -150,7 +150,7 @@ namespace Sytebex.Data.Reporting.Queries
             {
                 sql = sql.Replace("Usage)", "Usage2)");
                 sql = sql.Replace("Cost)", "Cost2)");
-                // Stored as Normalized because Excel data is filtered by the Normalized scenario;
+                // Stored as Baseline because Excel data is filtered by the Baseline scenario;
                 // this also changes the property, so a later build uses the first columns.
                 ScenarioType = ScenarioType.Baseline;
             }

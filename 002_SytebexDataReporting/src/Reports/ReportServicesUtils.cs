@@ -418,7 +418,7 @@ namespace Sytebex.Data.Reporting.Reports
         {
             string sql = string.Empty;
             // Actual normalization is delegated to the calculated-bill query, so AllBills and
-            // MonthPeriod requests are handled there.
+            // ReportingMonth requests are handled there.
             if (normalizationMethod == NormalizationMethod.BillDate)
             {
                 return QueryCalculatedMeterBills(meterId, scenarioType, request, database);
@@ -430,7 +430,7 @@ namespace Sytebex.Data.Reporting.Reports
                 ScenarioType = scenarioType,
             };
 
-            // MonthPeriod and AllBills fall through this switch with no date filter, so they
+            // ReportingMonth and AllBills fall through this switch with no date filter, so they
             // return every normalized bill for the meter.
             switch (request.DateRangeOption)
             {
@@ -523,7 +523,7 @@ namespace Sytebex.Data.Reporting.Reports
                         billYearMonth <= (request.EndYear - 1) * 12 + request.EndMonth;
 
                 default:
-                    // Period and ThisYear place a bill by its end date only, with inclusive
+                    // StartEndDates and Ytd place a bill by its end date only, with inclusive
                     // bounds.
                     return bill.EndDate >= request.StartDate &&
                         bill.EndDate <= request.EndDate;
@@ -695,7 +695,7 @@ namespace Sytebex.Data.Reporting.Reports
         /// <summary>
         /// scenarioTypeString is left unchanged, and an empty list is returned, for an unmatched
         /// value. The order of the list is the display order, for example Actual before
-        /// Year1Baseline in Year1Base_Actual.
+        /// Year1Baseline in ActualMinusYear1Baseline.
         /// </summary>
         public static List<ScenarioType> ParseReportScenarioType(ReportScenarioType reportScenarioType, ref string scenarioTypeString)
         {
@@ -957,7 +957,7 @@ namespace Sytebex.Data.Reporting.Reports
                     result.Add(ScenarioType.Year1Baseline);
                     scenarioTypeString = LocalizedStrings.String_SimActualSlashYear1Baseline;
                     break;
-                // Despite the name, this option pairs PrimaryBaseline with Year1Baseline.
+                // This option pairs Baseline with Year1Baseline.
                 case ReportScenarioType.BaselineSlashYear1BaselineSlashActual:
                     result.Add(ScenarioType.Baseline);
                     result.Add(ScenarioType.Year1Baseline);
@@ -1146,8 +1146,8 @@ namespace Sytebex.Data.Reporting.Reports
                 (int)x.TouType == (int)touType);
 
             // Priority is an explicitly passed tuning, then the requested TOU period, then the
-            // meter setting. With IsTuneBySumTou the SumTou tuning is used, otherwise the first
-            // non-SumTou tuning. meter must exist unless one of the first two is supplied.
+            // meter setting. With IsTuneBySumTou the SumMax tuning is used, otherwise the first
+            // non-SumMax tuning. meter must exist unless one of the first two is supplied.
             var tuning = _tuning != null
                 ? _tuning
                 : touPeriod.HasValue
@@ -1219,7 +1219,7 @@ namespace Sytebex.Data.Reporting.Reports
                     }
                 }
 
-                // The bill window follows the tuning type. Primary uses the first set of meter
+                // The bill window follows the tuning type. PreRetrofit uses the first set of meter
                 // fields and any other type uses the second.
                 result.StartBillNumber = tuning.TuningType == TuningType.PreRetrofit ? meter.TuningStartBillNumber : meter.Tuning2StartBillNumber;
                 result.TuneBillsCount = tuning.TuningType == TuningType.PreRetrofit ? meter.TuningNumberOfBills : meter.Tuning2NumberOfBills;

@@ -327,7 +327,7 @@ namespace Sytebex.Data.Reporting.Services
         }
 
         /// <summary>
-        /// Only YearToDate requests are changed; other options keep their dates.
+        /// Only Ytd requests are changed; other options keep their dates.
         /// </summary>
         public static void SetYtdRequestDate(DataRequestDateRange inRequest, ProjectSettings projectSettings)
         {

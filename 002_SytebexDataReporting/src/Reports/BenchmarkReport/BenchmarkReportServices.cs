@@ -64,7 +64,7 @@ namespace Sytebex.Data.Reporting.Reports.BenchmarkReport
                 // first, make sure there was weather data for all of the bills within the date range
                 if (!ReportServicesUtils.AllWeatherDataExist(request, database, projectSettings))
                 {
-                    // Both custom target scenarios name the target in the warning; every other
+                    // Both target scenarios (Target, Target2) name the target in the warning; every other
                     // scenario here reports as baseline.
                     var reportPart = request.ReportScenario == ReportScenarioType.Target
                         || request.ReportScenario == ReportScenarioType.Target2
@@ -104,7 +104,7 @@ namespace Sytebex.Data.Reporting.Reports.BenchmarkReport
 
             var separate = request.SeparateById; // separate or combine into totals
 
-            // Combined reports always subtotal at facility level, whatever aggregation level was
+            // Combined reports always subtotal at site level, whatever aggregation level was
             // asked for.
             var subtotalTitle = ReportServicesUtils.GetDisplayAttribute<Level>(separate ? request.AggregationLevel : Level.Site);
 
@@ -183,7 +183,7 @@ namespace Sytebex.Data.Reporting.Reports.BenchmarkReport
                 var id = request.AggregationLevel == Level.Area ? meter.AreaId : meter.SiteId;
                 var name = request.AggregationLevel == Level.Area ? meter.AreaName : meter.SiteName;
 
-                // BaselineCustom bills are read from the plain baseline scenario; all other report
+                // Baseline and Target2 bills are read from their own scenarios; all other report
                 // scenarios map by value onto ScenarioType.
                 var scenario = request.ReportScenario == ReportScenarioType.Baseline ? ScenarioType.Baseline
                                 : (request.ReportScenario == ReportScenarioType.Target2 ? ScenarioType.Target2

@@ -105,7 +105,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
                                          : Model.ScenarioType.SimActual;
 
             // The "to date" scenarios compare against the Target. The forecasted ones compare
-            // against the Forecast.
+            // against Target2.
             var targetScenarioType = (request.ReportScenario == Model.ReportScenarioType.BaselineSlashTargetSlashActual ||
                                       request.ReportScenario == Model.ReportScenarioType.BaselineSlashTargetSlashSimActual)
                                          ? Model.ScenarioType.Target
@@ -1183,7 +1183,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
 
         /// <summary>
         /// This works out the report period for the given ids as Year*12+Month bounds. For the
-        /// AllDates, LastNMonths and YearToDate options it also overwrites request.StartDate and
+        /// AllBills, LastMonths and Ytd options it also overwrites request.StartDate and
         /// EndDate. Any other option keeps the dates already on the request.
         /// </summary>
         private static void GetStartEndYearMonths(GuaranteedSavingsReportDataRequest request, IDatabase database,

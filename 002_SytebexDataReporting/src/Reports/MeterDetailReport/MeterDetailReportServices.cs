@@ -127,8 +127,8 @@ using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
             {
                 Meter meterMetadata = ReportServicesUtils.GetMeterById(repository, meterRow.Id);
                 List<MeterRateGroupItem> meterRats = ReportServicesUtils.GetMeterRateGroupItemsByMeterId(repository, meterRow.Id);
-                // The warning is raised only when the meter has no pricing mode and also no rate
-                // group items. Having either one suppresses it.
+                // The warning is raised only when the meter is priced by UtilityRate and has no rate
+                // group items.
                 string warning = meterMetadata.PricingMode == PricingModeKind.UtilityRate && meterRats.Count == 0 ?
                     string.Format(LocalizedStrings.ReportNoRateWarning, meterRow.MeterName) : "";
 
@@ -158,7 +158,7 @@ using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
                 DateTime startDate = request.StartDate;
 
                 PeriodMonth lastBillingPeriodMonth = ReportServicesUtils.QueryMaxPeriodMonth(meterRow.Id, database);
-                // MeterDataStart turns into a 12-month window ending at this meter's last billing
+                // LastMonths turns into a 12-month window ending at this meter's last billing
                 // period. For example, a period ending 30 June gives a start of 1 July one year
                 // earlier.
                 if (request.DateRangeOption == DateRangeParameterOption.LastMonths)
@@ -168,7 +168,7 @@ using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
                 }
                 else if (request.DateRangeOption == DateRangeParameterOption.StartEndDates)
                 {
-                    // CurrentDate keeps the requested end and reaches back one year less a day. An
+                    // StartEndDates keeps the requested end and reaches back one year less a day. An
                     // end of 31 March gives a start of 1 April of the year before.
                     request.StartDate = (request.EndDate).AddDays(1).AddYears(-1);
                 }
@@ -188,7 +188,7 @@ using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
                 // and its month number sets the column order of the reference block.
                 DateTime endDate1 = new DateTime(request.StartDate.Year, request.StartDate.Month, 1);
 
-                // CustomDate makes the reference query use the dates now in the request, and not
+                // StartEndDates makes the reference query use the dates now in the request, and not
                 // rederive them from the meter's data.
                 request.DateRangeOption = DateRangeParameterOption.StartEndDates;
                 List<CalculatedBillRow> refBills = ReportServicesUtils.QueryCalculatedMeterBills(meterRow.Id, ScenarioType.Actual, request, database);
@@ -249,13 +249,13 @@ using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
                             startNumber = Math.Max(endNumber - 11, 0);
                         } else {
                             // If no bill qualifies, the window falls back to the same 12 bills
-                            // that BaselineStartYear uses.
+                            // that First12TuningMonths uses.
                             startNumber = (int) meterMetadata.TuningStartBillNumber - 1;
                             endNumber = Math.Min(startNumber + 11, refBills.Count - 1);
                         }
                         sdate = refBills[startNumber];
                         edate = refBills[endNumber];
-                        // As with BaselineEndYear, the reference year is the 12 calendar months
+                        // As with Last12TuningMonths, the reference year is the 12 calendar months
                         // ending with the month of the end bill.
                         refPeriodEnd = new DateTime(edate.Year, (int)edate.Month, 1).AddMonths(1).AddDays(-1);
                         refPeriodStart = refPeriodEnd.AddDays(1).AddMonths(-12);
@@ -271,7 +271,7 @@ using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
                     refMonthLabels[6], refMonthLabels[7], refMonthLabels[8], refMonthLabels[9], refMonthLabels[10], refMonthLabels[11]);
                 reportDataSet.Ref_Months.AcceptChanges();
 
-                // The reference year is now fixed. CustomMonth with explicit start and end fields
+                // The reference year is now fixed. ReportingMonth with explicit start and end fields
                 // makes the bill filter in BillsToPeriodMonthData use exactly these months.
                 request.DateRangeOption = DateRangeParameterOption.ReportingMonth;
                 request.StartDate = refPeriodStart;

@@ -167,8 +167,8 @@ namespace Sytebex.Data.Reporting.Reports.SimpleSavingsReport
                     bool reportHasNoRates = false;
 
                     #region first times through loop add the grand total lines and set curreny for each usage type
-                    // Each scenario gets its own usage, demand and cost rows. Actual or Prorated
-                    // rows and Normalized rows are kept to build the difference rows afterwards.
+                    // Each scenario gets its own usage, demand and cost rows. Actual or SimActual
+                    // rows and Baseline rows are kept to build the difference rows afterwards.
                     foreach (var scen in scenarioArray)
                     {
                         var scenName = scen.ToString();
@@ -311,7 +311,7 @@ namespace Sytebex.Data.Reporting.Reports.SimpleSavingsReport
                     #endregion
                     #region add the grand total lines and calculate the difference between the totals for each scenario
                     // Difference rows are labelled "first - second" scenario, but their values are
-                    // always Normalized minus Actual or Prorated. A scenario pair missing either
+                    // always Baseline minus Actual or SimActual. A scenario pair missing either
                     // one leaves those rows null.
                     string groupId = scenarioArray[0].ToString() + " - " + scenarioArray[1].ToString();
 

@@ -828,7 +828,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
             {
                 ReportServicesUtils.QueryMaxPeriodMonth(request.Level, request.Ids, database, out PeriodMonth _, out PeriodMonth maxPeriodMonth);
                 request.EndDate = maxPeriodMonth.EndDate;
-                // PastN ends at the latest bill month and reaches back MonthCount months in total.
+                // LastMonths ends at the latest bill month and reaches back MonthCount months in total.
                 // For example, a count of 12 ending in June 2016 starts in July 2015.
                 request.StartDate = new DateTime(request.EndDate.Year, request.EndDate.Month, 1).AddMonths(-(request.MonthCount - 1));
             }
