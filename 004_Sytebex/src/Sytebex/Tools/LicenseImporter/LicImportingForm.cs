@@ -137,7 +137,8 @@ namespace Sytebex.Tools.LicenseImporter
             }
             catch (Exception e)
             {
-                // A licence key that can't be loaded leaves the body empty, as
+                // Added so that the form opens at all: with the placeholder RSA key
+                // (FromXmlString) the read throws; the body is then left empty, as
                 // ReadComputerGuidFromRegistry leaves the identifier empty.
                 Trace.TraceError(e.Message);
             }
