@@ -168,7 +168,7 @@ namespace Sytebex.Data.Model
 		M3PerDay = 16,
 		// The default units the Metrix import falls back on, by the ids of their rows in the initial data.
 		MillionBtu = 18,
-		Therm = 19,
+		Therm = 39,
 		Kwh = 20,
 		ThousandCubicFeet = 25,
 		MlbPound = 35,

@@ -109,7 +109,7 @@ namespace Sytebex.Data.Services
             // Energy
             AddUnit(session, 17, "kBtu", "kBtu", "Thousand Btu", UnitType.Energy, ip, all, 1000);
             AddUnit(session, 18, "MMBtu", "MMBtu", "Million Btu", UnitType.Energy, ip, all, 1000000);
-            AddUnit(session, 19, "therm", "therm", "Therm", UnitType.Energy, ip, all, 100000);
+            AddUnit(session, 39, "therm", "therm", "Therm", UnitType.Energy, ip, all, 100000);
             AddUnit(session, 20, "kWh", "kWh", "Kilowatt-hour", UnitType.Energy, si, all, 3412.141633);
             AddUnit(session, 21, "MWh", "MWh", "Megawatt-hour", UnitType.Energy, si, all, 3412141.633);
             AddUnit(session, 22, "MJ", "MJ", "Megajoule", UnitType.Energy, si, all, 947.817120);
@@ -131,7 +131,7 @@ namespace Sytebex.Data.Services
             // Demand
             AddUnit(session, 37, "kW", "kW", "Kilowatt", UnitType.Power, si, all, 3412.141633);
             AddUnit(session, 38, "MW", "MW", "Megawatt", UnitType.Power, si, all, 3412141.633);
-            AddUnit(session, 39, "kBtu/h", "kBtu/h", "Thousand Btu per hour", UnitType.Power, ip, all, 1000);
+            AddUnit(session, 19, "kBtu/h", "kBtu/h", "Thousand Btu per hour", UnitType.Power, ip, all, 1000);
             AddUnit(session, 40, "MMBtu/h", "MMBtu/h", "Million Btu per hour", UnitType.Power, ip, all, 1000000);
             AddUnit(session, 41, "ton", "ton", "Ton of refrigeration", UnitType.Power, ip, UtilityType.ChilledWater, 12000);
 
@@ -183,8 +183,8 @@ namespace Sytebex.Data.Services
         private void LoadUtilities(ISession session)
         {
             // Energy: consumption units, demand units, then the IP and SI defaults of each.
-            var energy = new long[] { (long)CommonUnitId.Btu, 17, 18, 19, 20, 21, (long)CommonUnitId.KJ, 22, 23 };
-            var power = new long[] { (long)CommonUnitId.BtuPerHour, 39, 40, 37, 38, (long)CommonUnitId.W };
+            var energy = new long[] { (long)CommonUnitId.Btu, 17, 18, 39, 20, 21, (long)CommonUnitId.KJ, 22, 23 };
+            var power = new long[] { (long)CommonUnitId.BtuPerHour, 19, 40, 37, 38, (long)CommonUnitId.W };
             var water = new long[] { (long)CommonUnitId.Gal, 42, 43, (long)CommonUnitId.L, 44 };
             var waterDemand = new long[] { (long)CommonUnitId.GalPerHour, 45, (long)CommonUnitId.LPerHour, 46 };
             var waste = new long[] { (long)CommonUnitId.Ft3, 47, (long)CommonUnitId.M3 };
@@ -193,16 +193,16 @@ namespace Sytebex.Data.Services
             AddElectricity(session, UtilityType.Electricity, "E", "Electricity", energy, power);
             AddElectricity(session, UtilityType.Electricity3Phase, "Z", "Electricity (3 phase)", energy, power);
 
-            AddUtility(session, UtilityType.NaturalGas, UtilityBaseType.Energy, "G", "Natural Gas", Add(energy, 24, 25, 26), power, 19, 23, 39, 37);
-            AddUtility(session, UtilityType.NaturalGasVol, UtilityBaseType.Energy, "U", "Natural Gas (volume)", Add(energy, 24, 25, 26), power, 24, 26, 39, 37);
-            AddUtility(session, UtilityType.NaturalGasLgVol, UtilityBaseType.Energy, "V", "Natural Gas (large volume)", Add(energy, 24, 25, 26), power, 25, 26, 39, 37);
-            AddUtility(session, UtilityType.Propane, UtilityBaseType.Energy, "P", "Propane", Add(energy, 27, 28), power, 27, 28, 39, 37);
-            AddUtility(session, UtilityType.FuelOil, UtilityBaseType.Energy, "F", "Fuel Oil", Add(energy, 29, 30), power, 29, 30, 39, 37);
-            AddUtility(session, UtilityType.Diesel, UtilityBaseType.Energy, "D", "Diesel", Add(energy, 31, 32), power, 31, 32, 39, 37);
-            AddUtility(session, UtilityType.Gasoline, UtilityBaseType.Energy, "N", "Gasoline", Add(energy, 33, 34), power, 33, 34, 39, 37);
-            AddUtility(session, UtilityType.Wood, UtilityBaseType.Energy, "K", "Wood", energy, power, 18, 23, 39, 37);
-            AddUtility(session, UtilityType.SolidFuel, UtilityBaseType.Energy, "X", "Solid Fuel", energy, power, 18, 23, 39, 37);
-            AddUtility(session, UtilityType.Steam, UtilityBaseType.Energy, "M", "Steam", Add(energy, 35), power, 35, 23, 39, 37);
+            AddUtility(session, UtilityType.NaturalGas, UtilityBaseType.Energy, "G", "Natural Gas", Add(energy, 24, 25, 26), power, 39, 23, 19, 37);
+            AddUtility(session, UtilityType.NaturalGasVol, UtilityBaseType.Energy, "U", "Natural Gas (volume)", Add(energy, 24, 25, 26), power, 24, 26, 19, 37);
+            AddUtility(session, UtilityType.NaturalGasLgVol, UtilityBaseType.Energy, "V", "Natural Gas (large volume)", Add(energy, 24, 25, 26), power, 25, 26, 19, 37);
+            AddUtility(session, UtilityType.Propane, UtilityBaseType.Energy, "P", "Propane", Add(energy, 27, 28), power, 27, 28, 19, 37);
+            AddUtility(session, UtilityType.FuelOil, UtilityBaseType.Energy, "F", "Fuel Oil", Add(energy, 29, 30), power, 29, 30, 19, 37);
+            AddUtility(session, UtilityType.Diesel, UtilityBaseType.Energy, "D", "Diesel", Add(energy, 31, 32), power, 31, 32, 19, 37);
+            AddUtility(session, UtilityType.Gasoline, UtilityBaseType.Energy, "N", "Gasoline", Add(energy, 33, 34), power, 33, 34, 19, 37);
+            AddUtility(session, UtilityType.Wood, UtilityBaseType.Energy, "K", "Wood", energy, power, 18, 23, 19, 37);
+            AddUtility(session, UtilityType.SolidFuel, UtilityBaseType.Energy, "X", "Solid Fuel", energy, power, 18, 23, 19, 37);
+            AddUtility(session, UtilityType.Steam, UtilityBaseType.Energy, "M", "Steam", Add(energy, 35), power, 35, 23, 19, 37);
             AddUtility(session, UtilityType.ChilledWater, UtilityBaseType.Energy, "W", "Chilled Water", Add(energy, 36), Add(power, 41), 36, 20, 41, 37);
 
             AddUtility(session, UtilityType.Water, UtilityBaseType.Water, "T", "Water", water, waterDemand, 42, 44, 45, 46);
@@ -387,7 +387,7 @@ namespace Sytebex.Data.Services
                 DbTemperatureUnit = temperature,
                 UnitSystem = UnitSystem.Ip,
                 EnergyConsumptionUnit = _units[17],
-                EnergyDemandUnit = _units[39],
+                EnergyDemandUnit = _units[19],
                 WaterConsumptionUnit = waterConsumption,
                 WaterDemandUnit = waterDemand,
                 WasteConsumptionUnit = wasteConsumption,
