@@ -37,7 +37,7 @@ namespace Sytebex.Data.Reporting.Services
             ProjectSettings projectSettings = GetProjectSettings(repository);
 
             List<int> startYears = new List<int>();
-            // Queries bill months at utility level with a filter on utility Id 1.
+            // Queries bill months at project level with a filter on project Id 1.
             MinMaxBillPeriodMonthQuery sql = new MinMaxBillPeriodMonthQuery
             {
                 Level = Level.Project,

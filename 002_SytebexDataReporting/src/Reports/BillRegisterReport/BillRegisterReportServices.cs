@@ -28,7 +28,7 @@ namespace Sytebex.Data.Reporting.Reports.BillRegisterReport
             var aggregate = request.SeparateById;
             var selected = request.Ids != null && request.Ids.Count > 0;
             var projectName = project != null ? project.Name : "?";
-            // Utility level names the project in the title; other levels say "Selected" or "All"
+            // Project level names the project in the title; other levels say "Selected" or "All"
             // followed by the level name with an "s" appended.
             var scope = request.Level == Level.Project ? string.Format("{0}\"{1}\"", LocalizedStrings.BillRegisterReportServices_GetData_Bill_Data_for, projectName) : string.Format("{0}{1}{2}s", LocalizedStrings.BillRegisterReportServices_GetData_Bill_Data_for, selected ? LocalizedStrings.Selected : LocalizedStrings.All, request.Level);
             var blurb = LocalizedStrings.BillRegisterReportServices_GetData_This_report_displays;
