@@ -11,7 +11,7 @@ namespace Sytebex.Data.Processor.ConcreteProcessors
     public class PostRetrofitByBillCutOffDateProcessor : ByReportingDateProcessor, IMeterProcessor
     {
         public PostRetrofitByBillCutOffDateProcessor()
-            : base(ScenarioType.PostRetrofitActual)
+            : base(ScenarioType.PostRetrofitBaseline)
         {
         }
     }
@@ -20,7 +20,7 @@ namespace Sytebex.Data.Processor.ConcreteProcessors
     public class PostRetrofitByBillDateProcessor : ByBillDateProcessor, IMeterProcessor
     {
         public PostRetrofitByBillDateProcessor()
-            : base(ScenarioType.PostRetrofitActual)
+            : base(ScenarioType.PostRetrofitBaseline)
         {
         }
     }
@@ -32,7 +32,7 @@ namespace Sytebex.Data.Processor.ConcreteProcessors
     public class PostRetrofitProratedProcessor : ProratedProcessor, IMeterProcessor
     {
         public PostRetrofitProratedProcessor()
-            : base(ScenarioType.PostRetrofitActual)
+            : base(ScenarioType.PostRetrofitBaseline)
         {
         }
     }
