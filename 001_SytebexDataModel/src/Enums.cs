@@ -114,7 +114,9 @@ namespace Sytebex.Data.Model
 		TuningBillValue = 49,
 		MeterMonthlyMaximum = 50,
 		SecuritySettings = 51,
-		SecurityAudit = 52
+		SecurityAudit = 52,
+		ManualEntryEnergy = 53,
+		ManualEntryProduction = 54
 	}
 
 	public enum BaselineMethod : int
@@ -167,7 +169,7 @@ namespace Sytebex.Data.Model
 		M3PerDay = 16,
 		// The default units the Metrix import falls back on, by the ids of their rows in the initial data.
 		MillionBtu = 18,
-		Therm = 19,
+		Therm = 39,
 		Kwh = 20,
 		ThousandCubicFeet = 25,
 		MlbPound = 35,
