@@ -7,10 +7,8 @@ using System.Resources;
 using GalaSoft.MvvmLight.Messaging;
 using Sytebex.Shell.View;
 using Sytebex.Shell.Utils;
-using Sytebex.UI.ChartUtils;
 using Sytebex.UI.Charts;
 using Newtonsoft.Json;
-using Sytebex.BusinessLogic.ProjectData;
 using Sytebex.UI.Reporting;
 using Sytebex.Data.Infrastructure;
 using Sytebex.Data.Model;
@@ -22,7 +20,6 @@ using Sytebex.Data.Database;
 using Sytebex.BusinessLogic.Helpers;
 using Sytebex.BusinessLogic.Extensions;
 using Sytebex.BusinessLogic.Modifications;
-using Sytebex.BusinessLogic.Modifications.Item;
 using Sytebex.Shell.Model.Message;
 using Sytebex.Shell.ViewModel.EditorBase;
 

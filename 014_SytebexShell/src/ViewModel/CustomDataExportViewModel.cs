@@ -17,7 +17,7 @@ using Newtonsoft.Json;
 using Sytebex.Shell.View.ImportExport;
 using System.Windows.Forms;
 using Cursor = System.Windows.Forms.Cursor;
-using Application = Sytebex.Shell.Utils.Application;
+using Application = Sytebex.Shell.Application;
 using System.Collections;
 using Sytebex.Data.ImportExport;
 

@@ -1,9 +1,7 @@
 using Sytebex.Data.Jobs;
 using Sytebex.Data.Model;
-using Sytebex.Shell.Design.ControlViewModel;
 using Sytebex.Shell.Model.Message;
 using Sytebex.Shell.Model.Record;
-using Sytebex.Shell.Model.Widget;
 using Sytebex.Shell.Utils;
 using Sytebex.Shell.ViewModel.BindingSupport;
 using System;

@@ -6,13 +6,10 @@ using DevExpress.XtraEditors;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Messaging;
 using Sytebex.BusinessLogic;
-using Sytebex.BusinessLogic.Database;
 using Sytebex.Data.Model;
-using Sytebex.Shell.Ribbon;
 using Sytebex.Shell.Utils;
 using Sytebex.Shell.ViewModel.EditorBase;
 using Sytebex.Shell.View;
-using Sytebex.Shell.Messages;
 
 namespace Sytebex.Shell.ViewModel
 {

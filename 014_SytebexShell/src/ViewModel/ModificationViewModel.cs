@@ -7,8 +7,6 @@ using Sytebex.Data;
 using Sytebex.Data.Extensions;
 using Sytebex.Data.Jobs;
 using Sytebex.Data.Model;
-using Sytebex.Shell.Facades;
-using Sytebex.Shell.Framework.Messages;
 using Sytebex.Shell.Model;
 using Sytebex.Shell.Model.Message;
 using Sytebex.Shell.Resources;

@@ -10,7 +10,7 @@ using Sytebex.Data.Model;
 using Sytebex.Shell.Model;
 using Sytebex.Shell.ViewModel.EditorBase;
 using Sytebex.UI.Infrastructure.Binding;
-using Application = Sytebex.Shell.Model.Application;
+using Application = Sytebex.Shell.Application;
 
 namespace Sytebex.Shell.ViewModel
 {

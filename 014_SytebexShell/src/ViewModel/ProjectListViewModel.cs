@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using DevExpress.Mvvm;
+using GalaSoft.MvvmLight;
 using Sytebex.Shell.ViewModel.EditorBase;
 using Sytebex.UI.Infrastructure.Binding;
 using Sytebex.Data.Model;

@@ -1,8 +1,6 @@
 using Sytebex.Data.Model;
-using Sytebex.Shell.Design.ControlViewModel;
 using Sytebex.Shell.Model.Message;
 using Sytebex.Shell.Model.Record;
-using Sytebex.Shell.Model.Widget;
 using Sytebex.Shell.Utils;
 using System.Collections.Generic;
 using System.Linq;

@@ -11,7 +11,6 @@ using Sytebex.Data.Model.Enums;
 using Sytebex.Shell.Model;
 using Sytebex.Shell.Model.Message;
 using Sytebex.Shell.Model.Observable;
-using Sytebex.Shell.Options;
 using Sytebex.Shell.Utils;
 using Sytebex.Shell.View;
 using Sytebex.Shell.View.Tools;

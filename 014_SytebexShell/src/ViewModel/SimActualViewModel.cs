@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using Sytebex.BusinessLogic;
 using Sytebex.BusinessLogic.Extensions;
-using Sytebex.BusinessLogic.Reporting.BillCalculation;
-using Sytebex.BusinessLogic.Reporting.BillCalculation.New;
 using Sytebex.Data.Model;
 using Sytebex.Data.Reporting;
 using Sytebex.Shell.Model;
@@ -15,7 +13,6 @@ using Sytebex.Shell.Utils;
 using Sytebex.Shell.ViewModel.EditorBase;
 using Sytebex.UI.Infrastructure.Binding;
 using GalaSoft.MvvmLight;
-using Sytebex.BusinessLogic.Core;
 
 namespace Sytebex.Shell.ViewModel
 {

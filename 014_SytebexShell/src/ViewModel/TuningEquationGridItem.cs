@@ -1,5 +1,4 @@
 using GalaSoft.MvvmLight;
-using Sytebex.BusinessLogic.Enums;
 using Sytebex.BusinessLogic.Extensions;
 using Sytebex.BusinessLogic.Helpers;
 using Sytebex.Data.Model;

@@ -6,7 +6,6 @@ using System.Reflection;
 using Sytebex.Data.Model;
 using Sytebex.Shell.Model;
 using Sytebex.Shell.Model.Record;
-using Sytebex.UI.Infrastructure.Messaging;
 using Sytebex.Shell.Model.Message;
 using Sytebex.Shell.ViewModel.EditorBase;
 using Sytebex.Shell.Utils;

@@ -1,7 +1,6 @@
 using Sytebex.Shell.Model.Message;
 using Sytebex.Shell.Model.Record;
 using Sytebex.Shell.ViewModel.EditorBase;
-using Sytebex.UI.Infrastructure.Messaging;
 
 namespace Sytebex.Shell.ViewModel
 {

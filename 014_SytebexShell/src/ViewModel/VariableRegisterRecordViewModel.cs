@@ -7,7 +7,6 @@ using Sytebex.Data.Model;
 using Sytebex.Shell.Model.Message;
 using Sytebex.Shell.Model.Record;
 using Sytebex.Shell.ViewModel.BindingSupport;
-using Sytebex.UI.Infrastructure.Messaging;
 
 namespace Sytebex.Shell.ViewModel
 {

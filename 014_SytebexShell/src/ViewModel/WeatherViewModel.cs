@@ -17,7 +17,6 @@ using Sytebex.Shell.ViewModel.BindingSupport;
 using Sytebex.Shell.ViewModel.EditorBase;
 using Sytebex.UI.Charts;
 using Sytebex.UI.Infrastructure.Binding;
-using Sytebex.UI.Infrastructure.Messaging;
 using Sytebex.UI.Infrastructure.Utils;
 using DevExpress.XtraCharts;
 

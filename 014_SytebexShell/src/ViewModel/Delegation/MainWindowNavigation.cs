@@ -1,6 +1,5 @@
 using GalaSoft.MvvmLight;
 using Sytebex.Shell.Model;
-using Sytebex.Shell.ViewModel.Base;
 
 namespace Sytebex.Shell.ViewModel.Delegation
 {

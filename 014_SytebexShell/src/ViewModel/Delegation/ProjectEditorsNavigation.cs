@@ -1,7 +1,6 @@
 using GalaSoft.MvvmLight;
 using Sytebex.Shell.Model;
 using Sytebex.Shell.Model.Message;
-using Sytebex.Shell.ViewModel.Base;
 
 namespace Sytebex.Shell.ViewModel.Delegation
 {

@@ -12,7 +12,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Forms;
 using MessageBox = DevExpress.XtraEditors.XtraMessageBox;
-using Application = Sytebex.Shell.Model.Context.Application;
+using Application = Sytebex.Shell.Application;
 using Messages = Sytebex.Shell.Model.Message;
 
 namespace Sytebex.Shell.ViewModel.Delegation

@@ -1,8 +1,6 @@
 using GalaSoft.MvvmLight;
 using System;
 using System.Collections.Generic;
-using Sytebex.Messages;
-using Sytebex.Shell.Messaging;
 using Sytebex.Shell.Model;
 using System.Windows.Forms;
 

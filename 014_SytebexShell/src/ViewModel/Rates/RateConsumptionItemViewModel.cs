@@ -9,7 +9,7 @@ using Sytebex.Shell.Model;
 using Sytebex.Shell.Model.Message;
 using Sytebex.Shell.Utils;
 using Sytebex.Shell.ViewModel.EditorBase;
-using Messages.Event;
+using static Sytebex.Shell.Messages.Event;
 
 namespace Sytebex.Shell.ViewModel.Rates {
     public class RateConsumptionItemViewModel : BaseViewModel {

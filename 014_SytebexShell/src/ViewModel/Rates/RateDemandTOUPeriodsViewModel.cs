@@ -11,20 +11,12 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.Data.Filtering;
 
 using Sytebex.Data.Model;
 
-using Sytebex.Shell.Interface;
-using Sytebex.Shell.Infrastructure;
-using Sytebex.Shell.ViewModel.Grid;
 using Sytebex.Shell.ViewModel.EditorBase;
 
-using Sytebex.Shell.Forms.Lookups;
-using Sytebex.Shell.Forms.Rates;
 
-using Sytebex.Store.Logging;
-using Sytebex.Data.Logging;
 using Sytebex.BusinessLogic.Extensions;
 
 namespace Sytebex.Shell.ViewModel.Rates

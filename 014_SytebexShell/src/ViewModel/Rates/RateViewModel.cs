@@ -6,13 +6,11 @@ using System.ComponentModel;
 using GalaSoft.MvvmLight.Command;
 
 using Sytebex.Data;
-using Sytebex.Data.Enums;
 using Sytebex.Data.Extensions;
 using Sytebex.Data.Jobs;
 using Sytebex.Data.Model;
 using Sytebex.BusinessLogic.Extensions;
 using Sytebex.BusinessLogic.Globals;
-using Sytebex.Shell.ViewModel.Analyzer.CostAvoidance;
 using Sytebex.UI.Infrastructure.Binding;
 using Sytebex.UI.Infrastructure.Resources;
 using Sytebex.Shell.Model.Message;
