@@ -44,8 +44,8 @@ namespace Sytebex.Shell.ViewModel
         {
             // Lookup lists are rebuilt from the cache whenever the project changes, so they never
             // hold entities from a previous project.
-            AllCountries.ResetBinddingListWithOtherList(CacheManager.AllCountries);
-            StatesByCountry.ResetBinddingList();
+            SmallUtils.ResetBinddingListWithOtherList(AllCountries, CacheManager.AllCountries);
+            SmallUtils.ResetBinddingList(StatesByCountry);
 
             AllStates.Clear();
             CacheManager.AllStates.ForEach(x =>AllStates.Add(x));
@@ -74,7 +74,7 @@ namespace Sytebex.Shell.ViewModel
             if (area.Country != null)
                 RefreshStatesByGivenCountryId(area.Country.Id);
             else 
-                StatesByCountry.ResetBinddingList();
+                SmallUtils.ResetBinddingList(StatesByCountry);
         }
 
         /// <summary>
@@ -94,7 +94,7 @@ namespace Sytebex.Shell.ViewModel
         {
             if (AreaRecord == null || AreaRecord.Country == null)
             {
-                StatesByCountry.ResetBinddingList();
+                SmallUtils.ResetBinddingList(StatesByCountry);
             }
             else
             {

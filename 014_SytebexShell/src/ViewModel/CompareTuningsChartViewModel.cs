@@ -12,6 +12,7 @@ using Sytebex.Data.Model;
 using Sytebex.Shell.Resources;
 using Sytebex.Shell.Utils;
 using Sytebex.UI.Charts;
+using Sytebex.UI.Infrastructure.Utils;
 
 namespace Sytebex.Shell.ViewModel
 {
@@ -100,13 +101,13 @@ namespace Sytebex.Shell.ViewModel
 		{
 			// The previous cursor state is saved, and the finally block restores it even if
 			// building the chart throws.
-			bool oldusewaitcursor = Application.UseWaitCursor;
+			bool oldusewaitcursor = System.Windows.Forms.Application.UseWaitCursor;
 			Cursor oldcurrentcursor = Cursor.Current;
-			Application.UseWaitCursor = true;
+			System.Windows.Forms.Application.UseWaitCursor = true;
 			Cursor.Current = Cursors.WaitCursor;
 			// This pumps messages so that the wait cursor appears before the long calculation
 			// starts.
-			Application.DoEvents();
+			System.Windows.Forms.Application.DoEvents();
 
 			try
 			{
@@ -145,7 +146,7 @@ namespace Sytebex.Shell.ViewModel
 			}
 			finally
 			{
-				Application.UseWaitCursor = oldusewaitcursor;
+				System.Windows.Forms.Application.UseWaitCursor = oldusewaitcursor;
 				Cursor.Current = oldcurrentcursor;
 			}
 		}

@@ -22,6 +22,7 @@ using Sytebex.BusinessLogic.Extensions;
 using Sytebex.BusinessLogic.Modifications;
 using Sytebex.Shell.Model.Message;
 using Sytebex.Shell.ViewModel.EditorBase;
+using Sytebex.UI.Infrastructure.Utils;
 
 namespace Sytebex.Shell.ViewModel
 {  
@@ -758,7 +759,7 @@ namespace Sytebex.Shell.ViewModel
                         // Only the period dates are copied into a fresh Bill, so the resolver sees
                         // the month boundaries and not the bill's readings.
                         Bill currentBill = new Bill { StartDate = bill.PeriodMonth.StartDate, EndDate = bill.PeriodMonth.EndDate };
-                        modificationResolver.ApplyModifications(preRetrofitModifications, preItems, currentBill, predict, ref result, TouType, TouPeriod);
+                        modificationResolver.ApplyModifications(preRetrofitModifications, preItems, currentBill, predict, out result, TouType, TouPeriod);
                     }
                 }
 
@@ -772,7 +773,7 @@ namespace Sytebex.Shell.ViewModel
                     if (bill != null)
                     {
                         Bill currentBill = new Bill { StartDate = bill.PeriodMonth.StartDate, EndDate = bill.PeriodMonth.EndDate };
-                        modificationResolver.ApplyModifications(postRetrofitModifications, postItems, currentBill, postPredict, ref totalPostDemand, TouType, TouPeriod);
+                        modificationResolver.ApplyModifications(postRetrofitModifications, postItems, currentBill, postPredict, out totalPostDemand, TouType, TouPeriod);
                     }
                 }
 

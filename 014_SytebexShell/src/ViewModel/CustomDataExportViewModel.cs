@@ -20,6 +20,7 @@ using Cursor = System.Windows.Forms.Cursor;
 using Application = Sytebex.Shell.Application;
 using System.Collections;
 using Sytebex.Data.ImportExport;
+using Sytebex.UI.Infrastructure.Utils;
 
 namespace Sytebex.Shell.ViewModel
 {

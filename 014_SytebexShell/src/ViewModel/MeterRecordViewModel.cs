@@ -7,6 +7,7 @@ using Sytebex.Shell.Model.Message;
 using Sytebex.Shell.Model.Record;
 using Sytebex.Shell.Utils;
 using Sytebex.UI.Infrastructure.Binding;
+using Sytebex.UI.Infrastructure.Utils;
 
 namespace Sytebex.Shell.ViewModel
 {

@@ -10,6 +10,7 @@ using Sytebex.UI.Infrastructure.Resources;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using Sytebex.UI.Infrastructure.Utils;
 
 namespace Sytebex.Shell.ViewModel
 {
@@ -134,7 +135,7 @@ namespace Sytebex.Shell.ViewModel
             if (CacheManager.AllUtilities != null)
             {
                 List<Utility> allUtilities = CacheManager.AllUtilities.ToList();
-                _allUtilities.ResetBinddingListWithOtherList(allUtilities);
+                SmallUtils.ResetBinddingListWithOtherList(_allUtilities, allUtilities);
             }
 
             // Setting Utility first fills the provider list before UtilityProvider is assigned,
@@ -181,12 +182,12 @@ namespace Sytebex.Shell.ViewModel
             if (_utility == null)
             {
                 IList<UtilityProvider> filtered = Application.DataReader.GetAllUtilityProviders();
-                _utilityProviders.ResetBinddingListWithOtherList(filtered);
+                SmallUtils.ResetBinddingListWithOtherList(_utilityProviders, filtered);
             }
             else
             {
                 IList<UtilityProvider> filtered = Application.DataReader.GetUtilityProvidersByUtilityId(_utility.Id);
-                _utilityProviders.ResetBinddingListWithOtherList(filtered);
+                SmallUtils.ResetBinddingListWithOtherList(_utilityProviders, filtered);
             }
 
             _needToRefreshProjectUtilities = true;

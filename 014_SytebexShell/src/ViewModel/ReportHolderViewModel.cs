@@ -656,7 +656,7 @@ namespace Sytebex.Shell.ViewModel
                     }
                 }
 
-                SelectedReportName = (this.IsSavedReportSelected || SelectedReport == null ? ReportDBName : string.Format("{0} {1}", SelectedReport.Name, Resources.Report).Replace(string.Format("{0} {1}", Resources.Report, Resources.Report), Resources.Report));
+                SelectedReportName = (this.IsSavedReportSelected || SelectedReport == null ? ReportDBName : string.Format("{0} {1}", SelectedReport.Name, Properties.Resources.Report).Replace(string.Format("{0} {1}", Properties.Resources.Report, Properties.Resources.Report), Properties.Resources.Report));
                 this.Title = this.SelectedReportName;
                 this.IsReportParametersHolderVisible = (SelectedReport != null);
             }

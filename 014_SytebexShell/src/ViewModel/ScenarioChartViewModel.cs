@@ -8,6 +8,7 @@ using Sytebex.Data.Model;
 using Sytebex.UI.Charts;
 using Sytebex.Shell.Utils;
 using DevExpress.XtraCharts;
+using Sytebex.UI.Infrastructure.Utils;
 
 namespace Sytebex.Shell.ViewModel
 {

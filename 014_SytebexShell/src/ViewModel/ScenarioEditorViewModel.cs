@@ -12,6 +12,7 @@ namespace Sytebex.Shell.ViewModel
   using Sytebex.Shell.Utils;
   using Sytebex.Shell.View;
   using Sytebex.UI.Infrastructure.Binding;
+  using Sytebex.UI.Infrastructure.Utils;
 
   public class ScenarioEditorViewModel : EditorBase.BaseViewModel
   {

@@ -171,7 +171,7 @@ namespace Sytebex.Shell.ViewModel
         TuningCalculator.CalculateDegreeDays(tuneBills, _parent.TuningViewModel.WeatherDays,
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Heating),
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Cooling),
-                                            ref heatingDegrees, ref coolingDegrees,
+                                            out heatingDegrees, out coolingDegrees,
                                             _parent.Meter.DegreeDaysCalculationMethod,
                                             _parent.Meter.MaxDeltaTDemand ?? Shell.Utils.CacheManager.ProjectSettings.TuningMaxDeltaTDemand, _parent.TouType);
 
@@ -737,7 +737,7 @@ namespace Sytebex.Shell.ViewModel
         TuningCalculator.CalculateDegreeDays(tuneBills, _parent.TuningViewModel.WeatherDays,
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Heating),
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Cooling),
-                                            ref heatingDegrees, ref coolingDegrees, _parent.Meter.DegreeDaysCalculationMethod,
+                                            out heatingDegrees, out coolingDegrees, _parent.Meter.DegreeDaysCalculationMethod,
                                             _parent.Meter.MaxDeltaTDemand ?? Shell.Utils.CacheManager.ProjectSettings.TuningMaxDeltaTDemand, _parent.TouType);
 
         double coolingAverage, coolingRegression;
@@ -830,7 +830,7 @@ namespace Sytebex.Shell.ViewModel
         TuningCalculator.CalculateDegreeDays(bills, _parent.TuningViewModel.WeatherDays,
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Heating),
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Cooling),
-                                            ref heatingDegrees, ref coolingDegrees, _parent.Meter.DegreeDaysCalculationMethod,
+                                            out heatingDegrees, out coolingDegrees, _parent.Meter.DegreeDaysCalculationMethod,
                                             _parent.Meter.MaxDeltaTDemand ?? Shell.Utils.CacheManager.ProjectSettings.TuningMaxDeltaTDemand, _parent.TouType);
 
         for (int i = _parent.TuningViewModel.NumberOfBills; i < _parent.TuningViewModel.TuningGridItems.Count(); i++)
@@ -921,7 +921,7 @@ namespace Sytebex.Shell.ViewModel
         TuningCalculator.CalculateDegreeDays(tuneBills, _parent.TuningViewModel.WeatherDays,
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Heating),
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Cooling),
-                                            ref heatingDegrees, ref coolingDegrees,
+                                            out heatingDegrees, out coolingDegrees,
                                             _parent.Meter.DegreeDaysCalculationMethod,
                                             _parent.Meter.MaxDeltaTDemand ?? Shell.Utils.CacheManager.ProjectSettings.TuningMaxDeltaTDemand, _parent.TouType);
 
@@ -1012,7 +1012,7 @@ namespace Sytebex.Shell.ViewModel
         TuningCalculator.CalculateDegreeDays(bills, _parent.TuningViewModel.WeatherDays,
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Heating),
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Cooling),
-                                            ref heatingDegrees, ref coolingDegrees,
+                                            out heatingDegrees, out coolingDegrees,
                                             _parent.Meter.DegreeDaysCalculationMethod,
                                             _parent.Meter.MaxDeltaTDemand ?? Shell.Utils.CacheManager.ProjectSettings.TuningMaxDeltaTDemand, _parent.TouType);
 
@@ -1141,9 +1141,9 @@ namespace Sytebex.Shell.ViewModel
       for (i = 0; (i < fitlineBaseline.Length && i < _parent.TuningViewModel.TuningGridItems.Count()); i++)
       {
         modificationResolver.ApplyModifications(modifications.ToList(), modificationItems,
-          _parent.TuningViewModel.TuningGridItems[i].Bill, fitlineBaseline[i], ref modifiedValue,
+          _parent.TuningViewModel.TuningGridItems[i].Bill, fitlineBaseline[i], out modifiedValue,
           _parent.TuningViewModel.Tuning.TouType, _parent.TuningViewModel.Tuning.TouPeriod);
-        // modifiedValue is passed by ref and overwritten for each bill, and it is copied out
+        // modifiedValue is an out parameter, written anew for each bill, and it is copied out
         // immediately.
         fitlineModified[i] = modifiedValue;
       }

@@ -19,6 +19,7 @@ namespace Sytebex.Shell.ViewModel
 {
     using Sytebex.Data.Infrastructure;
     using Sytebex.Data.Reporting;
+    using Sytebex.UI.Infrastructure.Utils;
 
     /// <summary>
     /// Editor state for tuning one meter. Selecting a TOU type or period saves the current tuning

@@ -28,10 +28,10 @@
              _allUtilities = new BindingList<Utility>();
              _utilities = new ExtendedBindingList<UtilityProviderUtilityViewModel>();
              _utilitiesToBeDeleted = new List<UtilityProviderUtility>();
-             if (Utils.CacheManager.AllUtilities != null)
+             if (Shell.Utils.CacheManager.AllUtilities != null)
              {
-                 var list = Utils.CacheManager.AllUtilities.ToList();
-                 Utils.SmallUtils.ResetBinddingListWithOtherList(_allUtilities, list);
+                 var list = Shell.Utils.CacheManager.AllUtilities.ToList();
+                 Shell.Utils.SmallUtils.ResetBinddingListWithOtherList(_allUtilities, list);
              }
          }
          #endregion Constructor
@@ -90,10 +90,10 @@
              // Detached while the fields are refilled so that loading values does not count as a
              // user edit; reattached at the end.
              PropertyChanged -= Record_PropertyChanged;
-             if (Utils.CacheManager.AllUtilities != null)
+             if (Shell.Utils.CacheManager.AllUtilities != null)
              {
-                 var list = Utils.CacheManager.AllUtilities.ToList();
-                 Utils.SmallUtils.ResetBinddingListWithOtherList(_allUtilities, list);
+                 var list = Shell.Utils.CacheManager.AllUtilities.ToList();
+                 Shell.Utils.SmallUtils.ResetBinddingListWithOtherList(_allUtilities, list);
              }
              _utilityProviderId = utilityProviderId;
              GetUtilityProvider(name);

@@ -152,9 +152,9 @@ namespace Sytebex.Shell.ViewModel
             }
 
             string temperatureUnit = CacheManager.ProjectSettings != null ? CacheManager.ProjectSettings.TemperatureUnit.Description : string.Empty;
-            this.ChartHistoryData.ChartAreasData.Add(new ChartAreaData { Name = "ChartArea", AxisYTitle = temperatureUnit, AxisYLabelFormat = "N", AxisYLabelPrecision = 0, AxisXTitle = Resources.WeatherView_TimeDays });
-            SeriesData lowSeries = new SeriesData { Name = "Lo", Title = Resources.WeatherView_MinTemp, ValueFormat = "0.#" };
-            SeriesData highSeries = new SeriesData { Name = "Hi", Title = Resources.WeatherView_MaxTemp, ValueFormat = "0.#" };
+            this.ChartHistoryData.ChartAreasData.Add(new ChartAreaData { Name = "ChartArea", AxisYTitle = temperatureUnit, AxisYLabelFormat = "N", AxisYLabelPrecision = 0, AxisXTitle = Properties.Resources.WeatherView_TimeDays });
+            SeriesData lowSeries = new SeriesData { Name = "Lo", Title = Properties.Resources.WeatherView_MinTemp, ValueFormat = "0.#" };
+            SeriesData highSeries = new SeriesData { Name = "Hi", Title = Properties.Resources.WeatherView_MaxTemp, ValueFormat = "0.#" };
             lowSeries.ViewType = ViewType.Line;
             highSeries.ViewType = ViewType.Line;
 
@@ -180,7 +180,7 @@ namespace Sytebex.Shell.ViewModel
             WeatherRecord weatherRecord = this.WeatherRecordViewModel.Record as WeatherRecord;
             if (weatherRecord != null)
             {
-                this.ChartHistoryData.Title = string.Format(Resources.WeatherView_HighAndLowTemperature, weatherRecord.Description);
+                this.ChartHistoryData.Title = string.Format(Properties.Resources.WeatherView_HighAndLowTemperature, weatherRecord.Description);
                 // The location id is added only when the formatted description does not already
                 // contain it in parentheses.
                 if (!this.ChartHistoryData.Title.Contains("(" + weatherRecord.LocationId + ")"))
