@@ -21,6 +21,7 @@ using Application = Sytebex.Shell.Application;
 using System.Collections;
 using Sytebex.Data.ImportExport;
 using Sytebex.UI.Infrastructure.Utils;
+using Sytebex.ImportExport;
 
 namespace Sytebex.Shell.ViewModel
 {
