@@ -469,7 +469,7 @@ namespace Sytebex.Shell.ViewModel
 
                 //add TOU utility units
                 var periods = Application.DataReader.GetUsedTouPeriods(TouType.Total,
-                            f_UtilityId: utilityId, f_Level: SelectedLevel, f_LevelIds: SelectedProjectItemIds);
+                            utilityId, null, SelectedLevel, SelectedProjectItemIds);
                 // Time-of-use period options are added only when more than one period is in use;
                 // with a single period they would only repeat the total row.
                 if (periods.Count > 1)
@@ -505,7 +505,7 @@ namespace Sytebex.Shell.ViewModel
                 PhysicalUnitOptions.Add(name, utility2Unit);
 
                 periods = Application.DataReader.GetUsedTouPeriods(TouType.Demand,
-                            f_UtilityId: utilityId, f_Level: SelectedLevel, f_LevelIds: SelectedProjectItemIds);
+                            utilityId, null, SelectedLevel, SelectedProjectItemIds);
                 if (periods.Count > 1)
                 {
                     foreach (TouPeriod p in periods)
@@ -531,7 +531,7 @@ namespace Sytebex.Shell.ViewModel
                 // With no base type chosen, -1 is passed to ask for utilities of every base type.
                 if (utilityBaseType == 0) utilityBaseType = -1; //all
 
-                Dictionary<string, long> utilities = reportingServices.GetProjectUtilities(f_UtilityBaseType: utilityBaseType);
+                IDictionary<string, long> utilities = reportingServices.GetProjectUtilities(utilityBaseType);
 
                 foreach (KeyValuePair<string, long> kp in utilities)
                 {
@@ -549,7 +549,7 @@ namespace Sytebex.Shell.ViewModel
 
                     //add TOU utility units
                     var periods = Application.DataReader.GetUsedTouPeriods(TouType.Total,
-                                f_UtilityId: kp.Value, f_Level: SelectedLevel, f_LevelIds: SelectedProjectItemIds);
+                                kp.Value, null, SelectedLevel, SelectedProjectItemIds);
                     if (periods.Count > 1)
                     {
                         foreach (TouPeriod p in periods)
@@ -583,7 +583,7 @@ namespace Sytebex.Shell.ViewModel
                     PhysicalUnitOptions.Add(name, utility2Unit);
 
                     periods = Application.DataReader.GetUsedTouPeriods(TouType.Demand,
-                                f_UtilityId: kp.Value, f_Level: SelectedLevel, f_LevelIds: SelectedProjectItemIds);
+                                kp.Value, null, SelectedLevel, SelectedProjectItemIds);
                     if (periods.Count > 1)
                     {
                         foreach (TouPeriod p in periods)

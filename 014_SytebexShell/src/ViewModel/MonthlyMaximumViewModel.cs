@@ -82,12 +82,12 @@ namespace Sytebex.Shell.ViewModel
             _gridSource.RestoringItem += GridSource_RestoringItem;
         }
 
-        public void BeforeNavigationChangeTask(Message.NavigationChangeMessage obj)
+        public void BeforeNavigationChangeTask(Model.Message.NavigationChangeMessage obj)
         {
             Save();
         }
 
-        public void BeforeEditorChangeTask(Message.EditorChangeMessage obj)
+        public void BeforeEditorChangeTask(Model.Message.EditorChangeMessage obj)
         {
             Save();
         }

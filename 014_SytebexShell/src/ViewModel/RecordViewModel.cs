@@ -141,6 +141,11 @@ namespace Sytebex.Shell.ViewModel
             return new SaveJob(domain, PriorityType.Normal);
         }
 
+        protected virtual IJob DefineServerJobForUpdate(object domain)
+        {
+            return new UpdateJob(domain, PriorityType.Normal);
+        }
+
         protected virtual IJob DefineServerJobForDelete(object domain)
         {
             return new DeleteJob(domain, PriorityType.Normal);
@@ -411,8 +416,8 @@ namespace Sytebex.Shell.ViewModel
         {
             // Saving happens only when leaving the ProjectTree page for a different page, and only
             // while a record is loaded and the caller still allows callbacks.
-            if (Application.Context.GlobalState.CurrentPage == ApplicationPage.ProjectTree 
-                && msg.NewNavigationState != ApplicationPage.ProjectTree 
+            if (Application.Context.GlobalState.CurrentPage == SectionNavigationState.TreeView 
+                && msg.NewNavigationState != SectionNavigationState.TreeView 
                 && _isSaveMyDataBeforeOthersLoadTheirRequired
                 && msg.CallbackIsAllowed)
             {

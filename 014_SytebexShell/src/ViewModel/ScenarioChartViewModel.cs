@@ -231,12 +231,11 @@ namespace Sytebex.Shell.ViewModel
         {
             IList<double> hdd, cdd;
             var dataSeries = GetActiveSeries();
-            // The out arguments come back as cdd first, then hdd. Both lists are indexed like
-            // Bills. The meter's own method and delta-T setting take precedence over the project
-            // defaults.
+            // Both lists are indexed like Bills. The meter's delta-T setting takes precedence over
+            // the project default.
             TuningCalculator.CalculateDegreeDays(_parent.Bills, _parent.WeatherDays, _parent.HddBalancePoint,
-                _parent.CddBalancePoint, out cdd, out hdd,
-                _parent.meter.DegreeDaysCalculationMethod ?? Sytebex.BusinessLogic.Helpers.DDCalculationMethodHelper.ConvertFromInt(CacheManager.ProjectSettings.TuningDegreeDaysCalcMethodId),
+                _parent.CddBalancePoint, out hdd, out cdd,
+                _parent.meter.DegreeDaysCalculationMethod,
                 _parent.meter.MaxDeltaTDemand ?? Shell.Utils.CacheManager.ProjectSettings.TuningMaxDeltaTDemand, _parent.TouType);
 
             SetChartArea(_parent.IsCusum ? string.Format(Properties.Resources.Chart_HeatingDD, "°" + CacheManager.ProjectSettings.TemperatureUnit.Name) : string.Format(Properties.Resources.Chart_HeatingPerDay, "°" + CacheManager.ProjectSettings.TemperatureUnit.Name),
@@ -309,8 +308,8 @@ namespace Sytebex.Shell.ViewModel
             IList<double> hdd, cdd;
             var dataSeries = GetActiveSeries();
             TuningCalculator.CalculateDegreeDays(_parent.Bills, _parent.WeatherDays, _parent.HddBalancePoint,
-                _parent.CddBalancePoint, out cdd, out hdd,
-                _parent.meter.DegreeDaysCalculationMethod ?? Sytebex.BusinessLogic.Helpers.DDCalculationMethodHelper.ConvertFromInt(CacheManager.ProjectSettings.TuningDegreeDaysCalcMethodId),
+                _parent.CddBalancePoint, out hdd, out cdd,
+                _parent.meter.DegreeDaysCalculationMethod,
                 _parent.meter.MaxDeltaTDemand ?? Shell.Utils.CacheManager.ProjectSettings.TuningMaxDeltaTDemand, _parent.TouType);
 
             SetChartArea(_parent.IsCusum ? string.Format(Properties.Resources.Chart_CooolingDD, "°" + CacheManager.ProjectSettings.TemperatureUnit.Name) : string.Format(Properties.Resources.Chart_CoolingPerDay, "°" + CacheManager.ProjectSettings.TemperatureUnit.Name),

@@ -327,7 +327,7 @@ namespace Sytebex.Shell.ViewModel
         /// </summary>
         public bool ShowBilledDemand(TouPeriod? touPeriod = null)
         {
-            if ((_meterRecordViewModel.MeterRecord.PricingModeValue ?? _meterRecordViewModel.MeterRecord.PricingMode) != PricingModeKind.ContractDemand)
+            if ((_meterRecordViewModel.MeterRecord.PricingModeValue?.Value ?? _meterRecordViewModel.MeterRecord.PricingMode) != PricingModeKind.ContractDemand)
                 return false;
 
             foreach (var rateGroup in RateGroups)
@@ -375,7 +375,7 @@ namespace Sytebex.Shell.ViewModel
         /// </summary>
         public bool ShowMaxCostColumn()
         {
-            if ((_meterRecordViewModel.MeterRecord.PricingModeValue ?? _meterRecordViewModel.MeterRecord.PricingMode) != PricingModeKind.ContractDemand)
+            if ((_meterRecordViewModel.MeterRecord.PricingModeValue?.Value ?? _meterRecordViewModel.MeterRecord.PricingMode) != PricingModeKind.ContractDemand)
                 return false;
 
             foreach (var rateGroup in RateGroups)

@@ -216,7 +216,7 @@ namespace Sytebex.Shell.ViewModel
             TextQualifier = template.TextQualifier;
             Description = template.Description;
             UnitSystem = template.UnitSystem;
-            Mappings.Reset(template.Mappings, restoreState: false);
+            Mappings.Reset(template.Mappings, resetBindings: false);
 
             NotifyTemplateChanged();
 

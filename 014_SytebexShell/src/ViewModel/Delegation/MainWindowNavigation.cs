@@ -11,10 +11,10 @@ namespace Sytebex.Shell.ViewModel.Delegation
         public MainWindowNavigation()
         {
             // The initial state depends on whether a project is already open when this is created:
-            // Sections if open, None otherwise.
+            // the project page if open, the welcome page otherwise.
             MainNavigationState = Application.Context.ProjectInfo.IsProjectOpened
-                ? MainNavigationState.Sections
-                : MainNavigationState.None;
+                ? MainNavigationState.ProjectPage
+                : MainNavigationState.WelcomePage;
         }
 
         private MainNavigationState _mainNavigationState;

@@ -496,7 +496,7 @@ namespace Sytebex.Shell.ViewModel.Delegation
                     if (toDelete is Weather && targetNode.Parent != null && targetNode.Parent.ItemType == typeof(Project))
                     {
                         //used by sites, remove this weather and send messages to each site.
-                        List<Site> sites = Application.DataReader.GetAllSites();
+                        IList<Site> sites = Application.DataReader.GetAllSites();
                         {
                             foreach (var site in sites)
                             {
