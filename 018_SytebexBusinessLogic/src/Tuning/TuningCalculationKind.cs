@@ -13,6 +13,12 @@ namespace Sytebex.BusinessLogic.Tuning
         /// <summary>
         /// Bill cost is to be divided by period length.
         /// </summary>
-        DivideByDays
+        DivideByDays,
+
+        /// <summary>
+        /// Bills are taken by their calendar dates, and a daily factor is added to the constant
+        /// coefficient after the fit.
+        /// </summary>
+        CalenderDateBased
     }
 }
