@@ -383,7 +383,7 @@ namespace Sytebex.Shell.ViewModel
                             // the closed tuning holds a current equation.
                             if (this.TuningViewModel.IsDirty || this.TuningViewModel.EquationIsChanged)
                             {
-                                this.TuningViewModel.Save(forceFormulaRecalculation: true);
+                                this.TuningViewModel.Save(force: true);
                             }
                         }
                         else

@@ -1764,7 +1764,7 @@ namespace Sytebex.Shell.ViewModel
             // Daily-based calculation regresses usage per day against per-day regressors, with a
             // Constant of 1. Demand tunings always use raw bill values, because demand is not a
             // quantity that adds up over days.
-            if (CalculationKind == TuningCalculationKind.DailyBased
+            if (CalculationKind == TuningCalculationKind.DivideByDays
                 && _parent.TouType != TouType.Demand)
             {
                 for (int i = 0; i < items.Count; i++)
