@@ -53,6 +53,7 @@ namespace Sytebex.Data.Model
 		Quarterly = 1,
 		Yearly = 2,
 		Decade = 3,
+		Item = 4,
 	}
 
 	/// <summary>
@@ -482,7 +483,11 @@ namespace Sytebex.Data.Model
 		[Display(ResourceType = typeof(Sytebex.UI.Infrastructure.Resources.Strings), Name = "ReportPageHeaderFooterType_DateTime")]
 		DateTime = 2,
 		[Display(ResourceType = typeof(Sytebex.UI.Infrastructure.Resources.Strings), Name = "ReportPageHeaderFooterType_Image")]
-		Image = 3
+		Image = 3,
+		/// <summary>
+		/// An empty header or footer slot: nothing is printed there.
+		/// </summary>
+		None = 4
 	}
 
 	public enum OpeningPosition : int
