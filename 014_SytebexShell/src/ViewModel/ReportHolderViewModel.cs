@@ -457,28 +457,28 @@ namespace Sytebex.Shell.ViewModel
                         switch (folderName)
                         {
                             case "Reports Library":
-                                folderName = Resources.Reporting_ReportsTreeName;
+                                folderName = Properties.Resources.Reporting_ReportsTreeName;
                                 break;
                             case "Utility Data Reports":
-                                folderName = Resources.Reporting_Utility_Data_Reports;
+                                folderName = Properties.Resources.Reporting_Utility_Data_Reports;
                                 break;
                             case "Usage and Savings Reports":
-                                folderName = Resources.Reporting_Usage_and_Savings_Reports;
+                                folderName = Properties.Resources.Reporting_Usage_and_Savings_Reports;
                                 break;
                             case "Baseline Information Reports":
-                                folderName = Resources.Reporting_Baseline_Information_Reports;
+                                folderName = Properties.Resources.Reporting_Baseline_Information_Reports;
                                 break;
                             case "Diagnostic Reports":
-                                folderName = Resources.Reporting_Diagnostics_Reports;
+                                folderName = Properties.Resources.Reporting_Diagnostics_Reports;
                                 break;
                             case "Custom Reports":
-                                folderName = Resources.Reporting_Custom_Reports;
+                                folderName = Properties.Resources.Reporting_Custom_Reports;
                                 break;
                             case "Report Groups":
-                                folderName = Resources.Reporting_Report_Groups;
+                                folderName = Properties.Resources.Reporting_Report_Groups;
                                 break;
                             case "Create New Report Group":
-                                folderName = Resources.Reporting_Create_New_Report_Group;
+                                folderName = Properties.Resources.Reporting_Create_New_Report_Group;
                                 break;
                         }
                     }
@@ -722,7 +722,7 @@ namespace Sytebex.Shell.ViewModel
 
         private void CreateReportTask(CreateReportMessage msg)
         {
-            if (msg.ReportMessageKind == CreateReportMessage.CreateReportMessageKind.CreateReport)
+            if (msg.ReportMessageKind == CreateReportMessage.CreateReportMessageKind.CreateReportRequest)
             {
                 if (ValidateReport() == true)
                 {
