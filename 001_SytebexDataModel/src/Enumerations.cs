@@ -467,6 +467,10 @@ namespace Sytebex.Data.Model
         Tuned = 0x2,
         BillMatch = 0x4,
         New = 0x8,
+        /// <summary>
+        /// Its calculation waits to be run again, so the item's results are out of date.
+        /// </summary>
+        Outdated = 0x10,
     }
 
     /// <summary>
