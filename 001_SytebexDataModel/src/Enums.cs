@@ -207,7 +207,11 @@ namespace Sytebex.Data.Model
 		[Display(ResourceType = typeof(Sytebex.UI.Infrastructure.Resources.Strings), Name = "DayType_Sundays")]
 		Sundays = 8,
 		[Display(ResourceType = typeof(Sytebex.UI.Infrastructure.Resources.Strings), Name = "DayType_Monthly")]
-		Monthly = 9
+		Monthly = 9,
+		/// <summary>
+		/// No day type; the variable definition editor leaves it out of its choices.
+		/// </summary>
+		None = 10
 	}
 
 
