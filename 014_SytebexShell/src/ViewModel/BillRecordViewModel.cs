@@ -168,11 +168,11 @@ namespace Sytebex.Shell.ViewModel
 
             // The early exit above skips all work when nothing changed since the last run, but
             // still recomputes when no ConsumptionRate exists yet.
-            if (PricingMode == PricingModeKind.AverageTotalRate)
+            if (PricingMode == PricingModeKind.AverageTotal)
             {
                 CalculateAvgTotalRate();
             }
-            else if (PricingMode == PricingModeKind.AverageUtilityRate)
+            else if (PricingMode == PricingModeKind.AverageUtility)
             {
                 CalculateAvgUtilityRate();
             }
@@ -191,7 +191,7 @@ namespace Sytebex.Shell.ViewModel
 
         /// <summary>
         /// Average total rate: consumption rates from the bill's total cost, computed from the
-        /// OnPeak TOU type item only. Demand rates are never written here, so they keep whatever an
+        /// Consumption TOU type item only. Demand rates are never written here, so they keep whatever an
         /// earlier mode set.
         /// </summary>
         private void CalculateAvgTotalRate()
@@ -250,13 +250,13 @@ namespace Sytebex.Shell.ViewModel
             decimal? costSuperOnPeak = null;
             decimal? costSuperOffPeak = null;
 
-            // Only the first visible item with the OnPeak TOU type is used. If there is none, or
+            // Only the first visible item with the Consumption TOU type is used. If there is none, or
             // no matching TOU type editor exists, every usage and cost stays null and all rates
             // end up null.
-            var billItem = BillItemEditors.Cast<BillItemRecordViewModel>().Where(x => x.IsVisible).ToList().FirstOrDefault(x => x.BillItemRecord.TOUType == TouType.OnPeak)?.BillItemRecord;
+            var billItem = BillItemEditors.Cast<BillItemRecordViewModel>().Where(x => x.IsVisible).ToList().FirstOrDefault(x => x.BillItemRecord.TOUType == TouType.Consumption)?.BillItemRecord;
             if (billItem != null)
             {
-                var touTypeRecordViewModel = MeterTOUTypeEditors?.FirstOrDefault(x => ((MeterTouTypeRecordViewModel)x).MeterTOUTypeRecord.TOUType == TouType.OnPeak) as MeterTouTypeRecordViewModel;
+                var touTypeRecordViewModel = MeterTOUTypeEditors?.FirstOrDefault(x => ((MeterTouTypeRecordViewModel)x).MeterTOUTypeRecord.TOUType == TouType.Consumption) as MeterTouTypeRecordViewModel;
                 if (touTypeRecordViewModel != null)
                 {
                     Unit displayUnit = touTypeRecordViewModel.MeterTOUTypeRecord.DisplayUnit;
@@ -277,7 +277,7 @@ namespace Sytebex.Shell.ViewModel
             // average rate = sum(bill consumption cost) / sum(bill consumption)
             if (usageSum.HasValue)
             {
-                // This mode divides the adjusted bill total by the OnPeak TOU item's usage sum.
+                // This mode divides the adjusted bill total by the Consumption TOU item's usage sum.
                 // The per-period rates below use the raw period costs without the misc/credit
                 // adjustment. For example, total 1000, misc 100 and credit 50 give 1000 - 100 + 50
                 // = 950, and over 5000 usage that is 0.19.
@@ -383,10 +383,10 @@ namespace Sytebex.Shell.ViewModel
             var billItems = BillItemEditors.Cast<BillItemRecordViewModel>().Where(x => x.IsVisible).ToList();
 
             // pull out the usage and cost for TOU Type - OnPeak
-            var billItem = billItems.FirstOrDefault(x => x.BillItemRecord.TOUType == TouType.OnPeak)?.BillItemRecord;
+            var billItem = billItems.FirstOrDefault(x => x.BillItemRecord.TOUType == TouType.Consumption)?.BillItemRecord;
             if (billItem != null)
             {
-                var touTypeRecordViewModel = MeterTOUTypeEditors?.FirstOrDefault(x => ((MeterTouTypeRecordViewModel)x).MeterTOUTypeRecord.TOUType == TouType.OnPeak) as MeterTouTypeRecordViewModel;
+                var touTypeRecordViewModel = MeterTOUTypeEditors?.FirstOrDefault(x => ((MeterTouTypeRecordViewModel)x).MeterTOUTypeRecord.TOUType == TouType.Consumption) as MeterTouTypeRecordViewModel;
                 if (touTypeRecordViewModel != null)
                 {
                     Unit displayUnit = touTypeRecordViewModel.MeterTOUTypeRecord.DisplayUnit;
@@ -802,10 +802,10 @@ namespace Sytebex.Shell.ViewModel
             totalCost = BillRecord.TotalCost.GetValueOrDefault();
 
             var billItems = BillItemEditors.Cast<BillItemRecordViewModel>().Where(x => x.IsVisible).ToList();
-            var billItem = billItems.FirstOrDefault(x => x.BillItemRecord.TOUType == TouType.OnPeak)?.BillItemRecord;
+            var billItem = billItems.FirstOrDefault(x => x.BillItemRecord.TOUType == TouType.Consumption)?.BillItemRecord;
             if (billItem != null)
             {
-                var touTypeRecordViewModel = MeterTOUTypeEditors?.FirstOrDefault(x => ((MeterTouTypeRecordViewModel)x).MeterTOUTypeRecord.TOUType == TouType.OnPeak) as MeterTouTypeRecordViewModel;
+                var touTypeRecordViewModel = MeterTOUTypeEditors?.FirstOrDefault(x => ((MeterTouTypeRecordViewModel)x).MeterTOUTypeRecord.TOUType == TouType.Consumption) as MeterTouTypeRecordViewModel;
                 if (touTypeRecordViewModel != null)
                 {
                     Unit displayUnit = touTypeRecordViewModel.MeterTOUTypeRecord.DisplayUnit;
@@ -1175,7 +1175,7 @@ namespace Sytebex.Shell.ViewModel
             var meterRecord = MeterRecordViewModel.MeterRecord;
             // The total is rebuilt only for this total type. For other types the stored total is
             // left alone, but the rates are still recomputed below.
-            if (meterRecord.TotalTypeValue == BillTotalType.UseComputedTotalWithManualTotalRateTotalCost)
+            if (meterRecord.TotalTypeValue.Value == BillTotalType.Calculated)
             {
                 var newTotalCost = 0M;
                 if (meterRecord.HasMisc)

@@ -125,15 +125,15 @@ namespace Sytebex.Shell.ViewModel
 						TimeChart();
 						TMYTimeChart();
 						break;
-					case TuningChartKind.CDD:
+					case TuningChartKind.CoolingDD:
 						CddChart();
 						TMYCddChart();
 						break;
-					case TuningChartKind.HDD:
+					case TuningChartKind.HeatingDD:
 						HddChart();
 						TMYHddChart();
 						break;
-					case TuningChartKind.OutdoorTemperature:
+					case TuningChartKind.OutdoorTemp:
 						OutdoorTempChart();
 						TMYOutdoorTempChart();
 						break;
@@ -218,9 +218,9 @@ namespace Sytebex.Shell.ViewModel
 				// The TMY grid items are assumed to be ordered January to December and to number
 				// at least 12.
 				double temp = GetTMYWeatherAverage(i);
-				// With whole-bill TOU, usage is plotted per bill. Otherwise it is plotted per day
+				// With a demand tuning, usage is plotted per bill. Otherwise it is plotted per day
 				// of the TMY period.
-				int numDays = tuning.TouType == TouType.WholeBill ? 1 : item.Days;
+				int numDays = tuning.TouType == TouType.Demand ? 1 : item.Days;
 				double usage = (tuning.TuningType == TuningType.PreRetrofit ? item.PreRetrofitMod : item.PostRetrofitMod) / numDays;
 
 				DataPoint<double, double> dataPoint = new DataPoint<double, double>(temp, usage)
@@ -302,7 +302,7 @@ namespace Sytebex.Shell.ViewModel
 				double temp = GetWeatherAverage(bill.StartDate, bill.EndDate);
 				// Bill periods include both end dates, hence the +1. For example, a bill from
 				// January 1 to January 31 counts 31 days.
-				double numDays = tuning.TouType == TouType.WholeBill ? 1 : (bill.EndDate.Subtract(bill.StartDate).TotalDays + 1);
+				double numDays = tuning.TouType == TouType.Demand ? 1 : (bill.EndDate.Subtract(bill.StartDate).TotalDays + 1);
 				double usage = UnitConversionHelpers.ConvertToDisplay(BillExtensions.GetUsage(bill, parentViewModel.TouType, parentViewModel.TouPeriod).GetValueOrDefault(), parentViewModel.DisplayUnit) / numDays;
 
 				DataPoint<double, double> dataPoint = new DataPoint<double, double>(temp, usage)
@@ -380,14 +380,14 @@ namespace Sytebex.Shell.ViewModel
 				excludeList = new List<long>();
 			}
 
-			foreach(TuningEquationMember mbr in tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Independent && !excludeList.Contains(x.Variable.Id)))
+			foreach(TuningEquationMember mbr in tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Variable && !excludeList.Contains(x.Variable.Id)))
 			{
 				Variable v = mbr.Variable;
 
 				IList<VariableRegister> registers = v.VariableRegisterItems;
 				// Registers are sorted by end date before the per-bill variable values are
 				// computed.
-				IList<double> billValues = TuningCalculator.CalculateVariables(tuneBills, registers.OrderBy(x => x.EndDate).ToList(), v.FirstReadingStartDate, parentViewModel.TouType == TouType.WholeBill);
+				IList<double> billValues = TuningCalculator.CalculateVariables(tuneBills, registers.OrderBy(x => x.EndDate).ToList(), v.FirstReadingStartDate, parentViewModel.TouType == TouType.Demand);
 
 				List<double> billValues2 = new List<double>();
 				for(int i = 0; i < isIncludes.Count; i++)
@@ -424,7 +424,7 @@ namespace Sytebex.Shell.ViewModel
 				excludeList = new List<long>();
 			}
 
-			foreach(TuningEquationMember mbr in tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Independent && !excludeList.Contains(x.Variable.Id)))
+			foreach(TuningEquationMember mbr in tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Variable && !excludeList.Contains(x.Variable.Id)))
 			{
 				// Indexing the dictionary throws if an independent member has no entry in
 				// variableBillValues.
@@ -473,7 +473,7 @@ namespace Sytebex.Shell.ViewModel
 			double ddAverage, ddRegression;
 			TuningType tuningType = tuning.TuningType;
 			IList<double> tmyDDs = tuningType == TuningType.PreRetrofit ? parentViewModel.TmyPreRetrofitHtgDD : parentViewModel.TmyPostRetrofitHtgDD;
-			GetDDAverageAndRegression(out ddAverage, out ddRegression, tmyDDs, tuning, TuningEquationMemberKind.HeatingDegreeDay);
+			GetDDAverageAndRegression(out ddAverage, out ddRegression, tmyDDs, tuning, TuningEquationMemberKind.Heating);
 
 			IList<double> independentAverages, independentRegressions;
 			GetVariableAveragesAndRegressions(out independentAverages, out independentRegressions, parentViewModel.TMYVariableValues, tuning);
@@ -493,7 +493,7 @@ namespace Sytebex.Shell.ViewModel
 
 				double degreeDayVal = tuningType == TuningType.PreRetrofit ? item.PreRetrofitCDD.GetValueOrDefault() : item.PostRetrofitCDD.GetValueOrDefault();
 				double otherDegreeDayVal = tuningType == TuningType.PreRetrofit ? item.PreRetrofitHDD.GetValueOrDefault() : item.PostRetrofitHDD.GetValueOrDefault();
-				int numOfDays = tuning.TouType == TouType.WholeBill ? 1 : item.Days;
+				int numOfDays = tuning.TouType == TouType.Demand ? 1 : item.Days;
 
 				// Adjusts each point to the average conditions of the other degree-day term. Its
 				// coefficient times (average − this period's value) is added per day. Note that
@@ -552,8 +552,8 @@ namespace Sytebex.Shell.ViewModel
 
 			// The fit line is intercept + adjusted averages + slope × x. A missing Constant or
 			// slope member counts as 0.
-			double intercept = tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Constant).FirstOrDefault()?.RegressionCoefficient ?? 0;
-			double coolingSlope = tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CoolingDegreeDay).FirstOrDefault()?.RegressionCoefficient ?? 0;
+			double intercept = tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Baseload).FirstOrDefault()?.RegressionCoefficient ?? 0;
+			double coolingSlope = tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Cooling).FirstOrDefault()?.RegressionCoefficient ?? 0;
 			double yIntercept = intercept + fitlineVal;
 
 			// Two endpoints at the smallest and largest x plotted are enough for a straight line.
@@ -573,7 +573,7 @@ namespace Sytebex.Shell.ViewModel
 			double ddAverage, ddRegression;
 			TuningType tuningType = tuning.TuningType;
 			IList<double> tmyDDs = tuningType == TuningType.PreRetrofit ? parentViewModel.TmyPreRetrofitClgDD : parentViewModel.TmyPostRetrofitClgDD;
-			GetDDAverageAndRegression(out ddAverage, out ddRegression, tmyDDs, tuning, TuningEquationMemberKind.CoolingDegreeDay);
+			GetDDAverageAndRegression(out ddAverage, out ddRegression, tmyDDs, tuning, TuningEquationMemberKind.Cooling);
 
 			IList<double> independentAverages, independentRegressions;
 			GetVariableAveragesAndRegressions(out independentAverages, out independentRegressions, parentViewModel.TMYVariableValues, tuning);
@@ -592,7 +592,7 @@ namespace Sytebex.Shell.ViewModel
 
 				double degreeDayVal = tuningType == TuningType.PreRetrofit ? item.PreRetrofitHDD.GetValueOrDefault() : item.PostRetrofitHDD.GetValueOrDefault();
 				double otherDegreeDayVal = tuningType == TuningType.PreRetrofit ? item.PreRetrofitCDD.GetValueOrDefault() : item.PostRetrofitCDD.GetValueOrDefault();
-				int numOfDays = tuning.TouType == TouType.WholeBill ? 1 : item.Days;
+				int numOfDays = tuning.TouType == TouType.Demand ? 1 : item.Days;
 
 				double independentCalc = ddRegression * (ddAverage / numOfDays - otherDegreeDayVal / numOfDays);
 
@@ -640,8 +640,8 @@ namespace Sytebex.Shell.ViewModel
 				fitlineVal += independentRegressions[i] * (independentAverages[i] / avDays);
 			}
 
-			double intercept = tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Constant).FirstOrDefault()?.RegressionCoefficient ?? 0;
-			double heatingSlope = tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.HeatingDegreeDay).FirstOrDefault()?.RegressionCoefficient ?? 0;
+			double intercept = tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Baseload).FirstOrDefault()?.RegressionCoefficient ?? 0;
+			double heatingSlope = tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Heating).FirstOrDefault()?.RegressionCoefficient ?? 0;
 			double yIntercept = intercept + fitlineVal;
 
 			series2.DataPoints.Add(new DataPoint<double, double>(ddMinXActual, yIntercept + ddMinXActual * heatingSlope));
@@ -664,8 +664,8 @@ namespace Sytebex.Shell.ViewModel
 				isIncludes[i] = !excludedBillIDs.Contains(bills[i].Id);
 			}
 
-			double heatingBalancePoint = tuning.TuningEquationMembers.FirstOrDefault(x => x.TuningEquationMemberKind == TuningEquationMemberKind.HeatingDegreeDay)?.BalancePoint ?? 0;
-			double coolingBalancePoint = tuning.TuningEquationMembers.FirstOrDefault(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CoolingDegreeDay)?.BalancePoint ?? 0;
+			double heatingBalancePoint = tuning.TuningEquationMembers.FirstOrDefault(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Heating)?.BalancePoint ?? 0;
+			double coolingBalancePoint = tuning.TuningEquationMembers.FirstOrDefault(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Cooling)?.BalancePoint ?? 0;
 
 			IList<double> heatingDegreeDays, coolingDegreeDays;
 			// The balance points default to 0 when the tuning has no matching degree-day member.
@@ -674,7 +674,7 @@ namespace Sytebex.Shell.ViewModel
 			double ddAverage, ddRegression;
 			// For the HDD chart, the average and coefficient are those of the cooling term, since
 			// that is the term being normalized away.
-			GetDDAverageAndRegression(out ddAverage, out ddRegression, coolingDegreeDays, tuning, TuningEquationMemberKind.CoolingDegreeDay, isIncludes);
+			GetDDAverageAndRegression(out ddAverage, out ddRegression, coolingDegreeDays, tuning, TuningEquationMemberKind.Cooling, isIncludes);
 
 			IList<double> independentAverages, independentRegressions;
 			IList<IList<double>> independentValues;
@@ -692,7 +692,7 @@ namespace Sytebex.Shell.ViewModel
 
 				double degreeDayVal = UnitConversionHelpers.ConvertToDisplay(heatingDegreeDays[i], CacheManager.ProjectSettings.TemperatureUnit.Multiplier);
 				double otherDegreeDayVal = UnitConversionHelpers.ConvertToDisplay(coolingDegreeDays[i], CacheManager.ProjectSettings.TemperatureUnit.Multiplier);
-				double numOfDays = tuning.TouType == TouType.WholeBill ? 1 : (bill.EndDate.Subtract(bill.StartDate).TotalDays + 1);
+				double numOfDays = tuning.TouType == TouType.Demand ? 1 : (bill.EndDate.Subtract(bill.StartDate).TotalDays + 1);
 
 				// The same adjustment as in the TMY case. The other degree-day term and each
 				// independent variable are shifted per day to their averages, so the points sit on
@@ -742,7 +742,7 @@ namespace Sytebex.Shell.ViewModel
 				}
 			}
 
-			// Example: two included bills of 30 and 31 days give avDays 30.5. With whole-bill TOU
+			// Example: two included bills of 30 and 31 days give avDays 30.5. With a demand tuning
 			// every bill counts as 1 day, so avDays is 1.
 			double avDays = totalNumOfBillsWithoutExcludeOrPartialPeriods > 0 ? totalNumOfDaysExcludingPartialPeriods / totalNumOfBillsWithoutExcludeOrPartialPeriods : 1;
 			double fitlineVal = ddRegression * (ddAverage / avDays);
@@ -751,8 +751,8 @@ namespace Sytebex.Shell.ViewModel
 				fitlineVal += independentRegressions[i] * (independentAverages[i] / avDays);
 			}
 
-			double intercept = tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Constant).FirstOrDefault()?.RegressionCoefficient ?? 0;
-			double heatingSlope = tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.HeatingDegreeDay).FirstOrDefault()?.RegressionCoefficient ?? 0;
+			double intercept = tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Baseload).FirstOrDefault()?.RegressionCoefficient ?? 0;
+			double heatingSlope = tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Heating).FirstOrDefault()?.RegressionCoefficient ?? 0;
 			double yIntercept = intercept + fitlineVal;
 
 			series2.DataPoints.Add(new DataPoint<double, double>(ddMinXactual, yIntercept + ddMinXactual * heatingSlope));
@@ -767,7 +767,7 @@ namespace Sytebex.Shell.ViewModel
 		/// </summary>
 		private void HddChart()
 		{
-			string yTitle = parentViewModel.TouType == TouType.WholeBill ? Properties.Resources.Chart_HeatingDeltaT : Properties.Resources.Chart_HeatingPerDay;
+			string yTitle = parentViewModel.TouType == TouType.Demand ? Properties.Resources.Chart_HeatingDeltaT : Properties.Resources.Chart_HeatingPerDay;
 
 			TuningsChartData.ChartAreasData.Add(new ChartAreaData
 			{
@@ -790,7 +790,7 @@ namespace Sytebex.Shell.ViewModel
 			{
 				Name = "Pre-Retrofit Fitline",
 				Title = Properties.Resources.Chart_PreRetrofit_Model,
-				Tag = new Tuple<TuningSeriesKind, TuningType>(TuningSeriesKind.Model, TuningType.PreRetrofit),
+				Tag = new Tuple<TuningSeriesKind, TuningType>(TuningSeriesKind.Fitline, TuningType.PreRetrofit),
 				ViewType = ViewType.Line
 			};
 
@@ -807,7 +807,7 @@ namespace Sytebex.Shell.ViewModel
 			{
 				Name = "Post-Retrofit Fitline",
 				Title = Properties.Resources.Chart_PostRetrofit_Model,
-				Tag = new Tuple<TuningSeriesKind, TuningType>(TuningSeriesKind.Model, TuningType.PostRetrofit),
+				Tag = new Tuple<TuningSeriesKind, TuningType>(TuningSeriesKind.Fitline, TuningType.PostRetrofit),
 				ViewType = ViewType.Line
 			};
 
@@ -816,12 +816,12 @@ namespace Sytebex.Shell.ViewModel
 			TuningsMinX = int.MaxValue; //set to max so zoom-slider is a reasonable color
 			TuningsMaxX = 0;
 
-			if(parentViewModel.PreRetrofitTuning.TuningEquationMembers.Any(x => x.TuningEquationMemberKind == TuningEquationMemberKind.HeatingDegreeDay))
+			if(parentViewModel.PreRetrofitTuning.TuningEquationMembers.Any(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Heating))
 			{
 				HddChartCalcTuningData(series1, series2, PreRetrofitBills(), parentViewModel.PreRetrofitExcludedBillIDs, parentViewModel.PreRetrofitTuning);
 			}
 
-			if(parentViewModel.PostRetrofitTuning.TuningEquationMembers.Any(x => x.TuningEquationMemberKind == TuningEquationMemberKind.HeatingDegreeDay))
+			if(parentViewModel.PostRetrofitTuning.TuningEquationMembers.Any(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Heating))
 			{
 				HddChartCalcTuningData(series3, series4, PostRetrofitBills(), parentViewModel.PostRetrofitExcludedBillIDs, parentViewModel.PostRetrofitTuning);
 			}
@@ -834,7 +834,7 @@ namespace Sytebex.Shell.ViewModel
 		/// </summary>
 		private void TMYHddChart()
 		{
-			string yTitle = parentViewModel.TouType == TouType.WholeBill ? Properties.Resources.Chart_HeatingDeltaT : Properties.Resources.Chart_HeatingPerDay;
+			string yTitle = parentViewModel.TouType == TouType.Demand ? Properties.Resources.Chart_HeatingDeltaT : Properties.Resources.Chart_HeatingPerDay;
 
 			TMYChartData.ChartAreasData.Add(new ChartAreaData
 			{
@@ -857,7 +857,7 @@ namespace Sytebex.Shell.ViewModel
 			{
 				Name = "Pre-Retrofit Fitline",
 				Title = Properties.Resources.Chart_PreRetrofit_Model,
-				Tag = new Tuple<TuningSeriesKind, TuningType>(TuningSeriesKind.Model, TuningType.PreRetrofit),
+				Tag = new Tuple<TuningSeriesKind, TuningType>(TuningSeriesKind.Fitline, TuningType.PreRetrofit),
 				ViewType = ViewType.Line
 			};
 
@@ -874,19 +874,19 @@ namespace Sytebex.Shell.ViewModel
 			{
 				Name = "Post-Retrofit Fitline",
 				Title = Properties.Resources.Chart_PostRetrofit_Model,
-				Tag = new Tuple<TuningSeriesKind, TuningType>(TuningSeriesKind.Model, TuningType.PostRetrofit),
+				Tag = new Tuple<TuningSeriesKind, TuningType>(TuningSeriesKind.Fitline, TuningType.PostRetrofit),
 				ViewType = ViewType.Line
 			};
 
 			TMYMinX = int.MaxValue; //set to max so zoom-slider is a reasonable color
 			TMYMaxX = 0;
 
-			if(parentViewModel.PreRetrofitTuning.TuningEquationMembers.Any(x => x.TuningEquationMemberKind == TuningEquationMemberKind.HeatingDegreeDay))
+			if(parentViewModel.PreRetrofitTuning.TuningEquationMembers.Any(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Heating))
 			{
 				HddChartCalcTMYData(series1, series2, parentViewModel.PreRetrofitTuning);
 			}
 
-			if(parentViewModel.PostRetrofitTuning.TuningEquationMembers.Any(x => x.TuningEquationMemberKind == TuningEquationMemberKind.HeatingDegreeDay))
+			if(parentViewModel.PostRetrofitTuning.TuningEquationMembers.Any(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Heating))
 			{
 				HddChartCalcTMYData(series3, series4, parentViewModel.PostRetrofitTuning);
 			}
@@ -905,8 +905,8 @@ namespace Sytebex.Shell.ViewModel
 				isIncludes[i] = !excludedBillIDs.Contains(bills[i].Id);
 			}
 
-			double heatingBalancePoint = tuning.TuningEquationMembers.FirstOrDefault(x => x.TuningEquationMemberKind == TuningEquationMemberKind.HeatingDegreeDay)?.BalancePoint ?? 0;
-			double coolingBalancePoint = tuning.TuningEquationMembers.FirstOrDefault(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CoolingDegreeDay)?.BalancePoint ?? 0;
+			double heatingBalancePoint = tuning.TuningEquationMembers.FirstOrDefault(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Heating)?.BalancePoint ?? 0;
+			double coolingBalancePoint = tuning.TuningEquationMembers.FirstOrDefault(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Cooling)?.BalancePoint ?? 0;
 
 			IList<double> heatingDegreeDays, coolingDegreeDays;
 			TuningCalculator.CalculateDegreeDays(bills, parentViewModel.WeatherDays, heatingBalancePoint, coolingBalancePoint, out heatingDegreeDays, out coolingDegreeDays, parentViewModel.Meter.DegreeDaysCalculationMethod, parentViewModel.Meter.MaxDeltaTDemand ?? CacheManager.ProjectSettings.TuningMaxDeltaTDemand, parentViewModel.TouType);
@@ -914,7 +914,7 @@ namespace Sytebex.Shell.ViewModel
 			double ddAverage, ddRegression;
 			// For the CDD chart, the average and coefficient are those of the heating term, since
 			// that is the term being normalized away.
-			GetDDAverageAndRegression(out ddAverage, out ddRegression, heatingDegreeDays, tuning, TuningEquationMemberKind.HeatingDegreeDay, isIncludes);
+			GetDDAverageAndRegression(out ddAverage, out ddRegression, heatingDegreeDays, tuning, TuningEquationMemberKind.Heating, isIncludes);
 
 			IList<double> independentAverages, independentRegressions;
 			IList<IList<double>> independentValues;
@@ -932,7 +932,7 @@ namespace Sytebex.Shell.ViewModel
 
 				double degreeDayVal = UnitConversionHelpers.ConvertToDisplay(coolingDegreeDays[i], CacheManager.ProjectSettings.TemperatureUnit.Multiplier);
 				double otherDegreeDayVal = UnitConversionHelpers.ConvertToDisplay(heatingDegreeDays[i], CacheManager.ProjectSettings.TemperatureUnit.Multiplier);
-				double numOfDays = tuning.TouType == TouType.WholeBill ? 1 : (bill.EndDate.Subtract(bill.StartDate).TotalDays + 1);
+				double numOfDays = tuning.TouType == TouType.Demand ? 1 : (bill.EndDate.Subtract(bill.StartDate).TotalDays + 1);
 
 				double independentCalc = ddRegression * (ddAverage / numOfDays - otherDegreeDayVal / numOfDays);
 
@@ -983,8 +983,8 @@ namespace Sytebex.Shell.ViewModel
 				fitlineVal += independentRegressions[i] * (independentAverages[i] / avDays);
 			}
 
-			double intercept = tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Constant).FirstOrDefault()?.RegressionCoefficient ?? 0;
-			double coolingSlope = tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CoolingDegreeDay).FirstOrDefault()?.RegressionCoefficient ?? 0;
+			double intercept = tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Baseload).FirstOrDefault()?.RegressionCoefficient ?? 0;
+			double coolingSlope = tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Cooling).FirstOrDefault()?.RegressionCoefficient ?? 0;
 			double yIntercept = intercept + fitlineVal;
 
 			series2.DataPoints.Add(new DataPoint<double, double>(ddMinXactual, yIntercept + ddMinXactual * coolingSlope));
@@ -1000,7 +1000,7 @@ namespace Sytebex.Shell.ViewModel
 		/// </summary>
 		private void CddChart()
 		{
-			string yTitle = parentViewModel.TouType == TouType.WholeBill ? Properties.Resources.Chart_CoolingDeltaT : Properties.Resources.Chart_CoolingPerDay;
+			string yTitle = parentViewModel.TouType == TouType.Demand ? Properties.Resources.Chart_CoolingDeltaT : Properties.Resources.Chart_CoolingPerDay;
 
 			TuningsChartData.ChartAreasData.Add(new ChartAreaData
 			{
@@ -1024,7 +1024,7 @@ namespace Sytebex.Shell.ViewModel
 			{
 				Name = "Pre-Retrofit Fitline",
 				Title = Properties.Resources.Chart_PreRetrofit_Model,
-				Tag = new Tuple<TuningSeriesKind, TuningType>(TuningSeriesKind.Model, TuningType.PreRetrofit),
+				Tag = new Tuple<TuningSeriesKind, TuningType>(TuningSeriesKind.Fitline, TuningType.PreRetrofit),
 				ViewType = ViewType.Line
 			};
 
@@ -1041,19 +1041,19 @@ namespace Sytebex.Shell.ViewModel
 			{
 				Name = "Post-Retrofit Fitline",
 				Title = Properties.Resources.Chart_PostRetrofit_Model,
-				Tag = new Tuple<TuningSeriesKind, TuningType>(TuningSeriesKind.Model, TuningType.PostRetrofit),
+				Tag = new Tuple<TuningSeriesKind, TuningType>(TuningSeriesKind.Fitline, TuningType.PostRetrofit),
 				ViewType = ViewType.Line
 			};
 
 			TuningsMinX = int.MaxValue; //set to max so zoom-slider is a reasonable color
 			TuningsMaxX = 0;
 
-			if(parentViewModel.PreRetrofitTuning.TuningEquationMembers.Any(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CoolingDegreeDay))
+			if(parentViewModel.PreRetrofitTuning.TuningEquationMembers.Any(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Cooling))
 			{
 				CddChartCalcTuningData(series1, series2, PreRetrofitBills(), parentViewModel.PreRetrofitExcludedBillIDs, parentViewModel.PreRetrofitTuning);
 			}
 
-			if(parentViewModel.PostRetrofitTuning.TuningEquationMembers.Any(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CoolingDegreeDay))
+			if(parentViewModel.PostRetrofitTuning.TuningEquationMembers.Any(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Cooling))
 			{
 				CddChartCalcTuningData(series3, series4, PostRetrofitBills(), parentViewModel.PostRetrofitExcludedBillIDs, parentViewModel.PostRetrofitTuning);
 			}
@@ -1066,7 +1066,7 @@ namespace Sytebex.Shell.ViewModel
 		/// </summary>
 		private void TMYCddChart()
 		{
-			string yTitle = parentViewModel.TouType == TouType.WholeBill ? Properties.Resources.Chart_CoolingDeltaT : Properties.Resources.Chart_CoolingPerDay;
+			string yTitle = parentViewModel.TouType == TouType.Demand ? Properties.Resources.Chart_CoolingDeltaT : Properties.Resources.Chart_CoolingPerDay;
 			TMYChartData.ChartAreasData.Add(new ChartAreaData
 			{
 				Name = "ChartArea",
@@ -1088,7 +1088,7 @@ namespace Sytebex.Shell.ViewModel
 			{
 				Name = "Pre-Retrofit Fitline",
 				Title = Properties.Resources.Chart_PreRetrofit_Model,
-				Tag = new Tuple<TuningSeriesKind, TuningType>(TuningSeriesKind.Model, TuningType.PreRetrofit),
+				Tag = new Tuple<TuningSeriesKind, TuningType>(TuningSeriesKind.Fitline, TuningType.PreRetrofit),
 				ViewType = ViewType.Line
 			};
 
@@ -1105,19 +1105,19 @@ namespace Sytebex.Shell.ViewModel
 			{
 				Name = "Post-Retrofit Fitline",
 				Title = Properties.Resources.Chart_PostRetrofit_Model,
-				Tag = new Tuple<TuningSeriesKind, TuningType>(TuningSeriesKind.Model, TuningType.PostRetrofit),
+				Tag = new Tuple<TuningSeriesKind, TuningType>(TuningSeriesKind.Fitline, TuningType.PostRetrofit),
 				ViewType = ViewType.Line
 			};
 
 			TMYMinX = int.MaxValue; //set to max so zoom-slider is a reasonable color
 			TMYMaxX = 0;
 
-			if(parentViewModel.PreRetrofitTuning.TuningEquationMembers.Any(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CoolingDegreeDay))
+			if(parentViewModel.PreRetrofitTuning.TuningEquationMembers.Any(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Cooling))
 			{
 				CddChartCalcTMYData(series1, series2, parentViewModel.PreRetrofitTuning);
 			}
 
-			if(parentViewModel.PostRetrofitTuning.TuningEquationMembers.Any(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CoolingDegreeDay))
+			if(parentViewModel.PostRetrofitTuning.TuningEquationMembers.Any(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Cooling))
 			{
 				CddChartCalcTMYData(series3, series4, parentViewModel.PostRetrofitTuning);
 			}
@@ -1309,7 +1309,7 @@ namespace Sytebex.Shell.ViewModel
 			{
 				Name = "Pre-Retrofit Fitline",
 				Title = Properties.Resources.Chart_PreRetrofit_Fitline,
-				Tag = new Tuple<TuningSeriesKind, TuningType>(TuningSeriesKind.Model, TuningType.PreRetrofit),
+				Tag = new Tuple<TuningSeriesKind, TuningType>(TuningSeriesKind.Fitline, TuningType.PreRetrofit),
 				ViewType = ViewType.Line
 			};
 
@@ -1317,7 +1317,7 @@ namespace Sytebex.Shell.ViewModel
 			{
 				Name = "Post-Retrofit Fitline",
 				Title = Properties.Resources.Chart_PostRetrofit_Fitline,
-				Tag = new Tuple<TuningSeriesKind, TuningType>(TuningSeriesKind.Model, TuningType.PostRetrofit),
+				Tag = new Tuple<TuningSeriesKind, TuningType>(TuningSeriesKind.Fitline, TuningType.PostRetrofit),
 				ViewType = ViewType.Line
 			};
 
@@ -1377,7 +1377,7 @@ namespace Sytebex.Shell.ViewModel
 			{
 				Name = "Pre-Retrofit Fitline",
 				Title = Properties.Resources.Chart_PreRetrofit_Fitline,
-				Tag = new Tuple<TuningSeriesKind, TuningType>(TuningSeriesKind.Model, TuningType.PreRetrofit),
+				Tag = new Tuple<TuningSeriesKind, TuningType>(TuningSeriesKind.Fitline, TuningType.PreRetrofit),
 				ViewType = ViewType.Line
 			};
 
@@ -1393,7 +1393,7 @@ namespace Sytebex.Shell.ViewModel
 			{
 				Name = "Post-Retrofit Fitline",
 				Title = Properties.Resources.Chart_PostRetrofit_Fitline,
-				Tag = new Tuple<TuningSeriesKind, TuningType>(TuningSeriesKind.Model, TuningType.PostRetrofit),
+				Tag = new Tuple<TuningSeriesKind, TuningType>(TuningSeriesKind.Fitline, TuningType.PostRetrofit),
 				ViewType = ViewType.Line
 			};
 

@@ -213,26 +213,26 @@ namespace Sytebex.Shell.ViewModel
                 {
 					// Variable chart kinds are added per meter variable below, so the generic enum
 					// entry is skipped.
-					if (kind == TuningChartKind.CalculateEquationVariable)
+					if (kind == TuningChartKind.Variable)
 						continue;
 
-                    if (kind == TuningChartKind.CalculateEquationCDD)
+                    if (kind == TuningChartKind.CoolingDD)
                     {
                         ChartKinds.Add(new LookUpEntry<TuningChartItem>(new TuningChartItem
                         {
                             Name = kind.ToString(),
                             EquationMemberKind = (TuningEquationMemberKind)kind,
                             ChartKind = kind
-                        }, (touType == TouType.TOU2 ? Strings.CoolingDT : Strings.CoolingDD) ));
+                        }, (touType == TouType.Demand ? Strings.CoolingDT : Strings.CoolingDD) ));
                     }
-                    else if (kind == TuningChartKind.CalculateEquationHDD)
+                    else if (kind == TuningChartKind.HeatingDD)
                     {
                         ChartKinds.Add(new LookUpEntry<TuningChartItem>(new TuningChartItem
                         {
                             Name = kind.ToString(),
                             EquationMemberKind = (TuningEquationMemberKind)kind,
                             ChartKind = kind
-                        }, (touType == TouType.TOU2 ? Strings.HeatingDT : Strings.HeatingDD) ));
+                        }, (touType == TouType.Demand ? Strings.HeatingDT : Strings.HeatingDD) ));
                     }
                     else
                     {
@@ -250,8 +250,8 @@ namespace Sytebex.Shell.ViewModel
                     {
                         EntityId = kvp.Value.Id,
                         Name = kvp.Value.Name,
-                        EquationMemberKind = TuningEquationMemberKind.CalculateEquationVariable,
-                        ChartKind = TuningChartKind.CalculateEquationVariable,
+                        EquationMemberKind = TuningEquationMemberKind.Variable,
+                        ChartKind = TuningChartKind.Variable,
                     }, kvp.Value.Name));
                 }
                 // The first chart kind is always a fixed enum entry, so the list is never empty
@@ -274,13 +274,13 @@ namespace Sytebex.Shell.ViewModel
         {
             foreach (var kind in ChartKinds)
             {
-                if (kind.Value.ChartKind == TuningChartKind.CalculateEquationCDD)
+                if (kind.Value.ChartKind == TuningChartKind.CoolingDD)
                 {
-                    kind.Name = touType == TouType.TOU2 ? Strings.CoolingDT : Strings.CoolingDD;
+                    kind.Name = touType == TouType.Demand ? Strings.CoolingDT : Strings.CoolingDD;
                 }
-                else if (kind.Value.ChartKind == TuningChartKind.CalculateEquationHDD)
+                else if (kind.Value.ChartKind == TuningChartKind.HeatingDD)
                 {
-                    kind.Name = touType == TouType.TOU2 ? Strings.HeatingDT : Strings.HeatingDD;
+                    kind.Name = touType == TouType.Demand ? Strings.HeatingDT : Strings.HeatingDD;
                 }
                 // This refresh runs once per entry, inside the loop.
                 Parent._axisType.Refresh();
@@ -339,16 +339,16 @@ namespace Sytebex.Shell.ViewModel
                 // Only the first stored tuning for this TOU type and period is used. If none
                 // exists, an empty placeholder of the same type is created so that later steps
                 // never see null.
-                PreRetrofitTuning = Application.DataReader.GetTunings(MeterId, TuningType.Default).Where(x => x.TouType == touType && x.TouPeriod == touPeriod).FirstOrDefault();
+                PreRetrofitTuning = Application.DataReader.GetTunings(MeterId, TuningType.PreRetrofit).Where(x => x.TouType == touType && x.TouPeriod == touPeriod).FirstOrDefault();
                 if (PreRetrofitTuning == null)
-                    PreRetrofitTuning = new Tuning { TouType = touType, TouPeriod = touPeriod, TuningType = TuningType.Default };
-                CompareTunings.Add(TuningType.Default, PreRetrofitTuning);
+                    PreRetrofitTuning = new Tuning { TouType = touType, TouPeriod = touPeriod, TuningType = TuningType.PreRetrofit };
+                CompareTunings.Add(TuningType.PreRetrofit, PreRetrofitTuning);
                 PreRetrofitExcludedBillIDs = AssignExcludedBills(PreRetrofitTuning, PreRetrofitExcludedBills);
                 PreRetrofitFormula = GetFormula(PreRetrofitTuning);
-                PostRetrofitTuning = Application.DataReader.GetTunings(MeterId, TuningType.Retrofit).Where(x => x.TouType == touType && x.TouPeriod == touPeriod).FirstOrDefault();
+                PostRetrofitTuning = Application.DataReader.GetTunings(MeterId, TuningType.PostRetrofit).Where(x => x.TouType == touType && x.TouPeriod == touPeriod).FirstOrDefault();
                 if (PostRetrofitTuning == null)
-                    PostRetrofitTuning = new Tuning { TouType = touType, TouPeriod = touPeriod, TuningType = TuningType.Retrofit };
-                CompareTunings.Add(TuningType.Retrofit, PostRetrofitTuning);
+                    PostRetrofitTuning = new Tuning { TouType = touType, TouPeriod = touPeriod, TuningType = TuningType.PostRetrofit };
+                CompareTunings.Add(TuningType.PostRetrofit, PostRetrofitTuning);
                 PostRetrofitExcludedBillIDs = AssignExcludedBills(PostRetrofitTuning, PostRetrofitExcludedBills);
                 PostRetrofitFormula = GetFormula(PostRetrofitTuning);
 
@@ -378,11 +378,11 @@ namespace Sytebex.Shell.ViewModel
             PostRetrofitHtgBalPnt = null;
             PostRetrofitClgBalPnt = null;
 
-            Temperature1 = PreRetrofitTuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CalculateEquationHDD).FirstOrDefault()?.BalancePoint;
+            Temperature1 = PreRetrofitTuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Heating).FirstOrDefault()?.BalancePoint;
             if (Temperature1.HasValue)
                 PreRetrofitHtgBalPnt = Math.Round(UnitConversionHelpers.ConvertToDisplay(Temperature1.Value, CacheManager.ProjectSettings.TemperatureUnit));
 
-            Temperature2 = PreRetrofitTuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CalculateEquationCDD).FirstOrDefault()?.BalancePoint;
+            Temperature2 = PreRetrofitTuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Cooling).FirstOrDefault()?.BalancePoint;
             if (Temperature2.HasValue)
                 PreRetrofitClgBalPnt = Math.Round(UnitConversionHelpers.ConvertToDisplay(Temperature2.Value, CacheManager.ProjectSettings.TemperatureUnit));
 
@@ -393,11 +393,11 @@ namespace Sytebex.Shell.ViewModel
 
             // Temperature1 and Temperature2 are reused for the post-retrofit tuning, so the
             // pre-retrofit degree days must be calculated before this point.
-            Temperature1 = PostRetrofitTuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CalculateEquationHDD).FirstOrDefault()?.BalancePoint;
+            Temperature1 = PostRetrofitTuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Heating).FirstOrDefault()?.BalancePoint;
             if (Temperature1.HasValue)
                 PostRetrofitHtgBalPnt = Math.Round(UnitConversionHelpers.ConvertToDisplay(Temperature1.Value, CacheManager.ProjectSettings.TemperatureUnit));
 
-            Temperature2 = PostRetrofitTuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CalculateEquationCDD).FirstOrDefault()?.BalancePoint;
+            Temperature2 = PostRetrofitTuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Cooling).FirstOrDefault()?.BalancePoint;
             if (Temperature2.HasValue)
                 PostRetrofitClgBalPnt = Math.Round(UnitConversionHelpers.ConvertToDisplay(Temperature2.Value, CacheManager.ProjectSettings.TemperatureUnit));
 
@@ -412,9 +412,9 @@ namespace Sytebex.Shell.ViewModel
         private IList<long> AssignExcludedBills(Tuning tuning, IList<Bill> excludedbills)
         {
             excludedbills.Clear();
-            // Default picks the baseline bill window (TuningStart/TuningNumberOfBills). Any other
+            // PreRetrofit picks the baseline bill window (TuningStart/TuningNumberOfBills). Any other
             // tuning type uses the Tuning2 window.
-            var i = tuning.TuningType == TuningType.Default;
+            var i = tuning.TuningType == TuningType.PreRetrofit;
             var startIndex = i ? meter.TuningStartBillNumber : meter.Tuning2StartBillNumber;
             var numberOfBills = i ? meter.TuningNumberOfBills : meter.Tuning2NumberOfBills;
             // StartBillNumber is 1-based, so Skip(start - 1) turns it into an index. For example,
@@ -475,13 +475,13 @@ namespace Sytebex.Shell.ViewModel
             // "Regression with Matching".
             if (PreRetrofitTuning.IsBillMatched)
                 preRetrofitMethod = PreRetrofitTuning.TuningEquationMembers
-                    .Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CalculateEquationNDAY)
+                    .Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Baseload)
                     .FirstOrDefault()?.RegressionCoefficient == 0 ? "Billmatching" : "Regression with Matching";
 
 
             if (PostRetrofitTuning.IsBillMatched)
                 postRetrofitMethod = PostRetrofitTuning.TuningEquationMembers
-                    .Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CalculateEquationNDAY)
+                    .Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Baseload)
                     .FirstOrDefault()?.RegressionCoefficient == 0 ? "Billmatching" : "Regression with Matching";
 
             CompareTuningParameters.Add(new CompareTuningItem("Method", preRetrofitMethod, postRetrofitMethod));
@@ -489,25 +489,25 @@ namespace Sytebex.Shell.ViewModel
             CompareTuningParameters.Add(new CompareTuningItem("# Deselected Bills", PreRetrofitExcludedBills.Count, PostRetrofitExcludedBills.Count));
 
             //Htg balance Point Line
-            double? Temperature1 = PreRetrofitTuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CalculateEquationHDD).FirstOrDefault()?.BalancePoint;
+            double? Temperature1 = PreRetrofitTuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Heating).FirstOrDefault()?.BalancePoint;
             if(Temperature1.HasValue)
             Temperature1 = Math.Round(UnitConversionHelpers.ConvertToDisplay(Temperature1.Value, CacheManager.ProjectSettings.TemperatureUnit));
-            double? Temperature2 = PostRetrofitTuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CalculateEquationHDD).FirstOrDefault()?.BalancePoint;
+            double? Temperature2 = PostRetrofitTuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Heating).FirstOrDefault()?.BalancePoint;
             if (Temperature2.HasValue)
                 Temperature2 = Math.Round(UnitConversionHelpers.ConvertToDisplay(Temperature2.Value, CacheManager.ProjectSettings.TemperatureUnit));
             CompareTuningParameters.Add(new CompareTuningItem("Htg Balance Point", Temperature1.HasValue ? $"{Temperature1}{CacheManager.ProjectSettings.TemperatureUnit.Symbol}" : "-", Temperature2.HasValue ? $"{Temperature2}{CacheManager.ProjectSettings.TemperatureUnit.Symbol}" : "-"));
 
             //Clg balance Point Line
-            Temperature1 = PreRetrofitTuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CalculateEquationCDD).FirstOrDefault()?.BalancePoint;
+            Temperature1 = PreRetrofitTuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Cooling).FirstOrDefault()?.BalancePoint;
             if (Temperature1.HasValue)
                 Temperature1 = Math.Round(UnitConversionHelpers.ConvertToDisplay(Temperature1.Value, CacheManager.ProjectSettings.TemperatureUnit));
-            Temperature2 = PostRetrofitTuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CalculateEquationCDD).FirstOrDefault()?.BalancePoint;
+            Temperature2 = PostRetrofitTuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Cooling).FirstOrDefault()?.BalancePoint;
             if (Temperature2.HasValue)
                 Temperature2 = Math.Round(UnitConversionHelpers.ConvertToDisplay(Temperature2.Value, CacheManager.ProjectSettings.TemperatureUnit));
             CompareTuningParameters.Add(new CompareTuningItem("Clg Balance Point", Temperature1.HasValue ? $"{Temperature1}{CacheManager.ProjectSettings.TemperatureUnit.Symbol}" : "-", Temperature2.HasValue ? $"{Temperature2}{CacheManager.ProjectSettings.TemperatureUnit.Symbol}" : "-"));
 
-            var x1 = PreRetrofitTuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CalculateEquationVariable).ToList();
-            var x2 = PostRetrofitTuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CalculateEquationVariable).ToList();
+            var x1 = PreRetrofitTuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Variable).ToList();
+            var x2 = PostRetrofitTuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Variable).ToList();
             
             // Variable rows are paired by position, not by variable. The side with fewer variables
             // shows null for the extra rows.
@@ -529,10 +529,10 @@ namespace Sytebex.Shell.ViewModel
         private void PopulateTMYVariableValues()
         {
             TMYVariableValues.Clear();
-            List<TuningEquationMember> equationMembers = PreRetrofitTuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CalculateEquationVariable).ToList();
+            List<TuningEquationMember> equationMembers = PreRetrofitTuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Variable).ToList();
             // Pre- and post-retrofit members are both keyed here. CalculateEquation looks members
             // up by instance, so each tuning finds only its own variables.
-            equationMembers.AddRange(PostRetrofitTuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CalculateEquationVariable));
+            equationMembers.AddRange(PostRetrofitTuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Variable));
                         
             // TMY variable values start at the earlier of the two windows' first bills, so both
             // models share the same monthly series. If that bill index is past the end of Bills,
@@ -545,7 +545,7 @@ namespace Sytebex.Shell.ViewModel
                 // Every member's variable must be in the meter's Variables dictionary, or the
                 // indexer throws.
                 var vregisters = Variables[member.Variable.Id].VariableRegisterItems;
-                TMYVariableValues.Add(member, TuningCalculator.CalculateTMYVariables(vregisters, firstDate.HasValue ? firstDate.Value : member.Variable.FirstReadingStartDate, touType == TouType.TOU2));
+                TMYVariableValues.Add(member, TuningCalculator.CalculateTMYVariables(vregisters, firstDate.HasValue ? firstDate.Value : member.Variable.FirstReadingStartDate, touType == TouType.Demand));
             }
         }
 
@@ -571,12 +571,12 @@ namespace Sytebex.Shell.ViewModel
             foreach (var item in mods)
             {
                 // A modification counts for this formula only when its consumption/demand flag
-                // matches the TOU type: consumption for TOU1, demand for TOU2.
+                // matches the TOU type: Consumption for consumption, Demand for demand.
                 // Excluded/included-bill matching flags are collected only from such
                 // modifications, and never from bill matches.
-                if ((item.IsApplyingToConsumption && tuning.TouType == TouType.TOU1) || (item.IsApplyingToDemand && tuning.TouType == TouType.TOU2))
+                if ((item.IsApplyingToConsumption && tuning.TouType == TouType.Consumption) || (item.IsApplyingToDemand && tuning.TouType == TouType.Demand))
                 {
-                    if (item.ModificationType != ModificationKind.Billmatch)
+                    if (item.ModificationType != ModificationKind.AutomaticAbsolute)
                     {
                         if (item.IsMatchExludedBills)
                             applyExcludedOnly = true;
@@ -587,7 +587,7 @@ namespace Sytebex.Shell.ViewModel
                 // Bill matches, and modifications that don't apply to this TOU type, still count
                 // when any of their items has a modifier for this TOU type and period. Otherwise
                 // they are skipped.
-                if (item.ModificationType == ModificationKind.Billmatch || !((item.IsApplyingToConsumption && tuning.TouType == TouType.TOU1) || (item.IsApplyingToDemand && tuning.TouType == TouType.TOU2)))
+                if (item.ModificationType == ModificationKind.AutomaticAbsolute || !((item.IsApplyingToConsumption && tuning.TouType == TouType.Consumption) || (item.IsApplyingToDemand && tuning.TouType == TouType.Demand)))
                 {
                     if (!item.ModificationItems.Any(x => x.HasModifier(tuning.TouType, tuning.TouPeriod)))
                         continue;
@@ -595,7 +595,7 @@ namespace Sytebex.Shell.ViewModel
                 hasAppliedMod = true;
                 // hasAppliedBillMatch is also set for an applying non-bill-match modification, but
                 // only when it has a modifier for this TOU type and period.
-                if (item.ModificationType != ModificationKind.Billmatch)
+                if (item.ModificationType != ModificationKind.AutomaticAbsolute)
                 {
                     if (!item.ModificationItems.Any(x => x.HasModifier(tuning.TouType, tuning.TouPeriod)))
                         continue;
@@ -646,10 +646,10 @@ namespace Sytebex.Shell.ViewModel
                     string.Join(" + ", members.Select(x => $"{Math.Round(x.RegressionCoefficient + x.BiasAdjustValue, 3).ToString(TuningMemberEquationFormat) }×{EquationName(x, tuning.TouType)}"))
                     .Replace("+ -", "- "));
 
-                if (unit != null && (unit.UnitType == UnitType.ENERGY || unit.UnitType == UnitType.POWER || unit.UnitType == UnitType.VOLUME))
+                if (unit != null && (unit.UnitType == UnitType.Energy || unit.UnitType == UnitType.Power || unit.UnitType == UnitType.Volume))
                 {
                     // NDAY is the only one that keeps its constant multiplication. It's Const x #Days, everything else just needs the Base
-                    var n = members.FirstOrDefault(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CalculateEquationNDAY);
+                    var n = members.FirstOrDefault(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Baseload);
                     if (n != null)
                     {
                         // For energy, power and volume units the "×#Days" suffix is removed,
@@ -691,16 +691,16 @@ namespace Sytebex.Shell.ViewModel
         {
             switch (EquationMember.TuningEquationMemberKind)
             {
-                case TuningEquationMemberKind.CalculateEquationVariable:
+                case TuningEquationMemberKind.Variable:
                     return EquationMember.Variable != null ? EquationMember.Variable.Name : "";
-                case TuningEquationMemberKind.CalculateEquationNDAY:
+                case TuningEquationMemberKind.Baseload:
                     return "#Days";
-                case TuningEquationMemberKind.CalculateEquationCDD:
-                    // TOU1 uses degree days (CDD/HDD). Every other TOU type uses
+                case TuningEquationMemberKind.Cooling:
+                    // Consumption uses degree days (CDD/HDD). Every other TOU type uses
                     // degree-temperature labels (CDT/HDT).
-                    return (touType == TouType.TOU1 ? "CDD" : "CDT");
-                case TuningEquationMemberKind.CalculateEquationHDD:
-                    return (touType == TouType.TOU1 ? "HDD" : "HDT");
+                    return (touType == TouType.Consumption ? "CDD" : "CDT");
+                case TuningEquationMemberKind.Heating:
+                    return (touType == TouType.Consumption ? "HDD" : "HDT");
             }
             // Any member kind other than variable, NDAY, CDD or HDD throws, and that fails the
             // whole formula build.
@@ -710,8 +710,8 @@ namespace Sytebex.Shell.ViewModel
         private void ApplyTuningTMYitems()
         {
             var tempUnit = CacheManager.ProjectSettings.TemperatureUnit;
-            List<Modification> preRetrofitModifications = modifications.Where(x => x.TuningType == TuningType.Default).ToList();
-            List<Modification> postRetrofitModifications = modifications.Where(x => x.TuningType == TuningType.Retrofit).ToList();
+            List<Modification> preRetrofitModifications = modifications.Where(x => x.TuningType == TuningType.PreRetrofit).ToList();
+            List<Modification> postRetrofitModifications = modifications.Where(x => x.TuningType == TuningType.PostRetrofit).ToList();
 
             // Resolved items are kept index-aligned with their modification list, because
             // ApplyModifications takes both lists together.
@@ -784,7 +784,7 @@ namespace Sytebex.Shell.ViewModel
 
         private double CalculateEquation(Tuning tuning, int month, double days, double? cdd, double? hdd)
         {
-            var nday = tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CalculateEquationNDAY).FirstOrDefault();
+            var nday = tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Baseload).FirstOrDefault();
             // A tuning without an NDAY member predicts 0 for every month, and its CDD, HDD and
             // variable terms are ignored as well.
             if (nday == null)
@@ -794,29 +794,29 @@ namespace Sytebex.Shell.ViewModel
             // NDAY always gets its BiasAdjustValue BEFORE applying a multiplication
             if (d != 0.0)
                 d = d + nday.BiasAdjustValue;
-            // Only TOU1 (consumption) scales the NDAY term by the days in the month. Other TOU
+            // Only Consumption scales the NDAY term by the days in the month. Other TOU
             // types use the constant as is. This tests the view model's TouType, not the tuning's
             // own type.
-            if (TouType == TouType.TOU1)
+            if (TouType == TouType.Consumption)
                 d *= days;
 
             // A null degree-day value means that model has no balance point for it, so its term is
             // left out.
             if (cdd.HasValue)
             {
-                double? val = tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CalculateEquationCDD).FirstOrDefault()?.RegressionCoefficient;
+                double? val = tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Cooling).FirstOrDefault()?.RegressionCoefficient;
                 if (val.HasValue)
                     d += val.Value * cdd.Value;
             }
 
             if (hdd.HasValue)
             {
-                double? val = tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CalculateEquationHDD).FirstOrDefault()?.RegressionCoefficient;
+                double? val = tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Heating).FirstOrDefault()?.RegressionCoefficient;
                 if (val.HasValue)
                     d += val.Value * hdd.Value;
             }
 
-            foreach (var vars in tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CalculateEquationVariable))
+            foreach (var vars in tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Variable))
             {
                 if (TMYVariableValues.ContainsKey(vars))
                 {

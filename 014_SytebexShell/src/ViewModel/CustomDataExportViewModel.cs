@@ -96,7 +96,7 @@ namespace Sytebex.Shell.ViewModel
             }
         }
 
-        public ReportScenarioType SelectedScenarioType { get; set; } = ReportScenarioType.All;
+        public ReportScenarioType SelectedScenarioType { get; set; } = ReportScenarioType.ActualSimActualBaselineTarget;
 
         public bool ShowScenarioDifference { get; set; }
 
@@ -146,11 +146,11 @@ namespace Sytebex.Shell.ViewModel
                 switch (SelectedNormalizationIndex)
                 {
                     case 1:
-                        return NormalizationMethod.Closest;
+                        return NormalizationMethod.BillDate;
                     case 2:
-                        return NormalizationMethod.Overall;
+                        return NormalizationMethod.CutOff;
                     default:
-                        return NormalizationMethod.Prorated;
+                        return NormalizationMethod.Proration;
                 }
             }
         }
@@ -432,7 +432,7 @@ namespace Sytebex.Shell.ViewModel
             {
                 UtilityId = -1,
                 UnitId = -1,
-                TouType = TouType.Total,
+                TouType = TouType.Consumption,
                 Name = Strings.TotalEquivKBtu
             });
 
@@ -453,14 +453,14 @@ namespace Sytebex.Shell.ViewModel
             {
                 //add only 1 utility unit
                 var item = UtilityList.Where(x => x.Value == utilityId).FirstOrDefault();
-                var unitInfo = reportingServices.GetUtilityTouTypeDefaultUnit(item.Value, TouType.Total);
-                string name = unitInfo == null ? string.Format("{0} ({1})", item.Name, TouType.Total.GetDisplayAttribute())
+                var unitInfo = reportingServices.GetUtilityTouTypeDefaultUnit(item.Value, TouType.Consumption);
+                string name = unitInfo == null ? string.Format("{0} ({1})", item.Name, TouType.Consumption.GetDisplayAttribute())
                     : string.Format("{0} ({1})", item.Name, unitInfo.Symbol);
                 var utility2Unit = new UtilityUnitIds()
                 {
                     UtilityId = item.Value,
                     UnitId = unitInfo == null ? 0 : unitInfo.Id,
-                    TouType = TouType.Total,
+                    TouType = TouType.Consumption,
                     Name = name
                 };
                 // Names are the dictionary keys, so two utilities or periods giving the same
@@ -468,7 +468,7 @@ namespace Sytebex.Shell.ViewModel
                 PhysicalUnitOptions.Add(name, utility2Unit);
 
                 //add TOU utility units
-                var periods = Application.DataReader.GetUsedTouPeriods(TouType.Total,
+                var periods = Application.DataReader.GetUsedTouPeriods(TouType.Consumption,
                             utilityId, null, SelectedLevel, SelectedProjectItemIds);
                 // Time-of-use period options are added only when more than one period is in use;
                 // with a single period they would only repeat the total row.
@@ -476,14 +476,14 @@ namespace Sytebex.Shell.ViewModel
                 {
                     foreach (TouPeriod p in periods)
                     {
-                        name = unitInfo == null ? string.Format("{0} ({1} {2})", item.Name, TouType.Total.GetDisplayAttribute(), p.GetDisplayAttribute())
+                        name = unitInfo == null ? string.Format("{0} ({1} {2})", item.Name, TouType.Consumption.GetDisplayAttribute(), p.GetDisplayAttribute())
                             : string.Format("{0} ({1} {2})", item.Name, p.GetDisplayAttribute(), unitInfo.Symbol);
 
                         utility2Unit = new UtilityUnitIds()
                         {
                             UtilityId = item.Value,
                             UnitId = unitInfo == null ? 0 : unitInfo.Id,
-                            TouType = TouType.Total,
+                            TouType = TouType.Consumption,
                             TouPeriod = p,
                             Name = name
                         };
@@ -535,33 +535,33 @@ namespace Sytebex.Shell.ViewModel
 
                 foreach (KeyValuePair<string, long> kp in utilities)
                 {
-                    var unitInfo = reportingServices.GetUtilityTouTypeDefaultUnit(kp.Value, TouType.Total);
-                    string name = unitInfo == null ? string.Format("{0} ({1})", kp.Key, TouType.Total.GetDisplayAttribute())
+                    var unitInfo = reportingServices.GetUtilityTouTypeDefaultUnit(kp.Value, TouType.Consumption);
+                    string name = unitInfo == null ? string.Format("{0} ({1})", kp.Key, TouType.Consumption.GetDisplayAttribute())
                         : string.Format("{0} ({1})", kp.Key, unitInfo.Symbol);
                     var utility2Unit = new UtilityUnitIds()
                     {
                         UtilityId = kp.Value,
                         UnitId = unitInfo == null ? 0 : unitInfo.Id,
-                        TouType = TouType.Total,
+                        TouType = TouType.Consumption,
                         Name = name
                     };
                     PhysicalUnitOptions.Add(name, utility2Unit);
 
                     //add TOU utility units
-                    var periods = Application.DataReader.GetUsedTouPeriods(TouType.Total,
+                    var periods = Application.DataReader.GetUsedTouPeriods(TouType.Consumption,
                                 kp.Value, null, SelectedLevel, SelectedProjectItemIds);
                     if (periods.Count > 1)
                     {
                         foreach (TouPeriod p in periods)
                         {
-                            name = unitInfo == null ? string.Format("{0} ({1} {2})", kp.Key, TouType.Total.GetDisplayAttribute(), p.GetDisplayAttribute())
+                            name = unitInfo == null ? string.Format("{0} ({1} {2})", kp.Key, TouType.Consumption.GetDisplayAttribute(), p.GetDisplayAttribute())
                                 : $"{kp.Key} ({p.GetDisplayAttribute()} {unitInfo.Symbol})";
 
                             utility2Unit = new UtilityUnitIds()
                             {
                                 UtilityId = kp.Value,
                                 UnitId = unitInfo == null ? 0 : unitInfo.Id,
-                                TouType = TouType.Total,
+                                TouType = TouType.Consumption,
                                 TouPeriod = p,
                                 Name = name
                             };
@@ -620,16 +620,16 @@ namespace Sytebex.Shell.ViewModel
             VariableOptions.Clear();
             foreach (DataVariableType dataType in Enum.GetValues(typeof(DataVariableType)))
             {
-                if (dataType == DataVariableType.GrossFloorArea)
+                if (dataType == DataVariableType.Area)
                 {
                     VariableOptions.Add(new VariableOption()
                     {
-                        Name = CacheManager.ProjectSettings.UnitSystem == UnitSystem.English ? Strings.SquareFeets : Strings.SquareMeters,
+                        Name = CacheManager.ProjectSettings.UnitSystem == UnitSystem.Ip ? Strings.SquareFeets : Strings.SquareMeters,
                         VariableType = dataType,
                         VariableId = 0
                     });
                 }
-                else if (dataType != DataVariableType.UserDefined)
+                else if (dataType != DataVariableType.Variable)
                 {
                     VariableOptions.Add(new VariableOption()
                     {
@@ -646,7 +646,7 @@ namespace Sytebex.Shell.ViewModel
                 VariableOptions.Add(new VariableOption()
                 {
                     Name = item.Name,
-                    VariableType = DataVariableType.UserDefined,
+                    VariableType = DataVariableType.Variable,
                     VariableId = item.Id
                 });
             }

@@ -34,9 +34,9 @@ namespace Sytebex.Shell.ViewModel
         public void ReadData()
         {
             Meter meter = Application.DataReader.GetMeterById(_parent.MeterId);
-            // By-month baselines read PrintThrough tunings and every other method reads Normalized
-            // ones, so the columns depend on the project setting.
-            TuningType tuningtype = Shell.Utils.CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.ByMonth ? TuningType.PrintThrough : TuningType.Normalized;
+            // Pre-and-post-retrofit projects read their post-retrofit tunings and every other method
+            // the pre-retrofit ones, so the columns depend on the project setting.
+            TuningType tuningtype = Shell.Utils.CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.PreAndPostRetrofit ? TuningType.PostRetrofit : TuningType.PreRetrofit;
             List<Tuning> Tunings = Application.DataReader.GetTunings(_parent.MeterId, tuningtype).ToList();
             var modifierMembers = Application.DataReader.GetMeasureModifiers(_parent.Measure.Id);
 
@@ -44,7 +44,7 @@ namespace Sytebex.Shell.ViewModel
             foreach (var item in Tunings)
             {
                 // The total period gets no column, so no modifier can be entered against it.
-                if (item.TouPeriod == TouPeriod.Total) continue;
+                if (item.TouPeriod == TouPeriod.SumMax) continue;
 
                 // A missing display unit gives an empty symbol, and a placeholder unit with an
                 // empty symbol is used so the column never holds a null unit.
@@ -52,7 +52,7 @@ namespace Sytebex.Shell.ViewModel
                 var displayUnit = meter.MeterTouTypes[item.TouType].DisplayUnit ?? new Unit() {Symbol = string.Empty};
                 var newColumn = new MeasureModifierColumn()
                 {
-                    SuperHeader = item.TouType.FromTouTypeToString(),
+                    SuperHeader = SmallUtils.FromTouTypeToString(item.TouType),
                     Caption = $"{item.TouPeriod}",
                     UsageUtility = meter.Utility,
                     DisplayUnit = displayUnit,
@@ -70,10 +70,10 @@ namespace Sytebex.Shell.ViewModel
             var allowToDisplayVariablesValue = Tunings.Any(x => x.TuningEquationMembers.Any(y => y.TuningEquationMemberKind == TuningEquationMemberKind.Variable));
             foreach (ModifierKind modifierKind in Enum.GetValues(typeof(ModifierKind)))
             {
-                if (!allowToDisplayVariablesValue && modifierKind == ModifierKind.Variables)
+                if (!allowToDisplayVariablesValue && modifierKind == ModifierKind.Variable)
                     continue;
 
-                if (modifierKind != ModifierKind.Variables)
+                if (modifierKind != ModifierKind.Variable)
                 {
                     // A degree-day or slope row appears only if some tuning has the matching term;
                     // cooling and heating kinds map through ConvertKind.
@@ -225,10 +225,10 @@ namespace Sytebex.Shell.ViewModel
         {
             switch (item)
             {
-                case ModifierKind.CoolingDegreeDays:
+                case ModifierKind.BaseTempCooling:
                     return $"ClgDD {(char) '°'}{Shell.Utils.CacheManager.ProjectSettings.TemperatureUnit.Name}";
 
-                case ModifierKind.HeatingDegreeDays:
+                case ModifierKind.BaseTempHaating:
                     return $"HtgDD {(char) '°'}{Shell.Utils.CacheManager.ProjectSettings.TemperatureUnit.Name}";
             }
 
@@ -260,7 +260,7 @@ namespace Sytebex.Shell.ViewModel
                         MeasureModifierKind = rowItem.ModifierKind
                     };
 
-                    if (rowItem.ModifierKind == ModifierKind.Variables)
+                    if (rowItem.ModifierKind == ModifierKind.Variable)
                     {
                         // Looks the variable up again by the row's entity id; this throws if no
                         // variable with that id comes back.
@@ -276,25 +276,25 @@ namespace Sytebex.Shell.ViewModel
 
         /// <summary>
         /// Maps a modifier kind to the tuning term it adjusts; degree days and slope share the same
-        /// term, and kinds that are not listed map to Unknown.
+        /// term, and kinds that are not listed map to Baseload.
         /// </summary>
         private TuningEquationMemberKind ConvertKind(ModifierKind item)
         {
             switch (item)
             {
-                case ModifierKind.CoolingDegreeDays:
-                case ModifierKind.CoolingSlope:
-                    return TuningEquationMemberKind.CoolingDays;
+                case ModifierKind.BaseTempCooling:
+                case ModifierKind.Cooling:
+                    return TuningEquationMemberKind.Cooling;
 
-                case ModifierKind.HeatingDegreeDays:
-                case ModifierKind.HeatingSlope:
-                    return TuningEquationMemberKind.HeatingDays;
+                case ModifierKind.BaseTempHaating:
+                case ModifierKind.Heating:
+                    return TuningEquationMemberKind.Heating;
 
-                case ModifierKind.Variables:
+                case ModifierKind.Variable:
                     return TuningEquationMemberKind.Variable;
             }
 
-            return TuningEquationMemberKind.Unknown;
+            return TuningEquationMemberKind.Baseload;
         }
     }
 

@@ -52,9 +52,9 @@ namespace Sytebex.Shell.ViewModel
             }
             set
             {
-                // Outside Manual mode every displayed date is also copied into manualStartDate, so
-                // switching back from Manual can restore the last non-Manual date.
-                if (_timePeriodKind != MeasurePeriodKind.Manual)
+                // Outside Billing mode every displayed date is also copied into manualStartDate, so
+                // switching back from Billing can restore the last non-Billing date.
+                if (_timePeriodKind != MeasurePeriodKind.Billing)
                 {
                     manualStartDate = value;
                 }
@@ -72,7 +72,7 @@ namespace Sytebex.Shell.ViewModel
             }
             set
             {
-                if (_timePeriodKind != MeasurePeriodKind.Manual)
+                if (_timePeriodKind != MeasurePeriodKind.Billing)
                 {
                     manualEndDate = value;
                 }
@@ -111,12 +111,12 @@ namespace Sytebex.Shell.ViewModel
                     // Entering Manual keeps the current dates, and leaving Manual restores them.
                     // Both assignments go to the backing fields, so the DisplayedStartDate and
                     // DisplayedEndDate setters and their notifications are skipped here.
-                    if (value == MeasurePeriodKind.Manual)
+                    if (value == MeasurePeriodKind.Billing)
                     {
                         manualStartDate = _displayedStartDate;
                         manualEndDate = _displayedEndDate;
                     }
-                    else if (_timePeriodKind == MeasurePeriodKind.Manual)
+                    else if (_timePeriodKind == MeasurePeriodKind.Billing)
                     {
                         _displayedStartDate = manualStartDate;
                         _displayedEndDate = manualEndDate;
@@ -244,26 +244,26 @@ namespace Sytebex.Shell.ViewModel
             // If neither flag is set, MeasureType keeps its previous value.
             if (IsManualDirectMode)
             {
-                MeasureType = MeasureKind.Direct;
+                MeasureType = MeasureKind.ManualDirect;
             }
             else if (IsManualRegressionMode)
             {
-                MeasureType = MeasureKind.Regression;
+                MeasureType = MeasureKind.ManualRegression;
             }
         }
 
         public void SetDemandModeToUI()
         {
-            IsDemandLikeConsumption = DemandKind == MeasureDemandKind.KWh;
-            IsDemandYearly = DemandKind == MeasureDemandKind.KW;
+            IsDemandLikeConsumption = DemandKind == MeasureDemandKind.DemandLikeConsumption;
+            IsDemandYearly = DemandKind == MeasureDemandKind.DemandYearly;
         }
 
         public void SetModeToUI()
         {
             // Each assignment can trigger ReadModeFromUI through the setters. Direct is assigned
             // first, while the Regression flag still holds its old value.
-            IsManualDirectMode = MeasureType == MeasureKind.Direct;
-            IsManualRegressionMode = MeasureType == MeasureKind.Regression;
+            IsManualDirectMode = MeasureType == MeasureKind.ManualDirect;
+            IsManualRegressionMode = MeasureType == MeasureKind.ManualRegression;
         }
 
         public void ReadDemandModeFromUI()
@@ -271,11 +271,11 @@ namespace Sytebex.Shell.ViewModel
             // If neither demand flag is set, DemandKind is left unchanged.
             if (IsDemandLikeConsumption)
             {
-                DemandKind = MeasureDemandKind.KWh;
+                DemandKind = MeasureDemandKind.DemandLikeConsumption;
             }
             else if (IsDemandYearly)
             {
-                DemandKind = MeasureDemandKind.KW;
+                DemandKind = MeasureDemandKind.DemandYearly;
             }
         }
 
@@ -291,10 +291,10 @@ namespace Sytebex.Shell.ViewModel
             }
             else
             {
-                Measure = Application.DataEditor.CreateAndSaveMeasureEntity(meterId, "New Measure", MeasureKind.Direct);
+                Measure = Application.DataEditor.CreateAndSaveMeasureEntity(meterId, "New Measure", MeasureKind.ManualDirect);
             }
             meter = Application.DataReader.GetMeterById(Measure.Meter.Id);
-            TuningType tuningType = CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.BillBased ? TuningType.BillBase : TuningType.CalendarBase;
+            TuningType tuningType = CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.PreAndPostRetrofit ? TuningType.PostRetrofit : TuningType.PreRetrofit;
             tunings = Application.DataReader.GetTunings(Measure.Meter.Id, tuningType).ToList();
 
             billList = Application.DataReader.GetBillsByMeterId(Measure.Meter.Id).ToList();
@@ -352,12 +352,12 @@ namespace Sytebex.Shell.ViewModel
             _measureType = Measure.MeasureType;
             manualStartDate = Measure.StartDate;
             manualEndDate = Measure.EndDate;
-            // In Manual mode the editor shows the full bill span (first bill start to last bill
+            // In Billing mode the editor shows the full bill span (first bill start to last bill
             // end), or the current time when the meter has no bills; otherwise it shows the stored
             // measure dates.
-            DisplayedStartDate = Measure.TimePeriodKind == MeasurePeriodKind.Manual ? (billList.Count > 0 ? billList[0].StartDate : DateTime.Now) : manualStartDate;
+            DisplayedStartDate = Measure.TimePeriodKind == MeasurePeriodKind.Billing ? (billList.Count > 0 ? billList[0].StartDate : DateTime.Now) : manualStartDate;
             // Bills are taken as ordered, so the last entry supplies the span's end date.
-            DisplayedEndDate = Measure.TimePeriodKind == MeasurePeriodKind.Manual ? (billList.Count > 0 ? billList[billList.Count - 1].EndDate : DateTime.Now) : manualEndDate;
+            DisplayedEndDate = Measure.TimePeriodKind == MeasurePeriodKind.Billing ? (billList.Count > 0 ? billList[billList.Count - 1].EndDate : DateTime.Now) : manualEndDate;
             IsUtilityCost = Measure.IsUtilityCost;
             IsCostOnlyMode = Measure.IsCostOnlyMode;
             ConsumptionPeriod = Measure.ConsumptionPeriod;
@@ -406,7 +406,7 @@ namespace Sytebex.Shell.ViewModel
                     Unit displayUnit = meter.MeterTouTypes[entry.Key].DisplayUnit ?? new Unit() { Symbol = string.Empty };
                     MeasureItemColumn percent = new MeasureItemColumn()
                     {
-                        SuperHeader = entry.Key.FromTouTypeToString(),
+                        SuperHeader = SmallUtils.FromTouTypeToString(entry.Key),
                         Caption = period.ToString() + "(" + unitStr + ")\n+(%)",
                         FieldName = entry.Key + period.ToString() + "ModifierValue",
                         UsageUtility = meter.Utility,
@@ -418,7 +418,7 @@ namespace Sytebex.Shell.ViewModel
                     };
                     MeasureItemColumn value = new MeasureItemColumn()
                     {
-                        SuperHeader = entry.Key.FromTouTypeToString(),
+                        SuperHeader = SmallUtils.FromTouTypeToString(entry.Key),
                         Caption = period.ToString() + "(" + unitStr + ")\n+(" + unitStr + ")",
                         FieldName = entry.Key + period.ToString() + "OffsetValue",
                         UsageUtility = meter.Utility,
@@ -469,10 +469,10 @@ namespace Sytebex.Shell.ViewModel
             Measure.RepeatItemCount = RepeatItemCount;
             Measure.RepeatItemsThrough = RepeatItemsThrough;
             Measure.Notes = Notes;
-            // In Manual mode the shown bill-span dates are saved. Otherwise the dates tracked
+            // In Billing mode the shown bill-span dates are saved. Otherwise the dates tracked
             // through manualStartDate and manualEndDate are saved.
-            Measure.StartDate = Measure.TimePeriodKind == MeasurePeriodKind.Manual ? DisplayedStartDate : manualStartDate;
-            Measure.EndDate = Measure.TimePeriodKind == MeasurePeriodKind.Manual ? DisplayedEndDate : manualEndDate;
+            Measure.StartDate = Measure.TimePeriodKind == MeasurePeriodKind.Billing ? DisplayedStartDate : manualStartDate;
+            Measure.EndDate = Measure.TimePeriodKind == MeasurePeriodKind.Billing ? DisplayedEndDate : manualEndDate;
             Measure.SupplyPeriod = SupplyPeriod;
             Measure.TimePeriodKind = TimePeriodKind;
             Measure.MeasureItems = MeasureItemsViewModel.CollectManualItems(Measure);
@@ -522,8 +522,8 @@ namespace Sytebex.Shell.ViewModel
             // This must run before the resolver is used, because it writes the displayed dates
             // into Measure.StartDate and EndDate, which the calculation reads.
             SetMeasureDisplayedDates();
-            Unit coolingUnit = meterTouTypes.Where(x => x.TouType == TouType.Cooling).Select(x => x.DisplayUnit).FirstOrDefault();
-            Unit heatingUnit = meterTouTypes.Where(x => x.TouType == TouType.Heating).Select(x => x.DisplayUnit).FirstOrDefault();
+            Unit coolingUnit = meterTouTypes.Where(x => x.TouType == TouType.Consumption).Select(x => x.DisplayUnit).FirstOrDefault();
+            Unit heatingUnit = meterTouTypes.Where(x => x.TouType == TouType.Demand).Select(x => x.DisplayUnit).FirstOrDefault();
 
             MeasureResolver measureResolver = new MeasureResolver(meterTouTypes, weatherDays, coolingUnit, heatingUnit, CacheManager.ProjectSettings.TemperatureUnit,
                                                                         meter.DegreeDaysCalculationMethod,
@@ -556,7 +556,7 @@ namespace Sytebex.Shell.ViewModel
         {
             if (AllMeasureItems.Count > 0)
             {
-                if (MeasureType == MeasureKind.Direct)
+                if (MeasureType == MeasureKind.ManualDirect)
                 {
                     int minCount = 0;
                     // This counts the leading items whose span from the measure start, counted
@@ -690,9 +690,9 @@ namespace Sytebex.Shell.ViewModel
 
         private void SetMeasureDisplayedDates()
         {
-            // Manual mode always follows the bill span when bills exist, and falls back to the
+            // Billing mode always follows the bill span when bills exist, and falls back to the
             // last manual dates when there are none.
-            if (Measure.TimePeriodKind == MeasurePeriodKind.Manual)
+            if (Measure.TimePeriodKind == MeasurePeriodKind.Billing)
             {
                 DisplayedStartDate = billList.Count > 0 ? billList[0].StartDate : manualStartDate;
                 DisplayedEndDate = billList.Count > 0 ? billList[billList.Count - 1].EndDate : manualEndDate;

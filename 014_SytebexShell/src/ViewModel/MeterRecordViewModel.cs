@@ -137,8 +137,8 @@ namespace Sytebex.Shell.ViewModel
             }
             else
             {
-                PricingModes.Add(new LookUpEntry<PricingModeKind>(PricingModeKind.None, PricingModeKind.None.GetDisplayAttribute()));
-                PricingModes.Add(new LookUpEntry<PricingModeKind>(PricingModeKind.Rate, PricingModeKind.Rate.GetDisplayAttribute()));
+                PricingModes.Add(new LookUpEntry<PricingModeKind>(PricingModeKind.AverageTotal, PricingModeKind.AverageTotal.GetDisplayAttribute()));
+                PricingModes.Add(new LookUpEntry<PricingModeKind>(PricingModeKind.UtilityRate, PricingModeKind.UtilityRate.GetDisplayAttribute()));
             }
         }
 

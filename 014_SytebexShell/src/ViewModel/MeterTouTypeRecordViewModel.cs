@@ -170,7 +170,7 @@ namespace Sytebex.Shell.ViewModel
                 IsVisible = true;
                 SyncTouPeriods(ViewModel.RateGroupsViewModel.DemandTouPeriods);
             }
-            else if (touType == TouType.PowerFactor && ViewModel.RateGroupsViewModel.HasPowerFactor)
+            else if (touType == TouType.PF && ViewModel.RateGroupsViewModel.HasPowerFactor)
             {
                 IsVisible = true;
             }
@@ -345,8 +345,8 @@ namespace Sytebex.Shell.ViewModel
             {
                 bool isChangedMaxUsage = false, isChangedMaxCost = false;
 
-                if (MeterTOUTypeRecord.TOUType == TouType.Consumption || MeterTOUTypeRecord.TOUType == TouType.Demand || MeterTOUTypeRecord.TOUType == TouType.MinMax
-                    || MeterTOUTypeRecord.TOUType == TouType.PowerFactor)
+                if (MeterTOUTypeRecord.TOUType == TouType.Consumption || MeterTOUTypeRecord.TOUType == TouType.Demand || MeterTOUTypeRecord.TOUType == TouType.BilledDemand
+                    || MeterTOUTypeRecord.TOUType == TouType.PF)
                 {
                     int hasPeriodFlags = 0;
 
@@ -415,7 +415,7 @@ namespace Sytebex.Shell.ViewModel
 
                             // A min/max match still applies its data but leaves hasFoundEquivalent
                             // false, so it starts hidden.
-                            if (touType.TouType == TouType.MinMax)
+                            if (touType.TouType == TouType.BilledDemand)
                             {
                                 break;
                             }

@@ -91,7 +91,7 @@ namespace Sytebex.Shell.ViewModel
         private void ProjectChangedTask(string data)
         {
             MeterTOUTypeEditors.Clear();
-            foreach (TouType touType in Enumerations.TouTypes.Where(x => x != TouType.Total))
+            foreach (TouType touType in Enumerations.TouTypes.Where(x => x != TouType.Cost))
             {
                 var meterTouTypeRecord = new MeterTouTypeRecord {TOUType = touType};
                 var meterTouTypeRecordViewModel = new MeterTouTypeRecordViewModel(meterTouTypeRecord, this)
@@ -331,9 +331,9 @@ namespace Sytebex.Shell.ViewModel
             BillTotalType totalType = MeterRecordViewModel.MeterRecord.TotalTypeValue.Value;
             switch (totalType)
             {
-                case BillTotalType.Basic:   // nothing to do
+                case BillTotalType.Manual:   // nothing to do
                     break;
-                case BillTotalType.Detailed:
+                case BillTotalType.Calculated:
                     RecalculateTotalCostOfAllBillls();
                     break;               
                 default:
@@ -348,7 +348,7 @@ namespace Sytebex.Shell.ViewModel
         public void ProcessPossibleTotalTypeChange()
         {
             if (MeterRecordViewModel.MeterRecord.TotalTypeValue.Value == 
-                BillTotalType.Detailed)
+                BillTotalType.Calculated)
             {
                 // check if there are any visible Meter Tou Types with Detailed Cost
                 bool mustBeSimple = true;
@@ -365,7 +365,7 @@ namespace Sytebex.Shell.ViewModel
                 if (mustBeSimple)
                 {
                     MeterRecordViewModel.MeterRecord.TotalTypeValue =
-                        new LookUpEntry<BillTotalType>(BillTotalType.Basic, "");
+                        new LookUpEntry<BillTotalType>(BillTotalType.Manual, "");
                     MeterRecordViewModel.MeterRecord.RaisePropertyChangedOnViewModel("TotalTypeValue");
                     MeterRecordViewModel.MeterRecord.OverrideDefaultIsDirty(true);
                     Application.Context.ProjectInfo.IsDirty = true;

@@ -87,14 +87,14 @@ namespace Sytebex.Shell.ViewModel
         public void ReadData()
         {
             Meter selectedMeter = Application.DataReader.GetMeterById(_parent.Meter.Id);
-            // The project's baseline method decides which tunings form the model: hourly tunings
-            // for seasonal TOU with factors, monthly tunings otherwise.
-            var tuningType = Shell.Utils.CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.SeasonalTouWithFactors
-                ? TuningType.Hourly : TuningType.Monthly;
+            // The project's baseline method decides which tunings form the model: post-retrofit
+            // tunings for pre-and-post-retrofit projects, pre-retrofit tunings otherwise.
+            var tuningType = Shell.Utils.CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.PreAndPostRetrofit
+                ? TuningType.PostRetrofit : TuningType.PreRetrofit;
 
-            // Periods marked NotAllowed are dropped here, so they never get a column or a cell.
+            // Tunings without a period (zero) are dropped here, so they never get a column or a cell.
             List<Tuning> tunings = Application.DataReader.GetTunings(_parent.Meter.Id, tuningType)
-                                               .Where(x => x.TouPeriod != TouPeriod.NotAllowed).ToList();
+                                               .Where(x => x.TouPeriod != default(TouPeriod)).ToList();
 
             IList<ModificationModifierMember> modModifierMembers =
                 Application.DataReader.GetModificationModifiers(_parent.Modification.Id);
@@ -103,7 +103,7 @@ namespace Sytebex.Shell.ViewModel
             ModifiersColumnList.Clear();
             foreach (Tuning item in tunings)
             {
-                if (item.TouPeriod != TouPeriod.NotAllowed)
+                if (item.TouPeriod != default(TouPeriod))
                 {
                     string unit = selectedMeter.MeterTouTypes[item.TouType].DisplayUnit != null
                                       ? selectedMeter.MeterTouTypes[item.TouType].DisplayUnit.Symbol
@@ -144,7 +144,7 @@ namespace Sytebex.Shell.ViewModel
                 ModificationModifierRow row;
                 // Degree-day kinds never produce a row here, even when their mapped equation term
                 // is present.
-                if (modifierKind == ModifierKind.ClgDD || modifierKind == ModifierKind.HtgDD)
+                if (modifierKind == ModifierKind.BaseTempCooling || modifierKind == ModifierKind.BaseTempHaating)
                 {
                     continue;
                 }
@@ -292,12 +292,12 @@ namespace Sytebex.Shell.ViewModel
         {
             switch (item)
             {
-                case ModifierKind.ClgDD:
+                case ModifierKind.BaseTempCooling:
                     // Degree-day captions carry the project temperature unit, for example "ClgDD
                     // °" followed by the unit name.
                     return string.Format("ClgDD {0}{1}", '°', CacheManager.ProjectSettings.TemperatureUnit.Name);
 
-                case ModifierKind.HtgDD:
+                case ModifierKind.BaseTempHaating:
                     return string.Format("HtgDD {0}{1}", '°', CacheManager.ProjectSettings.TemperatureUnit.Name);
 
                 default:
@@ -360,25 +360,25 @@ namespace Sytebex.Shell.ViewModel
 
         /// <summary>
         /// Maps a modifier kind to the tuning equation term it adjusts. Degree-day kinds share the
-        /// TdNight/TdDay terms, and any other kind maps to Equation.
+        /// Cooling/Heating terms, and any other kind maps to Baseload.
         /// </summary>
         private TuningEquationMemberKind ConvertKind(ModifierKind item)
         {
             switch (item)
             {
-                case ModifierKind.TdNight:
-                case ModifierKind.ClgDD:
-                    return TuningEquationMemberKind.TdNight;
+                case ModifierKind.Cooling:
+                case ModifierKind.BaseTempCooling:
+                    return TuningEquationMemberKind.Cooling;
 
-                case ModifierKind.TdDay:
-                case ModifierKind.HtgDD:
-                    return TuningEquationMemberKind.TdDay;
+                case ModifierKind.Heating:
+                case ModifierKind.BaseTempHaating:
+                    return TuningEquationMemberKind.Heating;
 
                 case ModifierKind.Variable:
                     return TuningEquationMemberKind.Variable;
             }
 
-            return TuningEquationMemberKind.Equation;
+            return TuningEquationMemberKind.Baseload;
         }
 
     }

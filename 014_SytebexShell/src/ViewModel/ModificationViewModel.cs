@@ -396,8 +396,8 @@ namespace Sytebex.Shell.ViewModel
                     // switching to Manual leaves it as it was.
                     if (oldValue != _modificationType)
                     {
-                        IsShowingInTuningContract = (_modificationType != ModificationKind.Manual);
-                        if (_modificationType != ModificationKind.Manual)
+                        IsShowingInTuningContract = (_modificationType != ModificationKind.ManualDirect);
+                        if (_modificationType != ModificationKind.ManualDirect)
                         {
                             if (Meter != null)
                             {
@@ -627,19 +627,19 @@ namespace Sytebex.Shell.ViewModel
             }
             if (IsManualDirectMode)
             {
-                this.ModificationType = ModificationKind.Manual;
+                this.ModificationType = ModificationKind.ManualDirect;
             }
             else if (IsAutomaticAbsoluteMode)
             {
-                this.ModificationType = ModificationKind.Absolute;
+                this.ModificationType = ModificationKind.AutomaticAbsolute;
             }
             else if (IsAutomaticFractionalMode)
             {
-                this.ModificationType = ModificationKind.Fractional;
+                this.ModificationType = ModificationKind.AutomaticFractional;
             }
             else if (IsManualRegressionMode)
             {
-                this.ModificationType = ModificationKind.Change_Point_Regression;
+                this.ModificationType = ModificationKind.ManualRegression;
             }
         }
 
@@ -649,10 +649,10 @@ namespace Sytebex.Shell.ViewModel
 
             try
             {
-                IsManualDirectMode = (this.ModificationType == ModificationKind.Manual);
-                IsAutomaticAbsoluteMode = (this.ModificationType == ModificationKind.Absolute);
-                IsAutomaticFractionalMode = (this.ModificationType == ModificationKind.Fractional);
-                IsManualRegressionMode = (this.ModificationType == ModificationKind.Change_Point_Regression);
+                IsManualDirectMode = (this.ModificationType == ModificationKind.ManualDirect);
+                IsAutomaticAbsoluteMode = (this.ModificationType == ModificationKind.AutomaticAbsolute);
+                IsAutomaticFractionalMode = (this.ModificationType == ModificationKind.AutomaticFractional);
+                IsManualRegressionMode = (this.ModificationType == ModificationKind.ManualRegression);
             }
             finally
             {
@@ -662,8 +662,8 @@ namespace Sytebex.Shell.ViewModel
 
         public void SetDemandModeToUI()
         {
-            IsDemandLikeConsumption = (this.DemandKind == ModificationDemandKind.None);
-            IsDemandYearly = (this.DemandKind == ModificationDemandKind.Yearly);
+            IsDemandLikeConsumption = (this.DemandKind == ModificationDemandKind.DemandLikeConsumption);
+            IsDemandYearly = (this.DemandKind == ModificationDemandKind.DemandYearly);
         }
 
         public void ReadDemandModeFromUI()
@@ -671,11 +671,11 @@ namespace Sytebex.Shell.ViewModel
             // If neither option is set, the current DemandKind is kept.
             if (IsDemandLikeConsumption)
             {
-                this.DemandKind = ModificationDemandKind.None;
+                this.DemandKind = ModificationDemandKind.DemandLikeConsumption;
             }
             else if (IsDemandYearly)
             {
-                this.DemandKind = ModificationDemandKind.Yearly;
+                this.DemandKind = ModificationDemandKind.DemandYearly;
             }
         }
         public void ReadData(long modificationId, long meterId)
@@ -696,13 +696,13 @@ namespace Sytebex.Shell.ViewModel
             {
                 // A new modification is written to the database right away, so it has an Id before
                 // anything else runs.
-                this.Modification = Application.DataEditor.CreateAndSaveModificationEntity(meterId, "New Modification", "", ModificationKind.Manual, TuningType.Normal, true, true, 0, 0);
+                this.Modification = Application.DataEditor.CreateAndSaveModificationEntity(meterId, "New Modification", "", ModificationKind.ManualDirect, TuningType.PreRetrofit, true, true, 0, 0);
             }
 
             Name = Modification.Name;
             Description = Modification.Description;
             _modificationType = Modification.ModificationType;
-            _isManualDirectMode = (_modificationType == ModificationKind.Manual);
+            _isManualDirectMode = (_modificationType == ModificationKind.ManualDirect);
             // Comparison is case-insensitive. Name is never null here only if the stored name is
             // non-null.
             _isBillMatching = Name.ToLower() == Strings.BillMatching.ToLower();
@@ -729,7 +729,7 @@ namespace Sytebex.Shell.ViewModel
             _isMultiTOU = (numberOfTOUTypes > 1);
 
             // If the meter has no usage TOU type, the demand count is reused in the check below.
-            demandTOU = _meterTouTypes.Where(x => x.TouType == TouType.Usage).FirstOrDefault();
+            demandTOU = _meterTouTypes.Where(x => x.TouType == TouType.Consumption).FirstOrDefault();
             if (demandTOU != null)
             {
                 numberOfTOUTypes = (demandTOU.HasOnPeak ? 1 : 0) +
@@ -775,7 +775,7 @@ namespace Sytebex.Shell.ViewModel
             this._demandPeriodCode = Modification.DemandPeriod;
             // A zero sum means neither period code was stored. Manual modifications always rebuild
             // their codes from the meter's TOU flags and ignore the stored codes.
-            if (this._consumptionPeriodCode + this._demandPeriodCode == 0 || _modificationType == ModificationKind.Manual)
+            if (this._consumptionPeriodCode + this._demandPeriodCode == 0 || _modificationType == ModificationKind.ManualDirect)
             {
                 //this was forgotten on the db record, reassign from _meterTouTypes
                 GetTouPeriodCodesFromMeterData();
@@ -795,17 +795,17 @@ namespace Sytebex.Shell.ViewModel
             IsApplyingToSumTOUonly = Modification.IsApplyingToSumTOUonly;
 
             //special override case since older database had a bug that did not set this field true when it was TOP
-            IsApplyingToYear1Baseline = Modification.IsApplyingToYear1Baseline || this.TuningType == TuningType.Oriignal_Baseline;
+            IsApplyingToYear1Baseline = Modification.IsApplyingToYear1Baseline || this.TuningType == TuningType.Year1Baseline;
 
             //this overrides this field in the special case of Absolute and Fractional.
             bool forceDirty = false;
             // Absolute and Fractional modifications always work by year. A stored value other than
             // Year is corrected and the record is flagged dirty, so the correction gets saved.
-            if ((ModificationType != ModificationKind.Manual) &&
-                (ModificationType != ModificationKind.Change_Point_Regression) &&
-                (Modification.TimePeriodKind != ModificationPeriodKind.Year))
+            if ((ModificationType != ModificationKind.ManualDirect) &&
+                (ModificationType != ModificationKind.ManualRegression) &&
+                (Modification.TimePeriodKind != ModificationPeriodKind.Yearly))
             {
-                this.TimePeriodKind = ModificationPeriodKind.Year;
+                this.TimePeriodKind = ModificationPeriodKind.Yearly;
                 forceDirty = true;
             }
             else
@@ -851,13 +851,13 @@ namespace Sytebex.Shell.ViewModel
             // Tunings must be loaded first, otherwise the codes are left as they are.
             if (_tunings == null) return;
 
-            if (ModificationType != ModificationKind.Manual)
+            if (ModificationType != ModificationKind.ManualDirect)
             {
                 _consumptionPeriodCode = 0;
                 // Each period adds its bit code. When bill matching, only bill-matched tunings
                 // contribute; otherwise every tuning in the list does. A duplicated period would
                 // add its bit twice.
-                foreach (Tuning curTuning in _tunings.Where(x => x.TouType == TouType.Usage && (x.IsBillMatched || !_isBillMatching)))
+                foreach (Tuning curTuning in _tunings.Where(x => x.TouType == TouType.Consumption && (x.IsBillMatched || !_isBillMatching)))
                 {
                     _consumptionPeriodCode += TouPeriodBitCode.GetBitCode(curTuning.TouPeriod);
                 }
@@ -870,13 +870,13 @@ namespace Sytebex.Shell.ViewModel
             else
             {
                 _consumptionPeriodCode = 0;
-                MeterTouType curMTOU = _meterTouTypes.Where(x => x.TouType == TouType.Usage).FirstOrDefault();
+                MeterTouType curMTOU = _meterTouTypes.Where(x => x.TouType == TouType.Consumption).FirstOrDefault();
                 if (curMTOU != null)
                 {
                     // Sum-TOU mode sets only the TOU bit, ignoring the individual periods.
                     if (this.IsApplyingToSumTOUonly)
                     {
-                        _consumptionPeriodCode += TouPeriodBitCode.GetBitCode(TouPeriod.TOU);
+                        _consumptionPeriodCode += TouPeriodBitCode.GetBitCode(TouPeriod.SumMax);
                     }
                     else
                     {
@@ -912,7 +912,7 @@ namespace Sytebex.Shell.ViewModel
                     {
                         if (this.IsApplyingToSumTOUonly)
                         {
-                            _demandPeriodCode += TouPeriodBitCode.GetBitCode(TouPeriod.TOU);
+                            _demandPeriodCode += TouPeriodBitCode.GetBitCode(TouPeriod.SumMax);
                         }
                         else
                         {
@@ -949,7 +949,7 @@ namespace Sytebex.Shell.ViewModel
         private void RefreshTuningList(TuningType tuningType)
         {
             List<TouType> toutypes = new List<TouType>();
-            if (this._isApplyingToConsumption) { toutypes.Add(TouType.Usage); }
+            if (this._isApplyingToConsumption) { toutypes.Add(TouType.Consumption); }
             if (this._isApplyingToDemand) { toutypes.Add(TouType.Demand); }
 
             // Sum-TOU meters are tuned on the TOU total alone; all other meters use only their
@@ -959,11 +959,11 @@ namespace Sytebex.Shell.ViewModel
                 // When IsBillMatching is false, the IsBillMatched test always holds, so every
                 // tuning of the matching TOU period is kept. When it is true, only bill-matched
                 // tunings of the applied usage or demand types are kept.
-                _tunings = Application.DataReader.GetTunings(Modification.Meter.Id, tuningType).Where(x => x.TouPeriod == TouPeriod.TOU && x.IsBillMatched == (IsBillMatching || x.IsBillMatched) && (!(this.IsBillMatching) || toutypes.Contains(x.TouType))).ToList();
+                _tunings = Application.DataReader.GetTunings(Modification.Meter.Id, tuningType).Where(x => x.TouPeriod == TouPeriod.SumMax && x.IsBillMatched == (IsBillMatching || x.IsBillMatched) && (!(this.IsBillMatching) || toutypes.Contains(x.TouType))).ToList();
             }
             else
             {
-                _tunings = Application.DataReader.GetTunings(Modification.Meter.Id, tuningType).Where(x => x.TouPeriod != TouPeriod.TOU && x.IsBillMatched == (IsBillMatching || x.IsBillMatched) && (!(this.IsBillMatching) || toutypes.Contains(x.TouType))).ToList();
+                _tunings = Application.DataReader.GetTunings(Modification.Meter.Id, tuningType).Where(x => x.TouPeriod != TouPeriod.SumMax && x.IsBillMatched == (IsBillMatching || x.IsBillMatched) && (!(this.IsBillMatching) || toutypes.Contains(x.TouType))).ToList();
             }
         }
 
@@ -972,9 +972,9 @@ namespace Sytebex.Shell.ViewModel
         {
             // In Absolute, Fractional and regression modes, a column pair is added only for
             // periods present in the matching period code. Manual mode always adds it.
-            if (ModificationType != ModificationKind.Manual)
+            if (ModificationType != ModificationKind.ManualDirect)
             {
-                if (toutype == TouType.Usage)
+                if (toutype == TouType.Consumption)
                 {
                     if (!TouPeriodBitCode.Contains(this.ConsumptionPeriodCode, touperiod))
                     {
@@ -998,12 +998,12 @@ namespace Sytebex.Shell.ViewModel
             // The TOU total for demand is captioned as max demand. Both branches add a percentage
             // column and then an offset column in the meter unit, and their field names are built
             // from type + period + "ModifierValue" or "OffsetValue".
-            if (touperiod == TouPeriod.TOU && toutype == TouType.Demand)
+            if (touperiod == TouPeriod.SumMax && toutype == TouType.Demand)
             {
                 string CapText = Strings.ColumnHeader_MaxDemand;
                 var firstPart = new ModificationItemColumn()
                 {
-                    SuperHeader = toutype.FromTouTypeToString(),
+                    SuperHeader = SmallUtils.FromTouTypeToString(toutype),
                     Caption = CapText + "(" + curUnit + ")" + "\n+(%)",
                     UsageUtility = this._meter.Utility,
                     DisplayUnit = curDUnit,
@@ -1016,7 +1016,7 @@ namespace Sytebex.Shell.ViewModel
 
                 var secondPart = new ModificationItemColumn()
                 {
-                    SuperHeader = toutype.FromTouTypeToString(),
+                    SuperHeader = SmallUtils.FromTouTypeToString(toutype),
                     Caption = CapText + "(" + curUnit + ")" + "\n+(" + curUnit + ")",
                     UsageUtility = this._meter.Utility,
                     DisplayUnit = curDUnit,
@@ -1031,11 +1031,11 @@ namespace Sytebex.Shell.ViewModel
             }
             else
             {
-                string CapText = touperiod == TouPeriod.TOU && toutype == TouType.Usage ? Strings.ColumnHeader_SumEnergy : touperiod.ToString();
+                string CapText = touperiod == TouPeriod.SumMax && toutype == TouType.Consumption ? Strings.ColumnHeader_SumEnergy : touperiod.ToString();
 
                 var firstPart = new ModificationItemColumn()
                 {
-                    SuperHeader = toutype.FromTouTypeToString(),
+                    SuperHeader = SmallUtils.FromTouTypeToString(toutype),
                     Caption = CapText + "(" + curUnit + ")" + "\n+(%)",
                     UsageUtility = this._meter.Utility,
                     DisplayUnit = curDUnit,
@@ -1048,7 +1048,7 @@ namespace Sytebex.Shell.ViewModel
 
                 var secondPart = new ModificationItemColumn()
                 {
-                    SuperHeader = toutype.FromTouTypeToString(),
+                    SuperHeader = SmallUtils.FromTouTypeToString(toutype),
                     Caption = CapText + "(" + curUnit + ")" + "\n+(" + curUnit + ")",
                     UsageUtility = this._meter.Utility,
                     DisplayUnit = curDUnit,
@@ -1071,7 +1071,7 @@ namespace Sytebex.Shell.ViewModel
                 this.RefreshTuningList(_tuningType);
             }
             _modificationItemColumnList.Clear();
-            if (ModificationType != ModificationKind.Manual)
+            if (ModificationType != ModificationKind.ManualDirect)
             {
                 // Column order follows the tuning list order.
                 foreach (var curTuning in _tunings)
@@ -1081,34 +1081,34 @@ namespace Sytebex.Shell.ViewModel
             }
             else
             {
-                MeterTouType curMeterTouType = _meterTouTypes.Where(x => x.TouType == TouType.Usage).FirstOrDefault();
+                MeterTouType curMeterTouType = _meterTouTypes.Where(x => x.TouType == TouType.Consumption).FirstOrDefault();
                 if (curMeterTouType != null)
                 {
                     if (this.IsApplyingToSumTOUonly)
                     {
-                        AddColumnPair(TouType.Usage, TouPeriod.TOU);
+                        AddColumnPair(TouType.Consumption, TouPeriod.SumMax);
                     }
                     else
                     {
                         if (curMeterTouType.HasOnPeak)
                         {
-                            AddColumnPair(TouType.Usage, TouPeriod.OnPeak);
+                            AddColumnPair(TouType.Consumption, TouPeriod.OnPeak);
                         }
                         if (curMeterTouType.HasOffPeak)
                         {
-                            AddColumnPair(TouType.Usage, TouPeriod.OffPeak);
+                            AddColumnPair(TouType.Consumption, TouPeriod.OffPeak);
                         }
                         if (curMeterTouType.HasPartPeak)
                         {
-                            AddColumnPair(TouType.Usage, TouPeriod.PartPeak);
+                            AddColumnPair(TouType.Consumption, TouPeriod.PartPeak);
                         }
                         if (curMeterTouType.HasSuperOffPeak)
                         {
-                            AddColumnPair(TouType.Usage, TouPeriod.SuperOffPeak);
+                            AddColumnPair(TouType.Consumption, TouPeriod.SuperOffPeak);
                         }
                         if (curMeterTouType.HasSuperOnPeak)
                         {
-                            AddColumnPair(TouType.Usage, TouPeriod.SuperOnPeak);
+                            AddColumnPair(TouType.Consumption, TouPeriod.SuperOnPeak);
                         }
                     }
                 }
@@ -1120,7 +1120,7 @@ namespace Sytebex.Shell.ViewModel
                     {
                         if (this.IsApplyingToSumTOUonly)
                         {
-                            AddColumnPair(TouType.Demand, TouPeriod.TOU);
+                            AddColumnPair(TouType.Demand, TouPeriod.SumMax);
                         }
                         else
                         {
@@ -1182,9 +1182,9 @@ namespace Sytebex.Shell.ViewModel
 
             // This writes only the backing field. TimePeriodKind below reads that field, so Year
             // is what gets stored.
-            if (ModificationType == ModificationKind.Fractional || ModificationType == ModificationKind.Absolute)
+            if (ModificationType == ModificationKind.AutomaticFractional || ModificationType == ModificationKind.AutomaticAbsolute)
             {
-                _timePeriodKind = ModificationPeriodKind.Year;
+                _timePeriodKind = ModificationPeriodKind.Yearly;
             }
 
             Modification.ModificationType = this.ModificationType;
@@ -1211,7 +1211,7 @@ namespace Sytebex.Shell.ViewModel
         {
             List<long> curModItemIds = Modification.ModificationItems.Select(x => x.Id).ToList();
             // Only items that are no longer present are deleted; items with matching Ids stay.
-            var jobList = Application.DataReader.GetModificationItems(Modification.Id).ToList().Where(x => !curModItemIds.Contains(x.Id)).Select(x => new DeleteJob(x, PriorityType.Medium) as IJob).ToList();
+            var jobList = Application.DataReader.GetModificationItems(Modification.Id).ToList().Where(x => !curModItemIds.Contains(x.Id)).Select(x => new DeleteJob(x, PriorityType.Normal) as IJob).ToList();
             var collectedJobs = new List<IJob>();
             collectedJobs.AddRange(jobList);
             Application.DataEditor.SendJobsToServer(collectedJobs);
@@ -1219,7 +1219,7 @@ namespace Sytebex.Shell.ViewModel
         private void ClearModificationModifiersInDatabase()
         {
             List<long> curModModifierIds = Modification.ModificationModifierMembers.Select(x => x.Id).ToList();
-            var jobList = Application.DataReader.GetModificationModifiers(Modification.Id).Where(x => !curModModifierIds.Contains(x.Id)).Select(x => new DeleteJob(x, PriorityType.Medium) as IJob).ToList();
+            var jobList = Application.DataReader.GetModificationModifiers(Modification.Id).Where(x => !curModModifierIds.Contains(x.Id)).Select(x => new DeleteJob(x, PriorityType.Normal) as IJob).ToList();
             var collectedJobs = new List<IJob>();
             collectedJobs.AddRange(jobList);
             Application.DataEditor.SendJobsToServer(collectedJobs);
@@ -1231,7 +1231,7 @@ namespace Sytebex.Shell.ViewModel
             ClearModificationItemsInDatabase();
             ClearModificationModifiersInDatabase();
 
-            var curItemJob = new ModificationSaveOrUpdateJob(Modification, PriorityType.Medium);
+            var curItemJob = new ModificationSaveOrUpdateJob(Modification, PriorityType.Normal);
             var jobList = new List<IJob>();
 
             jobList.Add(curItemJob);
@@ -1259,7 +1259,7 @@ namespace Sytebex.Shell.ViewModel
             foreach (Tuning tuning in tunings)
             {
                 bool isBillMatched = false;
-                if (tuning.TouType == TouType.Usage)
+                if (tuning.TouType == TouType.Consumption)
                 {
                     isBillMatched = modifications.Any(x =>
                     TouPeriodBitCode.Contains(x.ConsumptionPeriod, tuning.TouPeriod));
@@ -1294,7 +1294,7 @@ namespace Sytebex.Shell.ViewModel
             // Absolute and Fractional modifications always span all bills, from the first bill's
             // start to the last bill's end. This assumes the reader returns bills in date order.
             // With no bills, both dates collapse to now.
-            if (this.ModificationType == ModificationKind.Fractional || this.ModificationType == ModificationKind.Absolute)
+            if (this.ModificationType == ModificationKind.AutomaticFractional || this.ModificationType == ModificationKind.AutomaticAbsolute)
             {
                 if (bills.Count > 0)
                 {
@@ -1349,7 +1349,7 @@ namespace Sytebex.Shell.ViewModel
         {
 
             //When it's change point regression, there's already a formula to determin a good number of repeated items, so it doesn't need one.
-            if (this.ModificationType == ModificationKind.Change_Point_Regression || AllModificationItems.Count == 0)
+            if (this.ModificationType == ModificationKind.ManualRegression || AllModificationItems.Count == 0)
             {
                 _repeatItemCount = 0;
                 RepeatItemsThrough = DateTime.Now;
@@ -1358,7 +1358,7 @@ namespace Sytebex.Shell.ViewModel
             }
 
             //bill Number starts at 0, and numberOfBills is 1 based, need to have one more repeated item than number of bills.
-            int startItemIdx = ModificationType == ModificationKind.Manual ? 0 : Math.Min(Math.Max(_meter.TuningStartBillNumber + _meter.TuningNumberOfBills - 1, 0), AllModificationItems.Count) - 1;
+            int startItemIdx = ModificationType == ModificationKind.ManualDirect ? 0 : Math.Min(Math.Max(_meter.TuningStartBillNumber + _meter.TuningNumberOfBills - 1, 0), AllModificationItems.Count) - 1;
 
             //Normally we'd be start looking starting with the last period (start != 0), however for editing the 
             //project settings the calulations are run with startItemIdx == 0 so we end up with the cases where
@@ -1392,9 +1392,9 @@ namespace Sytebex.Shell.ViewModel
         {
 
             //this can get screwed up if someone leaves the reg mode on and then switches to other mode
-            if (this.ModificationType == ModificationKind.Fractional || this.ModificationType == ModificationKind.Absolute)
+            if (this.ModificationType == ModificationKind.AutomaticFractional || this.ModificationType == ModificationKind.AutomaticAbsolute)
             {
-                this._timePeriodKind = ModificationPeriodKind.Year;
+                this._timePeriodKind = ModificationPeriodKind.Yearly;
             }
 
             ReadUIValues(resetManuals);
@@ -1469,7 +1469,7 @@ namespace Sytebex.Shell.ViewModel
                 Modification.ModificationItems = Application.DataReader.GetModificationItems(Modification.Id);
 
                 // Every stored item of this modification is deleted, not only the stale ones.
-                List<IJob> jobList = Modification.ModificationItems.Select(x => new DeleteJob(x, PriorityType.Medium) as IJob).ToList();
+                List<IJob> jobList = Modification.ModificationItems.Select(x => new DeleteJob(x, PriorityType.Normal) as IJob).ToList();
                 List<IJob> collectedJobs = new List<IJob>();
                 collectedJobs.AddRange(jobList);
                 Application.DataEditor.SendJobsToServer(collectedJobs);

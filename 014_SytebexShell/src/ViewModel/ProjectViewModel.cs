@@ -145,7 +145,7 @@ namespace Sytebex.Shell.ViewModel
             {
                 // Units already attached to the utility are added with Include true and come
                 // before the unused units.
-                UtilityConsumptionUnits.Add(new UnitGridItem(utilityGridItem, TouType.Usage, unit, true));
+                UtilityConsumptionUnits.Add(new UnitGridItem(utilityGridItem, TouType.Consumption, unit, true));
             }
 
             // add used USD units
@@ -155,22 +155,22 @@ namespace Sytebex.Shell.ViewModel
             }
 
             // add unused USC
-            UnitType utilityBaseType = (utilityGridItem.Utility.UtilityBaseType == UtilityBaseType.Wash)
-                ? (UnitType.Flow)
-                : (utilityGridItem.Utility.UtilityBaseType == UtilityBaseType.Steam)
+            UnitType utilityBaseType = (utilityGridItem.Utility.UtilityBaseType == UtilityBaseType.Water)
+                ? (UnitType.WaterConsumption)
+                : (utilityGridItem.Utility.UtilityBaseType == UtilityBaseType.Energy)
                     ? UnitType.Energy
                     : UnitType.Volume;
             foreach (Unit unit in Shell.Application.DataReader.GetUnusedUnitsForUtility(utilityGridItem.Utility.Id, utilityBaseType, utilityGridItem.Utility.UtilityType, CacheManager.ProjectSettings.UnitSystem))
             {
-                UtilityConsumptionUnits.Add(new UnitGridItem(utilityGridItem, TouType.Usage, unit, false));
+                UtilityConsumptionUnits.Add(new UnitGridItem(utilityGridItem, TouType.Consumption, unit, false));
             }
 
             // add unused USD
-            utilityBaseType = (utilityGridItem.Utility.UtilityBaseType == UtilityBaseType.Wash)
-                ? (UnitType.FlowTime)
-                : (utilityGridItem.Utility.UtilityBaseType == UtilityBaseType.Steam)
-                    ? UnitType.EnergyTime
-                    : UnitType.Time;
+            utilityBaseType = (utilityGridItem.Utility.UtilityBaseType == UtilityBaseType.Water)
+                ? (UnitType.WaterDemand)
+                : (utilityGridItem.Utility.UtilityBaseType == UtilityBaseType.Energy)
+                    ? UnitType.Power
+                    : UnitType.WasteDemand;
             foreach (Unit unit in Shell.Application.DataReader.GetUnusedUnitsForUtility(utilityGridItem.Utility.Id, utilityBaseType, utilityGridItem.Utility.UtilityType, CacheManager.ProjectSettings.UnitSystem))
             {
                 UtilityDemandUnits.Add(new UnitGridItem(utilityGridItem, TouType.Demand, unit, false));
@@ -358,7 +358,7 @@ namespace Sytebex.Shell.ViewModel
         public Unit ConsumptionUnit
         {
             get { return _consumptionUnit; }
-            set { SetUnit(TouType.Usage, ref _consumptionUnit, value); }
+            set { SetUnit(TouType.Consumption, ref _consumptionUnit, value); }
         }
         public IList<Unit> ConsumptionUnits { get; private set; }
 
@@ -375,12 +375,12 @@ namespace Sytebex.Shell.ViewModel
             Name = _utility.Name;
             // The private fields are assigned directly so that a refresh does not go through
             // SetUnit and re-save the default or prompt the user.
-            _consumptionUnit = _utility.UtilityTouTypes[TouType.Usage].UtilityTouTypeDefaultUnits[CacheManager.ProjectSettings.UnitSystem].DefaultUnit;
+            _consumptionUnit = _utility.UtilityTouTypes[TouType.Consumption].UtilityTouTypeDefaultUnits[CacheManager.ProjectSettings.UnitSystem].DefaultUnit;
             _demandUnit = _utility.UtilityTouTypes[TouType.Demand].UtilityTouTypeDefaultUnits[CacheManager.ProjectSettings.UnitSystem].DefaultUnit;
 
             // Distinct is used because a unit can be linked more than once for the same unit
             // system.
-            var uscUnits = _utility.UtilityTouTypes[TouType.Usage].UnitList.Where(x => x.UnitSystem == CacheManager.ProjectSettings.UnitSystem).Select(x => x.Unit).Distinct().ToList();
+            var uscUnits = _utility.UtilityTouTypes[TouType.Consumption].UnitList.Where(x => x.UnitSystem == CacheManager.ProjectSettings.UnitSystem).Select(x => x.Unit).Distinct().ToList();
             ConsumptionUnits.Clear();
             foreach (Unit unit in uscUnits)
             {
@@ -463,8 +463,8 @@ namespace Sytebex.Shell.ViewModel
                 if (meterTouTypes.Count <= 0)
                     continue;
 
-                var tunings = Shell.Application.DataReader.GetTunings(meter.Id, TuningType.Usage).ToList();
-                tunings.AddRange(Shell.Application.DataReader.GetTunings(meter.Id, TuningType.Demand));
+                var tunings = Shell.Application.DataReader.GetTunings(meter.Id, TuningType.PreRetrofit).ToList();
+                tunings.AddRange(Shell.Application.DataReader.GetTunings(meter.Id, TuningType.PostRetrofit));
 
                 foreach (MeterTouType mtoutype in meterTouTypes)
                 {

@@ -303,7 +303,7 @@ namespace Sytebex.Shell.ViewModel
                 if (pfItem != null)
                 {
                     msg = ProjectTreeChangeMessage.MakeCreateNodeMessage(pfItem.Id,
-                        typeof(RatePowerFactorItem), RateItemType.PowerFactor.GetDisplayAttribute<RateItemType>(), clonedRate.Id,
+                        typeof(RatePowerFactorItem), RateItemType.Power_factor.GetDisplayAttribute<RateItemType>(), clonedRate.Id,
                         typeof(Rate), this);
                     msg.MakeSelected = false;
                     Messages.Event.ProjectTreeChange.Send(msg);
@@ -314,7 +314,7 @@ namespace Sytebex.Shell.ViewModel
                     // A single node stands for all max/min monthly items and uses the rate id as
                     // its own id.
                     msg = ProjectTreeChangeMessage.MakeCreateNodeMessage(clonedRate.Id,
-                        typeof(RateMaxMinMonthlyItem), RateItemType.MaxMinMonthly.GetDisplayAttribute<RateItemType>(), clonedRate.Id,
+                        typeof(RateMaxMinMonthlyItem), RateItemType.Max_Min_Monthly.GetDisplayAttribute<RateItemType>(), clonedRate.Id,
                         typeof(Rate), this);
                     msg.MakeSelected = false;
                     Messages.Event.ProjectTreeChange.Send(msg);

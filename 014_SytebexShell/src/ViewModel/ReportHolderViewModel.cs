@@ -322,7 +322,7 @@ namespace Sytebex.Shell.ViewModel
             {
                 if (this.TimeAcrossItemsReportViewModel != null)
                 {
-                    bool includeOrExclude = (dataGroupBy != DataGroupBy.Year);
+                    bool includeOrExclude = (dataGroupBy != DataGroupBy.Yearly);
                     this.TimeAcrossItemsReportViewModel.OneGraphPerYear = includeOrExclude;
                     this.TimeAcrossItemsReportViewModel.OneGraphPerYear_Enabled = includeOrExclude;
                     this.TimeAcrossItemsReportViewModel.AddTotals = includeOrExclude;
@@ -491,7 +491,7 @@ namespace Sytebex.Shell.ViewModel
                 this.SelectedReportName = string.Empty;
                 this.IsSavedReportSelected = false;
                 this.IsReportGroupReportSelected = false;
-                this.IsCreateNewReportGroupSelected = (folder.ReportFolderType == ReportFolderType.CreateNewReportGroup);
+                this.IsCreateNewReportGroupSelected = (folder.ReportFolderType == ReportFolderType.NewReportGroup);
                 this.IsReportGroupSelected = (IsCreateNewReportGroupSelected || folder.ReportFolderType == ReportFolderType.ReportGroup);
                 this.SelectedReportGroup = (this.IsReportGroupSelected ? folder : null);
 
@@ -523,7 +523,7 @@ namespace Sytebex.Shell.ViewModel
                     this.ReportDefinition = Application.DataServices.GetReportDefinitionById(msg.EntityId);
                 }
 
-                if (this.ReportDefinition.ReportType == ReportType.ReportGroupsMaintainedByTheSystem)
+                if (this.ReportDefinition.ReportType == ReportType.GroupReport)
                 {
                     // get the saved report settings of the report group report
                     savedReportSettings = Application.DataServices.GetReportSettingsByReportDefinitionId((long)this.ReportDefinition.Id);
@@ -535,7 +535,7 @@ namespace Sytebex.Shell.ViewModel
                 }
 
                 IsSavedReportSelected = (this.ReportDefinition.ReportType == ReportType.SavedReport);
-                IsReportGroupReportSelected = (this.ReportDefinition.ReportType == ReportType.ReportGroupsMaintainedByTheSystem);
+                IsReportGroupReportSelected = (this.ReportDefinition.ReportType == ReportType.GroupReport);
 
                 // This is a dynamic report (one of Metrix 4.7 reports)
                 ReportDBName = (IsReportGroupReportSelected ? this.ReportDefinition.LibraryReport.Name : this.ReportDefinition.Name);

@@ -56,19 +56,19 @@ namespace Sytebex.Shell.ViewModel
             Data.DataSeries.Clear();
             switch (_parent.ChartKind.ChartKind)
             {
-                case TuningChartKind.CumulativeSummary:
+                case TuningChartKind.Time:
                     TimeChart();
                     break;
-                case TuningChartKind.PlotCDD:
+                case TuningChartKind.CoolingDD:
                     CddChart();
                     break;
-                case TuningChartKind.PlotHDD:
+                case TuningChartKind.HeatingDD:
                     HddChart();
                     break;
-                case TuningChartKind.PlotTemperature:
+                case TuningChartKind.OutdoorTemp:
                     OutdoorTempChart();
                     break;
-                case TuningChartKind.PlotVariable:
+                case TuningChartKind.Variable:
                     VariableChart();
                     break;
             }
@@ -78,13 +78,13 @@ namespace Sytebex.Shell.ViewModel
 
         /// <summary>
         /// Compares the Target scenario value with the Baseline value for one bill. It uses usage
-        /// in the display unit, or total cost when TouType is TotalCost. A missing usage counts as
+        /// in the display unit, or total cost when TouType is Cost. A missing usage counts as
         /// 0, so two missing values compare as equal.
         /// </summary>
         private bool IsTargetEquelToBaseline(int billIndex)
         {
-            var target = _parent.TouType != TouType.TotalCost ? _parent.ScenarioBills[ScenarioType.Target][billIndex].GetUsage(_parent.TouType, _parent.TouPeriod)?.ConvertTo(_parent.DisplayUnit) ?? 0 : (_parent.ScenarioBills[ScenarioType.Target][billIndex].TotalCost.ToDouble());
-            var baseline = _parent.TouType != TouType.TotalCost ? _parent.ScenarioBills[ScenarioType.Baseline][billIndex].GetUsage(_parent.TouType, _parent.TouPeriod)?.ConvertTo(_parent.DisplayUnit) ?? 0 : (_parent.ScenarioBills[ScenarioType.Baseline][billIndex].TotalCost.ToDouble());
+            var target = _parent.TouType != TouType.Cost ? _parent.ScenarioBills[ScenarioType.Target][billIndex].GetUsage(_parent.TouType, _parent.TouPeriod)?.ConvertTo(_parent.DisplayUnit) ?? 0 : (_parent.ScenarioBills[ScenarioType.Target][billIndex].TotalCost.ToDouble());
+            var baseline = _parent.TouType != TouType.Cost ? _parent.ScenarioBills[ScenarioType.Baseline][billIndex].GetUsage(_parent.TouType, _parent.TouPeriod)?.ConvertTo(_parent.DisplayUnit) ?? 0 : (_parent.ScenarioBills[ScenarioType.Baseline][billIndex].TotalCost.ToDouble());
             return target == baseline;
         }
 
@@ -93,8 +93,8 @@ namespace Sytebex.Shell.ViewModel
         /// not from a separate Target2 list. It is compared with the ordinary Baseline value.
         /// </summary>
         private bool IsTarget2EquelToBaseline(int billIndex) {
-            var target = _parent.TouType != TouType.TotalCost ? _parent.ScenarioBills[ScenarioType.Target][billIndex].GetUsage2(_parent.TouType, _parent.TouPeriod)?.ConvertTo(_parent.DisplayUnit) ?? 0 : (_parent.ScenarioBills[ScenarioType.Target][billIndex].TotalCost2.ToDouble());
-            var baseline = _parent.TouType != TouType.TotalCost ? _parent.ScenarioBills[ScenarioType.Baseline][billIndex].GetUsage(_parent.TouType, _parent.TouPeriod)?.ConvertTo(_parent.DisplayUnit) ?? 0 : (_parent.ScenarioBills[ScenarioType.Baseline][billIndex].TotalCost.ToDouble());
+            var target = _parent.TouType != TouType.Cost ? _parent.ScenarioBills[ScenarioType.Target][billIndex].GetUsage2(_parent.TouType, _parent.TouPeriod)?.ConvertTo(_parent.DisplayUnit) ?? 0 : (_parent.ScenarioBills[ScenarioType.Target][billIndex].TotalCost2.ToDouble());
+            var baseline = _parent.TouType != TouType.Cost ? _parent.ScenarioBills[ScenarioType.Baseline][billIndex].GetUsage(_parent.TouType, _parent.TouPeriod)?.ConvertTo(_parent.DisplayUnit) ?? 0 : (_parent.ScenarioBills[ScenarioType.Baseline][billIndex].TotalCost.ToDouble());
             return target == baseline;
         }
 
@@ -109,15 +109,15 @@ namespace Sytebex.Shell.ViewModel
             //set y axis title according to number type
             var yAxisTitle = _parent.DisplayUnit != null
                 ? _parent.DisplayUnit.Symbol
-                : _parent.TouType == TouType.TotalCost
+                : _parent.TouType == TouType.Cost
                     ? Shell.Utils.CacheManager.ProjectSettings.CurrencySymbol + @" (" + UI.Infrastructure.Resources.Strings.Total_cost + @")"
-                    : _parent.TouType == TouType.DemandCost ? "%" : string.Empty;
+                    : _parent.TouType == TouType.PF ? "%" : string.Empty;
 
             SetChartArea(Properties.Resources.Chart_TimeMoYear, yAxisTitle);//month/year
 
-            // Demand cost is scaled by 100 to match the "%" axis title set above. For example,
+            // Power factor is scaled by 100 to match the "%" axis title set above. For example,
             // 0.25 is plotted as 25. Total cost is never scaled.
-            var conversionFactor = _parent.TouType == TouType.DemandCost ? 100 : 1;
+            var conversionFactor = _parent.TouType == TouType.PF ? 100 : 1;
 
             //set serie properties
             var dataSeries = GetActiveSeries();
@@ -126,13 +126,13 @@ namespace Sytebex.Shell.ViewModel
             {
                 //month/year
                 int index = 0;
-                // Stops at the shortest of the chosen range, the TuningResult scenario list and
+                // Stops at the shortest of the chosen range, the Actual scenario list and
                 // the actual bill list. This keeps every index used below in range for those
                 // lists.
-                for (var i = _startBillNumber; i < _chartBillCount && i < _parent.ScenarioBills[ScenarioType.TuningResult].Count && i < _parent.Bills.Count; i++)
+                for (var i = _startBillNumber; i < _chartBillCount && i < _parent.ScenarioBills[ScenarioType.Actual].Count && i < _parent.Bills.Count; i++)
                 {
                     var bill = _parent.Bills[i];
-                    var totalUsage = _parent.TouType != TouType.TotalCost ? (bill.GetUsage(_parent.TouType, _parent.TouPeriod)?.ConvertTo(_parent.DisplayUnit) ?? 0) * conversionFactor : bill.TotalCost.GetValueOrDefault().ToDouble();
+                    var totalUsage = _parent.TouType != TouType.Cost ? (bill.GetUsage(_parent.TouType, _parent.TouPeriod)?.ConvertTo(_parent.DisplayUnit) ?? 0) * conversionFactor : bill.TotalCost.GetValueOrDefault().ToDouble();
 
                     // A bill whose actual value is 0 is dropped for every series when zero actuals
                     // are hidden. The x index does not advance, so the following bills close the
@@ -145,11 +145,11 @@ namespace Sytebex.Shell.ViewModel
                         // The Target2 series is read from the Target scenario bills through
                         // GetUsage2 and TotalCost2. Every other series reads its own scenario
                         // list.
-                        var value = serie.Key != ScenarioType.Target2 ? (_parent.TouType != TouType.TotalCost
+                        var value = serie.Key != ScenarioType.Target2 ? (_parent.TouType != TouType.Cost
                             ? (_parent.ScenarioBills[serie.Key][i].GetUsage(_parent.TouType, _parent.TouPeriod)?.ConvertTo(_parent.DisplayUnit) ?? 0) *
                               conversionFactor
                             : _parent.ScenarioBills[serie.Key][i].TotalCost.ToDouble()) 
-                            :  (_parent.TouType != TouType.TotalCost
+                            :  (_parent.TouType != TouType.Cost
                             ? (_parent.ScenarioBills[ScenarioType.Target][i].GetUsage2(_parent.TouType, _parent.TouPeriod)?.ConvertTo(_parent.DisplayUnit) ?? 0) *
                               conversionFactor
                             : _parent.ScenarioBills[ScenarioType.Target][i].TotalCost2.ToDouble()) ;
@@ -157,12 +157,12 @@ namespace Sytebex.Shell.ViewModel
 
                         // VLC-1506 target line doesn't visible: 
                         // VLC-1832 Target1 and Target2 lines are hidden when match baseline.
-                        if ((serie.Key != ScenarioType.TargetActual
-                            && serie.Key != ScenarioType.TargetSimulated
-                            && serie.Key != ScenarioType.Target2Actual
-                            && serie.Key != ScenarioType.Target2Simulated)
-                            || ((serie.Key == ScenarioType.TargetActual || serie.Key == ScenarioType.TargetSimulated) && !IsTargetEquelToBaseline(i))
-                            || ((serie.Key == ScenarioType.Target2Actual || serie.Key == ScenarioType.Target2Simulated) && !IsTarget2EquelToBaseline(i)))
+                        if ((serie.Key != ScenarioType.TargetMinusActual
+                            && serie.Key != ScenarioType.TargetMinusSimActual
+                            && serie.Key != ScenarioType.Target2MinusActual
+                            && serie.Key != ScenarioType.Target2MinusSimActual)
+                            || ((serie.Key == ScenarioType.TargetMinusActual || serie.Key == ScenarioType.TargetMinusSimActual) && !IsTargetEquelToBaseline(i))
+                            || ((serie.Key == ScenarioType.Target2MinusActual || serie.Key == ScenarioType.Target2MinusSimActual) && !IsTarget2EquelToBaseline(i)))
                         {
                             // The x value is the running position, not the date, so hidden bills
                             // leave no empty slot. The end date travels in Tag for labels and
@@ -181,7 +181,7 @@ namespace Sytebex.Shell.ViewModel
                 // The first cumulative point needs a full window of ScenarioNumOfBills earlier
                 // bills. For example, with 12 bills and a start number of 1, i starts at 12 and
                 // sums bills 0 to 11.
-                for (var i = (_parent.ScenarioNumOfBills + _parent.StartBillNumber - 1); i < _parent.GridItems.Count() && i < _parent.ScenarioBills[ScenarioType.TuningResult].Count; i++)
+                for (var i = (_parent.ScenarioNumOfBills + _parent.StartBillNumber - 1); i < _parent.GridItems.Count() && i < _parent.ScenarioBills[ScenarioType.Actual].Count; i++)
                 {
                     var bill = _parent.Bills[i];
                     // Each series key is added lazily inside the window loop. If the window is
@@ -198,7 +198,7 @@ namespace Sytebex.Shell.ViewModel
                                 cumulativeBillsSums.Add(serie.Key, 0);
                             }
 
-                            cumulativeBillsSums[serie.Key] += _parent.TouType != TouType.TotalCost
+                            cumulativeBillsSums[serie.Key] += _parent.TouType != TouType.Cost
                             ? (_parent.ScenarioBills[serie.Key][cumulativeIndex].GetUsage(_parent.TouType, _parent.TouPeriod)?.ConvertTo(_parent.DisplayUnit) ?? 0) *
                               conversionFactor
                             : _parent.ScenarioBills[serie.Key][cumulativeIndex].TotalCost.ToDouble();
@@ -243,7 +243,7 @@ namespace Sytebex.Shell.ViewModel
 
             if (!_parent.IsCusum)
             {
-                for (var i = _startBillNumber; i < _chartBillCount && i < _parent.ScenarioBills[ScenarioType.TuningResult].Count; i++)
+                for (var i = _startBillNumber; i < _chartBillCount && i < _parent.ScenarioBills[ScenarioType.Actual].Count; i++)
                 {
                     var bill = _parent.Bills[i];
                     // Dividing by the bill's days turns bill totals into daily rates. For example,
@@ -259,7 +259,7 @@ namespace Sytebex.Shell.ViewModel
             }
             else
             {
-                for (var i = (_parent.ScenarioNumOfBills + _parent.StartBillNumber - 1); i < _parent.GridItems.Count() && i < _parent.ScenarioBills[ScenarioType.TuningResult].Count; i++)
+                for (var i = (_parent.ScenarioNumOfBills + _parent.StartBillNumber - 1); i < _parent.GridItems.Count() && i < _parent.ScenarioBills[ScenarioType.Actual].Count; i++)
                 {
                     var bill = _parent.Bills[i];
                     var cumulativeBillsSums = new Dictionary<ScenarioType, double>();
@@ -317,7 +317,7 @@ namespace Sytebex.Shell.ViewModel
 
             if (!_parent.IsCusum)
             {
-                for (var i = _startBillNumber; i < _chartBillCount && i < _parent.ScenarioBills[ScenarioType.TuningResult].Count; i++)
+                for (var i = _startBillNumber; i < _chartBillCount && i < _parent.ScenarioBills[ScenarioType.Actual].Count; i++)
                 {
                     var bill = _parent.Bills[i];
                     // Cooling degree days per day for the bill. For example, 90 over 30 days gives
@@ -333,7 +333,7 @@ namespace Sytebex.Shell.ViewModel
             }
             else
             {
-                for (var i = (_parent.ScenarioNumOfBills + _parent.StartBillNumber - 1); i < _parent.GridItems.Count() && i < _parent.ScenarioBills[ScenarioType.TuningResult].Count; i++)
+                for (var i = (_parent.ScenarioNumOfBills + _parent.StartBillNumber - 1); i < _parent.GridItems.Count() && i < _parent.ScenarioBills[ScenarioType.Actual].Count; i++)
                 {
                     var bill = _parent.Bills[i];
                     var cumulativeBillsSums = new Dictionary<ScenarioType, double>();
@@ -405,7 +405,7 @@ namespace Sytebex.Shell.ViewModel
 
             if (!_parent.IsCusum)
             {
-                for (var i = _startBillNumber; i < _chartBillCount && i < _parent.ScenarioBills[ScenarioType.TuningResult].Count; i++)
+                for (var i = _startBillNumber; i < _chartBillCount && i < _parent.ScenarioBills[ScenarioType.Actual].Count; i++)
                 {
                     var bill = _parent.Bills[i];
                     // Temperature is an average, so unlike degree days it is not divided by the
@@ -422,7 +422,7 @@ namespace Sytebex.Shell.ViewModel
             }
             else
             {
-                for (var i = (_parent.ScenarioNumOfBills + _parent.StartBillNumber - 1); i < _parent.GridItems.Count() && i < _parent.ScenarioBills[ScenarioType.TuningResult].Count; i++)
+                for (var i = (_parent.ScenarioNumOfBills + _parent.StartBillNumber - 1); i < _parent.GridItems.Count() && i < _parent.ScenarioBills[ScenarioType.Actual].Count; i++)
                 {
                     var bill = _parent.Bills[i];
                     var cumulativeBillsSums = new Dictionary<ScenarioType, double>();
@@ -483,11 +483,11 @@ namespace Sytebex.Shell.ViewModel
             // The result is indexed like Bills.
             var ress = TuningCalculator.CalculateVariables(_parent.Bills,
                 varRegs.OrderBy(x => x.EndDate).ToList(),
-                _parent.Variables[variableIndex].FirstReadingStartDate, _parent.TouType == TouType.VOLUME);
+                _parent.Variables[variableIndex].FirstReadingStartDate, _parent.TouType == TouType.Demand);
 
             if (!_parent.IsCusum)
             {
-                for (var i = _startBillNumber; i < _chartBillCount && i < _parent.ScenarioBills[ScenarioType.TuningResult].Count; i++)
+                for (var i = _startBillNumber; i < _chartBillCount && i < _parent.ScenarioBills[ScenarioType.Actual].Count; i++)
                 {
                     var bill = _parent.Bills[i];
                     // The variable total per bill is divided by the bill's days, the same way as
@@ -503,7 +503,7 @@ namespace Sytebex.Shell.ViewModel
             }
             else
             {
-                for (var i = (_parent.ScenarioNumOfBills + _parent.StartBillNumber - 1); i < _parent.GridItems.Count() && i < _parent.ScenarioBills[ScenarioType.TuningResult].Count; i++)
+                for (var i = (_parent.ScenarioNumOfBills + _parent.StartBillNumber - 1); i < _parent.GridItems.Count() && i < _parent.ScenarioBills[ScenarioType.Actual].Count; i++)
                 {
                     var bill = _parent.Bills[i];
                     var cumulativeBillsSums = new Dictionary<ScenarioType, double>();
@@ -566,7 +566,7 @@ namespace Sytebex.Shell.ViewModel
 
             if (_parent.IsBAdiffVisible)
             {
-                dataSeries.Add(ScenarioType.TuningResultMinusBaselineActual,
+                dataSeries.Add(ScenarioType.BaselineMinusActual,
                     new SeriesData
                     {
                         Name = "Baseline-Actual",
@@ -580,7 +580,7 @@ namespace Sytebex.Shell.ViewModel
 
             if (_parent.IsBSdiffVisible)
             {
-                dataSeries.Add(ScenarioType.TuningResultMinusBaselineSimulated,
+                dataSeries.Add(ScenarioType.BaselineMinusSimActual,
                     new SeriesData
                     {
                         Name = "Baseline-SimActual",
@@ -594,7 +594,7 @@ namespace Sytebex.Shell.ViewModel
 
             if (_parent.IsAY1BdiffVisible)
             {
-                dataSeries.Add(ScenarioType.TuningResultMinusYear1Baseline,
+                dataSeries.Add(ScenarioType.ActualMinusYear1Baseline,
                     new SeriesData
                     {
                         Name = "Actual-Y1 Baseline",
@@ -608,7 +608,7 @@ namespace Sytebex.Shell.ViewModel
 
             if (_parent.IsSY1BdiffVisible)
             {
-                dataSeries.Add(ScenarioType.SimulatedMinusYear1Baseline,
+                dataSeries.Add(ScenarioType.SimActualMinusYear1Baseline,
                     new SeriesData
                     {
                         Name = "SimActual-Y1 Baseline",
@@ -636,13 +636,13 @@ namespace Sytebex.Shell.ViewModel
             
             if (_parent.IsTAdiffVisible)
             {
-                dataSeries.Add(ScenarioType.TargetActual,
+                dataSeries.Add(ScenarioType.TargetMinusActual,
                     new SeriesData
                     {
                         Name = "Target-Actual",
                         Title = t1diffActualTitle,
                         ValueFormat = "n0",
-                        Tag = TuningSeriesKind.TargetBgTempBase,
+                        Tag = TuningSeriesKind.Target,
                         ViewType = ViewType.Bar,
                         Color = System.Drawing.Color.FromArgb(40, 180, 110)
                     });
@@ -650,39 +650,39 @@ namespace Sytebex.Shell.ViewModel
 
             if (_parent.IsTSdiffVisible)
             {
-                dataSeries.Add(ScenarioType.TargetSimulated,
+                dataSeries.Add(ScenarioType.TargetMinusSimActual,
                     new SeriesData
                     {
                         Name = "Target-SimActual",
                         Title = t1diffSimActualTitle,
                         ValueFormat = "n0",
-                        Tag = TuningSeriesKind.TargetBgTempBase,
+                        Tag = TuningSeriesKind.Target,
                         ViewType = ViewType.Bar,
                         Color = System.Drawing.Color.FromArgb(30, 120, 30)
                     });
             }
 
             if (_parent.IsT2AdiffVisible) {
-                dataSeries.Add(ScenarioType.Target2Actual,
+                dataSeries.Add(ScenarioType.Target2MinusActual,
                     new SeriesData
                     {
                         Name = "Target2-Actual",
                         Title = t2diffActualTitle,
                         ValueFormat = "n0",
-                        Tag = TuningSeriesKind.TargetBgTempBase,
+                        Tag = TuningSeriesKind.Target,
                         ViewType = ViewType.Bar,
                         Color = System.Drawing.Color.FromArgb(250, 150, 50)
                     });
             }
 
             if (_parent.IsT2SdiffVisible) {
-                dataSeries.Add(ScenarioType.Target2Simulated,
+                dataSeries.Add(ScenarioType.Target2MinusSimActual,
                     new SeriesData
                     {
                         Name = "Target2-SimActual",
                         Title = t2diffSimActualTitle,
                         ValueFormat = "n0",
-                        Tag = TuningSeriesKind.TargetBgTempBase,
+                        Tag = TuningSeriesKind.Target,
                         ViewType = ViewType.Bar,
                         Color = System.Drawing.Color.FromArgb(150, 65, 0)
                     });
@@ -690,13 +690,13 @@ namespace Sytebex.Shell.ViewModel
 
             if (_parent.IsASdiffVisible)
             {
-                dataSeries.Add(ScenarioType.ActualMinusSimulated,
+                dataSeries.Add(ScenarioType.ActualMinusSimActual,
                     new SeriesData
                         {
                             Name = "Actual-SimActual",
                             Title = Properties.Resources.Chart_ActualMinusSimActual,
                             ValueFormat = "n0",
-                            Tag = TuningSeriesKind.Simulated,
+                            Tag = TuningSeriesKind.SimActual,
                             ViewType = ViewType.Bar,
                             Color = System.Drawing.Color.FromArgb(85, 182, 208)
                         });
@@ -704,7 +704,7 @@ namespace Sytebex.Shell.ViewModel
 
             if (_parent.IsActualVisible)
             {
-                dataSeries.Add(ScenarioType.TuningResult,
+                dataSeries.Add(ScenarioType.Actual,
                     new SeriesData
                         {
                             Name = "Actual",
@@ -718,13 +718,13 @@ namespace Sytebex.Shell.ViewModel
 
             if (_parent.IsSimActualVisible)
             {
-                dataSeries.Add(ScenarioType.SimulatedActual,
+                dataSeries.Add(ScenarioType.SimActual,
                     new SeriesData
                         {
                             Name = "SimActual",
                             Title = Properties.Resources.Chart_SimActual,
                             ValueFormat = "n0",
-                            Tag = TuningSeriesKind.Simulated,
+                            Tag = TuningSeriesKind.SimActual,
                             ViewType = ViewType.Line,
                             Color = System.Drawing.Color.FromArgb(51, 90, 136)
                         });
@@ -738,7 +738,7 @@ namespace Sytebex.Shell.ViewModel
                             Name = "Target",
                             Title = t1title,
                             ValueFormat = "n0",
-                            Tag = TuningSeriesKind.TargetBgTempBase,
+                            Tag = TuningSeriesKind.Target,
                             ViewType = ViewType.Line,
                             Color = System.Drawing.Color.FromArgb(192, 80, 77)
                         });
@@ -752,7 +752,7 @@ namespace Sytebex.Shell.ViewModel
                         Name = "Target2",
                         Title = t2title,
                         ValueFormat = "n0",
-                        Tag = TuningSeriesKind.SecondTarget,
+                        Tag = TuningSeriesKind.Target2,
                         ViewType = ViewType.Line,
                         Color = System.Drawing.Color.Orange
                     });
@@ -780,7 +780,7 @@ namespace Sytebex.Shell.ViewModel
                              Name = "Year 1 Baseline",
                              Title = Properties.Resources.Chart_Year1Baseline,
                              ValueFormat = "n0",
-                             Tag = TuningSeriesKind.Year1Baseline,
+                             Tag = TuningSeriesKind.Year1Base,
                              ViewType = ViewType.Line,
                              Color = System.Drawing.Color.FromArgb(247, 150, 70)
                          });
@@ -794,7 +794,7 @@ namespace Sytebex.Shell.ViewModel
                              Name = "Preliminary Baseline",
                              Title = Properties.Resources.Chart_PreliminaryBaseline,
                              ValueFormat = "n0",
-                             Tag = TuningSeriesKind.PreliminaryBaseline,
+                             Tag = TuningSeriesKind.PrelimBase,
                              ViewType = ViewType.Line,
                              Color = System.Drawing.Color.FromArgb(0, 168, 168)
                          });

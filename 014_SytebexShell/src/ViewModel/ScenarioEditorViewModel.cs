@@ -561,7 +561,7 @@ namespace Sytebex.Shell.ViewModel
       // gets its own VariableEnergy entry below.
       foreach (TuningChartKind chartKind in Enum.GetValues(typeof(TuningChartKind)))
       {
-        if (chartKind != TuningChartKind.VariableEnergy)
+        if (chartKind != TuningChartKind.Variable)
         {
           ChartKinds.Add(new LookUpEntry<ScenarioChartItem>
             (
@@ -584,7 +584,7 @@ namespace Sytebex.Shell.ViewModel
             EntityId = variable.Value.Id,
             Name = variable.Value.Name,
             EquationMemberKind = TuningEquationMemberKind.Variable,
-            ChartKind = TuningChartKind.VariableEnergy,
+            ChartKind = TuningChartKind.Variable,
           },
           variable.Value.Name));
       }
@@ -592,10 +592,10 @@ namespace Sytebex.Shell.ViewModel
       // while suppressUpdateOnViewModel is set by the MeterId setter.
       ChartKind = ChartKinds[0].Value;
 
-      var tunings = Application.DataReader.GetTunings(MeterId, TuningType.Baseline).ToList();
+      var tunings = Application.DataReader.GetTunings(MeterId, TuningType.PreRetrofit).ToList();
       if (meter.IsUsingYear1Tuning)
       {
-        tunings.AddRange(Application.DataReader.GetTunings(MeterId, TuningType.BaselineYear1));
+        tunings.AddRange(Application.DataReader.GetTunings(MeterId, TuningType.Year1Baseline));
       }
 
       foreach (var tuning in tunings)
@@ -614,11 +614,11 @@ namespace Sytebex.Shell.ViewModel
         // When several match, the last one wins. When none match, the previous values stay.
         if (tuning.TouType == TouType && tuning.TouPeriod == TouPeriod)
         {
-          HddBalancePoint = tuning.TuningEquationMembers.Any(x => x.TuningEquationMemberKind == TuningEquationMemberKind.HDD)
-            ? tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.HDD).FirstOrDefault().BalancePoint
+          HddBalancePoint = tuning.TuningEquationMembers.Any(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Heating)
+            ? tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Heating).FirstOrDefault().BalancePoint
             : 0;
-          CddBalancePoint = tuning.TuningEquationMembers.Any(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CDD)
-            ? tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.CDD).FirstOrDefault().BalancePoint
+          CddBalancePoint = tuning.TuningEquationMembers.Any(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Cooling)
+            ? tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Cooling).FirstOrDefault().BalancePoint
             : 0;
         }
       }
@@ -635,8 +635,8 @@ namespace Sytebex.Shell.ViewModel
       var _preliminaryBaselineCalculatedBills = calculatedBills.Where(x => x.ScenarioType == ScenarioType.PreliminaryBaseline).ToList();
       ScenarioBills.Add(ScenarioType.PreliminaryBaseline, _preliminaryBaselineCalculatedBills);
 
-      var _simulatedActualCalculatedBills = calculatedBills.Where(x => x.ScenarioType == ScenarioType.Simulated).ToList();
-      ScenarioBills.Add(ScenarioType.Simulated, _simulatedActualCalculatedBills);
+      var _simulatedActualCalculatedBills = calculatedBills.Where(x => x.ScenarioType == ScenarioType.SimActual).ToList();
+      ScenarioBills.Add(ScenarioType.SimActual, _simulatedActualCalculatedBills);
 
       var _baselineCalculatedBills = calculatedBills.Where(x => x.ScenarioType == ScenarioType.Baseline).ToList();
       ScenarioBills.Add(ScenarioType.Baseline, _baselineCalculatedBills);
@@ -646,33 +646,33 @@ namespace Sytebex.Shell.ViewModel
 
       var scenarioCalculator = new ScenarioCalculator();
 
-      var _simulatedActualAdiff = scenarioCalculator.ResolveScenarioDiff(ScenarioType.Simulated_Actual_Diff, _simulatedActualCalculatedBills, _actualCalculatedBills, false, false);
-      ScenarioBills.Add(ScenarioType.Simulated_Actual_Diff, _simulatedActualAdiff.ToList());
+      var _simulatedActualAdiff = scenarioCalculator.ResolveScenarioDiff(ScenarioType.ActualMinusSimActual, _simulatedActualCalculatedBills, _actualCalculatedBills, false, false);
+      ScenarioBills.Add(ScenarioType.ActualMinusSimActual, _simulatedActualAdiff.ToList());
 
-      var _simulatedBaselineDiff = scenarioCalculator.ResolveScenarioDiff(ScenarioType.Simulated_Baseline_Diff, _simulatedActualCalculatedBills, _baselineCalculatedBills, false, false);
-      ScenarioBills.Add(ScenarioType.Simulated_Baseline_Diff, _simulatedBaselineDiff.ToList());
+      var _simulatedBaselineDiff = scenarioCalculator.ResolveScenarioDiff(ScenarioType.BaselineMinusSimActual, _simulatedActualCalculatedBills, _baselineCalculatedBills, false, false);
+      ScenarioBills.Add(ScenarioType.BaselineMinusSimActual, _simulatedBaselineDiff.ToList());
 
-      var _baseAdiff = scenarioCalculator.ResolveScenarioDiff(ScenarioType.Baseline_Actual_Diff, _targetCalculatedBills, _actualCalculatedBills, false, false);
-      ScenarioBills.Add(ScenarioType.Baseline_Actual_Diff, _baseAdiff.ToList());
+      var _baseAdiff = scenarioCalculator.ResolveScenarioDiff(ScenarioType.TargetMinusActual, _targetCalculatedBills, _actualCalculatedBills, false, false);
+      ScenarioBills.Add(ScenarioType.TargetMinusActual, _baseAdiff.ToList());
 
-      var _targetAdiff = scenarioCalculator.ResolveScenarioDiff(ScenarioType.Target_Actual_Diff, _targetCalculatedBills, _baselineCalculatedBills, false, false);
-      ScenarioBills.Add(ScenarioType.Target_Actual_Diff, _targetAdiff.ToList());
+      var _targetAdiff = scenarioCalculator.ResolveScenarioDiff(ScenarioType.TargetMinusSimActual, _targetCalculatedBills, _baselineCalculatedBills, false, false);
+      ScenarioBills.Add(ScenarioType.TargetMinusSimActual, _targetAdiff.ToList());
 
-      var _baselineActualDiff = scenarioCalculator.ResolveScenarioDiff(ScenarioType.Actual_Baseline_Diff, _actualCalculatedBills, _baselineCalculatedBills, false, false);
-      ScenarioBills.Add(ScenarioType.Actual_Baseline_Diff, _baselineActualDiff.ToList());
+      var _baselineActualDiff = scenarioCalculator.ResolveScenarioDiff(ScenarioType.BaselineMinusActual, _actualCalculatedBills, _baselineCalculatedBills, false, false);
+      ScenarioBills.Add(ScenarioType.BaselineMinusActual, _baselineActualDiff.ToList());
 
       // Year-one scenarios and their differences exist only for meters using Year-1 tuning.
       // Without them, Update leaves the Year-1 grid values null because the key is missing.
       if (meter.IsUsingYear1Tuning)
       {
-        var _baselineY1 = calculatedBills.Where(x => x.ScenarioType == ScenarioType.BaselineYear1).ToList();
-        ScenarioBills.Add(ScenarioType.BaselineYear1, _baselineY1.ToList());
+        var _baselineY1 = calculatedBills.Where(x => x.ScenarioType == ScenarioType.Year1Baseline).ToList();
+        ScenarioBills.Add(ScenarioType.Year1Baseline, _baselineY1.ToList());
 
-        var _actualY1Diff = scenarioCalculator.ResolveScenarioDiff(ScenarioType.ActualBaselineY1_Diff, _actualCalculatedBills, _baselineY1, false, false);
-        ScenarioBills.Add(ScenarioType.ActualBaselineY1_Diff, _actualY1Diff.ToList());
+        var _actualY1Diff = scenarioCalculator.ResolveScenarioDiff(ScenarioType.ActualMinusYear1Baseline, _actualCalculatedBills, _baselineY1, false, false);
+        ScenarioBills.Add(ScenarioType.ActualMinusYear1Baseline, _actualY1Diff.ToList());
 
-        var _y1ActualDiff = scenarioCalculator.ResolveScenarioDiff(ScenarioType.BaselineY1Actual_Diff, _baselineCalculatedBills, _baselineY1, false, false);
-        ScenarioBills.Add(ScenarioType.BaselineY1Actual_Diff, _y1ActualDiff.ToList());
+        var _y1ActualDiff = scenarioCalculator.ResolveScenarioDiff(ScenarioType.SimActualMinusYear1Baseline, _baselineCalculatedBills, _baselineY1, false, false);
+        ScenarioBills.Add(ScenarioType.SimActualMinusYear1Baseline, _y1ActualDiff.ToList());
       }
 
       // The second-target differences pass true as the fourth argument of ResolveScenarioDiff. The
@@ -680,11 +680,11 @@ namespace Sytebex.Shell.ViewModel
       if (CacheManager.ProjectSettings.IsMultipleTargetsEnabled)
       {
         var _targetCalculatedBills2 = calculatedBills.Where(x => x.ScenarioType == ScenarioType.Target).ToList();
-        var _baseAdiff2 = scenarioCalculator.ResolveScenarioDiff(ScenarioType.Baseline_Actual_Diff2, _targetCalculatedBills2, _actualCalculatedBills, true, false);
-        ScenarioBills.Add(ScenarioType.Baseline_Actual_Diff2, _baseAdiff2.ToList());
+        var _baseAdiff2 = scenarioCalculator.ResolveScenarioDiff(ScenarioType.Target2MinusActual, _targetCalculatedBills2, _actualCalculatedBills, true, false);
+        ScenarioBills.Add(ScenarioType.Target2MinusActual, _baseAdiff2.ToList());
 
-        var _targetAdiff2 = scenarioCalculator.ResolveScenarioDiff(ScenarioType.Target_Actual_Diff2, _targetCalculatedBills2, _baselineCalculatedBills, true, false);
-        ScenarioBills.Add(ScenarioType.Target_Actual_Diff2, _targetAdiff2.ToList());
+        var _targetAdiff2 = scenarioCalculator.ResolveScenarioDiff(ScenarioType.Target2MinusSimActual, _targetCalculatedBills2, _baselineCalculatedBills, true, false);
+        ScenarioBills.Add(ScenarioType.Target2MinusSimActual, _targetAdiff2.ToList());
       }
     }
 
@@ -794,7 +794,7 @@ namespace Sytebex.Shell.ViewModel
       // Cost readings allow only the HDD_CDD chart kind. Any other kind is switched back to the
       // first entry of ChartKinds. The flag stops the ChartKind setter from running Update again
       // while this Update is still running.
-      if (TouType == TouType.Cost && ChartKind.ChartKind != TuningChartKind.HDD_CDD)
+      if (TouType == TouType.Cost && ChartKind.ChartKind != TuningChartKind.Time)
       {
         
           suppressUpdateOnViewModel = true;
@@ -833,9 +833,9 @@ namespace Sytebex.Shell.ViewModel
       var billGridItems = new List<ScenarioGridItem>();
       if (ScenarioBills != null)
       {
-        // AdjustedNetConsumption always shows 2 decimals. Other types use the display unit's
+        // Supply always shows 2 decimals. Other types use the display unit's
         // precision, or 0 when there is no unit, such as for Cost.
-        var decimals = TouType != TouType.AdjustedNetConsumption ? DisplayUnit?.DisplayFormatDecimals() ?? 0 : 2;
+        var decimals = TouType != TouType.Supply ? DisplayUnit?.DisplayFormatDecimals() ?? 0 : 2;
         for (var i = 0; i < _bills.Count; i++)
         {
           var measure = TouType != TouType.Cost ? _bills[i].GetUsage(TouType, TouPeriod) ?? 0 : _bills[i].TotalCost.GetValueOrDefault().ToDouble();
@@ -858,16 +858,16 @@ namespace Sytebex.Shell.ViewModel
               billedCost = actualMeasure.TotalCost;
             }
 
-            if (ScenarioBills.ContainsKey(ScenarioType.Simulated))
+            if (ScenarioBills.ContainsKey(ScenarioType.SimActual))
             {
-              var simulatedActualMeasure = ScenarioBills[ScenarioType.Simulated][i];
+              var simulatedActualMeasure = ScenarioBills[ScenarioType.SimActual][i];
               simulatedActualValue = Math.Round(simulatedActualMeasure.GetUsage(TouType, TouPeriod)?.ConvertTo(DisplayUnit) ?? 0, decimals);
               simulatedActualCost = simulatedActualMeasure.TotalCost;
             }
 
-            if (ScenarioBills.ContainsKey(ScenarioType.BaselineYear1))
+            if (ScenarioBills.ContainsKey(ScenarioType.Year1Baseline))
             {
-              var baselineYear1Measure = ScenarioBills[ScenarioType.BaselineYear1][i];
+              var baselineYear1Measure = ScenarioBills[ScenarioType.Year1Baseline][i];
               baselineYear1Value = Math.Round(baselineYear1Measure.GetUsage(TouType, TouPeriod)?.ConvertTo(DisplayUnit) ?? 0, decimals);
               baselineYear1Cost = baselineYear1Measure.TotalCost;
             }

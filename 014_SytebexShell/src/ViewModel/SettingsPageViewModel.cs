@@ -59,7 +59,7 @@ namespace Sytebex.Shell.ViewModel
             TuningViewDisplayGraphicMarks = true;
             TreeViewDisplayGraphicMarks = true;
 
-            BaselineMethod = BaselineMethod.NoneBaseline;
+            BaselineMethod = BaselineMethod.PreRetrofit;
         }
         #endregion
 

@@ -94,19 +94,19 @@ namespace Sytebex.Shell.ViewModel
                 _rateGroups = Application.DataReader.GetRateGroupsByMeterId(MeterId).ToList();
                 // Minimum and maximum cost columns show only for the two usage-based pricing modes
                 // and only when the matching limit is positive; a limit of zero hides them.
-                MinConsumptionCostVisible = (_meter.PricingMode == PricingModeKind.BlockedUsagePricing ||
-                                             _meter.PricingMode == PricingModeKind.UsageAndDemandPricing) &&
+                MinConsumptionCostVisible = (_meter.PricingMode == PricingModeKind.AverageTotal ||
+                                             _meter.PricingMode == PricingModeKind.AverageUtility) &&
                                             _meter.PricingMinimumUsage > 0;
-                MinDemandCostVisible = _meter.PricingMode == PricingModeKind.UsageAndDemandPricing && _meter.PricingMinimumDemand > 0;
-                MaxConsumptionCostVisible = (_meter.PricingMode == PricingModeKind.BlockedUsagePricing ||
-                                             _meter.PricingMode == PricingModeKind.UsageAndDemandPricing) &&
+                MinDemandCostVisible = _meter.PricingMode == PricingModeKind.AverageUtility && _meter.PricingMinimumDemand > 0;
+                MaxConsumptionCostVisible = (_meter.PricingMode == PricingModeKind.AverageTotal ||
+                                             _meter.PricingMode == PricingModeKind.AverageUtility) &&
                                             _meter.PricingMaximumUsage > 0;
-                MaxDemandCostVisible = _meter.PricingMode == PricingModeKind.UsageAndDemandPricing && _meter.PricingMaximumDemand > 0;
+                MaxDemandCostVisible = _meter.PricingMode == PricingModeKind.AverageUtility && _meter.PricingMaximumDemand > 0;
 
                 // Clearing before AddRange keeps the list instance, so holders of the
                 // ScenarioBills reference see the new bills.
                 ScenarioBills.Clear();
-                IList<CalculatedBill> scenarioCalculatedBills = Application.DataReader.GetCalculatedBills(_meterId, ScenarioType.Simulation);
+                IList<CalculatedBill> scenarioCalculatedBills = Application.DataReader.GetCalculatedBills(_meterId, ScenarioType.SimActual);
                 ScenarioBills.AddRange(scenarioCalculatedBills);
 
                 ResetSimActualColumns();
@@ -129,7 +129,7 @@ namespace Sytebex.Shell.ViewModel
                 {
                     var postFix = _meter.MeterTouTypes[touType.Key].DisplayUnit != null ? _meter.MeterTouTypes[touType.Key].DisplayUnit.Symbol : string.Empty;
                     var unit = _meter.MeterTouTypes[touType.Key].DisplayUnit ?? new Unit { Symbol = string.Empty };
-                    if (touType.Key == TouType.ReactivePower)
+                    if (touType.Key == TouType.PF)
                         postFix = "PF %";
 
                     // The header text and the cost text start equal. For the Total period,
@@ -137,11 +137,11 @@ namespace Sytebex.Shell.ViewModel
                     // than a sum. Cost always shows "Total".
                     string touPeriodStringForHeader = string.Format("{0}", touPeriod);
                     string touPeriodStringForCost = string.Format("{0}", touPeriod);
-                    if (touPeriod == TouPeriod.Total)
+                    if (touPeriod == TouPeriod.SumMax)
                     {
                         if (touType.Key == TouType.Demand ||
-                            touType.Key == TouType.ConsumptionAdjustedForRatchet ||
-                            touType.Key == TouType.ReactivePower)
+                            touType.Key == TouType.BilledDemand ||
+                            touType.Key == TouType.PF)
                         {
                             touPeriodStringForHeader = "Max";
                         }
@@ -167,10 +167,10 @@ namespace Sytebex.Shell.ViewModel
                                               };
                     SimActualColumnList.Add(simActualColumn);
 
-                    // Reactive power also gets a second usage column in kW or kVA and a third in
+                    // Power factor also gets a second usage column in kW or kVA and a third in
                     // kVAr. Their usage indexes 2 and 3 pick GetUsage2 and GetUsage3 in
                     // GetGridItem. Its first column shows the power-factor percentage.
-                    if (touType.Key == TouType.ReactivePower)
+                    if (touType.Key == TouType.PF)
                     {
                         // This indexer needs a Demand entry with a non-null display unit whenever
                         // reactive power is present.
@@ -208,7 +208,7 @@ namespace Sytebex.Shell.ViewModel
                         ShowBilledDemand(touPeriod);
 
                     var showMaxCostColumn =
-                        touType.Key == TouType.Demand && touPeriod == TouPeriod.Total &&
+                        touType.Key == TouType.Demand && touPeriod == TouPeriod.SumMax &&
                         ShowMaxCostColumn();
 
                     // The billed-demand column is read as ConsumptionAdjustedForRatchet but
@@ -221,9 +221,9 @@ namespace Sytebex.Shell.ViewModel
                             Caption = touPeriodStringForHeader + " billed " + postFix,
                             UsageUtility = _meter.Utility,
                             DisplayUnit = unit,
-                            FieldName = string.Format("{0}{1}UsageRowValue", TouType.ConsumptionAdjustedForRatchet, touPeriodStringForHeader),
+                            FieldName = string.Format("{0}{1}UsageRowValue", TouType.BilledDemand, touPeriodStringForHeader),
                             TouPeriod = touPeriod,
-                            TouType = TouType.ConsumptionAdjustedForRatchet,
+                            TouType = TouType.BilledDemand,
                             UsageIndex = 0,
                             IsCost = false,
                             IsTotalCost = false,
@@ -231,10 +231,10 @@ namespace Sytebex.Shell.ViewModel
                         SimActualColumnList.Add(sacBilledDemand2);
                     }
 
-                    // Cost columns are never built in blocked-usage mode; GetGridItem would zero
+                    // Cost columns are never built in average-total mode; GetGridItem would zero
                     // them there anyway.
                     if (touType.Value.HasDetailedCost &&
-                        _meter.PricingMode != PricingModeKind.BlockedUsagePricing)
+                        _meter.PricingMode != PricingModeKind.AverageTotal)
                     {
                         var touTypeToUse = touType.Key;
                         // When billed demand is shown, demand costs are read from the
@@ -242,10 +242,10 @@ namespace Sytebex.Shell.ViewModel
                         // demand.
                         if (showBilledDemand)
                         {
-                            touTypeToUse = TouType.ConsumptionAdjustedForRatchet;
+                            touTypeToUse = TouType.BilledDemand;
                         }
 
-                        if (touType.Key == TouType.ReactivePower)
+                        if (touType.Key == TouType.PF)
                             postFix = "PF";
 
                         // The max-cost column is a Total-period cost with IsTotalCost false;
@@ -280,7 +280,7 @@ namespace Sytebex.Shell.ViewModel
                                                           TouType = touTypeToUse,
                                                           UsageIndex = 0,
                                                           IsCost = true,
-                                                          IsTotalCost = touPeriod == TouPeriod.Total,
+                                                          IsTotalCost = touPeriod == TouPeriod.SumMax,
                                                       };
                         SimActualColumnList.Add(simActualCostColumn);
                     }
@@ -295,9 +295,9 @@ namespace Sytebex.Shell.ViewModel
                 {
                     // Per-usage charges take the consumption unit, demand and CRD charges take the
                     // demand unit, and every other type gets an empty symbol.
-                    var unit = varCharge.Type == (int)VariableChargeType.PerUsage
+                    var unit = varCharge.Type == (int)VariableChargeType.Consumption
                            ? _meter.MeterTouTypes[TouType.Consumption].DisplayUnit ?? new Unit { Symbol = string.Empty }
-                           : (VariableChargeType)varCharge.Type == VariableChargeType.DemandCharge || (VariableChargeType)varCharge.Type == VariableChargeType.CRDCharge
+                           : (VariableChargeType)varCharge.Type == VariableChargeType.Demand || (VariableChargeType)varCharge.Type == VariableChargeType.BilledDemand
                                  ? _meter.MeterTouTypes[TouType.Demand].DisplayUnit ?? new Unit { Symbol = string.Empty }
                                  : new Unit { Symbol = string.Empty };
 
@@ -307,9 +307,9 @@ namespace Sytebex.Shell.ViewModel
                         Caption = varCharge.Name,
                         UsageUtility = _meter.Utility,
                         DisplayUnit = unit,
-                        FieldName = string.Format("{0}{1}CostRowCostValue", TouType.VariableChargesCost, varCharge.Id),
-                        TouPeriod = varCharge.TouPeriod ?? TouPeriod.Total,
-                        TouType = TouType.VariableChargesCost,
+                        FieldName = string.Format("{0}{1}CostRowCostValue", TouType.VariableCharge, varCharge.Id),
+                        TouPeriod = varCharge.TouPeriod ?? TouPeriod.SumMax,
+                        TouType = TouType.VariableCharge,
                         UsageIndex = 0,
                         IsCost = true,
                         IsTotalCost = true,
@@ -327,7 +327,7 @@ namespace Sytebex.Shell.ViewModel
         /// </summary>
         public bool ShowBilledDemand(TouPeriod? touPeriod = null)
         {
-            if ((_meterRecordViewModel.MeterRecord.PricingModeValue?.Value ?? _meterRecordViewModel.MeterRecord.PricingMode) != PricingModeKind.ContractDemand)
+            if ((_meterRecordViewModel.MeterRecord.PricingModeValue?.Value ?? _meterRecordViewModel.MeterRecord.PricingMode) != PricingModeKind.UtilityRate)
                 return false;
 
             foreach (var rateGroup in RateGroups)
@@ -343,7 +343,7 @@ namespace Sytebex.Shell.ViewModel
 
                             foreach (var rateDemandTOUPeriod in demandItem.RateDemandTOUPeriods)
                             {
-                                TouPeriod currentPeriod = (TouPeriod)(rateDemandTOUPeriod.TOUPeriod == 0 ? (int)TouPeriod.Total : rateDemandTOUPeriod.TOUPeriod);
+                                TouPeriod currentPeriod = (TouPeriod)(rateDemandTOUPeriod.TOUPeriod == 0 ? (int)TouPeriod.SumMax : rateDemandTOUPeriod.TOUPeriod);
                                 if (touPeriod != null && currentPeriod != touPeriod.GetValueOrDefault())
                                     continue;
 
@@ -375,7 +375,7 @@ namespace Sytebex.Shell.ViewModel
         /// </summary>
         public bool ShowMaxCostColumn()
         {
-            if ((_meterRecordViewModel.MeterRecord.PricingModeValue?.Value ?? _meterRecordViewModel.MeterRecord.PricingMode) != PricingModeKind.ContractDemand)
+            if ((_meterRecordViewModel.MeterRecord.PricingModeValue?.Value ?? _meterRecordViewModel.MeterRecord.PricingMode) != PricingModeKind.UtilityRate)
                 return false;
 
             foreach (var rateGroup in RateGroups)
@@ -450,7 +450,7 @@ namespace Sytebex.Shell.ViewModel
                 var cost = calculatedBill.GetCost(s.TouType, s.TouPeriod, s.Tag);
                 // A Total cost that is not a total-cost column is the max-cost column, so it shows
                 // the summed maximum cost instead.
-                if (s.TouPeriod == TouPeriod.Total && s.IsCost && !s.IsTotalCost)
+                if (s.TouPeriod == TouPeriod.SumMax && s.IsCost && !s.IsTotalCost)
                 {
                     cost = calculatedBill.GetSumMaxCost(s.TouType);
                 }
@@ -474,13 +474,13 @@ namespace Sytebex.Shell.ViewModel
                     // RowCostValue stays null for any other pricing mode.
                     switch ((PricingModeKind)_meter.PricingMode)
                     {
-                        case PricingModeKind.BlockedUsagePricing:
+                        case PricingModeKind.AverageTotal:
                             simActualRowItem.RowCostValue = default(decimal);
                             break;
-                        case PricingModeKind.UsageAndDemandPricing:
+                        case PricingModeKind.AverageUtility:
                             simActualRowItem.RowCostValue = hasUsage ? cost : default(decimal);
                             break;
-                        case PricingModeKind.ContractDemand:
+                        case PricingModeKind.UtilityRate:
                             simActualRowItem.RowCostValue = cost;
                             break;
                     }

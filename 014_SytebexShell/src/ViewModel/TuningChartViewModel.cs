@@ -98,10 +98,10 @@ namespace Sytebex.Shell.ViewModel
           case TuningChartKind.Time:
             TimeChart();
             break;
-          case TuningChartKind.CDD:
+          case TuningChartKind.CoolingDD:
             CddChart();
             break;
-          case TuningChartKind.HDD:
+          case TuningChartKind.HeatingDD:
             HddChart();
             break;
           case TuningChartKind.OutdoorTemp:
@@ -166,7 +166,7 @@ namespace Sytebex.Shell.ViewModel
 
         IList<double> billVariables = TuningCalculator.CalculateVariables(tuneBills,
                                                                          registers.OrderBy(x => x.EndDate).ToList(),
-                                                                         variable.FirstReadingStartDate, _parent.TouType == TouType.TouPeakOnPeak);
+                                                                         variable.FirstReadingStartDate, _parent.TouType == TouType.Demand);
         TuningCalculator.CalculateDegreeDays(tuneBills, _parent.TuningViewModel.WeatherDays,
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Heating),
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Cooling),
@@ -273,7 +273,7 @@ namespace Sytebex.Shell.ViewModel
       {
         IList<double> billVariables = TuningCalculator.CalculateVariables(_parent.TuningViewModel.Bills,
                                                                         registers.OrderBy(x => x.EndDate).ToList(),
-                                                                        variable.FirstReadingStartDate, _parent.TouType == TouType.TouPeakOnPeak);
+                                                                        variable.FirstReadingStartDate, _parent.TouType == TouType.Demand);
         // In moving-sum mode each point sums the NumberOfBills bills before index i and leaves out
         // bill i itself, tagged with bill i's end date. With NumberOfBills = 12, the first point
         // sits at index 12 and sums items 0–11. All grid items are used here, not only those
@@ -641,7 +641,7 @@ namespace Sytebex.Shell.ViewModel
         Variable variable = item.EquationMember.Variable;
         IList<VariableRegister> registers = variable.VariableRegisterItems;
         IList<double> billVariables = TuningCalculator.CalculateVariables(tuneBills,
-          registers.OrderBy(x => x.EndDate).ToList(), variable.FirstReadingStartDate, _parent.TouType == TouType.TouPeakOnPeak);
+          registers.OrderBy(x => x.EndDate).ToList(), variable.FirstReadingStartDate, _parent.TouType == TouType.Demand);
 
         List<double> includedBillVariables = new List<double>();
         // isIncludes must have one entry per tuning bill, in the same order as tuneBills, so that
@@ -698,7 +698,7 @@ namespace Sytebex.Shell.ViewModel
 
     private void HddChart()
     {
-      string axisXTitle = _parent.TouType == TouType.TouPeakOnPeak ? Properties.Resources.Chart_HeatingDeltaT : Properties.Resources.Chart_HeatingPerDay;
+      string axisXTitle = _parent.TouType == TouType.Demand ? Properties.Resources.Chart_HeatingDeltaT : Properties.Resources.Chart_HeatingPerDay;
       Data.ChartAreasData.Add(new ChartAreaData()
       {
         Name = "ChartArea",
@@ -882,7 +882,7 @@ namespace Sytebex.Shell.ViewModel
 
     private void CddChart()
     {
-      string axisXTitle = _parent.TouType == TouType.TouPeakOnPeak ? Properties.Resources.Chart_CoolingDeltaT : Properties.Resources.Chart_CoolingPerDay;
+      string axisXTitle = _parent.TouType == TouType.Demand ? Properties.Resources.Chart_CoolingDeltaT : Properties.Resources.Chart_CoolingPerDay;
       Data.ChartAreasData.Add(new ChartAreaData()
       {
         Name = "ChartArea",

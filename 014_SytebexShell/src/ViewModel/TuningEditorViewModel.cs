@@ -43,7 +43,7 @@ namespace Sytebex.Shell.ViewModel
         #endregion
 
 
-        public TuningEditorViewModel(TuningView _parent, TuningType _tuningType = TuningType.BillCalc)
+        public TuningEditorViewModel(TuningView _parent, TuningType _tuningType = TuningType.PreRetrofit)
         {
             Parent = _parent;
             tuningType = _tuningType;
@@ -63,7 +63,7 @@ namespace Sytebex.Shell.ViewModel
 
             this.TuningViewModel = new TuningViewModel(this);
             TuningChartViewModel = new TuningChartViewModel(this);
-            TuningChart2ViewModel = new TuningChartViewModel(this, TuningChartKind.Scatter);
+            TuningChart2ViewModel = new TuningChartViewModel(this, TuningChartKind.OutdoorTemp);
 
             // IsTuningClosed is registered explicitly so that it can be tracked apart from the
             // plain Set calls.
@@ -228,7 +228,7 @@ namespace Sytebex.Shell.ViewModel
             {
                 // Standard-error bands apply only to cooling and heating charts, and not in
                 // moving-average mode. This throws if no chart has been selected yet.
-                return (this._tuningChart.ChartKind == TuningChartKind.Cooling || this._tuningChart.ChartKind == TuningChartKind.Heating) && !this._isMovingSa;
+                return (this._tuningChart.ChartKind == TuningChartKind.CoolingDD || this._tuningChart.ChartKind == TuningChartKind.HeatingDD) && !this._isMovingSa;
             }
         }
 
@@ -579,11 +579,11 @@ namespace Sytebex.Shell.ViewModel
         {
             foreach (var value in TuningCharts)
             {
-                if (value.Value.ChartKind == TuningChartKind.Cooling)
+                if (value.Value.ChartKind == TuningChartKind.CoolingDD)
                 {
                     value.Name = _touType == TouType.Demand ? Strings.CoolingDT : Strings.CoolingDD;
                 }
-                else if (value.Value.ChartKind == TuningChartKind.Heating)
+                else if (value.Value.ChartKind == TuningChartKind.HeatingDD)
                 {
                     value.Name = _touType == TouType.Demand ? Strings.HeatingDT : Strings.HeatingDD;
                 }
@@ -708,8 +708,8 @@ namespace Sytebex.Shell.ViewModel
 
         private void ResetTouPeriods()
         {
-            // TotalUsage has no periods, so the existing list is kept.
-            if (Meter == null || _touType == TouType.TotalUsage)
+            // Cost has no periods, so the existing list is kept.
+            if (Meter == null || _touType == TouType.Cost)
             {
                 return;
             }
@@ -727,7 +727,7 @@ namespace Sytebex.Shell.ViewModel
                 TouPeriods.Clear();
                 // Summed-TOU tuning uses the single TOU period. For demand, that period is
                 // labelled as the maximum over TOU periods.
-                var touPeriods = IsTuneBySumTou ? new List<TouPeriod> { TouPeriod.TOU } : Meter.MeterTouTypes[_touType].GetTouPeriods(true);
+                var touPeriods = IsTuneBySumTou ? new List<TouPeriod> { TouPeriod.SumMax } : Meter.MeterTouTypes[_touType].GetTouPeriods(true);
                 foreach (var value in touPeriods)
                 {
                     var displayName = (IsTuneBySumTou && _touType == TouType.Demand) ? Strings.TouPeriod_MaxTou : value.GetDisplayAttribute();

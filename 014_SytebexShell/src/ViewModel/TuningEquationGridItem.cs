@@ -198,7 +198,7 @@ namespace Sytebex.Shell.ViewModel
                 {
                     case TuningEquationMemberKind.Variable:
                         return EquationMember.Variable != null ? EquationMember.Variable.Name : "";
-                    case TuningEquationMemberKind.Constant:
+                    case TuningEquationMemberKind.Baseload:
                         return "Baseload";
                     case TuningEquationMemberKind.Cooling:
                         // Anything other than consumption, including demand, uses degree-time
@@ -220,7 +220,7 @@ namespace Sytebex.Shell.ViewModel
                 {
                     case TuningEquationMemberKind.Variable:
                         return EquationMember.Variable != null ? EquationMember.Variable.Name : "";
-                    case TuningEquationMemberKind.Constant:
+                    case TuningEquationMemberKind.Baseload:
                         return "#Days";
                     case TuningEquationMemberKind.Cooling:
                         return _touType != TouType.Consumption ? "CDT" : "CDD";

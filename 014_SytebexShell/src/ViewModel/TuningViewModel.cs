@@ -286,11 +286,11 @@ namespace Sytebex.Shell.ViewModel
                         result = $"{Strings.RegressionEquation}: {string.Join(" = ", new[] { DisplayUnit != null ? DisplayUnit.Symbol : null, string.Join(" + ", list.Select(x => $"{Math.Round(x.RegressionCoefficient, 3).ToString(TuningMemberEquationFormat)}×{x.FormulaText}")).Replace("+ -", "- ") })}";
 
                         // For gas units the constant is shown without its multiplier text.
-                        if ((DisplayUnit != null && DisplayUnit.UnitType == UnitType.CCF)
-                            || (DisplayUnit != null && DisplayUnit.UnitType == UnitType.Therm)
-                            || (DisplayUnit != null && DisplayUnit.UnitType == UnitType.KTherm))
+                        if ((DisplayUnit != null && DisplayUnit.UnitType == UnitType.Volume)
+                            || (DisplayUnit != null && DisplayUnit.UnitType == UnitType.Energy)
+                            || (DisplayUnit != null && DisplayUnit.UnitType == UnitType.Energy))
                         {
-                            TuningEquationGridItem constantItem = _tuningEquationGridItems.FirstOrDefault(x => x.IsIncluded && x.MemberKind == TuningEquationMemberKind.Constant);
+                            TuningEquationGridItem constantItem = _tuningEquationGridItems.FirstOrDefault(x => x.IsIncluded && x.MemberKind == TuningEquationMemberKind.Baseload);
                             if (constantItem != null)
                             {
                                 result = result.Replace($"×{constantItem.FormulaText}", string.Empty);
@@ -444,9 +444,9 @@ namespace Sytebex.Shell.ViewModel
                         }
                     }
 
-                    // Secondary tunings take the modifications marked for the year-1 baseline.
+                    // Year-1 baseline tunings take the modifications marked for the year-1 baseline.
                     // Every other tuning takes the modifications of its own tuning type.
-                    _modifications = _tuning.TuningType != TuningType.Secondary
+                    _modifications = _tuning.TuningType != TuningType.Year1Baseline
                         ? _allModifications.Where(x => x.TuningType == _tuning.TuningType).ToList()
                         : _allModifications.Where(x => x.IsApplyingToYear1Baseline).ToList();
 
@@ -464,7 +464,7 @@ namespace Sytebex.Shell.ViewModel
                         if ((mod.IsApplyingToConsumption && _tuning.TouType == TouType.Consumption)
                             || (mod.IsApplyingToDemand && _tuning.TouType == TouType.Demand))
                         {
-                            if (mod.ModificationType != ModificationKind.Internal)
+                            if (mod.ModificationType != ModificationKind.AutomaticAbsolute)
                             {
                                 if (mod.IsMatchExludedBills)
                                 {
@@ -478,7 +478,7 @@ namespace Sytebex.Shell.ViewModel
                             }
                         }
 
-                        if ((mod.ModificationType != ModificationKind.Internal
+                        if ((mod.ModificationType != ModificationKind.AutomaticAbsolute
                              && ((mod.IsApplyingToConsumption && _tuning.TouType == TouType.Consumption)
                                  || (mod.IsApplyingToDemand && _tuning.TouType == TouType.Demand)))
                             || mod.ModificationItems.Any(x => x.ModificationItemsData.Any(y => y.TouType == _tuning.TouType)))
@@ -486,7 +486,7 @@ namespace Sytebex.Shell.ViewModel
                             HasModifications = true;
                             // An offset is shown for any non-internal modification, or for an
                             // internal one with a manual anchor.
-                            if (mod.ModificationType != ModificationKind.Internal || mod.ModificationItems.Any(x => x.ManualAnchor))
+                            if (mod.ModificationType != ModificationKind.AutomaticAbsolute || mod.ModificationItems.Any(x => x.ManualAnchor))
                             {
                                 HasOffset = true;
                             }
@@ -522,7 +522,7 @@ namespace Sytebex.Shell.ViewModel
                     // directly so the count is not clamped or reset.
                     bool isTuningClosed = _parent.IsTuningClosed;
                     _parent.SetTuningClosedFlag(false);
-                    if (_parent.TuningType == TuningType.Primary)
+                    if (_parent.TuningType == TuningType.PreRetrofit)
                     {
                         StartBillNumber = _parent.Meter.TuningStartBillNumber;
                         _numberOfBills = _parent.Meter.TuningNumberOfBills;
@@ -935,9 +935,9 @@ namespace Sytebex.Shell.ViewModel
             // The sweep runs whole display degrees: -5 to 30 in SI, otherwise 20 to 80, which
             // gives 36 or 61 rows. Each degree is converted to database units before the degree
             // days are recalculated.
-            var minTemp = CacheManager.ProjectSettings.UnitSystem == UnitSystem.SI ? -5 : 
+            var minTemp = CacheManager.ProjectSettings.UnitSystem == UnitSystem.Si ? -5 : 
                 20;
-            var maxTemp = CacheManager.ProjectSettings.UnitSystem == UnitSystem.SI ? 30 : 
+            var maxTemp = CacheManager.ProjectSettings.UnitSystem == UnitSystem.Si ? 30 : 
                 80;
             for (int i = minTemp; i <= maxTemp; i++)
             {
@@ -1112,7 +1112,7 @@ namespace Sytebex.Shell.ViewModel
                             MessageBoxIcon.Error);
                     }
 
-                    if (_tuningEquationGridItems.Any(x => x.IsIncluded && x.MemberKind == TuningEquationMemberKind.Constant)
+                    if (_tuningEquationGridItems.Any(x => x.IsIncluded && x.MemberKind == TuningEquationMemberKind.Baseload)
                         && CalculationKind == TuningCalculationKind.CalenderDateBased)
                     {
                         // Calendar-date-based calculation adds a daily factor to the constant
@@ -1328,7 +1328,7 @@ namespace Sytebex.Shell.ViewModel
 
                     // New heating or cooling members start at the default balance point, rounded
                     // in display units.
-                    if (eqMember == null && kind != TuningEquationMemberKind.Constant)
+                    if (eqMember == null && kind != TuningEquationMemberKind.Baseload)
                     {
                         gridItem.BalancePoint =
                             Math.Round(TuningConstants.DefaultBalancePoint.ConvertToDisplay(CacheManager.ProjectSettings.TemperatureUnit));
@@ -1402,10 +1402,10 @@ namespace Sytebex.Shell.ViewModel
                 // against the meter's first set of start and count fields, all others against the
                 // second set.
                 if (_parent.Meter.IsTuneBySumTou != _parent.IsTuneBySumTou
-                    || (_parent.TuningType == TuningType.Primary
+                    || (_parent.TuningType == TuningType.PreRetrofit
                         ? _parent.Meter.TuningStartBillNumber != StartBillNumber
                         : _parent.Meter.Tuning2StartBillNumber != StartBillNumber)
-                    || (_parent.TuningType == TuningType.Primary
+                    || (_parent.TuningType == TuningType.PreRetrofit
                         ? _parent.Meter.TuningNumberOfBills != NumberOfBills
                         : _parent.Meter.Tuning2NumberOfBills != NumberOfBills)
                     || _tuning.IsManual != _parent.IsManualTune
@@ -1446,7 +1446,7 @@ namespace Sytebex.Shell.ViewModel
                 if (!_tuning.TuningClosed || !_parent.IsTuningClosed)
                 {
                     _parent.Meter.IsTuneBySumTou = _parent.IsTuneBySumTou;
-                    if (_parent.TuningType == TuningType.Primary)
+                    if (_parent.TuningType == TuningType.PreRetrofit)
                     {
                         _parent.Meter.TuningStartBillNumber = StartBillNumber;
                         // A bill count below the minimum is replaced by 12, or by all bills when
@@ -1481,7 +1481,7 @@ namespace Sytebex.Shell.ViewModel
                 _tuning.ExcludedBillsJson = JsonConvert.SerializeObject(_tuningGridItems.Where(x => !x.IsIncluded).Select(x => x.Id).ToList());
                 UpdateTuningEquationMembers();
 
-                _parent.Meter.Status = Status.Tuning;
+                _parent.Meter.Status = Status.Tuned;
 
                 var updateTuningJob = new SaveUpdateJob(_parent.Meter);
                 
@@ -1549,7 +1549,7 @@ namespace Sytebex.Shell.ViewModel
                     // Constant and variable members carry no balance point and always store 0.
                     // Heating and cooling members store their display value converted to database
                     // units.
-                    var balPoint = equationGridItem.MemberKind == TuningEquationMemberKind.Constant || equationGridItem.MemberKind == TuningEquationMemberKind.Variable
+                    var balPoint = equationGridItem.MemberKind == TuningEquationMemberKind.Baseload || equationGridItem.MemberKind == TuningEquationMemberKind.Variable
                         ? 0 : equationGridItem.BalancePoint.ConvertToDatabase(CacheManager.ProjectSettings.TemperatureUnit);
                     if (equationGridItem.EquationMember.BalancePoint != balPoint)
                     {
@@ -1628,7 +1628,7 @@ namespace Sytebex.Shell.ViewModel
                 {
                     switch (items[j].MemberKind)
                     {
-                        case TuningEquationMemberKind.Constant:
+                        case TuningEquationMemberKind.Baseload:
                             independentValues[i, j] = _tuningGridItems[i].BillDays;
                             break;
                         case TuningEquationMemberKind.Heating:
@@ -1671,7 +1671,7 @@ namespace Sytebex.Shell.ViewModel
             // With zero-NMBE preferred and a constant term present, the constant (column 0, per
             // day) is shifted so total bias is zero. Offsets whose magnitude rounds to 0.0001 or
             // less are ignored so the fit line is not recomputed for noise.
-            if (_tuningEquationGridItems.Any(x => x.IsIncluded && x.MemberKind == TuningEquationMemberKind.Constant) && CacheManager.ProjectSettings.TuningPrefZeroNMBE)
+            if (_tuningEquationGridItems.Any(x => x.IsIncluded && x.MemberKind == TuningEquationMemberKind.Baseload) && CacheManager.ProjectSettings.TuningPrefZeroNMBE)
             {
                 double adjustBias = GetZeroBiasAdjustValue(fitlineValues);
                 if (!double.IsNaN(adjustBias) && Math.Abs(Math.Round(adjustBias, 4)) > 0.0001)
@@ -1697,7 +1697,7 @@ namespace Sytebex.Shell.ViewModel
                         // The Constant member's regressor is the bill's day count, so its
                         // coefficient is a per-day base load. Example: coefficient 40 and 30 days
                         // give 1,200.
-                        independentValues[i, j] = items[j].EquationMember.TuningEquationMemberKind == TuningEquationMemberKind.Constant 
+                        independentValues[i, j] = items[j].EquationMember.TuningEquationMemberKind == TuningEquationMemberKind.Baseload 
                             ? _tuningGridItems[i].BillDays 
                             : _tuningGridItems[i].EquationMemberValues[items[j]].GetValueOrDefault();
                     }
@@ -1775,7 +1775,7 @@ namespace Sytebex.Shell.ViewModel
                     {
                         if (!isAutoTuning && equationItems[j].IsIncluded)
                         {
-                            if (equationItems[j].EquationMember.TuningEquationMemberKind == TuningEquationMemberKind.Constant)
+                            if (equationItems[j].EquationMember.TuningEquationMemberKind == TuningEquationMemberKind.Baseload)
                             {
                                 independentValues[i, j] = 1;
                             }
@@ -1808,7 +1808,7 @@ namespace Sytebex.Shell.ViewModel
                     {
                         if (!isAutoTuning && equationItems[j].IsIncluded)
                         {
-                            independentValues[i, j] = equationItems[j].EquationMember.TuningEquationMemberKind == TuningEquationMemberKind.Constant
+                            independentValues[i, j] = equationItems[j].EquationMember.TuningEquationMemberKind == TuningEquationMemberKind.Baseload
                             ? item.BillDays
                             : item.EquationMemberValues[equationItems[j]].GetValueOrDefault();
                         }

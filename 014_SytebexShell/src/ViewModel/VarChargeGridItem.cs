@@ -53,14 +53,14 @@ namespace Sytebex.Shell.ViewModel
                 UnitSystem projectUnitSystem = CacheManager.ProjectSettings.UnitSystem;
                 string currencySymbol = CacheManager.ProjectSettings.CurrencySymbol;
 
-                if (varCharge.Type == (Int32)VariableChargeType.Usage)
+                if (varCharge.Type == (Int32)VariableChargeType.Consumption)
                 {
                     Unit consumptionUnit = rateGroupViewModel.Utility.UtilityTouTypes[TouType.Consumption].UtilityTouTypeDefaultUnits[projectUnitSystem].DefaultUnit;
                     // Usage charges are shown per consumption unit and demand charges per demand
                     // unit. Other types are shown as plain currency.
                     Value = string.Format("{0} {1}/{2}", effectiveValue.ConvertFrom(consumptionUnit).ToString("n2"), currencySymbol, unitSymbol(consumptionUnit.Symbol));
                 }
-                else if (varCharge.Type == (Int32)VariableChargeType.Demand || varCharge.Type == (Int32)VariableChargeType.RateSpecDemand)
+                else if (varCharge.Type == (Int32)VariableChargeType.Demand || varCharge.Type == (Int32)VariableChargeType.BilledDemand)
                 {
                     Unit demandUnit = rateGroupViewModel.Utility.UtilityTouTypes[TouType.Demand].UtilityTouTypeDefaultUnits[projectUnitSystem].DefaultUnit;
                     Value = string.Format("{0} {1}/{2}", effectiveValue.ConvertFrom(demandUnit).ToString("n2"), currencySymbol, unitSymbol(demandUnit.Symbol));

@@ -30,7 +30,7 @@
             VariableRegisterEditors.ListChanged += VariableRegisterEditors_ListChanged;
              var childEditor = new RecordViewModeLink(new VariableRegisterRecordViewModel.Refresher(), VariableRegisterEditors);
              VariableDefinitionRecordViewModel.AddChildEditor(childEditor);
-             this.VariableType = DayType.VariableCalculation;
+             this.VariableType = DayType.Weekdays;
          }
 
         /// <summary>

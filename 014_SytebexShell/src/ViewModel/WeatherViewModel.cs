@@ -198,7 +198,7 @@ namespace Sytebex.Shell.ViewModel
         /// </summary>
         public void BuildHddCddCharts(List<int> years)
         {
-            IList<ColorSettings> customColorSettings = Application.DataReader.GetColorSettings(ColorItemType.WeatherHddCdd);
+            IList<ColorSettings> customColorSettings = Application.DataReader.GetColorSettings(ColorItemType.Year);
 
             this.ChartHddData.ChartAreasData.Clear();
             this.ChartHddData.DataSeries.Clear();

@@ -299,7 +299,7 @@ namespace Sytebex.Shell.ViewModel.Delegation
             {
                 if (parent.ItemType == typeof(Meter))
                 {
-                    if (CacheManager.ProjectSettings.ModificationMeasuresSortType == SortType.ByName)
+                    if (CacheManager.ProjectSettings.ModificationMeasuresSortType == SortType.Alphabetically)
                         SortChildrenByTypeAndName(parent);
                     else
                         SortChildrenByTypeAndItemId(parent);
@@ -371,7 +371,7 @@ namespace Sytebex.Shell.ViewModel.Delegation
 
                 if (parent.ItemType == typeof(Meter))
                 {
-                    if (CacheManager.ProjectSettings.ModificationMeasuresSortType == SortType.ByName)
+                    if (CacheManager.ProjectSettings.ModificationMeasuresSortType == SortType.Alphabetically)
                         SortChildrenByTypeAndName(parent);
                     else
                         SortChildrenByTypeAndItemId(parent);
@@ -1114,7 +1114,7 @@ namespace Sytebex.Shell.ViewModel.Delegation
                 {
                     TreeItemWrapper pfTreeItem = new TreeItemWrapper(rateDB.RatePowerFactorItem.Id
                         , typeof(RatePowerFactorItem)
-                        , SmallUtils.GetDisplayAttribute(RateItemType.PowerFactor)
+                        , SmallUtils.GetDisplayAttribute(RateItemType.Power_factor)
                         , rateWrap);
                     rateWrap.Children.Add(pfTreeItem);
                 }
@@ -1124,7 +1124,7 @@ namespace Sytebex.Shell.ViewModel.Delegation
                 {
                     TreeItemWrapper mmTreeItem = new TreeItemWrapper(rateDB.Id
                         , typeof(RateMaxMinMonthlyItem)
-                        , SmallUtils.GetDisplayAttribute(RateItemType.MinMax)
+                        , SmallUtils.GetDisplayAttribute(RateItemType.Max_Min_Monthly)
                         , rateWrap);
                     rateWrap.Children.Add(mmTreeItem);
                 }

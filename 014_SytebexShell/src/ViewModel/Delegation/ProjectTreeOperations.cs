@@ -265,7 +265,7 @@ namespace Sytebex.Shell.ViewModel.Delegation {
                 // Only ordinary and variable report folders qualify, and only when they have a
                 // parent folder whose Id is greater than 1. A root folder, or a folder directly
                 // under folder 1, is kept.
-                if (folder.ReportFolderType == ReportFolderType.ReportFolder || folder.ReportFolderType == ReportFolderType.Variable) {
+                if (folder.ReportFolderType == ReportFolderType.SavedReportFolder || folder.ReportFolderType == ReportFolderType.ReportGroup) {
                     if (folder.ParentReportFolder != null) {
                         return folder.ParentReportFolder.Id > 1;
                     }
@@ -277,7 +277,7 @@ namespace Sytebex.Shell.ViewModel.Delegation {
             if (selectedNode.ItemType == typeof(ReportDefinition)) {
                 var report = Application.DataServices.GetReportDefinitionById(selectedNode.ItemId);
                 // Only variable and query reports can be deleted.
-                return report.ReportType == ReportType.Variable || report.ReportType == ReportType.Query;
+                return report.ReportType == ReportType.GroupReport || report.ReportType == ReportType.SavedReport;
             }
             return true;
         }

@@ -115,14 +115,14 @@ namespace Sytebex.Shell.ViewModel.Delegation
                 CheckStatus(Refresh);
             var key = new DataObjectKey(itemId, itemType);
             // An unknown item counts as OK.
-            Status status = _meterStatus != null ? (Status) _meterStatus : (_statusAndId?.GetValueOrDefault(key) ?? Status.OK);
+            Status status = _meterStatus != null ? (Status) _meterStatus : (_statusAndId?.GetValueOrDefault(key) ?? Status.Unknown);
 
             if (Update && _statusAndId != null)
                 if (_statusAndId.ContainsKey(key))
                     _statusAndId[key] = status;
 
             var calcInfo = _calculated != null ? null : (_calculations?.GetValueOrDefault(key));
-            if (calcInfo?.State == CalculationState.Outdated || _calculated != null && (CalculationState) _calculated == CalculationState.Outdated)
+            if (calcInfo?.State == CalculationState.Pending || _calculated != null && (CalculationState) _calculated == CalculationState.Pending)
             {
                 // Outdated is OR-ed in as a flag, so a meter can be, for example, both in error
                 // and outdated.

@@ -188,7 +188,7 @@ namespace Sytebex.Shell.ViewModel.Rates
         public void Save()
         {
             CollectRateValues();
-            var saveUpdateJob = new SaveUpdateJob(_charge, PriorityType.Threshold);
+            var saveUpdateJob = new SaveUpdateJob(_charge, PriorityType.Normal);
             var jobs = new List<IJob> { saveUpdateJob };
             Application.DataEditor.SendJobsToServer(jobs);
         }

@@ -41,7 +41,7 @@ namespace Sytebex.Shell.ViewModel.Rates {
             _touPeriods = new Dictionary<TouPeriod, RateConsumptionTOUPeriodViewModel>();
             foreach (TouPeriod val in Enum.GetValues(typeof(TouPeriod))) {
                 // Skip max kw
-                if (val == TouPeriod.MaxKw) {
+                if (val == TouPeriod.SumMax) {
                     continue;
                 }
                 // Each period's index is its enum value minus one. MaxKw has no consumption
@@ -197,7 +197,7 @@ namespace Sytebex.Shell.ViewModel.Rates {
             _demandTOUperiods.Clear();
             foreach (RateDemandItem item in Rate.RateDemandItems) {
                 if (item.HasTOUandMaxDemand) {
-                    _demandTOUperiods.AddIfNotExists(new LookUpEntry<TouPeriod>(TouPeriod.MaxKw, "Max kW"));
+                    _demandTOUperiods.AddIfNotExists(new LookUpEntry<TouPeriod>(TouPeriod.SumMax, "Max kW"));
                 }
                 if (item.OnPeakActive) {
                     _demandTOUperiods.AddIfNotExists(new LookUpEntry<TouPeriod>(TouPeriod.OnPeak, SmallUtils.GetDisplayAttribute(TouPeriod.OnPeak)));

@@ -289,7 +289,7 @@ namespace Sytebex.Shell.ViewModel.Rates
             }
             // The period is sent first, so thresholds and charges saved afterwards refer to a
             // period that already exists on the server.
-            var saveUpdateJob = new SaveUpdateJob(_touPeriod, PriorityType.Threshold);
+            var saveUpdateJob = new SaveUpdateJob(_touPeriod, PriorityType.Normal);
             var jobs = new List<IJob> { saveUpdateJob };
             Application.DataEditor.SendJobsToServer(jobs);
             if (_thresholds != null)
@@ -320,11 +320,11 @@ namespace Sytebex.Shell.ViewModel.Rates
             jobs = new List<IJob>();
             foreach (var x in _thresholdsToBeDeleted)
             {
-                jobs.Add(new DeleteJob(x, PriorityType.Threshold));
+                jobs.Add(new DeleteJob(x, PriorityType.Normal));
             }
             foreach (var x in _chargesToBeDeleted)
             {
-                jobs.Add(new DeleteJob(x, PriorityType.Threshold));
+                jobs.Add(new DeleteJob(x, PriorityType.Normal));
             }
             Application.DataEditor.SendJobsToServer(jobs);
             _thresholdsToBeDeleted.Clear();

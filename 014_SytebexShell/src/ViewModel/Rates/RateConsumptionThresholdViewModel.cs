@@ -133,7 +133,7 @@ namespace Sytebex.Shell.ViewModel.Rates
         public void Save()
         {
             CollectRateValues();
-            var saveUpdateJob = new SaveUpdateJob(_threshold, PriorityType.Threshold);
+            var saveUpdateJob = new SaveUpdateJob(_threshold, PriorityType.Normal);
             var jobs = new List<IJob> { saveUpdateJob };
             Application.DataEditor.SendJobsToServer(jobs);
         }

@@ -47,9 +47,9 @@ namespace Sytebex.Shell.ViewModel.Rates
             _touPeriods = new Dictionary<TouPeriod, RateDemandTOUPeriodsViewModel>();
             foreach (TouPeriod touPeriod in Enum.GetValues(typeof(TouPeriod)))
             {
-                // MaximumDemand shares index 0 with whatever TouPeriod value is 0; every other
+                // SumMax (the maximum demand) takes index 0, which no TouPeriod value has; every other
                 // period uses its enum value as the index.
-                int index = (touPeriod == TouPeriod.MaximumDemand) ? 0 : (int) touPeriod;
+                int index = (touPeriod == TouPeriod.SumMax) ? 0 : (int) touPeriod;
                 var tou = new RateDemandTOUPeriodsViewModel(index, this);
                 _touPeriods.Add(touPeriod, tou);
             }
@@ -116,10 +116,10 @@ namespace Sytebex.Shell.ViewModel.Rates
             GetRateDemandItem();
             RefreshSeasonList();
             var unitSystem = CacheManager.ProjectSettings.UnitSystem;
-            // Assumes the utility defines EnergyDemand and PowerDemand TOU types with a default
+            // Assumes the utility defines Consumption and Demand TOU types with a default
             // unit for the project's unit system; the dictionary lookups throw otherwise.
-            ConsumptionUnit = Utility.UtilityTouTypes[TouType.EnergyDemand].UtilityTouTypeDefaultUnits[unitSystem].DefaultUnit;
-            DemandUnit = Utility.UtilityTouTypes[TouType.PowerDemand].UtilityTouTypeDefaultUnits[unitSystem].DefaultUnit;
+            ConsumptionUnit = Utility.UtilityTouTypes[TouType.Consumption].UtilityTouTypeDefaultUnits[unitSystem].DefaultUnit;
+            DemandUnit = Utility.UtilityTouTypes[TouType.Demand].UtilityTouTypeDefaultUnits[unitSystem].DefaultUnit;
 
             // Kept to detect renames in Save and to restore the name in CancelChanges.
             _originalName = _rateDemandItem.Name;
@@ -240,7 +240,7 @@ namespace Sytebex.Shell.ViewModel.Rates
             if (_rateDemandItem == null)
                 return false;
 
-            var job = new SaveUpdateJob(_rateDemandItem, PriorityType.Immediate);
+            var job = new SaveUpdateJob(_rateDemandItem, PriorityType.High);
             var jobs = new List<IJob> { job };
             Application.DataEditor.SendJobsToServer(jobs);
             // Reads the id after the immediate save job has run, assuming the job writes the new
@@ -274,22 +274,22 @@ namespace Sytebex.Shell.ViewModel.Rates
 
             // We may need to delete some TOU Periods
             if (!OnPeakActive && _touPeriods[TouPeriod.OnPeak].TOUPeriodItem.Id > 0)
-                jobs.Add(new DeleteJob(_touPeriods[TouPeriod.OnPeak].TOUPeriodItem, PriorityType.Immediate));
+                jobs.Add(new DeleteJob(_touPeriods[TouPeriod.OnPeak].TOUPeriodItem, PriorityType.High));
             // A period is deleted only when its flag is now off and it already has a database id;
             // periods never saved have no row to remove.
             if (!OffPeakActive && _touPeriods[TouPeriod.OffPeak].TOUPeriodItem.Id > 0)
-                jobs.Add(new DeleteJob(_touPeriods[TouPeriod.OffPeak].TOUPeriodItem, PriorityType.Immediate));
+                jobs.Add(new DeleteJob(_touPeriods[TouPeriod.OffPeak].TOUPeriodItem, PriorityType.High));
             if (!PartPeakActive && _touPeriods[TouPeriod.PartPeak].TOUPeriodItem.Id > 0)
-                jobs.Add(new DeleteJob(_touPeriods[TouPeriod.PartPeak].TOUPeriodItem, PriorityType.Immediate));
+                jobs.Add(new DeleteJob(_touPeriods[TouPeriod.PartPeak].TOUPeriodItem, PriorityType.High));
             if (!SuperOffPeakActive && _touPeriods[TouPeriod.SuperOffPeak].TOUPeriodItem.Id > 0)
-                jobs.Add(new DeleteJob(_touPeriods[TouPeriod.SuperOffPeak].TOUPeriodItem, PriorityType.Immediate));
+                jobs.Add(new DeleteJob(_touPeriods[TouPeriod.SuperOffPeak].TOUPeriodItem, PriorityType.High));
             if (!SuperOnPeakActive && _touPeriods[TouPeriod.SuperOnPeak].TOUPeriodItem.Id > 0)
-                jobs.Add(new DeleteJob(_touPeriods[TouPeriod.SuperOnPeak].TOUPeriodItem, PriorityType.Immediate));
-            if (!HasTOUandMaxDemand && _touPeriods[TouPeriod.MaximumDemand].TOUPeriodItem.Id > 0)
-                jobs.Add(new DeleteJob(_touPeriods[TouPeriod.MaximumDemand].TOUPeriodItem, PriorityType.Immediate));
+                jobs.Add(new DeleteJob(_touPeriods[TouPeriod.SuperOnPeak].TOUPeriodItem, PriorityType.High));
+            if (!HasTOUandMaxDemand && _touPeriods[TouPeriod.SumMax].TOUPeriodItem.Id > 0)
+                jobs.Add(new DeleteJob(_touPeriods[TouPeriod.SumMax].TOUPeriodItem, PriorityType.High));
 
             // Deletes and the item update go out in one batch, ahead of the period saves below.
-            jobs.Add(new SaveUpdateJob(_rateDemandItem, PriorityType.Immediate));
+            jobs.Add(new SaveUpdateJob(_rateDemandItem, PriorityType.High));
             Application.DataEditor.SendJobsToServer(jobs);
 
             // Save TOU Period Items
@@ -300,7 +300,7 @@ namespace Sytebex.Shell.ViewModel.Rates
             if (SuperOnPeakActive) _touPeriods[TouPeriod.SuperOnPeak].Save();
             if (HasTOUandMaxDemand)
             {
-                _touPeriods[TouPeriod.MaximumDemand].Save();
+                _touPeriods[TouPeriod.SumMax].Save();
             }
 
             // Cleared only after every job has been sent; if a save throws, the editor stays

@@ -201,7 +201,7 @@ namespace Sytebex.Shell.ViewModel.Rates
                 _rate.BillPeriodDeviation = _billPeriodDeviation;
 
                 List<IJob> jobs = new List<IJob>();
-                jobs.Add(new SaveUpdateJob(_rate, PriorityType.Manual));
+                jobs.Add(new SaveUpdateJob(_rate, PriorityType.Normal));
                 Application.DataEditor.SendJobsToServer(jobs);
             }
 
@@ -226,7 +226,7 @@ namespace Sytebex.Shell.ViewModel.Rates
             if(needToAddNode && canCreateNode)
             {
                 ProjectTreeChangeMessage msg = ProjectTreeChangeMessage.MakeCreateNodeMessage(_rateId,
-                    typeof(RateMaxMinMonthlyItem), SmallUtils.GetDisplayAttribute<RateItemType>(RateItemType.MaxMinMonthly), _rateId, typeof(Rate), this);
+                    typeof(RateMaxMinMonthlyItem), SmallUtils.GetDisplayAttribute<RateItemType>(RateItemType.Max_Min_Monthly), _rateId, typeof(Rate), this);
                 // The new node is added without taking the selection away from the current editor.
                 msg.MakeSelected = false;
                 Messages.Event.ProjectTreeChange.Send(msg);
@@ -583,12 +583,12 @@ namespace Sytebex.Shell.ViewModel.Rates
 
             if (itemActive)
             {
-                jobs.Add(new SaveUpdateJob(_rateMaxMinMonthlyItem, PriorityType.Manual));
+                jobs.Add(new SaveUpdateJob(_rateMaxMinMonthlyItem, PriorityType.Normal));
                 ret++;
             }
             else if (_rateMaxMinMonthlyItem.Id != 0)
             {
-                jobs.Add(new DeleteJob(_rateMaxMinMonthlyItem, PriorityType.Manual));
+                jobs.Add(new DeleteJob(_rateMaxMinMonthlyItem, PriorityType.Normal));
                 ret--;
             }
 

@@ -481,7 +481,7 @@ namespace Sytebex.Shell.ViewModel.Rates
 
             if (mustCreateNode && canCreateNode)
             {
-                ProjectTreeChangeMessage message = ProjectTreeChangeMessage.MakeCreateNodeMessage(_ratePowerFactorItem.Id, typeof(RatePowerFactorItem), SmallUtils.GetDisplayAttribute(RateItemType.PowerFactor), _rateId, typeof(Rate), this);
+                ProjectTreeChangeMessage message = ProjectTreeChangeMessage.MakeCreateNodeMessage(_ratePowerFactorItem.Id, typeof(RatePowerFactorItem), SmallUtils.GetDisplayAttribute(RateItemType.Power_factor), _rateId, typeof(Rate), this);
                 // The new node is added to the tree without moving the selection to it.
                 message.MakeSelected = false;
                 Messages.Event.ProjectTreeChange.Send(message);

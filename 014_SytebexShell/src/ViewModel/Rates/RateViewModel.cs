@@ -179,13 +179,13 @@ namespace Sytebex.Shell.ViewModel.Rates
 
             BaselineMethod = CacheManager.ProjectSettings.BaselineMethod;
 
-            EffectiveDatesEnabled = BaselineMethod == BaselineMethod.Effective;
+            EffectiveDatesEnabled = BaselineMethod == BaselineMethod.PreRetrofit;
             // When effective dates are off, the zero DateTime is stored as a marker;
             // CollectRateValues then saves DateTime.MinValue and MaxValue instead.
             EffectiveFrom = EffectiveDatesEnabled ? _rate.EffectiveDate : new DateTime(0);
             EffectiveTo = EffectiveDatesEnabled ? _rate.EffectiveTo : new DateTime(0);
 
-            IsEscalationEnabled = BaselineMethod == BaselineMethod.Effective;
+            IsEscalationEnabled = BaselineMethod == BaselineMethod.PreRetrofit;
             IsEscalated = IsEscalationEnabled && _rate.IsEscalation;
             Escalation = IsEscalationEnabled ? _rate.Escalation : 0;
             EscalationStart = IsEscalated ? _rate.EscalationStart : new DateTime(0);
@@ -234,16 +234,16 @@ namespace Sytebex.Shell.ViewModel.Rates
 
             if (_rate.RatePowerFactorItem != null)
             {
-                string edit = SmallUtils.GetDisplayAttribute(RateItemType.Power_Factor);
-                items.Add(new RateItemsGridItem(_rate.RatePowerFactorItem.Id, RateItemType.Power_Factor, edit, edit));
+                string edit = SmallUtils.GetDisplayAttribute(RateItemType.Power_factor);
+                items.Add(new RateItemsGridItem(_rate.RatePowerFactorItem.Id, RateItemType.Power_factor, edit, edit));
             }
 
             if (_rate.RateMaxMinMonthlyItems.Count > 0)
             {
-                string edit = SmallUtils.GetDisplayAttribute(RateItemType.Max_Min);
+                string edit = SmallUtils.GetDisplayAttribute(RateItemType.Max_Min_Monthly);
                 // Max/min rows use the rate's own Id, because all monthly items are shown and
                 // deleted together as one row.
-                items.Add(new RateItemsGridItem(_rate.Id, RateItemType.Max_Min, edit, edit));
+                items.Add(new RateItemsGridItem(_rate.Id, RateItemType.Max_Min_Monthly, edit, edit));
             }
 
             _rateItems.Reset(items);
@@ -695,9 +695,9 @@ namespace Sytebex.Shell.ViewModel.Rates
                 dataObjectType = typeof(RateConsumptionItem);
             else if (itemType == RateItemType.Demand)
                 dataObjectType = typeof(RateDemandItem);
-            else if (itemType == RateItemType.Power_Factor)
+            else if (itemType == RateItemType.Power_factor)
                 dataObjectType = typeof(RatePowerFactorItem);
-            else if (itemType == RateItemType.Max_Min)
+            else if (itemType == RateItemType.Max_Min_Monthly)
             {
                 // Max/min has no single data object: every monthly item on the rate is deleted
                 // directly here, and the tree is told by the rate Id.

@@ -127,9 +127,9 @@ namespace Sytebex.Shell.ViewModel.Rates
             }
             else
             {
-                // A null period is shown as NotApplicable, and CollectRateValues maps it back to
+                // A null period is shown as the zero period (no TouPeriod is 0), and CollectRateValues maps it back to
                 // null.
-                TouPeriod = TouPeriod.NotApplicable;
+                TouPeriod = default(TouPeriod);
             }
             DataInterval = _variableCharge.DataInterval;
 
@@ -359,8 +359,8 @@ namespace Sytebex.Shell.ViewModel.Rates
                 _variableCharge.Name = Name;
                 _variableCharge.Description = Description;
                 _variableCharge.Type = (int)Type;
-                // NotApplicable is a UI-only value and is stored as a null period.
-                if (TouPeriod == TouPeriod.NotApplicable)
+                // The zero period is a UI-only value and is stored as a null period.
+                if (TouPeriod == default(TouPeriod))
                 {
                     _variableCharge.TouPeriod = null;
                 }
@@ -453,14 +453,14 @@ namespace Sytebex.Shell.ViewModel.Rates
                         Value = _varChargeValue.Value.ConvertFrom(ConsumptionUnit);
                         break;
                     }
-                case VariableChargeType.DemandCoincident:
-                case VariableChargeType.DemandNonCoincident:
+                case VariableChargeType.Demand:
+                case VariableChargeType.BilledDemand:
                     {
                         Value = _varChargeValue.Value.ConvertFrom(DemandUnit);
                         break;
                     }
                 // Percentages and unknown types are unitless and are shown as stored.
-                case VariableChargeType.Percentage:
+                case VariableChargeType.Static:
                     {
                         Value = _varChargeValue.Value;
                         break;
@@ -622,7 +622,7 @@ namespace Sytebex.Shell.ViewModel.Rates
                 {
                     _varChargeValue.Value = Value.ConvertTo(ConsumptionUnit);
                 }
-                else if (_parentViewModel.Type == VariableChargeType.DemandCoincident || _parentViewModel.Type == VariableChargeType.DemandNonCoincident)
+                else if (_parentViewModel.Type == VariableChargeType.Demand || _parentViewModel.Type == VariableChargeType.BilledDemand)
                 {
                     _varChargeValue.Value = Value.ConvertTo(DemandUnit);
                 }

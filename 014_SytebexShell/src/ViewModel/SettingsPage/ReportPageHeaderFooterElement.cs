@@ -228,13 +228,13 @@ namespace Sytebex.Shell.ViewModel.SettingsPage
             _elementFontPanel.Visible = !((_elementType.EditValue).Equals(ReportPageHeaderFooterType.Image));
             btnSelectImage.Visible = (_elementType.EditValue).Equals(ReportPageHeaderFooterType.Image);
             _elementImage.Visible = (_elementType.EditValue).Equals(ReportPageHeaderFooterType.Image);
-            _elementText.Visible = (_elementType.EditValue).Equals(ReportPageHeaderFooterType.Label);
+            _elementText.Visible = (_elementType.EditValue).Equals(ReportPageHeaderFooterType.CustomText);
             _elementPNumberFormat.Visible = (_elementType.EditValue).Equals(ReportPageHeaderFooterType.PageNumber);
-            _elementDateFormat.Visible = (_elementType.EditValue).Equals(ReportPageHeaderFooterType.Date);
+            _elementDateFormat.Visible = (_elementType.EditValue).Equals(ReportPageHeaderFooterType.DateTime);
 
             _elementLabel.Visible = !((_elementType.EditValue).Equals(ReportPageHeaderFooterType.Image));
 
-            if ((_elementType.EditValue).Equals(ReportPageHeaderFooterType.Label))
+            if ((_elementType.EditValue).Equals(ReportPageHeaderFooterType.CustomText))
             {
                 _elementLabel.Text = Resources.Strings.Label_Text_;
             }
