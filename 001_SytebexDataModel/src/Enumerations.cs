@@ -468,6 +468,10 @@ namespace Sytebex.Data.Model
         BillMatch = 0x4,
         New = 0x8,
         Inactive = 0x10,
+        /// <summary>
+        /// Its calculation waits to be run again, so the item's results are out of date.
+        /// </summary>
+        Outdated = 0x20,
     }
 
     /// <summary>

@@ -1,9 +1,7 @@
 using Sytebex.Data.Jobs;
 using Sytebex.Data.Model;
-using Sytebex.Shell.Design.ControlViewModel;
 using Sytebex.Shell.Model.Message;
 using Sytebex.Shell.Model.Record;
-using Sytebex.Shell.Model.Widget;
 using Sytebex.Shell.Utils;
 using Sytebex.Shell.ViewModel.BindingSupport;
 using System;
@@ -172,7 +170,7 @@ namespace Sytebex.Shell.ViewModel
                 IsVisible = true;
                 SyncTouPeriods(ViewModel.RateGroupsViewModel.DemandTouPeriods);
             }
-            else if (touType == TouType.PowerFactor && ViewModel.RateGroupsViewModel.HasPowerFactor)
+            else if (touType == TouType.PF && ViewModel.RateGroupsViewModel.HasPowerFactor)
             {
                 IsVisible = true;
             }
@@ -347,8 +345,8 @@ namespace Sytebex.Shell.ViewModel
             {
                 bool isChangedMaxUsage = false, isChangedMaxCost = false;
 
-                if (MeterTOUTypeRecord.TOUType == TouType.Consumption || MeterTOUTypeRecord.TOUType == TouType.Demand || MeterTOUTypeRecord.TOUType == TouType.MinMax
-                    || MeterTOUTypeRecord.TOUType == TouType.PowerFactor)
+                if (MeterTOUTypeRecord.TOUType == TouType.Consumption || MeterTOUTypeRecord.TOUType == TouType.Demand || MeterTOUTypeRecord.TOUType == TouType.BilledDemand
+                    || MeterTOUTypeRecord.TOUType == TouType.PF)
                 {
                     int hasPeriodFlags = 0;
 
@@ -417,7 +415,7 @@ namespace Sytebex.Shell.ViewModel
 
                             // A min/max match still applies its data but leaves hasFoundEquivalent
                             // false, so it starts hidden.
-                            if (touType.TouType == TouType.MinMax)
+                            if (touType.TouType == TouType.BilledDemand)
                             {
                                 break;
                             }

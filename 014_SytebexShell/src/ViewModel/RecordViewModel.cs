@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Threading;
-using DevExpress.Utils.Localization;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.DXErrorProvider;
@@ -140,6 +139,11 @@ namespace Sytebex.Shell.ViewModel
         protected virtual IJob DefineServerJobForInsert(object domain)
         {
             return new SaveJob(domain, PriorityType.Normal);
+        }
+
+        protected virtual IJob DefineServerJobForUpdate(object domain)
+        {
+            return new UpdateJob(domain, PriorityType.Normal);
         }
 
         protected virtual IJob DefineServerJobForDelete(object domain)
@@ -412,8 +416,8 @@ namespace Sytebex.Shell.ViewModel
         {
             // Saving happens only when leaving the ProjectTree page for a different page, and only
             // while a record is loaded and the caller still allows callbacks.
-            if (Application.Context.GlobalState.CurrentPage == ApplicationPage.ProjectTree 
-                && msg.NewNavigationState != ApplicationPage.ProjectTree 
+            if (Application.Context.GlobalState.CurrentPage == SectionNavigationState.TreeView 
+                && msg.NewNavigationState != SectionNavigationState.TreeView 
                 && _isSaveMyDataBeforeOthersLoadTheirRequired
                 && msg.CallbackIsAllowed)
             {

@@ -322,7 +322,7 @@ namespace Sytebex.Shell.ViewModel
             {
                 if (this.TimeAcrossItemsReportViewModel != null)
                 {
-                    bool includeOrExclude = (dataGroupBy != DataGroupBy.Year);
+                    bool includeOrExclude = (dataGroupBy != DataGroupBy.Yearly);
                     this.TimeAcrossItemsReportViewModel.OneGraphPerYear = includeOrExclude;
                     this.TimeAcrossItemsReportViewModel.OneGraphPerYear_Enabled = includeOrExclude;
                     this.TimeAcrossItemsReportViewModel.AddTotals = includeOrExclude;
@@ -457,28 +457,28 @@ namespace Sytebex.Shell.ViewModel
                         switch (folderName)
                         {
                             case "Reports Library":
-                                folderName = Resources.Reporting_ReportsTreeName;
+                                folderName = Properties.Resources.Reporting_ReportsTreeName;
                                 break;
                             case "Utility Data Reports":
-                                folderName = Resources.Reporting_Utility_Data_Reports;
+                                folderName = Properties.Resources.Reporting_Utility_Data_Reports;
                                 break;
                             case "Usage and Savings Reports":
-                                folderName = Resources.Reporting_Usage_and_Savings_Reports;
+                                folderName = Properties.Resources.Reporting_Usage_and_Savings_Reports;
                                 break;
                             case "Baseline Information Reports":
-                                folderName = Resources.Reporting_Baseline_Information_Reports;
+                                folderName = Properties.Resources.Reporting_Baseline_Information_Reports;
                                 break;
                             case "Diagnostic Reports":
-                                folderName = Resources.Reporting_Diagnostics_Reports;
+                                folderName = Properties.Resources.Reporting_Diagnostics_Reports;
                                 break;
                             case "Custom Reports":
-                                folderName = Resources.Reporting_Custom_Reports;
+                                folderName = Properties.Resources.Reporting_Custom_Reports;
                                 break;
                             case "Report Groups":
-                                folderName = Resources.Reporting_Report_Groups;
+                                folderName = Properties.Resources.Reporting_Report_Groups;
                                 break;
                             case "Create New Report Group":
-                                folderName = Resources.Reporting_Create_New_Report_Group;
+                                folderName = Properties.Resources.Reporting_Create_New_Report_Group;
                                 break;
                         }
                     }
@@ -491,7 +491,7 @@ namespace Sytebex.Shell.ViewModel
                 this.SelectedReportName = string.Empty;
                 this.IsSavedReportSelected = false;
                 this.IsReportGroupReportSelected = false;
-                this.IsCreateNewReportGroupSelected = (folder.ReportFolderType == ReportFolderType.CreateNewReportGroup);
+                this.IsCreateNewReportGroupSelected = (folder.ReportFolderType == ReportFolderType.NewReportGroup);
                 this.IsReportGroupSelected = (IsCreateNewReportGroupSelected || folder.ReportFolderType == ReportFolderType.ReportGroup);
                 this.SelectedReportGroup = (this.IsReportGroupSelected ? folder : null);
 
@@ -523,7 +523,7 @@ namespace Sytebex.Shell.ViewModel
                     this.ReportDefinition = Application.DataServices.GetReportDefinitionById(msg.EntityId);
                 }
 
-                if (this.ReportDefinition.ReportType == ReportType.ReportGroupsMaintainedByTheSystem)
+                if (this.ReportDefinition.ReportType == ReportType.GroupReport)
                 {
                     // get the saved report settings of the report group report
                     savedReportSettings = Application.DataServices.GetReportSettingsByReportDefinitionId((long)this.ReportDefinition.Id);
@@ -535,7 +535,7 @@ namespace Sytebex.Shell.ViewModel
                 }
 
                 IsSavedReportSelected = (this.ReportDefinition.ReportType == ReportType.SavedReport);
-                IsReportGroupReportSelected = (this.ReportDefinition.ReportType == ReportType.ReportGroupsMaintainedByTheSystem);
+                IsReportGroupReportSelected = (this.ReportDefinition.ReportType == ReportType.GroupReport);
 
                 // This is a dynamic report (one of Metrix 4.7 reports)
                 ReportDBName = (IsReportGroupReportSelected ? this.ReportDefinition.LibraryReport.Name : this.ReportDefinition.Name);
@@ -656,7 +656,7 @@ namespace Sytebex.Shell.ViewModel
                     }
                 }
 
-                SelectedReportName = (this.IsSavedReportSelected || SelectedReport == null ? ReportDBName : string.Format("{0} {1}", SelectedReport.Name, Resources.Report).Replace(string.Format("{0} {1}", Resources.Report, Resources.Report), Resources.Report));
+                SelectedReportName = (this.IsSavedReportSelected || SelectedReport == null ? ReportDBName : string.Format("{0} {1}", SelectedReport.Name, Properties.Resources.Report).Replace(string.Format("{0} {1}", Properties.Resources.Report, Properties.Resources.Report), Properties.Resources.Report));
                 this.Title = this.SelectedReportName;
                 this.IsReportParametersHolderVisible = (SelectedReport != null);
             }
@@ -722,7 +722,7 @@ namespace Sytebex.Shell.ViewModel
 
         private void CreateReportTask(CreateReportMessage msg)
         {
-            if (msg.ReportMessageKind == CreateReportMessage.CreateReportMessageKind.CreateReport)
+            if (msg.ReportMessageKind == CreateReportMessage.CreateReportMessageKind.CreateReportRequest)
             {
                 if (ValidateReport() == true)
                 {

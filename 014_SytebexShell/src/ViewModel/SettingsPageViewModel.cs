@@ -11,7 +11,6 @@ using Sytebex.Data.Model.Enums;
 using Sytebex.Shell.Model;
 using Sytebex.Shell.Model.Message;
 using Sytebex.Shell.Model.Observable;
-using Sytebex.Shell.Options;
 using Sytebex.Shell.Utils;
 using Sytebex.Shell.View;
 using Sytebex.Shell.View.Tools;
@@ -60,7 +59,7 @@ namespace Sytebex.Shell.ViewModel
             TuningViewDisplayGraphicMarks = true;
             TreeViewDisplayGraphicMarks = true;
 
-            BaselineMethod = BaselineMethod.NoneBaseline;
+            BaselineMethod = BaselineMethod.PreRetrofit;
         }
         #endregion
 

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Resources;
 using System.Windows;
-using System.Web.UI.DataVisualization.Charting;
+using System.Windows.Forms.DataVisualization.Charting;
 using System.Windows.Forms;
 using Sytebex.BusinessLogic.Helpers;
 using Sytebex.BusinessLogic.Modifications;
@@ -14,7 +14,6 @@ using Sytebex.Data.Model;
 using Sytebex.Shell.Properties;
 using Sytebex.Shell.Utils;
 using Sytebex.UI.Charts;
-using DataPoint = Sytebex.UI.Charts.DataPoint;
 using SeriesData = Sytebex.UI.Charts.SeriesData;
 using TuningCalculator = Sytebex.BusinessLogic.Tuning.TuningCalculator;
 using ViewType = DevExpress.XtraCharts.ViewType;
@@ -99,10 +98,10 @@ namespace Sytebex.Shell.ViewModel
           case TuningChartKind.Time:
             TimeChart();
             break;
-          case TuningChartKind.CDD:
+          case TuningChartKind.CoolingDD:
             CddChart();
             break;
-          case TuningChartKind.HDD:
+          case TuningChartKind.HeatingDD:
             HddChart();
             break;
           case TuningChartKind.OutdoorTemp:
@@ -167,11 +166,11 @@ namespace Sytebex.Shell.ViewModel
 
         IList<double> billVariables = TuningCalculator.CalculateVariables(tuneBills,
                                                                          registers.OrderBy(x => x.EndDate).ToList(),
-                                                                         variable.FirstReadingStartDate, _parent.TouType == TouType.TouPeakOnPeak);
+                                                                         variable.FirstReadingStartDate, _parent.TouType == TouType.Demand);
         TuningCalculator.CalculateDegreeDays(tuneBills, _parent.TuningViewModel.WeatherDays,
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Heating),
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Cooling),
-                                            ref heatingDegrees, ref coolingDegrees,
+                                            out heatingDegrees, out coolingDegrees,
                                             _parent.Meter.DegreeDaysCalculationMethod,
                                             _parent.Meter.MaxDeltaTDemand ?? Shell.Utils.CacheManager.ProjectSettings.TuningMaxDeltaTDemand, _parent.TouType);
 
@@ -274,7 +273,7 @@ namespace Sytebex.Shell.ViewModel
       {
         IList<double> billVariables = TuningCalculator.CalculateVariables(_parent.TuningViewModel.Bills,
                                                                         registers.OrderBy(x => x.EndDate).ToList(),
-                                                                        variable.FirstReadingStartDate, _parent.TouType == TouType.TouPeakOnPeak);
+                                                                        variable.FirstReadingStartDate, _parent.TouType == TouType.Demand);
         // In moving-sum mode each point sums the NumberOfBills bills before index i and leaves out
         // bill i itself, tagged with bill i's end date. With NumberOfBills = 12, the first point
         // sits at index 12 and sums items 0–11. All grid items are used here, not only those
@@ -642,7 +641,7 @@ namespace Sytebex.Shell.ViewModel
         Variable variable = item.EquationMember.Variable;
         IList<VariableRegister> registers = variable.VariableRegisterItems;
         IList<double> billVariables = TuningCalculator.CalculateVariables(tuneBills,
-          registers.OrderBy(x => x.EndDate).ToList(), variable.FirstReadingStartDate, _parent.TouType == TouType.TouPeakOnPeak);
+          registers.OrderBy(x => x.EndDate).ToList(), variable.FirstReadingStartDate, _parent.TouType == TouType.Demand);
 
         List<double> includedBillVariables = new List<double>();
         // isIncludes must have one entry per tuning bill, in the same order as tuneBills, so that
@@ -699,7 +698,7 @@ namespace Sytebex.Shell.ViewModel
 
     private void HddChart()
     {
-      string axisXTitle = _parent.TouType == TouType.TouPeakOnPeak ? Properties.Resources.Chart_HeatingDeltaT : Properties.Resources.Chart_HeatingPerDay;
+      string axisXTitle = _parent.TouType == TouType.Demand ? Properties.Resources.Chart_HeatingDeltaT : Properties.Resources.Chart_HeatingPerDay;
       Data.ChartAreasData.Add(new ChartAreaData()
       {
         Name = "ChartArea",
@@ -737,7 +736,7 @@ namespace Sytebex.Shell.ViewModel
         TuningCalculator.CalculateDegreeDays(tuneBills, _parent.TuningViewModel.WeatherDays,
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Heating),
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Cooling),
-                                            ref heatingDegrees, ref coolingDegrees, _parent.Meter.DegreeDaysCalculationMethod,
+                                            out heatingDegrees, out coolingDegrees, _parent.Meter.DegreeDaysCalculationMethod,
                                             _parent.Meter.MaxDeltaTDemand ?? Shell.Utils.CacheManager.ProjectSettings.TuningMaxDeltaTDemand, _parent.TouType);
 
         double coolingAverage, coolingRegression;
@@ -830,7 +829,7 @@ namespace Sytebex.Shell.ViewModel
         TuningCalculator.CalculateDegreeDays(bills, _parent.TuningViewModel.WeatherDays,
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Heating),
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Cooling),
-                                            ref heatingDegrees, ref coolingDegrees, _parent.Meter.DegreeDaysCalculationMethod,
+                                            out heatingDegrees, out coolingDegrees, _parent.Meter.DegreeDaysCalculationMethod,
                                             _parent.Meter.MaxDeltaTDemand ?? Shell.Utils.CacheManager.ProjectSettings.TuningMaxDeltaTDemand, _parent.TouType);
 
         for (int i = _parent.TuningViewModel.NumberOfBills; i < _parent.TuningViewModel.TuningGridItems.Count(); i++)
@@ -883,7 +882,7 @@ namespace Sytebex.Shell.ViewModel
 
     private void CddChart()
     {
-      string axisXTitle = _parent.TouType == TouType.TouPeakOnPeak ? Properties.Resources.Chart_CoolingDeltaT : Properties.Resources.Chart_CoolingPerDay;
+      string axisXTitle = _parent.TouType == TouType.Demand ? Properties.Resources.Chart_CoolingDeltaT : Properties.Resources.Chart_CoolingPerDay;
       Data.ChartAreasData.Add(new ChartAreaData()
       {
         Name = "ChartArea",
@@ -921,7 +920,7 @@ namespace Sytebex.Shell.ViewModel
         TuningCalculator.CalculateDegreeDays(tuneBills, _parent.TuningViewModel.WeatherDays,
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Heating),
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Cooling),
-                                            ref heatingDegrees, ref coolingDegrees,
+                                            out heatingDegrees, out coolingDegrees,
                                             _parent.Meter.DegreeDaysCalculationMethod,
                                             _parent.Meter.MaxDeltaTDemand ?? Shell.Utils.CacheManager.ProjectSettings.TuningMaxDeltaTDemand, _parent.TouType);
 
@@ -1012,7 +1011,7 @@ namespace Sytebex.Shell.ViewModel
         TuningCalculator.CalculateDegreeDays(bills, _parent.TuningViewModel.WeatherDays,
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Heating),
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Cooling),
-                                            ref heatingDegrees, ref coolingDegrees,
+                                            out heatingDegrees, out coolingDegrees,
                                             _parent.Meter.DegreeDaysCalculationMethod,
                                             _parent.Meter.MaxDeltaTDemand ?? Shell.Utils.CacheManager.ProjectSettings.TuningMaxDeltaTDemand, _parent.TouType);
 
@@ -1141,9 +1140,9 @@ namespace Sytebex.Shell.ViewModel
       for (i = 0; (i < fitlineBaseline.Length && i < _parent.TuningViewModel.TuningGridItems.Count()); i++)
       {
         modificationResolver.ApplyModifications(modifications.ToList(), modificationItems,
-          _parent.TuningViewModel.TuningGridItems[i].Bill, fitlineBaseline[i], ref modifiedValue,
+          _parent.TuningViewModel.TuningGridItems[i].Bill, fitlineBaseline[i], out modifiedValue,
           _parent.TuningViewModel.Tuning.TouType, _parent.TuningViewModel.Tuning.TouPeriod);
-        // modifiedValue is passed by ref and overwritten for each bill, and it is copied out
+        // modifiedValue is an out parameter, written anew for each bill, and it is copied out
         // immediately.
         fitlineModified[i] = modifiedValue;
       }

@@ -1,5 +1,4 @@
 using GalaSoft.MvvmLight;
-using Sytebex.BusinessLogic.Enums;
 using Sytebex.BusinessLogic.Extensions;
 using Sytebex.BusinessLogic.Helpers;
 using Sytebex.Data.Model;
@@ -199,7 +198,7 @@ namespace Sytebex.Shell.ViewModel
                 {
                     case TuningEquationMemberKind.Variable:
                         return EquationMember.Variable != null ? EquationMember.Variable.Name : "";
-                    case TuningEquationMemberKind.Constant:
+                    case TuningEquationMemberKind.Baseload:
                         return "Baseload";
                     case TuningEquationMemberKind.Cooling:
                         // Anything other than consumption, including demand, uses degree-time
@@ -221,7 +220,7 @@ namespace Sytebex.Shell.ViewModel
                 {
                     case TuningEquationMemberKind.Variable:
                         return EquationMember.Variable != null ? EquationMember.Variable.Name : "";
-                    case TuningEquationMemberKind.Constant:
+                    case TuningEquationMemberKind.Baseload:
                         return "#Days";
                     case TuningEquationMemberKind.Cooling:
                         return _touType != TouType.Consumption ? "CDT" : "CDD";
