@@ -5,7 +5,7 @@ using DevExpress.XtraCharts;
 using Sytebex.BusinessLogic.Extensions;
 using Sytebex.Data.Database;
 using Sytebex.Data.Model;
-using Sytebex.Data.Reporting.QuickCharts.BillItemDataByUtilityMonth;
+using static Sytebex.Data.Reporting.QuickCharts.BillItemDataByUtilityMonth;
 using Sytebex.UI.Infrastructure.Extensions;
 using Sytebex.UI.Infrastructure.Resources;
 
@@ -26,7 +26,7 @@ namespace Sytebex.UI.Charts.Data
 				NormalizationMethod = chartDataRequest.NormalizationMethod,
 				ScenarioType = ScenarioType.Actual,
 				PeriodMonthCount = 12,
-				TouType = TouType.Total,
+				TouType = TouType.Consumption,
 				Id = chartDataRequest.Id
 			};
 
