@@ -2,7 +2,6 @@ using System;
 using Sytebex.Shell.Model.Message;
 using Sytebex.Shell.ViewModel;
 using Sytebex.Shell.ViewModel.BindingSupport;
-using CyriRel.UI.Infrastructure;
 
 namespace Sytebex.Shell
 {

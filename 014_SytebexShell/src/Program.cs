@@ -14,7 +14,7 @@ using System.Globalization;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
-using Application = Sytebex.Shell.Model.Application;
+using Application = Sytebex.Shell.Application;
 
 namespace Sytebex.Shell
 {

@@ -5,7 +5,7 @@ using Sytebex.Data.Database;
 using Sytebex.Data.Jobs;
 using Sytebex.Data.Model;
 using Sytebex.Shell.Utils;
-using Messages.Request;
+using static Sytebex.Shell.Messages.Request;
 
 namespace Sytebex.Shell.DataAccess
 {

@@ -44,13 +44,13 @@ namespace Sytebex.Shell.ExceptionHandling
             bool exit = ShowExceptionForm(exception);
             // Processes pending window messages so the closed dialog is cleared before the cursor
             // changes.
-            Application.DoEvents();
+            System.Windows.Forms.Application.DoEvents();
             Cursor.Current = Cursors.WaitCursor;
             if (exit)
             {
                 // Drops the default Messenger and its registrations before shutting down.
                 Messenger.Reset();
-                Application.Exit();
+                System.Windows.Forms.Application.Exit();
             }
             Cursor.Current = Cursors.Default;
         }
@@ -61,10 +61,10 @@ namespace Sytebex.Shell.ExceptionHandling
             // Continue is hidden here. The application always exits below, whatever the dialog
             // returns.
             ShowExceptionForm(exception, false);
-            Application.DoEvents();
+            System.Windows.Forms.Application.DoEvents();
             Cursor.Current = Cursors.WaitCursor;
             Messenger.Reset();
-            Application.Exit();
+            System.Windows.Forms.Application.Exit();
             Cursor.Current = Cursors.Default;
         }
 

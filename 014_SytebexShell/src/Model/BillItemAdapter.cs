@@ -1,5 +1,4 @@
 using Sytebex.Data.Model;
-using Sytebex.Shell.Dispatcher.Request;
 using Sytebex.Shell.Model.Record;
 using Sytebex.Shell.Utils;
 using Sytebex.Shell.ViewModel;

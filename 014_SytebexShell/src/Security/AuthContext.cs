@@ -11,7 +11,7 @@ namespace Sytebex.Shell.Security
     public static class AuthContext
     {
         /// <summary>
-        /// Level granted this session. Defaults to AccessLevel.None when no session
+        /// Level granted this session. Defaults to AccessLevel.ReadOnly when no session
         /// has been established yet.
         /// </summary>
         public static AccessLevel GrantedLevel { get; private set; }
@@ -32,12 +32,12 @@ namespace Sytebex.Shell.Security
         public static bool IsSecurityResetModeActive { get; private set; }
 
         /// <summary>
-        /// True when GrantedLevel is AccessLevel.Administrative or higher.
+        /// True when GrantedLevel is AccessLevel.Administrator or higher.
         /// </summary>
         public static bool IsAdministrator
         {
             // Relies on AccessLevel values rising with privilege.
-            get { return GrantedLevel >= AccessLevel.Administrative; }
+            get { return GrantedLevel >= AccessLevel.Administrator; }
         }
 
         /// <summary>
@@ -75,14 +75,14 @@ namespace Sytebex.Shell.Security
         }
 
         /// <summary>
-        /// Downgrade to AccessLevel.None and clear both reset-mode toggles in one step,
+        /// Downgrade to AccessLevel.ReadOnly and clear both reset-mode toggles in one step,
         /// raising the change event of each toggle that was active.
         /// </summary>
         public static void Reset()
         {
             // Both toggles are cleared before any event fires, so every subscriber sees the final
             // state. AccessLevelChanged is not raised here.
-            GrantedLevel = AccessLevel.None;
+            GrantedLevel = AccessLevel.ReadOnly;
             GrantedAtUtc = null;
             bool passwordModeChanged = false;
             if (IsPasswordResetModeActive)
@@ -150,11 +150,11 @@ namespace Sytebex.Shell.Security
         {
             try
             {
-                if (Utils.Application.WinFormsContainer == null)
+                if (Shell.Application.WinFormsContainer == null)
                 {
                     return;
                 }
-                var main = Utils.Application.WinFormsContainer.MainForm as OCMainForm;
+                var main = Shell.Application.WinFormsContainer.MainForm as OCMainForm;
                 if (main == null || main.IsDisposed)
                 {
                     return;

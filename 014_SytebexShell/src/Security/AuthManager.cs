@@ -3,7 +3,6 @@ using Sytebex.BusinessLogic.Security;
 using Sytebex.Shell.Resources;
 using Sytebex.Shell.Utils;
 using Sytebex.Shell.View;
-using CyriRel.Data.Reporting;
 using System;
 using System.Security.Cryptography;
 using System.Text;
@@ -32,12 +31,12 @@ namespace Sytebex.Shell.Security
       {
         // Without security settings the project opens read-only rather than failing.
         TryAudit("LOGIN_FALLBACK", "no SecurityDto");
-        AuthContext.Set(AccessLevel.Viewer);
+        AuthContext.Set(AccessLevel.ReadOnly);
         return;
       }
       if (!dto.IsSecurityEnabled)
       {
-        AuthContext.Set(AccessLevel.Unrestricted);
+        AuthContext.Set(AccessLevel.SecurityDisabled);
         TryAudit("LOGIN_OK_ADMIN", "security disabled");
         return;
       }
@@ -45,23 +44,23 @@ namespace Sytebex.Shell.Security
       // out after one pass.
       while (true)
       {
-        using (var dlg = new AuthenticationDialog(AccessLevel.Viewer, SafeAuthDetails("Open Project: " + projectLabel)))
+        using (var dlg = new AuthenticationDialog(AccessLevel.ReadOnly, SafeAuthDetails("Open Project: " + projectLabel)))
         {
           dlg.Prompt = Strings.EnterPasswordToUnlockEditing;
           // Cancelling still opens the project, but at Viewer level.
           if (dlg.ShowDialog(owner) != DialogResult.OK)
           {
             TryAudit("LOGIN_CANCEL", null);
-            AuthContext.Set(AccessLevel.Viewer);
+            AuthContext.Set(AccessLevel.ReadOnly);
             break;
           }
           var granted = dlg.GrantedLevel;
           // The dialog reports Viewer when the password matched neither stored secret.
-          if (granted == AccessLevel.Viewer)
+          if (granted == AccessLevel.ReadOnly)
           {
             if (XtraMessageBox.Show(owner, Strings.InvalidPasswordTryAgain, Strings.Authentication, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
               continue;
-            AuthContext.Set(AccessLevel.Viewer);
+            AuthContext.Set(AccessLevel.ReadOnly);
             break;
           }
           AuthContext.Set(granted);
@@ -106,7 +105,7 @@ namespace Sytebex.Shell.Security
       if (!dto.IsSecurityEnabled && !forceAskPwd)
         return true;
       // Проверяем: если кэш активен — пропускаем повторный запрос пароля.
-      if (minLevel == AccessLevel.Admin && IsAdminAuthCacheValid())
+      if (minLevel == AccessLevel.Administrator && IsAdminAuthCacheValid())
         return true;
       while (true)
       {
@@ -121,7 +120,7 @@ namespace Sytebex.Shell.Security
           DateTime.UtcNow < dto.EmailResetCodeExpiresUtc.Value;
           // The reset-code hint appears only for Admin prompts whose recovery window is still
           // open.
-          dlg.Prompt = minLevel == AccessLevel.Admin
+          dlg.Prompt = minLevel == AccessLevel.Administrator
             ? (allowRecoveryMode ? Strings.EnterAdminPasswordOrResetCode : Strings.EnterAdminPasswordToContinue)
             : Strings.EnterPasswordToContinue;
           if (dlg.ShowDialog(owner) != DialogResult.OK)
@@ -136,7 +135,7 @@ namespace Sytebex.Shell.Security
           }
           // Only an actual Admin match starts the one-minute cache; an Operator match meeting a
           // lower demand does not.
-          if (granted == AccessLevel.Admin)
+          if (granted == AccessLevel.Administrator)
             ActivateAdminAuthCache();
           if (dlg.NeedsRehash && !string.IsNullOrEmpty(dlg.PasswordInput))
             TryRehashMatchedSecret(dto, granted, dlg.PasswordInput);
@@ -150,10 +149,10 @@ namespace Sytebex.Shell.Security
       {
         // Each role has its own iteration target. A fresh 16-byte salt is drawn, and 32 bytes of
         // PBKDF2 output are stored as Base64.
-        var target = matchedLevel == AccessLevel.Admin ? KdfPolicy.IterAdminTarget : KdfPolicy.IterOperTarget;
+        var target = matchedLevel == AccessLevel.Administrator ? KdfPolicy.IterAdminTarget : KdfPolicy.IterOperTarget;
         var saltB64 = Convert.ToBase64String(RandomBytes(16));
         var hashB64 = Convert.ToBase64String(Pbkdf2(plainPassword, Convert.FromBase64String(saltB64), target, 32));
-        if (matchedLevel == AccessLevel.Admin)
+        if (matchedLevel == AccessLevel.Administrator)
         {
           dto.AdminPasswordSalt = saltB64;
           dto.AdminPasswordHash = hashB64;
@@ -172,7 +171,7 @@ namespace Sytebex.Shell.Security
         var envelope = SecurityEnvelopeUtils.EncryptSecurityEnvelope(dto, dbFp);
         Application.DataEditor.SaveSecuritySettings(envelope);
         CacheManager.RefreshSecurityCache();
-        TryAudit("PWD_REHASH", matchedLevel == AccessLevel.Admin ? "admin" : "operator");
+        TryAudit("PWD_REHASH", matchedLevel == AccessLevel.Administrator ? "admin" : "operator");
       }
       catch (Exception ex)
       {

@@ -1,15 +1,11 @@
 using DevExpress.XtraSplashScreen;
-using Sytebex.BusinessLogic.Project;
-using Sytebex.Data.Base;
 using Sytebex.Data.Database;
 using Sytebex.Data.Model;
-using Sytebex.Data.Model.Tables;
 using Sytebex.Shell.DataAccess;
 using Sytebex.Shell.Model.Message;
 using Sytebex.Shell.Resources;
 using Sytebex.Shell.Utils;
 using Sytebex.Shell.View;
-using Sytebex.Utils;
 using System;
 using System.Data;
 using System.IO;

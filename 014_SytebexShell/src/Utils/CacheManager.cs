@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Sytebex.Shell.Model.Record;
-using Sytebex.Data.Database.DAO;
 using Sytebex.BusinessLogic.Security;
 using Sytebex.Data.Model;
 

@@ -14,7 +14,7 @@ namespace Sytebex.Shell.Utils {
 
         public static readonly IList<LookUpEntry<ImportExportTemplateType>> TemplateTypeList =
             new List<LookUpEntry<ImportExportTemplateType>> {
-                new LookUpEntry<ImportExportTemplateType>(ImportExportTemplateType.Bill, "Bill Import/Export")
+                new LookUpEntry<ImportExportTemplateType>(ImportExportTemplateType.BillImportExport, "Bill Import/Export")
             };
 
         public static readonly IList<LookUpEntry<UnitSystem>> UnitSystemList =
@@ -66,7 +66,7 @@ namespace Sytebex.Shell.Utils {
 
         public static readonly IList<LookUpEntry<ImportAction>> ImportActionList =
             new List<LookUpEntry<ImportAction>> {
-                new LookUpEntry<ImportAction>(ImportAction.ImportAndUpdate, Strings.Import),
+                new LookUpEntry<ImportAction>(ImportAction.Import, Strings.Import),
                 new LookUpEntry<ImportAction>(ImportAction.Update, Strings.Update),
                 new LookUpEntry<ImportAction>(ImportAction.New, Strings.New),
                 new LookUpEntry<ImportAction>(ImportAction.Skip, Strings.Skip)

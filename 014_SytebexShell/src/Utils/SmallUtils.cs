@@ -4,7 +4,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Sytebex.Data.Database.SqliteDAO;
 using Sytebex.Data.Model;
 using Sytebex.Shell.Model;
 using Sytebex.Shell.Resources;
@@ -98,7 +97,7 @@ namespace Sytebex.Shell.Utils
                     return Strings.Demand;
                 case TouType.Supply:
                     return Strings.Supply;
-                case TouType.PowerFactor:
+                case TouType.PF:
                     return Strings.PowerFactor;
                 case TouType.BilledDemand:
                     return Strings.BilledDemand;
@@ -169,14 +168,14 @@ namespace Sytebex.Shell.Utils
             return defaultDateTime.AddYears(1899);
         }
 
-        public static decimal FromNullableToDecimal(decimal? nullable)
+        public static decimal FromNullableToDecimal(this decimal? nullable)
         {
             return (nullable == null)
                 ? 0
                 : (decimal)nullable;
         }
 
-        public static double FromNullableToDouble(double? nullable)
+        public static double FromNullableToDouble(this double? nullable)
         {
             return (nullable == null)
                 ? 0

@@ -1,9 +1,6 @@
 using GalaSoft.MvvmLight;
-using Sytebex.BusinessLogic.Service.Project;
 using Sytebex.Data.Infrastructure;
-using Sytebex.Data.Infrastructure.Repository;
 using Sytebex.Data.Jobs;
-using Sytebex.Data.Jobs.Base;
 
 namespace Sytebex.Shell.Model.Context
 {

@@ -1,6 +1,5 @@
 using Sytebex.Data.BO;
 using Sytebex.Shell.Model.Record;
-using DC = Sytebex.Shell.DAL.IDataAccess;
 
 namespace Sytebex.Shell.Model.Message
 {

@@ -1,7 +1,6 @@
 using System;
 using Sytebex.Data;
 using Sytebex.Data.BO;
-using Sytebex.Shell.Definitions;
 using Sytebex.Shell.Resources;
 using Sytebex.Shell.Utils;
 using Sytebex.Shell.ViewModel;

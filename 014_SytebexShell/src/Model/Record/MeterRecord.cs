@@ -5,9 +5,6 @@ using System.Linq;
 using Sytebex.Data;
 using Sytebex.Data.BO;
 using Sytebex.Data.Model;
-using Sytebex.Data.Model.Helper;
-using Sytebex.Shell.Model.Managers;
-using Sytebex.Shell.Model.Messages;
 using Sytebex.Shell.Utils;
 
 namespace Sytebex.Shell.Model.Record
@@ -199,11 +196,11 @@ namespace Sytebex.Shell.Model.Record
 
       var isEnabled_DDCalculationMethod = Application.DataReader.IsDDCalculationMethodEnabled();
 
-      // When the feature is disabled the method is forced to Undefined. When it is enabled,
-      // Undefined becomes PreviousDay.
+      // When the feature is disabled the method is forced to OptionDisabled. When it is enabled,
+      // OptionDisabled becomes DailyDegreeDays, which counts the same daily-mean degree days.
       DegreeDaysCalculationMethod = isEnabled_DDCalculationMethod
-        ? meter.DegreeDaysCalculationMethod == DDCalculationMethod.Undefined? DDCalculationMethod.PreviousDay: meter.DegreeDaysCalculationMethod
-        : DDCalculationMethod.Undefined;
+        ? meter.DegreeDaysCalculationMethod == DDCalculationMethod.OptionDisabled? DDCalculationMethod.DailyDegreeDays: meter.DegreeDaysCalculationMethod
+        : DDCalculationMethod.OptionDisabled;
 
       ScenarioNumberOfBills = meter.ScenarioNumberOfBills;
       ScenarioStartBillNumber = meter.ScenarioStartBillNumber;

@@ -137,7 +137,7 @@ namespace Sytebex.Shell.Model.Record
                 throw new DevelopmentException("Unsupported parent entity type");
             }
 
-            var project = new VariableDefinition() { Name = this.GetDefaultName(), Project = new Project() { Id = parentEntityId }, Level = Level.RegularVariable };
+            var project = new VariableDefinition() { Name = this.GetDefaultName(), Project = new Project() { Id = parentEntityId }, Level = Level.Project };
             return project;
         }
 
@@ -204,6 +204,6 @@ namespace Sytebex.Shell.Model.Record
 
         private Project _project;
 
-        private Level _level = Level.RegularVariable;
+        private Level _level = Level.Project;
     }
 }

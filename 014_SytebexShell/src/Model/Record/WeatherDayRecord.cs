@@ -6,7 +6,6 @@ namespace Sytebex.Shell.Model.Record
     using Sytebex.BusinessLogic.Tuning;
     using Sytebex.Data.Model;
     using Sytebex.Shell.Utils;
-    using Sytebex.Shell.ViewModel.ContentManager.Energy.Details;
 
     /// <summary>
     /// Grid row for one day of weather, converting stored temperatures to display units and

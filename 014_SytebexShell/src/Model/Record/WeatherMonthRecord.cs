@@ -8,7 +8,6 @@ namespace Sytebex.Shell.Model.Record
     using Sytebex.BusinessLogic.Helpers;
     using Sytebex.BusinessLogic.Tuning;
     using Sytebex.Shell.Utils;
-    using Sytebex.Shell.ViewModel.ContentManager.Energy.Details;
     using System.Linq.Expressions;
 
     /// <summary>
