@@ -726,7 +726,7 @@ namespace Sytebex.Shell.View
       // Non-administrators get every control and both grids read-only.
       bool readOnly = !AuthContext.IsAdministrator;
       foreach (Control c in Controls)
-        c.ApplyReadOnlyRecursive(readOnly);
+        SmallUtils.ApplyReadOnlyRecursive(c, readOnly);
 
       _historyGridView.OptionsBehavior.ReadOnly = readOnly;
       _historyGridView.OptionsBehavior.Editable = !readOnly;

@@ -19,7 +19,6 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 using Sytebex.Shell.Model;
 using Sytebex.Shell.Model.Message;
-using Sytebex.Shell.Presentation;
 using Sytebex.Shell.Properties;
 using Sytebex.Shell.Security;
 using Sytebex.Shell.Utils;

@@ -3,7 +3,6 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraReports;
 using DevExpress.XtraTab;
 using Sytebex.Data.Model;
-using Sytebex.Domain.Formula;
 using Sytebex.Shell.Model.Message;
 using Sytebex.Shell.View.Tools;
 using Sytebex.Shell.ViewModel.Rates;
@@ -13,6 +12,7 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Sytebex.Shell.Utils;
+using Sytebex.UI.Infrastructure.Utils;
 using Sytebex.Shell.Security;
 using Sytebex.Shell.Properties;
 using Sytebex.Shell.Resources;
@@ -22,8 +22,6 @@ using System.Linq;
 using DevExpress.XtraEditors.DXErrorProvider;
 using System.ComponentModel.DataAnnotations;
 using DevExpress.XtraBars;
-using Sytebex.Shell.View.Dialogs;
-using Sytebex.Data.DX;
 using DevExpress.XtraNavBar;
 
 namespace Sytebex.Shell.View
@@ -461,9 +459,9 @@ namespace Sytebex.Shell.View
             _season.ReadOnly = ro;
 
             foreach (object obj in touPeriodsPanel.Controls)
-                ((System.Windows.Forms.Control)obj).ApplyReadOnlyRecursive(ro);
+                SmallUtils.ApplyReadOnlyRecursive((System.Windows.Forms.Control)obj, ro);
             foreach (object obj in panelChargeDetails.Controls)
-                ((System.Windows.Forms.Control)obj).ApplyReadOnlyRecursive(ro);
+                SmallUtils.ApplyReadOnlyRecursive((System.Windows.Forms.Control)obj, ro);
         }
 
         #endregion

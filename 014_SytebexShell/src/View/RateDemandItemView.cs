@@ -3,15 +3,11 @@ using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
-using Sytebex.Shell.Controller;
-using Sytebex.Shell.Command;
-using Sytebex.Shell.Controller.StartPageItems;
 using Sytebex.Shell.Model;
 using Sytebex.Shell.Model.Message;
 using Sytebex.Shell.Security;
 using Sytebex.Shell.Utils;
 using Sytebex.Shell.ViewModel;
-using DevExpress.Accessibility;
 using Sytebex.Data.Infrastructure;
 using Sytebex.Data.Model;
 using Sytebex.Shell.View.Tools;
@@ -302,13 +298,13 @@ namespace Sytebex.Shell.View
             // These containers are walked recursively because their charge and period editors are
             // nested inside panels and tabs.
             foreach (var ctrl in touPeriodsPanel.Controls)
-                ((Control)ctrl).ApplyReadOnlyRecursive(isReadOnly);
+                SmallUtils.ApplyReadOnlyRecursive((Control)ctrl, isReadOnly);
 
             foreach (var ctrl in panelCharges.Controls)
-                ((Control)ctrl).ApplyReadOnlyRecursive(isReadOnly);
+                SmallUtils.ApplyReadOnlyRecursive((Control)ctrl, isReadOnly);
 
             foreach (var ctrl in tabBilledDemand.Controls)
-                ((Control)ctrl).ApplyReadOnlyRecursive(isReadOnly);
+                SmallUtils.ApplyReadOnlyRecursive((Control)ctrl, isReadOnly);
         }
 
         private string ConsumptionUnitSymbol()

@@ -6,7 +6,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using Sytebex.Data.Jobs;
 using Sytebex.Data.Model;
-using Sytebex.Shell.Messages;
+using static Sytebex.Shell.Messages;
 using Sytebex.Shell.Model.Message;
 using Sytebex.Shell.Resources;
 using Sytebex.Shell.Security;

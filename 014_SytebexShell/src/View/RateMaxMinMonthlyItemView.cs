@@ -5,7 +5,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
 
 
-using CyriRel.UI._Extensions;
 using CyriRel.UI.Controls;
 
 

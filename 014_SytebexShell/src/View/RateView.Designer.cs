@@ -6,8 +6,6 @@ using DevExpress.XtraEditors.Repository;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using CyriRel.Data.Reporting;
-using CyriRel.Data.Model;
 using Image = System.Drawing.Image;
 using Sytebex.Shell.Properties;
 using Point = System.Drawing.Point;

@@ -28,8 +28,6 @@ using Sytebex.Shell.View.Tools;
 using Sytebex.Shell.ViewModel.BindingSupport;
 using Sytebex.Shell.Utils;
 using Sytebex.UI.Infrastructure.Resources;
-using Sytebex.UI.Reporting.Reports.BenchmarkReport;
-using Sytebex.UI.Reporting.Reports.GuaranteedSavingReport;
 using Sytebex.UI.Reporting.UI.View;
 using Sytebex.UI.Reporting.Infrastructure;
 using Sytebex.Shell.Model.Message;

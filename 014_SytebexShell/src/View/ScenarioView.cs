@@ -8,11 +8,7 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using System.Drawing;
-using Sytebex.Shell.Utils.Drawing;
-using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using Sytebex.Shell.View.Tools;
-using DevExpress.XtraGrid.Views.BandedGrid.ViewInfo;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid.Views.Grid;
 
 namespace Sytebex.Shell.View

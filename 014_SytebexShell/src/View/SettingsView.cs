@@ -6,15 +6,10 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using Sytebex.BusinessLogic.Security;
-using Sytebex.ImportExport.Data;
-using Sytebex.Licensing;
-using Sytebex.Shell.Helpers;
 using Sytebex.Shell.Security;
 using Sytebex.Shell.Utils;
 using Sytebex.Shell.ViewModel;
-using Sytebex.UI.Infrastructure.Controls;
 using Sytebex.UI.Infrastructure.Utils;
-using Sytebex.UI.Infrastructure.ViewModel;
 
 namespace Sytebex.Shell.View
 {

@@ -7,7 +7,6 @@ namespace Sytebex.Shell.View
 
     using Data.Model;
     using Data.BO;
-    using Data.DE;
     using Data.Reporting;
 
     using Shell.Model;
@@ -16,18 +15,11 @@ namespace Sytebex.Shell.View
     using ViewModel;
     using ViewModel.Delegation;
     using Utils;
-    using View.Analysis;
-    using View.Utilities;
-    using View.Reporting;
-    using View.RateEditing;
     using View.Tools;
-    using View.Graph;
 
-    using DevExpress.XtraTabbedMdi;
     using DevExpress.XtraEditors;
     using DevExpress.XtraGrid;
     using DevExpress.XtraGrid.Views.Base;
-    using DevExpress.XtraGrid.Views.Layout;
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraEditors.Repository;
     using DevExpress.Skins;

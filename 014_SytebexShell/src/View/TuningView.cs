@@ -16,7 +16,6 @@ using Sytebex.Shell.Utils;
 using Sytebex.Shell.View.Tools;
 using Sytebex.Shell.ViewModel;
 using Sytebex.UI.Charts.ConcreteCharts;
-using Sytebex.UI.Controls.ElementGridControl;
 using DevExpress.LookAndFeel;
 using System.Linq;
 

@@ -10,6 +10,7 @@ using Sytebex.Data.Model;
 using Sytebex.Shell.Model.Message;
 using Sytebex.Shell.Resources;
 using Sytebex.Shell.Utils;
+using Sytebex.UI.Infrastructure.Utils;
 using Sytebex.Shell.View.Tools;
 using Sytebex.Shell.ViewModel.Rates;
 using System;
@@ -154,7 +155,7 @@ namespace Sytebex.Shell.View
             var isReadOnly = (Security.AuthContext.IsAdministrator ? false : true);
             foreach (Control control in Controls)
             {
-                control.ApplyReadOnlyRecursive(isReadOnly);
+                SmallUtils.ApplyReadOnlyRecursive(control, isReadOnly);
             }
             // The grid and the Add/Remove buttons are set apart from the recursive pass over
             // Controls.

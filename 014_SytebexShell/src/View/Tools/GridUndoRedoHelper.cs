@@ -6,7 +6,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Columns;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.Data.Browsing;
 using Sytebex.Shell.ViewModel;
 using Sytebex.Shell.ViewModel.BindingSupport;
 using DevExpress.XtraEditors.Repository;

@@ -14,7 +14,6 @@ using Sytebex.Shell.Model.Observable;
 using Sytebex.Shell.Utils;
 using Sytebex.Shell.ViewModel;
 using Sytebex.Shell.ViewModel.Delegation;
-using Sytebex.UI.Common.Common;
 using Sytebex.UI.Infrastructure.Resources;
 using Application = Sytebex.Shell.Utils.Application;
 using Cursors = System.Windows.Forms.Cursors;

@@ -10,7 +10,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 using DevExpress.LookAndFeel;
-using DevExpress.Mvvm.UI;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors;
@@ -105,7 +104,7 @@ namespace Sytebex.Shell.View.Tools {
             tabControl.ShowTabHeader = DefaultBoolean.False;
         }
 
-        public static void BindComboBox(LookUpEdit lookupEdit, object dataSource, string displayMember, string valueMember) {
+        public static void BindComboBox(this LookUpEdit lookupEdit, object dataSource, string displayMember, string valueMember) {
             // Adds a "Name" column on every call, so binding the same editor twice adds duplicate
             // columns.
             lookupEdit.Properties.Columns.Add(new LookUpColumnInfo("Name"));
@@ -122,7 +121,7 @@ namespace Sytebex.Shell.View.Tools {
             lookupEdit.Properties.PopupFormMinSize = new Size(10, 0);
         }
 
-        public static void BindComboBox(LookUpEdit lookupEdit, object masterRecordBinding, object dataSource, string propertyName) {
+        public static void BindComboBox(this LookUpEdit lookupEdit, object masterRecordBinding, object dataSource, string propertyName) {
             lookupEdit.Properties.Columns.Add(new LookUpColumnInfo("Name"));
             lookupEdit.Properties.DataSource = dataSource;
             lookupEdit.Properties.DisplayMember = "Name";
@@ -137,16 +136,16 @@ namespace Sytebex.Shell.View.Tools {
             lookupEdit.Properties.PopupFormMinSize = new Size(10, 0);
         }
 
-        public static void BindComboBox(LookUpEdit lookupEdit, object masterRecordBinding, object dataSource, string propertyName, string valueMember) {
+        public static void BindComboBox(this LookUpEdit lookupEdit, object masterRecordBinding, object dataSource, string propertyName, string valueMember) {
             // ValueMember is set after the binding is added, so the keys the binding uses change
             // to that member.
             BindComboBox(lookupEdit, masterRecordBinding, dataSource, propertyName);
             lookupEdit.Properties.ValueMember = valueMember;
         }
-        public static void BindCheckBox(CheckEdit checkEdit, object masterRecordBinding, string propertyName) {
+        public static void BindCheckBox(this CheckEdit checkEdit, object masterRecordBinding, string propertyName) {
             checkEdit.DataBindings.Add("EditValue", masterRecordBinding, propertyName, false, DataSourceUpdateMode.OnPropertyChanged);
         }
-        public static void BindCheckBox(CheckEdit checkEdit, string checkEditProp, object masterRecordBinding, string propertyName) {
+        public static void BindCheckBox(this CheckEdit checkEdit, string checkEditProp, object masterRecordBinding, string propertyName) {
             checkEdit.DataBindings.Add(checkEditProp, masterRecordBinding, propertyName, false, DataSourceUpdateMode.OnPropertyChanged);
         }
 
