@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;
@@ -212,8 +213,8 @@ namespace Sytebex.Shell.View
       {
         _chartsControl.NormalizationMethod = CacheManager.ProjectSettings.NormalizationMethod;
         _chartsControl.LoadCharts(msg.EntityId);
-        // The Events page is shown only when the project's baseline method is CUSUM.
-        xtraTabPageEvents.PageVisible = CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.CUSUM;
+        // The Events page is shown only when the project's baseline method is PreRetrofit.
+        xtraTabPageEvents.PageVisible = CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.PreRetrofit;
         // Read-only state is re-applied on every load, not only when the access level changes.
         SetEditingEnabled();
 
@@ -662,7 +663,7 @@ namespace Sytebex.Shell.View
         resources.ApplyResources(this._chartsControl, "_chartsControl");
         this._chartsControl.Id = ((long)(0));
         this._chartsControl.Name = "_chartsControl";
-        this._chartsControl.NormalizationMethod = Sytebex.Data.Model.NormalizationMethod.Actual;
+        this._chartsControl.NormalizationMethod = Sytebex.Data.Model.NormalizationMethod.BillDate;
         // 
         // xtraTabPageEvents
         // 

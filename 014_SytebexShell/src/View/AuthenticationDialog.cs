@@ -89,7 +89,7 @@ namespace Sytebex.Shell.View
             }
             else if (string.IsNullOrWhiteSpace(userPrompt))
             {
-                labelPrompt.Text = _requiredLevel == AccessLevel.Admin
+                labelPrompt.Text = _requiredLevel == AccessLevel.Administrator
                     ? Strings.EnterAdminPassword
                     : Strings.EnterPassword;
             }
@@ -125,9 +125,9 @@ namespace Sytebex.Shell.View
 
         void btnOK_Click(object sender, EventArgs e)
         {
-            // All outputs are reset first, so every early exit reports Denied with no input, even
+            // All outputs are reset first, so every early exit reports ReadOnly with no input, even
             // when the dialog is closed again.
-            _grantedLevel = AccessLevel.Denied;
+            _grantedLevel = AccessLevel.ReadOnly;
             NeedsRehash = false;
             PasswordInput = null;
             UsedResetCode = false;
@@ -142,12 +142,12 @@ namespace Sytebex.Shell.View
             }
 
             var input = bePassword.Text ?? string.Empty;
-            var granted = AccessLevel.Denied;
+            var granted = AccessLevel.ReadOnly;
             var needsRehash = false;
             // Any evaluation that grants at least the required level wins, even while a reset is
-            // pending. The enum's integer order is taken as the privilege order, so Denied must
+            // pending. The enum's integer order is taken as the privilege order, so ReadOnly must
             // stay below every granting level.
-            if ( SecurityAuth.TryEvaluate(input, dto, ref granted, ref needsRehash) &&
+            if ( SecurityAuth.TryEvaluate(input, dto, out granted, out needsRehash) &&
                  (int) granted >= (int) _requiredLevel )
             {
                 // A correct password during reset mode cancels the pending code. It is cleared and
@@ -164,7 +164,7 @@ namespace Sytebex.Shell.View
                 _grantedLevel = granted;
                 NeedsRehash = needsRehash;
                 PasswordInput = input;
-                TryAudit(granted == AccessLevel.Admin ? "AUTH_ADMIN_OK" : "AUTH_OPERATOR_OK", _authDetails);
+                TryAudit(granted == AccessLevel.Administrator ? "AUTH_ADMIN_OK" : "AUTH_OPERATOR_OK", _authDetails);
                 bePassword.EditValue = string.Empty;
                 DialogResult = DialogResult.OK;
                 return;
@@ -191,7 +191,7 @@ namespace Sytebex.Shell.View
                     UsedResetCode = true;
                     // A reset code grants Admin whatever level was required. UsedResetCode lets
                     // the caller tell this apart from a real password.
-                    _grantedLevel = AccessLevel.Admin;
+                    _grantedLevel = AccessLevel.Administrator;
                     TryAudit("EMAIL_RESET_OK", _authDetails);
                     AuthContext.FireRequestOpenSecuritySettings();
                     bePassword.EditValue = string.Empty;

@@ -199,8 +199,8 @@ namespace Sytebex.Shell.View
             var tempUnit = CacheManager.ProjectSettings.TemperatureUnit.Symbol;
             // Hourly interval data uses delta-temperature captions; every other type of use uses
             // degree-day captions.
-            string cdd = viewModel.TouType == TouType.HourlyInterval ? "Clg DT" : "CDD";
-            string hdd = viewModel.TouType == TouType.HourlyInterval ? "Htg DT" : "HDD";
+            string cdd = viewModel.TouType == TouType.Demand ? "Clg DT" : "CDD";
+            string hdd = viewModel.TouType == TouType.Demand ? "Htg DT" : "HDD";
 
             bool visible = viewModel.PreRetrofitClgBalPnt.HasValue;
             colPreRetrofitCDD.Visible = visible;
@@ -344,7 +344,7 @@ namespace Sytebex.Shell.View
                 if (tuningSeriesKind != null)
                 {
                     // Month labels apply only to raw-data series; fitted lines never get labels.
-                    if (tuningSeriesKind == TuningSeriesKind.RawData)
+                    if (tuningSeriesKind == TuningSeriesKind.Actual)
                     {
                         AssignSeriesSettings(seriesActual);
                     }
@@ -383,7 +383,7 @@ namespace Sytebex.Shell.View
 
             // Color settings are reloaded on every redraw so that Chart_CustomDrawSeries uses the
             // current scenario colors.
-            colorSettings = Application.DataReader.GetColorSettings(ColorItemType.ScenarioColour);
+            colorSettings = Application.DataReader.GetColorSettings(ColorItemType.Scenario);
 
             viewModel.TuningsChartViewModel.UpdtaeChartTitle();
 
@@ -402,7 +402,7 @@ namespace Sytebex.Shell.View
 
                 switch (viewModel.TuningsChart.ChartKind)
                 {
-                    case TuningChartKind.OutdoorAirTemperature:
+                    case TuningChartKind.OutdoorTemp:
                         {
                             // The temperature axis always covers at least -18 to 38 in stored
                             // units, converted to the display unit, and widens when the data goes
@@ -414,14 +414,14 @@ namespace Sytebex.Shell.View
                             diagram.AxisX.WholeRange.SetMinMaxValues(Math.Min(defaultMinX, viewModel.TuningsChartViewModel.TuningsMinX), Math.Max(defaultMaxX, viewModel.TuningsChartViewModel.TuningsMaxX));
                             break;
                         }
-                    case TuningChartKind.Degree:
-                    case TuningChartKind.Consumption:
+                    case TuningChartKind.HeatingDD:
+                    case TuningChartKind.CoolingDD:
                         // Degree-day and consumption axes are anchored at zero, and only the
                         // maximum follows the data.
                         diagram.AxisX.WholeRange.MinValue = 0;
                         diagram.AxisX.WholeRange.Auto = true;
                         break;
-                    case TuningChartKind.Days:
+                    case TuningChartKind.Time:
                         diagram.AxisX.WholeRange.SetMinMaxValues(
                             viewModel.TuningsChartViewModel.TuningsMinX,
                             viewModel.TuningsChartViewModel.TuningsMaxX
@@ -440,7 +440,7 @@ namespace Sytebex.Shell.View
 
                 switch (viewModel.TuningsChart.ChartKind)
                 {
-                    case TuningChartKind.OutdoorAirTemperature:
+                    case TuningChartKind.OutdoorTemp:
                         {
                             var defaultMinX = UnitConversionHelpers.ConvertToDisplay(-18, CacheManager.ProjectSettings.TemperatureUnit);
                             var defaultMaxX = UnitConversionHelpers.ConvertToDisplay(38, CacheManager.ProjectSettings.TemperatureUnit);
@@ -448,12 +448,12 @@ namespace Sytebex.Shell.View
                             diagram.AxisX.WholeRange.SetMinMaxValues(Math.Min(defaultMinX, viewModel.TuningsChartViewModel.TMYMinX), Math.Max(defaultMaxX, viewModel.TuningsChartViewModel.TMYMaxX));
                             break;
                         }
-                    case TuningChartKind.Degree:
-                    case TuningChartKind.Consumption:
+                    case TuningChartKind.HeatingDD:
+                    case TuningChartKind.CoolingDD:
                         diagram.AxisX.WholeRange.MinValue = 0;
                         diagram.AxisX.WholeRange.Auto = true;
                         break;
-                    case TuningChartKind.Days:
+                    case TuningChartKind.Time:
                         // The typical-weather chart always shows twelve periods on its day axis,
                         // from 1 to 12, whatever the data holds.
                         diagram.AxisX.WholeRange.SetMinMaxValues(1, 12 /*TMY*/);
@@ -482,7 +482,7 @@ namespace Sytebex.Shell.View
             {
                 var type = (e.Series?.Tag as Tuple<TuningSeriesKind, TuningType>)?.Item1;
 
-                if (type != null && type == TuningSeriesKind.RawData)
+                if (type != null && type == TuningSeriesKind.Actual)
                 {
                     // Stays at DateTime(0) when the point tag is a string, so a string-tagged
                     // point is shown white only if an excluded bill has that same end date.
@@ -510,7 +510,7 @@ namespace Sytebex.Shell.View
                     var pointDrawOptions = e.SeriesDrawOptions as PointDrawOptions;
                     if (pointDrawOptions != null)
                     {
-                        // The series tag is cast directly here because the RawData check above
+                        // The series tag is cast directly here because the Actual check above
                         // already proved it is a Tuple<TuningSeriesKind, TuningType>.
                         var eTuningType = ((Tuple<TuningSeriesKind, TuningType>)e.Series.Tag).Item2;
 
@@ -566,41 +566,41 @@ namespace Sytebex.Shell.View
                 // and its legend entry then keep their default color.
                 int? color = null;
 
-                // RawData + PreRetrofit
-                if (((Tuple<TuningSeriesKind, TuningType>)e.Series.Tag).Item1 == TuningSeriesKind.RawData &&
+                // Actual + PreRetrofit
+                if (((Tuple<TuningSeriesKind, TuningType>)e.Series.Tag).Item1 == TuningSeriesKind.Actual &&
                     ((Tuple<TuningSeriesKind, TuningType>)e.Series.Tag).Item2 == TuningType.PreRetrofit)
                 {
-                    color = colorSettings.FirstOrDefault(x => x.Name == ScenarioType.MVBaselinePre.ToString())?.ColorARGB;
+                    color = colorSettings.FirstOrDefault(x => x.Name == ScenarioType.Actual.ToString())?.ColorARGB;
                 }
-                // RawData + PostRetrofit
-                else if (((Tuple<TuningSeriesKind, TuningType>)e.Series.Tag).Item1 == TuningSeriesKind.RawData &&
+                // Actual + PostRetrofit
+                else if (((Tuple<TuningSeriesKind, TuningType>)e.Series.Tag).Item1 == TuningSeriesKind.Actual &&
                     ((Tuple<TuningSeriesKind, TuningType>)e.Series.Tag).Item2 == TuningType.PostRetrofit)
                 {
-                    color = colorSettings.FirstOrDefault(x => x.Name == ScenarioType.MVBaselinePost.ToString())?.ColorARGB;
+                    color = colorSettings.FirstOrDefault(x => x.Name == ScenarioType.PostRetrofitActual.ToString())?.ColorARGB;
                 }
-                // BaseTuning + PreRetrofit
-                else if (((Tuple<TuningSeriesKind, TuningType>)e.Series.Tag).Item1 == TuningSeriesKind.BaseTuning &&
+                // Baseline + PreRetrofit
+                else if (((Tuple<TuningSeriesKind, TuningType>)e.Series.Tag).Item1 == TuningSeriesKind.Baseline &&
                     ((Tuple<TuningSeriesKind, TuningType>)e.Series.Tag).Item2 == TuningType.PreRetrofit)
                 {
-                    color = colorSettings.FirstOrDefault(x => x.Name == ScenarioType.NRelBasePre.ToString())?.ColorARGB;
+                    color = colorSettings.FirstOrDefault(x => x.Name == ScenarioType.Baseline.ToString())?.ColorARGB;
                 }
-                // BaseTuning + PostRetrofit
-                else if (((Tuple<TuningSeriesKind, TuningType>)e.Series.Tag).Item1 == TuningSeriesKind.BaseTuning &&
+                // Baseline + PostRetrofit
+                else if (((Tuple<TuningSeriesKind, TuningType>)e.Series.Tag).Item1 == TuningSeriesKind.Baseline &&
                     ((Tuple<TuningSeriesKind, TuningType>)e.Series.Tag).Item2 == TuningType.PostRetrofit)
                 {
-                    color = colorSettings.FirstOrDefault(x => x.Name == ScenarioType.NRelBasePost.ToString())?.ColorARGB;
+                    color = colorSettings.FirstOrDefault(x => x.Name == ScenarioType.PostRetrofitBaseline.ToString())?.ColorARGB;
                 }
-                // ActualTuning + PreRetrofit
-                else if (((Tuple<TuningSeriesKind, TuningType>)e.Series.Tag).Item1 == TuningSeriesKind.ActualTuning &&
+                // Fitline + PreRetrofit
+                else if (((Tuple<TuningSeriesKind, TuningType>)e.Series.Tag).Item1 == TuningSeriesKind.Fitline &&
                     ((Tuple<TuningSeriesKind, TuningType>)e.Series.Tag).Item2 == TuningType.PreRetrofit)
                 {
-                    color = colorSettings.FirstOrDefault(x => x.Name == ScenarioType.NRelAdjPre.ToString())?.ColorARGB;
+                    color = colorSettings.FirstOrDefault(x => x.Name == ScenarioType.Fitline.ToString())?.ColorARGB;
                 }
-                // ActualTuning + PostRetrofit
-                else if (((Tuple<TuningSeriesKind, TuningType>)e.Series.Tag).Item1 == TuningSeriesKind.ActualTuning &&
+                // Fitline + PostRetrofit
+                else if (((Tuple<TuningSeriesKind, TuningType>)e.Series.Tag).Item1 == TuningSeriesKind.Fitline &&
                     ((Tuple<TuningSeriesKind, TuningType>)e.Series.Tag).Item2 == TuningType.PostRetrofit)
                 {
-                    color = colorSettings.FirstOrDefault(x => x.Name == ScenarioType.NRelAdjPost.ToString())?.ColorARGB;
+                    color = colorSettings.FirstOrDefault(x => x.Name == ScenarioType.PostRetrofitFitline.ToString())?.ColorARGB;
                 }
 
                 // The series and the legend marker get the same color so that the legend matches

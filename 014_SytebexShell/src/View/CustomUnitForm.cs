@@ -205,21 +205,21 @@ namespace Sytebex.Shell.View
 
                 //add the utilityTouTypeUnit
                 UnitType utType = (UnitType)this.cbUnitType.EditValue;
-                // Consumption, Temperature and Length units are registered under the
-                // CumulativeFlow TOU type and all others under NotApplicable. deleteButton_Click
+                // Energy, Temperature and Volume units are registered under the
+                // Consumption TOU type and all others under Demand. deleteButton_Click
                 // relies on the same split to find the link rows, so both places must change
                 // together.
-                if (utType == UnitType.Consumption || utType == UnitType.Temperature || utType == UnitType.Length)
+                if (utType == UnitType.Energy || utType == UnitType.Temperature || utType == UnitType.Volume)
                 {
-                    UtilityTouTypeUnits toSave = new UtilityTouTypeUnits() { Id = 0, Unit = editedUnit, UnitSystem = (UnitSystem)this.rgUnitSystem.SelectedIndex, UtilityTouType = utility.UtilityTouTypes[TouType.CumulativeFlow] };
+                    UtilityTouTypeUnits toSave = new UtilityTouTypeUnits() { Id = 0, Unit = editedUnit, UnitSystem = (UnitSystem)this.rgUnitSystem.SelectedIndex, UtilityTouType = utility.UtilityTouTypes[TouType.Consumption] };
                     Application.DataEditor.SaveEntity(toSave);
-                    utility.UtilityTouTypes[TouType.CumulativeFlow].UnitList.Add(toSave);
+                    utility.UtilityTouTypes[TouType.Consumption].UnitList.Add(toSave);
                 }
                 else
                 {
-                    UtilityTouTypeUnits toSave = new UtilityTouTypeUnits() { Id = 0, Unit = editedUnit, UnitSystem = (UnitSystem)this.rgUnitSystem.SelectedIndex, UtilityTouType = utility.UtilityTouTypes[TouType.NotApplicable] };
+                    UtilityTouTypeUnits toSave = new UtilityTouTypeUnits() { Id = 0, Unit = editedUnit, UnitSystem = (UnitSystem)this.rgUnitSystem.SelectedIndex, UtilityTouType = utility.UtilityTouTypes[TouType.Demand] };
                     Application.DataEditor.SaveEntity(toSave);
-                    utility.UtilityTouTypes[TouType.NotApplicable].UnitList.Add(toSave);
+                    utility.UtilityTouTypes[TouType.Demand].UnitList.Add(toSave);
                 }
             }
             else
@@ -243,10 +243,10 @@ namespace Sytebex.Shell.View
             if (editedUnit != null)
             {
                 UnitType unitType = this.editedUnit.UnitType;
-                bool isCumFlow = unitType == UnitType.Consumption || unitType == UnitType.Temperature || unitType == UnitType.Length;
+                bool isCumFlow = unitType == UnitType.Energy || unitType == UnitType.Temperature || unitType == UnitType.Volume;
                 // The matches are copied with ToList before deleting, so the loop does not
                 // enumerate a list that the deletions act on.
-                foreach (var utilityTouTypeUnit in utility.UtilityTouTypes[isCumFlow ? TouType.CumulativeFlow : TouType.NotApplicable].UnitList.Where(x => x.Unit.Id == this.editedUnit.Id).ToList())
+                foreach (var utilityTouTypeUnit in utility.UtilityTouTypes[isCumFlow ? TouType.Consumption : TouType.Demand].UnitList.Where(x => x.Unit.Id == this.editedUnit.Id).ToList())
                 {
                     Application.DataEditor.DeleteEntity(utilityTouTypeUnit);
                 }

@@ -108,11 +108,11 @@ namespace Sytebex.Shell.View
                 ApplicationLicense.Assign(licData);
                 serialNumberLabel.Text = licData.ComputerGuid.ToString();
                 // Trial licenses show only the days left and skip the state checks below.
-                if (licData.LicenseType.Equals(LicenseTypeEnum.TRIAL))
+                if (licData.LicenseType.Equals(LicenseTypeEnum.Trial))
                 { licenseStatusLabel.Text = String.Format(Sytebex.Shell.Properties.Resources.UserControlHelp_TrialVersion, licData.DaysLeft); }
                 else
                 {
-                    if (licData.LicenseState.Equals(LicenseStateEnum.OK))
+                    if (licData.LicenseState.Equals(LicenseStateEnum.Active))
                     {
                         if (licData.ExpirationDate.HasValue)
                             licenseStatusLabel.Text = String.Format(Sytebex.Shell.Properties.Resources.UserControlHelp_SetAboutDataText_Licensed_through, licData.ExpirationDate.Value.ToString("MM/dd/yyyy"));
@@ -129,7 +129,7 @@ namespace Sytebex.Shell.View
                         if (licData.MaxVersion != null)
                         { licenseStatusLabel.Text = licenseStatusLabel.Text + ", " + String.Format(Sytebex.Shell.Properties.Resources.UserControlHelp_SetAboutDataText_Version_through, string.Format("{0}.{1}", licData.MaxVersion.Major.ToString("#0"), licData.MaxVersion.Minor == 0 ? "0" : licData.MaxVersion.Minor.ToString("00"))); }
                     }
-                    else if (licData.LicenseState.Equals(LicenseStateEnum.EXPIRED))
+                    else if (licData.LicenseState.Equals(LicenseStateEnum.Expired))
                     {
                         // An expired license without an expiration date leaves the label text as
                         // it was. So does any state not listed here.
@@ -137,9 +137,9 @@ namespace Sytebex.Shell.View
                             licenseStatusLabel.Text = String.Format(Sytebex.Shell.Properties.Resources.UserControlHelp_SetAboutDataText_License_expired_at__0_,
                                 licData.ExpirationDate.Value.ToString("MM/dd/yyyy"));
                     }
-                    else if (licData.LicenseState.Equals(LicenseStateEnum.RELEASE_DATE_VIOLATED))
+                    else if (licData.LicenseState.Equals(LicenseStateEnum.MaxReleaseDateViolated))
                     { licenseStatusLabel.Text = Sytebex.Shell.Properties.Resources.UserControlHelp_SetAboutDataText_License_ReleaseDateViolated; }
-                    else if (licData.LicenseState.Equals(LicenseStateEnum.VERSION_VIOLATED))
+                    else if (licData.LicenseState.Equals(LicenseStateEnum.MaxVersionViolated))
                     { licenseStatusLabel.Text = Sytebex.Shell.Properties.Resources.UserControlHelp_SetAboutDataText_License_VersionViolated; }
                 }
             }

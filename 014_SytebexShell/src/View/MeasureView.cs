@@ -237,9 +237,9 @@ namespace Sytebex.Shell.View
         e.Cancel = true;
         return;
       }
-      // EndDate is editable only for Accumulated periods. For every other period kind the dates
+      // EndDate is editable only for Other periods. For every other period kind the dates
       // are fixed by the view model.
-      if (gridView.FocusedColumn.FieldName == "EndDate" && ViewModel.TimePeriodKind != MeasurePeriodKind.Accumulated)
+      if (gridView.FocusedColumn.FieldName == "EndDate" && ViewModel.TimePeriodKind != MeasurePeriodKind.Other)
       {
         e.Cancel = true;
         return;
@@ -487,8 +487,8 @@ namespace Sytebex.Shell.View
 
     private void _historyGridView_PopupMenuShowing(object sender, PopupMenuShowingEventArgs e)
     {
-      // The history context menu is offered only for Manual measures.
-      if (ViewModel.Measure.MeasureType == MeasureKind.Manual)
+      // The history context menu is offered only for ManualDirect measures.
+      if (ViewModel.Measure.MeasureType == MeasureKind.ManualDirect)
       {
         if (e.MenuType == GridMenuType.Row)
         {
@@ -510,8 +510,8 @@ namespace Sytebex.Shell.View
 
     private void _modifiersGridView_PopupMenuShowing(object sender, PopupMenuShowingEventArgs e)
     {
-      // The modifiers context menu is offered only for Regression measures.
-      if (ViewModel.Measure.MeasureType == MeasureKind.Regression)
+      // The modifiers context menu is offered only for ManualRegression measures.
+      if (ViewModel.Measure.MeasureType == MeasureKind.ManualRegression)
       {
         if (e.MenuType == GridMenuType.Row)
         {
@@ -617,11 +617,11 @@ namespace Sytebex.Shell.View
         SetControlUsability();
         // The period is resolved for the current measure type before the measure itself, since the
         // resolve depends on it.
-        if (ViewModel.MeasureType.Equals(MeasureKind.Manual))
+        if (ViewModel.MeasureType.Equals(MeasureKind.ManualDirect))
         {
           ViewModel.ResolveManualTimePeriod();
         }
-        else if (ViewModel.MeasureType.Equals(MeasureKind.Regression))
+        else if (ViewModel.MeasureType.Equals(MeasureKind.ManualRegression))
         {
           ViewModel.ResolveRegressionTimePeriod();
         }
@@ -665,23 +665,23 @@ namespace Sytebex.Shell.View
 
     private void SetControlUsability()
     {
-      // disabled for instantaneous periods
-      _startDate.Enabled = !(ViewModel.TimePeriodKind == MeasurePeriodKind.Instantaneous);
+      // disabled for Billing periods
+      _startDate.Enabled = !(ViewModel.TimePeriodKind == MeasurePeriodKind.Billing);
       _endDate.Enabled = _startDate.Enabled;
-      // The repeat count, period choice and demand options are used only by Manual and Regression
+      // The repeat count, period choice and demand options are used only by ManualDirect and ManualRegression
       // measures.
-      _repeatCount.Enabled = (ViewModel.MeasureType.Equals(MeasureKind.Manual) || ViewModel.MeasureType.Equals(MeasureKind.Regression));
-      _timePeriods.Enabled = ViewModel.MeasureType.Equals(MeasureKind.Manual) || ViewModel.MeasureType.Equals(MeasureKind.Regression);
+      _repeatCount.Enabled = (ViewModel.MeasureType.Equals(MeasureKind.ManualDirect) || ViewModel.MeasureType.Equals(MeasureKind.ManualRegression));
+      _timePeriods.Enabled = ViewModel.MeasureType.Equals(MeasureKind.ManualDirect) || ViewModel.MeasureType.Equals(MeasureKind.ManualRegression);
       _demandLikeConsumption.Enabled = _timePeriods.Enabled;
       _demandYearly.Enabled = _timePeriods.Enabled;
 
 
-      // Modifiers do not apply to Manual measures, so the whole tab is hidden and disabled for
+      // Modifiers do not apply to ManualDirect measures, so the whole tab is hidden and disabled for
       // them.
       _modifiersTab.PageEnabled =
-        !(ViewModel.MeasureType == MeasureKind.Manual);
+        !(ViewModel.MeasureType == MeasureKind.ManualDirect);
       _modifiersTab.PageVisible =
-        !(ViewModel.MeasureType == MeasureKind.Manual);
+        !(ViewModel.MeasureType == MeasureKind.ManualDirect);
     }
 
     private void SetLabelName()

@@ -311,11 +311,11 @@ namespace Sytebex.Shell.View {
                 meterViewModel = new MeterViewModel();
             }
             // Each tuning view model receives its own TuningView plus a tuning type. The
-            // post-retrofit tab uses TuningType.Actual and the Year 1 tab uses TuningType.YearTwo.
+            // post-retrofit tab uses TuningType.PostRetrofit and the Year 1 tab uses TuningType.Year1Baseline.
             // Keep these pairs aligned when tabs are added or swapped.
-            baselineEditorViewModel = new TuningEditorViewModel(tuningViewBaseline,TuningType.Baseline);
-            postRetrofitEditorViewModel = new TuningEditorViewModel(tuningViewPostRetorfit, TuningType.Actual);
-            year1tuningEditorViewModel = new TuningEditorViewModel(tuningViewYear1Baseline,TuningType.YearTwo);
+            baselineEditorViewModel = new TuningEditorViewModel(tuningViewBaseline,TuningType.PreRetrofit);
+            postRetrofitEditorViewModel = new TuningEditorViewModel(tuningViewPostRetorfit, TuningType.PostRetrofit);
+            year1tuningEditorViewModel = new TuningEditorViewModel(tuningViewYear1Baseline,TuningType.Year1Baseline);
             scenarioViewModel = new ScenarioEditorViewModel();
 
             //create SimActualViewModel

@@ -166,13 +166,13 @@ namespace Sytebex.Shell.View
             // column's visibility as it was.
             switch (pricingMode)
             {
-                case PricingModeKind.Flat:
+                case PricingModeKind.AverageTotal:
                     this._columnDemand.Visible = false;
                     break;
-                case PricingModeKind.Tou:
+                case PricingModeKind.UtilityRate:
                     this._columnDemand.Visible = true;
                     break;
-                case PricingModeKind.Demand:
+                case PricingModeKind.AverageUtility:
                     this._columnDemand.Visible = true;
                     break;
                 default:

@@ -199,13 +199,13 @@ namespace Sytebex.Shell.View
             // other mode leaves its visibility unchanged.
             switch (this.ViewModel._rateSettings.PricingMode)
             {
-                case PricingModeKind.Lumpsum:
+                case PricingModeKind.AverageTotal:
                     this._columnDemand.Visible = false;
                     break;
-                case PricingModeKind.UnifiedPricedDemand:
+                case PricingModeKind.UtilityRate:
                     this._columnDemand.Visible = true;
                     break;
-                case PricingModeKind.SeparatePricedDemand:
+                case PricingModeKind.AverageUtility:
                     this._columnDemand.Visible = true;
                     break;
                 default:

@@ -184,7 +184,7 @@ namespace Sytebex.Shell.View
                 RefreshPortfolioStatistics(false);
                 
                 //tweaks
-                xtraTabPageEvents.PageVisible = CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.Calendar;
+                xtraTabPageEvents.PageVisible = CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.PreRetrofit;
 
                 SetEditingEnabled();
                 Messages.Request.SetStatusBarText.Send(new SetStatusBarTextMessage()
@@ -597,7 +597,7 @@ namespace Sytebex.Shell.View
             }
             // The unit type follows whichever unit grid last took focus, since only that grid has
             // EnableAppearanceFocusedRow set by gridViewUnits_GotFocus.
-            var unitType = gridViewDemandUnits.OptionsSelection.EnableAppearanceFocusedRow ? UnitType.Demand : UnitType.Consumption;
+            var unitType = gridViewDemandUnits.OptionsSelection.EnableAppearanceFocusedRow ? UnitType.Power : UnitType.Energy;
             CustomUnitForm customUnitForm = new CustomUnitForm(utility, unitType, null);
             if (customUnitForm.ShowDialog() != DialogResult.OK)
             {

@@ -255,7 +255,7 @@ namespace Sytebex.Shell.View
                         // succeeded, yet the message is sent either way.
                         if (ViewModel.CreateAndSaveNewRateItem(msg.ParentEntityId))
                             ViewModel.Refresh();
-                        Messages.Event.ProjectTreeChange.Send(ProjectTreeChangeMessage.MakeCreateNodeMessage(ViewModel.RateDemandItem.Id, typeof(RateDemandItem), $"{SmallUtils.GetDisplayAttribute<RateItemType>(RateItemType.DemandCharge)}: {ViewModel.ItemName}",
+                        Messages.Event.ProjectTreeChange.Send(ProjectTreeChangeMessage.MakeCreateNodeMessage(ViewModel.RateDemandItem.Id, typeof(RateDemandItem), $"{SmallUtils.GetDisplayAttribute<RateItemType>(RateItemType.Demand)}: {ViewModel.ItemName}",
                             msg.ParentEntityId, msg.ParentEntityType, this));
                     }
                     else ViewModel.ReadData(msg.EntityId, msg.ParentEntityId);

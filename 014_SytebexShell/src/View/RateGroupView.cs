@@ -55,8 +55,8 @@ namespace Sytebex.Shell.View
             _consumtionRate.Visible = ViewModel.Rates.Any(x => !String.IsNullOrEmpty(x.ConsumptionRate));
             _demandRate.Visible = ViewModel.Rates.Any(x => !String.IsNullOrEmpty(x.DemandRate));
 
-            _effectiveDateCol.Visible = CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.Sliding;
-            _effectiveToCol.Visible = CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.Sliding;
+            _effectiveDateCol.Visible = CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.PreRetrofit;
+            _effectiveToCol.Visible = CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.PreRetrofit;
         } // SetRateColumnsVisibility
 
         void SetHasVarChargesCheckBox()

@@ -238,7 +238,7 @@ namespace Sytebex.Shell.View
                     // succeeded. On failure no node is added, but the screen is still bound to the
                     // ViewModel.
                     if (ViewModel.CreateAndSaveNewRateItem(msg.ParentEntityId))
-                        Messages.Event.ProjectTreeChange.Send(ProjectTreeChangeMessage.MakeCreateNodeMessage(ViewModel.RatePowerFactorItem.Id, typeof(RatePowerFactorItem), SmallUtils.GetDisplayAttribute(RateItemType.PowerFactor), msg.ParentEntityId, msg.ParentEntityType, this));
+                        Messages.Event.ProjectTreeChange.Send(ProjectTreeChangeMessage.MakeCreateNodeMessage(ViewModel.RatePowerFactorItem.Id, typeof(RatePowerFactorItem), SmallUtils.GetDisplayAttribute(RateItemType.Power_factor), msg.ParentEntityId, msg.ParentEntityType, this));
                 }
                 else
                 {
@@ -254,7 +254,7 @@ namespace Sytebex.Shell.View
 
                 Messages.Request.SetStatusBarText.Send(new SetStatusBarTextMessage
                 {
-                    StatusText = string.Format(Properties.Resources.param0_param1_loaded_in_param2_seconds, Properties.Resources.StatusText_Measure, SmallUtils.GetDisplayAttribute(RateItemType.PowerFactor), msg.ElapsedSeconds)
+                    StatusText = string.Format(Properties.Resources.param0_param1_loaded_in_param2_seconds, Properties.Resources.StatusText_Measure, SmallUtils.GetDisplayAttribute(RateItemType.Power_factor), msg.ElapsedSeconds)
                 });
             }
         }

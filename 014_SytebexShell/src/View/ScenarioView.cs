@@ -29,10 +29,10 @@ namespace Sytebex.Shell.View
 			var usageDescriptor = string.Format("{0}", ViewModel.DisplayUnit != null
 				? string.Format("{0} {1}", touUnit, ViewModel.DisplayUnit.Symbol)
 				: touUnit);
-			// Ratio values use percent with one decimal, so 0.125 shows as 12.5 %. Other modes use
+			// PF (ratio) values use percent with one decimal, so 0.125 shows as 12.5 %. Other modes use
 			// the unit's format, or whole numbers with group separators when there is no unit or
 			// it has no format.
-			var usageFormat = ViewModel.TouType != TouType.Ratio
+			var usageFormat = ViewModel.TouType != TouType.PF
 				? ViewModel.DisplayUnit?.DisplayFormat ?? "n0"
 				: "p1";
 
@@ -111,10 +111,10 @@ namespace Sytebex.Shell.View
 				}
 			}
 
-			var isRatio = ViewModel.TouType == TouType.Ratio;
+			var isRatio = ViewModel.TouType == TouType.PF;
 			// The single | evaluates both operands; either one is enough to show the cost columns,
-			// so Currency mode shows cost even when the cost checkbox is cleared.
-			var isCurrency = ViewModel.TouType == TouType.Currency | ViewModel.IsCostVisible;
+			// so Cost mode shows cost even when the cost checkbox is cleared.
+			var isCurrency = ViewModel.TouType == TouType.Cost | ViewModel.IsCostVisible;
 
 			_actualCost.Visible = isCurrency;
 			_baselineCost.Visible = isCurrency;
@@ -133,7 +133,7 @@ namespace Sytebex.Shell.View
 			_T2ScostDiff.Visible = isCurrency;
 			_AScostDiff.Visible = isCurrency;
 
-			// Ratio mode shows no usage columns, and TOU period, cost toggle and chart kind are
+			// PF (ratio) mode shows no usage columns, and TOU period, cost toggle and chart kind are
 			// disabled.
 			_actualUsage.Visible = !isRatio;
 			_baselineUsage.Visible = !isRatio;
@@ -157,9 +157,9 @@ namespace Sytebex.Shell.View
 			labelTuneTOUPeriod.Enabled = !isRatio;
 			_axisType.Enabled = !isRatio;
 
-			// Events and modifications can be toggled only for the KWH chart kind.
-			chkShowEvents.Enabled = ViewModel.ChartKind.ChartKind == TuningChartKind.KWH;
-			chkShowModifications.Enabled = ViewModel.ChartKind.ChartKind == TuningChartKind.KWH;
+			// Events and modifications can be toggled only for the Time chart kind.
+			chkShowEvents.Enabled = ViewModel.ChartKind.ChartKind == TuningChartKind.Time;
+			chkShowModifications.Enabled = ViewModel.ChartKind.ChartKind == TuningChartKind.Time;
 
 			_isYear1BaselineVisible.Visible = isYear1VisualizationVisible;
 			panelYear1BaseDiffScen.Visible = isYear1VisualizationVisible;

@@ -112,21 +112,21 @@ namespace Sytebex.Shell.View
     {
       var unit = msg.NewUnit;
       if (unit == null) return;
-      // Only the captions for the unit's group change. Energy, Volume and Count update the
+      // Only the captions for the unit's group change. Energy, Volume and WaterConsumption update the
       // consumption columns, and the other kinds update the demand columns.
       switch (unit.UnitType)
       {
         case UnitType.Energy:
         case UnitType.Volume:
-        case UnitType.Count:
+        case UnitType.WaterConsumption:
           _consumptionRate.Caption = $"{CacheManager.ProjectSettings.CurrencySymbol}/{unit.Symbol}";
           _minConsColumn.Caption = $"Min {unit.Symbol} {CacheManager.ProjectSettings.CurrencySymbol}";
           _maxConsColumn.Caption = $"Max {unit.Symbol} {CacheManager.ProjectSettings.CurrencySymbol}";
           break;
 
         case UnitType.Power:
-        case UnitType.Demand:
-        case UnitType.Other:
+        case UnitType.WaterDemand:
+        case UnitType.WasteDemand:
           _demandRate.Caption = $"{CacheManager.ProjectSettings.CurrencySymbol}/{unit.Symbol}";
           _minDemdColumn.Caption = $"Min {unit.Symbol} {CacheManager.ProjectSettings.CurrencySymbol}";
           _maxDemdColumn.Caption = $"Max {unit.Symbol} {CacheManager.ProjectSettings.CurrencySymbol}";
@@ -166,18 +166,18 @@ namespace Sytebex.Shell.View
       _minDemdColumn.Visible = ViewModel.MinDemandCostVisible;
       _maxConsColumn.Visible = ViewModel.MaxConsumptionCostVisible;
       _maxDemdColumn.Visible = ViewModel.MaxDemandCostVisible;
-      // Misc shows only if the meter has it and pricing is Normal or adjusts misc. Credit follows
-      // the same rule, and Tax requires Normal.
+      // Misc shows only if the meter has it and pricing is UtilityRate or adjusts misc. Credit follows
+      // the same rule, and Tax requires UtilityRate.
       _miscColumn.Visible = ViewModel.Meter.HasMisc &&
-                            (ViewModel.Meter.PricingMode == PricingModeKind.Normal
+                            (ViewModel.Meter.PricingMode == PricingModeKind.UtilityRate
                              || ViewModel.Meter.IsPricingAdjustMisc);
       _creditColumn.Visible = ViewModel.Meter.HasCredit &&
-                              (ViewModel.Meter.PricingMode == PricingModeKind.Normal
+                              (ViewModel.Meter.PricingMode == PricingModeKind.UtilityRate
                                || ViewModel.Meter.IsPricingAdjustCredit);
       _taxColumn.Visible = ViewModel.Meter.HasTax &&
-                            ViewModel.Meter.PricingMode == PricingModeKind.Normal;
-      // The demand rate column is shown only in NoDemand pricing mode.
-      _demandRate.Visible = ViewModel.Meter.PricingMode == PricingModeKind.NoDemand;
+                            ViewModel.Meter.PricingMode == PricingModeKind.UtilityRate;
+      // The demand rate column is shown only in AverageUtility pricing mode.
+      _demandRate.Visible = ViewModel.Meter.PricingMode == PricingModeKind.AverageUtility;
       // The indexer requires the meter to have both a Consumption and a Demand entry in
       // MeterTouTypes.
       string consumptionSymbol = ViewModel.Meter.MeterTouTypes[TouType.Consumption].DisplayUnit.Symbol;
@@ -225,12 +225,12 @@ namespace Sytebex.Shell.View
           // Costs show two decimals with grouping, so 1234.5 displays as "1,234.50".
           column.DisplayFormat.FormatString = "n2";
         }
-        else if(simActualColumn.TouType == TouType.Efficiency && simActualColumn.UsageIndex == 0)
+        else if(simActualColumn.TouType == TouType.PF && simActualColumn.UsageIndex == 0)
         {          
           column.DisplayFormat.FormatType = FormatType.Numeric;
           column.DisplayFormat.FormatString = "p1";
         }
-        else if(simActualColumn.TouType == TouType.Ratchet)
+        else if(simActualColumn.TouType == TouType.BilledDemand)
         {
             column.DisplayFormat.FormatType = FormatType.Custom;
             // A meter with no Demand entry falls back to the generic format, which shows
@@ -278,13 +278,13 @@ namespace Sytebex.Shell.View
           {
               string itemTouPeriod = string.Format($"{touPeriod}");
               string costItemTouPeriod = itemTouPeriod;
-              // In the Total period, Demand, Ratchet and Efficiency usage is named "Max" and cost
+              // In the SumMax period, Demand, BilledDemand and PF usage is named "Max" and cost
               // is always "Total". For example, Demand gives "DemandMaxUsage" and
               // "DemandTotalCost", while Consumption gives "ConsumptionTotalUsage".
-              if (touPeriod == TouPeriod.Total)
+              if (touPeriod == TouPeriod.SumMax)
               {
-                  if (touType.Key == TouType.Demand || touType.Key == TouType.Ratchet ||
-                      (touType.Key == TouType.Efficiency))
+                  if (touType.Key == TouType.Demand || touType.Key == TouType.BilledDemand ||
+                      (touType.Key == TouType.PF))
                   {
                       itemTouPeriod = "Max";
                   }
@@ -301,9 +301,9 @@ namespace Sytebex.Shell.View
                   row => row.SimActualRowItems.First(
                       x => (x.TouType == touType.Key) && (x.TouPeriod == touPeriod) && (x.UsageIndex == 0) && !x.IsCost)
               );
-              // Efficiency also exposes usage indexes 2 and 3 as separate fields, alongside index
+              // PF also exposes usage indexes 2 and 3 as separate fields, alongside index
               // 0.
-              if (touType.Key == TouType.Efficiency)
+              if (touType.Key == TouType.PF)
               {
                   bindingList.AddPropertyDescriptorsFromType(
                       $"{touType.Key}{itemTouPeriod}Usage2",
@@ -318,29 +318,29 @@ namespace Sytebex.Shell.View
               }
 
               // When billed demand is shown for this period, the demand usage field reads the
-              // Ratchet item for the same period.
+              // BilledDemand item for the same period.
               bool showDemd = touType.Key == TouType.Demand && ViewModel.ShowBilledDemand(touPeriod);
-              bool showMaxCost = touType.Key == TouType.Demand && touPeriod == TouPeriod.Total
+              bool showMaxCost = touType.Key == TouType.Demand && touPeriod == TouPeriod.SumMax
                 && ViewModel.ShowMaxCostColumn();
 
               if (showDemd)
               {
                   bindingList.AddPropertyDescriptorsFromType(
-                      $"{TouType.Ratchet}{itemTouPeriod}Usage",
+                      $"{TouType.BilledDemand}{itemTouPeriod}Usage",
                       row => row.SimActualRowItems.First(
-                          x => (x.TouType == TouType.Ratchet) &&
+                          x => (x.TouType == TouType.BilledDemand) &&
                                (x.TouPeriod == touPeriod) && !x.IsCost)
                   );
               }
               if (touType.Value.HasDetailedCost && 
-                  ViewModel.Meter.PricingMode != PricingModeKind.Simple)
+                  ViewModel.Meter.PricingMode != PricingModeKind.AverageTotal)
               {
                   // The lambdas below read this local, so its final value for this iteration is
                   // what they see when the grid asks for a value.
                   TouType _touType = touType.Key;
-                  // With billed demand shown, demand cost fields are read from Ratchet items
+                  // With billed demand shown, demand cost fields are read from BilledDemand items
                   // instead of Demand items.
-                  if (showDemd) { _touType = TouType.Ratchet; }
+                  if (showDemd) { _touType = TouType.BilledDemand; }
                   if (showMaxCost)
                   {
                       bindingList.AddPropertyDescriptorsFromType(
@@ -350,9 +350,9 @@ namespace Sytebex.Shell.View
                                    (x.TouPeriod == touPeriod) && x.IsCost && !x.IsTotalCost)
                       );
                   }
-                  // The Total period binds to the total cost item. Every other period binds to the
+                  // The SumMax period binds to the total cost item. Every other period binds to the
                   // item that is not a total cost.
-                  bool _isTotalCost = (touPeriod == TouPeriod.Total);
+                  bool _isTotalCost = (touPeriod == TouPeriod.SumMax);
                   bindingList.AddPropertyDescriptorsFromType(
                     $"{_touType}{costItemTouPeriod}Cost",
                     row => row.SimActualRowItems.First(
@@ -368,7 +368,7 @@ namespace Sytebex.Shell.View
         foreach (VariableCharge varCharge in rateGroup.VariableCharges)
         {
           // A variable charge with no period is matched against Total-period items.
-          TouPeriod touPeriod = varCharge.TouPeriod.HasValue ? varCharge.TouPeriod.Value : TouPeriod.Total;
+          TouPeriod touPeriod = varCharge.TouPeriod.HasValue ? varCharge.TouPeriod.Value : TouPeriod.SumMax;
           bindingList.AddPropertyDescriptorsFromType($"{TouType.VariableCharge}{varCharge.Id}Cost",
                                          row => row.SimActualRowItems.First(
                                              x => (x.TouType == TouType.VariableCharge) &&

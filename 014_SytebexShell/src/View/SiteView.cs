@@ -131,11 +131,11 @@ namespace Sytebex.Shell.View
                 this._chartsControl.NormalizationMethod = CacheManager.ProjectSettings.NormalizationMethod;
 
                 this._chartsControl.LoadCharts(msg.EntityId);
-                // The TMY station picker and its label appear only for the TMY baseline. The
-                // events tab appears only for the Regression baseline.
-                this._weatherTMY.Visible = (CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.TMY);
-                this.xtraTabPageEvents.PageVisible = (CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.Regression);
-                this.lblTMY.Visible = CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.TMY;
+                // The TMY station picker and its label appear only for the PreAndPostRetrofit (TMY) baseline. The
+                // events tab appears only for the PreRetrofit baseline.
+                this._weatherTMY.Visible = (CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.PreAndPostRetrofit);
+                this.xtraTabPageEvents.PageVisible = (CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.PreRetrofit);
+                this.lblTMY.Visible = CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.PreAndPostRetrofit;
                 // Rights are re-checked on every load, not only at construction.
                 this.SetEditingEnabled();
                 Messages.Request.SetStatusBarText.Send(new SetStatusBarTextMessage { StatusText = string.Format(Properties.Resources.param0_param1_loaded_in_param2_seconds, Properties.Resources.StatusText_Site, this.ViewModel.SiteRecordViewModel.SiteRecord.Name, msg.ElapsedSeconds) });

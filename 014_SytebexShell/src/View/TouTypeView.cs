@@ -149,7 +149,7 @@ namespace Sytebex.Shell.View
 
             var meterRecord = (MeterRecordViewModel) ViewModel.ParentRecordViewModel;
             // Outside TOU pricing no rates depend on periods, so unchecking is never blocked.
-            if (meterRecord.MeterRecord.PricingModeValue.Value != PricingModeKind.TOU)
+            if (meterRecord.MeterRecord.PricingModeValue.Value != PricingModeKind.UtilityRate)
                 return;
 
             TouType type = ViewModel.MeterTOUTypeRecord.TOUType;
@@ -187,7 +187,7 @@ namespace Sytebex.Shell.View
                 return;
 
             var meterRecord = (MeterRecordViewModel) ViewModel.ParentRecordViewModel;
-            if (meterRecord.MeterRecord.PricingModeValue.Value != PricingModeKind.TOU)
+            if (meterRecord.MeterRecord.PricingModeValue.Value != PricingModeKind.UtilityRate)
                 return;
 
             TouType type = ViewModel.MeterTOUTypeRecord.TOUType;

@@ -583,7 +583,7 @@ namespace Sytebex.Shell.View
         private int GetImageIndexByMeterStatus(Status status, bool isReverse)
         {
             // index == 9 - unknown status
-            int index = Utils.CacheManager.ProjectSettings.TreeViewDisplayGraphicMarks ? (int)status : 9;
+            int index = Shell.Utils.CacheManager.ProjectSettings.TreeViewDisplayGraphicMarks ? (int)status : 9;
 
             if (isReverse)
             {

@@ -23,13 +23,13 @@ namespace Sytebex.Shell.View
             DevExpress.XtraCharts.LineSeriesView lineSeriesView3 = new DevExpress.XtraCharts.LineSeriesView();
             DevExpress.XtraCharts.ChartTitle chartTitle3 = new DevExpress.XtraCharts.ChartTitle();
             this.splitContainerControlGridChart = new DevExpress.XtraEditors.SplitContainerControl();
-            this._grid2 = new Sytebex.Shell.Controls.BaseGridControl();
+            this._grid2 = new Sytebex.Shell.View.BaseGridControl();
             this.gridView2 = new DevExpress.XtraGrid.Views.Grid.GridView();
             this.grid2Col_BalPt = new DevExpress.XtraGrid.Columns.GridColumn();
             this.gridCol_R2 = new DevExpress.XtraGrid.Columns.GridColumn();
             this.gridCol_CVRMSE = new DevExpress.XtraGrid.Columns.GridColumn();
             this.gridCol_SEE = new DevExpress.XtraGrid.Columns.GridColumn();
-            this._grid1 = new Sytebex.Shell.Controls.BaseGridControl();
+            this._grid1 = new Sytebex.Shell.View.BaseGridControl();
             this.tuningGridView = new DevExpress.XtraGrid.Views.Grid.GridView();
             this._isIncludedColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             this._endDateColumn = new DevExpress.XtraGrid.Columns.GridColumn();
@@ -52,7 +52,7 @@ namespace Sytebex.Shell.View
             this.panelControlTuningParameters = new DevExpress.XtraEditors.PanelControl();
             this.panelControlTuningVariablesStatistics = new DevExpress.XtraEditors.PanelControl();
             this.groupControlTuningVariables = new DevExpress.XtraEditors.GroupControl();
-            this._gridEquation = new Sytebex.Shell.Controls.BaseGridControl();
+            this._gridEquation = new Sytebex.Shell.View.BaseGridControl();
             this._gridEquationView = new DevExpress.XtraGrid.Views.Grid.GridView();
             this.isIncludedColumn = new DevExpress.XtraGrid.Columns.GridColumn();
             this.nameCoulumn = new DevExpress.XtraGrid.Columns.GridColumn();

@@ -300,7 +300,7 @@ namespace Sytebex.Shell.View
         {
             // Hover only matters on the tuned series. Its points carry their bill end date as the
             // Tag.
-            if (e.Object is Series && (TuningSeriesKind) ((Series) e.Object).Tag == TuningSeriesKind.Tuned)
+            if (e.Object is Series && (TuningSeriesKind) ((Series) e.Object).Tag == TuningSeriesKind.Actual)
                 if (e.HitInfo.SeriesPoint != null && currentPoint != e.HitInfo.SeriesPoint)
                 {
                     currentPoint = e.HitInfo.SeriesPoint;
@@ -357,15 +357,15 @@ namespace Sytebex.Shell.View
             if (e.Series != null && e.Series.Tag != null && e.Series.Tag.GetType() == typeof(TuningSeriesKind))
             {
                 int? color = null;
-                if ((TuningSeriesKind) e.Series.Tag == TuningSeriesKind.Tuned)
+                if ((TuningSeriesKind) e.Series.Tag == TuningSeriesKind.Actual)
                 {
                     // Colours are looked up by scenario name in the user's colour settings. If no
                     // entry is found, color stays null and the default series colour is kept.
                     color = colorSettings.FirstOrDefault(x => x.Name == ScenarioType.Actual.ToString())?.ColorARGB;
                 }
-                else if ((TuningSeriesKind) e.Series.Tag == TuningSeriesKind.Reference)
+                else if ((TuningSeriesKind) e.Series.Tag == TuningSeriesKind.Fitline)
                 {
-                    color = colorSettings.FirstOrDefault(x => x.Name == ScenarioType.CalendarizedReference.ToString())
+                    color = colorSettings.FirstOrDefault(x => x.Name == ScenarioType.Fitline.ToString())
                         ?.ColorARGB;
                 }
                 if (color != null)
@@ -390,7 +390,7 @@ namespace Sytebex.Shell.View
         {
             // Marker styling and labels apply only to the tuned series.
             if (e.Series?.Tag != null && e.Series.Tag.GetType() == typeof(TuningSeriesKind) &&
-                (TuningSeriesKind) e.Series.Tag == TuningSeriesKind.Tuned)
+                (TuningSeriesKind) e.Series.Tag == TuningSeriesKind.Actual)
             {
                 if (e.SeriesPoint != null)
                 {
@@ -490,7 +490,7 @@ namespace Sytebex.Shell.View
         {
             // Clicking a point on the tuned series toggles whether that bill is included in the
             // fit.
-            if (e.Object is Series && (TuningSeriesKind) ((Series) e.Object).Tag == TuningSeriesKind.Tuned)
+            if (e.Object is Series && (TuningSeriesKind) ((Series) e.Object).Tag == TuningSeriesKind.Actual)
             {
                 var endDate = (DateTime)((SeriesPoint)e.AdditionalObject).Tag;
                 // When tuning is closed, a click does not change inclusion; only the point colour

@@ -32,6 +32,10 @@ namespace Sytebex.Shell.View
 
         bool _nameIsUpdating;
 
+        // "All TOU periods" is the value 0, which TouPeriod leaves free for no period (its values start at 1);
+        // a declared member would enter every loop over the TouPeriod values.
+        const TouPeriod AllTous = 0;
+
         [DefaultValue(true)]
         public bool LabelNameVisible
         {
@@ -62,10 +66,10 @@ namespace Sytebex.Shell.View
             _touPeriods = new BindingList<Model.LookUpEntry<TouPeriod>>();
             // AllTous is added first with its own caption and is skipped in the loop, so it always
             // heads the list however the enum is ordered.
-            _touPeriods.Add(new Model.LookUpEntry<TouPeriod>(TouPeriod.AllTous, Strings.AllTouPeriods));
+            _touPeriods.Add(new Model.LookUpEntry<TouPeriod>(AllTous, Strings.AllTouPeriods));
             foreach (TouPeriod x in Enum.GetValues(typeof(TouPeriod)))
             {
-                if (x != TouPeriod.AllTous)
+                if (x != AllTous)
                 {
                     _touPeriods.Add(new Model.LookUpEntry<TouPeriod>(x,
                         x.GetDisplayAttribute()));
@@ -198,7 +202,7 @@ namespace Sytebex.Shell.View
 
         /// <summary>
         /// Runs when the TOU editor writes back to the view model. A cleared lookup yields null or
-        /// DBNull, and that becomes TouPeriod.AllTous, so "no selection" and "all periods" are
+        /// DBNull, and that becomes AllTous, so "no selection" and "all periods" are
         /// stored as the same value. The designer's NullText "All TOU Periods" makes the cleared
         /// state look the same on screen.
         /// </summary>
@@ -206,7 +210,7 @@ namespace Sytebex.Shell.View
         {
             if ((e.Value == null || e.Value is DBNull) && e.DesiredType == typeof(TouPeriod?))
             {
-                e.Value = TouPeriod.AllTous;
+                e.Value = AllTous;
             }
         }
 
@@ -300,13 +304,13 @@ namespace Sytebex.Shell.View
             string currencySymbol = CacheManager.ProjectSettings.CurrencySymbol;
 
             //Variable charge label in grid
-            if (ViewModel.Type == VariableChargeType.Commodity)
+            if (ViewModel.Type == VariableChargeType.Consumption)
             {
-                // Commodity charges are priced per consumption unit, Demand and Reactive per
+                // Consumption charges are priced per consumption unit, Demand and BilledDemand per
                 // demand unit. Any other type shows the currency alone.
                 _value.Caption = string.Format("Value ({0}/{1})", currencySymbol, unitSymbol(ViewModel.ConsumptionUnit.Symbol));
             }
-            else if (ViewModel.Type == VariableChargeType.Demand || ViewModel.Type == VariableChargeType.Reactive)
+            else if (ViewModel.Type == VariableChargeType.Demand || ViewModel.Type == VariableChargeType.BilledDemand)
             {
                 _value.Caption = string.Format("Value ({0}/{1})", currencySymbol, unitSymbol(ViewModel.DemandUnit.Symbol));
             }

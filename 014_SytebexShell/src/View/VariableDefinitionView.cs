@@ -41,7 +41,7 @@ namespace Sytebex.Shell.View
         private readonly GridControlContextMenu _contextMenu;
         private readonly GridViewShortKeyHandler _shortKeyHandler;
 
-        private DayType lastDayType = DayType.WorkingDay;
+        private DayType lastDayType = DayType.Weekdays;
 
         public VariableDefinitionView()
         {
@@ -299,7 +299,7 @@ namespace Sytebex.Shell.View
                     // Monthly rows always get value 0; only daily rows get 1 on days that match
                     // the chosen day type and 0 on other days.
                     int value = 0;
-                    if ((DayType)_variableType.EditValue == DayType.Month)
+                    if ((DayType)_variableType.EditValue == DayType.Monthly)
                     {
                         if (use28DayMonth)
                         {
@@ -330,63 +330,63 @@ namespace Sytebex.Shell.View
                         fromPrev = fromPrev.AddDays(1);
                         switch ((DayType)_variableType.EditValue)
                         {
-                            case DayType.WorkingDay:
+                            case DayType.Weekdays:
                                 if (fromPrev.DayOfWeek != DayOfWeek.Sunday && fromPrev.DayOfWeek != DayOfWeek.Saturday)
                                     value = 1;
                                 else
                                     value = 0;
                                 break;
 
-                            case DayType.NonWorkingDay:
+                            case DayType.WeekendDays:
                                 if (fromPrev.DayOfWeek == DayOfWeek.Sunday || fromPrev.DayOfWeek == DayOfWeek.Saturday)
                                     value = 1;
                                 else
                                     value = 0;
                                 break;
 
-                            case DayType.Monday:
+                            case DayType.Mondays:
                                 if (fromPrev.DayOfWeek == DayOfWeek.Monday)
                                     value = 1;
                                 else
                                     value = 0;
                                 break;
 
-                            case DayType.Tuesday:
+                            case DayType.Tuesdays:
                                 if (fromPrev.DayOfWeek == DayOfWeek.Tuesday)
                                     value = 1;
                                 else
                                     value = 0;
                                 break;
 
-                            case DayType.Wednesday:
+                            case DayType.Wednesdays:
                                 if (fromPrev.DayOfWeek == DayOfWeek.Wednesday)
                                     value = 1;
                                 else
                                     value = 0;
                                 break;
 
-                            case DayType.Thuesday:
+                            case DayType.Thursdays:
                                 if (fromPrev.DayOfWeek == DayOfWeek.Thursday)
                                     value = 1;
                                 else
                                     value = 0;
                                 break;
 
-                            case DayType.Friday:
+                            case DayType.Fridays:
                                 if (fromPrev.DayOfWeek == DayOfWeek.Friday)
                                     value = 1;
                                 else
                                     value = 0;
                                 break;
 
-                            case DayType.Saturday:
+                            case DayType.Saturdays:
                                 if (fromPrev.DayOfWeek == DayOfWeek.Saturday)
                                     value = 1;
                                 else
                                     value = 0;
                                 break;
 
-                            case DayType.Sunday:
+                            case DayType.Sundays:
                                 if (fromPrev.DayOfWeek == DayOfWeek.Sunday)
                                     value = 1;
                                 else
@@ -614,8 +614,8 @@ namespace Sytebex.Shell.View
                 // holds the chosen value and must not be overwritten with lastDayType.
                 if (!variableTypeIsUpdating)
                 {
-                    if (lastDayType == DayType.Month)
-                        lastDayType = DayType.WorkingDay;
+                    if (lastDayType == DayType.Monthly)
+                        lastDayType = DayType.Weekdays;
                     this._variableType.EditValue = lastDayType;
                 }
                 this._variableType.Enabled = true;
@@ -627,8 +627,8 @@ namespace Sytebex.Shell.View
                 this.typeGeneratingMonthly.ForeColor = controlTextColor;
                 this.labelControlTypeOfDailyData.Enabled = false;
                 //Remember last selected value and set to disabled state
-                lastDayType = (this._variableType.EditValue == null) ? DayType.WorkingDay : (DayType)(this._variableType.EditValue);
-                this._variableType.EditValue = DayType.Month;
+                lastDayType = (this._variableType.EditValue == null) ? DayType.Weekdays : (DayType)(this._variableType.EditValue);
+                this._variableType.EditValue = DayType.Monthly;
                 this._variableType.Enabled = false;
                 this.simpleButtonGenerateData.Text = Strings.GenerateMonthlyRows;
             }
@@ -644,8 +644,8 @@ namespace Sytebex.Shell.View
             variableTypeIsUpdating = true;
             // Both check boxes are set explicitly even though they share radio group 0, so the
             // pair matches the value in either direction.
-            this.typeGeneratingDaily.Checked = ((DayType)(this._variableType.EditValue) != DayType.Month);
-            this.typeGeneratingMonthly.Checked = ((DayType)(this._variableType.EditValue) == DayType.Month);
+            this.typeGeneratingDaily.Checked = ((DayType)(this._variableType.EditValue) != DayType.Monthly);
+            this.typeGeneratingMonthly.Checked = ((DayType)(this._variableType.EditValue) == DayType.Monthly);
             variableTypeIsUpdating = false;
         }
 

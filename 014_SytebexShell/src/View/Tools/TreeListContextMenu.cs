@@ -127,7 +127,7 @@ namespace Sytebex.Shell.View.Tools
 
             // The measure item exists only under this baseline method. Under any other method it
             // is not even added to the collection, unlike the hidden items around it.
-            if (CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.A_django)
+            if (CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.PreRetrofit)
             {
                 item = CreateCheckItem(Strings.ContextMenu_NewMeasure, OnAddMeasureClicked, null);
                 item.Visible = _viewModel.ProjectTreeOperations.IsNewMeasureAllowed &&

@@ -364,16 +364,16 @@ namespace Sytebex.Shell.View.Tools {
             progressForm.ShowDialog(owner);
         }
 
-        public static object GetSelectedObjectFromRadioBox(RadioGroup radioGroup) {
+        public static object GetSelectedObjectFromRadioBox(this RadioGroup radioGroup) {
             // SelectedIndex of -1 makes the indexer throw, so callers need a selection first.
             return radioGroup.Properties.Items[radioGroup.SelectedIndex].Value;
         }
 
-        public static string GetSelectedCaptionFromRadioBox(RadioGroup radioGroup) {
+        public static string GetSelectedCaptionFromRadioBox(this RadioGroup radioGroup) {
             return radioGroup.Properties.Items[radioGroup.SelectedIndex].Description;
         }
 
-        public static void SetRadioGroupSelectedIndexByValue(RadioGroup radioGroup, object obj) {
+        public static void SetRadioGroupSelectedIndexByValue(this RadioGroup radioGroup, object obj) {
             int index = -1;
             radioGroup.Properties.Items.GetItemByValue(obj);
 
