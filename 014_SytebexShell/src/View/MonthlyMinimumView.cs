@@ -17,6 +17,7 @@ using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
+using Sytebex.Data.Model;
 using Sytebex.Shell.Model;
 using Sytebex.Shell.Model.Message;
 using Sytebex.Shell.Properties;
@@ -180,9 +181,9 @@ namespace Sytebex.Shell.View
 
         private void ViewModel_Updated(object sender, EventArgs e)
         {
-            this._columnEndDate.Caption = Resources.EndDate;
-            this._columnConsumption.Caption = string.Format(Resources.MinUSD, this.ViewModel.ConsumptionDisplayUnit != String.Empty ? this.ViewModel.ConsumptionDisplayUnit : String.Empty);
-            this._columnDemand.Caption = string.Format(Resources.MinUSD, this.ViewModel.DemandDisplayUnit != String.Empty ? this.ViewModel.DemandDisplayUnit : String.Empty);
+            this._columnEndDate.Caption = Properties.Resources.EndDate;
+            this._columnConsumption.Caption = string.Format(Properties.Resources.MinUSD, this.ViewModel.ConsumptionDisplayUnit != String.Empty ? this.ViewModel.ConsumptionDisplayUnit : String.Empty);
+            this._columnDemand.Caption = string.Format(Properties.Resources.MinUSD, this.ViewModel.DemandDisplayUnit != String.Empty ? this.ViewModel.DemandDisplayUnit : String.Empty);
             this._selectedRowsCount.Properties.MaxValue = (Decimal) this.ViewModel.SelectedBillCountMax;
             this._selectedRowsCount.Properties.MinValue = (Decimal) this.ViewModel.SelectedBillCountMin;
             // The date list is searched for the start date by value; if none matches, the previous

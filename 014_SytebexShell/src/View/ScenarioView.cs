@@ -221,7 +221,7 @@ namespace Sytebex.Shell.View
 
 			// Processes pending window messages before returning, so the redrawn grid and chart
 			// are painted.
-			Application.DoEvents();
+			System.Windows.Forms.Application.DoEvents();
 		}
 
 		/// <summary>

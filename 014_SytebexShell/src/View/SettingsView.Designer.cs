@@ -485,12 +485,12 @@ namespace Sytebex.Shell.View {
 
 		bool AuthenticateAction(
 			string prompt,
-			Sytebex.Shell.Security.AccessLevel requiredAccessLevel,
+			AccessLevel requiredAccessLevel,
 			bool forceAskPwd = false,
 			bool ignoreCache = false) {
 
 			// --- Fast-path: Admin cache still valid ---
-			if (requiredAccessLevel == Sytebex.Shell.Security.AccessLevel.Admin &&
+			if (requiredAccessLevel == AccessLevel.Administrator &&
 				!ignoreCache &&
 				Sytebex.Shell.Security.AuthManager.IsAdminAuthCacheValid()) {
 
@@ -503,8 +503,8 @@ namespace Sytebex.Shell.View {
 				return true;
 
 			using (
-				Sytebex.Shell.Security.AuthenticationDialog authDialog =
-					new Sytebex.Shell.Security.AuthenticationDialog(requiredAccessLevel, "Security Tab"))
+				AuthenticationDialog authDialog =
+					new AuthenticationDialog(requiredAccessLevel, "Security Tab"))
 			{
 				authDialog.Prompt = prompt;
 				DialogResult result = authDialog.ShowDialog(this);
@@ -525,7 +525,7 @@ namespace Sytebex.Shell.View {
 			}
 
 			// --- After successful admin verification, cache it ---
-			if (requiredAccessLevel == Sytebex.Shell.Security.AccessLevel.Admin) {
+			if (requiredAccessLevel == AccessLevel.Administrator) {
 				Sytebex.Shell.Security.AuthManager.ActivateAdminAuthCache();
 			}
 
@@ -737,25 +737,25 @@ namespace Sytebex.Shell.View {
 		private DevExpress.XtraGrid.Views.Grid.GridView gridViewUtilityPalette;
 		private DevExpress.XtraGrid.Columns.GridColumn gridColumn1;
 		private DevExpress.XtraGrid.Columns.GridColumn gridColumn2;
-		private RepositoryItemCustomColorEdit repositoryItemCustomColorEdit4;
+		private Normevex.Utilities.RepositoryItemCustomColorEdit repositoryItemCustomColorEdit4;
 		private DevExpress.XtraEditors.SimpleButton sbGenerateScenarioPalette;
 		private BaseGridControl gridScenarioPalette;
 		private DevExpress.XtraGrid.Views.Grid.GridView gridViewScenarioPalette;
 		private DevExpress.XtraGrid.Columns.GridColumn colScenarioName;
 		private DevExpress.XtraGrid.Columns.GridColumn colScenarioColor;
-		private RepositoryItemCustomColorEdit repositoryItemCustomColorEdit3;
+		private Normevex.Utilities.RepositoryItemCustomColorEdit repositoryItemCustomColorEdit3;
 		private DevExpress.XtraEditors.SimpleButton sbGenerateItemPalette;
 		private BaseGridControl gridItemsPalette;
 		private DevExpress.XtraGrid.Views.Grid.GridView gridViewItemPalette;
 		private DevExpress.XtraGrid.Columns.GridColumn colItemName;
 		private DevExpress.XtraGrid.Columns.GridColumn colItemColor;
-		private RepositoryItemCustomColorEdit repositoryItemCustomColorEdit2;
+		private Normevex.Utilities.RepositoryItemCustomColorEdit repositoryItemCustomColorEdit2;
 		private DevExpress.XtraEditors.SimpleButton sbGenerateYearPalette;
 		private BaseGridControl gridYearsPalette;
 		private DevExpress.XtraGrid.Views.Grid.GridView gridViewYearPalette;
 		private DevExpress.XtraGrid.Columns.GridColumn colYearName;
 		private DevExpress.XtraGrid.Columns.GridColumn colYearColor;
-		private RepositoryItemCustomColorEdit repositoryItemCustomColorEdit1;
+		private Normevex.Utilities.RepositoryItemCustomColorEdit repositoryItemCustomColorEdit1;
 		private DevExpress.XtraEditors.GroupControl groupControl1;
 		private DevExpress.XtraEditors.SimpleButton buttonUndo;
 		private DevExpress.XtraEditors.SimpleButton buttonApply;

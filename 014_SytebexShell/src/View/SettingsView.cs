@@ -8,6 +8,7 @@ using DevExpress.XtraEditors.Controls;
 using Sytebex.BusinessLogic.Security;
 using Sytebex.Shell.Security;
 using Sytebex.Shell.Utils;
+using Sytebex.Shell.View.Tools;
 using Sytebex.Shell.ViewModel;
 using Sytebex.UI.Infrastructure.Utils;
 
@@ -15,6 +16,105 @@ namespace Sytebex.Shell.View
 {
     public partial class SettingsView : BaseView
     {
+        public SettingsPageViewModel ViewModel { get; private set; }
+
+        // Set while Apply runs on its own after an e-mail verification: no password prompt, no message.
+        private bool silentMode;
+        // Set by a user edit of the target fields; only then is the edit written back to the view model.
+        private bool trg1Name_Modified;
+        private bool trg2Name_Modified;
+        private bool trg2Multiplier_Modified;
+        // The name the security audit entries record.
+        private readonly string user_name = Environment.UserName;
+
+        public SettingsView()
+        {
+            InitializeComponent();
+
+            // Binding is skipped while the designer hosts the control.
+            if (!DesignMode)
+            {
+                ViewModel = new SettingsPageViewModel(this);
+                BindViewModel();
+                WireStrengthMeters();
+                AuthContext.SecurityResetModeChanged += SecurityResetModeChanged;
+                SecurityResetModeChanged();
+            }
+        }
+
+        /// <summary>
+        /// Binds the editors to the view model. Radio groups, the starting month and the currency
+        /// are written by their handlers and re-read on the view model's property notifications;
+        /// the other editors write through their bindings and then notify the view model.
+        /// </summary>
+        private void BindViewModel()
+        {
+            ViewModel.PropertyChanged += ViewModel_PropertyChanged;
+
+            BindCheck(checkEditR2, "TuningPrefR2Selected");
+            BindCheck(checkEditCVRMSE, "TuningPrefCVRMSESelected");
+            BindCheck(checkEditMeanBias, "TuningPrefMeanBiasSelected");
+            BindCheck(checkEditBaseLoadDiff, "TuningPrefBaseLoadDiffSelected");
+            BindCheck(checkEditPercentDeselected, "TuningPrefPercenDeselected");
+            BindCheck(chk_ZeroNMBE, "TuningPrefZeroNMBE");
+            BindCheck(chk_MaxDeltaTDemand, "TuningMaxDeltaTDemand");
+            BindCheck(chk_TuningViewDisplayGraphicMarks, "TuningViewDisplayGraphicMarks");
+            BindCheck(chk_TreeViewDisplayGraphicMarks, "TreeViewDisplayGraphicMarks");
+            BindCheck(chk_ShowPeriodStartDates, "ShowPeriodStartDates");
+            BindCheck(chk_ReportingMonthReadOnly, "ReportingMonthReadOnly");
+            BindCheck(chk_EnableLastModified, "IsLastModifyActive");
+            BindCheck(_EnableMultipleTargets, "IsMultipleTargetsEnabled");
+            BindCheck(_pageHeaderLeftActive, "ReportPageHeaderLeftActive");
+            BindCheck(_pageHeaderMiddleActive, "ReportPageHeaderMiddleActive");
+            BindCheck(_pageHeaderRightActive, "ReportPageHeaderRightActive");
+            BindCheck(_pageFooterLeftActive, "ReportPageFooterLeftActive");
+            BindCheck(_pageFooterMiddleActive, "ReportPageFooterMiddleActive");
+            BindCheck(_pageFooterRightActive, "ReportPageFooterRightActive");
+
+            BindSpin(spinEditR2, "TuningPrefR2");
+            BindSpin(spinEditCVRMSE, "TuningPrefCVRMSE");
+            BindSpin(spinEdit_CVRMSE_Demand, "TuningPrefCVRMSEDemand");
+            BindSpin(spinEditMeanBias, "TuningPrefMeanBias");
+            BindSpin(spinEditBaseLoadDiff, "TuningPrefBaseLoadDiff");
+            BindSpin(spinEditMultA, "TuningPrefMultA");
+            BindSpin(spinEditMultB, "TuningPrefMultB");
+            BindSpin(spinEditMultC, "TuningPrefMultC");
+            BindSpin(spinEditMultD, "TuningPrefMultD");
+            BindSpin(spinEditMultE, "TuningPrefMultE");
+
+            // The target fields write back only from their EditValueChanged handlers, after a user
+            // edit.
+            _target1Name.DataBindings.Add("EditValue", ViewModel, "Target1Name", false, DataSourceUpdateMode.Never);
+            _target2Name.DataBindings.Add("EditValue", ViewModel, "Target2Name", false, DataSourceUpdateMode.Never);
+            _target2Multiplier.DataBindings.Add("EditValue", ViewModel, "Target2DefaultMultiplier", false, DataSourceUpdateMode.Never);
+
+            ViewUtils.BindComboBox(lookUpEditStartingMonth, ViewModel, ViewModel.MonthList, "StartingMonth", "Value");
+
+            _pageHeaderLeftElement.BindToViewModel(ViewModel, "ReportPageHeaderLeftType", "ReportPageHeaderLeftText", "ReportPageHeaderLeftDateFormat", "ReportPageHeaderLeftPNumberFormat", "ReportPageHeaderLeftFont", "ReportPageHeaderLeftImage");
+            _pageHeaderMiddleElement.BindToViewModel(ViewModel, "ReportPageHeaderMiddleType", "ReportPageHeaderMiddleText", "ReportPageHeaderMiddleDateFormat", "ReportPageHeaderMiddlePNumberFormat", "ReportPageHeaderMiddleFont", "ReportPageHeaderMiddleImage");
+            _pageHeaderRightElement.BindToViewModel(ViewModel, "ReportPageHeaderRightType", "ReportPageHeaderRightText", "ReportPageHeaderRightDateFormat", "ReportPageHeaderRightPNumberFormat", "ReportPageHeaderRightFont", "ReportPageHeaderRightImage");
+            _pageFooterLeftElement.BindToViewModel(ViewModel, "ReportPageFooterLeftType", "ReportPageFooterLeftText", "ReportPageFooterLeftDateFormat", "ReportPageFooterLeftPNumberFormat", "ReportPageFooterLeftFont", "ReportPageFooterLeftImage");
+            _pageFooterMiddleElement.BindToViewModel(ViewModel, "ReportPageFooterMiddleType", "ReportPageFooterMiddleText", "ReportPageFooterMiddleDateFormat", "ReportPageFooterMiddlePNumberFormat", "ReportPageFooterMiddleFont", "ReportPageFooterMiddleImage");
+            _pageFooterRightElement.BindToViewModel(ViewModel, "ReportPageFooterRightType", "ReportPageFooterRightText", "ReportPageFooterRightDateFormat", "ReportPageFooterRightPNumberFormat", "ReportPageFooterRightFont", "ReportPageFooterRightImage");
+
+            gridYearsPalette.DataSource = ViewModel.ColorSettingsYearRows;
+            gridItemsPalette.DataSource = ViewModel.ColorSettingsItemRows;
+            gridScenarioPalette.DataSource = ViewModel.ColorSettingsScenarioRows;
+            gridUtilityPalette.DataSource = ViewModel.ColorSettingsUtilityRows;
+            gridSecurityAudit.DataSource = ViewModel.SecurityAuditRows;
+        }
+
+        private void BindCheck(CheckEdit checkEdit, string propertyName)
+        {
+            checkEdit.DataBindings.Add("EditValue", ViewModel, propertyName, false, DataSourceUpdateMode.OnPropertyChanged);
+        }
+
+        private void BindSpin(SpinEdit spinEdit, string propertyName)
+        {
+            spinEdit.DataBindings.Add("EditValue", ViewModel, propertyName, false, DataSourceUpdateMode.OnPropertyChanged);
+            spinEdit.EditValueChanged += spinEdit_ValueChanged;
+        }
+
         private void xtraTabControlProjSettings_SelectedPageChanging(object sender, DevExpress.XtraTab.TabPageChangingEventArgs e)
         {
             SecurityDto dto = CacheManager.SecurityDto;
@@ -174,7 +274,7 @@ namespace Sytebex.Shell.View
             // against the stored admin credentials, so an operator password equal to the current
             // admin password is rejected.
             if (!string.IsNullOrEmpty(admin)) return string.Equals(admin, oper, StringComparison.Ordinal);
-            AccessLevel lvl = AccessLevel.NoAccess;
+            AccessLevel lvl = AccessLevel.ReadOnly;
             bool rc = false;
 
             SecurityDto dto = CacheManager.SecurityDto;
@@ -188,7 +288,7 @@ namespace Sytebex.Shell.View
             string admin = bePwdAdmin.Text ?? string.Empty;
             string oper = bePwdOperator.Text ?? string.Empty;
             if (!string.IsNullOrEmpty(oper)) return string.Equals(admin, oper, StringComparison.Ordinal);
-            AccessLevel lvl = AccessLevel.NoAccess;
+            AccessLevel lvl = AccessLevel.ReadOnly;
             bool rc = false;
             SecurityDto dto = CacheManager.SecurityDto;
 

@@ -101,7 +101,7 @@ namespace Sytebex.Shell.View
             Security.AuthContext.AccessLevelChanged += OnAccessLevelChanged;
         }
 
-        private void OnAccessLevelChanged(Security.AccessLevel level)
+        private void OnAccessLevelChanged(AccessLevel level)
         {
             SetEditingEnabled();
         }

@@ -266,7 +266,7 @@ namespace Sytebex.Shell.View
                 this.gridViewRegister.RefreshData();
                 this.gridViewAdjustments.RefreshData();
                 // update status bar
-                Messages.Request.SetStatusBarText.Send(new SetStatusBarTextMessage() { StatusText = string.Format(Resources.param0_param1_loaded_in_param2_seconds, Resources.StatusText_Variable, ViewModel.VariableRecordViewModel.VariableRecord.Name, msg.ElapsedSeconds) });
+                Messages.Request.SetStatusBarText.Send(new SetStatusBarTextMessage() { StatusText = string.Format(Properties.Resources.param0_param1_loaded_in_param2_seconds, Properties.Resources.StatusText_Variable, ViewModel.VariableRecordViewModel.VariableRecord.Name, msg.ElapsedSeconds) });
             }
         }
 

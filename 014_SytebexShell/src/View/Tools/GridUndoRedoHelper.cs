@@ -346,12 +346,12 @@ namespace Sytebex.Shell.View.Tools
             _gridView.ShowingEditor += _gridView_ShowingEditorCancel;
 
 
-            var PrevCursor = Application.UseWaitCursor;
+            var PrevCursor = System.Windows.Forms.Application.UseWaitCursor;
             var PrevCurrentCursor = Cursor.Current;
-            Application.UseWaitCursor = true;
+            System.Windows.Forms.Application.UseWaitCursor = true;
             Cursor.Current = Cursors.WaitCursor;
             // DoEvents lets the wait cursor appear before a possibly long batch of grid changes.
-            Application.DoEvents();
+            System.Windows.Forms.Application.DoEvents();
 
             if (HistoryPointer >= GridEditHistory.Count)
             {
@@ -455,7 +455,7 @@ namespace Sytebex.Shell.View.Tools
                 OnUndo?.Invoke(this, new EventArgs());
 
 
-                Application.UseWaitCursor = PrevCursor;
+                System.Windows.Forms.Application.UseWaitCursor = PrevCursor;
                 Cursor.Current = PrevCurrentCursor;
 
                 _gridView.ShowingEditor -= _gridView_ShowingEditorCancel;
@@ -478,11 +478,11 @@ namespace Sytebex.Shell.View.Tools
             _gridView.CloseEditor();
             _gridView.ShowingEditor += _gridView_ShowingEditorCancel;
 
-            var PrevCursor = Application.UseWaitCursor;
+            var PrevCursor = System.Windows.Forms.Application.UseWaitCursor;
             var PrevCurrentCursor = Cursor.Current;
-            Application.UseWaitCursor = true;
+            System.Windows.Forms.Application.UseWaitCursor = true;
             Cursor.Current = Cursors.WaitCursor;
-            Application.DoEvents();
+            System.Windows.Forms.Application.DoEvents();
 
             if (HistoryPointer + 1 < 0 && GridEditHistory.Count > 0)
                 HistoryPointer = -1; // reset history
@@ -577,7 +577,7 @@ namespace Sytebex.Shell.View.Tools
                 OnRedo?.Invoke(this, new EventArgs());
 
 
-                Application.UseWaitCursor = PrevCursor;
+                System.Windows.Forms.Application.UseWaitCursor = PrevCursor;
                 Cursor.Current = PrevCurrentCursor;
 
                 _gridView.ShowingEditor -= _gridView_ShowingEditorCancel;

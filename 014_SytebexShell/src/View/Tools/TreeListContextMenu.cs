@@ -15,7 +15,7 @@ using Sytebex.Shell.Utils;
 using Sytebex.Shell.ViewModel;
 using Sytebex.Shell.ViewModel.Delegation;
 using Sytebex.UI.Infrastructure.Resources;
-using Application = Sytebex.Shell.Utils.Application;
+using Application = Sytebex.Shell.Application;
 using Cursors = System.Windows.Forms.Cursors;
 
 namespace Sytebex.Shell.View.Tools
@@ -441,14 +441,14 @@ namespace Sytebex.Shell.View.Tools
 
         public void OnExpandClicked(object sender, EventArgs e)
         {
-            // With the default constructor this is the counterpart of OnCollapseClicked, which
+            // Expanding with (false, true) is the counterpart of OnCollapseClicked, which
             // passes (false, false).
-            Messages.Event.ExpandCollapseProjectTree.Send(new ExpandCollpaseTreeMessage());
+            Messages.Event.ExpandCollapseProjectTree.Send(new ExpandCollpaseTreeMessage(false, true, null));
         }
 
         public void OnCollapseClicked(object sender, EventArgs e)
         {
-            Messages.Event.ExpandCollapseProjectTree.Send(new ExpandCollpaseTreeMessage(false, false));
+            Messages.Event.ExpandCollapseProjectTree.Send(new ExpandCollpaseTreeMessage(false, false, null));
         }
 
         public void OnAllignToSiteClicked(object sender, EventArgs e)
@@ -468,12 +468,12 @@ namespace Sytebex.Shell.View.Tools
 
         public void OnExpandAllClicked(object sender, EventArgs e)
         {
-            Messages.Event.ExpandCollapseProjectTree.Send(new ExpandCollpaseTreeMessage(true));
+            Messages.Event.ExpandCollapseProjectTree.Send(new ExpandCollpaseTreeMessage(true, true, null));
         }
 
         public void OnCollapseAllClicked(object sender, EventArgs e)
         {
-            Messages.Event.ExpandCollapseProjectTree.Send(new ExpandCollpaseTreeMessage(true, false));
+            Messages.Event.ExpandCollapseProjectTree.Send(new ExpandCollpaseTreeMessage(true, false, null));
         }
 
         public void OnCutClicked(object sender, EventArgs e)
