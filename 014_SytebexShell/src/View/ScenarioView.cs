@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using Sytebex.Data.Model;
 using Sytebex.Shell.Utils;
@@ -15,7 +16,70 @@ namespace Sytebex.Shell.View
 {
 	public partial class ScenarioView : BaseView
 	{
-		public ScenarioEditorViewModel ViewModel { get; set; }
+		private ScenarioEditorViewModel _viewModel;
+		private readonly GridControlContextMenu _contextMenu;
+		private bool isFirstTimeUpdate = true;
+		private IList<ColorSettings> colorSettings;
+		private PictureBox pictureBox1;
+
+		public ScenarioView()
+		{
+			InitializeComponent();
+			_contextMenu = new GridControlContextMenu(_gridView);
+		}
+
+		/// <summary>
+		/// The view model reaches back through ParentView for the cover, and the view redraws on its
+		/// Updated event; the editors are bound when it is assigned.
+		/// </summary>
+		public ScenarioEditorViewModel ViewModel
+		{
+			get { return _viewModel; }
+			set
+			{
+				_viewModel = value;
+				if (_viewModel == null) return;
+				_viewModel.ParentView = this;
+				_viewModel.Updated += ViewModel_Updated;
+				BindViewModel();
+			}
+		}
+
+		/// <summary>
+		/// Lays a snapshot of the view over it while the view model rebuilds; ViewModel_Updated
+		/// removes it, and so does a double click on it.
+		/// </summary>
+		public void SetCover()
+		{
+			if (pictureBox1 != null)
+			{
+				RemoveCover();
+			}
+
+			Bitmap img = new Bitmap(Width, Height);
+			this.DrawToBitmap(img, new Rectangle(0, 0, Width, Height));
+			pictureBox1 = new PictureBox();
+			this.Controls.Add(pictureBox1);
+			pictureBox1.DoubleClick += (sender, e) => RemoveCover();
+			pictureBox1.Left = 0;
+			pictureBox1.Top = 0;
+			pictureBox1.Width = Width;
+			pictureBox1.Height = Height;
+			pictureBox1.Image = img;
+			pictureBox1.BringToFront();
+		}
+
+		public void RemoveCover()
+		{
+			if (pictureBox1 == null)
+			{
+				return;
+			}
+
+			this.Controls.Remove(pictureBox1);
+			pictureBox1.Dispose();
+			pictureBox1 = null;
+		}
 
 		/// <summary>
 		/// Applies the view-model state to the screen: captions, formats and visibility of bands
