@@ -7,10 +7,8 @@ using System.Resources;
 using GalaSoft.MvvmLight.Messaging;
 using Sytebex.Shell.View;
 using Sytebex.Shell.Utils;
-using Sytebex.UI.ChartUtils;
 using Sytebex.UI.Charts;
 using Newtonsoft.Json;
-using Sytebex.BusinessLogic.ProjectData;
 using Sytebex.UI.Reporting;
 using Sytebex.Data.Infrastructure;
 using Sytebex.Data.Model;
@@ -22,9 +20,9 @@ using Sytebex.Data.Database;
 using Sytebex.BusinessLogic.Helpers;
 using Sytebex.BusinessLogic.Extensions;
 using Sytebex.BusinessLogic.Modifications;
-using Sytebex.BusinessLogic.Modifications.Item;
 using Sytebex.Shell.Model.Message;
 using Sytebex.Shell.ViewModel.EditorBase;
+using Sytebex.UI.Infrastructure.Utils;
 
 namespace Sytebex.Shell.ViewModel
 {  
@@ -761,7 +759,7 @@ namespace Sytebex.Shell.ViewModel
                         // Only the period dates are copied into a fresh Bill, so the resolver sees
                         // the month boundaries and not the bill's readings.
                         Bill currentBill = new Bill { StartDate = bill.PeriodMonth.StartDate, EndDate = bill.PeriodMonth.EndDate };
-                        modificationResolver.ApplyModifications(preRetrofitModifications, preItems, currentBill, predict, ref result, TouType, TouPeriod);
+                        modificationResolver.ApplyModifications(preRetrofitModifications, preItems, currentBill, predict, out result, TouType, TouPeriod);
                     }
                 }
 
@@ -775,7 +773,7 @@ namespace Sytebex.Shell.ViewModel
                     if (bill != null)
                     {
                         Bill currentBill = new Bill { StartDate = bill.PeriodMonth.StartDate, EndDate = bill.PeriodMonth.EndDate };
-                        modificationResolver.ApplyModifications(postRetrofitModifications, postItems, currentBill, postPredict, ref totalPostDemand, TouType, TouPeriod);
+                        modificationResolver.ApplyModifications(postRetrofitModifications, postItems, currentBill, postPredict, out totalPostDemand, TouType, TouPeriod);
                     }
                 }
 

@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using Sytebex.BusinessLogic;
 using Sytebex.BusinessLogic.Extensions;
-using Sytebex.BusinessLogic.Reporting.BillCalculation;
-using Sytebex.BusinessLogic.Reporting.BillCalculation.New;
 using Sytebex.Data.Model;
 using Sytebex.Data.Reporting;
 using Sytebex.Shell.Model;
@@ -15,7 +13,6 @@ using Sytebex.Shell.Utils;
 using Sytebex.Shell.ViewModel.EditorBase;
 using Sytebex.UI.Infrastructure.Binding;
 using GalaSoft.MvvmLight;
-using Sytebex.BusinessLogic.Core;
 
 namespace Sytebex.Shell.ViewModel
 {
@@ -330,7 +327,7 @@ namespace Sytebex.Shell.ViewModel
         /// </summary>
         public bool ShowBilledDemand(TouPeriod? touPeriod = null)
         {
-            if ((_meterRecordViewModel.MeterRecord.PricingModeValue ?? _meterRecordViewModel.MeterRecord.PricingMode) != PricingModeKind.ContractDemand)
+            if ((_meterRecordViewModel.MeterRecord.PricingModeValue?.Value ?? _meterRecordViewModel.MeterRecord.PricingMode) != PricingModeKind.ContractDemand)
                 return false;
 
             foreach (var rateGroup in RateGroups)
@@ -378,7 +375,7 @@ namespace Sytebex.Shell.ViewModel
         /// </summary>
         public bool ShowMaxCostColumn()
         {
-            if ((_meterRecordViewModel.MeterRecord.PricingModeValue ?? _meterRecordViewModel.MeterRecord.PricingMode) != PricingModeKind.ContractDemand)
+            if ((_meterRecordViewModel.MeterRecord.PricingModeValue?.Value ?? _meterRecordViewModel.MeterRecord.PricingMode) != PricingModeKind.ContractDemand)
                 return false;
 
             foreach (var rateGroup in RateGroups)

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Resources;
 using System.Windows;
-using System.Web.UI.DataVisualization.Charting;
+using System.Windows.Forms.DataVisualization.Charting;
 using System.Windows.Forms;
 using Sytebex.BusinessLogic.Helpers;
 using Sytebex.BusinessLogic.Modifications;
@@ -14,7 +14,6 @@ using Sytebex.Data.Model;
 using Sytebex.Shell.Properties;
 using Sytebex.Shell.Utils;
 using Sytebex.UI.Charts;
-using DataPoint = Sytebex.UI.Charts.DataPoint;
 using SeriesData = Sytebex.UI.Charts.SeriesData;
 using TuningCalculator = Sytebex.BusinessLogic.Tuning.TuningCalculator;
 using ViewType = DevExpress.XtraCharts.ViewType;
@@ -171,7 +170,7 @@ namespace Sytebex.Shell.ViewModel
         TuningCalculator.CalculateDegreeDays(tuneBills, _parent.TuningViewModel.WeatherDays,
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Heating),
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Cooling),
-                                            ref heatingDegrees, ref coolingDegrees,
+                                            out heatingDegrees, out coolingDegrees,
                                             _parent.Meter.DegreeDaysCalculationMethod,
                                             _parent.Meter.MaxDeltaTDemand ?? Shell.Utils.CacheManager.ProjectSettings.TuningMaxDeltaTDemand, _parent.TouType);
 
@@ -737,7 +736,7 @@ namespace Sytebex.Shell.ViewModel
         TuningCalculator.CalculateDegreeDays(tuneBills, _parent.TuningViewModel.WeatherDays,
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Heating),
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Cooling),
-                                            ref heatingDegrees, ref coolingDegrees, _parent.Meter.DegreeDaysCalculationMethod,
+                                            out heatingDegrees, out coolingDegrees, _parent.Meter.DegreeDaysCalculationMethod,
                                             _parent.Meter.MaxDeltaTDemand ?? Shell.Utils.CacheManager.ProjectSettings.TuningMaxDeltaTDemand, _parent.TouType);
 
         double coolingAverage, coolingRegression;
@@ -830,7 +829,7 @@ namespace Sytebex.Shell.ViewModel
         TuningCalculator.CalculateDegreeDays(bills, _parent.TuningViewModel.WeatherDays,
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Heating),
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Cooling),
-                                            ref heatingDegrees, ref coolingDegrees, _parent.Meter.DegreeDaysCalculationMethod,
+                                            out heatingDegrees, out coolingDegrees, _parent.Meter.DegreeDaysCalculationMethod,
                                             _parent.Meter.MaxDeltaTDemand ?? Shell.Utils.CacheManager.ProjectSettings.TuningMaxDeltaTDemand, _parent.TouType);
 
         for (int i = _parent.TuningViewModel.NumberOfBills; i < _parent.TuningViewModel.TuningGridItems.Count(); i++)
@@ -921,7 +920,7 @@ namespace Sytebex.Shell.ViewModel
         TuningCalculator.CalculateDegreeDays(tuneBills, _parent.TuningViewModel.WeatherDays,
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Heating),
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Cooling),
-                                            ref heatingDegrees, ref coolingDegrees,
+                                            out heatingDegrees, out coolingDegrees,
                                             _parent.Meter.DegreeDaysCalculationMethod,
                                             _parent.Meter.MaxDeltaTDemand ?? Shell.Utils.CacheManager.ProjectSettings.TuningMaxDeltaTDemand, _parent.TouType);
 
@@ -1012,7 +1011,7 @@ namespace Sytebex.Shell.ViewModel
         TuningCalculator.CalculateDegreeDays(bills, _parent.TuningViewModel.WeatherDays,
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Heating),
                                             _parent.TuningViewModel.GetBalancePoint(TuningEquationMemberKind.Cooling),
-                                            ref heatingDegrees, ref coolingDegrees,
+                                            out heatingDegrees, out coolingDegrees,
                                             _parent.Meter.DegreeDaysCalculationMethod,
                                             _parent.Meter.MaxDeltaTDemand ?? Shell.Utils.CacheManager.ProjectSettings.TuningMaxDeltaTDemand, _parent.TouType);
 
@@ -1141,9 +1140,9 @@ namespace Sytebex.Shell.ViewModel
       for (i = 0; (i < fitlineBaseline.Length && i < _parent.TuningViewModel.TuningGridItems.Count()); i++)
       {
         modificationResolver.ApplyModifications(modifications.ToList(), modificationItems,
-          _parent.TuningViewModel.TuningGridItems[i].Bill, fitlineBaseline[i], ref modifiedValue,
+          _parent.TuningViewModel.TuningGridItems[i].Bill, fitlineBaseline[i], out modifiedValue,
           _parent.TuningViewModel.Tuning.TouType, _parent.TuningViewModel.Tuning.TouPeriod);
-        // modifiedValue is passed by ref and overwritten for each bill, and it is copied out
+        // modifiedValue is an out parameter, written anew for each bill, and it is copied out
         // immediately.
         fitlineModified[i] = modifiedValue;
       }

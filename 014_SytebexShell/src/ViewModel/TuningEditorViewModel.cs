@@ -19,6 +19,7 @@ namespace Sytebex.Shell.ViewModel
 {
     using Sytebex.Data.Infrastructure;
     using Sytebex.Data.Reporting;
+    using Sytebex.UI.Infrastructure.Utils;
 
     /// <summary>
     /// Editor state for tuning one meter. Selecting a TOU type or period saves the current tuning
@@ -382,7 +383,7 @@ namespace Sytebex.Shell.ViewModel
                             // the closed tuning holds a current equation.
                             if (this.TuningViewModel.IsDirty || this.TuningViewModel.EquationIsChanged)
                             {
-                                this.TuningViewModel.Save(forceFormulaRecalculation: true);
+                                this.TuningViewModel.Save(force: true);
                             }
                         }
                         else

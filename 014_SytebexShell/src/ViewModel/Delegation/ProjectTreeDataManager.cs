@@ -12,7 +12,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Forms;
 using MessageBox = DevExpress.XtraEditors.XtraMessageBox;
-using Application = Sytebex.Shell.Model.Context.Application;
+using Application = Sytebex.Shell.Application;
 using Messages = Sytebex.Shell.Model.Message;
 
 namespace Sytebex.Shell.ViewModel.Delegation
@@ -496,7 +496,7 @@ namespace Sytebex.Shell.ViewModel.Delegation
                     if (toDelete is Weather && targetNode.Parent != null && targetNode.Parent.ItemType == typeof(Project))
                     {
                         //used by sites, remove this weather and send messages to each site.
-                        List<Site> sites = Application.DataReader.GetAllSites();
+                        IList<Site> sites = Application.DataReader.GetAllSites();
                         {
                             foreach (var site in sites)
                             {
