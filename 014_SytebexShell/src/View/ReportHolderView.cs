@@ -30,10 +30,11 @@ using Sytebex.Shell.Utils;
 using Sytebex.UI.Infrastructure.Resources;
 using Sytebex.UI.Reporting.UI.View;
 using Sytebex.UI.Reporting.Infrastructure;
+using Sytebex.UI.Reporting.Reports.BenchmarkReport;
 using Sytebex.Shell.Model.Message;
 using Sytebex.Shell.Properties;
 using Newtonsoft.Json;
-using Localizer = Sytebex.UI.Reporting.Infrastructure.Localizer;
+using Localizer = Sytebex.Shell.View.Localizer;
 using ResourcesShared = Sytebex.UI.Infrastructure.Resources.Strings;
 using Point = System.Drawing.Point;
 
@@ -244,7 +245,7 @@ namespace Sytebex.Shell.View
       panelReportGroup.Visible = ViewModel.IsReportGroupSelected;
       panelRunReportButton.Visible = !ViewModel.IsReportGroupSelected && !ViewModel.IsReportGroupReportSelected;
       buttonRunGroup.Text = ViewModel.IsCreateNewReportGroupSelected ? ResourcesShared.CreateReportGroup : ResourcesShared.RunReports;
-      buttonApply.Text = Resources.ReportHolderView_RunReport;
+      buttonApply.Text = Properties.Resources.ReportHolderView_RunReport;
 
       if (ViewModel.SelectedReport is BenchmarkReport)
       {
@@ -366,7 +367,7 @@ namespace Sytebex.Shell.View
       if (msg.EntityType == typeof(ReportFolder))
       {
         ReportFolder reportFolder = Application.DataReader.GetReportFolderById(msg.EntityId);
-        if (reportFolder.ReportFolderType == ReportFolderType.ReportGroup || reportFolder.ReportFolderType == ReportFolderType.PreDefinedReportGroup)
+        if (reportFolder.ReportFolderType == ReportFolderType.ReportGroup || reportFolder.ReportFolderType == ReportFolderType.NewReportGroup)
           return;
         reportContainerSplit.Collapsed = true;
       }
@@ -417,11 +418,11 @@ namespace Sytebex.Shell.View
           secondsElapsed.ToString("f2") :
           Math.Round(secondsElapsed).ToString(CultureInfo.InvariantCulture);
 
-        Messages.Request.SetStatusBarText.Send(new SetStatusBarTextMessage() { StatusText = String.Format(Resources.StatusText_ReportCompletedInSec, ViewModel.SelectedReport.Name, secondsElapsedStr) });
+        Messages.Request.SetStatusBarText.Send(new SetStatusBarTextMessage() { StatusText = String.Format(Properties.Resources.StatusText_ReportCompletedInSec, ViewModel.SelectedReport.Name, secondsElapsedStr) });
       }
       else
       {
-        Messages.Request.SetStatusBarText.Send(new SetStatusBarTextMessage() { StatusText = String.Format(Resources.StatusText_ReportFailed, args.Errors) });
+        Messages.Request.SetStatusBarText.Send(new SetStatusBarTextMessage() { StatusText = String.Format(Properties.Resources.StatusText_ReportFailed, args.Errors) });
       }
     }
      
@@ -724,14 +725,14 @@ namespace Sytebex.Shell.View
 
     public void ExportGroupReportsToPDF(string targetDir)
     {
-      object[] args = new object[] { ReportExportSource.ReportGroup, ReportExportMode.SingleFilePerReport, groupPrintControls, targetDir };
+      object[] args = new object[] { ReportExportSource.AllReportsDifferentFiles, ReportExportMode.DifferentFiles, groupPrintControls, targetDir };
       if (groupPrintControls[0].PrintingSystem.GetCommandVisibility(PrintingSystemCommand.ExportPdf) != CommandVisibility.None)
         groupPrintControls[0].PrintingSystem.ExecCommand(PrintingSystemCommand.ExportPdf, args);
     }
 
     public void ExportGroupReportsToXLS(string targetDir)
     {
-      object[] args = new object[] { ReportExportSource.ReportGroup, ReportXlsExportMode.SingleFilePerReport, groupPrintControls, targetDir };
+      object[] args = new object[] { ReportExportSource.AllReportsDifferentFiles, ReportXlsExportMode.DifferentFiles, groupPrintControls, targetDir };
       if (groupPrintControls[0].PrintingSystem.GetCommandVisibility(PrintingSystemCommand.ExportXls) != CommandVisibility.None)
         groupPrintControls[0].PrintingSystem.ExecCommand(PrintingSystemCommand.ExportXls, args);
     }
@@ -1107,7 +1108,7 @@ namespace Sytebex.Shell.View
       {
         Name                         = name,
         ReportFolder                 = reportGroup,
-        ReportType                   = ReportType.ReportGroupReport,
+        ReportType                   = ReportType.GroupReport,
         LibraryReport_Id             = reportId,
         ShowForClassicBaselineMode   = libraryReport.ShowForClassicBaselineMode,
         ShowForTMYWeatherMode        = libraryReport.ShowForTMYWeatherMode
