@@ -412,6 +412,27 @@ namespace Sytebex.Shell.View {
 
 
         /// <summary>
+        /// The meter's editors (tuning, scenario, simulated actual) ask with Ctrl+Tab for the next
+        /// or, with Shift, the previous page; the meter's tab control moves to the nearest visible
+        /// page that way, wrapping round at the ends.
+        /// </summary>
+        private void GoToNextTabPageMessageTask(NextTabPageMessage msg)
+        {
+            var pages = xtraTabControlMeter.TabPages;
+            int count = pages.Count;
+            int index = pages.IndexOf(xtraTabControlMeter.SelectedTabPage);
+            for (int step = 1; step < count; step++)
+            {
+                var page = pages[((index + (msg.forward ? step : -step)) % count + count) % count];
+                if (page.PageVisible && page.PageEnabled)
+                {
+                    xtraTabControlMeter.SelectedTabPage = page;
+                    return;
+                }
+            }
+        }
+
+        /// <summary>
         /// Applies the setting that allows the mouse wheel to change dropdowns, for the utility,
         /// total and cost-method lookups only.
         /// </summary>
