@@ -76,7 +76,14 @@ namespace DevExpress.Skins
         internal Skin(string name) { Name = name; Colors = new SkinColors(); }
         public string Name { get; private set; }
         public SkinColors Colors { get; private set; }
-        public SkinElement this[string elementName] { get { return null; } }
+        /// <summary>The skin's elements by name; each has the window colours, as the stand-in draws no skin.</summary>
+        public SkinElement this[string elementName] { get { return Elements[elementName]; } }
+        public SkinElementCollection Elements { get; } = new SkinElementCollection();
+    }
+
+    public class SkinElementCollection
+    {
+        public SkinElement this[string elementName] { get { return new SkinElement { ElementName = elementName }; } }
     }
 
     public class SkinGlyph
@@ -88,10 +95,22 @@ namespace DevExpress.Skins
     {
         public string ElementName { get; set; }
         public SkinGlyph Glyph { get; set; }
-        public Color Color { get; set; }
+        public SkinColor Color { get; set; } = new SkinColor();
+    }
+
+    /// <summary>An element's colours: the window's back and text colours.</summary>
+    public class SkinColor
+    {
+        public Color BackColor { get; set; } = SystemColors.Window;
+        public Color ForeColor { get; set; } = SystemColors.WindowText;
     }
 
     public static class CommonSkins
+    {
+        public static Skin GetSkin(ISkinProvider provider) { return new Skin(provider?.SkinName); }
+    }
+
+    public static class GridSkins
     {
         public static Skin GetSkin(ISkinProvider provider) { return new Skin(provider?.SkinName); }
     }
