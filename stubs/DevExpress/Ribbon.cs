@@ -350,8 +350,8 @@ namespace DevExpress.XtraBars.Ribbon
         public bool ShowItemText { get; set; }
         public bool ShowGroupCaption { get; set; } = true;
         public Locations ItemImageLocation { get; set; }
-        public Size FixedImageSize { get; set; }
-        public Size FixedHoverImageSize { get; set; }
+        public bool FixedImageSize { get; set; }
+        public bool FixedHoverImageSize { get; set; }
         public bool DrawImageBackground { get; set; } = true;
         public int DistanceItemImageToText { get; set; }
         public int ColumnCount { get; set; }
