@@ -333,8 +333,8 @@ namespace DevExpress.XtraBars.Ribbon
 
     public class GalleryItemClickEventArgs : EventArgs
     {
-        public GalleryItemClickEventArgs(object gallery, GalleryItem item) { Gallery = gallery; Item = item; }
-        public object Gallery { get; private set; }
+        public GalleryItemClickEventArgs(object gallery, GalleryItem item) { Gallery = gallery as GalleryControlGallery; Item = item; }
+        public GalleryControlGallery Gallery { get; private set; }
         public GalleryItem Item { get; private set; }
     }
     public delegate void GalleryItemClickEventHandler(object sender, GalleryItemClickEventArgs e);
@@ -363,6 +363,7 @@ namespace DevExpress.XtraBars.Ribbon
         public event GalleryItemClickEventHandler ItemClick;
         public event GalleryItemClickEventHandler ItemCheckedChanged;
         public void SetItemCheck(GalleryItem item, bool check) { item.Checked = check; ItemCheckedChanged?.Invoke(this, new GalleryItemClickEventArgs(this, item)); }
+        public void SetItemCheck(GalleryItem item, bool check, bool raiseEvent) { item.Checked = check; if (raiseEvent) ItemCheckedChanged?.Invoke(this, new GalleryItemClickEventArgs(this, item)); }
     }
 
     public class GalleryControl : Control, ISupportInitialize
