@@ -100,6 +100,8 @@ namespace DevExpress.XtraBars
         public BarCheckItem() { }
         public BarCheckItem(BarManager manager, bool check) { Manager = manager; isChecked = check; manager?.Items.Add(this); }
         public bool Checked { get { return isChecked; } set { if (isChecked == value) return; isChecked = value; CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, null)); } }
+        /// <summary>Checked, under the name data bindings use.</summary>
+        public bool BindableChecked { get { return Checked; } set { Checked = value; } }
         public int GroupIndex { get; set; }
         public DefaultBoolean CheckBoxVisibility { get; set; }
         public bool CloseSubMenuOnClick { get; set; } = true;
