@@ -110,6 +110,13 @@ namespace DevExpress.Skins
         public static Skin GetSkin(ISkinProvider provider) { return new Skin(provider?.SkinName); }
     }
 
+    /// <summary>Names of the skin colours that SkinColors answers.</summary>
+    public static class CommonColors
+    {
+        public const string ControlText = "ControlText";
+        public const string DisabledText = "DisabledText";
+    }
+
     public static class GridSkins
     {
         public static Skin GetSkin(ISkinProvider provider) { return new Skin(provider?.SkinName); }
