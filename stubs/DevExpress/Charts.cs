@@ -623,6 +623,8 @@ namespace DevExpress.XtraCharts
         public ChartTitleCollection Titles { get; private set; }
         public CrosshairOptions CrosshairOptions { get; private set; }
         public BorderOptions BorderOptions { get; private set; }
+        /// <summary>The space round the chart, in the chart's own indents (kept, not drawn).</summary>
+        public new RectangleIndents Padding { get; } = new RectangleIndents();
         public object DataSource { get; set; }
         public string SeriesDataMember { get; set; }
         public SortingMode SeriesSorting { get; set; }
