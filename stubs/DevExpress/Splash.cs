@@ -29,6 +29,7 @@ namespace DevExpress.XtraSplashScreen
         public static void ShowForm(Form parentForm, Type type) { defaultManager = new SplashScreenManager(parentForm, type, false, false); }
         public static void ShowForm(Form parentForm, Type type, bool useFadeIn, bool useFadeOut) { ShowForm(parentForm, type); }
         public static void ShowForm(Form parentForm, Type type, bool useFadeIn, bool useFadeOut, bool throwExceptionIfAlreadyOpened) { ShowForm(parentForm, type); }
+        public static void ShowForm(Form parentForm, Type type, bool useFadeIn, bool useFadeOut, bool throwExceptionIfAlreadyOpened, SplashFormStartPosition position, System.Drawing.Point location) { ShowForm(parentForm, type); defaultManager.SplashFormStartPosition = position; }
         public static void CloseForm() { defaultManager = null; }
         public static void CloseForm(bool throwExceptionIfAlreadyClosed) { defaultManager = null; }
         public static void CloseForm(bool throwExceptionIfAlreadyClosed, int closingDelay, Form parentForm) { defaultManager = null; }
