@@ -40,7 +40,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool AutoHeight { get; set; }
         public bool AllowMouseWheel { get; set; }
         public DefaultBoolean AllowHtmlDraw { get; set; }
-        public DefaultBoolean UseReadOnlyAppearance { get; set; }
+        public bool UseReadOnlyAppearance { get; set; } = true;
         public BorderStyles BorderStyle { get; set; }
         public string AccessibleName { get; set; }
         public string AccessibleDescription { get; set; }
