@@ -15,14 +15,12 @@ using DevExpress.XtraTab;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using Sytebex.BusinessLogic.Globals;
-using Sytebex.Common;
 using Sytebex.Data.Model;
 using Sytebex.Shell.Model;
 using Sytebex.Shell.Model.Message;
 using Sytebex.Shell.Properties;
 using Sytebex.Shell.Resources;
 using Sytebex.Shell.Security;
-using Sytebex.Shell.View.Base;
 using Sytebex.Shell.View.Tools;
 using Sytebex.Shell.ViewModel;
 using Sytebex.Shell.ViewModel.BindingSupport;
@@ -313,11 +311,11 @@ namespace Sytebex.Shell.View {
                 meterViewModel = new MeterViewModel();
             }
             // Each tuning view model receives its own TuningView plus a tuning type. The
-            // post-retrofit tab uses TuningType.Actual and the Year 1 tab uses TuningType.YearTwo.
+            // post-retrofit tab uses TuningType.PostRetrofit and the Year 1 tab uses TuningType.Year1Baseline.
             // Keep these pairs aligned when tabs are added or swapped.
-            baselineEditorViewModel = new TuningEditorViewModel(tuningViewBaseline,TuningType.Baseline);
-            postRetrofitEditorViewModel = new TuningEditorViewModel(tuningViewPostRetorfit, TuningType.Actual);
-            year1tuningEditorViewModel = new TuningEditorViewModel(tuningViewYear1Baseline,TuningType.YearTwo);
+            baselineEditorViewModel = new TuningEditorViewModel(tuningViewBaseline,TuningType.PreRetrofit);
+            postRetrofitEditorViewModel = new TuningEditorViewModel(tuningViewPostRetorfit, TuningType.PostRetrofit);
+            year1tuningEditorViewModel = new TuningEditorViewModel(tuningViewYear1Baseline,TuningType.Year1Baseline);
             scenarioViewModel = new ScenarioEditorViewModel();
 
             //create SimActualViewModel
@@ -412,6 +410,27 @@ namespace Sytebex.Shell.View {
             AuthContext.AccessLevelChanged += OnAccessLevelChanged;
         }
 
+
+        /// <summary>
+        /// The meter's editors (tuning, scenario, simulated actual) ask with Ctrl+Tab for the next
+        /// or, with Shift, the previous page; the meter's tab control moves to the nearest visible
+        /// page that way, wrapping round at the ends.
+        /// </summary>
+        private void GoToNextTabPageMessageTask(NextTabPageMessage msg)
+        {
+            var pages = xtraTabControlMeter.TabPages;
+            int count = pages.Count;
+            int index = pages.IndexOf(xtraTabControlMeter.SelectedTabPage);
+            for (int step = 1; step < count; step++)
+            {
+                var page = pages[((index + (msg.forward ? step : -step)) % count + count) % count];
+                if (page.PageVisible && page.PageEnabled)
+                {
+                    xtraTabControlMeter.SelectedTabPage = page;
+                    return;
+                }
+            }
+        }
 
         /// <summary>
         /// Applies the setting that allows the mouse wheel to change dropdowns, for the utility,

@@ -17,9 +17,9 @@ using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
+using Sytebex.Data.Model;
 using Sytebex.Shell.Model;
 using Sytebex.Shell.Model.Message;
-using Sytebex.Shell.Presentation;
 using Sytebex.Shell.Properties;
 using Sytebex.Shell.Security;
 using Sytebex.Shell.Utils;
@@ -181,9 +181,9 @@ namespace Sytebex.Shell.View
 
         private void ViewModel_Updated(object sender, EventArgs e)
         {
-            this._columnEndDate.Caption = Resources.EndDate;
-            this._columnConsumption.Caption = string.Format(Resources.MinUSD, this.ViewModel.ConsumptionDisplayUnit != String.Empty ? this.ViewModel.ConsumptionDisplayUnit : String.Empty);
-            this._columnDemand.Caption = string.Format(Resources.MinUSD, this.ViewModel.DemandDisplayUnit != String.Empty ? this.ViewModel.DemandDisplayUnit : String.Empty);
+            this._columnEndDate.Caption = Properties.Resources.EndDate;
+            this._columnConsumption.Caption = string.Format(Properties.Resources.MinUSD, this.ViewModel.ConsumptionDisplayUnit != String.Empty ? this.ViewModel.ConsumptionDisplayUnit : String.Empty);
+            this._columnDemand.Caption = string.Format(Properties.Resources.MinUSD, this.ViewModel.DemandDisplayUnit != String.Empty ? this.ViewModel.DemandDisplayUnit : String.Empty);
             this._selectedRowsCount.Properties.MaxValue = (Decimal) this.ViewModel.SelectedBillCountMax;
             this._selectedRowsCount.Properties.MinValue = (Decimal) this.ViewModel.SelectedBillCountMin;
             // The date list is searched for the start date by value; if none matches, the previous
@@ -200,13 +200,13 @@ namespace Sytebex.Shell.View
             // other mode leaves its visibility unchanged.
             switch (this.ViewModel._rateSettings.PricingMode)
             {
-                case PricingModeKind.Lumpsum:
+                case PricingModeKind.AverageTotal:
                     this._columnDemand.Visible = false;
                     break;
-                case PricingModeKind.UnifiedPricedDemand:
+                case PricingModeKind.UtilityRate:
                     this._columnDemand.Visible = true;
                     break;
-                case PricingModeKind.SeparatePricedDemand:
+                case PricingModeKind.AverageUtility:
                     this._columnDemand.Visible = true;
                     break;
                 default:

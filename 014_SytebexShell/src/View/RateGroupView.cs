@@ -6,7 +6,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using Sytebex.Data.Jobs;
 using Sytebex.Data.Model;
-using Sytebex.Shell.Messages;
+using static Sytebex.Shell.Messages;
 using Sytebex.Shell.Model.Message;
 using Sytebex.Shell.Resources;
 using Sytebex.Shell.Security;
@@ -55,8 +55,8 @@ namespace Sytebex.Shell.View
             _consumtionRate.Visible = ViewModel.Rates.Any(x => !String.IsNullOrEmpty(x.ConsumptionRate));
             _demandRate.Visible = ViewModel.Rates.Any(x => !String.IsNullOrEmpty(x.DemandRate));
 
-            _effectiveDateCol.Visible = CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.Sliding;
-            _effectiveToCol.Visible = CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.Sliding;
+            _effectiveDateCol.Visible = CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.PreRetrofit;
+            _effectiveToCol.Visible = CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.PreRetrofit;
         } // SetRateColumnsVisibility
 
         void SetHasVarChargesCheckBox()

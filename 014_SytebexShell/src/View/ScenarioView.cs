@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using Sytebex.Data.Model;
 using Sytebex.Shell.Utils;
@@ -8,18 +9,77 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using System.Drawing;
-using Sytebex.Shell.Utils.Drawing;
-using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using Sytebex.Shell.View.Tools;
-using DevExpress.XtraGrid.Views.BandedGrid.ViewInfo;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid.Views.Grid;
 
 namespace Sytebex.Shell.View
 {
 	public partial class ScenarioView : BaseView
 	{
-		public ScenarioEditorViewModel ViewModel { get; set; }
+		private ScenarioEditorViewModel _viewModel;
+		private readonly GridControlContextMenu _contextMenu;
+		private bool isFirstTimeUpdate = true;
+		private IList<ColorSettings> colorSettings;
+		private PictureBox pictureBox1;
+
+		public ScenarioView()
+		{
+			InitializeComponent();
+			_contextMenu = new GridControlContextMenu(_gridView);
+		}
+
+		/// <summary>
+		/// The view model reaches back through ParentView for the cover, and the view redraws on its
+		/// Updated event; the editors are bound when it is assigned.
+		/// </summary>
+		public ScenarioEditorViewModel ViewModel
+		{
+			get { return _viewModel; }
+			set
+			{
+				_viewModel = value;
+				if (_viewModel == null) return;
+				_viewModel.ParentView = this;
+				_viewModel.Updated += ViewModel_Updated;
+				BindViewModel();
+			}
+		}
+
+		/// <summary>
+		/// Lays a snapshot of the view over it while the view model rebuilds; ViewModel_Updated
+		/// removes it, and so does a double click on it.
+		/// </summary>
+		public void SetCover()
+		{
+			if (pictureBox1 != null)
+			{
+				RemoveCover();
+			}
+
+			Bitmap img = new Bitmap(Width, Height);
+			this.DrawToBitmap(img, new Rectangle(0, 0, Width, Height));
+			pictureBox1 = new PictureBox();
+			this.Controls.Add(pictureBox1);
+			pictureBox1.DoubleClick += (sender, e) => RemoveCover();
+			pictureBox1.Left = 0;
+			pictureBox1.Top = 0;
+			pictureBox1.Width = Width;
+			pictureBox1.Height = Height;
+			pictureBox1.Image = img;
+			pictureBox1.BringToFront();
+		}
+
+		public void RemoveCover()
+		{
+			if (pictureBox1 == null)
+			{
+				return;
+			}
+
+			this.Controls.Remove(pictureBox1);
+			pictureBox1.Dispose();
+			pictureBox1 = null;
+		}
 
 		/// <summary>
 		/// Applies the view-model state to the screen: captions, formats and visibility of bands
@@ -33,10 +93,10 @@ namespace Sytebex.Shell.View
 			var usageDescriptor = string.Format("{0}", ViewModel.DisplayUnit != null
 				? string.Format("{0} {1}", touUnit, ViewModel.DisplayUnit.Symbol)
 				: touUnit);
-			// Ratio values use percent with one decimal, so 0.125 shows as 12.5 %. Other modes use
+			// PF (ratio) values use percent with one decimal, so 0.125 shows as 12.5 %. Other modes use
 			// the unit's format, or whole numbers with group separators when there is no unit or
 			// it has no format.
-			var usageFormat = ViewModel.TouType != TouType.Ratio
+			var usageFormat = ViewModel.TouType != TouType.PF
 				? ViewModel.DisplayUnit?.DisplayFormat ?? "n0"
 				: "p1";
 
@@ -115,10 +175,10 @@ namespace Sytebex.Shell.View
 				}
 			}
 
-			var isRatio = ViewModel.TouType == TouType.Ratio;
+			var isRatio = ViewModel.TouType == TouType.PF;
 			// The single | evaluates both operands; either one is enough to show the cost columns,
-			// so Currency mode shows cost even when the cost checkbox is cleared.
-			var isCurrency = ViewModel.TouType == TouType.Currency | ViewModel.IsCostVisible;
+			// so Cost mode shows cost even when the cost checkbox is cleared.
+			var isCurrency = ViewModel.TouType == TouType.Cost | ViewModel.IsCostVisible;
 
 			_actualCost.Visible = isCurrency;
 			_baselineCost.Visible = isCurrency;
@@ -137,7 +197,7 @@ namespace Sytebex.Shell.View
 			_T2ScostDiff.Visible = isCurrency;
 			_AScostDiff.Visible = isCurrency;
 
-			// Ratio mode shows no usage columns, and TOU period, cost toggle and chart kind are
+			// PF (ratio) mode shows no usage columns, and TOU period, cost toggle and chart kind are
 			// disabled.
 			_actualUsage.Visible = !isRatio;
 			_baselineUsage.Visible = !isRatio;
@@ -161,9 +221,9 @@ namespace Sytebex.Shell.View
 			labelTuneTOUPeriod.Enabled = !isRatio;
 			_axisType.Enabled = !isRatio;
 
-			// Events and modifications can be toggled only for the KWH chart kind.
-			chkShowEvents.Enabled = ViewModel.ChartKind.ChartKind == TuningChartKind.KWH;
-			chkShowModifications.Enabled = ViewModel.ChartKind.ChartKind == TuningChartKind.KWH;
+			// Events and modifications can be toggled only for the Time chart kind.
+			chkShowEvents.Enabled = ViewModel.ChartKind.ChartKind == TuningChartKind.Time;
+			chkShowModifications.Enabled = ViewModel.ChartKind.ChartKind == TuningChartKind.Time;
 
 			_isYear1BaselineVisible.Visible = isYear1VisualizationVisible;
 			panelYear1BaseDiffScen.Visible = isYear1VisualizationVisible;
@@ -225,7 +285,7 @@ namespace Sytebex.Shell.View
 
 			// Processes pending window messages before returning, so the redrawn grid and chart
 			// are painted.
-			Application.DoEvents();
+			System.Windows.Forms.Application.DoEvents();
 		}
 
 		/// <summary>

@@ -485,12 +485,12 @@ namespace Sytebex.Shell.View {
 
 		bool AuthenticateAction(
 			string prompt,
-			Sytebex.Shell.Security.AccessLevel requiredAccessLevel,
+			AccessLevel requiredAccessLevel,
 			bool forceAskPwd = false,
 			bool ignoreCache = false) {
 
 			// --- Fast-path: Admin cache still valid ---
-			if (requiredAccessLevel == Sytebex.Shell.Security.AccessLevel.Admin &&
+			if (requiredAccessLevel == AccessLevel.Administrator &&
 				!ignoreCache &&
 				Sytebex.Shell.Security.AuthManager.IsAdminAuthCacheValid()) {
 
@@ -503,8 +503,8 @@ namespace Sytebex.Shell.View {
 				return true;
 
 			using (
-				Sytebex.Shell.Security.AuthenticationDialog authDialog =
-					new Sytebex.Shell.Security.AuthenticationDialog(requiredAccessLevel, "Security Tab"))
+				AuthenticationDialog authDialog =
+					new AuthenticationDialog(requiredAccessLevel, "Security Tab"))
 			{
 				authDialog.Prompt = prompt;
 				DialogResult result = authDialog.ShowDialog(this);
@@ -525,7 +525,7 @@ namespace Sytebex.Shell.View {
 			}
 
 			// --- After successful admin verification, cache it ---
-			if (requiredAccessLevel == Sytebex.Shell.Security.AccessLevel.Admin) {
+			if (requiredAccessLevel == AccessLevel.Administrator) {
 				Sytebex.Shell.Security.AuthManager.ActivateAdminAuthCache();
 			}
 
@@ -548,5 +548,222 @@ namespace Sytebex.Shell.View {
 				panelSecurityControls.Top = xtabPageSecurity.Padding.Top;
 			}
 		}
+
+		private System.ComponentModel.IContainer components = null;
+		private DevExpress.XtraEditors.PanelControl panelControl1;
+		private DevExpress.XtraTab.XtraTabControl xtraTabControlProjSettings;
+		private DevExpress.XtraTab.XtraTabPage xtabPageGeneral;
+		private DevExpress.XtraEditors.GroupControl groupControl9;
+		private System.Windows.Forms.Panel panel9;
+		private DevExpress.XtraEditors.TextEdit _target2Multiplier;
+		private DevExpress.XtraEditors.LabelControl labelControl27;
+		private DevExpress.XtraEditors.TextEdit _target2Name;
+		private DevExpress.XtraEditors.LabelControl labelControl25;
+		private DevExpress.XtraEditors.TextEdit _target1Name;
+		private DevExpress.XtraEditors.LabelControl labelControl22;
+		private DevExpress.XtraEditors.CheckEdit _EnableMultipleTargets;
+		private DevExpress.XtraEditors.RadioGroup radioGroup15;
+		private DevExpress.XtraEditors.GroupControl groupControl8;
+		private System.Windows.Forms.Panel panel5;
+		private DevExpress.XtraEditors.LabelControl labelControl14;
+		private DevExpress.XtraEditors.RadioGroup radioGroupModificationMeasuresSortType;
+		private DevExpress.XtraEditors.RadioGroup radioGroup11;
+		private DevExpress.XtraEditors.GroupControl groupControl7;
+		private DevExpress.XtraEditors.TextEdit txtCurrencyCode;
+		private DevExpress.XtraEditors.TextEdit txtCurrencySymbol;
+		private DevExpress.XtraEditors.LabelControl labelControl13;
+		private DevExpress.XtraEditors.LabelControl labelControl12;
+		private DevExpress.XtraEditors.LabelControl labelControl11;
+		private DevExpress.XtraEditors.ComboBoxEdit cbCurrencyName;
+		private DevExpress.XtraEditors.RadioGroup radioGroup10;
+		private DevExpress.XtraEditors.GroupControl groupControl6;
+		private System.Windows.Forms.Panel panel4;
+		private DevExpress.XtraEditors.LabelControl labelControl7;
+		private DevExpress.XtraEditors.RadioGroup radioGroupWeatherRegisterOpeningPosition;
+		private DevExpress.XtraEditors.RadioGroup radioGroup9;
+		private DevExpress.XtraEditors.GroupControl groupControl5;
+		private System.Windows.Forms.Panel panel3;
+		private DevExpress.XtraEditors.CheckEdit chk_EnableLastModified;
+		private DevExpress.XtraEditors.RadioGroup radioGroup8;
+		private DevExpress.XtraEditors.GroupControl groupControl4;
+		private DevExpress.XtraEditors.CheckEdit chk_TreeViewDisplayGraphicMarks;
+		private DevExpress.XtraEditors.CheckEdit chk_TuningViewDisplayGraphicMarks;
+		private DevExpress.XtraEditors.LabelControl labelControlStartingMonth;
+		private DevExpress.XtraEditors.LookUpEdit lookUpEditStartingMonth;
+		private DevExpress.XtraEditors.CheckEdit chk_ZeroNMBE;
+		private DevExpress.XtraEditors.CheckEdit chk_MaxDeltaTDemand;
+		private DevExpress.XtraEditors.RadioGroup radioGroup3;
+		private DevExpress.XtraEditors.GroupControl gc_BillCutoffDates;
+		private System.Windows.Forms.Panel panel2;
+		private DevExpress.XtraEditors.LabelControl lbl_CutOff3;
+		private DevExpress.XtraEditors.SpinEdit se_CutOffDays;
+		private DevExpress.XtraEditors.CheckEdit chk_CutOffEnd;
+		private DevExpress.XtraEditors.CheckEdit chk_CutOffStart;
+		private DevExpress.XtraEditors.SimpleButton btn_SetAutomaticCutoff;
+		private DevExpress.XtraEditors.SimpleButton btn_SetManualCutoff;
+		private DevExpress.XtraEditors.RadioGroup radioGroup2;
+		private DevExpress.XtraEditors.GroupControl groupControl3;
+		private System.Windows.Forms.Panel panel1;
+		private DevExpress.XtraEditors.LabelControl labelControl10;
+		private DevExpress.XtraEditors.CheckEdit chk_ReportingMonthReadOnly;
+		private DevExpress.XtraEditors.CheckEdit chk_ShowPeriodStartDates;
+		private DevExpress.XtraEditors.RadioGroup radioGroupBillRegisterOpeningPosition;
+		private DevExpress.XtraEditors.RadioGroup radioGroup1;
+		private DevExpress.XtraEditors.GroupControl groupControlBaseline;
+		private DevExpress.XtraEditors.RadioGroup radioGroupBaseline;
+		private DevExpress.XtraEditors.RadioGroup radioGroup5;
+		private DevExpress.XtraEditors.GroupControl groupControlUnits;
+		private DevExpress.XtraEditors.RadioGroup radioGroupUnits;
+		private DevExpress.XtraEditors.RadioGroup radioGroup4;
+		private DevExpress.XtraEditors.GroupControl groupControlNormalizationType;
+		private DevExpress.XtraEditors.RadioGroup radioGroupNormalizationType;
+		private DevExpress.XtraEditors.RadioGroup radioGroup6;
+		private DevExpress.XtraTab.XtraTabPage xtabPageSecurity;
+		private DevExpress.XtraEditors.PanelControl panelPasswordResetBanner;
+		private DevExpress.XtraEditors.LabelControl labelControl21;
+		private DevExpress.XtraEditors.PictureEdit pictureEdit1;
+		private DevExpress.XtraEditors.LabelControl labelControl26;
+		private System.Windows.Forms.Panel panelSecurityControls;
+		private DevExpress.XtraEditors.CheckEdit chkEnableSecurity;
+		private DevExpress.XtraEditors.GroupControl grpAudit;
+		private DevExpress.XtraGrid.GridControl gridSecurityAudit;
+		private DevExpress.XtraGrid.Views.Grid.GridView gridViewSecurityAudit;
+		private DevExpress.XtraGrid.Columns.GridColumn gcAtUtc;
+		private DevExpress.XtraGrid.Columns.GridColumn gcAction;
+		private DevExpress.XtraGrid.Columns.GridColumn gcDetails;
+		private DevExpress.XtraEditors.GroupControl grpSecurityOperatorLevel;
+		private DevExpress.XtraEditors.LabelControl lcOperatorStrength;
+		private DevExpress.XtraEditors.LabelControl lcOperatorVerdict;
+		private DevExpress.XtraEditors.ProgressBarControl pbOperatorStrength;
+		private DevExpress.XtraEditors.PictureEdit peConfirmPwd2Err;
+		private DevExpress.XtraEditors.PictureEdit peNewPwd2Err;
+		private DevExpress.XtraEditors.PictureEdit peConfirmPwd2OK;
+		private DevExpress.XtraEditors.PictureEdit peNewPwd2OK;
+		private DevExpress.XtraEditors.ButtonEdit beConfirmPwdOperator;
+		private DevExpress.XtraEditors.ButtonEdit bePwdOperator;
+		private DevExpress.XtraEditors.LabelControl labelControl15;
+		private DevExpress.XtraEditors.LabelControl labelControl16;
+		private DevExpress.XtraEditors.LabelControl labelControl20;
+		private DevExpress.XtraEditors.RadioGroup radioGroup13;
+		private System.Windows.Forms.Panel panel7;
+		private DevExpress.XtraEditors.LabelControl lblOperatorStatus;
+		private DevExpress.XtraEditors.GroupControl grpRecovery;
+		private DevExpress.XtraEditors.LabelControl labelControl24;
+		private DevExpress.XtraEditors.SimpleButton sbEnterVerificationCode;
+		private DevExpress.XtraEditors.SimpleButton sbSendVerificationCode;
+		private DevExpress.XtraEditors.TextEdit teAdminEmail;
+		private DevExpress.XtraEditors.LabelControl labelControl23;
+		private DevExpress.XtraEditors.PictureEdit peNotVerified;
+		private DevExpress.XtraEditors.PictureEdit peVerified;
+		private DevExpress.XtraEditors.RadioGroup radioGroup12;
+		private System.Windows.Forms.Panel panel8;
+		private DevExpress.XtraEditors.LabelControl lblEmailStatus;
+		private DevExpress.XtraEditors.GroupControl grpSecurityAdminLevel;
+		private DevExpress.XtraEditors.LabelControl lcAdminStrength;
+		private DevExpress.XtraEditors.LabelControl lcAdminVerdict;
+		private DevExpress.XtraEditors.ProgressBarControl pbAdminStrength;
+		private DevExpress.XtraEditors.PictureEdit peConfirmPwdErr;
+		private DevExpress.XtraEditors.PictureEdit peNewPwdErr;
+		private DevExpress.XtraEditors.PictureEdit peConfirmPwdOK;
+		private DevExpress.XtraEditors.PictureEdit peNewPwdOK;
+		private DevExpress.XtraEditors.ButtonEdit beConfirmPwdAdmin;
+		private DevExpress.XtraEditors.ButtonEdit bePwdAdmin;
+		private DevExpress.XtraEditors.LabelControl labelControl19;
+		private DevExpress.XtraEditors.LabelControl labelControl17;
+		private DevExpress.XtraEditors.LabelControl labelControl18;
+		private DevExpress.XtraEditors.RadioGroup radioGroup7;
+		private System.Windows.Forms.Panel panel6;
+		private DevExpress.XtraEditors.LabelControl lblAdminStatus;
+		private DevExpress.XtraEditors.LabelControl lcSecurityEnablingWarning;
+		private DevExpress.XtraTab.XtraTabPage xtabPageTuning;
+		private DevExpress.XtraEditors.GroupControl groupControl2;
+		private System.Windows.Forms.Label label4;
+		private System.Windows.Forms.Label _formula;
+		private System.Windows.Forms.Label label3;
+		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.Label _formula1;
+		private System.Windows.Forms.Label label1;
+		private DevExpress.XtraEditors.GroupControl groupCtrlMultipliers;
+		private DevExpress.XtraEditors.LabelControl labelMultE;
+		private DevExpress.XtraEditors.LabelControl labelMultD;
+		private DevExpress.XtraEditors.LabelControl labelMultC;
+		private DevExpress.XtraEditors.LabelControl labelMultB;
+		private DevExpress.XtraEditors.LabelControl labelMultA;
+		private DevExpress.XtraEditors.SpinEdit spinEditMultE;
+		private DevExpress.XtraEditors.SpinEdit spinEditMultD;
+		private DevExpress.XtraEditors.SpinEdit spinEditMultC;
+		private DevExpress.XtraEditors.SpinEdit spinEditMultB;
+		private DevExpress.XtraEditors.SpinEdit spinEditMultA;
+		private DevExpress.XtraEditors.GroupControl groupControlTuning;
+		private DevExpress.XtraEditors.LabelControl labelControl6;
+		private DevExpress.XtraEditors.LabelControl labelControl5;
+		private DevExpress.XtraEditors.LabelControl labelControl4;
+		private DevExpress.XtraEditors.SpinEdit spinEdit_CVRMSE_Demand;
+		private DevExpress.XtraEditors.LabelControl labelControl3;
+		private DevExpress.XtraEditors.LabelControl labelControl2;
+		private DevExpress.XtraEditors.LabelControl labelControl1;
+		private DevExpress.XtraEditors.LabelControl labelBills;
+		private DevExpress.XtraEditors.CheckEdit checkEditPercentDeselected;
+		private DevExpress.XtraEditors.SpinEdit spinEditBaseLoadDiff;
+		private DevExpress.XtraEditors.CheckEdit checkEditBaseLoadDiff;
+		private DevExpress.XtraEditors.SpinEdit spinEditMeanBias;
+		private DevExpress.XtraEditors.CheckEdit checkEditMeanBias;
+		private DevExpress.XtraEditors.SpinEdit spinEditCVRMSE;
+		private DevExpress.XtraEditors.SpinEdit spinEditR2;
+		private DevExpress.XtraEditors.CheckEdit checkEditCVRMSE;
+		private DevExpress.XtraEditors.CheckEdit checkEditR2;
+		private DevExpress.XtraTab.XtraTabPage xtabReportHeadersFooters;
+		private DevExpress.XtraEditors.XtraScrollableControl xtraScrollableControl1;
+		private System.Windows.Forms.PictureBox _elementImage;
+		private DevExpress.XtraEditors.SimpleButton clearAllHeadersFooters;
+		private DevExpress.XtraEditors.SimpleButton reportsWatermark;
+		private Sytebex.Shell.ViewModel.SettingsPage.ReportPageHeaderFooterElement _pageFooterRightElement;
+		private Sytebex.Shell.ViewModel.SettingsPage.ReportPageHeaderFooterElement _pageFooterMiddleElement;
+		private Sytebex.Shell.ViewModel.SettingsPage.ReportPageHeaderFooterElement _pageFooterLeftElement;
+		private Sytebex.Shell.ViewModel.SettingsPage.ReportPageHeaderFooterElement _pageHeaderRightElement;
+		private Sytebex.Shell.ViewModel.SettingsPage.ReportPageHeaderFooterElement _pageHeaderMiddleElement;
+		private Sytebex.Shell.ViewModel.SettingsPage.ReportPageHeaderFooterElement _pageHeaderLeftElement;
+		private DevExpress.XtraEditors.LabelControl labelControl8;
+		private DevExpress.XtraEditors.CheckEdit _pageFooterRightActive;
+		private DevExpress.XtraEditors.LabelControl labelControl9;
+		private DevExpress.XtraEditors.CheckEdit _pageHeaderLeftActive;
+		private DevExpress.XtraEditors.CheckEdit _pageFooterMiddleActive;
+		private DevExpress.XtraEditors.CheckEdit _pageHeaderMiddleActive;
+		private DevExpress.XtraEditors.CheckEdit _pageFooterLeftActive;
+		private DevExpress.XtraEditors.CheckEdit _pageHeaderRightActive;
+		private DevExpress.XtraTab.XtraTabPage xtabPageColors;
+		private DevExpress.XtraEditors.SimpleButton sbGenerateUtilityPalette;
+		private BaseGridControl gridUtilityPalette;
+		private DevExpress.XtraGrid.Views.Grid.GridView gridViewUtilityPalette;
+		private DevExpress.XtraGrid.Columns.GridColumn gridColumn1;
+		private DevExpress.XtraGrid.Columns.GridColumn gridColumn2;
+		private Normevex.Utilities.RepositoryItemCustomColorEdit repositoryItemCustomColorEdit4;
+		private DevExpress.XtraEditors.SimpleButton sbGenerateScenarioPalette;
+		private BaseGridControl gridScenarioPalette;
+		private DevExpress.XtraGrid.Views.Grid.GridView gridViewScenarioPalette;
+		private DevExpress.XtraGrid.Columns.GridColumn colScenarioName;
+		private DevExpress.XtraGrid.Columns.GridColumn colScenarioColor;
+		private Normevex.Utilities.RepositoryItemCustomColorEdit repositoryItemCustomColorEdit3;
+		private DevExpress.XtraEditors.SimpleButton sbGenerateItemPalette;
+		private BaseGridControl gridItemsPalette;
+		private DevExpress.XtraGrid.Views.Grid.GridView gridViewItemPalette;
+		private DevExpress.XtraGrid.Columns.GridColumn colItemName;
+		private DevExpress.XtraGrid.Columns.GridColumn colItemColor;
+		private Normevex.Utilities.RepositoryItemCustomColorEdit repositoryItemCustomColorEdit2;
+		private DevExpress.XtraEditors.SimpleButton sbGenerateYearPalette;
+		private BaseGridControl gridYearsPalette;
+		private DevExpress.XtraGrid.Views.Grid.GridView gridViewYearPalette;
+		private DevExpress.XtraGrid.Columns.GridColumn colYearName;
+		private DevExpress.XtraGrid.Columns.GridColumn colYearColor;
+		private Normevex.Utilities.RepositoryItemCustomColorEdit repositoryItemCustomColorEdit1;
+		private DevExpress.XtraEditors.GroupControl groupControl1;
+		private DevExpress.XtraEditors.SimpleButton buttonUndo;
+		private DevExpress.XtraEditors.SimpleButton buttonApply;
+		private DevExpress.XtraGrid.Columns.GridColumn _varChargeName;
+		private DevExpress.XtraGrid.Columns.GridColumn _varChargeType;
+		private DevExpress.XtraGrid.Columns.GridColumn _varChargeEffectiveDate;
+		private DevExpress.XtraGrid.Columns.GridColumn _varChargeValue;
+		private DevExpress.XtraGrid.Columns.GridColumn gridColumn3;
+		private DevExpress.XtraGrid.Columns.GridColumn _varChargeId;
 	}
 }

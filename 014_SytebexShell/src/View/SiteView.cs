@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Sytebex.Data.Model;
-using Sytebex.Shell.Framework;
 using Sytebex.Shell.Model;
 using Sytebex.Shell.Model.Message;
 using Sytebex.Shell.Model.Record;
@@ -11,17 +10,13 @@ using Sytebex.Shell.ViewModel;
 using Sytebex.Shell.ViewModel.BindingSupport;
 using Sytebex.Shell.Utils;
 using System.Collections.Generic;
-using Sytebex.UI.Charts.Option_X_C_Charts;
 using DevExpress.XtraCharts;
-using Sytebex.UI.Charts.Common;
 using DevExpress.Data;
 using DevExpress.XtraEditors;
 using Sytebex.UI.ChartPages;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using Sytebex.UI.Infrastructure.Binding;
-using Sytebex.Shell.View.Tools.GridControlHandlers;
-using Sytebex.Shell.View.Tools.PersistentOrder;
 using Sytebex.Shell.Properties;
 using DevExpress.XtraEditors.Controls;
 using Sytebex.Data.Infrastructure;
@@ -136,11 +131,11 @@ namespace Sytebex.Shell.View
                 this._chartsControl.NormalizationMethod = CacheManager.ProjectSettings.NormalizationMethod;
 
                 this._chartsControl.LoadCharts(msg.EntityId);
-                // The TMY station picker and its label appear only for the TMY baseline. The
-                // events tab appears only for the Regression baseline.
-                this._weatherTMY.Visible = (CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.TMY);
-                this.xtraTabPageEvents.PageVisible = (CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.Regression);
-                this.lblTMY.Visible = CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.TMY;
+                // The TMY station picker and its label appear only for the PreAndPostRetrofit (TMY) baseline. The
+                // events tab appears only for the PreRetrofit baseline.
+                this._weatherTMY.Visible = (CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.PreAndPostRetrofit);
+                this.xtraTabPageEvents.PageVisible = (CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.PreRetrofit);
+                this.lblTMY.Visible = CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.PreAndPostRetrofit;
                 // Rights are re-checked on every load, not only at construction.
                 this.SetEditingEnabled();
                 Messages.Request.SetStatusBarText.Send(new SetStatusBarTextMessage { StatusText = string.Format(Properties.Resources.param0_param1_loaded_in_param2_seconds, Properties.Resources.StatusText_Site, this.ViewModel.SiteRecordViewModel.SiteRecord.Name, msg.ElapsedSeconds) });

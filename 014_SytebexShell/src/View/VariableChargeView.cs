@@ -10,6 +10,7 @@ using Sytebex.Data.Model;
 using Sytebex.Shell.Model.Message;
 using Sytebex.Shell.Resources;
 using Sytebex.Shell.Utils;
+using Sytebex.UI.Infrastructure.Utils;
 using Sytebex.Shell.View.Tools;
 using Sytebex.Shell.ViewModel.Rates;
 using System;
@@ -30,6 +31,10 @@ namespace Sytebex.Shell.View
         GridViewShortKeyHandler _shortKeyHandler;
 
         bool _nameIsUpdating;
+
+        // "All TOU periods" is the value 0, which TouPeriod leaves free for no period (its values start at 1);
+        // a declared member would enter every loop over the TouPeriod values.
+        const TouPeriod AllTous = 0;
 
         [DefaultValue(true)]
         public bool LabelNameVisible
@@ -61,10 +66,10 @@ namespace Sytebex.Shell.View
             _touPeriods = new BindingList<Model.LookUpEntry<TouPeriod>>();
             // AllTous is added first with its own caption and is skipped in the loop, so it always
             // heads the list however the enum is ordered.
-            _touPeriods.Add(new Model.LookUpEntry<TouPeriod>(TouPeriod.AllTous, Strings.AllTouPeriods));
+            _touPeriods.Add(new Model.LookUpEntry<TouPeriod>(AllTous, Strings.AllTouPeriods));
             foreach (TouPeriod x in Enum.GetValues(typeof(TouPeriod)))
             {
-                if (x != TouPeriod.AllTous)
+                if (x != AllTous)
                 {
                     _touPeriods.Add(new Model.LookUpEntry<TouPeriod>(x,
                         x.GetDisplayAttribute()));
@@ -96,7 +101,7 @@ namespace Sytebex.Shell.View
             Security.AuthContext.AccessLevelChanged += OnAccessLevelChanged;
         }
 
-        private void OnAccessLevelChanged(Security.AccessLevel level)
+        private void OnAccessLevelChanged(AccessLevel level)
         {
             SetEditingEnabled();
         }
@@ -154,7 +159,7 @@ namespace Sytebex.Shell.View
             var isReadOnly = (Security.AuthContext.IsAdministrator ? false : true);
             foreach (Control control in Controls)
             {
-                control.ApplyReadOnlyRecursive(isReadOnly);
+                SmallUtils.ApplyReadOnlyRecursive(control, isReadOnly);
             }
             // The grid and the Add/Remove buttons are set apart from the recursive pass over
             // Controls.
@@ -197,7 +202,7 @@ namespace Sytebex.Shell.View
 
         /// <summary>
         /// Runs when the TOU editor writes back to the view model. A cleared lookup yields null or
-        /// DBNull, and that becomes TouPeriod.AllTous, so "no selection" and "all periods" are
+        /// DBNull, and that becomes AllTous, so "no selection" and "all periods" are
         /// stored as the same value. The designer's NullText "All TOU Periods" makes the cleared
         /// state look the same on screen.
         /// </summary>
@@ -205,7 +210,7 @@ namespace Sytebex.Shell.View
         {
             if ((e.Value == null || e.Value is DBNull) && e.DesiredType == typeof(TouPeriod?))
             {
-                e.Value = TouPeriod.AllTous;
+                e.Value = AllTous;
             }
         }
 
@@ -299,13 +304,13 @@ namespace Sytebex.Shell.View
             string currencySymbol = CacheManager.ProjectSettings.CurrencySymbol;
 
             //Variable charge label in grid
-            if (ViewModel.Type == VariableChargeType.Commodity)
+            if (ViewModel.Type == VariableChargeType.Consumption)
             {
-                // Commodity charges are priced per consumption unit, Demand and Reactive per
+                // Consumption charges are priced per consumption unit, Demand and BilledDemand per
                 // demand unit. Any other type shows the currency alone.
                 _value.Caption = string.Format("Value ({0}/{1})", currencySymbol, unitSymbol(ViewModel.ConsumptionUnit.Symbol));
             }
-            else if (ViewModel.Type == VariableChargeType.Demand || ViewModel.Type == VariableChargeType.Reactive)
+            else if (ViewModel.Type == VariableChargeType.Demand || ViewModel.Type == VariableChargeType.BilledDemand)
             {
                 _value.Caption = string.Format("Value ({0}/{1})", currencySymbol, unitSymbol(ViewModel.DemandUnit.Symbol));
             }

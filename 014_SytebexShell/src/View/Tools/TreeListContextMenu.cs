@@ -14,9 +14,8 @@ using Sytebex.Shell.Model.Observable;
 using Sytebex.Shell.Utils;
 using Sytebex.Shell.ViewModel;
 using Sytebex.Shell.ViewModel.Delegation;
-using Sytebex.UI.Common.Common;
 using Sytebex.UI.Infrastructure.Resources;
-using Application = Sytebex.Shell.Utils.Application;
+using Application = Sytebex.Shell.Application;
 using Cursors = System.Windows.Forms.Cursors;
 
 namespace Sytebex.Shell.View.Tools
@@ -128,7 +127,7 @@ namespace Sytebex.Shell.View.Tools
 
             // The measure item exists only under this baseline method. Under any other method it
             // is not even added to the collection, unlike the hidden items around it.
-            if (CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.A_django)
+            if (CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.PreRetrofit)
             {
                 item = CreateCheckItem(Strings.ContextMenu_NewMeasure, OnAddMeasureClicked, null);
                 item.Visible = _viewModel.ProjectTreeOperations.IsNewMeasureAllowed &&
@@ -442,14 +441,14 @@ namespace Sytebex.Shell.View.Tools
 
         public void OnExpandClicked(object sender, EventArgs e)
         {
-            // With the default constructor this is the counterpart of OnCollapseClicked, which
+            // Expanding with (false, true) is the counterpart of OnCollapseClicked, which
             // passes (false, false).
-            Messages.Event.ExpandCollapseProjectTree.Send(new ExpandCollpaseTreeMessage());
+            Messages.Event.ExpandCollapseProjectTree.Send(new ExpandCollpaseTreeMessage(false, true, null));
         }
 
         public void OnCollapseClicked(object sender, EventArgs e)
         {
-            Messages.Event.ExpandCollapseProjectTree.Send(new ExpandCollpaseTreeMessage(false, false));
+            Messages.Event.ExpandCollapseProjectTree.Send(new ExpandCollpaseTreeMessage(false, false, null));
         }
 
         public void OnAllignToSiteClicked(object sender, EventArgs e)
@@ -469,12 +468,12 @@ namespace Sytebex.Shell.View.Tools
 
         public void OnExpandAllClicked(object sender, EventArgs e)
         {
-            Messages.Event.ExpandCollapseProjectTree.Send(new ExpandCollpaseTreeMessage(true));
+            Messages.Event.ExpandCollapseProjectTree.Send(new ExpandCollpaseTreeMessage(true, true, null));
         }
 
         public void OnCollapseAllClicked(object sender, EventArgs e)
         {
-            Messages.Event.ExpandCollapseProjectTree.Send(new ExpandCollpaseTreeMessage(true, false));
+            Messages.Event.ExpandCollapseProjectTree.Send(new ExpandCollpaseTreeMessage(true, false, null));
         }
 
         public void OnCutClicked(object sender, EventArgs e)
