@@ -156,7 +156,11 @@ namespace DevExpress.XtraGrid.Views.Base
             if (e.ListChangedType == ListChangedType.ItemChanged || e.ListChangedType == ListChangedType.PropertyDescriptorChanged) return;
             if (e.ListChangedType == ListChangedType.Reset || e.ListChangedType == ListChangedType.ItemDeleted) selectedRows.RemoveWhere(h => h >= RowCount);
             ClampFocus();
+            if (e.ListChangedType == ListChangedType.ItemAdded || e.ListChangedType == ListChangedType.ItemDeleted || e.ListChangedType == ListChangedType.Reset) RowCountChanged?.Invoke(this, EventArgs.Empty);
         }
+
+        /// <summary>Raised when rows are added to or removed from the bound list, or another list is bound.</summary>
+        public event EventHandler RowCountChanged;
 
         internal override void OnDataSourceChanged()
         {
@@ -168,6 +172,7 @@ namespace DevExpress.XtraGrid.Views.Base
             focusedRowHandle = GridControl.InvalidRowHandle;
             ClampFocus();
             if (previous == focusedRowHandle && focusedRowHandle != GridControl.InvalidRowHandle) RaiseFocusedRowChanged(GridControl.InvalidRowHandle, focusedRowHandle);
+            RowCountChanged?.Invoke(this, EventArgs.Empty);
         }
 
         void ClampFocus()
