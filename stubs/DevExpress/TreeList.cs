@@ -59,6 +59,13 @@ namespace DevExpress.XtraTreeList
         public bool UseIndicatorForSelection { get; set; }
     }
 
+    public class TreeListOptionsCustomization
+    {
+        public bool AllowColumnMoving { get; set; } = true;
+        public bool AllowColumnResizing { get; set; } = true;
+        public bool AllowQuickHideColumns { get; set; } = true;
+    }
+
     public class TreeListOptionsMenu
     {
         public bool EnableColumnMenu { get; set; } = true;
@@ -142,6 +149,7 @@ namespace DevExpress.XtraTreeList
         public TreeListOptionsView OptionsView { get; } = new TreeListOptionsView();
         public TreeListOptionsSelection OptionsSelection { get; } = new TreeListOptionsSelection();
         public TreeListOptionsMenu OptionsMenu { get; } = new TreeListOptionsMenu();
+        public TreeListOptionsCustomization OptionsCustomization { get; } = new TreeListOptionsCustomization();
         public TreeListOptionsFind OptionsFind { get; } = new TreeListOptionsFind();
         public TreeListOptionsFilter OptionsFilter { get; } = new TreeListOptionsFilter();
         public TreeListOptionsDragAndDrop OptionsDragAndDrop { get; } = new TreeListOptionsDragAndDrop();
@@ -186,7 +194,11 @@ namespace DevExpress.XtraTreeList
             focusedNode = null;
             var refocus = focusedRecord == null ? null : FindNode(n => ReferenceEquals(n.Record, focusedRecord));
             SetFocusedNode(refocus ?? (Nodes.Count > 0 ? Nodes[0] : null));
+            NodesReloaded?.Invoke(this, EventArgs.Empty);
         }
+
+        /// <summary>Raised after the nodes are built again from the DataSource.</summary>
+        public event EventHandler NodesReloaded;
 
         void AddVirtualChildren(IVirtualTreeListData record, TreeListNodes into)
         {
