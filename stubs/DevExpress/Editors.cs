@@ -241,9 +241,12 @@ namespace DevExpress.XtraEditors
         public event ClosedEventHandler Closed { add { Properties.Closed += value; } remove { Properties.Closed -= value; } }
         public event CancelEventHandler QueryPopUp { add { Properties.QueryPopUp += value; } remove { Properties.QueryPopUp -= value; } }
         public event EventHandler Popup { add { Properties.Popup += value; } remove { Properties.Popup -= value; } }
+        /// <summary>Raised when the pop-up is about to open, before Popup.</summary>
+        public event EventHandler BeforePopup;
         public virtual void ShowPopup()
         {
             if (popupOpen || !Properties.RaiseQueryPopUp(this)) return;
+            BeforePopup?.Invoke(this, EventArgs.Empty);
             popupOpen = true;
             Properties.RaisePopup(this);
         }
