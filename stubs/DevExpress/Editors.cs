@@ -670,6 +670,8 @@ namespace DevExpress.XtraEditors
         public AppearanceObject AppearanceDisabled { get; private set; }
         public UserLookAndFeel LookAndFeel { get; private set; }
         public new ImageLocation ImageLocation { get; set; }
+        /// <summary>Kept; the stand-in has no layout control to size the button in.</summary>
+        public bool AutoWidthInLayoutControl { get; set; }
         public DefaultBoolean ShowFocusRectangle { get; set; }
         public BorderStyles ButtonStyle { get; set; }
         public bool AllowFocus { get; set; } = true;
