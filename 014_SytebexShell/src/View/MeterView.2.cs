@@ -47,8 +47,8 @@ namespace Sytebex.Shell.View
 
             // The radio group items get their enum values before the binding is added. If the
             // binding came first, the initial EditValue would have no matching item to select.
-            rgDDCalcMethod.Properties.Items[0].Value = DDCalculationMethod.NormalizeToDays;
-            rgDDCalcMethod.Properties.Items[1].Value = DDCalculationMethod.NormalizeToDegrees;
+            rgDDCalcMethod.Properties.Items[0].Value = DDCalculationMethod.DailyDegreeDays;
+            rgDDCalcMethod.Properties.Items[1].Value = DDCalculationMethod.DegreeHours24;
             rgDDCalcMethod.DataBindings.Add("EditValue", binder, "DegreeDaysCalculationMethod");
                 
             se_CutOffDays.DataBindings.Add("Value", binder, "BillCutoffDay");

@@ -161,7 +161,7 @@ namespace Sytebex.Shell.View
             {
 				// Power factor usage is shown as a percentage; other usage shows the unit in
 				// parentheses.
-				if (columninfo.TouType == TouType.PowerFactor)
+				if (columninfo.TouType == TouType.PF)
                 {
                     dyn.Options = DynamicColumn.Mode.PostfixInParenthesis | DynamicColumn.Mode.PercentDisplayFormat;
                     gridcolumn.ColumnEdit = repositoryItemPercentEdit;
@@ -237,7 +237,7 @@ namespace Sytebex.Shell.View
         /// <param name="msg"></param>
         private void DataGridRefreshTask(DataGridRefreshMessage msg)
         {
-            if ( msg.Target != DataGridRefreshMessage.EntityTarget.Bill ) {return;}
+            if ( msg.Target != DataGridRefreshMessageTarget.BillsGrid ) {return;}
             gridControlBills.Refresh();
         }
 
@@ -247,7 +247,7 @@ namespace Sytebex.Shell.View
         /// <param name="msg"></param>
         private void DataGridRefreshDataSourceTask(DataGridRefreshMessage msg)
         {
-            if (msg.Target != DataGridRefreshMessage.EntityTarget.Bill) {return;}
+            if (msg.Target != DataGridRefreshMessageTarget.BillsGrid) {return;}
             // Preventing from crash on empty bill list
             if (_billRegisterGridView.FocusedRowHandle == GridControl.InvalidRowHandle) { return;}
             gridControlBills.RefreshDataSource();
@@ -262,7 +262,7 @@ namespace Sytebex.Shell.View
         private void UnitOfMeterTouTypeChangedMessageTask(UnitOfMeterTouTypeChangedMessage msg)
         {
             // Misc has no unit labels or rate captions to update.
-            if (msg.TouType == TouType.Misc) { return; }
+            if (msg.TouType == TouType.Cost) { return; }
 			var newUnit = msg.NewUnit;
 			// With a null unit the labels are left unchanged, but the usage and cost columns below
 			// still receive the null unit.
@@ -270,9 +270,9 @@ namespace Sytebex.Shell.View
             {
                 switch (newUnit.UnitType)
                 {
-                    case UnitType.Actif:
-                    case UnitType.USD:
-                    case UnitType.Tep:
+                    case UnitType.Energy:
+                    case UnitType.Volume:
+                    case UnitType.WaterConsumption:
                         labelMinConsumptionUnit.Text = string.Format(Properties.Resources.MinUSD, newUnit.Symbol);
                         labelMaxConsumptionUnit.Text = string.Format(Properties.Resources.MaxUSD, newUnit.Symbol);
 
@@ -285,9 +285,9 @@ namespace Sytebex.Shell.View
 
                         break;
 
-                    case UnitType.Mec:
-                    case UnitType.Paf:
-                    case UnitType.KVArh:
+                    case UnitType.Power:
+                    case UnitType.WaterDemand:
+                    case UnitType.WasteDemand:
                         labelMinDemandUnit.Text = string.Format(Properties.Resources.MinUSD, newUnit.Symbol);
                         labelMaxDemandUnit.Text = string.Format(Properties.Resources.MaxUSD, newUnit.Symbol);
 
@@ -477,12 +477,12 @@ namespace Sytebex.Shell.View
             // the comparison is against the literal "Total", so it depends on Strings.Total having
             // that value.
             if((meterTOUTypeViewModel.MeterTOUTypeRecord.TOUType == TouType.Demand ||
-                meterTOUTypeViewModel.MeterTOUTypeRecord.TOUType == TouType.PowerFactor)
+                meterTOUTypeViewModel.MeterTOUTypeRecord.TOUType == TouType.PF)
                 &&(headerCandidate ==  "Total"))
                 appendixCandidate = "Max";
 
             // Show for PowerFactor tou type "PF %" and "PF" headers
-            if (meterTOUTypeViewModel.MeterTOUTypeRecord.TOUType == TouType.PowerFactor)
+            if (meterTOUTypeViewModel.MeterTOUTypeRecord.TOUType == TouType.PF)
             {
                 // Power factor example: "On Peak" becomes "On Peak PF %" for usage and "On Peak
                 // PF" for cost.

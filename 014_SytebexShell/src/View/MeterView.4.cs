@@ -21,7 +21,7 @@ namespace Sytebex.Shell.View {
             // Each mode sets the visibility and the enabled state of every pricing control, so
             // switching between modes never leaves a control in the state of the previous mode.
             switch (record.PricingModeValue.Value) {
-                case PricingModeKind.MinMax:
+                case PricingModeKind.UtilityRate:
                     // Min/max mode shows the min/max usage and demand fields read-only, shows the
                     // contract-demand and demand-credit panels and the rate-group box, and shrinks
                     // the pricing box to its minimum height.
@@ -53,7 +53,7 @@ namespace Sytebex.Shell.View {
                     groupControlRateGroup.Visible = true;
                     break;
 
-                case PricingModeKind.RateGroup:
+                case PricingModeKind.AverageUtility:
                     groupControlRateGroup.Visible = false;
                     // The pricing box grows to its maximum height here to make room for the
                     // min/max panel, which is shown in this mode.
@@ -90,7 +90,7 @@ namespace Sytebex.Shell.View {
                     lastRateGroupId = -1;
                     break;
 
-                case PricingModeKind.GroupType:
+                case PricingModeKind.AverageTotal:
                     groupControlRateGroup.Visible = false;
                     groupControlUtilityPricing.Height = groupControlUtilityPricing.MaximumSize.Height;
                     panelPricingMinMaxMode.Visible = true;
@@ -146,8 +146,8 @@ namespace Sytebex.Shell.View {
             // The demand rate column is always shown in rate-group mode. In min/max mode it is
             // shown only when a demand TOU record exists and has both detailed cost and detailed
             // rates. Group-type mode always hides it.
-            bool showActualRatesColumns = (PricingMode == PricingModeKind.RateGroup) ||
-                                        (PricingMode == PricingModeKind.MinMax && demandRecord != null && demandRecord.HasDetailedCost && demandRecord.HasDetailedRates);
+            bool showActualRatesColumns = (PricingMode == PricingModeKind.AverageUtility) ||
+                                        (PricingMode == PricingModeKind.UtilityRate && demandRecord != null && demandRecord.HasDetailedCost && demandRecord.HasDetailedRates);
             ShowHideGridColumn(showActualRatesColumns, gridColumnDemandRate);
         }
 
@@ -554,7 +554,7 @@ namespace Sytebex.Shell.View {
                 UpdateTabPages(null);
 
                 // Scroll through bill grid control to the end data
-                if (oldMeterId != meterViewModel.MeterRecordViewModel.Record.Id && CacheManager.ProjectSettings.BillRegisterOpeningPosition == OpeningPosition.LastRecord) {
+                if (oldMeterId != meterViewModel.MeterRecordViewModel.Record.Id && CacheManager.ProjectSettings.BillRegisterOpeningPosition == OpeningPosition.Bottom) {
                     _billRegisterGridView.MoveLast();
                 }
 

@@ -251,7 +251,7 @@ namespace Sytebex.Shell.View
         {
             // Detailed pricing modes are offered only when the baseline has demand and the detail
             // TOU type has detailed cost; a missing detail entry leaves mtx null.
-            var mtx = meterViewModel.MeterTOUTypeEditors.Select(x=>x.Record).FirstOrDefault(x => (x as MeterTouTypeRecord).TOUType == TouType.Detail) as MeterTouTypeRecord;
+            var mtx = meterViewModel.MeterTOUTypeEditors.Select(x=>x.Record).FirstOrDefault(x => (x as MeterTouTypeRecord).TOUType == TouType.Consumption) as MeterTouTypeRecord;
             meterViewModel.MeterRecordViewModel.RefreshPricingModes(baselineEditorViewModel.HasDemand && mtx.HasDetailedCost);
         }
 

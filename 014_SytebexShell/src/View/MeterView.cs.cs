@@ -90,8 +90,8 @@ namespace Sytebex.Shell.View
 			// also need the PrePost baseline method, and year 1 tuning needs the meter's flag.
 			xtraTabPageYear1Tuning.PageVisible		= 
 				meterViewModel.MeterRecordViewModel.MeterRecord.IsUsingYear1Tuning && isWritable;
-			xtraTabPagePostRetrofitTuning.PageVisible = CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.PrePost && isWritable;
-			xtraTabPageCompareTunings.PageVisible = CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.PrePost && isWritable;
+			xtraTabPagePostRetrofitTuning.PageVisible = CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.PreAndPostRetrofit && isWritable;
+			xtraTabPageCompareTunings.PageVisible = CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.PreAndPostRetrofit && isWritable;
 			xtraTabPageBaselineTuning.PageVisible = isWritable;
 
 			lookUpEditTotal.ReadOnly	= !readAndNotes;
@@ -220,13 +220,13 @@ namespace Sytebex.Shell.View
 				if (tabPage == null)
 					tabPage = xtraTabControlMeter.SelectedTabPage;
 				xtraTabPagePostRetrofitTuning.PageVisible =
-					CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.PrePost && AuthContext.IsAdministrator;
-				xtraTabPageBaselineTuning.Text = CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.PrePost ?
+					CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.PreAndPostRetrofit && AuthContext.IsAdministrator;
+				xtraTabPageBaselineTuning.Text = CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.PreAndPostRetrofit ?
 					Strings.PreRetrofitTuning : Strings.BaselineTuning;
-				xtraTabPageScenarioInspection.PageVisible = CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.Baseline;
+				xtraTabPageScenarioInspection.PageVisible = CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.PreRetrofit;
 				xtraTabPageCompareTunings.PageVisible =
-					CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.PrePost && AuthContext.IsAdministrator;
-				xtraTabPageEvents.PageVisible = CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.Baseline;
+					CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.PreAndPostRetrofit && AuthContext.IsAdministrator;
+				xtraTabPageEvents.PageVisible = CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.PreRetrofit;
 
 				// When the page passed in is not the selected one, only visibility is updated and
 				// no data is loaded.
@@ -383,17 +383,17 @@ namespace Sytebex.Shell.View
 		private void ShowHideMonthlyMinimumRates()
 		{
 			// region Rates Minimums
-			xtraTabPageMonthlyMinimumRates.PageVisible = ((meterViewModel.MeterRecordViewModel.MeterRecord.PricingModeValue.Value != PricingModeKind.TOU && meterViewModel.MeterRecordViewModel.MeterRecord.PricingMinimumModeValue.Value == PricingMinimumKind.MonthlyEscalation) ||
-				(meterViewModel.MeterRecordViewModel.MeterRecord.PricingModeValue.Value == PricingModeKind.TOU && meterViewModel.RateGroupsViewModel.IsComparedToMonthlyMinimum));
+			xtraTabPageMonthlyMinimumRates.PageVisible = ((meterViewModel.MeterRecordViewModel.MeterRecord.PricingModeValue.Value != PricingModeKind.UtilityRate && meterViewModel.MeterRecordViewModel.MeterRecord.PricingMinimumModeValue.Value == PricingMinimumKind.MonthlyMinimum) ||
+				(meterViewModel.MeterRecordViewModel.MeterRecord.PricingModeValue.Value == PricingModeKind.UtilityRate && meterViewModel.RateGroupsViewModel.IsComparedToMonthlyMinimum));
 																			   
 			
 			// Minimum usage needs a non-TOU meter with no minimum mode. Minimum demand further
 			// needs flat pricing.
 			bool monthlyMinimumVisible =
-				((meterViewModel.MeterRecordViewModel.MeterRecord.PricingModeValue.Value != PricingModeKind.TOU && meterViewModel.MeterRecordViewModel.MeterRecord.PricingMinimumModeValue.Value == PricingMinimumKind.None));
+				((meterViewModel.MeterRecordViewModel.MeterRecord.PricingModeValue.Value != PricingModeKind.UtilityRate && meterViewModel.MeterRecordViewModel.MeterRecord.PricingMinimumModeValue.Value == PricingMinimumKind.OneMinimum));
 			_minUsage.Visible			= monthlyMinimumVisible;
 			labelMinConsumptionUnit.Visible	= monthlyMinimumVisible;
-			monthlyMinimumVisible = (meterViewModel.MeterRecordViewModel.MeterRecord.PricingModeValue.Value == PricingModeKind.Flat && meterViewModel.MeterRecordViewModel.MeterRecord.PricingMinimumModeValue.Value == PricingMinimumKind.None);
+			monthlyMinimumVisible = (meterViewModel.MeterRecordViewModel.MeterRecord.PricingModeValue.Value == PricingModeKind.AverageUtility && meterViewModel.MeterRecordViewModel.MeterRecord.PricingMinimumModeValue.Value == PricingMinimumKind.OneMinimum);
 			_minDemand.Visible = monthlyMinimumVisible;
 			labelMinDemandUnit.Visible = monthlyMinimumVisible;
 			// endregion
@@ -403,14 +403,14 @@ namespace Sytebex.Shell.View
 		private void ShowHideMonthlyMaximumRates()
 		{
 			// region Rates Maximums
-			xtraTabPageMonthlyMaximumRates.PageVisible = (meterViewModel.MeterRecordViewModel.MeterRecord.PricingModeValue.Value != PricingModeKind.TOU && meterViewModel.MeterRecordViewModel.MeterRecord.PricingMaximumModeValue.Value == PricingMaximumKind.MonthlyEscalation);
+			xtraTabPageMonthlyMaximumRates.PageVisible = (meterViewModel.MeterRecordViewModel.MeterRecord.PricingModeValue.Value != PricingModeKind.UtilityRate && meterViewModel.MeterRecordViewModel.MeterRecord.PricingMaximumModeValue.Value == PricingMaximumKind.MonthlyMaximum);
 
 			bool monthlyMaximumVisible =
-				((meterViewModel.MeterRecordViewModel.MeterRecord.PricingModeValue.Value != PricingModeKind.TOU && meterViewModel.MeterRecordViewModel.MeterRecord.PricingMaximumModeValue.Value == PricingMaximumKind.None));
+				((meterViewModel.MeterRecordViewModel.MeterRecord.PricingModeValue.Value != PricingModeKind.UtilityRate && meterViewModel.MeterRecordViewModel.MeterRecord.PricingMaximumModeValue.Value == PricingMaximumKind.OneMaximum));
 			_maxUsage.Visible			= monthlyMaximumVisible;
 			labelMaxConsumptionUnit.Visible	= monthlyMaximumVisible;
 
-			monthlyMaximumVisible = (meterViewModel.MeterRecordViewModel.MeterRecord.PricingModeValue.Value == PricingModeKind.Flat && meterViewModel.MeterRecordViewModel.MeterRecord.PricingMaximumModeValue.Value == PricingMaximumKind.None);
+			monthlyMaximumVisible = (meterViewModel.MeterRecordViewModel.MeterRecord.PricingModeValue.Value == PricingModeKind.AverageUtility && meterViewModel.MeterRecordViewModel.MeterRecord.PricingMaximumModeValue.Value == PricingMaximumKind.OneMaximum);
 			_maxDemand.Visible = monthlyMaximumVisible;
 			labelMaxDemandUnit.Visible = monthlyMaximumVisible;
 			// endregion

@@ -79,7 +79,7 @@ namespace Sytebex.Shell.View
             this.checkEditMisc = new DevExpress.XtraEditors.CheckEdit();
             this.checkEditTax = new DevExpress.XtraEditors.CheckEdit();
             this.checkEditCredit = new DevExpress.XtraEditors.CheckEdit();
-            this.gridControlBills = new Sytebex.Shell.BaseGridControl();
+            this.gridControlBills = new Sytebex.Shell.View.BaseGridControl();
             this._billRegisterGridView = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridView();
             this.gridBandMain = new DevExpress.XtraGrid.Views.BandedGrid.GridBand();
             this.bandedGridColumnEstimated = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn();
@@ -167,14 +167,14 @@ namespace Sytebex.Shell.View
             this.xtraTabPageCharts = new DevExpress.XtraTab.XtraTabPage();
             this._chartsControl = new Sytebex.UI.ChartPages.MeterChartPage();
             this.xtraTabPageNotes = new DevExpress.XtraTab.XtraTabPage();
-            this.gridMeterNotes = new Sytebex.Shell.BaseGridControl();
+            this.gridMeterNotes = new Sytebex.Shell.View.BaseGridControl();
             this._notesGridView = new DevExpress.XtraGrid.Views.Grid.GridView();
             this.gridColumnDate = new DevExpress.XtraGrid.Columns.GridColumn();
             this.gridColumnUser = new DevExpress.XtraGrid.Columns.GridColumn();
             this.gridColumnNote = new DevExpress.XtraGrid.Columns.GridColumn();
             this.repositoryItemDateEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemDateEdit();
             this.xtraTabPageEvents = new DevExpress.XtraTab.XtraTabPage();
-            this.gridMeterEvents = new Sytebex.Shell.BaseGridControl();
+            this.gridMeterEvents = new Sytebex.Shell.View.BaseGridControl();
             this._eventsGridView = new DevExpress.XtraGrid.Views.Grid.GridView();
             this.eventsGridColumnId = new DevExpress.XtraGrid.Columns.GridColumn();
             this.eventsGridColumnDate = new DevExpress.XtraGrid.Columns.GridColumn();
@@ -1686,7 +1686,7 @@ namespace Sytebex.Shell.View
             this._chartsControl.Id = ((long)(0));
             resources.ApplyResources(this._chartsControl, "_chartsControl");
             this._chartsControl.Name = "_chartsControl";
-            this._chartsControl.NormalizationMethod = Sytebex.Data.Model.NormalizationMethod.None;
+            this._chartsControl.NormalizationMethod = Sytebex.Data.Model.NormalizationMethod.BillDate;
             // 
             // xtraTabPageNotes
             // 

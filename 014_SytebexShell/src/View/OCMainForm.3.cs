@@ -597,7 +597,7 @@ namespace Sytebex.Shell.View
 
         void UpdateProcessingInfo(ProcessingState status, int jobsCount)
         {
-            if (status == ProcessingState.Completed)
+            if (status == ProcessingState.Finished)
             {
                 barBackProcessStatus.Glyph = null;
                 barBackProcessStatus.Caption = String.Empty;

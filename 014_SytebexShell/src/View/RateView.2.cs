@@ -65,10 +65,10 @@ namespace Sytebex.Shell.View
                 case RateItemType.Demand:
                     derivedType = typeof(RateDemandItem);
                     break;
-                case RateItemType.PowerFactor:
+                case RateItemType.Power_factor:
                     derivedType = typeof(RatePowerFactorItem);
                     break;
-                case RateItemType.MaxMinMonthly:
+                case RateItemType.Max_Min_Monthly:
                     derivedType = typeof(RateMaxMinMonthlyItem);
                     break;
                 default:

@@ -27,7 +27,7 @@ namespace Sytebex.Shell.View
 	{
 		private void DrawChart()
 		{
-			colorSettings = Application.DataReader.GetColorSettings(ColorItemType.Charts);
+			colorSettings = Application.DataReader.GetColorSettings(ColorItemType.Scenario);
 			_scenarioChart.Chart.BindData(ViewModel.ChartViewModel.Data);
 
 			// Установить видимость лэйблов для серии
@@ -72,7 +72,7 @@ namespace Sytebex.Shell.View
 					double num = dateTime2.Subtract(dateTime1).TotalDays / series1.Points.Count();
 					// Custom date labels are only added for the weekly chart. Other kinds keep the
 					// axis's own labels, cleared above.
-					if (ViewModel.ChartKind.ChartKind == TuningChartKind.Weekly)
+					if (ViewModel.ChartKind.ChartKind == TuningChartKind.Time)
 					{
 						xAxis.Tickmarks.MinorVisible = false;
 						xAxis.Label.ResolveOverlappingOptions.AllowHide = true;
@@ -97,7 +97,7 @@ namespace Sytebex.Shell.View
 				// Annotations are cleared on every redraw, so chart kinds other than weekly end up
 				// with none.
 				diagram.DefaultPane.Annotations.Clear();
-				if (ViewModel.ChartKind.ChartKind == TuningChartKind.Weekly)
+				if (ViewModel.ChartKind.ChartKind == TuningChartKind.Time)
 				{
 					// Event and modification annotations share one running number, so
 					// modifications are numbered after all events.
@@ -113,7 +113,7 @@ namespace Sytebex.Shell.View
 
 					if (chkShowModifications.Checked)
 					{
-						var modifications = Application.DataReader.GetModifications(ViewModel.MeterId).Where(x => x.AddEventOnMeter && x.TuningType == TuningType.Interval)
+						var modifications = Application.DataReader.GetModifications(ViewModel.MeterId).Where(x => x.AddEventOnMeter && x.TuningType == TuningType.PreRetrofit)
 							.ToList();
 						foreach (var p in modifications)
 						{
@@ -320,7 +320,7 @@ namespace Sytebex.Shell.View
 			if (ViewModel == null)
 				return;
 			// When there is no TOU type, the period text is blanked.
-			if (ViewModel.TouType == TouType.None)
+			if (ViewModel.TouType == default(TouType))
 				e.DisplayText = string.Empty;
 		}
 

@@ -133,7 +133,7 @@ namespace Sytebex.Shell.View
                 if (enchanged)
                 {
                     if (s.IsSecurityEnabled) AuthContext.Set(AccessLevel.Administrator);
-                    else AuthContext.Set(AccessLevel.Guest);
+                    else AuthContext.Set(AccessLevel.ReadOnly);
                 }
 
                 AuthContext.SetSecurityResetMode(false);

@@ -149,8 +149,8 @@ namespace Sytebex.Shell.View
             {
                 // Electric bills label the scan choices as degree days; other TOU types use the
                 // heating and cooling DT labels.
-                rb_BPA_CDD.Text = (EditorViewModel.TouType == TouType.Electric) ? "CDD" : "Clg DT";
-                rb_BPA_HDD.Text = (EditorViewModel.TouType == TouType.Electric) ? "HDD" : "Htg DT";
+                rb_BPA_CDD.Text = (EditorViewModel.TouType == TouType.Consumption) ? "CDD" : "Clg DT";
+                rb_BPA_HDD.Text = (EditorViewModel.TouType == TouType.Consumption) ? "HDD" : "Htg DT";
             }
         }
 
@@ -177,7 +177,7 @@ namespace Sytebex.Shell.View
             // the cancelled edit in ShowingEditor.
             var gridView = sender as GridView;
             var row = (TuningEquationGridItem)gridView.GetRow(e.RowHandle);
-            if (row.MemberKind == TuningEquationMemberKind.Static && e.Column == isIncludedColumn)
+            if (row.MemberKind == TuningEquationMemberKind.Baseload && e.Column == isIncludedColumn)
             {
                 e.Handled = true;
             }
@@ -207,15 +207,15 @@ namespace Sytebex.Shell.View
                 }
                 else
                 {
-                    if (row.MemberKind == TuningEquationMemberKind.Static && e.Column.FieldName == "BalancePoint")
+                    if (row.MemberKind == TuningEquationMemberKind.Baseload && e.Column.FieldName == "BalancePoint")
                     {
                         e.DisplayText = null;
                     }
-                    else if (row.MemberKind == TuningEquationMemberKind.Dummy && e.Column.FieldName == "BalancePoint")
+                    else if (row.MemberKind == TuningEquationMemberKind.Variable && e.Column.FieldName == "BalancePoint")
                     {
                         e.DisplayText = null;
                     }
-                    else if (row.MemberKind == TuningEquationMemberKind.Static && e.Column.FieldName == "TStats")
+                    else if (row.MemberKind == TuningEquationMemberKind.Baseload && e.Column.FieldName == "TStats")
                     {
                         e.DisplayText = null;
                     }
@@ -248,7 +248,7 @@ namespace Sytebex.Shell.View
             var focusedRowHandle = gridView.FocusedRowHandle;
             var focusedTuningEquationGridItem = (TuningEquationGridItem)gridView.GetRow(focusedRowHandle);
 
-            if (focusedTuningEquationGridItem.MemberKind == TuningEquationMemberKind.Static && gridView.FocusedColumn.FieldName == "IsIncluded")
+            if (focusedTuningEquationGridItem.MemberKind == TuningEquationMemberKind.Baseload && gridView.FocusedColumn.FieldName == "IsIncluded")
             {
                 e.Cancel = true;
             }
@@ -266,11 +266,11 @@ namespace Sytebex.Shell.View
                 {
                     if (gridView.FocusedColumn.FieldName != "IsIncluded")
                     {
-                        if (focusedTuningEquationGridItem.MemberKind == TuningEquationMemberKind.Static && gridView.FocusedColumn.FieldName != "RegressionCoefficient")
+                        if (focusedTuningEquationGridItem.MemberKind == TuningEquationMemberKind.Baseload && gridView.FocusedColumn.FieldName != "RegressionCoefficient")
                         {
                             e.Cancel = true;
                         }
-                        else if (focusedTuningEquationGridItem.MemberKind == TuningEquationMemberKind.Dummy && gridView.FocusedColumn.FieldName != "RegressionCoefficient")
+                        else if (focusedTuningEquationGridItem.MemberKind == TuningEquationMemberKind.Variable && gridView.FocusedColumn.FieldName != "RegressionCoefficient")
                         {
                             e.Cancel = true;
                         }
@@ -396,7 +396,7 @@ namespace Sytebex.Shell.View
 
             // The sum-of-TOU option matters only when periods can differ, so it is hidden when the
             // single available period is not TimeOfUse.
-            if (EditorViewModel.TouPeriods.Count == 1 && EditorViewModel.TouPeriods[0].Value != TouPeriod.TimeOfUse)
+            if (EditorViewModel.TouPeriods.Count == 1 && EditorViewModel.TouPeriods[0].Value != TouPeriod.SumMax)
             {
                 panelTuneOnlySumTOU.Visible = false;
                 panelTuningParameters.Padding = new Padding(0);
@@ -410,7 +410,7 @@ namespace Sytebex.Shell.View
             if (EditorViewModel.TouType == TouType.Demand)
                 _tuneSumMax.Text = Strings.SumMax_Demand;
 
-            if (EditorViewModel.TouType == TouType.Electric)
+            if (EditorViewModel.TouType == TouType.Consumption)
                 _tuneSumMax.Text = Strings.SumMax_Consumption;
 
             // Demand bills have no per-day usage view, so the option is switched off in the view
@@ -459,7 +459,7 @@ namespace Sytebex.Shell.View
 
             // Colour settings are read again on every redraw, so changes to settings show up at
             // the next update.
-            colorSettings = Application.DataReader.GetColorSettings(ColorItemType.Chart);
+            colorSettings = Application.DataReader.GetColorSettings(ColorItemType.Scenario);
 
             editorViewModel.TuningChartViewModel.BalancePointMode = chk_BalPtAnalysis.Checked;
             editorViewModel.TuningChartViewModel.UpdtaeChartTitle();
@@ -505,15 +505,15 @@ namespace Sytebex.Shell.View
                 {
                     // Cumulative charts start the X axis at zero with no side margin so the first
                     // point lies on the axis.
-                    case TuningChartKind.CumulativeModelError:
-                    case TuningChartKind.CUSUM:
+                    case TuningChartKind.HeatingDD:
+                    case TuningChartKind.CoolingDD:
                         {
                             xyDiagram.AxisX.WholeRange.MinValue = 0;
                             xyDiagram.AxisX.WholeRange.SideMarginsValue = 0;
                             xyDiagram.AxisX.WholeRange.Auto = true;
                         } break;
 
-                    case TuningChartKind.ActualVsPredicted:
+                    case TuningChartKind.OutdoorTemp:
                         {
                             // The axis always covers at least -18 to 38 degrees Celsius, converted
                             // to the display unit, and widens to fit data outside that range; for
@@ -535,7 +535,7 @@ namespace Sytebex.Shell.View
 
             // Group headers are hidden for the two cumulative charts, matching their zero-based
             // axis setup above.
-            _tuningChart.Chart.CrosshairOptions.ShowGroupHeaders = editorViewModel.TuningChart.ChartKind != TuningChartKind.CumulativeModelError && !(editorViewModel.TuningChart.ChartKind == TuningChartKind.CUSUM);
+            _tuningChart.Chart.CrosshairOptions.ShowGroupHeaders = editorViewModel.TuningChart.ChartKind != TuningChartKind.HeatingDD && !(editorViewModel.TuningChart.ChartKind == TuningChartKind.CoolingDD);
             _tuningChart.Chart.Refresh();
 
             // The second chart appears only in balance point analysis mode, and it reuses the same

@@ -121,7 +121,7 @@ namespace Sytebex.Shell.View
             {
                 // Only included members of a known kind get a column; calculated usage is shown
                 // with no decimals, the others with up to two.
-                if (item.IsIncluded && item.MemberKind != TuningEquationMemberKind.Undefined)
+                if (item.IsIncluded && Enum.IsDefined(typeof(TuningEquationMemberKind), item.MemberKind))
                 {
                     newColumn = new GridColumn
                     {
@@ -136,7 +136,7 @@ namespace Sytebex.Shell.View
                     };
 
                     newColumn.DisplayFormat.FormatType = FormatType.Custom;
-                    newColumn.DisplayFormat.FormatString = item.MemberKind == TuningEquationMemberKind.CalculatedUsage ? "n0" : "###,###,###,##0.##";
+                    newColumn.DisplayFormat.FormatString = item.MemberKind == TuningEquationMemberKind.Baseload ? "n0" : "###,###,###,##0.##";
                     newColumn.OptionsColumn.AllowEdit = false;
                     newColumn.OptionsColumn.ReadOnly = true;
                     newColumn.OptionsColumn.AllowSort = DefaultBoolean.False;
@@ -313,8 +313,8 @@ namespace Sytebex.Shell.View
         {
             string retStr = string.Empty;
             string tempUnit = CacheManager.ProjectSettings.TemperatureUnit.Symbol;
-            var item = EditorViewModel.TuningViewModel.EquationGridItems.Where(x => x.MemberKind == TuningEquationMemberKind.CDD).FirstOrDefault();
-            var item2 = EditorViewModel.TuningViewModel.EquationGridItems.Where(x => x.MemberKind == TuningEquationMemberKind.HDD).FirstOrDefault();
+            var item = EditorViewModel.TuningViewModel.EquationGridItems.Where(x => x.MemberKind == TuningEquationMemberKind.Cooling).FirstOrDefault();
+            var item2 = EditorViewModel.TuningViewModel.EquationGridItems.Where(x => x.MemberKind == TuningEquationMemberKind.Heating).FirstOrDefault();
             if (item != null && item.IsIncluded)
             {
                 retStr += string.Format("CDD balance point = {0}{1}", item.BalancePoint.ToString("n1"), tempUnit);

@@ -48,7 +48,7 @@ namespace Sytebex.Shell.View
                 // one wins.
                 foreach (LookUpEntry<TuningChartItem> item in this.editorViewModel.TuningCharts)
                 {
-                    if (item.Value.ChartKind == TuningChartKind.MainGraph)
+                    if (item.Value.ChartKind == TuningChartKind.Time)
                     {
                         this.editorViewModel.TuningChart = item.Value;
                     }
@@ -264,8 +264,8 @@ namespace Sytebex.Shell.View
                 if (bp == null) return;
                 // Получение уравнения для левой стороны
                 TuningEquationGridItem eq = EditorViewModel.TuningViewModel.AnalyzeBPModeCDD
-                    ? EditorViewModel.TuningViewModel.EquationGridItems.Where(x => x.MemberKind == TuningEquationMemberKind.Cdd).FirstOrDefault()
-                    : EditorViewModel.TuningViewModel.EquationGridItems.Where(x => x.MemberKind == TuningEquationMemberKind.Hdd).FirstOrDefault();
+                    ? EditorViewModel.TuningViewModel.EquationGridItems.Where(x => x.MemberKind == TuningEquationMemberKind.Cooling).FirstOrDefault()
+                    : EditorViewModel.TuningViewModel.EquationGridItems.Where(x => x.MemberKind == TuningEquationMemberKind.Heating).FirstOrDefault();
                 if (eq == null) return;
 
                 // Установка выбранного БТ
@@ -307,7 +307,7 @@ namespace Sytebex.Shell.View
                         int consumptionPeriod = isConsumptionModif ? TouPeriodBitCode.GetBitCode(EditorViewModel.TouPeriod) : 0;
                         int demandPeriod = isDemandModif ? TouPeriodBitCode.GetBitCode(EditorViewModel.TouPeriod) : 0;
                         modif = Application.DataEditor.CreateAndSaveModificationEntity(
-                            EditorViewModel.MeterId, InfrastructureStrings.BillMatching, InfrastructureStrings.BillMatchDescriptionAbsolute, ModificationKind.AbsoluteAdjustment,
+                            EditorViewModel.MeterId, InfrastructureStrings.BillMatching, InfrastructureStrings.BillMatchDescriptionAbsolute, ModificationKind.AutomaticAbsolute,
                             EditorViewModel.TuningType, isConsumptionModif, isDemandModif, consumptionPeriod, demandPeriod);
 
                         Event.ProjectTreeChange.Send(ProjectTreeChangeMessage.MakeCreateNodeMessage(
