@@ -12,7 +12,7 @@ using GalaSoft.MvvmLight.Helpers;
 using GalaSoft.MvvmLight.Threading;
 using Sytebex.Data.Model;
 using Sytebex.Shell.ViewModel.Rates;
-using Sytebex.Shell.ViewModel.Rates.Del;
+using Sytebex.Shell.Enums;
 using Sytebex.Shell.Resources;
 using System.Drawing.Drawing2D;
 using Sytebex.Shell.View.Tools;
@@ -324,10 +324,10 @@ namespace Sytebex.Shell.View
                     if ((this._viewModelIsBinded && this.chargeBindingInProcess == false))
                     {
                         this._radioHasThresholds.SelectedIndex = 1;
-                        if (this._comboTierSizesUnit.SelectedIndex != (int)TierSizesUnit.NoSize)
+                        if (this._comboTierSizesUnit.SelectedIndex != (int)TierSizesUnit.ConsumptionUnitSymbol)
                         {
-                            this._comboTierSizesUnit.SelectedIndex = (int)TierSizesUnit.NoSize;
-                            this.ViewModel.TOUPeriods[selectedPeriod].TierSizesUnit = (int)TierSizesUnit.NoSize;
+                            this._comboTierSizesUnit.SelectedIndex = (int)TierSizesUnit.ConsumptionUnitSymbol;
+                            this.ViewModel.TOUPeriods[selectedPeriod].TierSizesUnit = (int)TierSizesUnit.ConsumptionUnitSymbol;
                         }
                     }
 
@@ -721,7 +721,7 @@ namespace Sytebex.Shell.View
             // column.
             if (len == 3)
             {
-                bool nonTiered = this._radioHasThresholds.SelectedIndex == (int)RateConsumptionItemType.ConsumNoTiersBuckets;
+                bool nonTiered = this._radioHasThresholds.SelectedIndex == (int)NoYes.Yes;
                 columnIndex = nonTiered ? 0 : 1;
             }
             else if (len == 4)
@@ -775,7 +775,7 @@ namespace Sytebex.Shell.View
             }
 
             // Unless the type is the no-tier one, column 0 is left out of the copy.
-            if (_radioHasThresholds.SelectedIndex != (int)RateConsumptionItemType.ConsumNoTiersBuckets)
+            if (_radioHasThresholds.SelectedIndex != (int)NoYes.Yes)
                 minColIndex = Math.Max(1, minColIndex);
 
             for (int rowIndex = minRowIndex; rowIndex <= maxRowInex; rowIndex++)

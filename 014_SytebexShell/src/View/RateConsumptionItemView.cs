@@ -36,6 +36,15 @@ namespace Sytebex.Shell.View
         private bool _isUpdating = false;
         private int suspendCount = 0;
         private TextEdit[][] tierColumns;
+        /// <summary>
+        /// The columns of tierColumns by number: group (threshold), charge, size.
+        /// </summary>
+        public enum TierConsumptionColumnType
+        {
+            TierThreshold = 0,
+            DataCharge = 1,
+            DataChargeSize = 2
+        }
         private TextEdit[] tierColumn_Group;
         private TextEdit[] tierColumn_Charge;
         private TextEdit[] tierColumn_Size;

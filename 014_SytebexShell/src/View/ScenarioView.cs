@@ -21,11 +21,18 @@ namespace Sytebex.Shell.View
 		private bool isFirstTimeUpdate = true;
 		private IList<ColorSettings> colorSettings;
 		private PictureBox pictureBox1;
+		// The month-marker choice kept while the cusum chart hides the markers.
+		private bool savedShowMonthMarkers;
+		// Set when a chart click moves the grid focus, so the focus change selects only that cell.
+		private bool isGridRowFocusedByChart;
+		// The top panel's share of the view's height, kept when the view is resized.
+		private double splitterPositionPercent;
 
 		public ScenarioView()
 		{
 			InitializeComponent();
 			_contextMenu = new GridControlContextMenu(_gridView);
+			splitterPositionPercent = (double) (Height - panelBottom.Height)/Height;
 		}
 
 		/// <summary>

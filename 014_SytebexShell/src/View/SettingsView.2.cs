@@ -6,7 +6,6 @@ using Sytebex.Data.Model;
 using Sytebex.Shell.Resources;
 using Sytebex.Shell.Security;
 using Sytebex.Shell.Utils;
-using Sytebex.WinUtils.Dialogs;
 using System;
 using System.ComponentModel;
 using System.IO;
