@@ -533,7 +533,309 @@ namespace Sytebex.Shell.View {
             }
         }
 
+        #region Handlers the designer attaches
 
+        /// <summary>
+        /// The record's pricing choices decide which pricing controls and rate tabs show.
+        /// </summary>
+        private void MeterRecord_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            var record = meterViewModel.MeterRecordViewModel.MeterRecord;
+            switch (e.PropertyName)
+            {
+                case "PricingModeValue":
+                    PricingControlsRefresh(record);
+                    break;
+                case "PricingMinimumModeValue":
+                    ShowHideMonthlyMinimumRates();
+                    break;
+                case "PricingMaximumModeValue":
+                    ShowHideMonthlyMaximumRates();
+                    break;
+            }
+        }
 
+        /// <summary>
+        /// Shows the focused rate group's rates and their items in the structure tree, one row a
+        /// node joined by ID and ParentID; it is built again only when another group is focused
+        /// (lastRateGroupId -1 forces it).
+        /// </summary>
+        private void DisplayRateGroupStructure()
+        {
+            var rateGroupItem = _ratesGridView.GetFocusedRow() as RateGroupGridItem;
+            long rateGroupId = rateGroupItem != null ? rateGroupItem.Id : -1;
+            if (rateGroupId == lastRateGroupId)
+                return;
+            lastRateGroupId = rateGroupId;
+
+            var rows = new List<RateGroupStructureRow>();
+            var rateGroup = rateGroupItem != null ? Application.DataReader.GetRateGroupById(rateGroupId) : null;
+            if (rateGroup != null)
+            {
+                rows.Add(new RateGroupStructureRow(1, 0, rateGroup.Name));
+                foreach (var rate in rateGroup.Rates.OrderBy(x => x.Name))
+                {
+                    var rateRow = new RateGroupStructureRow(rows.Count + 1, 1, rate.Name);
+                    rows.Add(rateRow);
+                    foreach (var name in rate.RateConsumptionItems.Select(x => x.Name)
+                        .Concat(rate.RateDemandItems.Select(x => x.Name))
+                        .Concat(rate.RatePowerFactorItems.Select(x => x.Name)))
+                    {
+                        rows.Add(new RateGroupStructureRow(rows.Count + 1, rateRow.ID, name));
+                    }
+                }
+            }
+            rateGroupTree.DataSource = rows;
+        }
+
+        private class RateGroupStructureRow
+        {
+            public RateGroupStructureRow(long id, long parentId, string name)
+            {
+                ID = id;
+                ParentID = parentId;
+                Name = name;
+            }
+
+            public long ID { get; private set; }
+            public long ParentID { get; private set; }
+            public string Name { get; private set; }
+        }
+
+        private void rateGroupTree_NodesReloaded(object sender, EventArgs e)
+        {
+            rateGroupTree.ExpandAll();
+        }
+
+        private void _ratesGridView_FocusedRowChanged(object sender, DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventArgs e)
+        {
+            DisplayRateGroupStructure();
+        }
+
+        /// <summary>
+        /// Opens the focused rate group in its editor.
+        /// </summary>
+        private void _editRate_Click(object sender, EventArgs e)
+        {
+            var rateGroupItem = _ratesGridView.GetFocusedRow() as RateGroupGridItem;
+            if (rateGroupItem == null)
+                return;
+            Messages.Event.ProjectTreeChange.Send(ProjectTreeChangeMessage.MakeSelectNodeMessage(rateGroupItem.Id, typeof(RateGroup), this));
+        }
+
+        /// <summary>
+        /// Ctrl+Tab moves to the next meter page and Ctrl+Shift+Tab to the previous one, also from
+        /// the grids and editors this handler is attached to.
+        /// </summary>
+        private void xtraTabControlMeter_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.Control && e.KeyCode == Keys.Tab)
+            {
+                e.Handled = true;
+                e.SuppressKeyPress = true;
+                xtraTabControlMeter.Select();
+                GoToNextTabPageMessageTask(new NextTabPageMessage(GetType(), !e.Shift));
+            }
+        }
+
+        private void xtraTabControlMeter_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+        {
+            if (e.Control && e.KeyCode == Keys.Tab)
+            {
+                // Ctrl+Tab is marked as an input key so it reaches KeyDown instead of being used
+                // for focus navigation.
+                e.IsInputKey = true;
+            }
+        }
+
+        private void _reverseMode_Toggled(object sender, EventArgs e)
+        {
+            directionNote.Text = _reverseMode.IsOn ? Strings.DirectionNote_Reverse : Strings.DirectionNote_Normal;
+        }
+
+        /// <summary>
+        /// Asks before a real utility replaces another one, as the rate group editor does.
+        /// </summary>
+        private void lookUpEditUtility_EditValueChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e)
+        {
+            if (!(e.OldValue is Utility && e.NewValue is Utility) || e.NewValue.Equals(e.OldValue))
+                return;
+
+            if (XtraMessageBox.Show(Strings.UtilityChangeWarning, "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
+            {
+                e.Cancel = true;
+            }
+        }
+
+        // Misc and tax change the meter's costs, so the meter is recalculated when it is left.
+        private void checkEditMisc_EditValueChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e)
+        {
+            meterRecalculationIsNeeded = true;
+        }
+
+        private void checkEditTax_EditValueChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e)
+        {
+            meterRecalculationIsNeeded = true;
+        }
+
+        private void se_CutOffDays_Spin(object sender, DevExpress.XtraEditors.Controls.SpinEventArgs e)
+        {
+            meter_Modified(sender, e);
+        }
+
+        private void dateEditFirstBill_Modified(object sender, EventArgs e)
+        {
+            dateEditFirstBillModified = true;
+        }
+
+        /// <summary>
+        /// A first bill date the user typed is checked against the first bill and written to the
+        /// meter and its first bill when the editor is left.
+        /// </summary>
+        private void dateEditFirstBill_Leave(object sender, EventArgs e)
+        {
+            if (!dateEditFirstBillModified)
+                return;
+            dateEditFirstBillModified = false;
+            WriteFirstBillDate(ValidatedFirstBillDate(dateEditFirstBill.EditValue as DateTime?));
+        }
+
+        // Dates on or before 1 Jan 1900 are shown blank, as in the bill columns.
+        private void repositoryItemDateEdit_CustomDisplayText(object sender, DevExpress.XtraEditors.Controls.CustomDisplayTextEventArgs e)
+        {
+            if (e.Value is DateTime && (DateTime)e.Value <= new DateTime(1900, 1, 1))
+            {
+                e.DisplayText = string.Empty;
+            }
+        }
+
+        private void repositoryItemDateEdit_Closed(object sender, DevExpress.XtraEditors.Controls.ClosedEventArgs e)
+        {
+            _billRegisterGridView.CloseEditor();
+        }
+
+        private void gridControlBills_Leave(object sender, EventArgs e)
+        {
+            _billRegisterGridView.CloseEditor();
+        }
+
+        /// <summary>
+        /// A changed bill changes the meter's results: the meter is recalculated when it is left
+        /// and the views built from its bills read them again.
+        /// </summary>
+        private void _billRegisterGridView_CellValueChanged(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
+        {
+            BillsChanged();
+        }
+
+        private void _billRegisterGridView_RowDeleted(object sender, DevExpress.Data.RowDeletedEventArgs e)
+        {
+            BillsChanged();
+        }
+
+        private void BillsChanged()
+        {
+            isMeterModified = true;
+            meterRecalculationIsNeeded = true;
+            Application.Context.ProjectInfo.IsDirty = true;
+            baselineEditorViewModel.RereadDataBeforeNextDisplay = true;
+            postRetrofitEditorViewModel.RereadDataBeforeNextDisplay = true;
+            year1tuningEditorViewModel.RereadDataBeforeNextDisplay = true;
+            scenarioViewModel.RereadDataBeforeNextDisplay = true;
+            compareTuningsView1.ViewModel.RereadDataBeforeNextDisplay = true;
+            SimActualViewModel.RereadDataBeforeNextDisplay = true;
+        }
+
+        private void _billRegisterGridView_EndSorting(object sender, EventArgs e)
+        {
+            // Keeps the focused row scrolled into view after a sort moves it.
+            _billRegisterGridView.MakeRowVisible(_billRegisterGridView.FocusedRowHandle);
+        }
+
+        private void _billRegisterGridView_FocusedRowChanged(object sender, DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventArgs e)
+        {
+            // Focus changes made by the shortcut helper or the context menu keep their own
+            // selection.
+            if (shortKeyHandler.IsGridUpdating || contextMenu.IsGridUpdating) return;
+            _billRegisterGridView_RowCountChanged(sender, e);
+        }
+
+        private void _billRegisterGridView_HiddenEditor(object sender, EventArgs e)
+        {
+            // Unsubscribes the key handler that ShowingEditor attached, so closed editors stop
+            // forwarding shortcuts.
+            var column = _billRegisterGridView.FocusedColumn;
+            if (column != null && column.ColumnEdit != null)
+                column.ColumnEdit.KeyDown -= billColumnEditor_KeyDown;
+        }
+
+        private void billColumnEditor_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (shortKeyHandler.IsGridUpdating || contextMenu.IsGridUpdating) return;
+
+            // Grid shortcuts pressed while editing act on the grid cells; Ctrl+V only when the
+            // clipboard holds several columns, so a single value still pastes into the editor.
+            if (e.Control &&
+                ((e.KeyCode == Keys.V && GridControlClipboardHelper.isMultiColumnClipboardData()) ||
+                 e.KeyCode == Keys.A || e.KeyCode == Keys.D || e.KeyCode == Keys.L))
+            {
+                _billRegisterGridView.CloseEditor();
+                shortKeyHandler.HandleEvent(e);
+            }
+        }
+
+        private void _billRegisterGridView_LostFocus(object sender, EventArgs e)
+        {
+            // The pending editor value is posted before focus is lost, so an edit is not dropped
+            // when the user clicks elsewhere.
+            _billRegisterGridView.PostEditor();
+            if (_billRegisterGridView.FocusedColumn == null)
+                _billRegisterGridView.CloseEditor();
+        }
+
+        private void _billRegisterGridView_MouseDown(object sender, MouseEventArgs e)
+        {
+            GridHitInfo hi = _billRegisterGridView.CalcHitInfo(e.Location);
+            if (e.Button == MouseButtons.Left && hi.InRowCell)
+            {
+                // A left click starts a new selection; the editor stays closed while the mouse is
+                // down so a drag selects cells.
+                _billRegisterGridView.ClearSelection();
+                isMouseDown = true;
+            }
+        }
+
+        private void _billRegisterGridView_MouseUp(object sender, MouseEventArgs e)
+        {
+            isMouseDown = false;
+        }
+
+        private void _billRegisterGridView_RowCellClick(object sender, RowCellClickEventArgs e)
+        {
+            // A click opens the editor only on columns that are editable.
+            if (!e.Column.OptionsColumn.ReadOnly && e.Column.OptionsColumn.AllowEdit)
+            {
+                _billRegisterGridView.ShowEditor();
+            }
+        }
+
+        private void _billRegisterGridView_ShowingEditor(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            // While the mouse button is held editors stay closed, except on the new-item row.
+            if (isMouseDown && _billRegisterGridView.FocusedRowHandle != GridControl.NewItemRowHandle)
+            {
+                e.Cancel = true;
+                return;
+            }
+            var column = _billRegisterGridView.FocusedColumn;
+            if (column != null && column.ColumnEdit != null)
+            {
+                // Removed before it is added, so reopening an editor never subscribes it twice.
+                column.ColumnEdit.KeyDown -= billColumnEditor_KeyDown;
+                column.ColumnEdit.KeyDown += billColumnEditor_KeyDown;
+            }
+        }
+
+        #endregion
     }
 }
