@@ -26,6 +26,8 @@ namespace Sytebex.Shell.View
         private bool trg2Multiplier_Modified;
         // The name the security audit entries record.
         private readonly string user_name = Environment.UserName;
+        // The bindings of the editors to the view model's settings, read again after a reload.
+        private readonly List<Binding> viewModelBindings = new List<Binding>();
 
         public SettingsView()
         {
@@ -50,7 +52,22 @@ namespace Sytebex.Shell.View
         private void BindViewModel()
         {
             ViewModel.PropertyChanged += ViewModel_PropertyChanged;
+            ViewModel.PropertyChanged += (sender, e) =>
+            {
+                // The view model's settings are plain properties; after a reload it asks for every
+                // bound editor to be read again.
+                if (e.PropertyName == "RereadFromBindingSource")
+                    PushFromViewModel(() =>
+                    {
+                        viewModelBindings.ForEach(binding => binding.ReadValue());
+                        lookUpEditStartingMonth.EditValue = ViewModel.StartingMonth;
+                    });
+            };
+            PushFromViewModel(BindEditors);
+        }
 
+        private void BindEditors()
+        {
             BindCheck(checkEditR2, "TuningPrefR2Selected");
             BindCheck(checkEditCVRMSE, "TuningPrefCVRMSESelected");
             BindCheck(checkEditMeanBias, "TuningPrefMeanBiasSelected");
@@ -84,11 +101,13 @@ namespace Sytebex.Shell.View
 
             // The target fields write back only from their EditValueChanged handlers, after a user
             // edit.
-            _target1Name.DataBindings.Add("EditValue", ViewModel, "Target1Name", false, DataSourceUpdateMode.Never);
-            _target2Name.DataBindings.Add("EditValue", ViewModel, "Target2Name", false, DataSourceUpdateMode.Never);
-            _target2Multiplier.DataBindings.Add("EditValue", ViewModel, "Target2DefaultMultiplier", false, DataSourceUpdateMode.Never);
+            viewModelBindings.Add(_target1Name.DataBindings.Add("EditValue", ViewModel, "Target1Name", false, DataSourceUpdateMode.Never));
+            viewModelBindings.Add(_target2Name.DataBindings.Add("EditValue", ViewModel, "Target2Name", false, DataSourceUpdateMode.Never));
+            viewModelBindings.Add(_target2Multiplier.DataBindings.Add("EditValue", ViewModel, "Target2DefaultMultiplier", false, DataSourceUpdateMode.Never));
 
-            ViewUtils.BindComboBox(lookUpEditStartingMonth, ViewModel, ViewModel.MonthList, "StartingMonth", "Value");
+            // The month is shown from the view model after a reload (it is 0, no month, before
+            // any project is read); its handler writes the user's pick back.
+            ViewUtils.BindComboBox(lookUpEditStartingMonth, ViewModel.MonthList, "Name", "Value");
 
             _pageHeaderLeftElement.BindToViewModel(ViewModel, "ReportPageHeaderLeftType", "ReportPageHeaderLeftText", "ReportPageHeaderLeftDateFormat", "ReportPageHeaderLeftPNumberFormat", "ReportPageHeaderLeftFont", "ReportPageHeaderLeftImage");
             _pageHeaderMiddleElement.BindToViewModel(ViewModel, "ReportPageHeaderMiddleType", "ReportPageHeaderMiddleText", "ReportPageHeaderMiddleDateFormat", "ReportPageHeaderMiddlePNumberFormat", "ReportPageHeaderMiddleFont", "ReportPageHeaderMiddleImage");
@@ -106,13 +125,35 @@ namespace Sytebex.Shell.View
 
         private void BindCheck(CheckEdit checkEdit, string propertyName)
         {
-            checkEdit.DataBindings.Add("EditValue", ViewModel, propertyName, false, DataSourceUpdateMode.OnPropertyChanged);
+            viewModelBindings.Add(checkEdit.DataBindings.Add("EditValue", ViewModel, propertyName, false, DataSourceUpdateMode.OnPropertyChanged));
         }
 
         private void BindSpin(SpinEdit spinEdit, string propertyName)
         {
-            spinEdit.DataBindings.Add("EditValue", ViewModel, propertyName, false, DataSourceUpdateMode.OnPropertyChanged);
+            viewModelBindings.Add(spinEdit.DataBindings.Add("EditValue", ViewModel, propertyName, false, DataSourceUpdateMode.OnPropertyChanged));
             spinEdit.EditValueChanged += spinEdit_ValueChanged;
+        }
+
+        /// <summary>
+        /// Runs a push of view model values into the editors with the warnings of the NMBE,
+        /// delta-T and reporting-month boxes detached: they ask about the user's changes, not
+        /// about the stored settings being shown.
+        /// </summary>
+        private void PushFromViewModel(Action push)
+        {
+            chk_ZeroNMBE.EditValueChanging -= chk_ZeroNMBE_EditValueChanging;
+            chk_MaxDeltaTDemand.EditValueChanging -= chk_MaxDeltaTDemand_EditValueChanging;
+            chk_ReportingMonthReadOnly.EditValueChanging -= chk_ReportingMonthReadOnly_EditValueChanging;
+            try
+            {
+                push();
+            }
+            finally
+            {
+                chk_ZeroNMBE.EditValueChanging += chk_ZeroNMBE_EditValueChanging;
+                chk_MaxDeltaTDemand.EditValueChanging += chk_MaxDeltaTDemand_EditValueChanging;
+                chk_ReportingMonthReadOnly.EditValueChanging += chk_ReportingMonthReadOnly_EditValueChanging;
+            }
         }
 
         private void xtraTabControlProjSettings_SelectedPageChanging(object sender, DevExpress.XtraTab.TabPageChangingEventArgs e)
