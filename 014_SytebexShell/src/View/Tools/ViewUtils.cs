@@ -57,10 +57,20 @@ namespace Sytebex.Shell.View.Tools {
             // Compares physical and logical heights: 2160 physical over 1728 logical gives 1.25.
             // When they match, the LOGPIXELSY ratio is used instead, so 120 dpi gives 120 / 96 =
             // 1.25.
-            IntPtr desktop = System.Drawing.Graphics.FromHwnd(IntPtr.Zero).GetHdc();
-            int realScreenHeight = GetDeviceCaps(desktop, (int)DeviceCap.DESKTOPVERTRES);
-            int logicalScreenHeight = GetDeviceCaps(desktop, (int)DeviceCap.VERTRES);
-            int logicalDpiY = GetDeviceCaps(desktop, (int)DeviceCap.LOGPIXELSY);
+            // Mono's gdi32 (libgdiplus) has no GetDeviceCaps; there the screen is not scaled
+            // behind the program's back, so the screen's DPI alone gives the scale.
+            if (Type.GetType("Mono.Runtime") != null)
+                using (var screenGraphics = System.Drawing.Graphics.FromHwnd(IntPtr.Zero))
+                    return screenGraphics.DpiY / 96.0f;
+            int realScreenHeight, logicalScreenHeight, logicalDpiY;
+            using (var screen = System.Drawing.Graphics.FromHwnd(IntPtr.Zero)) {
+                IntPtr desktop = screen.GetHdc();
+                realScreenHeight = GetDeviceCaps(desktop, (int)DeviceCap.DESKTOPVERTRES);
+                logicalScreenHeight = GetDeviceCaps(desktop, (int)DeviceCap.VERTRES);
+                logicalDpiY = GetDeviceCaps(desktop, (int)DeviceCap.LOGPIXELSY);
+                // The device context is given back before the Graphics is disposed.
+                screen.ReleaseHdc(desktop);
+            }
 
             float ScreenScalingFactor1 = (float)realScreenHeight / (float)logicalScreenHeight;
             float ScreenScalingFactor2 = (float)logicalDpiY / 96.0f;
