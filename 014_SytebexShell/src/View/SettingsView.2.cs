@@ -6,7 +6,6 @@ using Sytebex.Data.Model;
 using Sytebex.Shell.Resources;
 using Sytebex.Shell.Security;
 using Sytebex.Shell.Utils;
-using Sytebex.WinUtils.Dialogs;
 using System;
 using System.ComponentModel;
 using System.IO;
@@ -133,7 +132,7 @@ namespace Sytebex.Shell.View
                 if (enchanged)
                 {
                     if (s.IsSecurityEnabled) AuthContext.Set(AccessLevel.Administrator);
-                    else AuthContext.Set(AccessLevel.Guest);
+                    else AuthContext.Set(AccessLevel.ReadOnly);
                 }
 
                 AuthContext.SetSecurityResetMode(false);
