@@ -93,6 +93,9 @@ namespace DevExpress.XtraEditors
         /// <summary>Sets the value: EditValueChanging may cancel it or replace it; then EditValueChanged. The shown text follows unless the value came from typing.</summary>
         internal bool SetEditValue(object value, bool refreshText)
         {
+            // Under Mono, Windows Forms binding hands an editor bound to a source property without
+            // a value DBNull.Value where .NET hands it null: the editor holds no value either way.
+            if (value == DBNull.Value) value = null;
             if (ValueEquals(editValue, value)) return true;
             var changing = new ChangingEventArgs(editValue, value);
             properties.RaiseEditValueChanging(this, changing);
