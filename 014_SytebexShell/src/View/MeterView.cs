@@ -573,13 +573,15 @@ namespace Sytebex.Shell.View {
             if (rateGroup != null)
             {
                 rows.Add(new RateGroupStructureRow(1, 0, rateGroup.Name));
-                foreach (var rate in rateGroup.Rates.OrderBy(x => x.Name))
+                // The group's query leaves the rates' power factor items unread: each rate is read
+                // with its items, as the rate editor reads it.
+                foreach (var rate in rateGroup.Rates.OrderBy(x => x.Name).Select(x => Application.DataReader.GetRateById(x.Id)))
                 {
                     var rateRow = new RateGroupStructureRow(rows.Count + 1, 1, rate.Name);
                     rows.Add(rateRow);
                     foreach (var name in rate.RateConsumptionItems.Select(x => x.Name)
                         .Concat(rate.RateDemandItems.Select(x => x.Name))
-                        .Concat(rate.RatePowerFactorItems.Select(x => x.Name)))
+                        .Concat(new[] { rate.RatePowerFactorItem }.Where(x => x != null).Select(x => x.Name)))
                     {
                         rows.Add(new RateGroupStructureRow(rows.Count + 1, rateRow.ID, name));
                     }
