@@ -408,7 +408,7 @@ namespace Sytebex.Data.Services
                 NormalizationMethod = NormalizationMethod.Proration,
                 CalculationMode = CalculationMode.Automatic,
                 BaselineMethod = BaselineMethod.PreRetrofit,
-                TuningEquationMemberFormat = "n2",
+                TuningEquationMemberFormat = "2",
                 TuningPrefR2 = 0.75f,
                 TuningPrefR2Selected = true,
                 TuningPrefCvrmse = 0.20f,
