@@ -90,12 +90,19 @@ namespace Sytebex.Data.Services
             {
                 // The eager item fetch multiplies rows per bill; DistinctRootEntity removes the
                 // duplicates.
-                return session.QueryOver<CalculatedBill>()
+                var bills = session.QueryOver<CalculatedBill>()
                     .Where(x => x.Meter.Id == meterId && x.ScenarioType == scenarioType)
                     .Fetch(x => x.PeriodMonth).Eager
                     .Fetch(x => x.CalculatedBillItems).Eager
                     .TransformUsing(global::NHibernate.Transform.Transformers.DistinctRootEntity)
                     .List();
+                // The variable charge items, which the scenario grids read by charge, are a second
+                // bag: a query of their own fills them on the same bills before the session closes.
+                session.QueryOver<CalculatedBill>()
+                    .Where(x => x.Meter.Id == meterId && x.ScenarioType == scenarioType)
+                    .Fetch(x => x.VariableChargeItems).Eager
+                    .List();
+                return bills;
             }
         }
 
