@@ -55,7 +55,7 @@ namespace DevExpress.XtraGrid.Columns
         public string Name { get; set; }
         public string FieldName { get; set; }
         public string Caption { get; set; }
-        public string CustomizationCaption { get; set; }
+        public string CustomizationCaption { get; set; } = "";
         public string ToolTip { get; set; }
         public object Tag { get; set; }
         public int Width { get; set; } = 75;
