@@ -90,6 +90,10 @@ namespace DevExpress.XtraTab
     {
         XtraTabPage lastPage;
         bool syncing;
+        // A hidden page has no tab, yet it and its controls stay in the form's control tree
+        // (Controls.Find from the form or view finds them): the hidden pages wait in this hidden
+        // panel beside the tab control.
+        readonly Panel hiddenPages = new Panel { Visible = false };
 
         public XtraTabControl() { TabPages = new XtraTabPageCollection(this); AppearancePage = new PageAppearance(); LookAndFeel = new UserLookAndFeel(this); }
         public new XtraTabPageCollection TabPages { get; private set; }
@@ -119,21 +123,39 @@ namespace DevExpress.XtraTab
         public event TabPageChangingEventHandler SelectedPageChanging;
         public event EventHandler CloseButtonClick;
 
-        /// <summary>Shows the visible pages of TabPages, in order.</summary>
+        /// <summary>Shows the visible pages of TabPages, in order; the hidden ones wait beside the tab control.</summary>
         internal void SyncPages()
         {
             var visible = TabPages.Where(p => p.PageVisible).Cast<TabPage>().ToList();
-            if (visible.SequenceEqual(base.TabPages.Cast<TabPage>())) return;
+            var changed = !visible.SequenceEqual(base.TabPages.Cast<TabPage>());
             syncing = true;
             try
             {
                 var selected = SelectedTab;
-                base.TabPages.Clear();
+                if (changed) base.TabPages.Clear();
+                foreach (var page in hiddenPages.Controls.OfType<XtraTabPage>().Where(p => !TabPages.Contains(p) || p.PageVisible).ToList())
+                    hiddenPages.Controls.Remove(page);
+                foreach (var page in TabPages.Where(p => !p.PageVisible && p.Parent != hiddenPages))
+                    hiddenPages.Controls.Add(page);
+                if (!changed) return;
                 foreach (var page in visible) base.TabPages.Add(page);
                 if (selected != null && visible.Contains(selected)) SelectedTab = selected;
             }
             finally { syncing = false; }
             RaiseIfChanged();
+        }
+
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            if (Parent != null) Parent.Controls.Add(hiddenPages);
+            else hiddenPages.Parent?.Controls.Remove(hiddenPages);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) hiddenPages.Dispose();
+            base.Dispose(disposing);
         }
 
         protected override void OnSelecting(TabControlCancelEventArgs e)
