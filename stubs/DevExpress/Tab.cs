@@ -94,6 +94,11 @@ namespace DevExpress.XtraTab
         // (Controls.Find from the form or view finds them): the hidden pages wait in this hidden
         // panel beside the tab control.
         readonly Panel hiddenPages = new Panel { Visible = false };
+        // Between BeginInit and EndInit (the designer's set-up) the pages are shown only at
+        // EndInit, and without page events: the page the designer chose, or the first shown, is the
+        // selected one.
+        bool initializing;
+        XtraTabPage initialPage;
 
         public XtraTabControl() { TabPages = new XtraTabPageCollection(this); AppearancePage = new PageAppearance(); LookAndFeel = new UserLookAndFeel(this); }
         public new XtraTabPageCollection TabPages { get; private set; }
@@ -111,7 +116,11 @@ namespace DevExpress.XtraTab
         public XtraTabPage SelectedTabPage
         {
             get { return SelectedTab as XtraTabPage; }
-            set { if (value != null && value.PageVisible && base.TabPages.Contains(value)) SelectedTab = value; }
+            set
+            {
+                if (initializing) initialPage = value;
+                else if (value != null && value.PageVisible && base.TabPages.Contains(value)) SelectedTab = value;
+            }
         }
         public int SelectedTabPageIndex
         {
@@ -124,14 +133,18 @@ namespace DevExpress.XtraTab
         public event EventHandler CloseButtonClick;
 
         /// <summary>Shows the visible pages of TabPages, in order; the hidden ones wait beside the tab control.</summary>
-        internal void SyncPages()
+        internal void SyncPages() { SyncPages(true); }
+
+        void SyncPages(bool raiseEvents)
         {
+            if (initializing) return;
             var visible = TabPages.Where(p => p.PageVisible).Cast<TabPage>().ToList();
             var changed = !visible.SequenceEqual(base.TabPages.Cast<TabPage>());
             syncing = true;
             try
             {
-                var selected = SelectedTab;
+                var selected = initialPage ?? SelectedTab;
+                initialPage = null;
                 if (changed) base.TabPages.Clear();
                 foreach (var page in hiddenPages.Controls.OfType<XtraTabPage>().Where(p => !TabPages.Contains(p) || p.PageVisible).ToList())
                     hiddenPages.Controls.Remove(page);
@@ -142,7 +155,8 @@ namespace DevExpress.XtraTab
                 if (selected != null && visible.Contains(selected)) SelectedTab = selected;
             }
             finally { syncing = false; }
-            RaiseIfChanged();
+            if (raiseEvents) RaiseIfChanged();
+            else lastPage = SelectedTabPage;
         }
 
         protected override void OnParentChanged(EventArgs e)
@@ -183,8 +197,8 @@ namespace DevExpress.XtraTab
         }
 
         /// <summary>Raises CloseButtonClick for a page, as its close button does.</summary>
-        public void BeginInit() { }
-        public void EndInit() { SyncPages(); }
+        public void BeginInit() { initializing = true; }
+        public void EndInit() { initializing = false; SyncPages(false); }
     }
 
     public class TabPageChangedEventArgs : EventArgs
