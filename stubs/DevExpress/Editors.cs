@@ -49,11 +49,63 @@ namespace DevExpress.XtraEditors
         void RefreshDisplayText();
     }
 
+    /// <summary>
+    /// The editors' properties as Windows Forms binding sees them: a value a binding writes into an
+    /// editor (the source's value being shown) comes without EditValueChanging, which asks about
+    /// the user's and the code's changes; the bound editors' handlers warn or refuse there.
+    /// </summary>
+    sealed class BoundEditDescriptionProvider : TypeDescriptionProvider
+    {
+        public BoundEditDescriptionProvider() : base(TypeDescriptor.GetProvider(typeof(Control))) { }
+
+        public override ICustomTypeDescriptor GetTypeDescriptor(Type objectType, object instance)
+        {
+            return new EditDescriptor(base.GetTypeDescriptor(objectType, instance));
+        }
+
+        sealed class EditDescriptor : CustomTypeDescriptor
+        {
+            public EditDescriptor(ICustomTypeDescriptor parent) : base(parent) { }
+            public override PropertyDescriptorCollection GetProperties() { return Wrap(base.GetProperties()); }
+            public override PropertyDescriptorCollection GetProperties(Attribute[] attributes) { return Wrap(base.GetProperties(attributes)); }
+            static PropertyDescriptorCollection Wrap(PropertyDescriptorCollection properties)
+            {
+                return new PropertyDescriptorCollection(properties.Cast<PropertyDescriptor>().Select(p => (PropertyDescriptor)new BoundProperty(p)).ToArray(), true);
+            }
+        }
+
+        sealed class BoundProperty : PropertyDescriptor
+        {
+            readonly PropertyDescriptor inner;
+            public BoundProperty(PropertyDescriptor inner) : base(inner) { this.inner = inner; }
+            public override Type ComponentType { get { return inner.ComponentType; } }
+            public override bool IsReadOnly { get { return inner.IsReadOnly; } }
+            public override Type PropertyType { get { return inner.PropertyType; } }
+            public override bool SupportsChangeEvents { get { return inner.SupportsChangeEvents; } }
+            public override bool CanResetValue(object component) { return inner.CanResetValue(component); }
+            public override object GetValue(object component) { return inner.GetValue(component); }
+            public override void ResetValue(object component) { inner.ResetValue(component); }
+            public override bool ShouldSerializeValue(object component) { return inner.ShouldSerializeValue(component); }
+            public override void AddValueChanged(object component, EventHandler handler) { inner.AddValueChanged(component, handler); }
+            public override void RemoveValueChanged(object component, EventHandler handler) { inner.RemoveValueChanged(component, handler); }
+            public override void SetValue(object component, object value)
+            {
+                var edit = component as BaseEdit;
+                if (edit != null) edit.bindingWrites++;
+                try { inner.SetValue(component, value); }
+                finally { if (edit != null) edit.bindingWrites--; }
+            }
+        }
+    }
+
     /// <summary>Base of the editors: holds EditValue and raises EditValueChanging (which may cancel) and EditValueChanged.</summary>
+    [TypeDescriptionProvider(typeof(BoundEditDescriptionProvider))]
     public class BaseEdit : Control, ISupportInitialize, IEditorOwner
     {
         readonly RepositoryItem properties;
         object editValue;
+        // Set while a Windows Forms binding writes one of the editor's properties.
+        internal int bindingWrites;
 
         public BaseEdit()
         {
@@ -98,7 +150,7 @@ namespace DevExpress.XtraEditors
             if (value == DBNull.Value) value = null;
             if (ValueEquals(editValue, value)) return true;
             var changing = new ChangingEventArgs(editValue, value);
-            properties.RaiseEditValueChanging(this, changing);
+            if (bindingWrites == 0) properties.RaiseEditValueChanging(this, changing);
             if (changing.Cancel)
             {
                 RefreshDisplayText();
