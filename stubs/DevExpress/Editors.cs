@@ -50,9 +50,11 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>
-    /// The editors' properties as Windows Forms binding sees them: a value a binding writes into an
-    /// editor (the source's value being shown) comes without EditValueChanging, which asks about
-    /// the user's and the code's changes; the bound editors' handlers warn or refuse there.
+    /// The editors' properties and events as Windows Forms binding sees them: a value a binding
+    /// writes into an editor (the source's value being shown) comes without EditValueChanging,
+    /// which asks about the user's and the code's changes (the bound editors' handlers warn or
+    /// refuse there), and the bindings do not read it back while it is written, as under .NET
+    /// (Mono's bindings read the control again from its change events at once).
     /// </summary>
     sealed class BoundEditDescriptionProvider : TypeDescriptionProvider
     {
@@ -68,6 +70,12 @@ namespace DevExpress.XtraEditors
             public EditDescriptor(ICustomTypeDescriptor parent) : base(parent) { }
             public override PropertyDescriptorCollection GetProperties() { return Wrap(base.GetProperties()); }
             public override PropertyDescriptorCollection GetProperties(Attribute[] attributes) { return Wrap(base.GetProperties(attributes)); }
+            public override EventDescriptorCollection GetEvents() { return Wrap(base.GetEvents()); }
+            public override EventDescriptorCollection GetEvents(Attribute[] attributes) { return Wrap(base.GetEvents(attributes)); }
+            static EventDescriptorCollection Wrap(EventDescriptorCollection events)
+            {
+                return new EventDescriptorCollection(events.Cast<EventDescriptor>().Select(e => (EventDescriptor)new BoundEvent(e)).ToArray(), true);
+            }
             static PropertyDescriptorCollection Wrap(PropertyDescriptorCollection properties)
             {
                 return new PropertyDescriptorCollection(properties.Cast<PropertyDescriptor>().Select(p => (PropertyDescriptor)new BoundProperty(p)).ToArray(), true);
@@ -96,6 +104,40 @@ namespace DevExpress.XtraEditors
                 finally { if (edit != null) edit.bindingWrites--; }
             }
         }
+
+        /// <summary>A change event as the bindings subscribe to it: quiet while a binding writes the editor.</summary>
+        sealed class BoundEvent : EventDescriptor
+        {
+            readonly EventDescriptor inner;
+            public BoundEvent(EventDescriptor inner) : base(inner) { this.inner = inner; }
+            public override Type ComponentType { get { return inner.ComponentType; } }
+            public override Type EventType { get { return inner.EventType; } }
+            public override bool IsMulticast { get { return inner.IsMulticast; } }
+            public override void AddEventHandler(object component, Delegate value)
+            {
+                var edit = component as BaseEdit;
+                var handler = value as EventHandler;
+                if (edit == null || handler == null)
+                {
+                    inner.AddEventHandler(component, value);
+                    return;
+                }
+                EventHandler quiet = (sender, e) => { if (edit.bindingWrites == 0) handler(sender, e); };
+                edit.bindingHandlers[value] = quiet;
+                inner.AddEventHandler(component, quiet);
+            }
+            public override void RemoveEventHandler(object component, Delegate value)
+            {
+                var edit = component as BaseEdit;
+                EventHandler quiet;
+                if (edit != null && edit.bindingHandlers.TryGetValue(value, out quiet))
+                {
+                    edit.bindingHandlers.Remove(value);
+                    inner.RemoveEventHandler(component, quiet);
+                }
+                else inner.RemoveEventHandler(component, value);
+            }
+        }
     }
 
     /// <summary>Base of the editors: holds EditValue and raises EditValueChanging (which may cancel) and EditValueChanged.</summary>
@@ -106,6 +148,8 @@ namespace DevExpress.XtraEditors
         object editValue;
         // Set while a Windows Forms binding writes one of the editor's properties.
         internal int bindingWrites;
+        // The bindings' change handlers, by the handler each binding gave.
+        internal readonly System.Collections.Generic.Dictionary<Delegate, EventHandler> bindingHandlers = new System.Collections.Generic.Dictionary<Delegate, EventHandler>();
 
         public BaseEdit()
         {
