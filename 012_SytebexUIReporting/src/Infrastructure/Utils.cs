@@ -60,12 +60,17 @@ namespace Sytebex.UI.Reporting.Infrastructure
         public static double DisplayScalingFactor()
         {
             // A Graphics for window handle zero gives a device context for the desktop screen.
-            var g = Graphics.FromHwnd(IntPtr.Zero);
-            var desktop = g.GetHdc();
+            int logicalScreenHeight, physicalScreenHeight, dpiScale;
+            using (var g = Graphics.FromHwnd(IntPtr.Zero))
+            {
+                var desktop = g.GetHdc();
 
-            var logicalScreenHeight = GetDeviceCaps(desktop, (int)DeviceCap.VERTRES);
-            var physicalScreenHeight = GetDeviceCaps(desktop, (int)DeviceCap.DESKTOPVERTRES);
-            var dpiScale = GetDeviceCaps(desktop, (int)DeviceCap.LOGPIXELSY);
+                logicalScreenHeight = GetDeviceCaps(desktop, (int)DeviceCap.VERTRES);
+                physicalScreenHeight = GetDeviceCaps(desktop, (int)DeviceCap.DESKTOPVERTRES);
+                dpiScale = GetDeviceCaps(desktop, (int)DeviceCap.LOGPIXELSY);
+                // The device context is given back before the Graphics is disposed.
+                g.ReleaseHdc(desktop);
+            }
 
             var screenScalingFactor = (float)physicalScreenHeight / (float)logicalScreenHeight;
 
