@@ -16,8 +16,16 @@ namespace CyriRel.Tests.Shell
     /// <summary>
     /// The shell's New and Open commands as the main form sends them: the requests go out through
     /// Messages, DbFileOperationService answers the validation and holds the database, and
-    /// MainWindowViewModel keeps the project info. Each job runs in a ProgramDomain.
+    /// MainWindowViewModel keeps the project info. Each job runs in a ProgramDomain; they run
+    /// apart from the other collections, since a ProgramDomain sets the process's application data
+    /// folder while it lives.
     /// </summary>
+    [CollectionDefinition("Shell.ProjectCommands", DisableParallelization = true)]
+    public class ProjectCommandsCollection
+    {
+    }
+
+    [Collection("Shell.ProjectCommands")]
     public class ProjectCommandsTests : IClassFixture<ProgramDomain>
     {
         private readonly ProgramDomain domain;
