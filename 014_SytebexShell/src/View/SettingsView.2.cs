@@ -127,12 +127,12 @@ namespace Sytebex.Shell.View
                 Application.DataEditor.AddSecurityAudit("SEC_SETTINGS_SAVED", user_name);
 
                 // Turning security on makes the current session Administrator, because the person
-                // who enabled it just set or confirmed the admin password. Turning it off drops
-                // the session to Guest.
+                // who enabled it just set or confirmed the admin password. Turning it off leaves
+                // the session with no access rights to check.
                 if (enchanged)
                 {
                     if (s.IsSecurityEnabled) AuthContext.Set(AccessLevel.Administrator);
-                    else AuthContext.Set(AccessLevel.ReadOnly);
+                    else AuthContext.Set(AccessLevel.SecurityDisabled);
                 }
 
                 AuthContext.SetSecurityResetMode(false);
