@@ -4,6 +4,10 @@ using System.IO;
 using System.Reflection;
 using System.Reflection.Emit;
 
+// Mono 6.8 can crash the test host when several test classes load the program's assemblies into
+// their own domains at once, so the test classes run one after another.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace CyriRel.Tests.Core
 {
     /// <summary>
