@@ -11,7 +11,11 @@ using Sytebex.Data.Model;
 using Sytebex.Data.Reporting.Reports.SimpleSavingsReport;
 using Sytebex.ImportExport.Bills.Import;
 using Sytebex.ImportExport.Bills.Import.Csv;
+using Sytebex.UI.Reporting.Infrastructure;
+using Sytebex.UI.Reporting.Parameters;
+using Sytebex.UI.Reporting.Reports.GuaranteedSavingsReport;
 using Sytebex.UI.Reporting.Reports.SimpleSavingsReport;
+using Sytebex.UI.Reporting.Reports.VerificationSummaryReport;
 using Sytebex.UI.Reporting.UI.View;
 using Sytebex.UI.Reporting.UI.ViewModel;
 using Xunit;
@@ -67,34 +71,9 @@ namespace CyriRel.Tests.UI
         {
             var domain = AppDomain.CurrentDomain;
             var folder = (string)domain.GetData("folder");
-            Directory.CreateDirectory(folder);
-            var bills = Path.Combine(folder, "bills.csv");
-            var lines = new List<string> { "Meter,Account,Utility,Start,End,Usage,Cost,Unit" };
-            for (var month = 1; month <= 12; month++)
+            using (var controller = MakeProject(folder))
             {
-                var start = new DateTime(2023, month, 1);
-                lines.Add(string.Format(CultureInfo.InvariantCulture, "Main Meter,A-9,E,{0:yyyy-MM-dd},{1:yyyy-MM-dd},{2},{3},kWh",
-                    start, start.AddMonths(1).AddDays(-1), 1000 + 10 * month, 150 + month));
-            }
-            File.WriteAllLines(bills, lines);
-
-            using (var controller = new InPlaceDatabaseController())
-            {
-                // The new project's site and area take the imported meter and its year of bills;
-                // the meter is then recalculated as the shell has it recalculated.
-                controller.CreateDatabase(Path.Combine(folder, "Project.CyriRel"));
                 var database = controller.Database;
-                var import = new CsvImport { Path = bills, Template = CsvImportTests.BillTemplate() };
-                foreach (var kind in new[] { CsvImportSteps.Parse, CsvImportSteps.Match, CsvImportSteps.Import })
-                {
-                    if (kind == CsvImportSteps.Import)
-                        import.ImportMeters.Single().Action = ImportAction.New;
-                    database.ImportExportServices.CsvImporServices.ProcessStep(import, import.NewStep(kind));
-                }
-                var meter = database.DatabaseServices.GetAllMeters().Single();
-                database.DatabaseServices.ProcessRecalculationJobs(new List<IJob> { new RecalculateMeterJob(meter.Id, PriorityType.High) });
-                controller.SaveDatabase();
-
                 try
                 {
                     var report = new SimpleSavingsReport(database.ReportingServices);
@@ -123,6 +102,86 @@ namespace CyriRel.Tests.UI
                     domain.SetData("error", e.ToString());
                 }
             }
+        }
+
+        [Fact]
+        public void GuaranteedSavingsAndVerificationSummaryReports_WithTheirDefaultParametersBoundAsTheShellBindsThem_FindTheBills()
+        {
+            domain.Run(RunDefaultReports);
+
+            Assert.Null(domain.GetData<string>("error"));
+            Assert.Equal(new[] { "GuaranteedSavingsReport", "VerificationSummaryReport" }, domain.GetData<string[]>("reports"));
+        }
+
+        private static void RunDefaultReports()
+        {
+            var domain = AppDomain.CurrentDomain;
+            using (var controller = MakeProject((string)domain.GetData("folder")))
+            {
+                var database = controller.Database;
+                var done = new List<string>();
+                try
+                {
+                    foreach (var report in new AbstractReport[]
+                    {
+                        new GuaranteedSavingsReport(database.ReportingServices, NormalizationMethod.CutOff),
+                        new VerificationSummaryReport(database.ReportingServices)
+                    })
+                    {
+                        // The blocks of the report holder take the report's parameters.
+                        foreach (var parameter in report.ReportParameters)
+                        {
+                            if (parameter is DateRangeParameter)
+                                new DateRangeParameterBlockViewModel((DateRangeParameter)parameter);
+                            if (parameter is ProjectItemParameter)
+                                new ProjectItemParameterBlockViewModel(database.DatabaseServices, (ProjectItemParameter)parameter);
+                        }
+                        string message;
+                        if (!report.ValidateReportParameters(out message)) throw new InvalidOperationException(message);
+                        report.GetData();
+                        if (!report.ValidateResultData(out message)) throw new InvalidOperationException(message);
+                        done.Add(report.GetType().Name);
+                    }
+                }
+                catch (Exception e)
+                {
+                    domain.SetData("error", e.ToString());
+                }
+                domain.SetData("reports", done.ToArray());
+            }
+        }
+
+        /// <summary>
+        /// A new project whose site and area take an imported meter and its year of bills; the
+        /// meter is then recalculated as the shell has it recalculated.
+        /// </summary>
+        private static InPlaceDatabaseController MakeProject(string folder)
+        {
+            Directory.CreateDirectory(folder);
+            var bills = Path.Combine(folder, "bills.csv");
+            var lines = new List<string> { "Meter,Account,Utility,Start,End,Usage,Cost,Unit" };
+            for (var month = 1; month <= 12; month++)
+            {
+                var start = new DateTime(2023, month, 1);
+                lines.Add(string.Format(CultureInfo.InvariantCulture, "Main Meter,A-9,E,{0:yyyy-MM-dd},{1:yyyy-MM-dd},{2},{3},kWh",
+                    start, start.AddMonths(1).AddDays(-1), 1000 + 10 * month, 150 + month));
+            }
+            File.WriteAllLines(bills, lines);
+
+            var controller = new InPlaceDatabaseController();
+            controller.CreateDatabase(Path.Combine(folder, "Project.CyriRel"));
+            var database = controller.Database;
+            var import = new CsvImport { Path = bills, Template = CsvImportTests.BillTemplate() };
+            foreach (var kind in new[] { CsvImportSteps.Parse, CsvImportSteps.Match, CsvImportSteps.Import })
+            {
+                if (kind == CsvImportSteps.Import)
+                    import.ImportMeters.Single().Action = ImportAction.New;
+                database.ImportExportServices.CsvImporServices.ProcessStep(import, import.NewStep(kind));
+            }
+            var meter = database.DatabaseServices.GetAllMeters().Single();
+            database.DatabaseServices.ProcessRecalculationJobs(new List<IJob> { new RecalculateMeterJob(meter.Id, PriorityType.High) });
+            controller.SaveDatabase();
+            return controller;
         }
     }
 }

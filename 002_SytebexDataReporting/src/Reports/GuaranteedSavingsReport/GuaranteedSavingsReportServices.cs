@@ -1189,12 +1189,15 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
         private static void GetStartEndYearMonths(GuaranteedSavingsReportDataRequest request, IDatabase database,
             List<long> levelIDs, out int periodStartYearMonth, out int periodEndYearMonth)
         {
+            // Blocks separated at project level are keyed by meter ids (see the parent rows), so
+            // their months are looked up by meter.
+            var level = request.SeparateById && request.Level == Model.Level.Project ? Model.Level.Meter : request.Level;
             if (request.DateRangeOption == Model.DateRangeParameterOption.AllBills)
             {
                 // find all min/max
                 Model.PeriodMonth min;
                 Model.PeriodMonth max;
-                ReportServicesUtils.QueryMaxPeriodMonth(request.Level, levelIDs, database, out min, out max);
+                ReportServicesUtils.QueryMaxPeriodMonth(level, levelIDs, database, out min, out max);
                 request.StartDate = min.StartDate;
                 request.EndDate = max.EndDate;
             }
@@ -1203,7 +1206,7 @@ namespace Sytebex.Data.Reporting.Reports.GuaranteedSavingsReport
                 // find the latest period month
                 Model.PeriodMonth min;
                 Model.PeriodMonth max;
-                ReportServicesUtils.QueryMaxPeriodMonth(request.Level, levelIDs, database, out min, out max);
+                ReportServicesUtils.QueryMaxPeriodMonth(level, levelIDs, database, out min, out max);
                 request.EndDate = max.EndDate;
 
                 // First month in N-month period.

@@ -62,7 +62,7 @@ namespace Sytebex.UI.Reporting.Reports.VerificationSummaryReport
                 };
 
                 DateRangeParameter = new DateRangeParameter();
-                DateRangeParameter.DateRangeParameterOption.Value = DateRangeParameterOption.ReportingMonth;
+                DateRangeParameter.DateRangeParameterOption.Value = DateRangeParameterOption.LastMonths;
             }
 
             // Order here sets the order the parameters are listed in: date range first, then the
