@@ -84,8 +84,8 @@ namespace Sytebex.Data.Processor
                 MonthlyMinimumEscalationFactor = meter.MonthlyMinimumEscalationFactor,
                 MonthlyMinimumEscalationDate = meter.MonthlyMinimumEscalationDate,
 
-                MonthlyMaximumEscalationFactor = meter.MonthlyMinimumEscalationFactor,
-                MonthlyMaximumEscalationDate = meter.MonthlyMinimumEscalationDate
+                MonthlyMaximumEscalationFactor = meter.MonthlyMaximumEscalationFactor,
+                MonthlyMaximumEscalationDate = meter.MonthlyMaximumEscalationDate
             };
             tunings = meter.Tunings.ToList();
 

@@ -1,15 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Linq;
-using CyriRel.Tests.ImportExport;
 using Sytebex.BusinessLogic.Extensions;
-using Sytebex.Data.Database;
 using Sytebex.Data.Jobs;
 using Sytebex.Data.Model;
-using Sytebex.ImportExport.Bills.Import;
-using Sytebex.ImportExport.Bills.Import.Csv;
+using CyriRel.Tests.UI;
 using Xunit;
 
 namespace CyriRel.Tests.Core
@@ -48,28 +44,9 @@ namespace CyriRel.Tests.Core
             var folder = (string)domain.GetData("folder");
             try
             {
-                Directory.CreateDirectory(folder);
-                var bills = Path.Combine(folder, "bills.csv");
-                var lines = new List<string> { "Meter,Account,Utility,Start,End,Usage,Cost,Unit" };
-                for (var month = 1; month <= 12; month++)
+                using (var controller = ReportJobTests.MakeProject(folder))
                 {
-                    var start = new DateTime(2023, month, 1);
-                    lines.Add(string.Format(CultureInfo.InvariantCulture, "Main Meter,A-9,E,{0:yyyy-MM-dd},{1:yyyy-MM-dd},{2},{3},kWh",
-                        start, start.AddMonths(1).AddDays(-1), 1000 + 10 * month, 150 + month));
-                }
-                File.WriteAllLines(bills, lines);
-
-                using (var controller = new InPlaceDatabaseController())
-                {
-                    controller.CreateDatabase(Path.Combine(folder, "Project.CyriRel"));
                     var services = controller.Database.DatabaseServices;
-                    var import = new CsvImport { Path = bills, Template = CsvImportTests.BillTemplate() };
-                    foreach (var kind in new[] { CsvImportSteps.Parse, CsvImportSteps.Match, CsvImportSteps.Import })
-                    {
-                        if (kind == CsvImportSteps.Import)
-                            import.ImportMeters.Single().Action = ImportAction.New;
-                        controller.Database.ImportExportServices.CsvImporServices.ProcessStep(import, import.NewStep(kind));
-                    }
                     var meter = services.GetMeterById(services.GetAllMeters().Single().Id);
                     var kWh = meter.MeterTouTypes[TouType.Consumption].DisplayUnit;
 

@@ -155,7 +155,7 @@ namespace CyriRel.Tests.UI
         /// A new project whose site and area take an imported meter and its year of bills; the
         /// meter is then recalculated as the shell has it recalculated.
         /// </summary>
-        private static InPlaceDatabaseController MakeProject(string folder)
+        internal static InPlaceDatabaseController MakeProject(string folder)
         {
             Directory.CreateDirectory(folder);
             var bills = Path.Combine(folder, "bills.csv");
