@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Sytebex.BusinessLogic.Extensions;
+using Sytebex.BusinessLogic.Helpers;
+using Sytebex.Data.ImportExport;
+using Sytebex.Data.Jobs;
+using Sytebex.Data.Model;
+using Sytebex.ImportExport.Bills.Import;
+using Sytebex.ImportExport.Bills.Import.Weather;
+using CyriRel.Tests.UI;
+using Xunit;
+
+namespace CyriRel.Tests.Core
+{
+    /// <summary>
+    /// The weather-normalized baseline job: a meter whose site has weather and whose tuning
+    /// holds a base load and a heating term gets its Baseline scenario from the tuning's
+    /// formula on recalculation. Runs in a ProgramDomain, since the project database reads the
+    /// program's version.
+    /// </summary>
+    public class BaselineScenarioTests : IClassFixture<ProgramDomain>
+    {
+        private readonly ProgramDomain domain;
+
+        public BaselineScenarioTests(ProgramDomain domain)
+        {
+            this.domain = domain;
+        }
+
+        // Every day of month m of 2023 has a high of 35 + 4m °F and a low of 25 + 4m °F.
+        private static double MeanTemperature(int month) => 30 + 4 * month;
+
+        [Fact]
+        public void BaselineScenario_OfATunedMeterWithWeather_IsTheTuningsBaseLoadAndHeatingDegreeDaysOfEachBill()
+        {
+            domain.SetData("folder", Path.Combine(domain.Folder, Guid.NewGuid().ToString("N")));
+
+            domain.Run(TuneMeterOnWeather);
+
+            Assert.Null(domain.GetData<string>("error"));
+            // 20 kWh a day plus 1.5 kWh per °F heating degree day under 65 °F, degree days
+            // taken day by day from the mean of the high and the low: 65 - (30 + 4m) while
+            // positive, none from September on.
+            var expected = Enumerable.Range(1, 12)
+                .Select(m => DateTime.DaysInMonth(2023, m) * (20 + 1.5 * Math.Max(65 - MeanTemperature(m), 0)))
+                .ToArray();
+            var usages = domain.GetData<double[]>("usages");
+            Assert.Equal(12, usages.Length);
+            for (var i = 0; i < 12; i++)
+                Assert.Equal(expected[i], usages[i], 6);
+        }
+
+        private static void TuneMeterOnWeather()
+        {
+            var domain = AppDomain.CurrentDomain;
+            var folder = (string)domain.GetData("folder");
+            try
+            {
+                using (var controller = ReportJobTests.MakeProject(folder))
+                {
+                    var database = controller.Database;
+                    var services = database.DatabaseServices;
+                    var meter = services.GetMeterById(services.GetAllMeters().Single().Id);
+
+                    // The weather of 2023 for one location, imported in °F as the weather
+                    // import does, and chosen for the meter's site as the site editor saves it.
+                    var hlt = Path.Combine(folder, "weather.hlt");
+                    File.WriteAllLines(hlt, Enumerable.Range(1, 12).Select(m => "23234,SFO,San Francisco,2023," + m + string.Concat(
+                        Enumerable.Repeat(string.Format(",{0},{1}", MeanTemperature(m) + 5, MeanTemperature(m) - 5), DateTime.DaysInMonth(2023, m)))));
+                    var weatherImport = database.ImportExportServices.WeatherImportService;
+                    var import = new WeatherImport { Path = hlt, UnitId = CommonUnitId.F };
+                    weatherImport.ProcessStep(import, import.NewStep(WeatherImportSteps.Parse));
+                    import.Actions["SFO"] = ImportAction.New;
+                    weatherImport.ProcessStep(import, import.NewStep(WeatherImportSteps.Import));
+                    var site = services.GetSiteById(meter.Area.Site.Id);
+                    site.Weather = services.GetAllWeathersOnly().Single();
+                    services.ProcessJobs(new List<IJob> { new SaveUpdateJob(site, PriorityType.High) });
+
+                    // The meter's usage tuning as the tuning view saves it: its base load member
+                    // and a heating member at a balance point given in °F, coefficients entered
+                    // by hand.
+                    var tuning = services.GetTunings(meter.Id, TuningType.PreRetrofit).Single(x => x.TouType == TouType.Consumption);
+                    tuning.IsManual = true;
+                    tuning.TuningEquationMembers.Single(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Baseload).RegressionCoefficient = 20;
+                    tuning.TuningEquationMembers.Add(new TuningEquationMember
+                    {
+                        Tuning = tuning,
+                        TuningEquationMemberKind = TuningEquationMemberKind.Heating,
+                        BalancePoint = 65.0.ConvertToDatabase(services.GetCurrectProjectSettings().TemperatureUnit),
+                        RegressionCoefficient = 1.5
+                    });
+                    var jobs = new List<IJob>(tuning.TuningEquationMembers.Select(x => new SaveUpdateJob(x)));
+                    jobs.Add(new SaveUpdateJob(tuning));
+                    services.ProcessJobs(jobs);
+                    meter.Status = Status.Tuned;
+                    services.ProcessJobs(new List<IJob> { new SaveUpdateJob(meter) });
+
+                    services.ProcessRecalculationJobs(new List<IJob> { new RecalculateMeterJob(meter.Id, PriorityType.High) });
+
+                    var kWh = meter.MeterTouTypes[TouType.Consumption].DisplayUnit;
+                    domain.SetData("usages", services.GetCalculatedBills(meter.Id, ScenarioType.Baseline).OrderBy(x => x.EndDate)
+                        .Select(x => (x.GetUsage(TouType.Consumption, TouPeriod.SumMax) ?? -1).ConvertTo(kWh)).ToArray());
+                }
+            }
+            catch (Exception e)
+            {
+                domain.SetData("error", e.ToString());
+            }
+        }
+    }
+}
