@@ -3,10 +3,13 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using CyriRel.Tests.Core;
+using CyriRel.Tests.UI;
+using DevExpress.XtraEditors;
 using Sytebex.Data.Jobs;
 using Sytebex.Data.Model;
 using Sytebex.Shell;
 using Sytebex.Shell.Model.Message;
+using Sytebex.Shell.View.ImportExport;
 using Sytebex.Shell.ViewModel;
 using Xunit;
 using Application = Sytebex.Shell.Application;
@@ -15,7 +18,7 @@ namespace CyriRel.Tests.Shell
 {
     /// <summary>
     /// The shell's Import Rates job: the rate groups of another project file are read, then copied
-    /// with their rates and items into the open project, through the calls ImportRatesView makes.
+    /// with their rates and items into the open project, by ImportRatesView's Read and Import buttons.
     /// </summary>
     [Collection("Shell.ProjectCommands")]
     public class RateImportTests : IClassFixture<ProgramDomain>
@@ -38,6 +41,7 @@ namespace CyriRel.Tests.Shell
 
             Assert.Null(domain.GetData<string>("error"));
             Assert.Equal("Tariff A", domain.GetData<string>("read"));
+            Assert.Equal("1 rate group(s) found." + Environment.NewLine + "1 rate group(s) imported.", domain.GetData<string>("info"));
             Assert.Equal("Tariff A", domain.GetData<string>("imported"));
             Assert.Equal("Flat|0.12|15|Summer", domain.GetData<string>("rate"));
         }
@@ -73,11 +77,15 @@ namespace CyriRel.Tests.Shell
                 Messages.Request.SaveProject.Send(new SaveProjectMessage { PathToFile = path });
                 Messages.Request.CloseProject.Send(new CallbackMessage());
 
-                // The open project is another new one; Read then Import, as the view runs them.
+                // The open project is another new one; the view reads the file, lists its rate
+                // groups checked, and imports them.
                 Messages.Request.CreateNewProject.Send(null);
-                var read = Application.DataReader.GetRateGroupsStructure(path).OrderBy(x => x.Name).ToList();
-                domain.SetData("read", string.Join(",", read.Select(x => x.Name)));
-                Application.DataEditor.ImportRateGroups(path, read);
+                var view = new ImportRatesView();
+                MeterSelectorTests.Find<ButtonEdit>(view, "_fileName").Text = path;
+                MeterSelectorTests.Find<SimpleButton>(view, "_buttonRead").PerformClick();
+                domain.SetData("read", string.Join(",", MeterSelectorTests.Find<CheckedListBoxControl>(view, "_rateGroups").CheckedItems.Cast<RateGroup>().Select(x => x.Name)));
+                MeterSelectorTests.Find<SimpleButton>(view, "_buttonImport").PerformClick();
+                domain.SetData("info", MeterSelectorTests.Find<MemoEdit>(view, "_info").Text);
 
                 var imported = Application.DataReader.GetAllRateGroups();
                 domain.SetData("imported", string.Join(",", imported.Select(x => x.Name)));

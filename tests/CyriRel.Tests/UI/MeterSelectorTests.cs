@@ -13,7 +13,7 @@ namespace CyriRel.Tests.UI
             return new Meter { Id = id, Name = "Meter " + id, Area = area };
         }
 
-        static T Find<T>(Control parent, string name) where T : Control
+        internal static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).Single();
         }
