@@ -236,7 +236,7 @@ namespace CyriRel.Tests.Shell
         /// A meter with two years of monthly bills, saved as the bill register saves them, and its
         /// pricing and tuning periods as the meter and tuning editors save them.
         /// </summary>
-        private static long MakeMeter(long areaId, Action<Meter> setUp)
+        internal static long MakeMeter(long areaId, Action<Meter> setUp)
         {
             var meterId = Application.DataEditor.CreateAndSaveMeter(areaId).ItemId;
             var unit = Application.DataReader.GetMeterById(meterId).MeterTouTypes[TouType.Consumption].DisplayUnit;
