@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Sytebex.BusinessLogic.Extensions;
+using Sytebex.BusinessLogic.Helpers;
+using Sytebex.Data.Jobs;
+using Sytebex.Data.Model;
+using CyriRel.Tests.UI;
+using Xunit;
+
+namespace CyriRel.Tests.Core
+{
+    /// <summary>
+    /// The variables job: a variable definition with monthly readings, its variable on a meter and
+    /// a variable member of the meter's tuning give the Baseline scenario coefficient × the
+    /// variable's value of each bill on recalculation.
+    /// </summary>
+    public class VariableTests : IClassFixture<ProgramDomain>
+    {
+        private readonly ProgramDomain domain;
+
+        public VariableTests(ProgramDomain domain)
+        {
+            this.domain = domain;
+        }
+
+        // The production read for month m of 2023.
+        private static double Reading(int month) => 100 + 7 * month;
+
+        [Fact]
+        public void BaselineScenario_OfAMeterTunedOnAVariable_IsTheBaseLoadAndTheCoefficientTimesTheVariableOfEachBill()
+        {
+            domain.SetData("folder", Path.Combine(domain.Folder, Guid.NewGuid().ToString("N")));
+
+            domain.Run(TuneMeterOnVariable);
+
+            Assert.Null(domain.GetData<string>("error"));
+            // 20 kWh a day plus 2 kWh a unit. Each reading covers the days after the one before
+            // (the first from the first reading date) and is shared over the bills by days: the
+            // readings end with the calendar months of the bills, so each bill takes its month's.
+            var expected = Enumerable.Range(1, 12).Select(m => DateTime.DaysInMonth(2023, m) * 20 + 2 * Reading(m)).ToArray();
+            var usages = domain.GetData<double[]>("usages");
+            Assert.Equal(12, usages.Length);
+            for (var i = 0; i < 12; i++)
+                Assert.Equal(expected[i], usages[i], 6);
+        }
+
+        private static void TuneMeterOnVariable()
+        {
+            var domain = AppDomain.CurrentDomain;
+            try
+            {
+                using (var controller = ReportJobTests.MakeProject((string)domain.GetData("folder")))
+                {
+                    var services = controller.Database.DatabaseServices;
+                    var meter = services.GetMeterById(services.GetAllMeters().Single().Id);
+                    Action<object> save = x => services.ProcessJobs(new List<IJob> { new SaveUpdateJob(x, PriorityType.High) });
+
+                    // The definition as the definition editor saves it: made under the project,
+                    // first reading on 1 January (its first register row then ends on 31 January),
+                    // each register row saved with its period month; then the variable made under
+                    // the meter for that definition.
+                    var definition = new VariableDefinition
+                    {
+                        Name = "Production", Unit = "t", Level = Level.Meter,
+                        Project = services.GetProjectById(meter.Area.Site.Project.Id), FirstReadingStartDate = new DateTime(2023, 1, 1)
+                    };
+                    save(definition);
+                    for (var month = 1; month <= 12; month++)
+                    {
+                        var end = new DateTime(2023, month, DateTime.DaysInMonth(2023, month));
+                        save(new VariableRegister
+                        {
+                            VariableDefinition = new VariableDefinition { Id = definition.Id }, EndDate = end,
+                            PeriodMonth = ModelHelpers.NewPeriodMonth(ModelHelpers.NewPeriodMonth(end).Id), Value = Reading(month)
+                        });
+                    }
+                    var variable = new Variable { Meter = new Meter { Id = meter.Id }, VariableDefinition = new VariableDefinition { Id = definition.Id } };
+                    save(variable);
+
+                    // The usage tuning as the tuning view saves it: base load and the variable's
+                    // member, coefficients entered by hand.
+                    var tuning = services.GetTunings(meter.Id, TuningType.PreRetrofit).Single(x => x.TouType == TouType.Consumption);
+                    tuning.IsManual = true;
+                    tuning.TuningEquationMembers.Single(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Baseload).RegressionCoefficient = 20;
+                    tuning.TuningEquationMembers.Add(new TuningEquationMember
+                    {
+                        Tuning = tuning, TuningEquationMemberKind = TuningEquationMemberKind.Variable, Variable = variable, RegressionCoefficient = 2
+                    });
+                    var jobs = new List<IJob>(tuning.TuningEquationMembers.Select(x => new SaveUpdateJob(x)));
+                    jobs.Add(new SaveUpdateJob(tuning));
+                    services.ProcessJobs(jobs);
+                    meter.Status = Status.Tuned;
+                    save(meter);
+
+                    services.ProcessRecalculationJobs(new List<IJob> { new RecalculateMeterJob(meter.Id, PriorityType.High) });
+
+                    var kWh = meter.MeterTouTypes[TouType.Consumption].DisplayUnit;
+                    domain.SetData("usages", services.GetCalculatedBills(meter.Id, ScenarioType.Baseline).OrderBy(x => x.EndDate)
+                        .Select(x => (x.GetUsage(TouType.Consumption, TouPeriod.SumMax) ?? -1).ConvertTo(kWh)).ToArray());
+                }
+            }
+            catch (Exception e)
+            {
+                domain.SetData("error", e.ToString());
+            }
+        }
+    }
+}
