@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using Sytebex.BusinessLogic.Extensions;
 using Sytebex.BusinessLogic.Helpers;
+using Sytebex.Data.Database;
 using Sytebex.Data.ImportExport;
 using Sytebex.Data.Jobs;
 using Sytebex.Data.Model;
@@ -60,42 +61,8 @@ namespace CyriRel.Tests.Core
             {
                 using (var controller = ReportJobTests.MakeProject(folder))
                 {
-                    var database = controller.Database;
-                    var services = database.DatabaseServices;
-                    var meter = services.GetMeterById(services.GetAllMeters().Single().Id);
-
-                    // The weather of 2023 for one location, imported in °F as the weather
-                    // import does, and chosen for the meter's site as the site editor saves it.
-                    var hlt = Path.Combine(folder, "weather.hlt");
-                    File.WriteAllLines(hlt, Enumerable.Range(1, 12).Select(m => "23234,SFO,San Francisco,2023," + m + string.Concat(
-                        Enumerable.Repeat(string.Format(",{0},{1}", MeanTemperature(m) + 5, MeanTemperature(m) - 5), DateTime.DaysInMonth(2023, m)))));
-                    var weatherImport = database.ImportExportServices.WeatherImportService;
-                    var import = new WeatherImport { Path = hlt, UnitId = CommonUnitId.F };
-                    weatherImport.ProcessStep(import, import.NewStep(WeatherImportSteps.Parse));
-                    import.Actions["SFO"] = ImportAction.New;
-                    weatherImport.ProcessStep(import, import.NewStep(WeatherImportSteps.Import));
-                    var site = services.GetSiteById(meter.Area.Site.Id);
-                    site.Weather = services.GetAllWeathersOnly().Single();
-                    services.ProcessJobs(new List<IJob> { new SaveUpdateJob(site, PriorityType.High) });
-
-                    // The meter's usage tuning as the tuning view saves it: its base load member
-                    // and a heating member at a balance point given in °F, coefficients entered
-                    // by hand.
-                    var tuning = services.GetTunings(meter.Id, TuningType.PreRetrofit).Single(x => x.TouType == TouType.Consumption);
-                    tuning.IsManual = true;
-                    tuning.TuningEquationMembers.Single(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Baseload).RegressionCoefficient = 20;
-                    tuning.TuningEquationMembers.Add(new TuningEquationMember
-                    {
-                        Tuning = tuning,
-                        TuningEquationMemberKind = TuningEquationMemberKind.Heating,
-                        BalancePoint = 65.0.ConvertToDatabase(services.GetCurrectProjectSettings().TemperatureUnit),
-                        RegressionCoefficient = 1.5
-                    });
-                    var jobs = new List<IJob>(tuning.TuningEquationMembers.Select(x => new SaveUpdateJob(x)));
-                    jobs.Add(new SaveUpdateJob(tuning));
-                    services.ProcessJobs(jobs);
-                    meter.Status = Status.Tuned;
-                    services.ProcessJobs(new List<IJob> { new SaveUpdateJob(meter) });
+                    var services = controller.Database.DatabaseServices;
+                    var meter = TuneMeter(controller.Database, folder);
 
                     services.ProcessRecalculationJobs(new List<IJob> { new RecalculateMeterJob(meter.Id, PriorityType.High) });
 
@@ -108,6 +75,50 @@ namespace CyriRel.Tests.Core
             {
                 domain.SetData("error", e.ToString());
             }
+        }
+
+        /// <summary>
+        /// The meter of <see cref="ReportJobTests.MakeProject"/> given the weather of 2023 and a
+        /// manual usage tuning of 20 kWh a day plus 1.5 kWh per °F heating degree day under 65 °F.
+        /// </summary>
+        internal static Meter TuneMeter(ICyriRelDatabase database, string folder)
+        {
+            var services = database.DatabaseServices;
+            var meter = services.GetMeterById(services.GetAllMeters().Single().Id);
+
+            // The weather of 2023 for one location, imported in °F as the weather
+            // import does, and chosen for the meter's site as the site editor saves it.
+            var hlt = Path.Combine(folder, "weather.hlt");
+            File.WriteAllLines(hlt, Enumerable.Range(1, 12).Select(m => "23234,SFO,San Francisco,2023," + m + string.Concat(
+                Enumerable.Repeat(string.Format(",{0},{1}", MeanTemperature(m) + 5, MeanTemperature(m) - 5), DateTime.DaysInMonth(2023, m)))));
+            var weatherImport = database.ImportExportServices.WeatherImportService;
+            var import = new WeatherImport { Path = hlt, UnitId = CommonUnitId.F };
+            weatherImport.ProcessStep(import, import.NewStep(WeatherImportSteps.Parse));
+            import.Actions["SFO"] = ImportAction.New;
+            weatherImport.ProcessStep(import, import.NewStep(WeatherImportSteps.Import));
+            var site = services.GetSiteById(meter.Area.Site.Id);
+            site.Weather = services.GetAllWeathersOnly().Single();
+            services.ProcessJobs(new List<IJob> { new SaveUpdateJob(site, PriorityType.High) });
+
+            // The meter's usage tuning as the tuning view saves it: its base load member
+            // and a heating member at a balance point given in °F, coefficients entered
+            // by hand.
+            var tuning = services.GetTunings(meter.Id, TuningType.PreRetrofit).Single(x => x.TouType == TouType.Consumption);
+            tuning.IsManual = true;
+            tuning.TuningEquationMembers.Single(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Baseload).RegressionCoefficient = 20;
+            tuning.TuningEquationMembers.Add(new TuningEquationMember
+            {
+                Tuning = tuning,
+                TuningEquationMemberKind = TuningEquationMemberKind.Heating,
+                BalancePoint = 65.0.ConvertToDatabase(services.GetCurrectProjectSettings().TemperatureUnit),
+                RegressionCoefficient = 1.5
+            });
+            var jobs = new List<IJob>(tuning.TuningEquationMembers.Select(x => new SaveUpdateJob(x)));
+            jobs.Add(new SaveUpdateJob(tuning));
+            services.ProcessJobs(jobs);
+            meter.Status = Status.Tuned;
+            services.ProcessJobs(new List<IJob> { new SaveUpdateJob(meter) });
+            return meter;
         }
     }
 }
