@@ -104,7 +104,8 @@ namespace Sytebex.BusinessLogic.Tuning
             var cdd = new double[12];
             var days = new int[12];
             var isDemand = touType == TouType.Demand;
-            foreach (var day in tmyWeatherDays)
+            // A site without a typical year (its callers pass null then) has no degree days.
+            foreach (var day in tmyWeatherDays ?? new List<WeatherDay>())
             {
                 var m = day.Date.Month - 1;
                 days[m]++;
