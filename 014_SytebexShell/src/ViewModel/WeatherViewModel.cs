@@ -137,14 +137,12 @@ namespace Sytebex.Shell.ViewModel
         }
         public void BuildChart()
         {
-            // With no day list, no month rows or a negative index, the chart is emptied and
-            // flagged as having no data.
+            // The chart shows the picked month alone. With no day list, no month rows or a
+            // negative index, it stays empty and is flagged as having no data.
+            this.ChartHistoryData.ChartAreasData.Clear();
+            this.ChartHistoryData.DataSeries.Clear();
             if (this.WeatherDayList == null || this.ChartMonth < 0 || !this.WeatherMonthEditors.Any())
             {
-                // Only the empty path clears old areas and series; the data path below adds to
-                // whatever is already there.
-                this.ChartHistoryData.ChartAreasData.Clear();
-                this.ChartHistoryData.DataSeries.Clear();
                 this.ChartHistoryData.HasData = false;
                 this.Update();
 
