@@ -234,9 +234,10 @@ namespace CyriRel.Tests.Shell
 
         /// <summary>
         /// A meter with two years of monthly bills, saved as the bill register saves them, and its
-        /// pricing and tuning periods as the meter and tuning editors save them.
+        /// pricing and tuning periods as the meter and tuning editors save them; a bill's usage
+        /// (kWh) is 1000 + 100 × its number unless given from its start and end date.
         /// </summary>
-        internal static long MakeMeter(long areaId, Action<Meter> setUp)
+        internal static long MakeMeter(long areaId, Action<Meter> setUp, Func<DateTime, DateTime, double> usage = null)
         {
             var meterId = Application.DataEditor.CreateAndSaveMeter(areaId).ItemId;
             var unit = Application.DataReader.GetMeterById(meterId).MeterTouTypes[TouType.Consumption].DisplayUnit;
@@ -247,7 +248,7 @@ namespace CyriRel.Tests.Shell
                 bill.EndDate = bill.StartDate.AddMonths(1).AddDays(-1);
                 bill.PeriodMonth = ModelHelpers.NewPeriodMonth(bill.EndDate);
                 bill.BillItems.Add(new BillItem { Bill = bill, TouType = TouType.Consumption });
-                bill.SetUsage(TouType.Consumption, TouPeriod.OnPeak, (1000d + 100 * month).ConvertFrom(unit));
+                bill.SetUsage(TouType.Consumption, TouPeriod.OnPeak, (usage?.Invoke(bill.StartDate, bill.EndDate) ?? 1000d + 100 * month).ConvertFrom(unit));
                 bill.SetCost(TouType.Consumption, TouPeriod.OnPeak, 100m + month);
                 Application.DataEditor.SendJobsToServer(new List<IJob> { new BillSaveJob(bill, PriorityType.Low) });
                 bills.Add(bill);
@@ -428,7 +429,7 @@ namespace CyriRel.Tests.Shell
                 opened.Add(name);
         }
 
-        private static void DoEvents()
+        internal static void DoEvents()
         {
             for (var i = 0; i < 5; i++)
             {
@@ -437,7 +438,7 @@ namespace CyriRel.Tests.Shell
             }
         }
 
-        private static void Save(object entity)
+        internal static void Save(object entity)
         {
             var error = Application.DataEditor.SaveEntity(entity);
             if (error != null)

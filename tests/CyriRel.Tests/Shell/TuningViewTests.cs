@@ -1,0 +1,162 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using CyriRel.Tests.Core;
+using DevExpress.XtraBars.Ribbon;
+using Sytebex.BusinessLogic;
+using Sytebex.BusinessLogic.Extensions;
+using Sytebex.BusinessLogic.Helpers;
+using Sytebex.Data.Jobs;
+using Sytebex.Data.Model;
+using Sytebex.Data.Services;
+using Sytebex.Shell;
+using Sytebex.Shell.Model.Message;
+using Sytebex.Shell.Model.Record;
+using Sytebex.Shell.Utils;
+using Sytebex.Shell.View;
+using Sytebex.Shell.ViewModel;
+using Xunit;
+using Application = Sytebex.Shell.Application;
+
+namespace CyriRel.Tests.Shell
+{
+    /// <summary>
+    /// The tuning editor's auto-tune and the weather editor's month chart on an open shell
+    /// project whose site has two years of weather and whose meter's bills are made from
+    /// 25 kWh a day plus 4 kWh per °F heating degree day under 62 °F. The project runs under
+    /// the pre- and post-retrofit baseline method and its site has no typical year.
+    /// </summary>
+    [Collection("Shell.Views")]
+    public class TuningViewTests : IClassFixture<ProgramDomain>
+    {
+        private readonly ProgramDomain domain;
+
+        public TuningViewTests(ProgramDomain domain)
+        {
+            this.domain = domain;
+            if (domain.GetData<string>("error") == null && domain.GetData<double[]>("coefficients") == null)
+                domain.Run(TuneAndChart);
+            var error = domain.GetData<string>("error");
+            Assert.True(error == null, error);
+        }
+
+        // Every day of a month has the same mean temperature (°C), 2 to 26 °C over the year.
+        private static double Mean(DateTime day) => 12 - 14 * Math.Cos(2 * Math.PI * (day.Month - 1) / 12);
+
+        private static double Usage(DateTime start, DateTime end) =>
+            Enumerable.Range(0, (end - start).Days + 1).Sum(d => 25 + 4 * Math.Max(62 - (Mean(start.AddDays(d)) * 1.8 + 32), 0));
+
+        [Fact]
+        public void AutoTune_ThenSave_StoresTheFormulaOfTheBills_AndTheRecalculatedBaselineFollowsIt()
+        {
+            // The base load, the heating coefficient and its balance point (°F).
+            Assert.Equal(new double[] { 25, 4, 62 }, domain.GetData<double[]>("coefficients").Select(x => Math.Round(x, 6)));
+            var baseline = domain.GetData<double[][]>("baseline");
+            Assert.Equal(12, baseline.Length);
+            foreach (var bill in baseline)
+                Assert.Equal(Usage(new DateTime((long)bill[0]), new DateTime((long)bill[1])), bill[2], 6);
+        }
+
+        [Fact]
+        public void WeatherChart_OfAPickedMonth_HoldsThatMonthsHighsAndLowsAlone()
+        {
+            // February 2022 picked after January: its 28 highs and lows (°F), mean ± 3 °C.
+            var series = domain.GetData<string[]>("weatherSeries");
+            var february = (Mean(new DateTime(2022, 2, 1)) * 1.8 + 32);
+            Assert.Equal(new[] { "Hi 28 " + Math.Round(february + 5.4, 6), "Lo 28 " + Math.Round(february - 5.4, 6) }, series);
+        }
+
+        private static void TuneAndChart()
+        {
+            var domain = AppDomain.CurrentDomain;
+            RibbonForm host = null;
+            try
+            {
+                new ApplicationLauncher().Launch();
+                var mainWindow = new MainWindowViewModel();
+                host = new RibbonForm { Width = 1280, Height = 900 };
+                Application.WinFormsContainer.MainForm = host;
+                host.Show();
+                Messages.Request.CreateNewProject.Send(null);
+                var project = Application.DataReader.GetProjectInfo();
+                var site = Application.DataReader.GetAllSites().Single();
+                var settings = Application.DataServices.GetCurrectProjectSettings();
+                settings.BaselineMethod = BaselineMethod.PreAndPostRetrofit;
+                ShellViewsTests.Save(settings);
+                CacheManager.RefreshProjectSettingsCache();
+
+                // Two years of daily temperatures (stored in °C), the site's weather.
+                var weather = (Weather)new WeatherRecord().GetNewDomainObject(typeof(Project), project.Id, null);
+                for (var day = new DateTime(2022, 1, 1); day.Year <= 2023; day = day.AddDays(1))
+                    weather.WeatherDays[day] = new WeatherDay { Weather = weather, Date = day, HighTemperature = Mean(day) + 3, LowTemperature = Mean(day) - 3 };
+                Application.DataEditor.SendJobsToServer(new List<IJob> { new WeatherSaveJob(weather, true, PriorityType.High) });
+                site = Application.DataReader.GetSiteById(site.Id);
+                site.Weather = weather;
+                ShellViewsTests.Save(site);
+                var meterId = ShellViewsTests.MakeMeter(Application.DataReader.GetAllAreas().Single().Id, meter =>
+                {
+                    meter.TuningStartBillNumber = 1;
+                    meter.TuningNumberOfBills = 12;
+                }, Usage);
+
+                // The baseline tuning page as the meter editor shows it, its Auto Tune button
+                // answered No (keep the bills chosen) and the tuning saved as on leaving the page.
+                var view = new TuningView { Dock = DockStyle.Fill };
+                var editor = new TuningEditorViewModel(view, TuningType.PreRetrofit);
+                view.EditorViewModel = editor;
+                host.Controls.Add(view);
+                editor.MeterId = meterId;
+                ShellViewsTests.DoEvents();
+                editor.TuningViewModel.AutoTune(new NoProgress(), CancellationToken.None, new Dictionary<string, object> { { "OverrideBillInclude", false } });
+                editor.TuningViewModel.SetAutoResult();
+                editor.Save();
+                var manager = (AsynchronousJobManager)Application.DataServices.AsynchronousJobManager;
+                for (var i = 0; i < 1000 && manager.GetJobs().Count > 0; i++)
+                    ShellViewsTests.DoEvents();
+
+                var members = Application.DataReader.GetTunings(meterId, TuningType.PreRetrofit).Single(x => x.TouType == TouType.Consumption).TuningEquationMembers;
+                var heating = members.Single(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Heating);
+                domain.SetData("coefficients", new[]
+                {
+                    members.Single(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Baseload).RegressionCoefficient,
+                    heating.RegressionCoefficient, UnitConversionHelpers.ConvertToDisplay(heating.BalancePoint, CacheManager.ProjectSettings.TemperatureUnit),
+                });
+                var kWh = Application.DataReader.GetMeterById(meterId).MeterTouTypes[TouType.Consumption].DisplayUnit;
+                domain.SetData("baseline", Application.DataReader.GetCalculatedBills(meterId, ScenarioType.Baseline)
+                    .Select(x => new[] { x.StartDate.Ticks, x.EndDate.Ticks, (x.GetUsage(TouType.Consumption, TouPeriod.SumMax) ?? -1).ConvertTo(kWh) }).ToArray());
+
+                // The weather editor opened on the weather, its second month row picked.
+                var weatherView = new WeatherView { EditorType = EditorNavigationState.Weather, Dock = DockStyle.Fill };
+                host.Controls.Add(weatherView);
+                weatherView.BringToFront();
+                weatherView.ViewModel.CanCreateNewRecords = true;
+                var change = new EditorChangeMessage { EntityType = typeof(Weather), EntityId = weather.Id, ParentEntityType = typeof(Project), ParentEntityId = project.Id };
+                weatherView.ViewModel.WeatherRecordViewModel.EditorChangeTask(change);
+                weatherView.EditorChangeTask(change);
+                ShellViewsTests.DoEvents();
+                weatherView.ViewModel.ChartMonth = 1;
+                domain.SetData("weatherSeries", weatherView.ViewModel.ChartHistoryData.DataSeries
+                    .Select(x => x.Name + " " + x.DataPoints.Count + " " + string.Join(",", x.DataPoints.Select(p => Math.Round((double)p.Y, 6)).Distinct())).ToArray());
+                GC.KeepAlive(mainWindow);
+            }
+            catch (Exception e)
+            {
+                domain.SetData("error", e.ToString());
+            }
+            finally
+            {
+                Messages.Request.CloseProject.Send(new CallbackMessage());
+                host?.Dispose();
+            }
+        }
+
+        private class NoProgress : IProgress
+        {
+            public event EventHandler<ProgressEventArgs> ProgressChanged;
+            public void SetProgress(double value) { }
+            public void Cancel() { }
+        }
+    }
+}
