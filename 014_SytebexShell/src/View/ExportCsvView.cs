@@ -1,15 +1,10 @@
 // Written from its callers (OCMainForm's Export CSV page, the CSV export of 006 run through the project's export services, the templates of the Manage Templates page): the CSV bill export.
-using System;
-using System.ComponentModel;
-using System.Linq;
-using System.Windows.Forms;
+using System.Collections.Generic;
 using DevExpress.XtraEditors;
 using Sytebex.Data.ImportExport;
 using Sytebex.Data.Model;
 using Sytebex.ImportExport.Bills.Export.Csv;
 using Sytebex.ImportExport.Templates;
-using Sytebex.Shell.Resources;
-using Sytebex.Shell.View.Tools;
 
 namespace Sytebex.Shell.View.ImportExport
 {
@@ -17,207 +12,40 @@ namespace Sytebex.Shell.View.ImportExport
     /// The bills of the checked meters are written to one delimited file laid out by an export
     /// template.
     /// </summary>
-    public class ExportCsvView : BaseView
+    public class ExportCsvView : BillExportView
     {
-        public ExportCsvView()
-        {
-            InitializeComponent();
-
-            if (!DesignMode)
-            {
-                Messages.Event.ImpExpWizardOpened.Register(this, ImpExpWizardOpenedTask);
-            }
-        }
-
-        private void ImpExpWizardOpenedTask(ImpExpNavigationState state)
-        {
-            if (state == ImpExpNavigationState.ExportCsv)
-                Reset();
-        }
-
-        /// <summary>
-        /// Lists the meters of the open project, all checked.
-        /// </summary>
-        private void Reset()
-        {
-            _template.Properties.DataSource = ImportExportViewUtils.GetTemplates(false);
-            _info.Text = string.Empty;
-            _meters.Items.Clear();
-            if (!Application.Context.ProjectInfo.IsProjectOpened)
-                return;
-            foreach (var meter in Application.DataReader.GetAllMeters().OrderBy(x => x.Name))
-                _meters.SetItemChecked(_meters.Items.Add(meter), true);
-        }
-
-        private void _fileName_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
-        {
-            using (var dialog = new SaveFileDialog())
-            {
-                dialog.Filter = string.Format("CSV (*.csv)|*.csv|{0}|*.*", Strings.All_Files);
-                dialog.DefaultExt = ".csv";
-                dialog.InitialDirectory = ViewUtils.GetDefaultDataFolder();
-                if (dialog.ShowDialog(this) == DialogResult.OK)
-                    _fileName.Text = dialog.FileName;
-            }
-        }
-
-        private void _buttonSelectAll_Click(object sender, EventArgs e)
-        {
-            _meters.CheckAll();
-        }
-
-        private void _buttonSelectNone_Click(object sender, EventArgs e)
-        {
-            _meters.UnCheckAll();
-        }
-
-        private void _buttonExport_Click(object sender, EventArgs e)
-        {
-            var template = _template.EditValue as Template;
-            if (string.IsNullOrWhiteSpace(_fileName.Text) || template == null)
-                return;
-
-            var export = new CsvExport
-            {
-                Path = _fileName.Text,
-                Template = template,
-                Meters = _meters.CheckedIndices.Cast<int>().Select(i => (Meter)_meters.Items[i]).ToList()
-            };
-            var step = export.NewStep(CsvExportSteps.Export);
-            ImportExportViewUtils.Services.CsvExportServices.ProcessStep(export, step);
-            _info.Text = ImportExportViewUtils.Describe("Export", step);
-        }
-
-        #region Component Designer generated code
-
-        private IContainer components = null;
-        private LabelControl labelTitle;
-        private LabelControl labelMeters;
-        private CheckedListBoxControl _meters;
-        private SimpleButton _buttonSelectAll;
-        private SimpleButton _buttonSelectNone;
         private LabelControl labelTemplate;
         private LookUpEdit _template;
-        private LabelControl labelFile;
-        private ButtonEdit _fileName;
-        private SimpleButton _buttonExport;
-        private MemoEdit _info;
 
-        protected override void Dispose(bool disposing)
+        public ExportCsvView()
+            : base("Export Bills To A CSV File", ImpExpNavigationState.ExportCsv, "CSV (*.csv)|*.csv", ".csv")
         {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
+            // The template itself is the value.
+            labelTemplate = new LabelControl { Name = "labelTemplate", Text = "Template" };
+            _template = new LookUpEdit { Name = "_template", Size = new System.Drawing.Size(250, 20) };
+            _template.Properties.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Name"));
+            _template.Properties.DisplayMember = "Name";
+            _template.Properties.ShowHeader = false;
+            _template.Properties.ShowFooter = false;
+            InsertRow(labelTemplate, _template);
         }
 
-        private void InitializeComponent()
+        protected override void Reset()
         {
-            this.labelTitle = new LabelControl();
-            this.labelMeters = new LabelControl();
-            this._meters = new CheckedListBoxControl();
-            this._buttonSelectAll = new SimpleButton();
-            this._buttonSelectNone = new SimpleButton();
-            this.labelTemplate = new LabelControl();
-            this._template = new LookUpEdit();
-            this.labelFile = new LabelControl();
-            this._fileName = new ButtonEdit();
-            this._buttonExport = new SimpleButton();
-            this._info = new MemoEdit();
-            this.SuspendLayout();
-            // 
-            // labelTitle
-            // 
-            this.labelTitle.Appearance.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Bold);
-            this.labelTitle.Location = new System.Drawing.Point(10, 10);
-            this.labelTitle.Name = "labelTitle";
-            this.labelTitle.Text = "Export Bills To A CSV File";
-            // 
-            // labelMeters / _meters
-            // 
-            this.labelMeters.Location = new System.Drawing.Point(10, 45);
-            this.labelMeters.Name = "labelMeters";
-            this.labelMeters.Text = "Meters";
-            this._meters.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this._meters.DisplayMember = "Name";
-            this._meters.Location = new System.Drawing.Point(80, 42);
-            this._meters.Name = "_meters";
-            this._meters.Size = new System.Drawing.Size(420, 234);
-            this._buttonSelectAll.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this._buttonSelectAll.Location = new System.Drawing.Point(510, 42);
-            this._buttonSelectAll.Name = "_buttonSelectAll";
-            this._buttonSelectAll.Size = new System.Drawing.Size(90, 24);
-            this._buttonSelectAll.Text = "Select All";
-            this._buttonSelectAll.Click += new EventHandler(this._buttonSelectAll_Click);
-            this._buttonSelectNone.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this._buttonSelectNone.Location = new System.Drawing.Point(510, 70);
-            this._buttonSelectNone.Name = "_buttonSelectNone";
-            this._buttonSelectNone.Size = new System.Drawing.Size(90, 24);
-            this._buttonSelectNone.Text = "Select None";
-            this._buttonSelectNone.Click += new EventHandler(this._buttonSelectNone_Click);
-            // 
-            // labelTemplate / _template: the template itself is the value.
-            // 
-            this.labelTemplate.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            this.labelTemplate.Location = new System.Drawing.Point(10, 289);
-            this.labelTemplate.Name = "labelTemplate";
-            this.labelTemplate.Text = "Template";
-            this._template.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            this._template.Location = new System.Drawing.Point(80, 286);
-            this._template.Name = "_template";
-            this._template.Properties.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Name"));
-            this._template.Properties.DisplayMember = "Name";
-            this._template.Properties.ShowHeader = false;
-            this._template.Properties.ShowFooter = false;
-            this._template.Size = new System.Drawing.Size(250, 20);
-            // 
-            // labelFile / _fileName / _buttonExport
-            // 
-            this.labelFile.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            this.labelFile.Location = new System.Drawing.Point(10, 315);
-            this.labelFile.Name = "labelFile";
-            this.labelFile.Text = "File";
-            this._fileName.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this._fileName.Location = new System.Drawing.Point(80, 312);
-            this._fileName.Name = "_fileName";
-            this._fileName.Properties.Buttons.Add(new DevExpress.XtraEditors.Controls.EditorButton());
-            this._fileName.Size = new System.Drawing.Size(420, 20);
-            this._fileName.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this._fileName_ButtonClick);
-            this._buttonExport.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this._buttonExport.Location = new System.Drawing.Point(510, 310);
-            this._buttonExport.Name = "_buttonExport";
-            this._buttonExport.Size = new System.Drawing.Size(90, 24);
-            this._buttonExport.Text = "Export";
-            this._buttonExport.Click += new EventHandler(this._buttonExport_Click);
-            // 
-            // _info
-            // 
-            this._info.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this._info.Location = new System.Drawing.Point(10, 345);
-            this._info.Name = "_info";
-            this._info.Properties.ReadOnly = true;
-            this._info.Size = new System.Drawing.Size(590, 90);
-            // 
-            // ExportCsvView
-            // 
-            this.Controls.Add(this.labelTitle);
-            this.Controls.Add(this.labelMeters);
-            this.Controls.Add(this._meters);
-            this.Controls.Add(this._buttonSelectAll);
-            this.Controls.Add(this._buttonSelectNone);
-            this.Controls.Add(this.labelTemplate);
-            this.Controls.Add(this._template);
-            this.Controls.Add(this.labelFile);
-            this.Controls.Add(this._fileName);
-            this.Controls.Add(this._buttonExport);
-            this.Controls.Add(this._info);
-            this.Name = "ExportCsvView";
-            this.Size = new System.Drawing.Size(610, 445);
-            this.ResumeLayout(false);
-            this.PerformLayout();
+            _template.Properties.DataSource = ImportExportViewUtils.GetTemplates(false);
+            base.Reset();
         }
 
-        #endregion
+        protected override IStep Export(string path, IList<Meter> meters)
+        {
+            var template = _template.EditValue as Template;
+            if (template == null)
+                return null;
+
+            var export = new CsvExport { Path = path, Template = template, Meters = meters };
+            var step = export.NewStep(CsvExportSteps.Export);
+            ImportExportViewUtils.Services.CsvExportServices.ProcessStep(export, step);
+            return step;
+        }
     }
 }

@@ -1,331 +1,68 @@
 // Written from its callers (OCMainForm's Import CSV page, the CSV import of 006 run through the project's import services, the templates of the Manage Templates page): the CSV bill import.
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Linq;
-using System.Windows.Forms;
-using DevExpress.Data;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.Views.Grid;
 using Sytebex.Data.ImportExport;
-using Sytebex.Data.Model;
 using Sytebex.ImportExport.Bills.Import;
 using Sytebex.ImportExport.Bills.Import.Csv;
 using Sytebex.ImportExport.Templates;
-using Sytebex.Shell.Resources;
-using Sytebex.Shell.View.Tools;
 
 namespace Sytebex.Shell.View.ImportExport
 {
     /// <summary>
-    /// The files are read through an import template, which maps their columns to bill fields.
-    /// Read: the files are parsed and their meters matched to the project's meters. The grid then
-    /// shows each meter found with its action and target meter, both of which the user may change.
-    /// Import: the bills are written into the project.
+    /// The bills of CSV files, imported as BillImportView imports them. The files are read
+    /// through an import template, which maps their columns to bill fields.
     /// </summary>
-    public class ImportCsvView : BaseView
+    public class ImportCsvView : BillImportView<CsvImport>
     {
-        private CsvImport _import;
-        private IList<Meter> _projectMeters = new List<Meter>();
+        private LabelControl labelTemplate;
+        private LookUpEdit _template;
 
         public ImportCsvView()
+            : base("Import Bills From CSV Files", ImpExpNavigationState.ImportCsv, "CSV (*.csv;*.txt)|*.csv;*.txt")
         {
-            InitializeComponent();
-            _action.Items.AddRange(Enum.GetValues(typeof(ImportAction)));
-
-            if (!DesignMode)
-            {
-                Messages.Event.ImpExpWizardOpened.Register(this, ImpExpWizardOpenedTask);
-            }
-            Reset();
+            // The template itself is the value.
+            labelTemplate = new LabelControl { Name = "labelTemplate", Text = "Template" };
+            _template = new LookUpEdit { Name = "_template", Size = new System.Drawing.Size(250, 20) };
+            _template.Properties.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Name"));
+            _template.Properties.DisplayMember = "Name";
+            _template.Properties.ShowHeader = false;
+            _template.Properties.ShowFooter = false;
+            InsertRow(labelTemplate, _template);
+            LoadTemplates();
         }
 
-        private void ImpExpWizardOpenedTask(ImpExpNavigationState state)
+        protected override void Reset()
         {
-            if (state == ImpExpNavigationState.ImportCsv)
-                Reset();
+            base.Reset();
+            LoadTemplates();
         }
 
-        private void Reset()
+        private void LoadTemplates()
         {
             if (!DesignMode)
                 _template.Properties.DataSource = ImportExportViewUtils.GetTemplates(true);
-            _import = null;
-            gridMeters.DataSource = null;
-            _info.Text = string.Empty;
-            _buttonImport.Enabled = false;
         }
 
-        private void _fileName_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
+        protected override IProcessServices ImportServices
         {
-            using (var dialog = new OpenFileDialog())
-            {
-                dialog.Filter = string.Format("CSV (*.csv;*.txt)|*.csv;*.txt|{0}|*.*", Strings.All_Files);
-                dialog.Multiselect = true;
-                dialog.InitialDirectory = ViewUtils.GetDefaultDataFolder();
-                if (dialog.ShowDialog(this) == DialogResult.OK)
-                    _fileName.Text = string.Join(";", dialog.FileNames);
-            }
+            get { return ImportExportViewUtils.Services.CsvImporServices; }
         }
 
-        private void _buttonRead_Click(object sender, EventArgs e)
+        protected override CsvImport NewImport(string path)
         {
-            Reset();
             var template = _template.EditValue as Template;
-            if (string.IsNullOrWhiteSpace(_fileName.Text) || template == null)
-                return;
-
-            var services = ImportExportViewUtils.Services.CsvImporServices;
-            var import = new CsvImport { Path = _fileName.Text, Template = template };
-
-            var parse = import.NewStep(CsvImportSteps.Parse);
-            services.ProcessStep(import, parse);
-            _info.Text = ImportExportViewUtils.Describe("Read", parse);
-            if (parse.Status == StepStatus.Failure)
-                return;
-
-            var match = import.NewStep(CsvImportSteps.Match);
-            services.ProcessStep(import, match);
-            _info.Text += ImportExportViewUtils.Describe("Match", match);
-
-            _projectMeters = Application.DataReader.GetAllMeters();
-            _targetMeter.DataSource = _projectMeters;
-            _import = import;
-            gridMeters.DataSource = import.ImportMeters;
-            _buttonImport.Enabled = match.Status != StepStatus.Failure;
+            return template == null ? null : new CsvImport { Path = path, Template = template };
         }
 
-        private void _buttonImport_Click(object sender, EventArgs e)
+        protected override IStep NewStep(CsvImport import, string step)
         {
-            if (_import == null)
-                return;
-            gridViewMeters.PostEditor();
-            gridViewMeters.UpdateCurrentRow();
-
-            var step = _import.NewStep(CsvImportSteps.Import);
-            ImportExportViewUtils.Services.CsvImporServices.ProcessStep(_import, step);
-            _info.Text += ImportExportViewUtils.Describe("Import", step);
-            if (step.Status == StepStatus.Failure)
-                return;
-
-            // The same meters are not imported twice.
-            _buttonImport.Enabled = false;
-            ImportExportViewUtils.ProjectDataChanged();
+            return import.NewStep((CsvImportSteps)Enum.Parse(typeof(CsvImportSteps), step));
         }
 
-        /// <summary>
-        /// The target meter is chosen by its id; choosing one makes the action an update.
-        /// </summary>
-        private void gridViewMeters_CustomUnboundColumnData(object sender, CustomColumnDataEventArgs e)
+        protected override IList<ImportMeter> GetImportMeters(CsvImport import)
         {
-            var importMeter = e.Row as ImportMeter;
-            if (importMeter == null || e.Column != columnTargetMeter)
-                return;
-
-            if (e.IsGetData)
-            {
-                e.Value = importMeter.TargetMeter == null ? (object)null : importMeter.TargetMeter.Id;
-            }
-            else
-            {
-                var id = e.Value == null ? 0L : Convert.ToInt64(e.Value);
-                importMeter.TargetMeter = _projectMeters.FirstOrDefault(x => x.Id == id);
-                gridViewMeters.RefreshData();
-            }
+            return import.ImportMeters;
         }
-
-        #region Component Designer generated code
-
-        private IContainer components = null;
-        private LabelControl labelTitle;
-        private LabelControl labelFile;
-        private LabelControl labelTemplate;
-        private LookUpEdit _template;
-        private ButtonEdit _fileName;
-        private SimpleButton _buttonRead;
-        private SimpleButton _buttonImport;
-        private GridControl gridMeters;
-        private GridView gridViewMeters;
-        private GridColumn columnMeterNumber;
-        private GridColumn columnAccountNumber;
-        private GridColumn columnUtility;
-        private GridColumn columnStatus;
-        private GridColumn columnAction;
-        private GridColumn columnTargetMeter;
-        private GridColumn columnError;
-        private RepositoryItemComboBox _action;
-        private RepositoryItemLookUpEdit _targetMeter;
-        private MemoEdit _info;
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        private void InitializeComponent()
-        {
-            this.labelTitle = new LabelControl();
-            this.labelFile = new LabelControl();
-            this.labelTemplate = new LabelControl();
-            this._template = new LookUpEdit();
-            this._fileName = new ButtonEdit();
-            this._buttonRead = new SimpleButton();
-            this._buttonImport = new SimpleButton();
-            this.gridMeters = new GridControl();
-            this.gridViewMeters = new GridView();
-            this.columnMeterNumber = new GridColumn();
-            this.columnAccountNumber = new GridColumn();
-            this.columnUtility = new GridColumn();
-            this.columnStatus = new GridColumn();
-            this.columnAction = new GridColumn();
-            this.columnTargetMeter = new GridColumn();
-            this.columnError = new GridColumn();
-            this._action = new RepositoryItemComboBox();
-            this._targetMeter = new RepositoryItemLookUpEdit();
-            this._info = new MemoEdit();
-            ((ISupportInitialize)(this.gridMeters)).BeginInit();
-            ((ISupportInitialize)(this.gridViewMeters)).BeginInit();
-            this.SuspendLayout();
-            // 
-            // labelTitle
-            // 
-            this.labelTitle.Appearance.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Bold);
-            this.labelTitle.Location = new System.Drawing.Point(10, 10);
-            this.labelTitle.Name = "labelTitle";
-            this.labelTitle.Text = "Import Bills From CSV Files";
-            // 
-            // labelTemplate / _template: the template itself is the value.
-            // 
-            this.labelTemplate.Location = new System.Drawing.Point(10, 45);
-            this.labelTemplate.Name = "labelTemplate";
-            this.labelTemplate.Text = "Template";
-            this._template.Location = new System.Drawing.Point(80, 42);
-            this._template.Name = "_template";
-            this._template.Properties.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Name"));
-            this._template.Properties.DisplayMember = "Name";
-            this._template.Properties.ShowHeader = false;
-            this._template.Properties.ShowFooter = false;
-            this._template.Size = new System.Drawing.Size(250, 20);
-            // 
-            // labelFile / _fileName
-            // 
-            this.labelFile.Location = new System.Drawing.Point(10, 71);
-            this.labelFile.Name = "labelFile";
-            this.labelFile.Text = "File(s)";
-            this._fileName.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            this._fileName.Location = new System.Drawing.Point(80, 68);
-            this._fileName.Name = "_fileName";
-            this._fileName.Properties.Buttons.Add(new DevExpress.XtraEditors.Controls.EditorButton());
-            this._fileName.Size = new System.Drawing.Size(420, 20);
-            this._fileName.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this._fileName_ButtonClick);
-            // 
-            // _buttonRead / _buttonImport
-            // 
-            this._buttonRead.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this._buttonRead.Location = new System.Drawing.Point(510, 66);
-            this._buttonRead.Name = "_buttonRead";
-            this._buttonRead.Size = new System.Drawing.Size(90, 24);
-            this._buttonRead.Text = "Read";
-            this._buttonRead.Click += new EventHandler(this._buttonRead_Click);
-            this._buttonImport.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this._buttonImport.Location = new System.Drawing.Point(606, 66);
-            this._buttonImport.Name = "_buttonImport";
-            this._buttonImport.Size = new System.Drawing.Size(90, 24);
-            this._buttonImport.Text = Strings.Import;
-            this._buttonImport.Click += new EventHandler(this._buttonImport_Click);
-            // 
-            // gridMeters
-            // 
-            this.gridMeters.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.gridMeters.Location = new System.Drawing.Point(10, 101);
-            this.gridMeters.MainView = this.gridViewMeters;
-            this.gridMeters.Name = "gridMeters";
-            this.gridMeters.RepositoryItems.AddRange(new RepositoryItem[] { this._action, this._targetMeter });
-            this.gridMeters.Size = new System.Drawing.Size(686, 234);
-            this.gridMeters.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { this.gridViewMeters });
-            this.gridViewMeters.Columns.AddRange(new GridColumn[] { this.columnMeterNumber, this.columnAccountNumber, this.columnUtility, this.columnStatus, this.columnAction, this.columnTargetMeter, this.columnError });
-            this.gridViewMeters.GridControl = this.gridMeters;
-            this.gridViewMeters.Name = "gridViewMeters";
-            this.gridViewMeters.OptionsView.ShowGroupPanel = false;
-            this.gridViewMeters.CustomUnboundColumnData += new CustomColumnDataEventHandler(this.gridViewMeters_CustomUnboundColumnData);
-            this.columnMeterNumber.Caption = "Meter Number";
-            this.columnMeterNumber.FieldName = "MeterNumber";
-            this.columnMeterNumber.OptionsColumn.AllowEdit = false;
-            this.columnMeterNumber.Visible = true;
-            this.columnMeterNumber.VisibleIndex = 0;
-            this.columnAccountNumber.Caption = "Account Number";
-            this.columnAccountNumber.FieldName = "AccountNumber";
-            this.columnAccountNumber.OptionsColumn.AllowEdit = false;
-            this.columnAccountNumber.Visible = true;
-            this.columnAccountNumber.VisibleIndex = 1;
-            this.columnUtility.Caption = "Utility";
-            this.columnUtility.FieldName = "Utility.Name";
-            this.columnUtility.OptionsColumn.AllowEdit = false;
-            this.columnUtility.Visible = true;
-            this.columnUtility.VisibleIndex = 2;
-            this.columnStatus.Caption = "Status";
-            this.columnStatus.FieldName = "Status";
-            this.columnStatus.OptionsColumn.AllowEdit = false;
-            this.columnStatus.Visible = true;
-            this.columnStatus.VisibleIndex = 3;
-            this.columnAction.Caption = "Action";
-            this.columnAction.ColumnEdit = this._action;
-            this.columnAction.FieldName = "Action";
-            this.columnAction.Visible = true;
-            this.columnAction.VisibleIndex = 4;
-            this.columnTargetMeter.Caption = "Target Meter";
-            this.columnTargetMeter.ColumnEdit = this._targetMeter;
-            this.columnTargetMeter.FieldName = "TargetMeterId";
-            this.columnTargetMeter.UnboundType = UnboundColumnType.Object;
-            this.columnTargetMeter.Visible = true;
-            this.columnTargetMeter.VisibleIndex = 5;
-            this.columnError.Caption = "Message";
-            this.columnError.FieldName = "ErrorMessage";
-            this.columnError.OptionsColumn.AllowEdit = false;
-            this.columnError.Visible = true;
-            this.columnError.VisibleIndex = 6;
-            this._action.Name = "_action";
-            this._action.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
-            this._targetMeter.DisplayMember = "Name";
-            this._targetMeter.ValueMember = "Id";
-            this._targetMeter.Name = "_targetMeter";
-            this._targetMeter.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Name"));
-            // 
-            // _info
-            // 
-            this._info.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this._info.Location = new System.Drawing.Point(10, 345);
-            this._info.Name = "_info";
-            this._info.Properties.ReadOnly = true;
-            this._info.Size = new System.Drawing.Size(686, 90);
-            // 
-            // ImportCsvView
-            // 
-            this.Controls.Add(this.labelTitle);
-            this.Controls.Add(this.labelTemplate);
-            this.Controls.Add(this._template);
-            this.Controls.Add(this.labelFile);
-            this.Controls.Add(this._fileName);
-            this.Controls.Add(this._buttonRead);
-            this.Controls.Add(this._buttonImport);
-            this.Controls.Add(this.gridMeters);
-            this.Controls.Add(this._info);
-            this.Name = "ImportCsvView";
-            this.Size = new System.Drawing.Size(706, 445);
-            ((ISupportInitialize)(this.gridMeters)).EndInit();
-            ((ISupportInitialize)(this.gridViewMeters)).EndInit();
-            this.ResumeLayout(false);
-            this.PerformLayout();
-        }
-
-        #endregion
     }
 }
