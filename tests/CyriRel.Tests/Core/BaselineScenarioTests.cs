@@ -11,6 +11,7 @@ using Sytebex.Data.Model;
 using Sytebex.ImportExport.Bills.Import;
 using Sytebex.ImportExport.Bills.Import.Weather;
 using CyriRel.Tests.UI;
+using Sytebex.Data.Services;
 using Xunit;
 
 namespace CyriRel.Tests.Core
@@ -63,12 +64,7 @@ namespace CyriRel.Tests.Core
                 {
                     var services = controller.Database.DatabaseServices;
                     var meter = TuneMeter(controller.Database, folder);
-
-                    services.ProcessRecalculationJobs(new List<IJob> { new RecalculateMeterJob(meter.Id, PriorityType.High) });
-
-                    var kWh = meter.MeterTouTypes[TouType.Consumption].DisplayUnit;
-                    domain.SetData("usages", services.GetCalculatedBills(meter.Id, ScenarioType.Baseline).OrderBy(x => x.EndDate)
-                        .Select(x => (x.GetUsage(TouType.Consumption, TouPeriod.SumMax) ?? -1).ConvertTo(kWh)).ToArray());
+                    domain.SetData("usages", RecalculatedBaselineUsages(services, meter));
                 }
             }
             catch (Exception e)
@@ -100,25 +96,44 @@ namespace CyriRel.Tests.Core
             site.Weather = services.GetAllWeathersOnly().Single();
             services.ProcessJobs(new List<IJob> { new SaveUpdateJob(site, PriorityType.High) });
 
-            // The meter's usage tuning as the tuning view saves it: its base load member
-            // and a heating member at a balance point given in °F, coefficients entered
-            // by hand.
-            var tuning = services.GetTunings(meter.Id, TuningType.PreRetrofit).Single(x => x.TouType == TouType.Consumption);
-            tuning.IsManual = true;
-            tuning.TuningEquationMembers.Single(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Baseload).RegressionCoefficient = 20;
-            tuning.TuningEquationMembers.Add(new TuningEquationMember
+            // A heating member at a balance point given in °F.
+            SaveManualTuning(services, meter, new TuningEquationMember
             {
-                Tuning = tuning,
                 TuningEquationMemberKind = TuningEquationMemberKind.Heating,
                 BalancePoint = 65.0.ConvertToDatabase(services.GetCurrectProjectSettings().TemperatureUnit),
                 RegressionCoefficient = 1.5
             });
+            return meter;
+        }
+
+        /// <summary>
+        /// The meter's usage tuning as the tuning view saves it, coefficients entered by hand: its
+        /// base load member at 20 kWh a day and the given member; the meter is then tuned.
+        /// </summary>
+        internal static void SaveManualTuning(IDatabaseServices services, Meter meter, TuningEquationMember member)
+        {
+            var tuning = services.GetTunings(meter.Id, TuningType.PreRetrofit).Single(x => x.TouType == TouType.Consumption);
+            tuning.IsManual = true;
+            tuning.TuningEquationMembers.Single(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Baseload).RegressionCoefficient = 20;
+            member.Tuning = tuning;
+            tuning.TuningEquationMembers.Add(member);
             var jobs = new List<IJob>(tuning.TuningEquationMembers.Select(x => new SaveUpdateJob(x)));
             jobs.Add(new SaveUpdateJob(tuning));
             services.ProcessJobs(jobs);
             meter.Status = Status.Tuned;
             services.ProcessJobs(new List<IJob> { new SaveUpdateJob(meter) });
-            return meter;
+        }
+
+        /// <summary>
+        /// The meter recalculated as the shell has it recalculated, and the usage (kWh) of its
+        /// Baseline bills in order.
+        /// </summary>
+        internal static double[] RecalculatedBaselineUsages(IDatabaseServices services, Meter meter)
+        {
+            services.ProcessRecalculationJobs(new List<IJob> { new RecalculateMeterJob(meter.Id, PriorityType.High) });
+            var kWh = meter.MeterTouTypes[TouType.Consumption].DisplayUnit;
+            return services.GetCalculatedBills(meter.Id, ScenarioType.Baseline).OrderBy(x => x.EndDate)
+                .Select(x => (x.GetUsage(TouType.Consumption, TouPeriod.SumMax) ?? -1).ConvertTo(kWh)).ToArray();
         }
     }
 }

@@ -79,26 +79,12 @@ namespace CyriRel.Tests.Core
                     var variable = new Variable { Meter = new Meter { Id = meter.Id }, VariableDefinition = new VariableDefinition { Id = definition.Id } };
                     save(variable);
 
-                    // The usage tuning as the tuning view saves it: base load and the variable's
-                    // member, coefficients entered by hand.
-                    var tuning = services.GetTunings(meter.Id, TuningType.PreRetrofit).Single(x => x.TouType == TouType.Consumption);
-                    tuning.IsManual = true;
-                    tuning.TuningEquationMembers.Single(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Baseload).RegressionCoefficient = 20;
-                    tuning.TuningEquationMembers.Add(new TuningEquationMember
+                    // The variable's member beside the base load of the usage tuning.
+                    BaselineScenarioTests.SaveManualTuning(services, meter, new TuningEquationMember
                     {
-                        Tuning = tuning, TuningEquationMemberKind = TuningEquationMemberKind.Variable, Variable = variable, RegressionCoefficient = 2
+                        TuningEquationMemberKind = TuningEquationMemberKind.Variable, Variable = variable, RegressionCoefficient = 2
                     });
-                    var jobs = new List<IJob>(tuning.TuningEquationMembers.Select(x => new SaveUpdateJob(x)));
-                    jobs.Add(new SaveUpdateJob(tuning));
-                    services.ProcessJobs(jobs);
-                    meter.Status = Status.Tuned;
-                    save(meter);
-
-                    services.ProcessRecalculationJobs(new List<IJob> { new RecalculateMeterJob(meter.Id, PriorityType.High) });
-
-                    var kWh = meter.MeterTouTypes[TouType.Consumption].DisplayUnit;
-                    domain.SetData("usages", services.GetCalculatedBills(meter.Id, ScenarioType.Baseline).OrderBy(x => x.EndDate)
-                        .Select(x => (x.GetUsage(TouType.Consumption, TouPeriod.SumMax) ?? -1).ConvertTo(kWh)).ToArray());
+                    domain.SetData("usages", BaselineScenarioTests.RecalculatedBaselineUsages(services, meter));
                 }
             }
             catch (Exception e)
