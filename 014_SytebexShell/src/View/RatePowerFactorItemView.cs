@@ -234,11 +234,14 @@ namespace Sytebex.Shell.View
 
                 if (msg.IsCreateNew)
                 {
-                    // The project tree is told about the new node only when creating and saving
-                    // succeeded. On failure no node is added, but the screen is still bound to the
-                    // ViewModel.
+                    // The new item is read back (its charge rows with it) and the project tree told
+                    // about the new node only when creating and saving succeeded. On failure no node
+                    // is added, but the screen is still bound to the ViewModel.
                     if (ViewModel.CreateAndSaveNewRateItem(msg.ParentEntityId))
+                    {
+                        ViewModel.Refresh();
                         Messages.Event.ProjectTreeChange.Send(ProjectTreeChangeMessage.MakeCreateNodeMessage(ViewModel.RatePowerFactorItem.Id, typeof(RatePowerFactorItem), SmallUtils.GetDisplayAttribute(RateItemType.Power_factor), msg.ParentEntityId, msg.ParentEntityType, this));
+                    }
                 }
                 else
                 {

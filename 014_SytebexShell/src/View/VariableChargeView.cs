@@ -129,10 +129,12 @@ namespace Sytebex.Shell.View
                 SetEditingEnabled();
                 if (msg.IsCreateNew)
                 {
-                    // The tree node is announced only when creating and saving succeeded. Binding
-                    // and the status text still run afterwards either way.
+                    // The new charge is read back (its units with it) and the tree node announced
+                    // only when creating and saving succeeded. Binding and the status text still run
+                    // afterwards either way.
                     if (ViewModel.CreateAndSaveNewVarCharge(msg.ParentEntityId))
                     {
+                        ViewModel.Refresh();
                         Messages.Event.ProjectTreeChange.Send(ProjectTreeChangeMessage.MakeCreateNodeMessage(
                             ViewModel.VariableCharge.Id, typeof(VariableCharge), Strings.VariableCharge + ": " + ViewModel.VariableCharge.Name,
                             msg.ParentEntityId, msg.ParentEntityType, this));
