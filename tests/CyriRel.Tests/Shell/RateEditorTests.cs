@@ -1,0 +1,124 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using CyriRel.Tests.Core;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraTab;
+using Sytebex.BusinessLogic.Extensions;
+using Sytebex.Data.Model;
+using Sytebex.Shell;
+using Sytebex.Shell.Model.Message;
+using Sytebex.Shell.Security;
+using Sytebex.Shell.Utils;
+using Sytebex.Shell.View;
+using Sytebex.Shell.ViewModel;
+using Sytebex.Shell.ViewModel.Rates;
+using Xunit;
+using Application = Sytebex.Shell.Application;
+
+namespace CyriRel.Tests.Shell
+{
+    /// <summary>
+    /// A variable charge and a power-factor item made through their editors as RateGroupView's Add
+    /// and the rate's New menu ask for them (an editor change to create one under its parent), filled
+    /// in through their controls and left as the main form leaves an editor.
+    /// </summary>
+    [Collection("Shell.Views")]
+    public class RateEditorTests : IClassFixture<ProgramDomain>
+    {
+        private readonly ProgramDomain domain;
+
+        public RateEditorTests(ProgramDomain domain)
+        {
+            this.domain = domain;
+            if (domain.GetData<string>("error") == null && domain.GetData<string>("caption") == null)
+                domain.Run(CreateThroughEditors);
+            var error = domain.GetData<string>("error");
+            Assert.True(error == null, error);
+        }
+
+        [Fact]
+        public void NewVariableChargeAndPowerFactorItem_OpenWithTheirUnits_AndSaveWhenLeft()
+        {
+            // The charge is priced per kWh of the project's electricity; its value row, typed as
+            // 0.02 $/kWh, is stored per stored unit and reads back as 0.02 $/kWh.
+            Assert.Equal("Value ($/kWh)", domain.GetData<string>("caption"));
+            Assert.Equal(new[] { "2023-12-31 0.02" }, domain.GetData<string[]>("chargeValues"));
+            // The first row of the power factor table, typed as 0.85 and 1.5.
+            Assert.Equal(new[] { "1 0.85 1.5" }, domain.GetData<string[]>("powerFactorRows"));
+        }
+
+        private static void CreateThroughEditors()
+        {
+            var domain = AppDomain.CurrentDomain;
+            RibbonForm host = null;
+            try
+            {
+                new ApplicationLauncher().Launch();
+                var mainWindow = new MainWindowViewModel();
+                host = new RibbonForm { Width = 1280, Height = 900 };
+                Application.WinFormsContainer.MainForm = host;
+                host.Show();
+                Messages.Request.CreateNewProject.Send(null);
+                var project = Application.DataReader.GetProjectInfo();
+                AuthManager.AuthenticateOnProjectOpen(host, project.Name);
+                var rateGroup = Application.DataEditor.CreateAndSaveRateGroupEntity(project.Id, "Tariff A");
+                var rate = new RateViewModel();
+                rate.CreateAndSaveNewRate(rateGroup.Id);
+
+                // The variable charge editor as the main form's designer sets it up.
+                var charges = Show(host, new VariableChargeView { EditorType = EditorNavigationState.VariableCharge, LabelNameVisible = true });
+                charges.EditorChangeTask(CreateNew<VariableCharge>(typeof(RateGroup), rateGroup.Id));
+                var grid = (GridControl)charges.Controls.Find("_varChargeValuesGrid", true).Single();
+                var values = (GridView)grid.MainView;
+                domain.SetData("caption", values.Columns["Value"].Caption);
+                ((SimpleButton)charges.Controls.Find("_addVarCharge", true).Single()).PerformClick();
+                values.SetRowCellValue(0, "EndDate", new DateTime(2023, 12, 31));
+                values.SetRowCellValue(0, "Value", 0.02);
+                charges.ViewModel.BeforeEditorChangeTask(new EditorChangeMessage());
+                var kWh = charges.ViewModel.ConsumptionUnit;
+                domain.SetData("chargeValues", Application.DataReader.GetVariableChargeById(charges.ViewModel.VariableCharge.Id).VariableChargeValues
+                    .Select(x => x.EndDate.ToString("yyyy-MM-dd") + " " + Math.Round(x.Value.ConvertFrom(kWh), 6)).ToArray());
+
+                var powerFactor = Show(host, new RatePowerFactorItemView { EditorType = EditorNavigationState.RatePowerFactorItem, LabelNameVisible = true });
+                powerFactor.EditorChangeTask(CreateNew<RatePowerFactorItem>(typeof(Rate), rate.Rate.Id));
+                // Option 2 with its calculation 3 shows the power factor table, whose page is picked.
+                ((CheckEdit)powerFactor.Controls.Find("PFradioOption2", true).Single()).Checked = true;
+                ((CheckEdit)powerFactor.Controls.Find("_opt2Calc3Active", true).Single()).Checked = true;
+                var table = (XtraTabPage)powerFactor.Controls.Find("_tabPowerFactorTable", true).Single();
+                ((XtraTabControl)table.Parent).SelectedTabPage = table;
+                ShellViewsTests.DoEvents();
+                ((TextEdit)powerFactor.Controls.Find("PFtabEdit1_1", true).Single()).EditValue = 0.85;
+                ((TextEdit)powerFactor.Controls.Find("PFtabEdit2_1", true).Single()).EditValue = 1.5;
+                powerFactor.ViewModel.BeforeEditorChangeTask(new EditorChangeMessage());
+                domain.SetData("powerFactorRows", Application.DataReader.GetRatePowerFactorItemById(powerFactor.ViewModel.RatePowerFactorItem.Id).RatePowerFactorCharges
+                    .Select(x => x.TableRow + " " + x.Value1 + " " + x.Value2).ToArray());
+                GC.KeepAlive(mainWindow);
+            }
+            catch (Exception e)
+            {
+                domain.SetData("error", e.ToString());
+            }
+            finally
+            {
+                Messages.Request.CloseProject.Send(new CallbackMessage());
+                host?.Dispose();
+            }
+        }
+
+        private static EditorChangeMessage CreateNew<T>(Type parentType, long parentId) =>
+            new EditorChangeMessage { EntityType = typeof(T), IsCreateNew = true, ParentEntityType = parentType, ParentEntityId = parentId };
+
+        private static TView Show<TView>(Form host, TView view) where TView : Control
+        {
+            view.Dock = DockStyle.Fill;
+            host.Controls.Add(view);
+            view.BringToFront();
+            ShellViewsTests.DoEvents();
+            return view;
+        }
+    }
+}
