@@ -288,8 +288,9 @@ namespace Sytebex.BusinessLogic
                 calculatedBill.MinConsumptionCost > consumptionCost)
                 consumptionCost = calculatedBill.MinConsumptionCost;
             // The maximum is applied after the minimum, so it wins when the two conflict. Example:
-            // min 120 and max 100 on a cost of 90 gives 100.
-            if (maxCostVisible &&
+            // min 120 and max 100 on a cost of 90 gives 100. A maximum of 0 is no maximum, as
+            // GetBillAvgUtilityRate takes a maximum rate of 0.
+            if (maxCostVisible && calculatedBill.MaxConsumptionCost > 0 &&
                 calculatedBill.MaxConsumptionCost < consumptionCost)
                 consumptionCost = calculatedBill.MaxConsumptionCost;
 
@@ -355,8 +356,8 @@ namespace Sytebex.BusinessLogic
                 calculatedBill.MinDemandCost > demandCost)
                 demandCost = calculatedBill.MinDemandCost;
             // The same ordering applies here: the maximum is applied after the minimum, so the
-            // maximum wins when max < min.
-            if (maxCostVisible &&
+            // maximum wins when max < min; a maximum of 0 is no maximum.
+            if (maxCostVisible && calculatedBill.MaxDemandCost > 0 &&
                 calculatedBill.MaxDemandCost < demandCost)
                 demandCost = calculatedBill.MaxDemandCost;
 
