@@ -40,6 +40,9 @@ namespace Sytebex.UI.Reporting.Reports.MeterDetailReport
             cells[0].EvaluateBinding += new BindingEventHandler(xrTableRowLabel_EvaluateBinding);
             for (var i = 1; i < cells.Count; i++)
             {
+                // Each row of the relation prints through this cell, so the dash format the
+                // handler gives a zero is taken back before the next row is evaluated.
+                cells[i].EvaluateBinding += (sender, e) => e.Binding.FormatString = "";
                 cells[i].EvaluateBinding += new BindingEventHandler(xrTableCell_double_EvaluateBinding);
             }
             return TemplateParts.DetailReport(dataMember, level, TemplateParts.Band<DetailBand>(table));
