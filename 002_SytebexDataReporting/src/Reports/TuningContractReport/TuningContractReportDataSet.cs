@@ -308,15 +308,20 @@ namespace Sytebex.Data.Reporting.Reports.TuningContractReport
                 AddColumn("EndDate", typeof(DateTime));
                 AddColumn("NumberOfDays", typeof(int));
                 AddColumn("Incl", typeof(bool));
+                AddColumn("Reading", typeof(double));
+                AddColumn("HDD", typeof(double));
+                AddColumn("CDD", typeof(double));
+                AddColumn("Baseline", typeof(double));
+                AddColumn("Deviation", typeof(double));
             }
 
             public BillRow NewBillRow() => (BillRow)NewRow();
 
             public void AddBillRow(BillRow row) => Rows.Add(row);
 
-            public BillRow AddBillRow(long Id, MeterRow parentMeterRowByMeter_Id, DateTime StartDate, DateTime EndDate, int NumberOfDays, bool Incl)
+            public BillRow AddBillRow(long Id, MeterRow parentMeterRowByMeter_Id, DateTime StartDate, DateTime EndDate, int NumberOfDays, bool Incl, double Reading, double HDD, double CDD, double Baseline, double Deviation)
             {
-                return AddRowWithValues(Id, parentMeterRowByMeter_Id?["Id"], StartDate, EndDate, NumberOfDays, Incl);
+                return AddRowWithValues(Id, parentMeterRowByMeter_Id?["Id"], StartDate, EndDate, NumberOfDays, Incl, Reading, HDD, CDD, Baseline, Deviation);
             }
 
             protected override BillRow CreateRow(DataRowBuilder builder) => new BillRow(builder);
@@ -362,6 +367,36 @@ namespace Sytebex.Data.Reporting.Reports.TuningContractReport
             {
                 get => (bool)this["Incl"];
                 set => this["Incl"] = value;
+            }
+
+            public double Reading
+            {
+                get => (double)this["Reading"];
+                set => this["Reading"] = value;
+            }
+
+            public double HDD
+            {
+                get => (double)this["HDD"];
+                set => this["HDD"] = value;
+            }
+
+            public double CDD
+            {
+                get => (double)this["CDD"];
+                set => this["CDD"] = value;
+            }
+
+            public double Baseline
+            {
+                get => (double)this["Baseline"];
+                set => this["Baseline"] = value;
+            }
+
+            public double Deviation
+            {
+                get => (double)this["Deviation"];
+                set => this["Deviation"] = value;
             }
 
             public MeterRow MeterRow

@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
+using Sytebex.BusinessLogic.Extensions;
 using Sytebex.BusinessLogic.Helpers;
+using Sytebex.BusinessLogic.Tuning;
 using Sytebex.Data.Database;
 using Sytebex.Data.Helpers;
 using Sytebex.Data.Model;
@@ -85,6 +87,7 @@ namespace Sytebex.Data.Reporting.Reports.TuningContractReport
                 }
 
                 var weather = ReportServicesUtils.GetWeather(repository, database, configRow.SiteId);
+                var weatherDays = ReportServicesUtils.GetWeatherDays(repository, database, configRow.SiteId);
                 var hasModifications = ReportServicesUtils.GetModifications(configRow.Id, nhDatabase).Any();
                 foreach (var tuning in ReportServicesUtils.GetTunings(configRow.Id, nhDatabase).OrderBy(x => x.TouType).ThenBy(x => x.TouPeriod))
                 {
@@ -107,10 +110,27 @@ namespace Sytebex.Data.Reporting.Reports.TuningContractReport
                     var excludedBillIds = string.IsNullOrEmpty(tuning.ExcludedBillsJson)
                         ? new List<long>()
                         : JsonConvert.DeserializeObject<List<long>>(tuning.ExcludedBillsJson);
-                    foreach (var bill in bills)
+                    // Each bill's reading, its degree days at the tuning's balance points and its
+                    // bill of the tuning's baseline scenario, in the tuning's unit; the deviation
+                    // is the baseline's from the reading, as a fraction of the reading.
+                    IList<double> hdds, cdds;
+                    TuningCalculator.CalculateDegreeDays(bills, weatherDays, tuningData.HeatingBalancePoint, tuningData.CoolingBalancePoint, out hdds, out cdds,
+                        meter.DegreeDaysCalculationMethod, meter.MaxDeltaTDemand ?? projectSettings.TuningMaxDeltaTDemand, tuning.TouType);
+                    var baselineBills = ReportServicesUtils.QueryCalculatedMeterBills(configRow.Id,
+                        tuning.TuningType == TuningType.PreRetrofit ? ScenarioType.Baseline : ScenarioType.PostRetrofitBaseline, request, database);
+                    var unitMultiplier = isDemand ? configRow.DemandUnitMultiplier : configRow.ConsumptionUnitMultiplier;
+                    for (var i = 0; i < bills.Count; i++)
                     {
+                        var bill = bills[i];
+                        var baselineBill = baselineBills.FirstOrDefault(x => x.OrgBillId == bill.Id);
+                        var reading = UnitConversionHelpers.ConvertToDisplay(bill.GetUsage(tuning.TouType, tuning.TouPeriod) ?? 0, unitMultiplier);
+                        var baseline = UnitConversionHelpers.ConvertToDisplay(
+                            (isDemand ? baselineBill?.Demand(tuning.TouPeriod) : baselineBill?.Consumption(tuning.TouPeriod)) ?? 0, unitMultiplier);
                         dataSet.Bill.AddBillRow(bill.Id, meterRow, bill.StartDate, bill.EndDate,
-                            (bill.EndDate - bill.StartDate).Days + 1, !excludedBillIds.Contains(bill.Id));
+                            (bill.EndDate - bill.StartDate).Days + 1, !excludedBillIds.Contains(bill.Id), reading,
+                            UnitConversionHelpers.ConvertToDisplay(hdds[i], projectSettings.TemperatureUnit.Multiplier),
+                            UnitConversionHelpers.ConvertToDisplay(cdds[i], projectSettings.TemperatureUnit.Multiplier),
+                            baseline, reading == 0 ? 0 : (baseline - reading) / reading);
                     }
                 }
             }

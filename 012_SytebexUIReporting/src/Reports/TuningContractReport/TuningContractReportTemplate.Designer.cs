@@ -115,20 +115,22 @@ namespace Sytebex.UI.Reporting.Reports.TuningContractReport
             xrLabelStartDate = NewLabel(0F, 0F, 64F, "Meter.Meter_Bill.StartDate", "{0:d}");
             xrLabelEndDate = NewLabel(64F, 0F, 64F, "Meter.Meter_Bill.EndDate", "{0:d}");
             xrLabelNumDays = NewLabel(128F, 0F, 40F, "Meter.Meter_Bill.NumberOfDays");
-            xrLabelReadings = NewLabel(168F, 0F, 64F);
+            xrLabelReadings = NewLabel(168F, 0F, 64F, "Meter.Meter_Bill.Reading", "{0:n0}");
             xrCheckBoxIncl = new XRCheckBox { LocationFloat = new PointFloat(232F, 0F), SizeF = new SizeF(32F, TemplateParts.LineHeight) };
             xrCheckBoxIncl.DataBindings.Add(new XRBinding("Checked", null, "Meter.Meter_Bill.Incl"));
-            xrLabelHDD = NewLabel(264F, 0F, 48F);
+            xrLabelHDD = NewLabel(264F, 0F, 48F, "Meter.Meter_Bill.HDD", "{0:n0}");
+            xrLabelHDD.EvaluateBinding += new BindingEventHandler(xrLabelHDD_EvaluateBinding);
             xrLabelHDD.BeforePrint += new PrintEventHandler(xrLabelDD_BeforePrint);
-            xrLabelCDD = NewLabel(312F, 0F, 48F);
+            xrLabelCDD = NewLabel(312F, 0F, 48F, "Meter.Meter_Bill.CDD", "{0:n0}");
+            xrLabelCDD.EvaluateBinding += new BindingEventHandler(xrLabelCDD_EvaluateBinding);
             xrLabelVar1 = NewLabel(360F, 0F, 48F);
             xrLabelVar1.BeforePrint += new PrintEventHandler(xrLabelVariables_BeforePrint);
             xrLabelVar2 = NewLabel(408F, 0F, 48F);
             xrLabelVar3 = NewLabel(456F, 0F, 48F);
             xrLabelOffsetQty = NewLabel(504F, 0F, 56F);
             xrLabelOffsetType = NewLabel(560F, 0F, 56F);
-            xrLabelBaseline = NewLabel(616F, 0F, 72F);
-            xrLabelDeviation = NewLabel(688F, 0F, 72F);
+            xrLabelBaseline = NewLabel(616F, 0F, 72F, "Meter.Meter_Bill.Baseline", "{0:n0}");
+            xrLabelDeviation = NewLabel(688F, 0F, 72F, "Meter.Meter_Bill.Deviation", "{0:0.#%}");
             Detail1 = TemplateParts.Band<DetailBand>(xrLabelStartDate, xrLabelEndDate, xrLabelNumDays, xrLabelReadings, xrCheckBoxIncl, xrLabelHDD, xrLabelCDD,
                 xrLabelVar1, xrLabelVar2, xrLabelVar3, xrLabelOffsetQty, xrLabelOffsetType, xrLabelBaseline, xrLabelDeviation);
             DetailReport = TemplateParts.DetailReport("Meter.Meter_Bill", 0, Detail1);
