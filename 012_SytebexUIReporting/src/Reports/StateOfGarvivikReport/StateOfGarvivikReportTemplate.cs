@@ -51,10 +51,16 @@ namespace Sytebex.UI.Reporting.Reports.StateOfGarvivikReport
                 TemplateParts.Label("Utility.Utility_Meters.AreaName", 46F),
                 TemplateParts.Label("Utility.Utility_Meters.YearName", 69F),
                 TemplateParts.Label("Utility.Utility_Meters.BaseReadRange", 92F));
-            Detail2 = TemplateParts.Band<DetailBand>(TemplateParts.Cells("Utility.Utility_Meters.Meters_Details", null, 0F, "GroupName", "ItemName", "Month1|{0:n0}", "Month2|{0:n0}", "Month3|{0:n0}", "Month4|{0:n0}", "Month5|{0:n0}", "Month6|{0:n0}", "Month7|{0:n0}", "Month8|{0:n0}", "Month9|{0:n0}", "Month10|{0:n0}", "Month11|{0:n0}", "Month12|{0:n0}", "Total|{0:n0}"));
+            var details = TemplateParts.Cells("Utility.Utility_Meters.Meters_Details", null, 0F, "GroupName", "ItemName", "Month1", "Month2", "Month3", "Month4", "Month5", "Month6", "Month7", "Month8", "Month9", "Month10", "Month11", "Month12", "Total");
+            // The figures of a row print in the format the services give the row.
+            for (var i = 2; i < details.Rows[0].Cells.Count; i++)
+            {
+                details.Rows[0].Cells[i].EvaluateBinding += (sender, e) => e.Binding.FormatString = DetailReport2.GetCurrentColumnValue<string>("FormatString");
+            }
+            Detail2 = TemplateParts.Band<DetailBand>(details);
             DetailReport2 = TemplateParts.DetailReport("Utility.Utility_Meters.Meters_Details", 0, Detail2);
             ReportHeader3 = TemplateParts.Band<ReportHeaderBand>(TemplateParts.Captions(0F, "Tou Type", "Unit", "Perf Month", "Base Usage", "Adjusted Base Line", "Actual Usage", "Savings Usage", "Cost Rate", "Cost Savings"));
-            Detail3 = TemplateParts.Band<DetailBand>(TemplateParts.Cells("Utility.Utility_Meters.Meters_CostAvoidnce", null, 0F, "TouType", "Unit", "PerfMonth", "BaseUsage|{0:n0}", "AdjustedBaseLine|{0:n0}", "ActualUsage|{0:n0}", "SavingsUsage|{0:n0}", "CostRate|{0:n0}", "CostSavings|{0:n0}"));
+            Detail3 = TemplateParts.Band<DetailBand>(TemplateParts.Cells("Utility.Utility_Meters.Meters_CostAvoidnce", null, 0F, "TouType", "Unit", "PerfMonth", "BaseUsage|{0:n0}", "AdjustedBaseLine|{0:n0}", "ActualUsage|{0:n0}", "SavingsUsage|{0:n0}", "CostRate|{0:n5}", "CostSavings|{0:n0}"));
             DetailReport3 = TemplateParts.DetailReport("Utility.Utility_Meters.Meters_CostAvoidnce", 1, ReportHeader3, Detail3);
             DetailReport1 = TemplateParts.DetailReport("Utility.Utility_Meters", 0, Detail1, DetailReport2, DetailReport3);
             Bands.AddRange(new Band[] { TopMargin, Detail, DetailReport1, BottomMargin });
