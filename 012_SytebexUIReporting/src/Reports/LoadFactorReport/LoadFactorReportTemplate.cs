@@ -55,8 +55,8 @@ namespace Sytebex.UI.Reporting.Reports.LoadFactorReport
                 TemplateParts.Label("Parent.Description", 23F));
             ReportHeader1 = TemplateParts.Band<ReportHeaderBand>(TemplateParts.Captions(0F, "Meter Name", "Utility Name", "Site Name", "Area Name", "Account Number", "Min LF", "Max LF"));
             Detail1 = TemplateParts.Band<DetailBand>(TemplateParts.Cells("Parent.Parent_Meter", null, 0F, "MeterName", "UtilityName", "SiteName", "AreaName", "AccountNumber", "MinLF|{0:n2}", "MaxLF|{0:n2}"));
-            ReportHeader2 = TemplateParts.Band<ReportHeaderBand>(TemplateParts.Captions(0F, "Start Date", "End Date", "Number Of Days", "Consumption", "Demand", "Cost", "LF"));
-            Detail2 = TemplateParts.Band<DetailBand>(TemplateParts.Cells("Parent.Parent_Meter.Meter_Bill", null, 0F, "StartDate|{0:d}", "EndDate|{0:d}", "NumberOfDays", "Consumption|{0:n0}", "Demand|{0:n0}", "Cost|{0:n0}", "LF|{0:n2}"));
+            ReportHeader2 = TemplateParts.Band<ReportHeaderBand>(TemplateParts.Captions(0F, "Start Date", "End Date", "Number Of Days", "Consumption", "Demand", "LF"));
+            Detail2 = TemplateParts.Band<DetailBand>(TemplateParts.Cells("Parent.Parent_Meter.Meter_Bill", null, 0F, "StartDate|{0:d}", "EndDate|{0:d}", "NumberOfDays", "Consumption|{0:n0}", "Demand|{0:n0}", "LF|{0:n2}"));
             DetailReport2 = TemplateParts.DetailReport("Parent.Parent_Meter.Meter_Bill", 0, ReportHeader2, Detail2);
             DetailReport1 = TemplateParts.DetailReport("Parent.Parent_Meter", 0, ReportHeader1, Detail1, DetailReport2);
             Bands.AddRange(new Band[] { TopMargin, ReportHeader, Detail, DetailReport1, BottomMargin });
