@@ -48,7 +48,11 @@ namespace Sytebex.UI.Reporting.Reports.PieChartReport
                 TemplateParts.Label("Properties.Description", 92F));
             Detail = TemplateParts.Band<DetailBand>(
                 TemplateParts.Label("Parent.Name", 0F));
-            ReportHeader1 = TemplateParts.Band<ReportHeaderBand>(TemplateParts.Captions(0F, "Utility Name", "Usage", "Consumption Unit", "Cost", "Percent"));
+            var captions = TemplateParts.Captions(0F, "Utility Name", "Usage", "Consumption Unit", "Cost", "Percent");
+            // The column holds cost or, by consumption, the energy of the utilities, as the axis
+            // title says.
+            captions.Rows[0].Cells[3].DataBindings.Add(new XRBinding("Text", null, "Properties.AxisTitle"));
+            ReportHeader1 = TemplateParts.Band<ReportHeaderBand>(captions);
             Detail1 = TemplateParts.Band<DetailBand>(TemplateParts.Cells("Parent.Parent_Utility", null, 0F, "UtilityName", "Usage|{0:n0}", "ConsumptionUnit", "Cost|{0:n0}", "Percent|{0:n2}"));
             DetailReport1 = TemplateParts.DetailReport("Parent.Parent_Utility", 0, ReportHeader1, Detail1);
             Bands.AddRange(new Band[] { TopMargin, ReportHeader, Detail, DetailReport1, BottomMargin });
