@@ -32,7 +32,7 @@ namespace CyriRel.Tests.Core
         }
 
         // Every day of month m of 2023 has a high of 35 + 4m °F and a low of 25 + 4m °F.
-        private static double MeanTemperature(int month) => 30 + 4 * month;
+        internal static double MeanTemperature(int month) => 30 + 4 * month;
 
         [Fact]
         public void BaselineScenario_OfATunedMeterWithWeather_IsTheTuningsBaseLoadAndHeatingDegreeDaysOfEachBill()

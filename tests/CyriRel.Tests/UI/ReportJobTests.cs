@@ -79,18 +79,10 @@ namespace CyriRel.Tests.UI
                     var report = new SimpleSavingsReport(database.ReportingServices);
                     new UserControlReportYearsParameterBlock().SetViewModel(new ReportYearsParameterBlockViewModel(database.ReportingServices, report.ReportYearsParameter));
 
-                    string message;
-                    if (!report.ValidateReportParameters(out message)) throw new InvalidOperationException(message);
-                    var data = (SimpleSavingsReportDataSet)report.GetData();
-                    if (!report.ValidateResultData(out message)) throw new InvalidOperationException(message);
-                    report.UpdateReportTemplate(data);
-                    var printingSystem = report.ReportTemplate.PrintingSystem;
-                    report.ReportTemplate.CreateDocument();
-                    var csv = Path.Combine(folder, "report.csv");
-                    printingSystem.ExportToCsv(csv, printingSystem.ExportOptions.Csv);
+                    domain.SetData("csv", Print(report, folder));
+                    var data = (SimpleSavingsReportDataSet)report.DataSet;
 
                     domain.SetData("year", report.ReportYearsParameter.ReportYears.Single());
-                    domain.SetData("csv", File.ReadAllLines(csv));
                     domain.SetData("rows", data.Details.Cast<SimpleSavingsReportDataSet.DetailsRow>()
                         .Select(x => string.Join("\t", new[] { x.ItemName }
                             .Concat(Enumerable.Range(1, 13).Select(i => ((double)x[i]).ToString("n0")))
@@ -102,6 +94,25 @@ namespace CyriRel.Tests.UI
                     domain.SetData("error", e.ToString());
                 }
             }
+        }
+
+        /// <summary>
+        /// The report's parameters validated, its data fetched, validated and put into its
+        /// template, the document created and exported as the CSV command handler exports it;
+        /// the lines of the CSV.
+        /// </summary>
+        internal static string[] Print(AbstractReport report, string folder)
+        {
+            string message;
+            if (!report.ValidateReportParameters(out message)) throw new InvalidOperationException(message);
+            var data = report.GetData();
+            if (!report.ValidateResultData(out message)) throw new InvalidOperationException(message);
+            report.UpdateReportTemplate(data);
+            var printingSystem = report.ReportTemplate.PrintingSystem;
+            report.ReportTemplate.CreateDocument();
+            var csv = Path.Combine(folder, "report.csv");
+            printingSystem.ExportToCsv(csv, printingSystem.ExportOptions.Csv);
+            return File.ReadAllLines(csv);
         }
 
         [Fact]
