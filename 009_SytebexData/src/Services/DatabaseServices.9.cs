@@ -234,9 +234,9 @@ namespace Sytebex.Data.Services
 		//Function to featching extra informaion for library report definitions
 		private void FeatchLibraryReport(ReportDefinition reportDefinition, ISession session)
 		{
-			// Only library reports with a positive LibraryReport_Id are resolved; this must run
+			// Only group reports with a positive LibraryReport_Id are resolved; this must run
 			// while the session is open.
-			if (reportDefinition.ReportType == ReportType.LibraryReport && reportDefinition.LibraryReport_Id > 0)
+			if (reportDefinition.ReportType == ReportType.GroupReport && reportDefinition.LibraryReport_Id > 0)
 			{
 				reportDefinition.LibraryReport = session.QueryOver<ReportDefinition>().Where(x => x.Id == reportDefinition.LibraryReport_Id).SingleOrDefault();
 			}
