@@ -523,15 +523,15 @@ namespace Sytebex.Data.Reporting.Reports.BaselineBreakoutReport
             if (modification != null)
             {
                 billMatchingArray = ModificationToArray(modificationResolver, modification, allbills, simpleBills, kWhToFitlineSimpleBillsArray, tuning, flatConfigRow.ConsumptionUnitMultiplier);
+                // The cost row, like the other cost rows, shows the amount times the reference rate.
+                var billMatchingCost = billMatchingArray.Select((x, i) => x * perReferenceData[i].MonthRate).ToArray();
 
-                // Both the usage and cost rows show the modification amount in usage units. The
-                // cost total instead adds the amount times the reference rate.
                 dataSet.Reference.AddReferenceRow(dataSetMeterRow, modification.Name, billMatchingArray[0], billMatchingArray[1], billMatchingArray[2], billMatchingArray[3],
                     billMatchingArray[4], billMatchingArray[5], billMatchingArray[6], billMatchingArray[7], billMatchingArray[8], billMatchingArray[9], billMatchingArray[10],
                     billMatchingArray[11], billMatchingArray.Sum());
-                dataSet.Reference.AddReferenceRow(dataSetCostRow, modification.Name, billMatchingArray[0], billMatchingArray[1], billMatchingArray[2], billMatchingArray[3],
-                    billMatchingArray[4], billMatchingArray[5], billMatchingArray[6], billMatchingArray[7], billMatchingArray[8], billMatchingArray[9], billMatchingArray[10],
-                    billMatchingArray[11], billMatchingArray.Sum());
+                dataSet.Reference.AddReferenceRow(dataSetCostRow, modification.Name, billMatchingCost[0], billMatchingCost[1], billMatchingCost[2], billMatchingCost[3],
+                    billMatchingCost[4], billMatchingCost[5], billMatchingCost[6], billMatchingCost[7], billMatchingCost[8], billMatchingCost[9], billMatchingCost[10],
+                    billMatchingCost[11], billMatchingCost.Sum());
 
                 for (int i = 0; i < 12; i++)
                 {
@@ -549,13 +549,14 @@ namespace Sytebex.Data.Reporting.Reports.BaselineBreakoutReport
                 if (IsBillMatchingMod(mod)) continue;
 
                 multipleTU = ModificationToArray(modificationResolver, mod, allbills, simpleBills, kWhToFitlineSimpleBillsArray, tuning, flatConfigRow.ConsumptionUnitMultiplier);
+                var multipleTUCost = multipleTU.Select((x, i) => x * perReferenceData[i].MonthRate).ToArray();
 
                 dataSet.Reference.AddReferenceRow(dataSetMeterRow, mod.Name, multipleTU[0], multipleTU[1], multipleTU[2], multipleTU[3],
                     multipleTU[4], multipleTU[5], multipleTU[6], multipleTU[7], multipleTU[8], multipleTU[9], multipleTU[10],
                     multipleTU[11], multipleTU.Sum());
-                dataSet.Reference.AddReferenceRow(dataSetCostRow, mod.Name, multipleTU[0], multipleTU[1], multipleTU[2], multipleTU[3],
-                    multipleTU[4], multipleTU[5], multipleTU[6], multipleTU[7], multipleTU[8], multipleTU[9], multipleTU[10],
-                    multipleTU[11], multipleTU.Sum());
+                dataSet.Reference.AddReferenceRow(dataSetCostRow, mod.Name, multipleTUCost[0], multipleTUCost[1], multipleTUCost[2], multipleTUCost[3],
+                    multipleTUCost[4], multipleTUCost[5], multipleTUCost[6], multipleTUCost[7], multipleTUCost[8], multipleTUCost[9], multipleTUCost[10],
+                    multipleTUCost[11], multipleTUCost.Sum());
 
                 for (int i = 0; i < 12; i++)
                 {
