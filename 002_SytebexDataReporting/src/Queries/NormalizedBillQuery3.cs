@@ -6,8 +6,8 @@ using Sytebex.Data.Reporting.Filters;
 namespace Sytebex.Data.Reporting.Queries
 {
     /// <summary>
-    /// Sums per-TouType usage and cost from normalized bill items per level entity, month and
-    /// scenario.
+    /// Sums the usage and cost of the consumption items of normalized bills per level entity,
+    /// month and scenario.
     /// </summary>
     public class NormalizedBillQuery3 : Query
     {
@@ -76,6 +76,9 @@ namespace Sytebex.Data.Reporting.Queries
                 Alias = "nbi.Meter_Id",
             };
             Filters.Add(MeterFilter);
+
+            // Energy is the consumption items alone; demand readings are no energy.
+            Filters.Add(new TouTypeFilter { Alias = "nbi.TouType", TouTypes = { TouType.Consumption } });
         }
 
         public override string BuildSql()
