@@ -761,19 +761,19 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
 
             public double Variable1
             {
-                get => (double)this["Variable1"];
+                get => IsNull("Variable1") ? 0 : (double)this["Variable1"];
                 set => this["Variable1"] = value;
             }
 
             public double Variable2
             {
-                get => (double)this["Variable2"];
+                get => IsNull("Variable2") ? 0 : (double)this["Variable2"];
                 set => this["Variable2"] = value;
             }
 
             public double Variable3
             {
-                get => (double)this["Variable3"];
+                get => IsNull("Variable3") ? 0 : (double)this["Variable3"];
                 set => this["Variable3"] = value;
             }
 
