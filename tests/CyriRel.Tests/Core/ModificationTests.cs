@@ -55,16 +55,7 @@ namespace CyriRel.Tests.Core
                     var meterId = services.GetAllMeters().Single().Id;
                     domain.SetData("baselineBefore", Usage(services, meterId, ScenarioType.Baseline));
 
-                    // Created as the modification editor creates a new one, then given its
-                    // settings and its one manual item and saved as the editor saves them.
-                    var modification = services.CreateModificationEntity(meterId, "New Modification", "", ModificationKind.ManualDirect, TuningType.PreRetrofit, true, true, 0, 0);
-                    modification.Name = "Plant shutdown";
-                    modification.TimePeriodKind = ModificationPeriodKind.Billing;
-                    var item = new ModificationItem { EndDate = new DateTime(2023, 3, 31), Modification = modification };
-                    item.ModificationItemsData.Add(new ModificationItemData { TouType = TouType.Consumption, ModificationItem = item });
-                    item.SetMultiplier(TouType.Consumption, TouPeriod.OnPeak, -10);
-                    modification.ModificationItems = new List<ModificationItem> { item };
-                    services.ProcessJobs(new List<IJob> { new ModificationSaveOrUpdateJob(modification, PriorityType.Normal) });
+                    SavePlantShutdown(services, meterId);
 
                     // A measure, created and saved as the measure editor does; the editor raises its
                     // repeated items to the first full year of bills.
@@ -88,6 +79,23 @@ namespace CyriRel.Tests.Core
             {
                 domain.SetData("error", e.ToString());
             }
+        }
+
+        /// <summary>
+        /// "Plant shutdown", taking 10 % off the March bill: created as the modification editor
+        /// creates a new one, then given its settings and its one manual item and saved as the
+        /// editor saves them.
+        /// </summary>
+        internal static void SavePlantShutdown(Sytebex.Data.Services.IDatabaseServices services, long meterId)
+        {
+            var modification = services.CreateModificationEntity(meterId, "New Modification", "", ModificationKind.ManualDirect, TuningType.PreRetrofit, true, true, 0, 0);
+            modification.Name = "Plant shutdown";
+            modification.TimePeriodKind = ModificationPeriodKind.Billing;
+            var item = new ModificationItem { EndDate = new DateTime(2023, 3, 31), Modification = modification };
+            item.ModificationItemsData.Add(new ModificationItemData { TouType = TouType.Consumption, ModificationItem = item });
+            item.SetMultiplier(TouType.Consumption, TouPeriod.OnPeak, -10);
+            modification.ModificationItems = new List<ModificationItem> { item };
+            services.ProcessJobs(new List<IJob> { new ModificationSaveOrUpdateJob(modification, PriorityType.Normal) });
         }
 
         private static double[] Usage(Sytebex.Data.Services.IDatabaseServices services, long meterId, ScenarioType scenarioType)

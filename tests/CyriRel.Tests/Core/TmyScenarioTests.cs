@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using Sytebex.BusinessLogic.Extensions;
+using Sytebex.Data.Database;
 using Sytebex.Data.ImportExport;
 using Sytebex.Data.Jobs;
 using Sytebex.Data.Model;
@@ -63,20 +64,7 @@ namespace CyriRel.Tests.Core
                     var services = database.DatabaseServices;
                     var meter = BaselineScenarioTests.TuneMeter(database, folder);
 
-                    // A short typical-year file in °C through the weather import, chosen as the
-                    // site's TMY weather as the site editor saves it.
-                    var tmy = Path.Combine(folder, "weather.tmy");
-                    File.WriteAllLines(tmy, new[] { "724940,\"SAN FRANCISCO INTL\",CA", "Date (MM/DD/YYYY),Hi Dry-Bulb (C),Lo Dry-Bulb (C)" }
-                        .Concat(Enumerable.Range(1, 12).SelectMany(m => Enumerable.Range(1, DateTime.DaysInMonth(Year(m), m)).Select(d =>
-                            string.Format(CultureInfo.InvariantCulture, "{0:MM/dd/yyyy},{1},{2}", new DateTime(Year(m), m, d), 2 * m, 2 * m - 10)))));
-                    var weatherImport = database.ImportExportServices.WeatherImportService;
-                    var import = new WeatherImport { Path = tmy, UnitId = CommonUnitId.C, IsTMY = true };
-                    weatherImport.ProcessStep(import, import.NewStep(WeatherImportSteps.Parse));
-                    import.Actions["724940"] = ImportAction.New;
-                    weatherImport.ProcessStep(import, import.NewStep(WeatherImportSteps.Import));
-                    var site = services.GetSiteById(meter.Area.Site.Id);
-                    site.WeatherTMY = services.GetAllTMYWeathers().Single();
-                    services.ProcessJobs(new List<IJob> { new SaveUpdateJob(site, PriorityType.High) });
+                    ImportTypicalYear(database, folder, meter);
 
                     // TMY bills are made under the pre- and post-retrofit baseline method, set as
                     // the settings page saves it.
@@ -98,6 +86,27 @@ namespace CyriRel.Tests.Core
             {
                 domain.SetData("error", e.ToString());
             }
+        }
+
+        /// <summary>
+        /// A short typical-year file in °C through the weather import, chosen as the TMY weather
+        /// of the meter's site as the site editor saves it.
+        /// </summary>
+        internal static void ImportTypicalYear(ICyriRelDatabase database, string folder, Meter meter)
+        {
+            var services = database.DatabaseServices;
+            var tmy = Path.Combine(folder, "weather.tmy");
+            File.WriteAllLines(tmy, new[] { "724940,\"SAN FRANCISCO INTL\",CA", "Date (MM/DD/YYYY),Hi Dry-Bulb (C),Lo Dry-Bulb (C)" }
+                .Concat(Enumerable.Range(1, 12).SelectMany(m => Enumerable.Range(1, DateTime.DaysInMonth(Year(m), m)).Select(d =>
+                    string.Format(CultureInfo.InvariantCulture, "{0:MM/dd/yyyy},{1},{2}", new DateTime(Year(m), m, d), 2 * m, 2 * m - 10)))));
+            var weatherImport = database.ImportExportServices.WeatherImportService;
+            var import = new WeatherImport { Path = tmy, UnitId = CommonUnitId.C, IsTMY = true };
+            weatherImport.ProcessStep(import, import.NewStep(WeatherImportSteps.Parse));
+            import.Actions["724940"] = ImportAction.New;
+            weatherImport.ProcessStep(import, import.NewStep(WeatherImportSteps.Import));
+            var site = services.GetSiteById(meter.Area.Site.Id);
+            site.WeatherTMY = services.GetAllTMYWeathers().Single();
+            services.ProcessJobs(new List<IJob> { new SaveUpdateJob(site, PriorityType.High) });
         }
     }
 }

@@ -100,31 +100,42 @@ namespace CyriRel.Tests.UI
                 Save(services, meter);
                 services.RecalculateMeters();
 
-                using (var form = new Form())
-                {
-                    var page = new MeterChartPage { Dock = DockStyle.Fill };
-                    form.Controls.Add(page);
-                    form.Show();
-                    page.NormalizationMethod = services.GetCurrectProjectSettings().NormalizationMethod;
-                    page.LoadCharts(meter.Id);
-
-                    // The holders load on threads of their own and bind on the form's thread:
-                    // each ends with its chart bound or itself hidden for want of data.
-                    var holders = page.Controls.OfType<Control>().SelectMany(x => x.Controls.OfType<ChartHolder>()).ToList();
-                    var clock = Stopwatch.StartNew();
-                    while (holders.Any(x => x.Visible && ((IChart)x.Chart).Chart.Series.Count == 0) && clock.Elapsed < TimeSpan.FromSeconds(60))
-                    {
-                        Application.DoEvents();
-                        Thread.Sleep(20);
-                    }
-                    foreach (var holder in holders)
-                    {
-                        var series = ((IChart)holder.Chart).Chart.Series;
-                        domain.SetData(holder.ChartName + ".series", series.Select(x => x.Name).ToArray());
-                        domain.SetData(holder.ChartName + ".points", series.SelectMany(x => x.Points).Select(x => x.Argument + "=" + Math.Round(x.Value, 3)).ToArray());
-                    }
-                }
+                ShowMeterCharts(services, meter.Id);
                 Globals.CurrentDatabase = null;
+            }
+        }
+
+        /// <summary>
+        /// The meter's chart page shown on a form, given the project's normalization method and
+        /// loaded with the meter's id as the meter view loads it; each chart's series and points
+        /// are left as domain data under the chart's name.
+        /// </summary>
+        internal static void ShowMeterCharts(IDatabaseServices services, long meterId)
+        {
+            var domain = AppDomain.CurrentDomain;
+            using (var form = new Form())
+            {
+                var page = new MeterChartPage { Dock = DockStyle.Fill };
+                form.Controls.Add(page);
+                form.Show();
+                page.NormalizationMethod = services.GetCurrectProjectSettings().NormalizationMethod;
+                page.LoadCharts(meterId);
+
+                // The holders load on threads of their own and bind on the form's thread:
+                // each ends with its chart bound or itself hidden for want of data.
+                var holders = page.Controls.OfType<Control>().SelectMany(x => x.Controls.OfType<ChartHolder>()).ToList();
+                var clock = Stopwatch.StartNew();
+                while (holders.Any(x => x.Visible && ((IChart)x.Chart).Chart.Series.Count == 0) && clock.Elapsed < TimeSpan.FromSeconds(60))
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                foreach (var holder in holders)
+                {
+                    var series = ((IChart)holder.Chart).Chart.Series;
+                    domain.SetData(holder.ChartName + ".series", series.Select(x => x.Name).ToArray());
+                    domain.SetData(holder.ChartName + ".points", series.SelectMany(x => x.Points).Select(x => x.Argument + "=" + Math.Round(x.Value, 3)).ToArray());
+                }
             }
         }
 

@@ -1,0 +1,247 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CyriRel.Tests.Core;
+using CyriRel.Tests.Programs;
+using CyriRel.Tests.Shell;
+using DevExpress.XtraTab;
+using GalaSoft.MvvmLight.Messaging;
+using Sytebex.BusinessLogic.Extensions;
+using Sytebex.Data.Database;
+using Sytebex.Data.Jobs;
+using Sytebex.Data.Model;
+using Sytebex.Data.Reporting.Reports.BaselineBreakoutReport;
+using Sytebex.Shell;
+using Sytebex.Shell.Model.Message;
+using Sytebex.Shell.View;
+using Sytebex.Shell.ViewModel;
+using Xunit;
+using Application = Sytebex.Shell.Application;
+
+namespace CyriRel.Tests.UI
+{
+    /// <summary>
+    /// Reports run as the report holder runs them, on a project of <see cref="ReportJobTests.MakeProject"/>
+    /// opened as the main form opens a project: the report's node handed to the holder's editor
+    /// change, its parameter blocks bound by the holder, the Run request sent, the preview made and
+    /// its document exported as the CSV command exports it. The Total MMBtu chart is shown on the
+    /// meter's chart page.
+    /// </summary>
+    [Collection("ReportJob")]
+    public class ReportFaultTests : IClassFixture<ProgramDomain>
+    {
+        private readonly ProgramDomain domain;
+
+        public ReportFaultTests(ProgramDomain domain)
+        {
+            this.domain = domain;
+            domain.SetData("folder", Path.Combine(domain.Folder, Guid.NewGuid().ToString("N")));
+            domain.SetData("error", null);
+        }
+
+        private void Run(CrossAppDomainDelegate job)
+        {
+            domain.Run(job);
+            var error = domain.GetData<string>("error");
+            Assert.True(error == null, error);
+        }
+
+        [Fact]
+        public void GroupReportOfTwoReports_EachReportOfTheGroupRunsAsRunGroupRunsIt()
+        {
+            Run(RunGroup);
+
+            Assert.Equal(new[] { "Simple Savings Report", "Bill Register Report" }, domain.GetData<string[]>("tabs"));
+        }
+
+        private static void RunGroup()
+        {
+            ReportJobTests.MakeProject((string)AppDomain.CurrentDomain.GetData("folder")).Dispose();
+            Hold(view =>
+            {
+                // A group made as the holder makes one, given two library reports as the holder adds them.
+                var group = new ReportFolder { ParentReportFolder = Application.DataReader.GetReportFolderById(100), ReportFolderType = ReportFolderType.ReportGroup, Name = "Monthly", ViewInOC = true };
+                Application.DataServices.ProcessJobs(new List<IJob> { new SaveJob(group) });
+                foreach (var name in new[] { "Simple Savings Report", "Bill Register Report" })
+                    view.AddReportToGroup(Application.DataServices.GetReportDefinitionByName(name).Id, group.Id);
+                foreach (var report in Application.DataReader.GetReportFolderById(group.Id).ReportDefinitions.OrderBy(x => x.SequenceNumber))
+                    Report(view, report.Id);
+            });
+        }
+
+        [Fact]
+        public void NormalizedSavingsTuningDetails_OnAPreAndPostRetrofitProjectWithATypicalYear_GivesItsDocument()
+        {
+            Run(RunTuningDetails);
+
+            // The meter with its two tunings (captions and a row each, 8 cells), their twelve bills
+            // each (captions and rows of 9 cells) and the typical year's twelve months (6 cells).
+            var csv = domain.GetData<string[]>("csv");
+            Assert.Contains("Main Meter", csv);
+            Assert.Equal(new[] { 4, 26, 13 }, new[] { 8, 9, 6 }.Select(n => csv.Count(x => x.Split('\t').Length == n)));
+        }
+
+        private static void RunTuningDetails()
+        {
+            var folder = (string)AppDomain.CurrentDomain.GetData("folder");
+            using (var controller = ReportJobTests.MakeProject(folder))
+            {
+                var database = controller.Database;
+                var services = database.DatabaseServices;
+                var meter = BaselineScenarioTests.TuneMeter(database, folder);
+                TmyScenarioTests.ImportTypicalYear(database, folder, meter);
+                var settings = services.GetCurrectProjectSettings();
+                settings.BaselineMethod = BaselineMethod.PreAndPostRetrofit;
+                services.ProcessJobs(new List<IJob> { new UpdateProjectSettingsJob(settings, PriorityType.High) });
+                services.ProcessRecalculationJobs(new List<IJob> { new RecalculateMeterJob(meter.Id, PriorityType.High) });
+                controller.SaveDatabase();
+            }
+            Hold(view => AppDomain.CurrentDomain.SetData("csv", Report(view, Application.DataServices.GetReportDefinitionByName("Normalized Savings Tuning Details Report").Id)));
+        }
+
+        [Fact]
+        public void BaselineBreakout_CostSection_PrintsTheModificationInDollars()
+        {
+            Run(RunBaselineBreakout);
+
+            // Each month of the modification's $ row is its usage at the month's reference rate.
+            var usage = domain.GetData<double[]>("usage");
+            var dollars = domain.GetData<double[]>("dollars");
+            var rate = domain.GetData<double[]>("rate");
+            Assert.True(usage[2] < 0);
+            for (var i = 0; i < 12; i++)
+                Assert.Equal(usage[i] * rate[i], dollars[i], 6);
+            Assert.Contains(string.Join("\t", new[] { "Plant shutdown" }.Concat(dollars.Select(x => x.ToString("n0")))), domain.GetData<string[]>("csv"));
+        }
+
+        private static void RunBaselineBreakout()
+        {
+            var folder = (string)AppDomain.CurrentDomain.GetData("folder");
+            using (var controller = ReportJobTests.MakeProject(folder))
+            {
+                var services = controller.Database.DatabaseServices;
+                var meter = BaselineScenarioTests.TuneMeter(controller.Database, folder);
+                ModificationTests.SavePlantShutdown(services, meter.Id);
+                services.ProcessRecalculationJobs(new List<IJob> { new RecalculateMeterJob(meter.Id, PriorityType.High) });
+                controller.SaveDatabase();
+            }
+            Hold(view =>
+            {
+                var domain = AppDomain.CurrentDomain;
+                domain.SetData("csv", Report(view, Application.DataServices.GetReportDefinitionByName("Baseline Breakout").Id));
+                // The usage section's rows, then the $ section's.
+                var rows = ((BaselineBreakoutReportDataSet)view.ViewModel.SelectedReport.DataSet).Reference.Cast<DataRow>().ToList();
+                double[] Row(string name, int section) => rows.Where(x => (string)x["RowName"] == name).ElementAt(section).ItemArray.OfType<double>().ToArray();
+                domain.SetData("usage", Row("Plant shutdown", 0));
+                domain.SetData("dollars", Row("Plant shutdown", 1));
+                domain.SetData("rate", Row("Reference", 1).Zip(Row("Reference", 0), (cost, use) => cost / use).ToArray());
+            });
+        }
+
+        [Fact]
+        public void TotalMMBtuChart_OfBillsWithDemandReadings_IsTheEnergyOfTheirConsumptionAlone()
+        {
+            Run(ChartTotalMMBtu);
+
+            // 1000 + 10m kWh a month at 3412.14 Btu a kWh; the 400 kW of each bill is no energy.
+            Assert.Equal(Enumerable.Range(1, 12).Select(m => Math.Round((1000 + 10 * m) * 0.00341214, 3)),
+                domain.GetData<string[]>("TotalMMBTUChart.points").Select(x => double.Parse(x.Split('=')[1])));
+        }
+
+        private static void ChartTotalMMBtu()
+        {
+            var domain = AppDomain.CurrentDomain;
+            try
+            {
+                using (var controller = ReportJobTests.MakeProject((string)domain.GetData("folder")))
+                {
+                    var database = controller.Database;
+                    var services = database.DatabaseServices;
+                    var meter = services.GetMeterById(services.GetAllMeters().Single().Id);
+                    // The meter reads on-peak demand, and each bill's reading is 400 kW.
+                    meter.MeterTouTypes[TouType.Demand].HasOnPeak = true;
+                    services.ProcessJobs(new List<IJob> { new SaveUpdateJob(meter.MeterTouTypes[TouType.Demand]) });
+                    foreach (var bill in services.GetBills(meter))
+                    {
+                        bill.SetUsage(TouType.Demand, TouPeriod.OnPeak, 400d.ConvertFrom(meter.MeterTouTypes[TouType.Demand].DisplayUnit));
+                        services.ProcessJobs(new List<IJob> { new BillSaveJob(bill, PriorityType.Low) });
+                    }
+                    services.ProcessRecalculationJobs(new List<IJob> { new RecalculateMeterJob(meter.Id, PriorityType.High) });
+                    Globals.CurrentDatabase = database;
+                    ChartPageTests.ShowMeterCharts(services, meter.Id);
+                    Globals.CurrentDatabase = null;
+                }
+            }
+            catch (Exception e)
+            {
+                domain.SetData("error", e.ToString());
+            }
+        }
+
+        /// <summary>
+        /// The project file of the domain's folder opened as the main form opens it, and the
+        /// report holder shown on a form while the job runs; an error on the way is left as the
+        /// domain's "error".
+        /// </summary>
+        private static void Hold(Action<ReportHolderView> job)
+        {
+            var domain = AppDomain.CurrentDomain;
+            var mainWindow = new MainWindowViewModel();
+            ReportHolderView view = null;
+            try
+            {
+                using (new ModalBoxCloser())
+                using (var form = new Form { Width = 1280, Height = 900 })
+                {
+                    // Opened under a name of its own, since the shell's working copy in the temp
+                    // folder takes the file's name.
+                    var folder = (string)domain.GetData("folder");
+                    var path = Path.Combine(folder, Path.GetFileName(folder) + ".CyriRel");
+                    File.Move(Path.Combine(folder, "Project.CyriRel"), path);
+                    Messages.Request.OpenProject.Send(new OpenProjectMessage { PathToFile = path });
+                    view = new ReportHolderView { Dock = DockStyle.Fill };
+                    form.Controls.Add(view);
+                    form.Show();
+                    job(view);
+                    ShellViewsTests.DoEvents();
+                    domain.SetData("tabs", ((XtraTabControl)view.Controls.Find("reportViewer", true).Single()).TabPages.Select(x => x.Text).ToArray());
+                }
+            }
+            catch (Exception e)
+            {
+                domain.SetData("error", e.ToString());
+            }
+            finally
+            {
+                // The next job's holder takes the messages alone.
+                if (view != null)
+                {
+                    Messenger.Default.Unregister(view.ViewModel);
+                    Messenger.Default.Unregister(view);
+                }
+                Messages.Request.CloseProject.Send(new CallbackMessage());
+                GC.KeepAlive(mainWindow);
+            }
+        }
+
+        /// <summary>
+        /// The report's node selected and run as the holder's Run button runs it; the lines of its
+        /// document as the CSV export writes them.
+        /// </summary>
+        private static string[] Report(ReportHolderView view, long reportId)
+        {
+            view.EditorChangeTask(new EditorChangeMessage { EntityType = typeof(ReportDefinition), EntityId = reportId });
+            var run = new CreateReportMessage { ReportMessageKind = CreateReportMessage.CreateReportMessageKind.CreateReportRequest };
+            Messages.Request.CreateReportRequest.Send(run);
+            if (run.ReportCreatingResult != CreateReportMessage.CreateReportMessageKind.ReportCreatedOK)
+                throw new InvalidOperationException(view.ViewModel.SelectedReportName + ": " + run.Errors);
+            var printingSystem = view.ViewModel.SelectedReport.ReportTemplate.PrintingSystem;
+            var csv = Path.Combine((string)AppDomain.CurrentDomain.GetData("folder"), "report.csv");
+            printingSystem.ExportToCsv(csv, printingSystem.ExportOptions.Csv);
+            return File.ReadAllLines(csv);
+        }
+    }
+}
