@@ -437,10 +437,10 @@ namespace Sytebex.Data.Services
 				// Settings rows are deleted first because they reference the definitions deleted
 				// in the next statement.
 				var builder = new SqlBuilder().AddLine("DELETE FROM ReportSettings WHERE ReportDefinition_Id IN (" + safeIds + ");");
-				// Only definitions of the LibraryReport type are deleted; settings of any
+				// Only definitions of the GroupReport type are deleted; settings of any
 				// definition in the list are removed.
 				builder.AddLine(string.Format("DELETE FROM {0} WHERE {1} = {2} AND Id IN ({3});",
-					"ReportDefinition", "ReportType", (int)ReportType.LibraryReport, safeIds));
+					"ReportDefinition", "ReportType", (int)ReportType.GroupReport, safeIds));
 				builder.ExecuteNonQuery(conn);
 			}
 		}

@@ -367,9 +367,8 @@ namespace Sytebex.Shell.View
       if (msg.EntityType == typeof(ReportFolder))
       {
         ReportFolder reportFolder = Application.DataReader.GetReportFolderById(msg.EntityId);
-        if (reportFolder.ReportFolderType == ReportFolderType.ReportGroup || reportFolder.ReportFolderType == ReportFolderType.NewReportGroup)
-          return;
-        reportContainerSplit.Collapsed = true;
+        if (reportFolder.ReportFolderType != ReportFolderType.ReportGroup && reportFolder.ReportFolderType != ReportFolderType.NewReportGroup)
+          reportContainerSplit.Collapsed = true;
       }
       ViewModel.EditorChangeTask(msg);
       if (msg.EntityType == typeof (ReportFolder) ||

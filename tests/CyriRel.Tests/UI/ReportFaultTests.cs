@@ -50,11 +50,12 @@ namespace CyriRel.Tests.UI
         }
 
         [Fact]
-        public void GroupReportOfTwoReports_EachReportOfTheGroupRunsAsRunGroupRunsIt()
+        public void GroupReportOfTwoReports_RunGroup_RunsEachReportOfTheGroup()
         {
             Run(RunGroup);
 
             Assert.Equal(new[] { "Simple Savings Report", "Bill Register Report" }, domain.GetData<string[]>("tabs"));
+            Assert.Equal(1, domain.GetData<int>("left"));
         }
 
         private static void RunGroup()
@@ -67,8 +68,17 @@ namespace CyriRel.Tests.UI
                 Application.DataServices.ProcessJobs(new List<IJob> { new SaveJob(group) });
                 foreach (var name in new[] { "Simple Savings Report", "Bill Register Report" })
                     view.AddReportToGroup(Application.DataServices.GetReportDefinitionByName(name).Id, group.Id);
-                foreach (var report in Application.DataReader.GetReportFolderById(group.Id).ReportDefinitions.OrderBy(x => x.SequenceNumber))
-                    Report(view, report.Id);
+                // The tree selects the node the holder asks for, and the main form hands it on.
+                Messages.Event.ProjectTreeChange.Register(view, m =>
+                {
+                    if (m.ChangeType == ProjectTreeChangeType.SelectNode)
+                        view.EditorChangeTask(new EditorChangeMessage { EntityType = m.EntityType, EntityId = m.Id });
+                });
+                view.EditorChangeTask(new EditorChangeMessage { EntityType = typeof(ReportFolder), EntityId = group.Id });
+                ((Button)view.Controls.Find("buttonRunGroup", true).Single()).PerformClick();
+                // A report taken out of the group, as the holder's Select Reports deletes it.
+                Application.DataEditor.DeleteGroupReports(Application.DataReader.GetReportFolderById(group.Id).ReportDefinitions.First().Id.ToString());
+                AppDomain.CurrentDomain.SetData("left", Application.DataReader.GetReportFolderById(group.Id).ReportDefinitions.Count);
             });
         }
 
