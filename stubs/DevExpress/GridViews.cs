@@ -381,7 +381,13 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public new BandedGridColumn Add(BandedGridColumn column) { base.Add(column); return column; }
         public void AddRange(BandedGridColumn[] columns) { foreach (var column in columns) Add(column); }
         public int VisibleColumnCount { get { return this.Count(c => c.Visible); } }
-        protected override void InsertItem(int index, BandedGridColumn item) { item.OwnerBand = band; base.InsertItem(index, item); }
+        /// <summary>A column put into a band belongs to the band's view too.</summary>
+        protected override void InsertItem(int index, BandedGridColumn item)
+        {
+            item.OwnerBand = band;
+            base.InsertItem(index, item);
+            if (band.View != null && !band.View.Columns.Contains(item)) band.View.Columns.Add(item);
+        }
     }
 
     public class GridBandCollection : Collection<GridBand>
