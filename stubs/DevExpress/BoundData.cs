@@ -52,21 +52,22 @@ namespace DevExpress.Data
             return itemType != null ? TypeDescriptor.GetProperties(itemType) : PropertyDescriptorCollection.Empty;
         }
 
-        public static PropertyDescriptor FindProperty(object row, string field)
+        /// <summary>A field of a row: a property descriptor of the row's list (ITypedList) when the list gives one, else a property of the row.</summary>
+        public static PropertyDescriptor FindProperty(object row, string field, IList list = null)
         {
             if (row == null || string.IsNullOrEmpty(field)) return null;
-            return TypeDescriptor.GetProperties(row).Find(field, true);
+            return (list is ITypedList typed ? typed.GetItemProperties(null).Find(field, true) : null) ?? TypeDescriptor.GetProperties(row).Find(field, true);
         }
 
-        /// <summary>Value of a field of a row: a DataRow or DataRowView column, or a public property; a dotted path walks nested properties.</summary>
-        public static object GetValue(object row, string field)
+        /// <summary>Value of a field of a row: a DataRow or DataRowView column, or a public property (of the row's list, when given); a dotted path walks nested properties.</summary>
+        public static object GetValue(object row, string field, IList list = null)
         {
             if (row == null || string.IsNullOrEmpty(field)) return null;
             if (row is DataRow dataRow)
                 return dataRow.Table.Columns.Contains(field) ? dataRow[field] : null;
             if (row is DataRowView rowView)
                 return rowView.Row.Table.Columns.Contains(field) ? rowView[field] : null;
-            var property = FindProperty(row, field);
+            var property = FindProperty(row, field, list);
             if (property != null) return property.GetValue(row);
             if (field.Contains("."))
             {
@@ -81,7 +82,7 @@ namespace DevExpress.Data
             return null;
         }
 
-        public static void SetValue(object row, string field, object value)
+        public static void SetValue(object row, string field, object value, IList list = null)
         {
             if (row == null || string.IsNullOrEmpty(field)) return;
             if (row is DataRow dataRow)
@@ -94,7 +95,7 @@ namespace DevExpress.Data
                 rowView[field] = value ?? DBNull.Value;
                 return;
             }
-            var property = FindProperty(row, field);
+            var property = FindProperty(row, field, list);
             if (property == null || property.IsReadOnly) return;
             property.SetValue(row, ConvertTo(value, property.PropertyType));
         }

@@ -212,7 +212,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public object GetFocusedRow() { return GetRow(FocusedRowHandle); }
         public object GetRowCellValue(int rowHandle, string fieldName) { return GetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName) ?? new GridColumn { FieldName = fieldName }); }
 
-        /// <summary>A cell's value: the row's field, or for an unbound column what CustomUnboundColumnData gives.</summary>
+        /// <summary>A cell's value: the row's field (as the list's property descriptors give it), or for an unbound column what CustomUnboundColumnData gives.</summary>
         public object GetRowCellValue(int rowHandle, GridColumn column)
         {
             if (column == null) return null;
@@ -224,7 +224,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 RaiseCustomUnboundColumnData(e);
                 return e.Value;
             }
-            return BoundData.GetValue(row, column.FieldName);
+            return BoundData.GetValue(row, column.FieldName, List);
         }
 
         /// <summary>Writes a cell through the row's field (or CustomUnboundColumnData) and raises CellValueChanged.</summary>
@@ -237,7 +237,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (column.UnboundType != UnboundColumnType.Bound)
                 RaiseCustomUnboundColumnData(new CustomColumnDataEventArgs(column, GetDataSourceRowIndex(rowHandle), value, false, row));
             else
-                BoundData.SetValue(row, column.FieldName, value);
+                BoundData.SetValue(row, column.FieldName, value, List);
             if (rowHandle == FocusedRowHandle) FocusedRowModified = true;
             RaiseCellValueChanged(new CellValueChangedEventArgs(rowHandle, column, GetRowCellValue(rowHandle, column)));
         }
