@@ -186,9 +186,14 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal Type GetColumnType(GridColumn column)
         {
-            var property = BoundData.GetProperties(List).Find(column.FieldName ?? string.Empty, true);
+            var property = FieldOf(column);
             return property == null ? typeof(object) : property.PropertyType;
         }
+
+        PropertyDescriptor FieldOf(GridColumn column) { return BoundData.GetProperties(List).Find(column.FieldName ?? string.Empty, true); }
+
+        /// <summary>Whether the column's cells come from CustomUnboundColumnData: it has an unbound type and its FieldName is no field of the rows (a field of the rows binds it, whatever its UnboundType).</summary>
+        bool IsUnbound(GridColumn column) { return column.UnboundType != UnboundColumnType.Bound && FieldOf(column) == null; }
 
         public int RowCount { get { var list = List; return list == null ? 0 : list.Count; } }
         public int DataRowCount { get { return RowCount; } }
@@ -218,7 +223,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (column == null) return null;
             var row = GetRow(rowHandle);
             if (row == null) return null;
-            if (column.UnboundType != UnboundColumnType.Bound)
+            if (IsUnbound(column))
             {
                 var e = new CustomColumnDataEventArgs(column, GetDataSourceRowIndex(rowHandle), null, true, row);
                 RaiseCustomUnboundColumnData(e);
@@ -234,7 +239,7 @@ namespace DevExpress.XtraGrid.Views.Base
             var row = GetRow(rowHandle);
             if (row == null) return;
             RaiseCellValueChanging(new CellValueChangedEventArgs(rowHandle, column, value));
-            if (column.UnboundType != UnboundColumnType.Bound)
+            if (IsUnbound(column))
                 RaiseCustomUnboundColumnData(new CustomColumnDataEventArgs(column, GetDataSourceRowIndex(rowHandle), value, false, row));
             else
                 BoundData.SetValue(row, column.FieldName, value, List);
