@@ -140,6 +140,38 @@ namespace DevExpress.XtraEditors
         }
     }
 
+    /// <summary>
+    /// The controls' bindings follow their sources as under .NET: when the source raises
+    /// PropertyChanged for a bound member (or with an empty name), the bindings of that source
+    /// (its binding manager, one for the source in the controls' binding context) read their
+    /// members again. .NET's bindings hear it through the member's value-changed event; Mono 6.8's
+    /// do not (they hear only a MemberChanged event of the source).
+    /// </summary>
+    static class BindingSources
+    {
+        internal static void Follow(Control control)
+        {
+            // Mono raises CollectionChanged twice for each binding added.
+            var followed = new System.Collections.Generic.HashSet<Binding>();
+            control.DataBindings.CollectionChanged += (sender, e) =>
+            {
+                var binding = e.Element as Binding;
+                if (e.Action != CollectionChangeAction.Add || binding == null || binding.DataSource is IList || binding.DataSource is IListSource
+                    || binding.BindingMemberInfo.BindingPath.Length > 0 || !followed.Add(binding)) return;
+                var source = binding.DataSource;
+                var property = TypeDescriptor.GetProperties(source).Find(binding.BindingMemberInfo.BindingField, true);
+                if (property == null) return;
+                EventHandler read = null;
+                read = (s, a) =>
+                {
+                    if (!control.DataBindings.Cast<Binding>().Contains(binding)) { property.RemoveValueChanged(source, read); followed.Remove(binding); }
+                    else if (binding.BindingManagerBase != null) foreach (var bound in binding.BindingManagerBase.Bindings.Cast<Binding>().ToList()) bound.ReadValue();
+                };
+                property.AddValueChanged(source, read);
+            };
+        }
+    }
+
     /// <summary>Base of the editors: holds EditValue and raises EditValueChanging (which may cancel) and EditValueChanged.</summary>
     [TypeDescriptionProvider(typeof(BoundEditDescriptionProvider))]
     public class BaseEdit : Control, ISupportInitialize, IEditorOwner
@@ -155,6 +187,7 @@ namespace DevExpress.XtraEditors
         {
             properties = CreateRepositoryItem();
             properties.OwnerEdit = this;
+            BindingSources.Follow(this);
         }
 
         internal virtual RepositoryItem CreateRepositoryItem() { return new RepositoryItem(); }
@@ -211,7 +244,9 @@ namespace DevExpress.XtraEditors
         protected virtual void OnEditValueChanged()
         {
             properties.RaiseEditValueChanged(this);
-            Modified?.Invoke(this, EventArgs.Empty);
+            // Modified tells of edits (the bound editors' handlers mark their records changed or a
+            // change as the user's there), not of the source's values a binding shows.
+            if (bindingWrites == 0) Modified?.Invoke(this, EventArgs.Empty);
         }
 
         internal static bool ValueEquals(object a, object b)
@@ -735,7 +770,7 @@ namespace DevExpress.XtraEditors
     /// <summary>A label; its appearance and line settings are kept as plain values.</summary>
     public class LabelControl : Label
     {
-        public LabelControl() { AutoSize = true; Appearance = new AppearanceObject(); }
+        public LabelControl() { AutoSize = true; Appearance = new AppearanceObject(); BindingSources.Follow(this); }
         public AppearanceObject Appearance { get; private set; }
         public LabelAutoSizeMode AutoSizeMode
         {
@@ -959,7 +994,7 @@ namespace DevExpress.XtraEditors
     /// <summary>A user control; its look-and-feel settings change nothing.</summary>
     public class XtraUserControl : UserControl
     {
-        public XtraUserControl() { Appearance = new AppearanceObject(); LookAndFeel = new UserLookAndFeel(null); }
+        public XtraUserControl() { Appearance = new AppearanceObject(); LookAndFeel = new UserLookAndFeel(null); BindingSources.Follow(this); }
         public AppearanceObject Appearance { get; private set; }
         public UserLookAndFeel LookAndFeel { get; private set; }
     }
