@@ -674,6 +674,11 @@ namespace Sytebex.Data.Helpers {
                 // share the same numeric id.
                 var sourceCalculations = session.Query<Calculation>().ToList();
                 foreach(var calculatableObject in calculatableObjects) {
+                    // An object the jobs deleted, or deleted with its owner, gets no calculation:
+                    // with foreign keys on, a row pointing at it could not be written.
+                    if(!calculatableObject.Exists(context)) {
+                        continue;
+                    }
                     targetCalculations.Add(
                         sourceCalculations.FirstOrDefault(x => x.DataObjectType == calculatableObject.DataObjectType && x.GetCalculatableObjectId() == ((IRecord) calculatableObject).Id)
                             ?? CreateCalculation(calculatableObject)

@@ -1,12 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.Common;
 using System.Data.SQLite;
 using System.IO;
 using System.Text.RegularExpressions;
 using FluentNHibernate.Cfg;
 using FluentNHibernate.Cfg.Db;
 using NHibernate;
+using NHibernate.Connection;
 using NHibernate.Mapping;
 using NHibernate.Tool.hbm2ddl;
 using Sytebex.Data.Mapping;
@@ -35,7 +37,7 @@ namespace Sytebex.Data.Database.SQLite.Database
 			// file, so the file alone holds every committed change.
 			_connectionString = $"Data Source={path};Version=3;Foreign Keys=True;Journal Mode=Wal;";
 
-			var persistence = SQLiteConfiguration.Standard.ConnectionString(_connectionString);
+			var persistence = SQLiteConfiguration.Standard.ConnectionString(_connectionString).Provider<ForeignKeysConnectionProvider>();
 			if (showSql)
 				persistence = persistence.ShowSql();
 
@@ -61,7 +63,24 @@ namespace Sytebex.Data.Database.SQLite.Database
 		{
 			var connection = new SQLiteConnection(_connectionString);
 			connection.Open();
+			connection.ExecuteSql(ForeignKeysOn);
 			return connection;
+		}
+
+		// System.Data.SQLite 2.0.4 leaves "Foreign Keys=True" of the connection string unapplied,
+		// and SQLite starts each connection with foreign keys off; without them the maps' ON
+		// DELETE CASCADE does nothing. Every connection opened here, the sessions' included, turns
+		// them on.
+		private const string ForeignKeysOn = "PRAGMA foreign_keys = ON";
+
+		private sealed class ForeignKeysConnectionProvider : DriverConnectionProvider
+		{
+			public override DbConnection GetConnection(string connectionString)
+			{
+				var connection = base.GetConnection(connectionString);
+				connection.ExecuteSql(ForeignKeysOn);
+				return connection;
+			}
 		}
 
 		/// <summary>
