@@ -350,7 +350,7 @@ namespace Sytebex.Data.Services {
 
 		Variable CreateVariableCopy(long variableId, long areaId);
 
-		Weather CreateWeatherCopy(long weatherId, long siteId);
+		Weather CreateWeatherCopy(long weatherId, long projectId);
 		#endregion
 
 		IList<CustomDataExportSettings> GetAllCustomDataExportSettings();

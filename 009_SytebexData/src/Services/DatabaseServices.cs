@@ -356,19 +356,20 @@ namespace Sytebex.Data.Services
             }
         }
 
-        public Weather CreateWeatherCopy(long weatherId, long siteId)
+        public Weather CreateWeatherCopy(long weatherId, long projectId)
         {
             using (var session = _database.SessionFactory.OpenSession())
             {
 
                 var weather = session.Query<Weather>().Where(x => (x.Id == weatherId)).SingleOrDefault();
                 if (weather == null) return null;
-                var site = session.Query<Site>().Where(x => (x.Id == siteId)).SingleOrDefault();
-                if (site == null) return null;
-                // The copy is a new, empty Weather; no values are taken from the source record,
-                // which is only checked for existence. The target site is pointed at it.
-                var weatherCopy = new Weather();
-                site.Weather = weatherCopy;
+                var project = session.Query<Project>().Where(x => (x.Id == projectId)).SingleOrDefault();
+                if (project == null) return null;
+                // A weather record belongs to the project (the weather tree pastes it there); the
+                // copy takes the source's fields and a copy of each of its days.
+                var weatherCopy = new Weather { Name = weather.Name, Description = weather.Description, Wban = weather.Wban, LocationId = weather.LocationId, IsTMY = weather.IsTMY };
+                foreach (var day in weather.WeatherDays.Values)
+                    weatherCopy.WeatherDays[day.Date] = new WeatherDay { Weather = weatherCopy, Date = day.Date, HighTemperature = day.HighTemperature, LowTemperature = day.LowTemperature };
                 weatherCopy.Save(session);
                 session.Flush();
                 return weatherCopy;

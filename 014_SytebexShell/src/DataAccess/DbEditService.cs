@@ -254,9 +254,9 @@ namespace Sytebex.Shell.DataAccess
             return _dataServices.DatabaseServices.CreateVariableCopy(variableId, areaId);
         }
 
-        public Weather CopyWeather(long weatherId, long siteId)
+        public Weather CopyWeather(long weatherId, long projectId)
         {
-            return _dataServices.DatabaseServices.CreateWeatherCopy(weatherId, siteId);
+            return _dataServices.DatabaseServices.CreateWeatherCopy(weatherId, projectId);
         }
         // Move entity
         public void MoveArea(long areaId, long siteId)

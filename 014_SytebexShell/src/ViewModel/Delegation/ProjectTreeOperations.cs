@@ -337,6 +337,10 @@ namespace Sytebex.Shell.ViewModel.Delegation {
                         var copyedVariable = Application.DataEditor.CopyVariable(sourceItem.ItemId, targetItem.ItemId);
                         if (copyedVariable != null) copy = new TreeItemWrapper(copyedVariable.Id, typeof (Variable), copyedVariable.Name, targetItem);
                     }
+                    else if (sourceItem.ItemType == typeof (Weather)) {
+                        var copyedWeather = Application.DataEditor.CopyWeather(sourceItem.ItemId, targetItem.ItemId);
+                        if (copyedWeather != null) copy = new TreeItemWrapper(copyedWeather.Id, typeof (Weather), copyedWeather.Name, targetItem) { Tag = copyedWeather.IsTMY == true };
+                    }
                     return copy;
                 case ClipboardMode.Cut:
                     // A cut detaches the existing wrapper and moves it under the target, so the
