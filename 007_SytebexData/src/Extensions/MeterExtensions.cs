@@ -17,6 +17,11 @@ namespace Sytebex.Data.Extensions
             {
                 session.Save(meterTouType);
             }
+            // The meter's variables go before the tunings and measures whose members refer to them.
+            foreach (var variable in meter.Variables)
+            {
+                variable.Save(session);
+            }
             // All bills are saved before any bill item, so every item's bill is already in the
             // session when the items follow.
             foreach (var bill in meter.Bills)
