@@ -4,7 +4,8 @@ using Sytebex.Data.Model;
 namespace Sytebex.ImportExport.Bills.Export.Mt1
 {
     /// <summary>
-    /// Export that writes the listed meters in metric units.
+    /// Export that writes the listed meters' bills; the MT1 file's conversion factors are taken
+    /// over the imperial base units, as the MT1 import reads them.
     /// </summary>
     public class Mt1Export : ImportExport.Export.Export
     {
@@ -12,9 +13,9 @@ namespace Sytebex.ImportExport.Bills.Export.Mt1
         {
             ExportDefinition = new Mt1ExportDefinition();
             Meters = new List<Meter>();
-            // Set in the constructor so every instance starts metric; anything assigned to
+            // Set in the constructor so every instance starts imperial; anything assigned to
             // Context.UnitSystem later replaces it.
-            Context.UnitSystem = UnitSystem.Si;
+            Context.UnitSystem = UnitSystem.Ip;
         }
 
         public string Path { get; set; }
