@@ -197,22 +197,22 @@ namespace Sytebex.Data.Services
             AddUtility(session, UtilityType.NaturalGasVol, UtilityBaseType.Energy, "U", "Natural Gas (volume)", Add(energy, 24, 25, 26), power, 24, 26, 19, 37);
             AddUtility(session, UtilityType.NaturalGasLgVol, UtilityBaseType.Energy, "V", "Natural Gas (large volume)", Add(energy, 24, 25, 26), power, 25, 26, 19, 37);
             AddUtility(session, UtilityType.Propane, UtilityBaseType.Energy, "P", "Propane", Add(energy, 27, 28), power, 27, 28, 19, 37);
-            AddUtility(session, UtilityType.FuelOil, UtilityBaseType.Energy, "F", "Fuel Oil", Add(energy, 29, 30), power, 29, 30, 19, 37);
+            AddUtility(session, UtilityType.FuelOil, UtilityBaseType.Energy, "O", "Fuel Oil", Add(energy, 29, 30), power, 29, 30, 19, 37);
             AddUtility(session, UtilityType.Diesel, UtilityBaseType.Energy, "D", "Diesel", Add(energy, 31, 32), power, 31, 32, 19, 37);
-            AddUtility(session, UtilityType.Gasoline, UtilityBaseType.Energy, "N", "Gasoline", Add(energy, 33, 34), power, 33, 34, 19, 37);
-            AddUtility(session, UtilityType.Wood, UtilityBaseType.Energy, "K", "Wood", energy, power, 18, 23, 19, 37);
-            AddUtility(session, UtilityType.SolidFuel, UtilityBaseType.Energy, "X", "Solid Fuel", energy, power, 18, 23, 19, 37);
-            AddUtility(session, UtilityType.Steam, UtilityBaseType.Energy, "M", "Steam", Add(energy, 35), power, 35, 23, 19, 37);
-            AddUtility(session, UtilityType.ChilledWater, UtilityBaseType.Energy, "W", "Chilled Water", Add(energy, 36), Add(power, 41), 36, 20, 41, 37);
+            AddUtility(session, UtilityType.Gasoline, UtilityBaseType.Energy, "L", "Gasoline", Add(energy, 33, 34), power, 33, 34, 19, 37);
+            AddUtility(session, UtilityType.Wood, UtilityBaseType.Energy, "X", "Wood", energy, power, 18, 23, 19, 37);
+            AddUtility(session, UtilityType.SolidFuel, UtilityBaseType.Energy, "S", "Solid Fuel", energy, power, 18, 23, 19, 37);
+            AddUtility(session, UtilityType.Steam, UtilityBaseType.Energy, "T", "Steam", Add(energy, 35), power, 35, 23, 19, 37);
+            AddUtility(session, UtilityType.ChilledWater, UtilityBaseType.Energy, "C", "Chilled Water", Add(energy, 36), Add(power, 41), 36, 20, 41, 37);
 
-            AddUtility(session, UtilityType.Water, UtilityBaseType.Water, "T", "Water", water, waterDemand, 42, 44, 45, 46);
-            AddUtility(session, UtilityType.Sewer, UtilityBaseType.Water, "S", "Sewer", water, waterDemand, 42, 44, 45, 46);
+            AddUtility(session, UtilityType.Water, UtilityBaseType.Water, "W", "Water", water, waterDemand, 42, 44, 45, 46);
+            AddUtility(session, UtilityType.Sewer, UtilityBaseType.Water, "R", "Sewer", water, waterDemand, 42, 44, 45, 46);
 
-            AddUtility(session, UtilityType.Garbage, UtilityBaseType.Waste, "R", "Garbage", waste, wasteDemand, 47, (long)CommonUnitId.M3, 48, (long)CommonUnitId.M3PerDay);
-            AddUtility(session, UtilityType.Biomass, UtilityBaseType.Waste, "L", "Biomass", waste, wasteDemand, 47, (long)CommonUnitId.M3, 48, (long)CommonUnitId.M3PerDay);
-            AddUtility(session, UtilityType.Compost, UtilityBaseType.Waste, "C", "Compost", waste, wasteDemand, 47, (long)CommonUnitId.M3, 48, (long)CommonUnitId.M3PerDay);
-            AddUtility(session, UtilityType.Recycling, UtilityBaseType.Waste, "Y", "Recycling", waste, wasteDemand, 47, (long)CommonUnitId.M3, 48, (long)CommonUnitId.M3PerDay);
-            AddUtility(session, UtilityType.FoodWaste, UtilityBaseType.Waste, "O", "Food Waste", waste, wasteDemand, 47, (long)CommonUnitId.M3, 48, (long)CommonUnitId.M3PerDay);
+            AddUtility(session, UtilityType.Garbage, UtilityBaseType.Waste, "B", "Garbage", waste, wasteDemand, 47, (long)CommonUnitId.M3, 48, (long)CommonUnitId.M3PerDay);
+            AddUtility(session, UtilityType.Biomass, UtilityBaseType.Waste, "Q", "Biomass", waste, wasteDemand, 47, (long)CommonUnitId.M3, 48, (long)CommonUnitId.M3PerDay);
+            AddUtility(session, UtilityType.Compost, UtilityBaseType.Waste, "A", "Compost", waste, wasteDemand, 47, (long)CommonUnitId.M3, 48, (long)CommonUnitId.M3PerDay);
+            AddUtility(session, UtilityType.Recycling, UtilityBaseType.Waste, "H", "Recycling", waste, wasteDemand, 47, (long)CommonUnitId.M3, 48, (long)CommonUnitId.M3PerDay);
+            AddUtility(session, UtilityType.FoodWaste, UtilityBaseType.Waste, "F", "Food Waste", waste, wasteDemand, 47, (long)CommonUnitId.M3, 48, (long)CommonUnitId.M3PerDay);
 
             // Rate groups start with the placeholder provider, which has the fixed id -1.
             session.Save(new UtilityProvider { Name = "Not specified" }, -1L);
