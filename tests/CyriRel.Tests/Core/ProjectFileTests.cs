@@ -172,14 +172,14 @@ namespace CyriRel.Tests.Core
             }
         }
 
-        private static SQLiteConnection Open(string path)
+        internal static SQLiteConnection Open(string path)
         {
             var connection = new SQLiteConnection($"Data Source={path};Version=3;");
             connection.Open();
             return connection;
         }
 
-        private static object Scalar(SQLiteConnection connection, string sql)
+        internal static object Scalar(SQLiteConnection connection, string sql)
         {
             using (var command = new SQLiteCommand(sql, connection))
             {

@@ -6,7 +6,8 @@ using System.Windows.Forms;
 namespace CyriRel.Tests.Programs
 {
     /// <summary>
-    /// Closes the modal boxes (message boxes) that open on the test's thread while it lives, and keeps their captions.
+    /// Closes the modal boxes (message boxes) that open on the test's thread while it lives, or
+    /// answers them with the given button, and keeps their captions.
     /// </summary>
     sealed class ModalBoxCloser : IDisposable
     {
@@ -15,7 +16,7 @@ namespace CyriRel.Tests.Programs
 
         public List<string> Captions { get; } = new List<string>();
 
-        public ModalBoxCloser()
+        public ModalBoxCloser(DialogResult answer = DialogResult.None)
         {
             known = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             timer.Tick += (sender, e) =>
@@ -24,7 +25,7 @@ namespace CyriRel.Tests.Programs
                 {
                     known.Add(box);
                     Captions.Add(box.Text);
-                    box.Close();
+                    if (answer == DialogResult.None) box.Close(); else box.DialogResult = answer;
                 }
             };
             timer.Start();
