@@ -99,6 +99,10 @@ namespace Sytebex.Data.Mapping
                 .Inverse()
                 .ForeignKeyCascadeOnDelete()
                 .KeyNullable();
+            HasMany(x => x.MeterMonthlyMaximums)
+                .Inverse()
+                .ForeignKeyCascadeOnDelete()
+                .KeyNullable();
             HasMany(x => x.Measures)
                 .Inverse()
                 .ForeignKeyCascadeOnDelete()
