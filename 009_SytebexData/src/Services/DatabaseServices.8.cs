@@ -37,10 +37,11 @@ namespace Sytebex.Data.Services
 					var metersForVariable = (from x in session.QueryOver<TuningEquationMember>().Where(x => x.Variable.Id == variable.Id).List()
 											 select x.Tuning.Meter).Distinct().ToList();
 
-					// Delete any references in the TuningEquationMember and NormalizedVariableRegister tables
+					// Delete any references in the TuningEquationMember, NormalizedVariableRegister and modifier member tables
 					var sql = new SqlBuilder().AddLine($"DELETE FROM NormalizedVariableRegister WHERE Variable_Id = {variable.Id};");
 					sql.AddLine($"DELETE FROM TuningEquationMember WHERE Variable_Id = {variable.Id};");
 					sql.ExecuteNonQuery(connection);
+					connection.Execute("DELETE FROM ModificationModifierMember WHERE Variable_Id = @Id; DELETE FROM MeasureModifierMember WHERE Variable_Id = @Id;", new { variable.Id });
 
 					// The job deletes the entity itself. It runs only after the SQL above has
 					// finished on the same connection.
@@ -76,10 +77,12 @@ namespace Sytebex.Data.Services
 						.Left.JoinAlias(() => variable.VariableDefinition, () => variableDefinition)
 						.Where(x => variableDefinition.Id == varDefinition.Id).List().Select(x => x.Tuning.Meter).Distinct().ToList();
 
-					// Delete any references in the TuningEquationMember and NormalizedVariableRegister tables
+					// Delete any references in the TuningEquationMember, NormalizedVariableRegister and modifier member tables
 					var sql = new SqlBuilder().AddLine($"DELETE FROM NormalizedVariableRegister WHERE Variable_Id IN (SELECT Id FROM Variable WHERE VariableDefinition_Id = {varDefinition.Id});");
 					sql.AddLine($"DELETE FROM TuningEquationMember WHERE Variable_Id IN (SELECT Id FROM Variable WHERE VariableDefinition_Id = {varDefinition.Id});");
 					sql.ExecuteNonQuery(connection);
+					connection.Execute("DELETE FROM ModificationModifierMember WHERE Variable_Id IN (SELECT Id FROM Variable WHERE VariableDefinition_Id = @Id); "
+						+ "DELETE FROM MeasureModifierMember WHERE Variable_Id IN (SELECT Id FROM Variable WHERE VariableDefinition_Id = @Id);", new { varDefinition.Id });
 
 					DeleteJob job = new DeleteJob(varDefinition, PriorityType.High);
 					ProcessJobs(new List<IJob> { job });
