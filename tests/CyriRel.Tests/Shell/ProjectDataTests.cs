@@ -178,7 +178,7 @@ namespace CyriRel.Tests.Shell
         /// <summary>
         /// Runs a part of the job; its error, if any, is left as domain data under its name.
         /// </summary>
-        private static void Part(string name, Action part)
+        internal static void Part(string name, Action part)
         {
             try
             {
@@ -239,7 +239,7 @@ namespace CyriRel.Tests.Shell
         /// <summary>
         /// The node focused in the tree, then the keys pressed on it.
         /// </summary>
-        private static void Press(TreeBundle bundle, Func<TreeItemWrapper, bool> node, Keys keys)
+        internal static void Press(TreeBundle bundle, Func<TreeItemWrapper, bool> node, Keys keys)
         {
             var tree = Find<TreeList>(bundle, "_treeBundleList");
             tree.FocusedNode = tree.FindNode(x => node((TreeItemWrapper)tree.GetDataRecordByNode(x)));
@@ -247,7 +247,7 @@ namespace CyriRel.Tests.Shell
             ShellViewsTests.DoEvents();
         }
 
-        private static void SaveAndWait(string path)
+        internal static void SaveAndWait(string path)
         {
             var manager = (AsynchronousJobManager)Application.DataServices.AsynchronousJobManager;
             for (var i = 0; i < 1000 && manager.GetJobs().Count > 0; i++)
