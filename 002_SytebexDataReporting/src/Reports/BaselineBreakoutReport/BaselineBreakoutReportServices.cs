@@ -540,7 +540,7 @@ namespace Sytebex.Data.Reporting.Reports.BaselineBreakoutReport
 
                 for (int i = 0; i < 12; i++)
                 {
-                    totalAdjustmentsForCost[i] = totalAdjustmentsForCost[i] + (billMatchingArray[i] * perReferenceData[i].MonthRate);
+                    totalAdjustmentsForCost[i] = totalAdjustmentsForCost[i] + billMatchingCost[i];
                 }
             }
             var multipleTU = new double[12];
@@ -565,7 +565,7 @@ namespace Sytebex.Data.Reporting.Reports.BaselineBreakoutReport
 
                 for (int i = 0; i < 12; i++)
                 {
-                    totalAdjustmentsForCost[i] = totalAdjustmentsForCost[i] + (multipleTU[i] * perReferenceData[i].MonthRate);
+                    totalAdjustmentsForCost[i] = totalAdjustmentsForCost[i] + multipleTUCost[i];
                 }
             }
 
