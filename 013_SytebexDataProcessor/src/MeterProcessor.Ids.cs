@@ -22,7 +22,7 @@ namespace Sytebex.Data.Processor
                 foreach (var calculatedBill in scenario.CalculatedBills)
                 {
                     calculatedBill.Id = Convert.ToInt64(IdUtils.GenerateId<CalculatedBill>(session));
-                    foreach (var calculatedBillItem in calculatedBill.CalculatedBillItems.Values.Where(x => x.GetIsUsed()))
+                    foreach (var calculatedBillItem in calculatedBill.CalculatedBillItems.Values.Where(x => x.GetIsUsed()).Concat(calculatedBill.VariableChargeItems))
                     {
                         calculatedBillItem.Id = Convert.ToInt64(IdUtils.GenerateId<CalculatedBillItem>(session));
                     }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using Dapper;
 using Sytebex.BusinessLogic.Extensions;
 using Sytebex.Data.Database;
 using Sytebex.Data.Extensions;
@@ -174,7 +175,7 @@ namespace Sytebex.Data.Processor
 
         /// <summary>
         /// Inserts parents before children so each child's parent row already exists. Only items
-        /// marked as used are stored.
+        /// marked as used, and the calculated bills' variable-charge lines, are stored.
         /// </summary>
         public void WriteScenarios(IDbConnection connection, Meter meter)
         {
@@ -187,10 +188,13 @@ namespace Sytebex.Data.Processor
                 foreach (var calculatedBill in scenario.CalculatedBills)
                 {
                     entityManager.Insert(calculatedBill);
-                    foreach (var calculatedBillItem in calculatedBill.CalculatedBillItems.Values.Where(x => x.GetIsUsed()))
+                    foreach (var calculatedBillItem in calculatedBill.CalculatedBillItems.Values.Where(x => x.GetIsUsed()).Concat(calculatedBill.VariableChargeItems))
                     {
                         entityManager.Insert(calculatedBillItem);
                     }
+                    // The item INSERT has no VariableCharge_Id column, so each line gets its charge after.
+                    foreach (var item in calculatedBill.VariableChargeItems)
+                        connection.Execute($"UPDATE {Naming.CalculatedBillItem} SET VariableCharge_Id = @VariableChargeId WHERE Id = @Id", new { VariableChargeId = item.VariableCharge.Id, item.Id });
                 }
 
                 foreach (var normalizedBill in scenario.NormalizedBills)

@@ -33,9 +33,10 @@ namespace Sytebex.Data.Mapping {
 			this.Map(x => x.ConsumptionRate);
 			this.Map(x => x.DemandRate);
 			this.Map(x => x.ScenarioType).EnumType<ScenarioType>();
-			// Items are keyed by TouType, so a bill holds at most one item per time-of-use type;
-			// the child side owns the foreign key because the collection is inverse.
-			this.HasMany(x => x.CalculatedBillItems).AsMap(x => x.TouType).Inverse().Not.KeyNullable().ForeignKeyCascadeOnDelete();
+			// Items are keyed by TouType, so a bill holds at most one item per time-of-use type
+			// (the variable-charge lines go to VariableChargeItems); the child side owns the
+			// foreign key because the collection is inverse.
+			this.HasMany(x => x.CalculatedBillItems).AsMap(x => x.TouType).Inverse().Where(x => x.TouType != TouType.VariableCharge).Not.KeyNullable().ForeignKeyCascadeOnDelete();
 			// Only items whose TouType is VariableCharge are loaded into this collection.
 			this.HasMany(x => x.VariableChargeItems).Inverse().Where(x => x.TouType == TouType.VariableCharge).Not.KeyNullable().ForeignKeyCascadeOnDelete();
 		}

@@ -42,6 +42,8 @@ namespace Sytebex.BusinessLogic.Extensions
                 var calculatedBillItem = calculatedBill.NewBillItem(item);
                 calculatedBill.CalculatedBillItems.Add(calculatedBillItem.TouType, calculatedBillItem);
             }
+            foreach (var item in source.VariableChargeItems)
+                calculatedBill.VariableChargeItems.Add(calculatedBill.NewBillItem(item));
 
             return calculatedBill;
         }

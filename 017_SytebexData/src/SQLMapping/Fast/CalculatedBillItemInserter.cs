@@ -133,8 +133,8 @@ namespace Sytebex.Data.SQLMapping.Fast
 
         /// <summary>
         /// Sets all forty-four values on the shared command for each item so nothing carries over
-        /// from the previous row. CalculatedBill, MeterTouType and Meter must be non-null, since
-        /// their Ids are read directly.
+        /// from the previous row. CalculatedBill and Meter must be non-null, since their Ids are
+        /// read directly; a variable-charge line has no MeterTouType and stores none.
         /// </summary>
         protected override void MapCommand(IDbCommand command,CalculatedBillItem item)
         {
@@ -181,7 +181,7 @@ namespace Sytebex.Data.SQLMapping.Fast
             _parameterTotalCost2.Value = item.TotalCost2;
             _parameterCalculatedBillId.Value = item.CalculatedBill.Id;
             _parameterScenarioType.Value = (int)item.ScenarioType;
-            _parameterMeterTouTypeId.Value = item.MeterTouType.Id;
+            _parameterMeterTouTypeId.Value = item.MeterTouType?.Id;
             _parameterMeterId.Value = item.Meter.Id;
         }
     }
