@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using CyriRel.Tests.Core;
@@ -24,7 +25,8 @@ namespace CyriRel.Tests.Shell
     /// <summary>
     /// A variable charge and a power-factor item made through their editors as RateGroupView's Add
     /// and the rate's New menu ask for them (an editor change to create one under its parent), filled
-    /// in through their controls and left as the main form leaves an editor.
+    /// in through their controls and left as the main form leaves an editor; then a meter priced by
+    /// the group, Recalculate All, and the meter's SimActual page.
     /// </summary>
     [Collection("Shell.Views")]
     public class RateEditorTests : IClassFixture<ProgramDomain>
@@ -34,6 +36,7 @@ namespace CyriRel.Tests.Shell
         public RateEditorTests(ProgramDomain domain)
         {
             this.domain = domain;
+            domain.SetData("path", Path.Combine(domain.Folder, "Rates.CyriRel"));
             if (domain.GetData<string>("error") == null && domain.GetData<string>("caption") == null)
                 domain.Run(CreateThroughEditors);
             var error = domain.GetData<string>("error");
@@ -49,6 +52,19 @@ namespace CyriRel.Tests.Shell
             Assert.Equal(new[] { "2023-12-31 0.02" }, domain.GetData<string[]>("chargeValues"));
             // The first row of the power factor table, typed as 0.85 and 1.5.
             Assert.Equal(new[] { "1 0.85 1.5" }, domain.GetData<string[]>("powerFactorRows"));
+        }
+
+        [Fact]
+        public void SimActualPage_AfterRecalculateAll_ShowsTheVariableChargeOfEachMonth_AlsoAfterTheFileIsOpenedAgain()
+        {
+            // Month m's bill holds 1000 + 10 m kWh (2022 and 2023); the charge is 0.02 $/kWh to
+            // June 2023 (its first value reaches back to the first bill) and 0.03 $/kWh after; the
+            // rate's prices are 0, so each bill's total is its charge: 20.2 in January, 32.1 in July 2023.
+            var expected = Enumerable.Range(0, 24).Select(i => new DateTime(2022, 1, 1).AddMonths(i))
+                .Select(d => (d, (d.Year == 2023 && d.Month > 6 ? 0.03m : 0.02m) * (1000 + 10 * d.Month)))
+                .Select(x => $"{x.Item1:yyyy-MM} {x.Item2:0.####} {x.Item2:0.####}").ToArray();
+            Assert.Equal(expected, domain.GetData<string[]>("simActual"));
+            Assert.Equal(expected, domain.GetData<string[]>("simActualReopened"));
         }
 
         private static void CreateThroughEditors()
@@ -96,6 +112,29 @@ namespace CyriRel.Tests.Shell
                 powerFactor.ViewModel.BeforeEditorChangeTask(new EditorChangeMessage());
                 domain.SetData("powerFactorRows", Application.DataReader.GetRatePowerFactorItemById(powerFactor.ViewModel.RatePowerFactorItem.Id).RatePowerFactorCharges
                     .Select(x => x.TableRow + " " + x.Value1 + " " + x.Value2).ToArray());
+
+                // The charge's first value ended in June and a second of 0.03 $/kWh added in its
+                // editor; a meter priced by the rate group; Recalculate All; the meter's SimActual
+                // page, then again after the project is saved and opened.
+                values.SetRowCellValue(0, "EndDate", new DateTime(2023, 6, 30));
+                ((SimpleButton)charges.Controls.Find("_addVarCharge", true).Single()).PerformClick();
+                values.SetRowCellValue(1, "EndDate", new DateTime(2023, 12, 31));
+                values.SetRowCellValue(1, "Value", 0.03);
+                charges.ViewModel.BeforeEditorChangeTask(new EditorChangeMessage());
+                var meterId = ShellViewsTests.MakeMeter(Application.DataReader.GetAllAreas().Single().Id,
+                    meter => meter.PricingMode = PricingModeKind.UtilityRate, (start, end) => 1000 + 10 * start.Month);
+                var meterRateGroups = new MeterRateGroupViewModel();
+                meterRateGroups.ReadData(meterId);
+                meterRateGroups.AddRateGroup(rateGroup.Id);
+                meterRateGroups.Save();
+                Application.DataEditor.RecalculateMeters();
+                var chargeField = $"VariableCharge{charges.ViewModel.VariableCharge.Id}CostRowCostValue";
+                domain.SetData("simActual", SimActualPage(host, meterId, chargeField));
+                ProjectDataTests.SaveAndWait((string)domain.GetData("path"));
+                Messages.Request.CloseProject.Send(new CallbackMessage());
+                Messages.Request.OpenProject.Send(new OpenProjectMessage { PathToFile = (string)domain.GetData("path") });
+                AuthManager.AuthenticateOnProjectOpen(host, project.Name);
+                domain.SetData("simActualReopened", SimActualPage(host, meterId, chargeField));
                 GC.KeepAlive(mainWindow);
             }
             catch (Exception e)
@@ -106,6 +145,25 @@ namespace CyriRel.Tests.Shell
             {
                 Messages.Request.CloseProject.Send(new CallbackMessage());
                 host?.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Each row of the meter editor's SimActual page: its month, the charge's cell and the total.
+        /// </summary>
+        private static string[] SimActualPage(Form host, long meterId, string chargeField)
+        {
+            using (var view = Show(host, new MeterView { EditorType = EditorNavigationState.Meter }))
+            {
+                var change = new EditorChangeMessage { EntityType = typeof(Meter), EntityId = meterId };
+                view.meterViewModel.MeterRecordViewModel.EditorChangeTask(change);
+                view.EditorChangeTask(change);
+                var pages = (XtraTabControl)view.Controls.Find("xtraTabControlMeter", true).Single();
+                pages.SelectedTabPage = pages.TabPages.Single(x => x.Name == "xtraTabPageSimactual");
+                ShellViewsTests.DoEvents();
+                var rows = (GridView)((GridControl)view.Controls.Find("_simActualEditor", true).Single().Controls.Find("_grid", true).Single()).MainView;
+                return Enumerable.Range(0, rows.RowCount).Select(i =>
+                    $"{rows.GetRowCellValue(i, "EndDate"):yyyy-MM} {rows.GetRowCellValue(i, chargeField):0.####} {rows.GetRowCellValue(i, "Total"):0.####}").ToArray();
             }
         }
 
