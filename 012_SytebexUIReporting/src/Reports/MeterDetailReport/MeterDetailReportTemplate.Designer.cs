@@ -29,23 +29,37 @@ namespace Sytebex.UI.Reporting.Reports.MeterDetailReport
 
         /// <summary>
         /// A detail report over the rows one relation of the meter gives: the row name, then the
-        /// twelve months, each value shown as xrTableCell_double_EvaluateBinding rounds and
-        /// formats it.
+        /// twelve months, each value shown in its row's format as xrTableCell_double_EvaluateBinding
+        /// rounds and formats it.
         /// </summary>
         private DetailReportBand MonthRows(string relation, int level)
         {
             var dataMember = "Meter." + relation;
             var table = TemplateParts.Cells(dataMember, "", 0F, "RowName", "Month1", "Month2", "Month3", "Month4", "Month5", "Month6", "Month7", "Month8", "Month9", "Month10", "Month11", "Month12");
             var cells = table.Rows[0].Cells;
+            DetailReportBand rows = null;
             cells[0].EvaluateBinding += new BindingEventHandler(xrTableRowLabel_EvaluateBinding);
             for (var i = 1; i < cells.Count; i++)
             {
-                // Each row of the relation prints through this cell, so the dash format the
-                // handler gives a zero is taken back before the next row is evaluated.
-                cells[i].EvaluateBinding += (sender, e) => e.Binding.FormatString = "";
+                // Each row of the relation prints through this cell, so the row's own format is
+                // set (and the dash format the handler gives a zero taken back) before each row.
+                cells[i].EvaluateBinding += (sender, e) => e.Binding.FormatString = RowFormat(relation, rows.GetCurrentColumnValue<string>("RowName"));
                 cells[i].EvaluateBinding += new BindingEventHandler(xrTableCell_double_EvaluateBinding);
             }
-            return TemplateParts.DetailReport(dataMember, level, TemplateParts.Band<DetailBand>(table));
+            return rows = TemplateParts.DetailReport(dataMember, level, TemplateParts.Band<DetailBand>(table));
+        }
+
+        /// <summary>
+        /// The format xrTableCell_double_EvaluateBinding looks for on a row: percent for scenario
+        /// versus baseline, the rate and cost formats for the rows named with the currency
+        /// symbol ("Month Rate $", "Month $"), whole numbers for the rest.
+        /// </summary>
+        private string RowFormat(string relation, string rowName)
+        {
+            var currency = ProjectSettings.CurrencySymbol;
+            return relation == "Meter_ScenVsBas" ? "{0:0.0%}"
+                : rowName.EndsWith("Rate " + currency) ? "{0:" + currency + "#,#0.000}"
+                : rowName.EndsWith(" " + currency) ? "{0:" + currency + "#,#0}" : "";
         }
 
         /// <summary>
