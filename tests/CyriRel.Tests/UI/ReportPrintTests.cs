@@ -58,6 +58,22 @@ namespace CyriRel.Tests.UI
         }
 
         [Fact]
+        public void MeterDetailReport_PrintsScenarioVersusBaselineAsAPercentAndTheRateAsARate()
+        {
+            var rows = Print("MeterDetail").Select(line => line.Split('\t')).ToList();
+
+            // Scenario (the bills, 1000 + 10 m kWh) versus baseline: January (1010 - 2061.5) / 2061.5 = -51.0%.
+            var usages = domain.GetData<double[]>("baseline");
+            var months = Enumerable.Range(1, 12);
+            Assert.Contains(rows, cells => cells[0] == "Month Use" && cells.Length == 13
+                && months.All(m => cells[m].EndsWith("%") && IsNear(cells[m], 100 * (1000 + 10 * m - usages[m - 1]) / usages[m - 1], 0.1)));
+            // The bills' rate, $150 + m over 1000 + 10 m kWh, kept to four decimals by the cell's
+            // handler: January $151 / 1010 kWh = $0.1495 = $0.150.
+            Assert.Contains(rows, cells => cells[0] == "Month Rate"
+                && cells.Skip(1).SequenceEqual(months.Select(m => string.Format("{0:$#,#0.000}", Math.Round((150.0 + m) / (1000 + 10 * m), 4)))));
+        }
+
+        [Fact]
         public void TuningContractReport_BillRows_PrintEachBillsReadingHeatingDegreeDaysBaselineAndDeviation()
         {
             var csv = Print("TuningContract");
