@@ -145,7 +145,10 @@ namespace Sytebex.Data.Reporting.Reports.VerificationSummaryReport
                             // DisplayUnit then throws.
                             List<MeterTouType> meterTouTypes = new List<MeterTouType>(repository.Find<MeterTouType>(m => m.Meter.Id == flatConfigRow.Id));
 
-                            List<Tuning> tunings = ReportServicesUtils.GetTunings(flatConfigRow.Id, database as Sytebex.Data.Database.INHibernateDatabase).ToList();
+                            // The pre-retrofit tunings, which the Baseline rests on under either
+                            // baseline method; the post-retrofit ones of the pre- and post-retrofit
+                            // method share their TOU periods.
+                            List<Tuning> tunings = ReportServicesUtils.GetTunings(flatConfigRow.Id, database as Sytebex.Data.Database.INHibernateDatabase).Where(x => x.TuningType == TuningType.PreRetrofit).ToList();
                             IList<WeatherDay> weatherDays = ReportServicesUtils.GetWeatherDays(repository, database, flatConfigRow.SiteId);
 
                             Dictionary<TouPeriod, ReportServicesUtils.TuningDataBlock> tuningsEnergyTuningDataBlocks = new Dictionary<TouPeriod, ReportServicesUtils.TuningDataBlock>();
@@ -156,7 +159,7 @@ namespace Sytebex.Data.Reporting.Reports.VerificationSummaryReport
                             {
                                 foreach (Tuning tuning in tunings.Where(x => x.TouType == TouType.Consumption))
                                 {
-                                    var tDataBlock = ReportServicesUtils.GetTuningData(repository, database, flatConfigRow.Id, TouType.Consumption, tuning.TouPeriod);
+                                    var tDataBlock = ReportServicesUtils.GetTuningData(repository, database, flatConfigRow.Id, TouType.Consumption, tuning.TouPeriod, tuning);
 
                                     IList<double> computedHeatingDegreeDays;
                                     IList<double> computedCoolingDegreeDays;
@@ -178,8 +181,7 @@ namespace Sytebex.Data.Reporting.Reports.VerificationSummaryReport
                                         computedHeatingDegreeDays[i] = UnitConversionHelpers.ConvertToDisplay(computedHeatingDegreeDays[i], projectSettings.TemperatureUnit.Multiplier);
                                         computedCoolingDegreeDays[i] = UnitConversionHelpers.ConvertToDisplay(computedCoolingDegreeDays[i], projectSettings.TemperatureUnit.Multiplier);
                                     }
-                                    // Dictionary.Add throws if two Total tunings share a
-                                    // TouPeriod, so each period may appear only once per TouType.
+                                    // Each TouPeriod has one pre-retrofit tuning per TouType.
                                     tuningsEnergyTuningDataBlocks.Add(tuning.TouPeriod, tDataBlock);
                                     tuningsEnergyHeatingDegreedays.Add(tuning.TouPeriod, computedHeatingDegreeDays.ToList());
                                     tuningsEnergyCoolingDegreedays.Add(tuning.TouPeriod, computedCoolingDegreeDays.ToList());
@@ -194,7 +196,7 @@ namespace Sytebex.Data.Reporting.Reports.VerificationSummaryReport
                             {
                                 foreach (Tuning tuning in tunings.Where(x => x.TouType == TouType.Demand))
                                 {
-                                    var tDataBlock = ReportServicesUtils.GetTuningData(repository, database, flatConfigRow.Id, TouType.Demand, tuning.TouPeriod);
+                                    var tDataBlock = ReportServicesUtils.GetTuningData(repository, database, flatConfigRow.Id, TouType.Demand, tuning.TouPeriod, tuning);
 
                                     IList<double> computedHeatingDegreeDays;
                                     IList<double> computedCoolingDegreeDays;
