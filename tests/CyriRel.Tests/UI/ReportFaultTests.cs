@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -110,6 +111,77 @@ namespace CyriRel.Tests.UI
                 controller.SaveDatabase();
             }
             Hold(view => AppDomain.CurrentDomain.SetData("csv", Report(view, Application.DataServices.GetReportDefinitionByName("Normalized Savings Tuning Details Report").Id)));
+        }
+
+        [Fact]
+        public void VerificationSummary_OnAPreAndPostRetrofitProject_PrintsThePreRetrofitTuningOnEachBill()
+        {
+            domain.SetData("report", "Verification Summary");
+            Run(RunOnRetrofitProject);
+
+            // The last twelve months' bills m = 13-24 (2024, without weather, so no degree days)
+            // modelled by the pre-retrofit tuning, 20 kWh a day (the post-retrofit one is 30), beside
+            // their 1000 + 10m kWh.
+            Assert.Equal(Enumerable.Range(13, 12).Select(m => new { m, end = new DateTime(2023, 1, 1).AddMonths(m).AddDays(-1) })
+                .Select(x => string.Format("End date: {0:d}\tQty OnPeak\tkWh\t{1}\t{2:n0}\t0\t0\t0\t0\t0\t{2:n0}\t0\t0\t{2:n0}\t{2:n0}\t{3:n0}",
+                    x.end, x.end.Day, 20 * x.end.Day, 1000 + 10 * x.m)), domain.GetData<string[]>("csv").Where(x => x.Contains("\tQty ")));
+        }
+
+        [Fact]
+        public void StateOfGarvivik_OnAPreAndPostRetrofitProject_PrintsEachMonthsUsageAndRateWithoutSavings()
+        {
+            domain.SetData("report", "State of Garvivik Report");
+            Run(RunOnRetrofitProject);
+
+            // The year ending 12/31/2023, as the holder's block gives it: month m's base and actual
+            // usage are bill m's 1000 + 10m kWh, its rate $150 + m over them; no preliminary baseline
+            // is made under this method, so the month has no adjusted baseline and no savings.
+            var csv = domain.GetData<string[]>("csv");
+            for (var m = 1; m <= 12; m++)
+                Assert.Contains(string.Format("Consumption\tkWh\t{0}\t{1:n0}\t\t{1:n0}\t\t{2:n5}\t", CultureInfo.CurrentCulture.DateTimeFormat
+                    .GetAbbreviatedMonthName(m), 1000 + 10 * m, (150.0 + m) / (1000 + 10 * m)), csv);
+        }
+
+        /// <summary>
+        /// The report named by the domain's "report" run by the holder on the project of
+        /// <see cref="MakeRetrofitProject"/>; its document is the domain's "csv".
+        /// </summary>
+        internal static void RunOnRetrofitProject()
+        {
+            var domain = AppDomain.CurrentDomain;
+            MakeRetrofitProject((string)domain.GetData("folder"));
+            Hold(view => domain.SetData("csv", Report(view, Application.DataServices.GetReportDefinitionByName((string)domain.GetData("report")).Id)));
+        }
+
+        /// <summary>
+        /// Two years of bills of <see cref="ReportJobTests.MakeProject"/>, the meter tuned on 2023 as
+        /// <see cref="BaselineScenarioTests.TuneMeter"/> tunes it and given a typical year, under the
+        /// pre- and post-retrofit method with the post-retrofit tunings on bills 13-24, as the tuning
+        /// view saves them, the usage one by hand at 30 kWh a day.
+        /// </summary>
+        internal static void MakeRetrofitProject(string folder)
+        {
+            using (var controller = ReportJobTests.MakeProject(folder, 2))
+            {
+                var database = controller.Database;
+                var services = database.DatabaseServices;
+                var meter = BaselineScenarioTests.TuneMeter(database, folder);
+                TmyScenarioTests.ImportTypicalYear(database, folder, meter);
+                var settings = services.GetCurrectProjectSettings();
+                settings.BaselineMethod = BaselineMethod.PreAndPostRetrofit;
+                services.ProcessJobs(new List<IJob> { new UpdateProjectSettingsJob(settings, PriorityType.High) });
+                // The meter's save refreshes its tunings, which adds the post-retrofit ones.
+                meter.Tuning2StartBillNumber = 13;
+                meter.Tuning2NumberOfBills = 12;
+                services.ProcessJobs(new List<IJob> { new SaveUpdateJob(meter) });
+                var tuning = services.GetTunings(meter.Id, TuningType.PostRetrofit).Single(x => x.TouType == TouType.Consumption);
+                tuning.IsManual = true;
+                var baseload = tuning.TuningEquationMembers.Single(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Baseload);
+                baseload.RegressionCoefficient = 30;
+                services.ProcessJobs(new List<IJob> { new SaveUpdateJob(baseload), new SaveUpdateJob(tuning) });
+                services.ProcessRecalculationJobs(new List<IJob> { new RecalculateMeterJob(meter.Id, PriorityType.High) });
+                controller.SaveDatabase();
+            }
         }
 
         [Fact]

@@ -163,17 +163,18 @@ namespace CyriRel.Tests.UI
         }
 
         /// <summary>
-        /// A new project whose site and area take an imported meter and its year of bills; the
-        /// meter is then recalculated as the shell has it recalculated.
+        /// A new project whose site and area take an imported meter and its years of bills from
+        /// 2023 (bill m of 1000 + 10m kWh costing $150 + m); the meter is then recalculated as the
+        /// shell has it recalculated.
         /// </summary>
-        internal static InPlaceDatabaseController MakeProject(string folder)
+        internal static InPlaceDatabaseController MakeProject(string folder, int years = 1)
         {
             Directory.CreateDirectory(folder);
             var bills = Path.Combine(folder, "bills.csv");
             var lines = new List<string> { "Meter,Account,Utility,Start,End,Usage,Cost,Unit" };
-            for (var month = 1; month <= 12; month++)
+            for (var month = 1; month <= 12 * years; month++)
             {
-                var start = new DateTime(2023, month, 1);
+                var start = new DateTime(2023, 1, 1).AddMonths(month - 1);
                 lines.Add(string.Format(CultureInfo.InvariantCulture, "Main Meter,A-9,E,{0:yyyy-MM-dd},{1:yyyy-MM-dd},{2},{3},kWh",
                     start, start.AddMonths(1).AddDays(-1), 1000 + 10 * month, 150 + month));
             }

@@ -129,5 +129,26 @@ namespace CyriRel.Tests.UI
                 }
             }
         }
+
+        [Fact]
+        public void TuningContractReport_OnAPreAndPostRetrofitProject_PrintsThePostRetrofitTuningOnItsOwnBills()
+        {
+            domain.SetData("report", "Tuning Contract");
+            domain.SetData("error", null);
+            domain.Run(ReportFaultTests.RunOnRetrofitProject);
+            Assert.Null(domain.GetData<string>("error"));
+
+            // Its bills m = 13-24 (2024) of 1000 + 10m kWh, their post-retrofit Baseline of the
+            // tuning's 30 kWh a day and its deviation from the reading.
+            var csv = domain.GetData<string[]>("csv");
+            for (var m = 13; m <= 24; m++)
+            {
+                var start = new DateTime(2023, 1, 1).AddMonths(m - 1);
+                int days = DateTime.DaysInMonth(start.Year, start.Month), reading = 1000 + 10 * m;
+                var cells = csv.Single(line => line.StartsWith(string.Format("{0:d}\t", start))).Split('\t');
+                Assert.Equal(new[] { string.Format("{0:d}", start.AddDays(days - 1)), days.ToString(), reading.ToString("n0"), (30 * days).ToString("n0") }, cells.Skip(1).Take(4));
+                Assert.True(IsNear(cells[5], 100.0 * (30 * days - reading) / reading, 0.05), string.Join(" ", cells));
+            }
+        }
     }
 }
