@@ -366,8 +366,9 @@ namespace Sytebex.Data.Services
                 var project = session.Query<Project>().Where(x => (x.Id == projectId)).SingleOrDefault();
                 if (project == null) return null;
                 // A weather record belongs to the project (the weather tree pastes it there); the
-                // copy takes the source's fields and a copy of each of its days.
-                var weatherCopy = new Weather { Name = weather.Name, Description = weather.Description, Wban = weather.Wban, LocationId = weather.LocationId, IsTMY = weather.IsTMY };
+                // copy takes the source's fields and a copy of each of its days, and a LocationId of
+                // its own ("_COPY", as Weather.Clone gives), since jobs and imports find a station by it.
+                var weatherCopy = new Weather { Name = weather.Name, Description = weather.Description, Wban = weather.Wban, LocationId = weather.LocationId + "_COPY", IsTMY = weather.IsTMY };
                 foreach (var day in weather.WeatherDays.Values)
                     weatherCopy.WeatherDays[day.Date] = new WeatherDay { Weather = weatherCopy, Date = day.Date, HighTemperature = day.HighTemperature, LowTemperature = day.LowTemperature };
                 weatherCopy.Save(session);
