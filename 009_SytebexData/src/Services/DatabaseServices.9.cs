@@ -214,7 +214,8 @@ namespace Sytebex.Data.Services
 		{
 			using (ISession session = this._database.SessionFactory.OpenSession())
 			{
-				ReportFolder entity = new ReportFolder { Name = name};
+				// Only the save-report command makes folders here: Saved Reports and its day folders.
+				ReportFolder entity = new ReportFolder { Name = name, ReportFolderType = ReportFolderType.SavedReportFolder };
 				if (parentId > 0)
 				{
 					// The parent must exist; an unknown positive id makes Single throw. Zero or
