@@ -112,7 +112,7 @@ namespace CyriRel.Tests.Shell
                     var weathers = new[] { "Weather A", "Weather B" }.Select(name =>
                     {
                         var weather = (Weather)new WeatherRecord().GetNewDomainObject(typeof(Project), project.Id, null);
-                        weather.Name = name;
+                        weather.Name = weather.LocationId = name;
                         Application.DataEditor.SendJobsToServer(new List<IJob> { new WeatherSaveJob(weather, true, PriorityType.High) });
                         return weather.Id;
                     }).ToList();

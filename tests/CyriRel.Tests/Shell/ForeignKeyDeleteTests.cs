@@ -5,6 +5,9 @@ using System.Windows.Forms;
 using CyriRel.Tests.Core;
 using CyriRel.Tests.Programs;
 using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraPrinting;
+using DevExpress.XtraPrinting.Control;
+using Sytebex.BusinessLogic.Licensing;
 using Sytebex.Data.Model;
 using Sytebex.Shell;
 using Sytebex.Shell.Model.Message;
@@ -14,6 +17,7 @@ using Sytebex.Shell.Utils;
 using Sytebex.Shell.View;
 using Sytebex.Shell.ViewModel;
 using Sytebex.Shell.ViewModel.Delegation;
+using Sytebex.UI.Reporting.Infrastructure;
 using Xunit;
 using static CyriRel.Tests.Shell.ProjectDataTests;
 using Application = Sytebex.Shell.Application;
@@ -24,7 +28,8 @@ namespace CyriRel.Tests.Shell
     /// Deletes through the project tree's delete (TreeListContextMenu, the box answered Yes) on a
     /// project file whose connections have foreign keys on: a variable and a variable definition
     /// whose variables a modification's and a measure's modifiers use, then a meter with a
-    /// monthly maximum; the file read back after each save.
+    /// monthly maximum, and in the reports tree the day folder of a report saved as the save-report
+    /// command saves it; the file read back after each save.
     /// </summary>
     [Collection("Shell.Views")]
     public class ForeignKeyDeleteTests : IClassFixture<ProgramDomain>
@@ -52,6 +57,12 @@ namespace CyriRel.Tests.Shell
         public void AMeterWithAMonthlyMaximum_DeletedInTheTree_IsRemovedWithItsMaximum()
         {
             Assert.Equal("0 Meter, 0 MeterMonthlyMaximum", domain.GetData<string>("maximums") ?? domain.GetData<string>("meter"));
+        }
+
+        [Fact]
+        public void ASavedReportsDayFolder_DeletedInTheReportsTree_IsRemovedWithItsSavedReport()
+        {
+            Assert.Equal("0 day folder, 0 SavedReport", domain.GetData<string>("folders") ?? domain.GetData<string>("folder"));
         }
 
         private static void DeleteThroughTheTree()
@@ -98,6 +109,22 @@ namespace CyriRel.Tests.Shell
                     ShellViewsTests.Save(new MeterMonthlyMaximum { Meter = new Meter { Id = meterId }, EndDate = new DateTime(2022, 1, 31), PricingMaximumUsage = 5000 });
                     Press(tree, x => x.ItemType == typeof(Meter) && x.ItemId == meterId, Keys.Delete);
                     AppDomain.CurrentDomain.SetData("maximums", Count(path, "Meter", "MeterMonthlyMaximum"));
+                });
+                Part("folder", () =>
+                {
+                    // A report saved as the report holder's Save command saves it (silently, under a free name).
+                    var print = new PrintControl { PrintingSystem = new PrintingSystem() };
+                    print.PrintingSystem.AddCommandHandler(new SaveReportCommandHandler("Bill Register", Application.DataServices));
+                    print.ExecCommand(PrintingSystemCommand.SaveFile, new object[] { true });
+                    var day = Application.DataServices.GetReportFolderByName(DateTime.Today.ToString("M/d/yyyy")).Id;
+                    // The reports tree reads the licence Main assigns once its check passes.
+                    ApplicationLicense.Assign(new LicenseData());
+                    tree.SetViewMode(ProjectTreeKind.ReportsTree);
+                    Press(tree, x => x.ItemType == typeof(ReportFolder) && x.ItemId == day, Keys.Delete);
+                    SaveAndWait(path);
+                    using (var connection = ProjectFileTests.Open(path))
+                        AppDomain.CurrentDomain.SetData("folders", $"{ProjectFileTests.Scalar(connection, "select count(*) from ReportFolder where Id = " + day)} day folder, "
+                            + $"{ProjectFileTests.Scalar(connection, "select count(*) from SavedReport")} SavedReport");
                 });
             }
             Messages.Request.CloseProject.Send(new CallbackMessage());

@@ -38,7 +38,8 @@ namespace CyriRel.Tests.Shell
     /// imported by the Import MT1 page into a new project; there, in the project tree of the left
     /// pane (its keys answered by TreeListContextMenu, every box answered Yes), a meter with a
     /// variable copied into its area, the project saved and opened again, the area deleted and
-    /// the project saved, and in the weather tree a weather record copied into the project.
+    /// the project saved, and in the weather tree a weather record copied into the project, then its
+    /// station imported again by the Import Weather page.
     /// </summary>
     [Collection("Shell.Views")]
     public class ProjectDataTests : IClassFixture<ProgramDomain>
@@ -89,13 +90,15 @@ namespace CyriRel.Tests.Shell
         }
 
         [Fact]
-        public void AWeatherRecord_CopiedAndPastedInTheWeatherTree_GivesASecondRecordWithTheSameDays()
+        public void AWeatherRecord_CopiedAndPastedInTheWeatherTree_GivesASecondRecordWithTheSameDays_AndItsStationImportedAgainUpdatesTheOriginal()
         {
             AssertDone("weather");
             var weathers = domain.GetData<string[]>("weathers");
             Assert.Equal(2, weathers.Length);
             Assert.Equal(weathers[0], weathers[1]);
             Assert.StartsWith("2022-01-01 12 3,", weathers[0]);
+            // 50 and 41 °F are 10 and 5 °C; the original's other days and the copy stay.
+            Assert.Equal(new[] { "2022-01-01 10 5," + weathers[0].Substring(16), weathers[1] }, domain.GetData<string[]>("reimported"));
         }
 
         private static void KeepProjectData()
@@ -166,8 +169,14 @@ namespace CyriRel.Tests.Shell
                     tree.SetViewMode(ProjectTreeKind.WeatherItems);
                     Press(tree, x => x.ItemType == typeof(Weather), Keys.Control | Keys.C);
                     Press(tree, x => x.ItemType == typeof(Project), Keys.Control | Keys.V);
-                    domain.SetData("weathers", Application.DataServices.GetAllWeathersOnly().Select(x => string.Join(",", Application.DataServices.GetWeatherDays(x.Id)
-                        .OrderBy(d => d.Date).Select(d => $"{d.Date:yyyy-MM-dd} {d.HighTemperature} {d.LowTemperature}"))).ToArray());
+                    string[] Weathers() => Application.DataServices.GetAllWeathersOnly().Select(x => string.Join(",", Application.DataServices.GetWeatherDays(x.Id)
+                        .OrderBy(d => d.Date).Select(d => $"{d.Date:yyyy-MM-dd} {d.HighTemperature:0.##} {d.LowTemperature:0.##}"))).ToArray();
+                    domain.SetData("weathers", Weathers());
+                    // The original's station read again by the Import Weather page (°F), kept as an update.
+                    var hlt = Path.Combine((string)domain.GetData("folder"), "weather.hlt");
+                    File.WriteAllText(hlt, "23234,Location,Station,2022,1,50,41");
+                    Find<SimpleButton>(Page(host, new ImportWeatherView(), ImpExpNavigationState.ImportWeather, "_buttonRead", hlt), "_buttonImport").PerformClick();
+                    domain.SetData("reimported", Weathers());
                 });
             }
             Messages.Request.CloseProject.Send(new CallbackMessage());
