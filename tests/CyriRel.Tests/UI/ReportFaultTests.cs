@@ -97,19 +97,7 @@ namespace CyriRel.Tests.UI
 
         private static void RunTuningDetails()
         {
-            var folder = (string)AppDomain.CurrentDomain.GetData("folder");
-            using (var controller = ReportJobTests.MakeProject(folder))
-            {
-                var database = controller.Database;
-                var services = database.DatabaseServices;
-                var meter = BaselineScenarioTests.TuneMeter(database, folder);
-                TmyScenarioTests.ImportTypicalYear(database, folder, meter);
-                var settings = services.GetCurrectProjectSettings();
-                settings.BaselineMethod = BaselineMethod.PreAndPostRetrofit;
-                services.ProcessJobs(new List<IJob> { new UpdateProjectSettingsJob(settings, PriorityType.High) });
-                services.ProcessRecalculationJobs(new List<IJob> { new RecalculateMeterJob(meter.Id, PriorityType.High) });
-                controller.SaveDatabase();
-            }
+            MakeRetrofitProject((string)AppDomain.CurrentDomain.GetData("folder"));
             Hold(view => AppDomain.CurrentDomain.SetData("csv", Report(view, Application.DataServices.GetReportDefinitionByName("Normalized Savings Tuning Details Report").Id)));
         }
 
