@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using NHibernate.Engine;
 using Sytebex.BusinessLogic.Extensions;
@@ -9,6 +10,13 @@ namespace Sytebex.Data.Processor
 {
     public partial class MeterProcessor
     {
+        /// <summary>
+        /// The items of a calculated bill that WriteScenarios stores: those marked as used, then the
+        /// variable-charge lines.
+        /// </summary>
+        private static IEnumerable<CalculatedBillItem> StoredItems(CalculatedBill calculatedBill) =>
+            calculatedBill.CalculatedBillItems.Values.Where(x => x.GetIsUsed()).Concat(calculatedBill.VariableChargeItems);
+
         /// <summary>
         /// Gives every scenario row that WriteScenarios inserts an id from its map's generator,
         /// parents before children, so that the children carry their parents' ids.
@@ -22,7 +30,7 @@ namespace Sytebex.Data.Processor
                 foreach (var calculatedBill in scenario.CalculatedBills)
                 {
                     calculatedBill.Id = Convert.ToInt64(IdUtils.GenerateId<CalculatedBill>(session));
-                    foreach (var calculatedBillItem in calculatedBill.CalculatedBillItems.Values.Where(x => x.GetIsUsed()).Concat(calculatedBill.VariableChargeItems))
+                    foreach (var calculatedBillItem in StoredItems(calculatedBill))
                     {
                         calculatedBillItem.Id = Convert.ToInt64(IdUtils.GenerateId<CalculatedBillItem>(session));
                     }

@@ -188,7 +188,7 @@ namespace Sytebex.Data.Processor
                 foreach (var calculatedBill in scenario.CalculatedBills)
                 {
                     entityManager.Insert(calculatedBill);
-                    foreach (var calculatedBillItem in calculatedBill.CalculatedBillItems.Values.Where(x => x.GetIsUsed()).Concat(calculatedBill.VariableChargeItems))
+                    foreach (var calculatedBillItem in StoredItems(calculatedBill))
                     {
                         entityManager.Insert(calculatedBillItem);
                     }
