@@ -331,16 +331,17 @@ namespace Sytebex.Data.Reporting.Reports.StateOfGarvivikReport
                 if (monthlyActualBills.Count > 0)
                 {
                     row.ActualUsage = touType == TouType.Consumption ? multiplier * UnitConversionHelpers.ConvertToDisplay(monthlyActualBills.Sum(x => x.TotalConsumption ?? 0), flatConfigRow.ConsumptionUnitMultiplier) : UnitConversionHelpers.ConvertToDisplay(monthlyActualBills.Sum(x => x.MaxDemand ?? 0), flatConfigRow.DemandUnitMultiplier);
-                    // Savings, and their cost below, are set only when an adjusted baseline exists
-                    // for the month.
-                    if (!row.IsAdjustedBaseLineNull())
-                        row.SavingsUsage = row.AdjustedBaseLine - row.ActualUsage;
                     // Absolute usage keeps the rate positive for reverse meters, whose consumption
                     // was negated.
                     double rate = row.IsActualUsageNull() || row.ActualUsage == 0 ? 0 : touType == TouType.Consumption ? (double)monthlyActualBills.Sum(x => x.TotalConsumptionCost ?? 0) / Math.Abs(row.ActualUsage) : (double)monthlyActualBills.Sum(x => x.TotalDemandCost ?? 0) / Math.Abs(row.ActualUsage);
                     row.CostRate = Math.Max(rate, minCostRate);
+                    // Savings, and their cost, are set only when an adjusted baseline exists for
+                    // the month.
                     if (!row.IsAdjustedBaseLineNull())
+                    {
+                        row.SavingsUsage = row.AdjustedBaseLine - row.ActualUsage;
                         row.CostSavings = row.SavingsUsage * row.CostRate;
+                    }
                 }
                 dataSet.CostAvoidnce.AddCostAvoidnceRow(row);
             }

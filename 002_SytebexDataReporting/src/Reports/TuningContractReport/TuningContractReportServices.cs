@@ -80,8 +80,7 @@ namespace Sytebex.Data.Reporting.Reports.TuningContractReport
                 // A meter whose pre-retrofit tuning period (TuningNumberOfBills bills from the
                 // 1-based TuningStartBillNumber) holds no bill is left out.
                 var allBills = ReportServicesUtils.GetBills(configRow.Id, nhDatabase);
-                var bills = allBills.Skip(meter.TuningStartBillNumber - 1).Take(meter.TuningNumberOfBills).ToList();
-                if (bills.Count == 0 || dataSet.Meter.Any(x => x.Name == configRow.MeterName && x.Account == configRow.AccountNumber))
+                if (!allBills.Skip(meter.TuningStartBillNumber - 1).Take(meter.TuningNumberOfBills).Any() || dataSet.Meter.Any(x => x.Name == configRow.MeterName && x.Account == configRow.AccountNumber))
                 {
                     continue;
                 }
@@ -95,7 +94,7 @@ namespace Sytebex.Data.Reporting.Reports.TuningContractReport
                     var tuningData = ReportServicesUtils.GetTuningData(repository, database, configRow.Id, tuning.TouType, tuning.TouPeriod, tuning);
                     // Each tuning's rows are the bills it takes: a post-retrofit tuning's are
                     // Tuning2NumberOfBills from Tuning2StartBillNumber (GetTuningData's window).
-                    bills = allBills.Skip(tuningData.StartBillNumber - 1).Take(tuningData.TuneBillsCount).ToList();
+                    var bills = allBills.Skip(tuningData.StartBillNumber - 1).Take(tuningData.TuneBillsCount).ToList();
                     var variableNames = tuningData.Variables.Select(x => x.VariableDefinition.Abbreviation).ToList();
 
                     var meterRow = dataSet.Meter.AddMeterRow(tuning.Id, configRow.MeterName, configRow.AccountNumber, configRow.UtilityName,
