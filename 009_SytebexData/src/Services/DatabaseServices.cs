@@ -3,6 +3,7 @@ using System.Linq;
 using System.Collections.Generic;
 using NHibernate;
 using NHibernate.Linq;
+using Sytebex.BusinessLogic.Extensions;
 using Sytebex.Data.Extensions;
 using Sytebex.Data.Model;
 using Sytebex.Data.Database;
@@ -366,11 +367,12 @@ namespace Sytebex.Data.Services
                 var project = session.Query<Project>().Where(x => (x.Id == projectId)).SingleOrDefault();
                 if (project == null) return null;
                 // A weather record belongs to the project (the weather tree pastes it there); the
-                // copy takes the source's fields and a copy of each of its days, and a LocationId of
-                // its own ("_COPY", as Weather.Clone gives), since jobs and imports find a station by it.
-                var weatherCopy = new Weather { Name = weather.Name, Description = weather.Description, Wban = weather.Wban, LocationId = weather.LocationId + "_COPY", IsTMY = weather.IsTMY };
-                foreach (var day in weather.WeatherDays.Values)
-                    weatherCopy.WeatherDays[day.Date] = new WeatherDay { Weather = weatherCopy, Date = day.Date, HighTemperature = day.HighTemperature, LowTemperature = day.LowTemperature };
+                // copy (Weather.Clone: its days, and a LocationId of its own, since jobs and imports
+                // find a station by it) keeps the source's name, WBAN and kind.
+                var weatherCopy = weather.Clone();
+                weatherCopy.Name = weather.Name;
+                weatherCopy.Wban = weather.Wban;
+                weatherCopy.IsTMY = weather.IsTMY;
                 weatherCopy.Save(session);
                 session.Flush();
                 return weatherCopy;
