@@ -212,6 +212,34 @@ namespace CyriRel.Tests.UI
         }
 
         [Fact]
+        public void VerificationSummary_OfAModificationRepeatingEachYear_PrintsItInTheLastTwelveMonths()
+        {
+            Run(RunVerificationSummaryOnModification);
+
+            // March 2024 repeats the modification's March 2023 item, 10 % off the bill's 20 kWh a
+            // day (2024 has no weather): the report's Modifications and Total are the program's.
+            var baseline = domain.GetData<double>("baseline");
+            Assert.Contains(string.Format("\t{0:n0}\t0\t{1:n0}\t{1:n0}\t", baseline - 620, baseline),
+                domain.GetData<string[]>("csv").Single(x => x.StartsWith("End date: " + new DateTime(2024, 3, 31).ToShortDateString() + "\tQty ")));
+        }
+
+        private static void RunVerificationSummaryOnModification()
+        {
+            var domain = AppDomain.CurrentDomain;
+            var folder = (string)domain.GetData("folder");
+            using (var controller = ReportJobTests.MakeProject(folder, 2))
+            {
+                var services = controller.Database.DatabaseServices;
+                var meter = BaselineScenarioTests.TuneMeter(controller.Database, folder);
+                ModificationTests.SavePlantShutdown(services, meter.Id);
+                // The Baseline of bill 15, March 2024.
+                domain.SetData("baseline", BaselineScenarioTests.RecalculatedBaselineUsages(services, meter)[14]);
+                controller.SaveDatabase();
+            }
+            Hold(view => domain.SetData("csv", Report(view, Application.DataServices.GetReportDefinitionByName("Verification Summary").Id)));
+        }
+
+        [Fact]
         public void TotalMMBtuChart_OfBillsWithDemandReadings_IsTheEnergyOfTheirConsumptionAlone()
         {
             Run(ChartTotalMMBtu);

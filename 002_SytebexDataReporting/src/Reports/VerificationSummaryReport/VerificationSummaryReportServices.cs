@@ -127,8 +127,9 @@ namespace Sytebex.Data.Reporting.Reports.VerificationSummaryReport
                         if (checkTot || checkMax)
                         {
                             // These bills carry only the dates. Index i here matches index i in
-                            // meterBills, and the degree-day, variable, modification and measure
-                            // results are all indexed per bill in this order.
+                            // meterBills, and the degree-day and variable results are indexed per
+                            // bill in this order; modification and measure items, which repeat from
+                            // the meter's first bills, are calculated from all its bills.
                             List<Sytebex.Data.Model.Bill> billsOfTheMeter = new List<Data.Model.Bill>();
 
                             foreach (var meterBill in meterBills)
@@ -323,6 +324,7 @@ namespace Sytebex.Data.Reporting.Reports.VerificationSummaryReport
                                 tuningsDemandVariables3.Add(tuning.Key, computedVariables3);
                             }
 
+                            List<Bill> allMeterBills = ReportServicesUtils.GetBills(flatConfigRow.Id, database as Sytebex.Data.Database.INHibernateDatabase).ToList();
                             List<Modification> modifications = ReportServicesUtils.GetModifications(flatConfigRow.Id, database as Sytebex.Data.Database.INHibernateDatabase).ToList();
                             // Entry i holds the items for modifications[i]. ApplyModifications
                             // receives both lists and relies on them staying parallel.
@@ -337,7 +339,7 @@ namespace Sytebex.Data.Reporting.Reports.VerificationSummaryReport
                                     , projectSettings.IsImportedFromMetrix);
                             for (int i = 0; i < modifications.Count; i++)
                             {
-                                modificationItemsPerModification[i] = modificationsCalculatorTool.CalculateAllModificationItems(modifications[i], billsOfTheMeter, tunings);
+                                modificationItemsPerModification[i] = modificationsCalculatorTool.CalculateAllModificationItems(modifications[i], allMeterBills, tunings);
                             }
 
                             var measures = ReportServicesUtils.GetMeasures(repository, dataMeterId);
@@ -355,7 +357,7 @@ namespace Sytebex.Data.Reporting.Reports.VerificationSummaryReport
                                     , meter.MaxDeltaTDemand ?? projectSettings.TuningMaxDeltaTDemand);
                             for (int i = 0; i < measures.Count; i++)
                             {
-                                measureItemsPerMeasure[i] = measureCalculatorTool.CalculateAllMeasureItems(measures[i], billsOfTheMeter, tunings);
+                                measureItemsPerMeasure[i] = measureCalculatorTool.CalculateAllMeasureItems(measures[i], allMeterBills, tunings);
                             }
 
                             //**** dataset insert ****
