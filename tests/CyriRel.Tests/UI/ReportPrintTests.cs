@@ -2,7 +2,14 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using CyriRel.Tests.Core;
+using GalaSoft.MvvmLight.Messaging;
+using Sytebex.Data.Model;
+using Sytebex.Shell;
+using Sytebex.Shell.Model.Message;
+using Sytebex.Shell.View;
+using Sytebex.UI.Infrastructure.Resources;
 using Sytebex.UI.Reporting.Infrastructure;
 using Sytebex.UI.Reporting.Parameters;
 using Sytebex.UI.Reporting.Reports.MeterDetailReport;
@@ -29,6 +36,7 @@ namespace CyriRel.Tests.UI
         {
             this.domain = domain;
             domain.SetData("folder", Path.Combine(domain.Folder, Guid.NewGuid().ToString("N")));
+            domain.SetData("error", null);
         }
 
         private static double HeatingDegreeDays(int month) =>
@@ -165,6 +173,42 @@ namespace CyriRel.Tests.UI
                 Assert.Equal(new[] { string.Format("{0:d}", start.AddDays(days - 1)), days.ToString(), reading.ToString("n0"), (30 * days).ToString("n0") }, cells.Skip(1).Take(4));
                 Assert.True(IsNear(cells[5], 100.0 * (30 * days - reading) / reading, 0.05), string.Join(" ", cells));
             }
+        }
+
+        [Theory]
+        [InlineData("Bill Register Report")]
+        [InlineData("Meter Detail")]
+        [InlineData("Verification Summary")]
+        [InlineData("Time Across Items Report")]
+        public void Report_OnADateRangeWithNoBills_EndsInNoDataFound(string report)
+        {
+            domain.SetData("report", report);
+            domain.Run(RunIn2030);
+
+            // The holder's run fails with the program's "No Data Found" as its errors.
+            var error = domain.GetData<string>("error");
+            Assert.True(error != null && error.Contains(": " + Strings.NoDataFoundReportError + Environment.NewLine), error);
+        }
+
+        /// <summary>
+        /// <see cref="ReportFaultTests.RunOnRetrofitProject"/> with the range 2030, which has no
+        /// bills, picked in the holder's date range block when Run is pressed (by a handler of the Run
+        /// request registered before the holder's, so it runs first).
+        /// </summary>
+        private static void RunIn2030()
+        {
+            var picker = new object();
+            Messages.Request.CreateReportRequest.Register(picker, message =>
+            {
+                if (message.ReportMessageKind != CreateReportMessage.CreateReportMessageKind.CreateReportRequest)
+                    return;
+                var block = System.Windows.Forms.Application.OpenForms.Cast<Form>().SelectMany(x => x.Controls.OfType<ReportHolderView>()).Single().ViewModel.DateRangeViewModel;
+                block.SelectedIndex = block.SourceList.IndexOf(DateRangeParameterOption.StartEndDates);
+                block.StartDate = new DateTime(2030, 1, 1);
+                block.EndDate = new DateTime(2030, 12, 31);
+            });
+            ReportFaultTests.RunOnRetrofitProject();
+            Messenger.Default.Unregister(picker);
         }
     }
 }

@@ -415,7 +415,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
             DateTime veryLastEventDate = DateTime.MinValue;
 
             // build a table per year.. it is confusing when combined
-            foreach (var unitId in dataStruct.Keys)
+            foreach (var unitId in dataStruct.Keys.Where(x => dataStruct[x].Count > 0))
             {
                 var parentRows = new List<TimeAcrossItemsReportDataSet.ParentRow>();
                 var parentDataStruct = dataStruct[unitId];
