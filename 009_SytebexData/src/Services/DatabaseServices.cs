@@ -350,7 +350,7 @@ namespace Sytebex.Data.Services
                 if (variable == null) return null;
                 var area = session.Query<Area>().Where(x => (x.Id == areaId)).SingleOrDefault();
                 if (area == null) return null;
-                var variableCopy = new Variable(variable) { Area = area };
+                var variableCopy = new Variable(variable) { Project = null, Site = null, Area = area, Meter = null };
                 variableCopy.Save(session);
                 session.Flush();
                 return variableCopy;

@@ -37,7 +37,8 @@ namespace CyriRel.Tests.Shell
     /// electricity meter and a water meter (with demand) exported by the Export MT1 page and
     /// imported by the Import MT1 page into a new project; there, in the project tree of the left
     /// pane (its keys answered by TreeListContextMenu, every box answered Yes), a meter with a
-    /// variable copied into its area, the project saved and opened again, the area deleted and
+    /// variable copied into its area, the project saved and opened again, a meter's variable copied
+    /// and pasted on the meter (not offered) and on the area, the area deleted and
     /// the project saved, and in the weather tree a weather record copied into the project, then its
     /// station imported again by the Import Weather page.
     /// </summary>
@@ -79,6 +80,15 @@ namespace CyriRel.Tests.Shell
             AssertDone("copy");
             // The meter's variable and its copy's.
             Assert.Equal(2, domain.GetData<int>("meterVariables"));
+        }
+
+        [Fact]
+        public void AMetersVariable_Copied_IsPastedOnAnAreaNotOnAMeter_AndStandsUnderThatAreaAlone()
+        {
+            AssertDone("variable");
+            // Ctrl+V on a meter pastes nothing; on the area, one copy: its area / meter / site /
+            // project links (the area alone), then the parent of its node in the tree.
+            Assert.Equal(new[] { "Area " + domain.GetData<long>("areaId") + " / / / under Area" }, domain.GetData<string[]>("variableCopies"));
         }
 
         [Fact]
@@ -152,6 +162,20 @@ namespace CyriRel.Tests.Shell
                     Messages.Request.OpenProject.Send(new OpenProjectMessage { PathToFile = path });
                     AuthManager.AuthenticateOnProjectOpen(host, project.Name);
                     domain.SetData("meterVariables", Application.DataReader.GetAllVariables().Count(x => x.Meter != null));
+                });
+                Part("variable", () =>
+                {
+                    var before = Application.DataReader.GetAllVariables().Select(x => x.Id).ToList();
+                    Press(tree, x => x.ItemType == typeof(Variable) && x.Parent.ItemType == typeof(Meter), Keys.Control | Keys.C);
+                    Press(tree, x => x.ItemType == typeof(Meter), Keys.Control | Keys.V);
+                    Press(tree, x => x.ItemType == typeof(Area), Keys.Control | Keys.V);
+                    var list = Find<TreeList>(tree, "_treeBundleList");
+                    IEnumerable<TreeItemWrapper> Under(TreeItemWrapper node) => node.Children.SelectMany(x => new[] { x }.Concat(Under(x)));
+                    var nodes = Under((TreeItemWrapper)list.GetDataRecordByNode(list.Nodes[0])).ToList();
+                    domain.SetData("areaId", Application.DataReader.GetAllAreas().Single().Id);
+                    domain.SetData("variableCopies", Application.DataReader.GetAllVariables().Where(x => !before.Contains(x.Id)).Select(x =>
+                        $"Area {x.Area?.Id} /{x.Meter?.Id} /{x.Site?.Id} /{x.Project?.Id} under "
+                        + string.Join(",", nodes.Where(n => n.ItemType == typeof(Variable) && n.ItemId == x.Id).Select(n => n.Parent.ItemType.Name))).ToArray());
                 });
                 Part("delete", () =>
                 {
