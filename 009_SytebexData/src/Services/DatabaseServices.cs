@@ -88,6 +88,7 @@ namespace Sytebex.Data.Services
         public IList<CalculatedBill> GetCalculatedBills(long meterId, ScenarioType scenarioType)
         {
             using (var session = _database.SessionFactory.OpenSession())
+            using (session.BeginTransaction(System.Data.IsolationLevel.ReadCommitted))
             {
                 // The eager item fetch multiplies rows per bill; DistinctRootEntity removes the
                 // duplicates.
@@ -99,6 +100,9 @@ namespace Sytebex.Data.Services
                     .List();
                 // The variable charge items, which the scenario grids read by charge, are a second
                 // bag: a query of their own fills them on the same bills before the session closes.
+                // Both read in one transaction, so they see the same bills while a recalculation
+                // rewrites them (ReadCommitted: SQLite's deferred BEGIN, a snapshot that leaves
+                // the writer unblocked).
                 session.QueryOver<CalculatedBill>()
                     .Where(x => x.Meter.Id == meterId && x.ScenarioType == scenarioType)
                     .Fetch(x => x.VariableChargeItems).Eager
