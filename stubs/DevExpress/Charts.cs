@@ -718,16 +718,18 @@ namespace DevExpress.XtraCharts
 
 namespace DevExpress.XtraCharts.Native
 {
-    /// <summary>Which view a series of each view type gets; registering replaces the view type's view for series made afterwards.</summary>
+    /// <summary>Which view a series of each view type gets; registering replaces the view type's view for series made afterwards, unregistering gives back the built-in one.
+    /// Charts bind from several threads, so the registry is used under a lock: a lookup finds a whole registered view or none, and with none the built-in view, never null.</summary>
     public static class SeriesViewFactory
     {
         static readonly Dictionary<ViewType, SeriesViewBase> registered = new Dictionary<ViewType, SeriesViewBase>();
-        public static void RegisterSeriesView(ViewType viewType, SeriesViewBase view) { registered[viewType] = view; }
-        public static void UnregisterSeriesView(ViewType viewType) { registered.Remove(viewType); }
+        public static void RegisterSeriesView(ViewType viewType, SeriesViewBase view) { lock (registered) registered[viewType] = view; }
+        public static void UnregisterSeriesView(ViewType viewType) { lock (registered) registered.Remove(viewType); }
         public static SeriesViewBase CreateSeriesView(ViewType viewType)
         {
             SeriesViewBase view;
-            if (registered.TryGetValue(viewType, out view)) return (SeriesViewBase)Activator.CreateInstance(view.GetType());
+            lock (registered)
+                if (registered.TryGetValue(viewType, out view)) return (SeriesViewBase)Activator.CreateInstance(view.GetType());
             switch (viewType)
             {
                 case ViewType.Line: case ViewType.StackedLine: case ViewType.FullStackedLine: return new LineSeriesView();
