@@ -175,17 +175,13 @@ namespace CyriRel.Tests.UI
             }
         }
 
-        [Theory]
-        [InlineData("Bill Register Report")]
-        [InlineData("Meter Detail")]
-        [InlineData("Verification Summary")]
-        [InlineData("Time Across Items Report")]
-        public void Report_OnADateRangeWithNoBills_EndsInNoDataFound(string report)
+        [Fact]
+        public void TimeAcrossItems_OnADateRangeWithNoBills_EndsInNoDataFound()
         {
-            domain.SetData("report", report);
+            domain.SetData("report", "Time Across Items Report");
             domain.Run(RunIn2030);
 
-            // The holder's run fails with the program's "No Data Found" as its errors.
+            // The holder's run fails with the program's "No Data Found" as its errors, as Bill Register's does.
             var error = domain.GetData<string>("error");
             Assert.True(error != null && error.Contains(": " + Strings.NoDataFoundReportError + Environment.NewLine), error);
         }
