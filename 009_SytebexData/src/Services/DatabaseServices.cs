@@ -90,6 +90,8 @@ namespace Sytebex.Data.Services
             using (var session = _database.SessionFactory.OpenSession())
             using (session.BeginTransaction(System.Data.IsolationLevel.ReadCommitted))
             {
+                // A read alone: no flush writes the loaded bills back inside the transaction.
+                session.FlushMode = FlushMode.Manual;
                 // The eager item fetch multiplies rows per bill; DistinctRootEntity removes the
                 // duplicates.
                 var bills = session.QueryOver<CalculatedBill>()

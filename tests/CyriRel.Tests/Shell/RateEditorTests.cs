@@ -9,6 +9,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;
 using Sytebex.BusinessLogic.Extensions;
+using Sytebex.Data.Database;
 using Sytebex.Data.Model;
 using Sytebex.Shell;
 using Sytebex.Shell.Model.Message;
@@ -65,6 +66,13 @@ namespace CyriRel.Tests.Shell
                 .Select(x => $"{x.Item1:yyyy-MM} {x.Item2:0.####} {x.Item2:0.####}").ToArray();
             Assert.Equal(expected, domain.GetData<string[]>("simActual"));
             Assert.Equal(expected, domain.GetData<string[]>("simActualReopened"));
+        }
+
+        [Fact]
+        public void AMetersSimActualBills_ReadWhileAnotherConnectionHoldsTheWriteLock_AreReturned()
+        {
+            // The meter's 24 months.
+            Assert.Equal("24", domain.GetData<string>("billsUnderWriteLock"));
         }
 
         private static void CreateThroughEditors()
@@ -130,6 +138,19 @@ namespace CyriRel.Tests.Shell
                 Application.DataEditor.RecalculateMeters();
                 var chargeField = $"VariableCharge{charges.ViewModel.VariableCharge.Id}CostRowCostValue";
                 domain.SetData("simActual", SimActualPage(host, meterId, chargeField));
+                // The meter's bills read while a second connection to the working copy holds its write lock.
+                using (var writer = ProjectFileTests.Open(((IDesktopDatabase)Application.DatabaseController.Database).Path))
+                {
+                    ProjectFileTests.Scalar(writer, "BEGIN IMMEDIATE");
+                    try
+                    {
+                        domain.SetData("billsUnderWriteLock", Application.DataReader.GetCalculatedBills(meterId, ScenarioType.SimActual).Count.ToString());
+                    }
+                    catch (Exception e)
+                    {
+                        domain.SetData("billsUnderWriteLock", e.GetBaseException().Message);
+                    }
+                }
                 ProjectDataTests.SaveAndWait((string)domain.GetData("path"));
                 Messages.Request.CloseProject.Send(new CallbackMessage());
                 Messages.Request.OpenProject.Send(new OpenProjectMessage { PathToFile = (string)domain.GetData("path") });
