@@ -83,11 +83,12 @@ namespace CyriRel.Tests.Shell
         }
 
         [Fact]
-        public void AMetersVariable_Copied_IsPastedOnAnAreaNotOnAMeter_AndStandsUnderThatAreaAlone()
+        public void AnAreasVariable_CopiedAndPastedOnAnArea_StandsUnderThatAreaAlone_AMetersVariableIsPastedNowhere()
         {
             AssertDone("variable");
-            // Ctrl+V on a meter pastes nothing; on the area, one copy: its area / meter / site /
-            // project links (the area alone), then the parent of its node in the tree.
+            // A meter's variable pasted on the area makes nothing; the area's variable, one copy:
+            // its area / meter / site / project links (the area alone), then its node's parent.
+            Assert.Equal(0, domain.GetData<int>("meterVariableCopies"));
             Assert.Equal(new[] { "Area " + domain.GetData<long>("areaId") + " / / / under Area" }, domain.GetData<string[]>("variableCopies"));
         }
 
@@ -155,6 +156,11 @@ namespace CyriRel.Tests.Shell
                     definition.Level = Level.Meter;
                     ShellViewsTests.Save(definition);
                     ShellViewsTests.Save(new VariableRecord().GetNewDomainObject(typeof(Meter), meterId, definition.Id));
+                    // An area's variable, for the variable part.
+                    var areaLevel = (VariableDefinition)new VariableDefinitionRecord().GetNewDomainObject(typeof(Project), project.Id, null);
+                    areaLevel.Level = Level.Area;
+                    ShellViewsTests.Save(areaLevel);
+                    ShellViewsTests.Save(new VariableRecord().GetNewDomainObject(typeof(Area), Application.DataReader.GetAllAreas().Single().Id, areaLevel.Id));
                     Press(tree, x => x.ItemType == typeof(Meter) && x.ItemId == meterId, Keys.Control | Keys.C);
                     Press(tree, x => x.ItemType == typeof(Area), Keys.Control | Keys.V);
                     SaveAndWait(path);
@@ -167,7 +173,9 @@ namespace CyriRel.Tests.Shell
                 {
                     var before = Application.DataReader.GetAllVariables().Select(x => x.Id).ToList();
                     Press(tree, x => x.ItemType == typeof(Variable) && x.Parent.ItemType == typeof(Meter), Keys.Control | Keys.C);
-                    Press(tree, x => x.ItemType == typeof(Meter), Keys.Control | Keys.V);
+                    Press(tree, x => x.ItemType == typeof(Area), Keys.Control | Keys.V);
+                    domain.SetData("meterVariableCopies", Application.DataReader.GetAllVariables().Count(x => !before.Contains(x.Id)));
+                    Press(tree, x => x.ItemType == typeof(Variable) && x.Parent.ItemType == typeof(Area), Keys.Control | Keys.C);
                     Press(tree, x => x.ItemType == typeof(Area), Keys.Control | Keys.V);
                     var list = Find<TreeList>(tree, "_treeBundleList");
                     IEnumerable<TreeItemWrapper> Under(TreeItemWrapper node) => node.Children.SelectMany(x => new[] { x }.Concat(Under(x)));

@@ -237,15 +237,16 @@ namespace Sytebex.Shell.ViewModel.Delegation {
 
         /// <summary>
         /// Paste is offered only when the selected node's type is a direct parent of the clipped
-        /// item's type. An Area can go under a Site, for example, but not under a Project. A
-        /// Variable goes only under an Area (its copy service takes an area).
+        /// item's type. An Area can go under a Site, for example, but not under a Project. Only an
+        /// area's Variable goes, and only under an Area (its copy service takes an area).
         /// </summary>
         private bool IsPasteAllowedDelegate() {
             if (AuthContext.IsAdministrator == false) return false;
             if (Application.Context.GlobalState.CutOrCopiedProjectItem == null) return false;
 
             var clippedItem = Application.Context.GlobalState.CutOrCopiedProjectItem.ItemType;
-            if (clippedItem == typeof (Variable)) return CurrentlySelectedNode.ItemType == typeof (Area);
+            if (clippedItem == typeof (Variable))
+                return CurrentlySelectedNode.ItemType == typeof (Area) && Application.Context.GlobalState.CutOrCopiedProjectItem.Parent?.ItemType == typeof (Area);
 
             if (SmallUtils.IsGivenItemIsDirectParentTo(CurrentlySelectedNode.ItemType, clippedItem)) return true;
 
