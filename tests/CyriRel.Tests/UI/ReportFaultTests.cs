@@ -86,19 +86,14 @@ namespace CyriRel.Tests.UI
         [Fact]
         public void NormalizedSavingsTuningDetails_OnAPreAndPostRetrofitProjectWithATypicalYear_GivesItsDocument()
         {
-            Run(RunTuningDetails);
+            domain.SetData("report", "Normalized Savings Tuning Details Report");
+            Run(RunOnRetrofitProject);
 
             // The meter with its two tunings (captions and a row each, 8 cells), their twelve bills
             // each (captions and rows of 9 cells) and the typical year's twelve months (6 cells).
             var csv = domain.GetData<string[]>("csv");
             Assert.Contains("Main Meter", csv);
             Assert.Equal(new[] { 4, 26, 13 }, new[] { 8, 9, 6 }.Select(n => csv.Count(x => x.Split('\t').Length == n)));
-        }
-
-        private static void RunTuningDetails()
-        {
-            MakeRetrofitProject((string)AppDomain.CurrentDomain.GetData("folder"));
-            Hold(view => AppDomain.CurrentDomain.SetData("csv", Report(view, Application.DataServices.GetReportDefinitionByName("Normalized Savings Tuning Details Report").Id)));
         }
 
         [Fact]

@@ -158,7 +158,6 @@ namespace CyriRel.Tests.UI
         public void TuningContractReport_OnAPreAndPostRetrofitProject_PrintsThePostRetrofitTuningOnItsOwnBills()
         {
             domain.SetData("report", "Tuning Contract");
-            domain.SetData("error", null);
             domain.Run(ReportFaultTests.RunOnRetrofitProject);
             Assert.Null(domain.GetData<string>("error"));
 
