@@ -180,7 +180,7 @@ namespace DevExpress.XtraTreeList
 
         // Building the nodes
 
-        /// <summary>Builds the nodes again from the DataSource, keeping the focus on the same record when it is still there.</summary>
+        /// <summary>Builds the nodes again from the DataSource, keeping the focus on the same record, with no focus change, when it is still there.</summary>
         public void RefreshDataSource()
         {
             if (dataSource == null) return;
@@ -191,9 +191,9 @@ namespace DevExpress.XtraTreeList
             lastNodeId = 0;
             if (dataSource is IVirtualTreeListData root) AddVirtualChildren(root, Nodes);
             else AddListNodes(BoundData.GetList(dataSource, DataMember));
-            focusedNode = null;
-            var refocus = focusedRecord == null ? null : FindNode(n => ReferenceEquals(n.Record, focusedRecord));
-            SetFocusedNode(refocus ?? (Nodes.Count > 0 ? Nodes[0] : null));
+            focusedNode = focusedRecord == null ? null : FindNode(n => ReferenceEquals(n.Record, focusedRecord));
+            if (focusedNode != null && (!OptionsSelection.MultiSelect || Selection.Count == 0)) Selection.SetQuiet(focusedNode);
+            if (focusedNode == null) SetFocusedNode(Nodes.Count > 0 ? Nodes[0] : null);
             NodesReloaded?.Invoke(this, EventArgs.Empty);
         }
 

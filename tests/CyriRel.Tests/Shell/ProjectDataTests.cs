@@ -83,13 +83,14 @@ namespace CyriRel.Tests.Shell
         }
 
         [Fact]
-        public void AnAreasVariable_CopiedAndPastedOnAnArea_StandsUnderThatAreaAlone_AMetersVariableIsPastedNowhere()
+        public void AnAreasVariable_CopiedAndPastedOnAnAreaTwice_GivesTwoCopiesUnderThatAreaAlone_AMetersVariableIsPastedNowhere()
         {
             AssertDone("variable");
-            // A meter's variable pasted on the area makes nothing; the area's variable, one copy:
-            // its area / meter / site / project links (the area alone), then its node's parent.
+            // A meter's variable pasted on the area makes nothing; the area's variable, pasted there twice, a copy
+            // each time: its area / meter / site / project links (the area alone), then its node's parent.
             Assert.Equal(0, domain.GetData<int>("meterVariableCopies"));
-            Assert.Equal(new[] { "Area " + domain.GetData<long>("areaId") + " / / / under Area" }, domain.GetData<string[]>("variableCopies"));
+            var copy = "Area " + domain.GetData<long>("areaId") + " / / / under Area";
+            Assert.Equal(new[] { copy, copy }, domain.GetData<string[]>("variableCopies"));
         }
 
         [Fact]
@@ -175,6 +176,8 @@ namespace CyriRel.Tests.Shell
                     Press(tree, x => x.ItemType == typeof(Variable) && x.Parent.ItemType == typeof(Meter), Keys.Control | Keys.C);
                     Press(tree, x => x.ItemType == typeof(Area), Keys.Control | Keys.V);
                     domain.SetData("meterVariableCopies", Application.DataReader.GetAllVariables().Count(x => !before.Contains(x.Id)));
+                    Press(tree, x => x.ItemType == typeof(Variable) && x.Parent.ItemType == typeof(Area), Keys.Control | Keys.C);
+                    Press(tree, x => x.ItemType == typeof(Area), Keys.Control | Keys.V);
                     Press(tree, x => x.ItemType == typeof(Variable) && x.Parent.ItemType == typeof(Area), Keys.Control | Keys.C);
                     Press(tree, x => x.ItemType == typeof(Area), Keys.Control | Keys.V);
                     var list = Find<TreeList>(tree, "_treeBundleList");
