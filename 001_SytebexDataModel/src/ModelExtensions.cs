@@ -139,6 +139,8 @@ namespace Sytebex.Data.Model
                     return typeof(UtilityProviderUtility);
                 case DataObjectType.MeterMonthlyMinimum:
                     return typeof(MeterMonthlyMinimum);
+                case DataObjectType.MeterMonthlyMaximum:
+                    return typeof(MeterMonthlyMaximum);
                 case DataObjectType.VariableRegister:
                     return typeof(VariableRegister);
                 default:
