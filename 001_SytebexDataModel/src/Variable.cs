@@ -25,15 +25,14 @@ namespace Sytebex.Data.Model
 		public Variable(Variable orig)
 		{
 			// This constructor does not chain to this(), so neither collection is created here.
-			// VariableAdjustments is built below only when the original has adjustments; otherwise
-			// it stays null.
+			// VariableAdjustments is created below.
 			VariableDefinition = orig.VariableDefinition;
 			Project = orig.Project;
 			Site = orig.Site;
 			Area = orig.Area;
 			Meter = orig.Meter;
 
-			if (VariableAdjustments == null && orig.VariableAdjustments.Count > 0)
+			if (VariableAdjustments == null)
 				VariableAdjustments = new HashSet<VariableAdjustment>();
 
 			// Each adjustment is cloned and pointed back at this variable, so the copy owns its
