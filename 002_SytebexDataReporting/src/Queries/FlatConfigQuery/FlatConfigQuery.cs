@@ -66,17 +66,17 @@ namespace Sytebex.Data.Reporting.Queries.FlatConfigQuery
             , un4.Multiplier as DefaultDemandUnitMultiplier
             , un4.DisplayFormat as DefaultDemandUnitDisplayFormat
             , mtt1.HasOnPeak as ConsumptionHasOnPeak
-            , mtt1.HasOffPeak as ConsumptionHasOffPeak0
+            , mtt1.HasOffPeak as ConsumptionHasOffPeak
             , mtt1.HasPartPeak as ConsumptionHasPartPeak
-            , mtt1.HasSuperOffPeak as ConsumptionHasSuperOffPeak
+            , mtt1.HasSuperOffPeak as ConsumptionHasSuperOfPeak
             , mtt1.HasSuperOnPeak as ConsumptionHasSuperOnPeak
-            , mtt1.HasDetailedCost as ConsumptionHasDetailedCost
+            , mtt1.HasDetailedCost as ConsumptionHasDetsiledCost
             , mtt2.HasOnPeak as DemandHasOnPeak
-            , mtt2.HasOffPeak as DemandHasOffPeak0
+            , mtt2.HasOffPeak as DemandHasOffPeak
             , mtt2.HasPartPeak as DemandHasPartPeak
-            , mtt2.HasSuperOffPeak as DemandHasSuperOffPeak
+            , mtt2.HasSuperOffPeak as DemandHasSuperOfPeak
             , mtt2.HasSuperOnPeak as DemandHasSuperOnPeak
-            , mtt2.HasDetailedCost as DemandHasDetailedCost
+            , mtt2.HasDetailedCost as DemandHasDetsiledCost
             , m.MaxDeltaTDemand
             , m.DegreeDaysCalculationMethod
             from 
@@ -100,8 +100,8 @@ namespace Sytebex.Data.Reporting.Queries.FlatConfigQuery
     }
 
     /// <summary>
-    /// The Has*Peak and HasDetailedCost properties do not share the SQL alias spelling ("OffPeak0",
-    /// "SuperOfPeak", "Detsiled"), so mapping by name does not fill them from those columns.
+    /// The SuperOffPeak and DetailedCost properties are spelled "SuperOfPeak" and "Detsiled"; the
+    /// SQL aliases use the same spelling, so mapping by name fills them from those columns.
     /// </summary>
     public class FlatConfigRow
     {
