@@ -54,6 +54,7 @@ namespace Sytebex.Data.Reporting.Queries
             // Work on a copy of the static template so that each call starts from the unexpanded
             // text.
             var sql = _sqlTemplate;
+            var scenarioType = ScenarioType;
 
             // Special case for ceramics data model, which uses scenarioType "Both".
             if (ScenarioType == ScenarioType.Both)
@@ -63,10 +64,10 @@ namespace Sytebex.Data.Reporting.Queries
                 // names.
                 sql = sql.Replace("Usage)", "Usage2)");
                 sql = sql.Replace("Cost)", "Cost2)");
-                // This mutates the query, so a second BuildSql call sees Actual and reads the
-                // ordinary columns. The filter value must be Actual because "Both" is not stored
+                // Only a local copy is changed, so the query keeps Both for later BuildSql calls.
+                // The filter value must be Actual because "Both" is not stored
                 // as a scenario type.
-                ScenarioType = ScenarioType.Actual;
+                scenarioType = ScenarioType.Actual;
             }
 
             // The where clause must go in before "{level}" is replaced, because filter aliases
@@ -74,7 +75,7 @@ namespace Sytebex.Data.Reporting.Queries
             sql = sql.Replace("{where}", ComposeWhereClause(true));
             sql = sql.Replace("{level}", EnumHelpers.LevelToSql(Level));
             sql = sql.Replace("{normalizationMethod}", EnumHelpers.NormalizationMethodToSql(NormalizationMethod));
-            sql = sql.Replace("{scenarioType}", EnumHelpers.ScenarioTypeToSql(ScenarioType));
+            sql = sql.Replace("{scenarioType}", EnumHelpers.ScenarioTypeToSql(scenarioType));
             sql = sql.Replace("{touType}", EnumHelpers.TouTypeToSql(TouType));
             return sql;
         }
