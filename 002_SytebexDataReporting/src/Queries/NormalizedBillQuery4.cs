@@ -50,7 +50,7 @@ namespace Sytebex.Data.Reporting.Queries
              {where}
         group by
               {level}.Id
-              , Year
+              , {fyear}
               , nbi.TouType 
               , ut.Id
               , nb.ScenarioType
@@ -118,8 +118,8 @@ namespace Sytebex.Data.Reporting.Queries
             sql = sql.Replace("{level}", EnumHelpers.LevelToSql(Level));
             sql = sql.Replace("{normalizationMethod}", EnumHelpers.NormalizationMethodToSql(NormalizationMethod));
             // Fiscal year label for a starting month above 1. For StartingMonth 7, June 2020 is
-            // year 2020 and July 2020 is year 2021. The group by and order by use the alias Year,
-            // which the database must accept.
+            // year 2020 and July 2020 is year 2021. The group by repeats this expression and the
+            // order by uses the alias Year, which the database must accept.
             string fyear = YearFilter.StartingMonth > 1 ? string.Format("CASE WHEN pm.Month < {0} THEN pm.Year ELSE pm.Year + 1 END", YearFilter.StartingMonth) : "pm.Year";
             sql = sql.Replace("{fyear}", fyear);
             
