@@ -373,22 +373,22 @@ namespace Sytebex.Data.Reporting.Queries
 
                     if (OffPeakConsumption.HasValue)
                     {
-                        _totalConsumption = _totalConsumption + OffPeakConsumption.Value;
+                        _totalConsumption = _totalConsumption.GetValueOrDefault() + OffPeakConsumption.Value;
                     }
 
                     if (PartPeakConsumption.HasValue)
                     {
-                        _totalConsumption = _totalConsumption + PartPeakConsumption.Value;
+                        _totalConsumption = _totalConsumption.GetValueOrDefault() + PartPeakConsumption.Value;
                     }
 
                     if (SuperOnPeakConsumption.HasValue)
                     {
-                        _totalConsumption = _totalConsumption + SuperOnPeakConsumption.Value;
+                        _totalConsumption = _totalConsumption.GetValueOrDefault() + SuperOnPeakConsumption.Value;
                     }
 
                     if (SuperOffPeakConsumption.HasValue)
                     {
-                        _totalConsumption = _totalConsumption + SuperOffPeakConsumption.Value;
+                        _totalConsumption = _totalConsumption.GetValueOrDefault() + SuperOffPeakConsumption.Value;
                     }
                 }
 
@@ -543,22 +543,22 @@ namespace Sytebex.Data.Reporting.Queries
 
                     if (OffPeakConsumptionCost.HasValue)
                     {
-                        _consumptionCost = _consumptionCost + OffPeakConsumptionCost.Value;
+                        _consumptionCost = _consumptionCost.GetValueOrDefault() + OffPeakConsumptionCost.Value;
                     }
 
                     if (PartPeakConsumptionCost.HasValue)
                     {
-                        _consumptionCost = _consumptionCost + PartPeakConsumptionCost.Value;
+                        _consumptionCost = _consumptionCost.GetValueOrDefault() + PartPeakConsumptionCost.Value;
                     }
 
                     if (SuperOnPeakConsumptionCost.HasValue)
                     {
-                        _consumptionCost = _consumptionCost + SuperOnPeakConsumptionCost.Value;
+                        _consumptionCost = _consumptionCost.GetValueOrDefault() + SuperOnPeakConsumptionCost.Value;
                     }
 
                     if (SuperOffPeakConsumptionCost.HasValue)
                     {
-                        _consumptionCost = _consumptionCost + SuperOffPeakConsumptionCost.Value;
+                        _consumptionCost = _consumptionCost.GetValueOrDefault() + SuperOffPeakConsumptionCost.Value;
                     }
 
                     // The fallback conditions match ConsumptionCost, so the period shares it
@@ -605,22 +605,22 @@ namespace Sytebex.Data.Reporting.Queries
 
                     if (OffPeakDemandCost.HasValue)
                     {
-                        _demandCost = _demandCost + OffPeakDemandCost.Value;
+                        _demandCost = _demandCost.GetValueOrDefault() + OffPeakDemandCost.Value;
                     }
 
                     if (PartPeakDemandCost.HasValue)
                     {
-                        _demandCost = _demandCost + PartPeakDemandCost.Value;
+                        _demandCost = _demandCost.GetValueOrDefault() + PartPeakDemandCost.Value;
                     }
 
                     if (SuperOnPeakDemandCost.HasValue)
                     {
-                        _demandCost = _demandCost + SuperOnPeakDemandCost.Value;
+                        _demandCost = _demandCost.GetValueOrDefault() + SuperOnPeakDemandCost.Value;
                     }
 
                     if (SuperOffPeakDemandCost.HasValue)
                     {
-                        _demandCost = _demandCost + SuperOffPeakDemandCost.Value;
+                        _demandCost = _demandCost.GetValueOrDefault() + SuperOffPeakDemandCost.Value;
                     }
 
                     if (_demandCost.GetValueOrDefault() == 0.0M)
@@ -665,22 +665,22 @@ namespace Sytebex.Data.Reporting.Queries
 
                     if (OffPeakBilledDemandCost.HasValue)
                     {
-                        _billedDemandCost = _billedDemandCost + OffPeakBilledDemandCost.Value;
+                        _billedDemandCost = _billedDemandCost.GetValueOrDefault() + OffPeakBilledDemandCost.Value;
                     }
 
                     if (PartPeakBilledDemandCost.HasValue)
                     {
-                        _billedDemandCost = _billedDemandCost + PartPeakBilledDemandCost.Value;
+                        _billedDemandCost = _billedDemandCost.GetValueOrDefault() + PartPeakBilledDemandCost.Value;
                     }
 
                     if (SuperOnPeakBilledDemandCost.HasValue)
                     {
-                        _billedDemandCost = _billedDemandCost + SuperOnPeakBilledDemandCost.Value;
+                        _billedDemandCost = _billedDemandCost.GetValueOrDefault() + SuperOnPeakBilledDemandCost.Value;
                     }
 
                     if (SuperOffPeakBilledDemandCost.HasValue)
                     {
-                        _billedDemandCost = _billedDemandCost + SuperOffPeakBilledDemandCost.Value;
+                        _billedDemandCost = _billedDemandCost.GetValueOrDefault() + SuperOffPeakBilledDemandCost.Value;
                     }
 
                     if (_billedDemandCost.GetValueOrDefault() == 0.0M)
