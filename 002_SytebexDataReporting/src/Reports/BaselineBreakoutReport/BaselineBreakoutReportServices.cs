@@ -271,8 +271,8 @@ namespace Sytebex.Data.Reporting.Reports.BaselineBreakoutReport
             dataSet.Reference.AcceptChanges();
 
             // Integer division gives the year the period starts in. For periodStart 24232,
-            // 24232/12 = 2019, so this is 1 Apr 2019 when StartingMonth is 4.
-            var baselinePeriodEndDate = new DateTime(periodStartYearMonth / 12, calendarStartYearMonth, 1);
+            // (24232-1)/12 = 2019, so this is 1 Apr 2019 when StartingMonth is 4.
+            var baselinePeriodEndDate = new DateTime((periodStartYearMonth - 1) / 12, calendarStartYearMonth, 1);
             var baselinePeriodLabels = PrepareMonthLabels(baselinePeriodEndDate);
             dataSet.Bas_Months.AddBas_MonthsRow(dataSetMeterRow, baselinePeriodLabels[0], baselinePeriodLabels[1], baselinePeriodLabels[2], baselinePeriodLabels[3],
                 baselinePeriodLabels[4], baselinePeriodLabels[5], baselinePeriodLabels[6], baselinePeriodLabels[7], baselinePeriodLabels[8], baselinePeriodLabels[9],
@@ -308,8 +308,8 @@ namespace Sytebex.Data.Reporting.Reports.BaselineBreakoutReport
             var totalAdjustmentsForUsage = new double[12]; //for the savings in kWh
             var totalAdjustmentsForCost = new double[12];
             var simpleBills = new List<Bill>();
-            // Indexed by calendar month minus 1. Each entry holds that month's position in the
-            // fiscal year. Months with no baseline bill stay 0.
+            // Indexed by position in the fiscal year. Each entry holds the index of that month's
+            // bill in the twelve-value fitline array. Months with no baseline bill stay 0.
             var mapOfSimpleBillsIndicesToReference = new int[12];
             for (int i = 0; i < billRowsTunningPeriod.Count; i++)
             {
@@ -319,7 +319,8 @@ namespace Sytebex.Data.Reporting.Reports.BaselineBreakoutReport
                 var monthIndex = (billRowsTunningPeriod[i].Month >= calendarStartYearMonth) ?
                        billRowsTunningPeriod[i].Month - calendarStartYearMonth :
                        ((12 - calendarStartYearMonth) + billRowsTunningPeriod[i].Month);
-                mapOfSimpleBillsIndicesToReference[(int)billRowsTunningPeriod[i].Month - 1] = monthIndex;
+                var fitlineIndex = i + 12 - billRowsTunningPeriod.Count;
+                if (fitlineIndex >= 0) mapOfSimpleBillsIndicesToReference[monthIndex] = fitlineIndex;
             }
 
             // Takes the tuning entity whose id matches the tuning data. Find returns null when
@@ -450,10 +451,11 @@ namespace Sytebex.Data.Reporting.Reports.BaselineBreakoutReport
                 foreach (var variable in tuningData.Variables)
                 {
                     // Variable amounts are computed per baseline bill, with register items sorted
-                    // by end date. Indexes 0 to 11 are read below, so at least 12 values are
-                    // needed.
+                    // by end date. Indexes 0 to 11 are read below, so fewer than 12 values are
+                    // padded with zeros at the front.
                     var variableRegisterAmounts = TuningCalculator.CalculateVariables(simpleBills, variable.VariableRegisterItems.OrderBy(x => x.EndDate).ToList(), variable.FirstReadingStartDate)
                         .ToArray();
+                    if (variableRegisterAmounts.Length < 12) variableRegisterAmounts = ArrayTo12(variableRegisterAmounts);
                     var tuningVariableUsage = new double[12];
                     var tuningVariableCost = new double[12];
                     //Visualise Variable
