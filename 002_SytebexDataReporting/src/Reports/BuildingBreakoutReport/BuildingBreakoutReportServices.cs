@@ -151,10 +151,10 @@ namespace Sytebex.Data.Reporting.Reports.BuildingBreakoutReport
                             UtilityIdToCost[AggregationId].Add(utilityName, 0);
                         }
                         double cost = ReportServicesUtils.CostByCostOption(bill, request.CostOption, request.TouPeriod);
-                        // Quantity is added only when the bill has a consumption value, even when
-                        // demand is reported; cost is added either way, so a bill without
-                        // consumption adds cost but no quantity.
-                        if (bill.Consumption(request.TouPeriod).HasValue)
+                        // Quantity is added only when the bill has a value for the reported
+                        // quantity (demand or consumption); cost is added either way, so a bill
+                        // without that value adds cost but no quantity.
+                        if ((request.QuantityTouType == TouType.Demand ? bill.Demand(request.TouPeriod) : bill.Consumption(request.TouPeriod)).HasValue)
                         {
                             UtilityIdToQuantity[AggregationId][utilityName] += factor * rawQuantity;
                         }
