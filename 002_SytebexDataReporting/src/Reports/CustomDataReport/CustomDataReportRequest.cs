@@ -47,12 +47,12 @@ namespace Sytebex.Data.Reporting.Reports.CustomDataReport
             {
                 StartDate = new DateTime(DateTime.Now.Year, 1, 1);
                 // With a fiscal year starting in a month other than January, the start moves to
-                // that month of this year if it has already passed, else of last year.
+                // that month of this year if it has been reached, else of last year.
                 if (projectSettings.StartingMonth !=1)
                 {
-                    // Strictly greater, so in the starting month itself the range begins a year
-                    // earlier; e.g. starting month 7 in July gives July of last year.
-                    if (DateTime.Now.Month > projectSettings.StartingMonth)
+                    // Greater or equal, so in the starting month itself the range begins that
+                    // month; e.g. starting month 7 in July gives July of this year.
+                    if (DateTime.Now.Month >= projectSettings.StartingMonth)
                         StartDate = new DateTime(DateTime.Now.Year, projectSettings.StartingMonth, 1);
                     else
                         StartDate = new DateTime(DateTime.Now.Year - 1, projectSettings.StartingMonth, 1);
