@@ -13,9 +13,10 @@ namespace Sytebex.Data.Reporting.Reports.DiagnosticsReport
     public static class DiagnosticsReportServices     
     {   
         /// <summary>
-        /// Shared static state: it collects problem codes across one GetData call and is cleared at
-        /// its start, so two concurrent calls would mix their codes.
+        /// Per-thread static state: it collects problem codes across one GetData call and is replaced
+        /// at its start, so concurrent calls on other threads keep their own codes.
         /// </summary>
+        [ThreadStatic]
         private static List<string> ProblemsFound = new List<string>();
 
         /// <summary>
@@ -26,7 +27,7 @@ namespace Sytebex.Data.Reporting.Reports.DiagnosticsReport
         {
             var response = new DiagnosticsReportDataResponse(){DataRequest = request, DataSet = new DiagnosticsReportDataSet()};
 
-            ProblemsFound.Clear();
+            ProblemsFound = new List<string>();
 
             var ds = (DiagnosticsReportDataSet)response.DataSet;
 
