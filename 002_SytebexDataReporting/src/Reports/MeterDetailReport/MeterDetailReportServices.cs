@@ -156,6 +156,10 @@ using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
                 // range.
                 DateTime endDate = request.EndDate;
                 DateTime startDate = request.StartDate;
+                var startYear = request.StartYear;
+                var startMonth = request.StartMonth;
+                var endYear = request.EndYear;
+                var endMonth = request.EndMonth;
 
                 PeriodMonth lastBillingPeriodMonth = ReportServicesUtils.QueryMaxPeriodMonth(meterRow.Id, database);
                 // LastMonths turns into a 12-month window ending at this meter's last billing
@@ -205,10 +209,10 @@ using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
                     case ReferencePeriodParameterOption.First12TuningMonths:
                         // TuningStartBillNumber is 1-based, so subtracting 1 gives the list index.
                         // The window is at most 12 bills and is cut short at the end of refBills.
-                        startNumber = (int)meterMetadata.TuningStartBillNumber - 1;
+                        startNumber = Math.Max(Math.Min((int)meterMetadata.TuningStartBillNumber - 1, refBills.Count - 1), 0);
                         endNumber = Math.Min(startNumber + 11, refBills.Count - 1);
-                        sdate = refBills[startNumber];
-                        edate = refBills[endNumber];
+                        sdate = refBills.Count > 0 ? refBills[startNumber] : firstBill;
+                        edate = refBills.Count > 0 ? refBills[endNumber] : lastBill;
                         refPeriodStart = new DateTime(sdate.Year, (int)sdate.Month, 1);
                         refPeriodEnd = refPeriodStart.AddMonths(12).AddDays(-1);
                         break;
@@ -664,6 +668,10 @@ using FlatConfigQuery = Sytebex.Data.Reporting.Queries.FlatConfigQuery;
                     request.DateRangeOption = dateRangeOption;
                     request.EndDate = endDate;
                     request.StartDate = startDate;
+                    request.StartYear = startYear;
+                    request.StartMonth = startMonth;
+                    request.EndYear = endYear;
+                    request.EndMonth = endMonth;
             } else {
                     // The meter row was already accepted, so Remove detaches it outright and
                     // leaves no deleted row behind.
