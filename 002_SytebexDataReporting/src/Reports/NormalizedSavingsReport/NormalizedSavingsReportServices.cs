@@ -19,9 +19,8 @@ using NormalizedSavingsReportDataSet = Sytebex.Data.Reporting.Reports.Normalized
 namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsReport
 {
     /// <summary>
-    /// Holds per-call state in static fields shared by GetData and its helpers, so two reports
-    /// built at once on different threads would overwrite each other's project, settings, data set
-    /// and request.
+    /// Holds per-call state in thread-static fields shared by GetData and its helpers, so each
+    /// thread building a report keeps its own project, settings, data set and request.
     /// </summary>
     public static class NormalizedSavingsReportServices
     {
@@ -29,13 +28,17 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsReport
         /// Set by GetData before any helper runs; EntityIdByLevelFromFlatConfigRow and
         /// EntityNameByLevelFromFlatConfigRow read it for the Project level and the default case.
         /// </summary>
+        [ThreadStatic]
         private static Project project;
+        [ThreadStatic]
         private static ProjectSettings projectSettings;
+        [ThreadStatic]
         private static NormalizedSavingsReportDataSet dataSet;
         /// <summary>
         /// CreateDetailsRow reads the level from here rather than from a parameter, so it must be
         /// assigned before the first row is created.
         /// </summary>
+        [ThreadStatic]
         private static NormalizedSavingsReportDataRequest reportRequest;
 
         public static NormalizedSavingsReportDataResponse GetData(NormalizedSavingsReportDataRequest request, IDatabase database, IRepository repository)
