@@ -397,20 +397,22 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossFuelTypesReport
 			{
 				var utilityYearMonths = usageByUtilYearMonth[utilityName].Keys.ToList();
 				var minYearMonth = utilityYearMonths.Min();
-				dataStartYear = dataStartYear == 0 ? minYearMonth / 100 : Math.Min(dataStartYear, minYearMonth / 100);
+				var minYear = minYearMonth / 100;
 				// Months after the fiscal year end belong to the next fiscal year, e.g. 201808
 				// with year ending in June is fiscal 2019.
 				if (minYearMonth % 100 > endOfYearMonth)
 				{
-					dataStartYear++;
+					minYear++;
 				}
+				dataStartYear = dataStartYear == 0 ? minYear : Math.Min(dataStartYear, minYear);
 
 				var maxYearMonth = utilityYearMonths.Max();
-				dataEndYear = Math.Max(dataEndYear, maxYearMonth / 100);
+				var maxYear = maxYearMonth / 100;
 				if (maxYearMonth % 100 > endOfYearMonth)
 				{
-					dataEndYear++;
+					maxYear++;
 				}
+				dataEndYear = Math.Max(dataEndYear, maxYear);
 			}
 
 			// For this report, utilities are the stacks, one for each year, and the stack component is the year
