@@ -751,7 +751,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
                     case ReportScenarioType.DifferenceRecentPeriodAndTarget:
                     case ReportScenarioType.DifferenceBlAndRPandRP:
                     case ReportScenarioType.DifferenceRecentPeriodAndPrelimBaseline:
-                    case ReportScenarioType.DifferenceTargetpf:
+                    case ReportScenarioType.DifferenceBlAndRPandRPReverse:
                     case ReportScenarioType.DifferenceRecentPeriodAndScenariopf:
                     case ReportScenarioType.DifferenceRecentPeriodAndScenariopfReverse:
                     case ReportScenarioType.DifferenceRecentPeriodAndTargetpf:
@@ -763,7 +763,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
                     case ReportScenarioType.DifferenceTarget2AndRPandRPReverse:
                     case ReportScenarioType.DifferenceRecentPeriodAndTarget2:
                     case ReportScenarioType.DifferenceTargetAndRPandRP:
-                    case ReportScenarioType.DifferenceTarget2pf:
+                    case ReportScenarioType.DifferenceTargetAndRPandRPReverse:
                     case ReportScenarioType.DifferenceRecentPeriodAndTarget2pf:
                     case ReportScenarioType.DifferenceTargetAndRPandRPpf:
                     case ReportScenarioType.DifferenceTargetAndRPandRPpfReverse:
@@ -821,16 +821,12 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
                             var diffData = parentDetailsDataByMeterUnit[itemUnitId][rowScenarioId][diffItemId];
                             var percentData = parentDetailsDataByMeterUnit[itemUnitId][rowScenarioId][percentItemId];
 
-                            // Base and compare values are paired by position in the dictionaries,
-                            // not by month key. This is correct only when both scenarios hold the
-                            // same months in the same order.
-                            for (int count = Math.Max(baseData.Count, compareData.Count), index = 0; index < count; index++)
+                            // Base and compare values are paired by month key. A month missing on
+                            // one side counts as 0.
+                            foreach (var dateKey in baseData.Keys.Union(compareData.Keys).ToList())
                             {
-                                var dateKey = index >= baseData.Count
-                                    ? compareData.ElementAt(index).Key
-                                    : baseData.ElementAt(index).Key;
-                                var baseValue = index >= baseData.Count ? 0.0 : baseData.ElementAt(index).Value;
-                                var compareValue = index >= compareData.Count ? 0.0 : compareData.ElementAt(index).Value;
+                                var baseValue = baseData.ContainsKey(dateKey) ? baseData[dateKey] : 0.0;
+                                var compareValue = compareData.ContainsKey(dateKey) ? compareData[dateKey] : 0.0;
 
                                 diffData[dateKey] = baseValue - compareValue;
                                 // Percent is (base - compare) / base as a fraction, for example
@@ -1014,7 +1010,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
                     AddDetailsData(parentDetailsDataByMeterUnit[unitId][itemId], yearStartMonth, parentRow);
 
                     // Add combined rows
-                    if (itemId < 0 && costReport && request.Level != Level.Meter)
+                    if (itemId < 0 && costReport && request.Level != Level.Meter && combinedDetailDataByMeterUnit[unitId].ContainsKey(Math.Abs(itemId)))
                     {
                         var positiveItemId = Math.Abs(itemId);
                         parentDBKey++;
@@ -1208,7 +1204,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
                         if (detailsRow != null)
                         {
                             //percentage difference
-                            if (itemId % 10 == diffScenarioShift + 2 && itemNameById[itemId].Contains(LocalizedStrings.TimeAcrossScenariosReportServices_GetData_DifferencePercent))
+                            if (Math.Abs(itemId) % 10 == diffScenarioShift + 2 && itemNameById[itemId].Contains(LocalizedStrings.TimeAcrossScenariosReportServices_GetData_DifferencePercent))
                             {
                                 if (Math.Abs(calcRow[oldDrawingYear].Total) > 0.001)
                                 {
@@ -1232,7 +1228,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
                         detailsRow.ParentRow = parentRow;
 
                         //base
-                        if (itemId % 10 == 1)
+                        if (Math.Abs(itemId) % 10 == 1)
                         {
                             if (!calcRow.ContainsKey(base_year))
                             {
@@ -1245,7 +1241,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
                         }
 
                         //target
-                        if (itemId % 10 == diffScenarioShift)
+                        if (Math.Abs(itemId) % 10 == diffScenarioShift)
                         {
                             if (!diffRow.ContainsKey(base_year))
                             {
@@ -1272,7 +1268,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
                     }
 
                     // difference rows
-                    if (itemId % 10 == diffScenarioShift + 1 && itemNameById[itemId].Contains(LocalizedStrings.TimeAcrossScenariosReportServices_GetData_Difference))
+                    if (Math.Abs(itemId) % 10 == diffScenarioShift + 1 && itemNameById[itemId].Contains(LocalizedStrings.TimeAcrossScenariosReportServices_GetData_Difference))
                     {
                         // The x value is 12*year+month from the calendar year, not the fiscal
                         // year.
@@ -1292,7 +1288,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
                 if (detailsRow != null)
                 {
                     //difference percentage
-                    if (itemId % 10 == diffScenarioShift + 2 && itemNameById[itemId].Contains(LocalizedStrings.TimeAcrossScenariosReportServices_GetData_DifferencePercent))
+                    if (Math.Abs(itemId) % 10 == diffScenarioShift + 2 && itemNameById[itemId].Contains(LocalizedStrings.TimeAcrossScenariosReportServices_GetData_DifferencePercent))
                     {
                         if (Math.Abs(calcRow[oldDrawingYear].Total) > 0.001)
                         {
@@ -1426,7 +1422,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
                 int year = int.Parse(detailsRow.Year);
 
                 // difference rows
-                if (detailsRow.ItemId % 10 == diffScenarioShift + 1 && detailsRow.ItemName.Contains(LocalizedStrings.TimeAcrossScenariosReportServices_GetData_Difference))
+                if (Math.Abs(detailsRow.ItemId) % 10 == diffScenarioShift + 1 && detailsRow.ItemName.Contains(LocalizedStrings.TimeAcrossScenariosReportServices_GetData_Difference))
                 {
                     if (!detailsRow.IsQuarter1Null())
                     {
@@ -1505,7 +1501,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
                 
 
                 // difference rows
-                if (detailsRow.ItemId % 10 == diffScenarioShift + 1 && detailsRow.ItemName.Contains(LocalizedStrings.TimeAcrossScenariosReportServices_GetData_Difference))
+                if (Math.Abs(detailsRow.ItemId) % 10 == diffScenarioShift + 1 && detailsRow.ItemName.Contains(LocalizedStrings.TimeAcrossScenariosReportServices_GetData_Difference))
                 {
                     if (!detailsRow.IsTotalNull())
                     {
@@ -1613,9 +1609,9 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossScenariosReport
                 row[decadeYearIndex] = detailsRow.Total;
                 if (decadeEndYear == dataEndYear)
                 {
-                    long baseKey = (detailsRow.ItemId  - (detailsRow.ItemId  % 10)) + 1;
-                    long diffKey = baseKey + 1;
-                    // The grand percent is taken from the base slot (x1) and the next slot (x2).
+                    long baseKey = (detailsRow.ItemId  - (detailsRow.ItemId  % 10)) + Math.Sign(detailsRow.ItemId);
+                    long diffKey = baseKey + (diffScenarioShift - 1) * Math.Sign(detailsRow.ItemId);
+                    // The grand percent is taken from the base slot (x1) and the compared slot.
                     // There is no guard against a zero base total here.
                     row.Total = (grandTotals[baseKey] - grandTotals[diffKey]) / grandTotals[baseKey];
                 }
