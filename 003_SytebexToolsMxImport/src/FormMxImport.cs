@@ -163,7 +163,6 @@ namespace Sytebex.Tools.MxImport
 			if (dlg.ShowDialog() == DialogResult.OK)
 			{
 				_metrixPath.Text = dlg.FileName;
-			    _isDeleteRequested = false;
 				simpleButtonImport.Enabled = true;
 			}
 		}
