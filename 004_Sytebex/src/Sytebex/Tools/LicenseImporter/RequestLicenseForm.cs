@@ -91,7 +91,8 @@ namespace Sytebex.Tools.LicenseImporter
             // name, {3} company, {4} phone, {5} email. Reordering these arguments silently swaps
             // fields in the request.
             var url = string.Format(Strings.LicenseRequestEmailTemplate,
-                this.teVersion.Text, this.teComputerId.Text, this.teUserName.Text, this.teCompany.Text, this.tePhone.Text, this.teEmail.Text);
+                Uri.EscapeDataString(this.teVersion.Text), Uri.EscapeDataString(this.teComputerId.Text), Uri.EscapeDataString(this.teUserName.Text),
+                Uri.EscapeDataString(this.teCompany.Text), Uri.EscapeDataString(this.tePhone.Text), Uri.EscapeDataString(this.teEmail.Text));
             Process process = new Process();
             // The mail link is passed as a file name. With the .NET Framework default of
             // UseShellExecute = true, the shell opens it in the user's default mail handler.
