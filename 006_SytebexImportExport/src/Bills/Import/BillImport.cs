@@ -394,8 +394,10 @@ namespace Sytebex.ImportExport.Bills.Import
                                        // group and decimal separators before parsing. With a
                                        // culture whose separators are already "," and ".", this
                                        // leaves the text unchanged.
-                                       var text1 = text.Replace(",", NumberFormatInfo.CurrentInfo.NumberGroupSeparator);
-                                       text1 = text1.Replace(".", NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
+                                       var text1 = string.Concat(text.Select(c =>
+                                           c == ',' ? NumberFormatInfo.CurrentInfo.NumberGroupSeparator :
+                                           c == '.' ? NumberFormatInfo.CurrentInfo.NumberDecimalSeparator :
+                                           c.ToString()));
                                        // The percent sign is removed rather than applied, so "15%"
                                        // parses to 15, not 0.15.
                                        text1 = text1.Replace("%", "");
