@@ -17,7 +17,8 @@ namespace Sytebex.ImportExport
         {
             List<T> toReturn = new List<T>();
 
-            Microsoft.VisualBasic.FileIO.TextFieldParser parser = new Microsoft.VisualBasic.FileIO.TextFieldParser(path);
+            using (Microsoft.VisualBasic.FileIO.TextFieldParser parser = new Microsoft.VisualBasic.FileIO.TextFieldParser(path))
+            {
 
             parser.TextFieldType = Microsoft.VisualBasic.FileIO.FieldType.Delimited;
             // The reader splits on the definition's delimiter and honours quoted fields with
@@ -101,6 +102,7 @@ namespace Sytebex.ImportExport
             }
 
             return toReturn;
+            }
         }
     }
 }
