@@ -81,8 +81,19 @@ namespace Sytebex.Data.Extensions
                     session.SaveOrUpdate(billItem);
                 }
             }
-            // Tunings and their equation members are not visited here, so tuning changes on an
-            // existing meter need to be saved by another path.
+            // Tunings are saved or updated before their equation members, for the same
+            // parent-before-child reason as bills.
+            foreach (var tuning in meter.Tunings)
+            {
+                session.SaveOrUpdate(tuning);
+            }
+            foreach (var tuning in meter.Tunings)
+            {
+                foreach (var tuningEquationMember in tuning.TuningEquationMembers)
+                {
+                    session.SaveOrUpdate(tuningEquationMember);
+                }
+            }
             foreach (var measure in meter.Measures)
             {
                 measure.SaveOrUpdate(session);
