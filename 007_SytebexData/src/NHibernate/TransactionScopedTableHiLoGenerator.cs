@@ -80,8 +80,16 @@ namespace Sytebex.Data.NHibernate
 
         private void _currentTransaction_TransactionCompleted(object sender, TransactionEventArgs e)
         {
-            // Any outcome other than Aborted keeps the current block.
-            UnsubscribeTransaction(e.Transaction.TransactionInformation.Status != TransactionStatus.Aborted);
+            lock (_syncRoot)
+            {
+                // A transaction that is no longer the tracked one was already detached.
+                if (e.Transaction != _currentTransaction)
+                {
+                    return;
+                }
+                // Any outcome other than Aborted keeps the current block.
+                UnsubscribeTransaction(e.Transaction.TransactionInformation.Status != TransactionStatus.Aborted);
+            }
         }
 
         private void UnsubscribeTransaction(bool success)
