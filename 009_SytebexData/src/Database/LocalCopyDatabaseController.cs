@@ -22,7 +22,7 @@ namespace Sytebex.Data.Database
 
 			// The lock is taken before copying. Other processes can still read the file but cannot
 			// write to it or open it for writing.
-			_lockStream = new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.Read);
+			_lockStream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read);
 			var workingPath = GetWorkingPath(path);
 			File.Copy(path, workingPath);
 			_database = new CyriRelDatabase(workingPath, false);
@@ -79,6 +79,7 @@ namespace Sytebex.Data.Database
 			IO.SaveWithBackup(_database.Path, path, BackupBeforeSave);
 			// Path changes only after the copy succeeds, so a failed save keeps the old target.
 			Path = path;
+			IsNew = false;
 			try
 			{
 				_lockStream = new FileStream(Path, FileMode.Open, FileAccess.ReadWrite, FileShare.Read);
