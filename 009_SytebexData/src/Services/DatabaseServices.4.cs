@@ -46,9 +46,10 @@ namespace Sytebex.Data.Services
                     .SingleOrDefault();
 
                 // Event items are loaded in a second query rather than fetched eagerly with the
-                // area chain. SingleOrDefault returns null for an unknown id, and this line then
-                // throws.
-                result.EventItems = session.Query<MeterEventItem>().Where(x => x.Meter.Id == meterId).Distinct().ToList();
+                // area chain. SingleOrDefault returns null for an unknown id, which is returned
+                // as is.
+                if (result != null)
+                    result.EventItems = session.Query<MeterEventItem>().Where(x => x.Meter.Id == meterId).Distinct().ToList();
 
                 return result;
             }
