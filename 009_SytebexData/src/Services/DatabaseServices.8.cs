@@ -188,7 +188,7 @@ namespace Sytebex.Data.Services
 			using (ISession session = _database.SessionFactory.OpenSession())
 			{
 				// Utilities are counted when a meter or a rate group refers to them. The same id
-				// can appear many times, and the IN restriction tolerates that.
+				// can appear many times, so duplicates are removed before the IN restriction.
 				List<long> ids = session.Query<Meter>().Select(x => x.Utility.Id).ToList();
 				ids.AddRange(session.Query<RateGroup>().Select(x => x.Utility.Id).ToList());
 
@@ -204,7 +204,7 @@ namespace Sytebex.Data.Services
 				// GetAllUtilities.
 				return session.QueryOver(() => utility)
 					.WhereRestrictionOn(x => x.Id)
-					.IsIn(ids)
+					.IsIn(ids.Distinct().ToList())
 					.Left.JoinAlias(() => utility.UtilityTouTypes, () => utilityTouType)
 					.Left.JoinAlias(() => utilityTouType.DefaultUnit, () => defaultUnit)
 					.Left.JoinAlias(() => utilityTouType.UnitList, () => utilityTouTypeUnit)
