@@ -171,6 +171,8 @@ namespace CyriRel.UI.Controls
             this.checkedListBoxControlItems.UnCheckAll();
             itemIsChecked.Clear();
             controlItems.Clear();
+
+            RefreshListControl();
         }
 
         /// <summary>
