@@ -85,19 +85,24 @@ namespace Sytebex.UI.ChartPages
             // the name.
             Task.Factory.StartNew(() =>
             {
-                //Remove unnecessary dynamic chart holders and create new ones
-                HandleDynamicChartHolders();
-                //Refresh data for all chart holders
-                for (int i = 0; i < ChartHolders.Count; i++)
-                    ChartHolders[i].RefreshData(name);
+                lock (refreshSync)
+                {
+                    //Remove unnecessary dynamic chart holders and create new ones
+                    HandleDynamicChartHolders();
+                    //Refresh data for all chart holders
+                    for (int i = 0; i < ChartHolders.Count; i++)
+                        ChartHolders[i].RefreshData(name);
+                }
             });
         }
 
         /// <summary>
-        /// Skips a second pass while one is running. It is a plain flag, not a lock, so two tasks
-        /// can both read it as false at the same time.
+        /// Skips a second pass while one is running. It is a plain flag; whole refresh passes are
+        /// serialised by refreshSync in RefreshData.
         /// </summary>
         bool locked = false;
+
+        private readonly object refreshSync = new object();
 
         /// <summary>
         /// Keeps one holder per item returned by a template's ChartDataListFunc: holders sharing
