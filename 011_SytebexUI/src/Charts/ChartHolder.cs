@@ -130,7 +130,10 @@ namespace Sytebex.UI.Charts
                 ichart.Chart.ExportToImage(stream, ImageFormat.Png);
                 // Rewinds the stream, or the Bitmap would start reading at its end.
                 stream.Seek(0, SeekOrigin.Begin);
-                return new Bitmap(stream);
+                using (var image = new Bitmap(stream))
+                {
+                    return new Bitmap(image);
+                }
             }
         }
 
