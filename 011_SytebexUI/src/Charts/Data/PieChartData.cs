@@ -158,10 +158,10 @@ namespace Sytebex.UI.Charts.Data {
             var series = new SeriesData { Name = "Series1", Title = "{waste}".Replace(replacementDictionary), ValueAsPercent = true};
             var hasData = false;
             foreach ( var row in response.Rows ) {
-                // The value is converted with EnergyConsumptionUnit, while the series label uses
-                // WasteConsumptionUnit's symbol. With ValueAsPercent, only the relative shares
+                // The value is converted with WasteConsumptionUnit, matching the series label's
+                // symbol. With ValueAsPercent, only the relative shares
                 // appear on the chart.
-                var dataPoint = new DataPoint<string, double>( row.UtilityName, row.SumMaxUsage.ConvertTo(projectSettings.EnergyConsumptionUnit) );
+                var dataPoint = new DataPoint<string, double>( row.UtilityName, row.SumMaxUsage.ConvertTo(projectSettings.WasteConsumptionUnit) );
                 var colorARGB = colorList.FirstOrDefault(x => x.Name == row.UtilityName)?.ColorARGB;
                 if (colorARGB != null) {
                     dataPoint.Color = Color.FromArgb( (int)colorARGB );
