@@ -33,6 +33,12 @@ namespace Microsoft.Office.Interop.Excel
         /// <summary>The rows of the range.</summary>
         public Range Rows => new Range(sheet, firstRow, firstColumn, Live(rowCount), columnCount, true);
 
+        /// <summary>The number of the range's first row.</summary>
+        public int Row => firstRow;
+
+        /// <summary>The whole rows the range covers.</summary>
+        public Range EntireRow => new Range(sheet, firstRow, 1, Live(rowCount), int.MaxValue, false);
+
         /// <summary>Rows taken through Rows count their rows; other ranges count their cells.</summary>
         public int Count => byRows ? Live(rowCount) : Live(rowCount) * columnCount;
 

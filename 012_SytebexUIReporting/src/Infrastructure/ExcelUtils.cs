@@ -90,7 +90,8 @@ namespace Sytebex.UI.Reporting.Infrastructure
             {
                 // Recomputed on every pass so each page lands right below the rows copied before
                 // it.
-                var nextrow = sheetByIndex.Range[$"A{TrimRows(sheetByIndex).Rows.Count + 1}"];
+                var used = TrimRows(sheetByIndex);
+                var nextrow = sheetByIndex.Range[$"A{used.Row + used.Rows.Count}"];
                 TrimRows(workbook.Sheets[sheetIndex + i], false).Copy(nextrow);
             }
 
@@ -134,7 +135,8 @@ namespace Sytebex.UI.Reporting.Infrastructure
                     var sourceWorkbook = ExcelApp.Workbooks.Open(exportfile);
                     // Sources are trimmed at the top, while the destination keeps its leading
                     // rows.
-                    TrimRows(sourceWorkbook.Sheets[1]).Copy(destsheet.Range[$"A{TrimRows(destsheet, false).Rows.Count + 1}"]);
+                    var destused = TrimRows(destsheet, false);
+                    TrimRows(sourceWorkbook.Sheets[1]).Copy(destsheet.Range[$"A{destused.Row + destused.Rows.Count}"]);
                     // Closing without saving leaves the temp files free of the trimming and
                     // renames.
                     sourceWorkbook.Close(XlSaveAction.xlDoNotSaveChanges);
@@ -253,11 +255,11 @@ namespace Sytebex.UI.Reporting.Infrastructure
             var usedrange = worksheet.UsedRange;
 
             if (trimTop)
-                while (ExcelApp.WorksheetFunction.CountA(usedrange.Rows[1]) == 0)
+                while (usedrange.Rows.Count > 1 && ExcelApp.WorksheetFunction.CountA(usedrange.Rows[1]) == 0)
                     worksheet.Rows[1].Delete();
             // CountA of zero means the row holds no values, so it is removed.
-            while (ExcelApp.WorksheetFunction.CountA(usedrange.Rows[usedrange.Rows.Count]) == 0)
-                worksheet.Rows[usedrange.Rows.Count].Delete();
+            while (usedrange.Rows.Count > 1 && ExcelApp.WorksheetFunction.CountA(usedrange.Rows[usedrange.Rows.Count]) == 0)
+                usedrange.Rows[usedrange.Rows.Count].EntireRow.Delete();
 
             return usedrange;
         }
