@@ -252,7 +252,7 @@ namespace Sytebex.UI.Reporting.Infrastructure
             // sheetIndex+1 and sheetIndex+2 are copied after the rows already there.
             for (int pageIndex = 1; pageIndex < docSection.PagesCount() && (sheetIndex + pageIndex) <= workbook.Sheets.Count; pageIndex++)
             {
-                workbook.Sheets[sheetIndex + pageIndex].UsedRange.Copy(newSheet[String.Format("A{0}", newSheet.UsedRange.Rows.Count + 1)]);
+                workbook.Sheets[sheetIndex + pageIndex].UsedRange.Copy(newSheet.Range[String.Format("A{0}", newSheet.UsedRange.Row + newSheet.UsedRange.Rows.Count)]);
             }
 
             // Deleting runs backwards so the indexes of sheets still waiting to be deleted do not
