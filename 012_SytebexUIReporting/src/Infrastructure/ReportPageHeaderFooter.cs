@@ -98,15 +98,19 @@ namespace Sytebex.UI.Reporting.Infrastructure
                 // First character of the font string is the numeric FontStyle flags, e.g. "1Arial"
                 // gives Bold. The size, if present, follows a newline after the font name.
                 FontStyle fontStyle = (FontStyle)int.Parse(fontstring.Substring(0,1));
-                // Default size when no size line is given or its text fails to parse. TryParse
-                // sets zero on failure, so an unparsable size line yields 0, not 9.
+                // Default size when no size line is given or its text fails to parse. The parsed
+                // value replaces it only when parsing succeeds.
                 float fontsize = 9;
                 // Search starts at index 1 so the style digit is never taken as part of a
                 // separator.
                 int pos = fontstring.IndexOf(Environment.NewLine, 1);
                 if (pos > 0)
                 {
-                    float.TryParse(fontstring.Substring(pos + Environment.NewLine.Length), out fontsize);
+                    float parsedSize;
+                    if (float.TryParse(fontstring.Substring(pos + Environment.NewLine.Length), out parsedSize))
+                    {
+                        fontsize = parsedSize;
+                    }
                 }
                 else
                 {

@@ -154,7 +154,10 @@ namespace Sytebex.Shell.ViewModel.SettingsPage
                 // stays 9.
                 int sizePos = fontValue.IndexOf(Environment.NewLine, 1);
                 if (sizePos > 0)
-                    Decimal.TryParse(fontValue.Substring(sizePos + Environment.NewLine.Length), out size);
+                {
+                    if (!Decimal.TryParse(fontValue.Substring(sizePos + Environment.NewLine.Length), out size))
+                        size = 9;
+                }
                 else
                     sizePos = fontValue.Length;
                 string name = fontValue.Substring(1, sizePos - 1);
