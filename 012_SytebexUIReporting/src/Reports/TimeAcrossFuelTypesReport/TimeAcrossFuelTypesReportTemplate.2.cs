@@ -23,14 +23,14 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossFuelTypesReport {
                         var report = (TimeAcrossFuelTypesReportDataSet.ChartTable_MonthlyRow)row;
                         yearMonths.Add(report.YearMonth);
                     }
-                    var minYearMonth = yearMonths.Min();
-                    var maxYearMonth = yearMonths.Max();
+                    var minYearMonth = yearMonths.Count > 0 ? yearMonths.Min() : 0;
+                    var maxYearMonth = yearMonths.Count > 0 ? yearMonths.Max() : 0;
                     var culture = Strings.Culture ?? CultureInfo.CurrentCulture;
                     var xrTableCellsMonth = new[] { xrTableCellM1, xrTableCellM2, xrTableCellM3, xrTableCellM4, xrTableCellM5, xrTableCellM6, xrTableCellM7, xrTableCellM8, xrTableCellM9, xrTableCellM10, xrTableCellM11, xrTableCellM12 };
                     // The chart prints once per item, so the labels are cleared first to stop them
                     // piling up.
                     xyDiagram.AxisX.CustomLabels.Clear();
-                    for (var month = minYearMonth; month <= maxYearMonth; month++) {
+                    for (var month = minYearMonth; yearMonths.Count > 0 && month <= maxYearMonth; month++) {
                         // YearMonth counts months as year * 12 + month. For example, 24243 is
                         // March 2020: (24242 % 12) + 1 = 3 and 24242 / 12 = 2020.
                         var actualMonth = (month - 1) % 12 + 1;
@@ -113,7 +113,7 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossFuelTypesReport {
             // 437 + 24, giving 480 with grid lines every 40.
             var yMaxValue = xyDiagram.AxisY.WholeRange.MaxValueInternal;
             if (yMaxValue > 1) {
-                var baseGridValue = Math.Round(yMaxValue / 10, 0);
+                var baseGridValue = Math.Max(1, Math.Round(yMaxValue / 10, 0));
                 var baseStrValue = baseGridValue.ToString("#0");
                 var exponent = Math.Pow(10, baseStrValue.Length - 1);
                 baseGridValue = Math.Round(baseGridValue / exponent, 0) * exponent;
