@@ -367,7 +367,7 @@ namespace Sytebex.UI.Reporting.Reports.TimeAcrossFuelTypesReport
         {
             // Empty names are left empty, so no bare level prefix is printed. Otherwise "Level:"
             // and the name are joined with no space between them.
-            if (e.Value.ToString() != string.Empty)
+            if (!string.IsNullOrEmpty(e.Value?.ToString()))
             {
                 e.Value = reportLevel + e.Value?.ToString();
             }
