@@ -145,12 +145,12 @@ namespace Sytebex.UI.Reporting.Reports.TuningContractReport
             };
             // Widths are snapshotted once from the designer layout, so DestributeTableCells can
             // rescale every meter from the same originals instead of compounding earlier
-            // stretches. Unlike the other three arrays, this one lists OffsetType before
-            // OffsetQty.
+            // stretches. Like the other three arrays, this one lists OffsetQty before
+            // OffsetType.
             columnWidth = new float[] {
                 xrLabelHeaderFrom.WidthF, xrLabelHeaderTo.WidthF, xrLabelHeaderNumDays.WidthF , xrLabelHeaderReadings.WidthF, xrLabelHeaderIncl.WidthF,
                 xrLabelHeaderHDD.WidthF , xrLabelHeaderCDD.WidthF , xrLabelHeaderVar1.WidthF, xrLabelHeaderVar2.WidthF, xrLabelHeaderVar3.WidthF,
-                xrLabelHeaderOffsetType.WidthF, xrLabelHeaderOffsetQty.WidthF, 
+                xrLabelHeaderOffsetQty.WidthF, xrLabelHeaderOffsetType.WidthF, 
                 xrLabelHeaderBaseline.WidthF, xrLabelHeaderDeviation.WidthF
             };
 
