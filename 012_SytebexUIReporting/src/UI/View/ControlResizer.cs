@@ -69,7 +69,7 @@ namespace Sytebex.UI.Reporting.UI.View
                     {
                         // Vertical.
                         minBound = controlToResize.MinimumSize.Height;
-                        maxBound = controlToResize.MaximumSize.Height;
+                        maxBound = controlToResize.MaximumSize.Height > 0 ? controlToResize.MaximumSize.Height : int.MaxValue;
                         // The offset from the press point is added to the current height and
                         // clamped between MinimumSize and MaximumSize. For example, height 120
                         // moved 10 pixels down with a minimum of 100 gives 130.
@@ -80,7 +80,7 @@ namespace Sytebex.UI.Reporting.UI.View
                     {
                       // Horizontal
                       minBound = controlToResize.MinimumSize.Width;
-                      maxBound = controlToResize.MaximumSize.Width;
+                      maxBound = controlToResize.MaximumSize.Width > 0 ? controlToResize.MaximumSize.Width : int.MaxValue;
                       // The same clamping applies on the horizontal axis, using widths and the X
                       // offset.
                       controlToResize.Width = Math.Min(maxBound, Math.Max(minBound, controlToResize.Width + (e.X - dragStart.X)));
