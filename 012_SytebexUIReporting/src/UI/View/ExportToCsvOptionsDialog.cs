@@ -78,7 +78,8 @@ namespace Sytebex.UI.Reporting.UI.View
         {
             get { return (ReportExportMode)exportMode.EditValue; }
             // Clamps the requested mode to what the current list allows. A one-item list always
-            // yields that item, and with two items DifferentFiles is replaced by SectionBySection.
+            // yields that item, and with two items that lack DifferentFiles it is replaced by
+            // SectionBySection.
             set
             {
                 if (exportModes.Count == 1)
@@ -87,7 +88,8 @@ namespace Sytebex.UI.Reporting.UI.View
                     return;
                 }
 
-                if (exportModes.Count == 2 && value == ReportExportMode.DifferentFiles)
+                if (exportModes.Count == 2 && value == ReportExportMode.DifferentFiles &&
+                    !exportModes.Exists(m => m.Value == ReportExportMode.DifferentFiles))
                 {
                     exportMode.EditValue = ReportExportMode.SectionBySection;
                     return;
