@@ -109,12 +109,12 @@ namespace Sytebex.UI.Reporting.UI.View
         public ReportExportMode ReportExportMode {
             get { return (ReportExportMode)exportMode.EditValue; }  
             set {
-                // With a single listed mode, that mode is forced. With two modes, a DifferentFiles
-                // request is replaced by SectionBySection.
+                // With a single listed mode, that mode is forced. When DifferentFiles is not listed,
+                // a DifferentFiles request is replaced by SectionBySection.
                 if (exportModes.Count == 1) {
                     exportMode.EditValue = exportModes[0].Value;
                 }
-                else if (exportModes.Count == 2 && value == ReportExportMode.DifferentFiles) {
+                else if (value == ReportExportMode.DifferentFiles && !exportModes.Any(m => m.Value == value)) {
                     exportMode.EditValue = ReportExportMode.SectionBySection;
                 }
                 else {
