@@ -60,15 +60,15 @@ namespace Sytebex.UI.Reporting.UI.View
                 cbStartMonth.ResetBindings();
                 cbEndMonth.ResetBindings();
 
-                // Financial year start: if the current month is after StartingMonth the year
-                // started this calendar year, else last year. With StartingMonth 4, in June it is
-                // 1 April this year; in April or March it is 1 April last year.
+                // Financial year start: if the current month is on or after StartingMonth the year
+                // started this calendar year, else last year. With StartingMonth 4, in June or April
+                // it is 1 April this year; in March it is 1 April last year.
                 var yearStartDate = new System.DateTime(DateTime.Now.Year, 1, 1);
                 if (projectSettings.StartingMonth != 1)
                 {
-                    // Equal months count as last year, so on a date inside the starting month
-                    // itself the range spans about twelve months rather than starting this month.
-                    if (DateTime.Now.Month > projectSettings.StartingMonth)
+                    // Equal months count as this year, so on a date inside the starting month
+                    // itself the range starts this month.
+                    if (DateTime.Now.Month >= projectSettings.StartingMonth)
                         yearStartDate = new DateTime(DateTime.Now.Year, projectSettings.StartingMonth, 1);
                     else
                         yearStartDate = new DateTime(DateTime.Now.Year - 1, projectSettings.StartingMonth, 1); //last year
