@@ -31,7 +31,7 @@ namespace Sytebex.UI.Reporting.UI.View {
     /// always stays selected.
     /// </summary>
     private void _useConsumption_CheckedChanged(object sender, EventArgs e) {
-      if (!ViewModel.UseDemand) {
+      if (!_useConsumption.Checked && !ViewModel.UseDemand) {
         ViewModel.UseDemand = true;
         _useDemand.Checked = true;
       }
@@ -42,7 +42,7 @@ namespace Sytebex.UI.Reporting.UI.View {
     /// consumption back on.
     /// </summary>
     private void _useDemand_CheckedChanged(object sender, EventArgs e) {
-      if (!ViewModel.UseConsumption) {
+      if (!_useDemand.Checked && !ViewModel.UseConsumption) {
         ViewModel.UseConsumption = true;
         _useConsumption.Checked = true;
       }
