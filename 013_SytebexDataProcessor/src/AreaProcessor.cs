@@ -81,7 +81,7 @@ namespace Sytebex.Data.Processor
         public void Delete(IDbConnection connection, long areaId)
         {
             new SqlBuilder()
-                .AddLine(String.Format("DELETE FROM {0} WHERE {1}_Id = {2};", "NormalizedAreaHistoryItem", "Area", 0), areaId)
+                .AddLine(String.Format("DELETE FROM {0} WHERE {1}_Id = {2};", "NormalizedAreaHistoryItem", "Area", areaId), areaId)
                 .ExecuteNonQuery(connection);
 
         }
