@@ -31,8 +31,8 @@ namespace Sytebex.Data.Processor
         };
 
         /// <summary>
-        /// Rebuilds all normalized area history for one area: load and normalize in memory, delete
-        /// old rows, assign ids, then insert inside one transaction.
+        /// Rebuilds all normalized area history for one area: load and normalize in memory, assign
+        /// ids, then delete old rows and insert inside one transaction.
         /// </summary>
         public void Calculate(ExecutionContext context, long areaId)
         {
@@ -51,9 +51,6 @@ namespace Sytebex.Data.Processor
                 // used afterwards.
                 session.Clear();
             }
-            // Runs before the insert so old normalized rows for this area are replaced, not
-            // duplicated.
-            Delete(context.Connection, areaId);
             using (var session = ((INHibernate)context.Database).SessionFactory.OpenStatelessSession(context.Connection))
             {
                 // Ids are assigned through a stateless session because Write inserts rows directly
@@ -62,6 +59,9 @@ namespace Sytebex.Data.Processor
             }
             using (var transaction = context.Connection.BeginTransaction())
             {
+                // Runs before the insert, inside the write transaction, so old normalized rows for
+                // this area are replaced, not duplicated, and a failing insert keeps them.
+                Delete(context.Connection, areaId);
                 this.Write(context.Connection, area);
                 transaction.Commit();
             }

@@ -22,9 +22,9 @@ namespace Sytebex.Data.Processor
     {
 
         /// <summary>
-        /// Rebuilds every scenario of one meter: computes in memory, clears the stored results,
-        /// assigns ids, then writes them in one transaction. Computation finishes before the
-        /// delete, so a failing processor leaves the old results in place.
+        /// Rebuilds every scenario of one meter: computes in memory, assigns ids, then clears the
+        /// stored results and writes the new ones in one transaction. Computation finishes before
+        /// the delete, so a failing processor leaves the old results in place.
         /// </summary>
         public void Calculate(ExecutionContext context, long meterId)
         {
@@ -52,10 +52,6 @@ namespace Sytebex.Data.Processor
                 session.Clear();
             }
 
-            // Runs outside the write transaction, so a failure while writing leaves the meter with
-            // its old results already deleted.
-            DeleteScenarios(context.Connection, meterId);
-
             using (var session = ((INHibernate)context.Database).SessionFactory.OpenStatelessSession(context.Connection))
             {
                 // Ids are assigned before writing because the inserts store parent ids on child
@@ -65,6 +61,9 @@ namespace Sytebex.Data.Processor
 
             using (var transaction = context.Connection.BeginTransaction())
             {
+                // Runs inside the write transaction, so a failure while writing keeps the old
+                // results.
+                DeleteScenarios(context.Connection, meterId);
                 WriteScenarios(context.Connection, meter);
                 transaction.Commit();
             }

@@ -16,8 +16,8 @@ namespace Sytebex.Data.Processor
     public partial class VariableProcessor
     {
         /// <summary>
-        /// Same pattern as meters: compute in memory, clear stored rows, assign ids, then write in
-        /// a transaction. The delete runs outside that transaction.
+        /// Same pattern as meters: compute in memory, assign ids, then clear stored rows and write
+        /// in one transaction.
         /// </summary>
         public void Calculate(ExecutionContext context, long variableId)
         {
@@ -34,7 +34,6 @@ namespace Sytebex.Data.Processor
                 session.Clear();
             }
 
-            Delete(context.Connection, variableId);
             using (var session = ((INHibernate)context.Database).SessionFactory.OpenStatelessSession(context.Connection))
             {
                 AssignIds((ISessionImplementor)session, variable);
@@ -42,6 +41,7 @@ namespace Sytebex.Data.Processor
 
             using (var transaction = context.Connection.BeginTransaction())
             {
+                Delete(context.Connection, variableId);
                 Write(context.Connection, variable);
                 transaction.Commit();
             }
