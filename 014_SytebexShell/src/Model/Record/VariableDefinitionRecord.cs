@@ -157,7 +157,7 @@ namespace Sytebex.Shell.Model.Record
             var minEndDate = this.VariableRegisterItems.Min(x => x.EndDate);
             if (minEndDate < startDate)
             {
-                if (this.VariableRegisterItems.Count == 1)
+                if (this.VariableRegisterItems.All(x => x.EndDate == minEndDate))
                 {
                     this.FirstReadingDate = minEndDate;
                 }
