@@ -57,6 +57,10 @@ namespace Sytebex.Shell.Model.Record
 
         public string Unit { get; private set; }
 
+        public Site Site { get; set; }
+
+        public Meter Meter { get; set; }
+
         public ISet<VariableAdjustment> VariableAdjustments { get; set; }
 
         public VariableDefinition VariableDefinition { get; set; }
@@ -69,6 +73,8 @@ namespace Sytebex.Shell.Model.Record
             this.Id = variable.Id;
             this.Project = variable.Project;
             this.Area = variable.Area;
+            this.Site = variable.Site;
+            this.Meter = variable.Meter;
             // VariableDefinition must be set on the entity, since every definition field is read
             // from it.
             this.Level = variable.VariableDefinition.Level;
@@ -88,6 +94,8 @@ namespace Sytebex.Shell.Model.Record
             variable.Id = this.Id;
             variable.Project = this.Project;
             variable.Area = this.Area;
+            variable.Site = this.Site;
+            variable.Meter = this.Meter;
             variable.VariableAdjustments = this.VariableAdjustments;
             // Only links are written back; the read-only definition fields are never copied to the
             // entity.
