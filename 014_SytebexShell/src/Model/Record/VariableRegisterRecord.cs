@@ -45,8 +45,8 @@ namespace Sytebex.Shell.Model.Record
             variableRegister.EndDate = this.EndDate;
             // Saving writes a fresh PeriodMonth built from the id, never the instance held by this
             // row.
-            variableRegister.PeriodMonth = this.PeriodMonth == null
-                                           ? new PeriodMonth()
+            variableRegister.PeriodMonth = this.PeriodMonth == null || this.PeriodMonth.Id == 0
+                                           ? null
                                            : BusinessLogic.Helpers.ModelHelpers.NewPeriodMonth(
                                                this.PeriodMonth.Id);
             variableRegister.Value = this.Value;
