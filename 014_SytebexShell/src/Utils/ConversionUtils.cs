@@ -188,7 +188,7 @@ namespace Sytebex.Shell.Utils
             {
                 // Convert.ToDecimal(object) maps a null from ExtractNumber to 0, so unreadable
                 // text gives 0 here rather than an exception.
-                return (strValue == null) ? (object)0 : Convert.ToDecimal(ExtractNumber(strValue));
+                return (strValue == null) ? (object)0m : Convert.ToDecimal(ExtractNumber(strValue));
             }
             if (type == typeof(float))
             {
