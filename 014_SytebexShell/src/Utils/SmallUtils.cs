@@ -227,7 +227,8 @@ namespace Sytebex.Shell.Utils
 
             try
             {
-                rootKey = Registry.CurrentUser.OpenSubKey(@"Software\Fennevex Energy Consulting\CyriRel", true);
+                rootKey = Registry.CurrentUser.OpenSubKey(@"Software\Fennevex Energy Consulting\CyriRel", true)
+                    ?? Registry.CurrentUser.CreateSubKey(@"Software\Fennevex Energy Consulting\CyriRel");
             }
             catch
             {
