@@ -104,6 +104,7 @@ namespace Sytebex.Shell.View
                     _viewModel.MeterRecordViewModel.MeterRecord.Utility = _meterUtility;
 
                     _viewModel.MeterRecordViewModel.MeterRecord.RaisePropertyChangedOnViewModel("Utility");
+                    _viewModel.MeterRecordViewModel.MeterRecord.RaisePropertyChangedOnUi("Utility");
                     _viewModel.MeterRecordViewModel.MeterRecord.OverrideDefaultIsDirty(true);
                 }
 
@@ -122,7 +123,7 @@ namespace Sytebex.Shell.View
 
             // OK is enabled only when the picked supplier's Id differs from the meter's current
             // one.
-            buttonOk.Enabled = tmpUtility.Id != _viewModel.MeterRecordViewModel.MeterRecord.Utility.Id;
+            buttonOk.Enabled = tmpUtility != null && tmpUtility.Id != _viewModel.MeterRecordViewModel.MeterRecord.Utility.Id;
         }
 
         protected override void Dispose(bool disposing)
