@@ -776,7 +776,10 @@ namespace Sytebex.Shell.View
                 // The stream has to be rewound after the export, or the Bitmap constructor would
                 // read from its end.
                 stream.Seek(0, SeekOrigin.Begin);
-                bmp = new System.Drawing.Bitmap(stream);
+                using (var streamBitmap = new System.Drawing.Bitmap(stream))
+                {
+                    bmp = new System.Drawing.Bitmap(streamBitmap);
+                }
             }
             finally
             {
