@@ -7,6 +7,7 @@ using Sytebex.Shell.Utils;
 using Sytebex.Shell.View.Tools;
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -146,13 +147,18 @@ namespace Sytebex.Shell.View
                     cbBaseUnit.Properties.DropDownRows = unitList.Count;
                     this.cbBaseUnit.EditValue = unitList[0];
                 }
+                else
+                {
+                    this.cbBaseUnit.EditValue = null;
+                }
             }
+            okButton.Enabled = areDataValid();
         }
 
         /// <summary>
         /// Name, symbol and description must be non-empty. The multiplier must parse and be above
-        /// zero, the decimals must be a whole number of zero or more, and the offset may be any
-        /// number, including negative.
+        /// zero, the decimals must be a whole number of zero or more, the offset may be any
+        /// number, including negative, and a base unit must be selected.
         /// </summary>
         private bool areDataValid()
         {
@@ -161,7 +167,7 @@ namespace Sytebex.Shell.View
             int dec;
             if (String.IsNullOrEmpty(teName.Text) || String.IsNullOrEmpty(teSymbol.Text) || String.IsNullOrEmpty(teDescription.Text) ||
                 !double.TryParse(teMultiplier.Text, out mult) || !double.TryParse(teOffset.Text, out offset) || !int.TryParse(teDecimals.Text, out dec) ||
-                mult <= 0 || dec < 0)
+                mult <= 0 || dec < 0 || !(cbBaseUnit.EditValue is Unit))
             {
                 valid = false;
             }
@@ -276,11 +282,12 @@ namespace Sytebex.Shell.View
             double offset;
             if (editedUnit != null && double.TryParse(teMultiplier.Text, out mult) && double.TryParse(teOffset.Text, out offset) && e.OldValue != null && e.NewValue != null)
             {
-                // Rounding keeps as many decimals as the entered multiplier or the old base
-                // multiplier carry. This trims division noise such as 7.5700000000000003 without
-                // losing typed precision.
+                // Rounding keeps as many decimals as the entered multiplier, the old base
+                // multiplier or the converted value carry. This trims division noise such as
+                // 7.5700000000000003 without losing typed precision.
                 var places = decimalPlaces(mult);
                 places = Math.Max(decimalPlaces(prevBaseUnit.Multiplier), places);
+                places = Math.Max(decimalPlaces(mult * prevBaseUnit.Multiplier / nextBaseUnit.Multiplier), places);
                 // Math.Round accepts at most 15 digits and throws above that.
                 places = Math.Min(15, places);
                 teMultiplier.EditValue = Math.Round(mult * prevBaseUnit.Multiplier / nextBaseUnit.Multiplier, places);
@@ -289,14 +296,19 @@ namespace Sytebex.Shell.View
         }
 
         /// <summary>
-        /// Counts the digits after '.' in the round-trip text, so 0.125 gives 3. Text without a '.'
-        /// gives 0, which includes whole numbers, exponent forms like 1E-05, and cultures using
-        /// another decimal separator.
+        /// Counts the digits after '.' in the invariant round-trip text, so 0.125 gives 3, and
+        /// adds the negative exponent of exponent forms, so 1E-05 gives 5. Whole numbers give 0.
         /// </summary>
         private int decimalPlaces(double value)
         {
-            var vals = value.ToString("R").Split('.');
-            return vals.Length > 1 ? vals[1].Length : 0;
+            var parts = value.ToString("R", CultureInfo.InvariantCulture).Split('E');
+            var vals = parts[0].Split('.');
+            var places = vals.Length > 1 ? vals[1].Length : 0;
+            if (parts.Length > 1)
+            {
+                places -= int.Parse(parts[1], CultureInfo.InvariantCulture);
+            }
+            return Math.Max(0, places);
         }
 
         protected override void Dispose(bool disposing)
