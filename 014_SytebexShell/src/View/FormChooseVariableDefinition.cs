@@ -65,7 +65,10 @@ namespace Sytebex.Shell.View
 
 		private void buttonOk_Click(object sender, EventArgs e)
 		{
-			VariableDefinitionId = ((VariableDefinition)lookUpEditVarDefinition.GetSelectedDataRow()).Id;
+			var selectedDefinition = lookUpEditVarDefinition.GetSelectedDataRow() as VariableDefinition;
+			if (selectedDefinition == null)
+				return;
+			VariableDefinitionId = selectedDefinition.Id;
 			this.DialogResult = DialogResult.OK;
 			Close();
 		}
