@@ -168,7 +168,8 @@ namespace Sytebex.Shell.View
 
     private void _modifiersGridView_CustomColumnDisplayText(object sender, CustomColumnDisplayTextEventArgs e)
     {
-      var row = (MeasureModifierRow) ((GridView) sender).GetRow(e.ListSourceRowIndex);
+      var gridView = (GridView) sender;
+      var row = (MeasureModifierRow) gridView.GetRow(gridView.GetRowHandle(e.ListSourceRowIndex));
       var modItem = (MeasureModifierColumn) e.Column.Tag;
       if (modItem != null)
       {
