@@ -252,7 +252,7 @@ namespace Sytebex.Shell.View
             // Detailed pricing modes are offered only when the baseline has demand and the detail
             // TOU type has detailed cost; a missing detail entry leaves mtx null.
             var mtx = meterViewModel.MeterTOUTypeEditors.Select(x=>x.Record).FirstOrDefault(x => (x as MeterTouTypeRecord).TOUType == TouType.Consumption) as MeterTouTypeRecord;
-            meterViewModel.MeterRecordViewModel.RefreshPricingModes(baselineEditorViewModel.HasDemand && mtx.HasDetailedCost);
+            meterViewModel.MeterRecordViewModel.RefreshPricingModes(baselineEditorViewModel.HasDemand && mtx != null && mtx.HasDetailedCost);
         }
 
         private void _costCalcMethod_CloseUp(object sender, CloseUpEventArgs e)
