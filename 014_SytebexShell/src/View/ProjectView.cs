@@ -636,7 +636,7 @@ namespace Sytebex.Shell.View
                 _focusedUnitGridItem = value;
                 // Only custom units can be edited, so the button stays disabled for built-in units
                 // and when no unit is focused.
-                editSelectedUnit.Enabled = _focusedUnitGridItem != null && _focusedUnitGridItem.Unit.IsCustomUnit;
+                editSelectedUnit.Enabled = AuthContext.IsAdministrator && _focusedUnitGridItem != null && _focusedUnitGridItem.Unit.IsCustomUnit;
             }
         }
 
