@@ -67,20 +67,21 @@ namespace Sytebex.Shell.View
                 editConsumptionCharge.EditValue = ViewModel.TOUPeriods[touPeriod].Charges[0].ChargeValue;
                 editConsumptionCharge.DataBindings.Add("EditValue", ViewModel.TOUPeriods[touPeriod].Charges[0], "ChargeValue", false, DataSourceUpdateMode.OnPropertyChanged);
 
-                // Only when the form holds more than one threshold panel and more panels than this
-                // period uses does it reach DeleteThresholdGroups, passing the highest-numbered
-                // radio group.
-                int thresholdsCount = ThresholdsCount();
-                if (thresholdsCount > 1 && thresholdsCount > ViewModel.TOUPeriods[touPeriod].ThresholdsCount)
-                {
-                    RadioGroup radio = (RadioGroup)Controls.Find("_radioThreshold" + ThresholdsCount(), true)[0];
-                    DeleteThresholdGroups(radio);
-                }
                 BindAllThresholdsToViewModel(touPeriod); // bind in the thresholds before the tiers.
 
                 for (int i = 1; i <= ViewModel.TOUPeriods[touPeriod].Charges.Count; i++)
                 {
                     BindChargesViewModel(touPeriod, i);
+                }
+                // Only when the form holds more than one threshold panel and more panels than this
+                // period uses does it reach DeleteThresholdGroups, passing the radio group of the
+                // period's last threshold. It runs after the tiers are bound, so the group texts it
+                // renumbers are this period's.
+                int thresholdsCount = ThresholdsCount();
+                if (thresholdsCount > 1 && thresholdsCount > ViewModel.TOUPeriods[touPeriod].ThresholdsCount)
+                {
+                    RadioGroup radio = (RadioGroup)Controls.Find("_radioThreshold" + Math.Max(1, ViewModel.TOUPeriods[touPeriod].ThresholdsCount), true)[0];
+                    DeleteThresholdGroups(radio);
                 }
 
                 // The tier grid always has ten rows, so all ten labels are refreshed whatever the
