@@ -241,8 +241,11 @@ namespace Sytebex.Shell.View
 			int index = this.ControlNumber(sender);
 			int minGroup = 1;
 			if(index > 1) {
-				// int.Parse throws if the previous row's group text is empty or not a number.
-				minGroup = int.Parse(this.tierColumn_Group[index - 2].Text);
+				// An empty or non-numeric group text in the previous row leaves the minimum at 1.
+				int previousGroup;
+				if(int.TryParse(this.tierColumn_Group[index - 2].Text, out previousGroup)) {
+					minGroup = previousGroup;
+				}
 			}
 			int newGroup;
 			if(int.TryParse(e.NewValue.ToString(), out newGroup)) {
