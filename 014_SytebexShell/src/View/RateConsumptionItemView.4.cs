@@ -206,7 +206,12 @@ namespace Sytebex.Shell.View
                 panelGroupCharges.DrawToBitmap(bmp, drawRect);
             }
 
+            Image oldImage = pictureBox1.Image;
             pictureBox1.Image = bmp;
+            if (oldImage != null)
+            {
+                oldImage.Dispose();
+            }
         }
 
         private void GetSkinColors()
