@@ -424,11 +424,12 @@ namespace Sytebex.Shell.View
                 {
                     if (msg.IsCreateNew)
                     {
-                        // The view model is refreshed only when creating the item succeeded. The
-                        // project tree message below is sent in both cases and uses the view
-                        // model's current item Id and name.
-                        if (ViewModel.CreateAndSaveNewRateItem(msg.ParentEntityId))
-                            ViewModel.Refresh();
+                        // The view model is refreshed and the project tree message below is sent
+                        // only when creating the item succeeded. The message uses the view model's
+                        // current item Id and name.
+                        if (!ViewModel.CreateAndSaveNewRateItem(msg.ParentEntityId))
+                            return;
+                        ViewModel.Refresh();
                         Messages.Event.ProjectTreeChange.Send(ProjectTreeChangeMessage.MakeCreateNodeMessage(ViewModel.RateConsumptionItem.Id, typeof(RateConsumptionItem), RateItemType.Consumption.GetDisplayAttribute<RateItemType>() + ": " + ViewModel.ItemName, msg.ParentEntityId, msg.ParentEntityType, this));
                     }
                     else

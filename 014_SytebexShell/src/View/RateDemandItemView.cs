@@ -251,10 +251,11 @@ namespace Sytebex.Shell.View
                     if (msg.IsCreateNew)
                     {
                         // The new item is saved before the tree message is sent, because the tree
-                        // node is keyed on RateDemandItem.Id. Refresh runs only when the create
-                        // succeeded, yet the message is sent either way.
-                        if (ViewModel.CreateAndSaveNewRateItem(msg.ParentEntityId))
-                            ViewModel.Refresh();
+                        // node is keyed on RateDemandItem.Id. Refresh and the message run only
+                        // when the create succeeded.
+                        if (!ViewModel.CreateAndSaveNewRateItem(msg.ParentEntityId))
+                            return;
+                        ViewModel.Refresh();
                         Messages.Event.ProjectTreeChange.Send(ProjectTreeChangeMessage.MakeCreateNodeMessage(ViewModel.RateDemandItem.Id, typeof(RateDemandItem), $"{SmallUtils.GetDisplayAttribute<RateItemType>(RateItemType.Demand)}: {ViewModel.ItemName}",
                             msg.ParentEntityId, msg.ParentEntityType, this));
                     }

@@ -310,10 +310,11 @@ namespace Sytebex.Shell.View
 
                 if (msg.IsCreateNew)
                 {
-                    // The tree is told about the new node even when saving fails; the refresh runs
-                    // only on success.
-                    if (ViewModel.CreateAndSaveNewRate(msg.ParentEntityId))
-                        ViewModel.Refresh();
+                    // The tree is told about the new node and the refresh runs only when saving
+                    // succeeded.
+                    if (!ViewModel.CreateAndSaveNewRate(msg.ParentEntityId))
+                        return;
+                    ViewModel.Refresh();
 
                     Messages.Event.ProjectTreeChange.Send(ProjectTreeChangeMessage.MakeCreateNodeMessage(ViewModel.Rate.Id, typeof(Data.Model.Rate), Strings.Rate + ": " + ViewModel.RateName, msg.ParentEntityId, msg.ParentEntityType, this));
                 }
