@@ -472,15 +472,17 @@ namespace Sytebex.Shell.View
             {
                 foreach(RateMaxMinMonthlyItem item in rate.RateMaxMinMonthlyItems)
                 {
-                    Application.DataEditor.SendJobsToServer(new List<IJob> { new DeleteJob(item, PriorityType.High) });
-                }
+                    long id = item.Id;
 
-                // One tree delete message is sent per rate, after all its max/min monthly items
-                // are queued. It uses the rate's own id.
-                Event.ProjectTreeChange.Send(
-                    ProjectTreeChangeMessage.MakeDeleteNodeMessage(rate.Id,
-                                                                   typeof(RateMaxMinMonthlyItem),
-                                                                   rate));
+                    Application.DataEditor.SendJobsToServer(new List<IJob> { new DeleteJob(item, PriorityType.High) });
+
+                    // One tree delete message is sent per max/min monthly item, after its delete
+                    // job is queued. It uses the item's own id.
+                    Event.ProjectTreeChange.Send(
+                        ProjectTreeChangeMessage.MakeDeleteNodeMessage(id,
+                                                                       typeof(RateMaxMinMonthlyItem),
+                                                                       rate));
+                }
 
                 Application.Context.ProjectInfo.IsDirty = true;
             }
@@ -573,7 +575,7 @@ namespace Sytebex.Shell.View
             // any other value pass without asking, so binding does not raise the warning. The
             // check runs before EditValueChanged, and cancelling here means ApplyUtilityOptions
             // never runs.
-            if(!(e.OldValue.GetType() == typeof(Utility) && e.NewValue.GetType() == typeof(Utility))) return;
+            if(!(e.OldValue?.GetType() == typeof(Utility) && e.NewValue?.GetType() == typeof(Utility))) return;
 
             if(e.NewValue.Equals(e.OldValue)) return;
 
