@@ -189,8 +189,8 @@ namespace Sytebex.Shell.View
 
         private void SetFirstSeasonReadOnly(bool readOnly)
         {
-            // The lock applies only to administrators; for other users the first-season controls
-            // stay editable and nothing is rewritten.
+            // The lock applies only to administrators; for other users nothing is rewritten and
+            // the first-season controls stay read-only.
             readOnly = readOnly && AuthContext.IsAdministrator;
             if (readOnly)
             {
@@ -203,11 +203,11 @@ namespace Sytebex.Shell.View
                 if (!ViewModel.GetSeasonFrom(1, true).Equals(firstDate))
                     ViewModel.SetSeasonFrom(1, firstDate);
             }
-            _seasonName1.Properties.ReadOnly = readOnly;
+            _seasonName1.Properties.ReadOnly = readOnly || !AuthContext.IsAdministrator;
             _seasonName1.TabStop = !readOnly;
-            _seasonFromMonth1.Properties.ReadOnly = readOnly;
+            _seasonFromMonth1.Properties.ReadOnly = readOnly || !AuthContext.IsAdministrator;
             _seasonFromMonth1.TabStop = !readOnly;
-            _seasonFromDay1.Properties.ReadOnly = readOnly;
+            _seasonFromDay1.Properties.ReadOnly = readOnly || !AuthContext.IsAdministrator;
             _seasonFromDay1.TabStop = !readOnly;
         }
 

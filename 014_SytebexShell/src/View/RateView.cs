@@ -343,11 +343,39 @@ namespace Sytebex.Shell.View
             _annualEscalation.ReadOnly = notEditable;
             _escalationStart.ReadOnly = notEditable;
             _salesTax.ReadOnly = notEditable;
+            _consumptionRate.ReadOnly = notEditable;
+            _demandRate.ReadOnly = notEditable;
+            _monthlyCharge.ReadOnly = notEditable;
+            _periodDeviation.ReadOnly = notEditable;
+            _prorateMonthlyCharges.ReadOnly = notEditable;
 
             _seasonActive1.ReadOnly = notEditable;
             _seasonActive2.ReadOnly = notEditable;
             _seasonActive3.ReadOnly = notEditable;
             _seasonActive4.ReadOnly = notEditable;
+
+            _seasonName1.ReadOnly = notEditable || !ViewModel.Season2Active;
+            _seasonName2.ReadOnly = notEditable;
+            _seasonName3.ReadOnly = notEditable;
+            _seasonName4.ReadOnly = notEditable;
+
+            _seasonFromMonth1.ReadOnly = notEditable || !ViewModel.Season2Active;
+            _seasonFromMonth2.ReadOnly = notEditable;
+            _seasonFromMonth3.ReadOnly = notEditable;
+            _seasonFromMonth4.ReadOnly = notEditable;
+            _seasonToMonth1.ReadOnly = notEditable;
+            _seasonToMonth2.ReadOnly = notEditable;
+            _seasonToMonth3.ReadOnly = notEditable;
+            _seasonToMonth4.ReadOnly = notEditable;
+
+            _seasonFromDay1.ReadOnly = notEditable || !ViewModel.Season2Active;
+            _seasonFromDay2.ReadOnly = notEditable;
+            _seasonFromDay3.ReadOnly = notEditable;
+            _seasonFromDay4.ReadOnly = notEditable;
+            _seasonToDay1.ReadOnly = notEditable;
+            _seasonToDay2.ReadOnly = notEditable;
+            _seasonToDay3.ReadOnly = notEditable;
+            _seasonToDay4.ReadOnly = notEditable;
 
             _straddleSeasonsAction.ReadOnly = notEditable;
 
