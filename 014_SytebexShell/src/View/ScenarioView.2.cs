@@ -257,9 +257,10 @@ namespace Sytebex.Shell.View
 			{
 				_scenarioChart.Chart.ExportToImage(ms, ImageFormat.Bmp);
 				ms.Seek(0, SeekOrigin.Begin);
-				// Bitmap keeps reading from its source stream, and that stream is closed in
-				// finally.
-				bitmap = new Bitmap(ms);
+				// Bitmap keeps reading from its source stream, so a copy is taken before that
+				// stream is closed in finally.
+				using (var image = new Bitmap(ms))
+					bitmap = new Bitmap(image);
 			}
 			finally
 			{
