@@ -326,6 +326,7 @@ namespace Sytebex.Shell.View {
             var stream = new System.IO.MemoryStream();
             report.PrintingSystem.ExportOptions.Image.ExportMode = DevExpress.XtraPrinting.ImageExportMode.SingleFilePageByPage;
             report.PrintingSystem.ExportToImage(stream);
+            stream.Position = 0;
             _elementImage.Image = System.Drawing.Image.FromStream(stream);
         }
 
