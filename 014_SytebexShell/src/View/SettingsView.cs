@@ -188,7 +188,7 @@ namespace Sytebex.Shell.View
                     // Saying Yes throws away the unsaved edits by reloading the cached DTO from
                     // storage. The next activation then shows the stored values.
                     CacheManager.RefreshSecurityCache(); // return to DB value!!
-                    return;
+                    if (!AuthContext.IsSecurityResetModeActive) return;
                 }
 
                 // If security is ENABLED but the admin password is empty in cache/DB → force reset completion prompt
@@ -357,7 +357,7 @@ namespace Sytebex.Shell.View
             }
 
             // If provided, must be equal to confirm and meet length
-            if (!ValidatePasswordPolicy(p1, false, out error))
+            if (!ValidatePasswordPolicy(p1, true, out error))
             {
                 peNewPwdOK.Visible = false; 
                 peNewPwdErr.Visible = true; 
