@@ -178,16 +178,19 @@ namespace Sytebex.Shell.View
                             ViewModel.Meter.PricingMode == PricingModeKind.UtilityRate;
       // The demand rate column is shown only in AverageUtility pricing mode.
       _demandRate.Visible = ViewModel.Meter.PricingMode == PricingModeKind.AverageUtility;
-      // The indexer requires the meter to have both a Consumption and a Demand entry in
-      // MeterTouTypes.
+      // The indexer requires the meter to have a Consumption entry in MeterTouTypes. The demand
+      // captions are set only when a Demand entry exists.
       string consumptionSymbol = ViewModel.Meter.MeterTouTypes[TouType.Consumption].DisplayUnit.Symbol;
       _consumptionRate.Caption = $"{CacheManager.ProjectSettings.CurrencySymbol}/{consumptionSymbol}";
       _minConsColumn.Caption = $"Min {consumptionSymbol} {CacheManager.ProjectSettings.CurrencySymbol}";
       _maxConsColumn.Caption = $"Max {consumptionSymbol} {CacheManager.ProjectSettings.CurrencySymbol}";
-      string demandSymbol = ViewModel.Meter.MeterTouTypes[TouType.Demand].DisplayUnit.Symbol;
-      _demandRate.Caption = $"{CacheManager.ProjectSettings.CurrencySymbol}/{demandSymbol}";
-      _minDemdColumn.Caption = $"Min {demandSymbol} {CacheManager.ProjectSettings.CurrencySymbol}";
-      _maxDemdColumn.Caption = $"Max {demandSymbol} {CacheManager.ProjectSettings.CurrencySymbol}";
+      if (ViewModel.Meter.MeterTouTypes.Keys.Contains(TouType.Demand))
+      {
+        string demandSymbol = ViewModel.Meter.MeterTouTypes[TouType.Demand].DisplayUnit.Symbol;
+        _demandRate.Caption = $"{CacheManager.ProjectSettings.CurrencySymbol}/{demandSymbol}";
+        _minDemdColumn.Caption = $"Min {demandSymbol} {CacheManager.ProjectSettings.CurrencySymbol}";
+        _maxDemdColumn.Caption = $"Max {demandSymbol} {CacheManager.ProjectSettings.CurrencySymbol}";
+      }
 
       GridBand currentBand = null;
       foreach (var simActualColumn in ViewModel.SimActualColumnList)
