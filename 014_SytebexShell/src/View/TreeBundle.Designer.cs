@@ -83,6 +83,7 @@ namespace Sytebex.Shell.View
         private bool treeReloadNeeded = true;
 
         private List<ChangeStatusQueueItem> changeStatusQueue = new List<ChangeStatusQueueItem>();
+        private readonly object changeStatusQueueLock = new object();
 
         public TreeBundle()
         {
@@ -222,6 +223,9 @@ namespace Sytebex.Shell.View
 
             if (curItem == null)
             {
+                TreeViewModel.ProjectTreeDataManager.TreeModel = root;
+                Tree.DataSource = root;
+                Tree.RefreshDataSource();
                 return true;
             }
 
@@ -881,6 +885,7 @@ namespace Sytebex.Shell.View
         {
             bool found = false;
 
+            lock (this.changeStatusQueueLock)
             for (int i = 0; i < this.changeStatusQueue.Count; i++)
             {
                 var queueItem = this.changeStatusQueue[i];
@@ -920,14 +925,17 @@ namespace Sytebex.Shell.View
 
         private void MeterStatusChangedHandler(Data.Message.MeterStatusChangedMessage msg)
         {
-            var queueItem = this.changeStatusQueue.Where(x => x.MeterId == msg.MeterId).LastOrDefault();
-            if (queueItem != null)
+            lock (this.changeStatusQueueLock)
             {
-                queueItem.Status = msg.Status;
-            }
-            else
-            {
-                this.changeStatusQueue.Add(new ChangeStatusQueueItem() { MeterId = msg.MeterId, Status = msg.Status});
+                var queueItem = this.changeStatusQueue.Where(x => x.MeterId == msg.MeterId).LastOrDefault();
+                if (queueItem != null)
+                {
+                    queueItem.Status = msg.Status;
+                }
+                else
+                {
+                    this.changeStatusQueue.Add(new ChangeStatusQueueItem() { MeterId = msg.MeterId, Status = msg.Status});
+                }
             }
 
             if (this.InvokeRequired)
