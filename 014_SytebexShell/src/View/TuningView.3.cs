@@ -232,7 +232,10 @@ namespace Sytebex.Shell.View
             {
                 _tuningChart.Chart.ExportToImage(ms, ImageFormat.Bmp);
                 ms.Seek(0, SeekOrigin.Begin);
-                bitmap = new Bitmap(ms);
+                using (var streamBitmap = new Bitmap(ms))
+                {
+                    bitmap = new Bitmap(streamBitmap);
+                }
             }
             finally
             {
@@ -312,7 +315,7 @@ namespace Sytebex.Shell.View
         private string GetBalancePointsText()
         {
             string retStr = string.Empty;
-            string tempUnit = CacheManager.ProjectSettings.TemperatureUnit.Symbol;
+            string tempUnit = CacheManager.ProjectSettings != null ? CacheManager.ProjectSettings.TemperatureUnit.Symbol : "";
             var item = EditorViewModel.TuningViewModel.EquationGridItems.Where(x => x.MemberKind == TuningEquationMemberKind.Cooling).FirstOrDefault();
             var item2 = EditorViewModel.TuningViewModel.EquationGridItems.Where(x => x.MemberKind == TuningEquationMemberKind.Heating).FirstOrDefault();
             if (item != null && item.IsIncluded)
