@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Diagnostics;
 using System.Text.RegularExpressions;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using Sytebex.Shell.Utils;
@@ -51,6 +52,7 @@ namespace Sytebex.Shell.View
             {
                 var currentAppVersion = Assembly.GetExecutingAssembly().GetName().Version;
                 var client = new WebClient();
+                client.Credentials = new NetworkCredential(username, password);
 
                 string htmlContent = client.DownloadString(updateUrl);
                 var htmlDocument = new HtmlAgilityPack.HtmlDocument();
@@ -126,6 +128,7 @@ namespace Sytebex.Shell.View
                     long serverFileSize = 0;
                     WebRequest request = WebRequest.Create(updateUrl + downloadFileRef);
                     request.Method = "HEAD";
+                    request.Credentials = new NetworkCredential(username, password);
                     using (WebResponse response = request.GetResponse())
                         long.TryParse(response.Headers.Get("Content-Length"), out serverFileSize);
 
@@ -140,6 +143,7 @@ namespace Sytebex.Shell.View
                 }
 
                 var client = new System.Net.WebClient();
+                client.Credentials = new NetworkCredential(username, password);
                 client.DownloadFileCompleted += new AsyncCompletedEventHandler(DownloadFileCompleted);
                 client.DownloadFileAsync(new Uri(updateUrl + downloadFileRef), targetPath + ".download");
             }
@@ -173,7 +177,7 @@ namespace Sytebex.Shell.View
             var msiCert = GetSignatureCertificate(targetPath);
             var exeCert = GetSignatureCertificate(appPath);
 
-            return msiCert != null && exeCert != null && msiCert.Thumbprint == exeCert.Thumbprint;
+            return IsSignatureValid(targetPath) && msiCert != null && exeCert != null && msiCert.Thumbprint == exeCert.Thumbprint;
         }
 
         private X509Certificate2 GetSignatureCertificate(string filePath)
@@ -186,6 +190,61 @@ namespace Sytebex.Shell.View
             catch (CryptographicException)
             {
                 return null;
+            }
+        }
+
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+        private struct WinTrustFileInfo
+        {
+            public uint cbStruct;
+            public string pcwszFilePath;
+            public IntPtr hFile;
+            public IntPtr pgKnownSubject;
+        }
+
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+        private struct WinTrustData
+        {
+            public uint cbStruct;
+            public IntPtr pPolicyCallbackData;
+            public IntPtr pSIPClientData;
+            public uint dwUIChoice;
+            public uint fdwRevocationChecks;
+            public uint dwUnionChoice;
+            public IntPtr pFile;
+            public uint dwStateAction;
+            public IntPtr hWVTStateData;
+            public IntPtr pwszURLReference;
+            public uint dwProvFlags;
+            public uint dwUIContext;
+            public IntPtr pSignatureSettings;
+        }
+
+        [DllImport("wintrust.dll", CharSet = CharSet.Unicode)]
+        private static extern int WinVerifyTrust(IntPtr hwnd, [MarshalAs(UnmanagedType.LPStruct)] Guid pgActionID, ref WinTrustData pWVTData);
+
+        private static bool IsSignatureValid(string filePath)
+        {
+            var fileInfo = new WinTrustFileInfo { cbStruct = (uint)Marshal.SizeOf(typeof(WinTrustFileInfo)), pcwszFilePath = filePath };
+            IntPtr pFile = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(WinTrustFileInfo)));
+            try
+            {
+                Marshal.StructureToPtr(fileInfo, pFile, false);
+                var data = new WinTrustData
+                {
+                    cbStruct = (uint)Marshal.SizeOf(typeof(WinTrustData)),
+                    dwUIChoice = 2, // WTD_UI_NONE
+                    fdwRevocationChecks = 0, // WTD_REVOKE_NONE
+                    dwUnionChoice = 1, // WTD_CHOICE_FILE
+                    pFile = pFile
+                };
+                var action = new Guid("00AAC56B-CD44-11d0-8CC2-00C04FC295EE"); // WINTRUST_ACTION_GENERIC_VERIFY_V2
+                return WinVerifyTrust(IntPtr.Zero, action, ref data) == 0;
+            }
+            finally
+            {
+                Marshal.DestroyStructure(pFile, typeof(WinTrustFileInfo));
+                Marshal.FreeHGlobal(pFile);
             }
         }
 
