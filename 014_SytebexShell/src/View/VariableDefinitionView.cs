@@ -276,8 +276,12 @@ namespace Sytebex.Shell.View
 
             try
             {
-                // Generating replaces every existing row. Unlike Delete All Rows, the cleared rows
-                // are not added to the parent's child deletion list here.
+                // Generating replaces every existing row. As in Delete All Rows, the cleared rows
+                // are added to the parent's child deletion list here.
+                foreach (RecordViewModel item in VariableDefinitionViewModel.VariableRegisterEditors)
+                {
+                    item.AddToParentEditorChildDeletionList();
+                }
                 VariableDefinitionViewModel.VariableRegisterEditors.Clear();
 
                 var to = _lastReadingDate.DateTime;
@@ -394,6 +398,9 @@ namespace Sytebex.Shell.View
                                 break;
                         }
                     }
+
+                    if (DateTime.Compare(fromPrev, to) > 0)
+                        break;
 
                     var newVariableRegisterRecord = new VariableRegisterRecordViewModel(new VariableRegisterRecord
                     {
