@@ -477,7 +477,7 @@ namespace Sytebex.Shell.ViewModel
 
 			IList<double> independentAverages, independentRegressions;
 			GetVariableAveragesAndRegressions(out independentAverages, out independentRegressions, parentViewModel.TMYVariableValues, tuning);
-			List<IList<double>> billValues = parentViewModel.TMYVariableValues.Values.ToList();
+			List<IList<double>> billValues = tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Variable).Select(x => parentViewModel.TMYVariableValues[x]).ToList();
 
 
 			// These start at the extreme doubles so that the first point always replaces them.
@@ -503,9 +503,8 @@ namespace Sytebex.Shell.ViewModel
 				for(int i = 0; i < independentAverages.Count; i++)
 				{
 					// Each independent variable is normalized the same way: coefficient × (average
-					// − period value) / days. billValues[i][j] relies on the dictionary's Values
-					// order matching the order of the members filtered in
-					// GetVariableAveragesAndRegressions.
+					// − period value) / days. billValues[i] is looked up per member, in the order
+					// of the members filtered in GetVariableAveragesAndRegressions.
 					independentCalc += independentRegressions[i] * ((independentAverages[i] / numOfDays) - (billValues[i][j] / numOfDays));
 				}
 
@@ -577,7 +576,7 @@ namespace Sytebex.Shell.ViewModel
 
 			IList<double> independentAverages, independentRegressions;
 			GetVariableAveragesAndRegressions(out independentAverages, out independentRegressions, parentViewModel.TMYVariableValues, tuning);
-			List<IList<double>> billValues = parentViewModel.TMYVariableValues.Values.ToList();
+			List<IList<double>> billValues = tuning.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == TuningEquationMemberKind.Variable).Select(x => parentViewModel.TMYVariableValues[x]).ToList();
 
 
 			double ddMaxXActual = double.MinValue;
@@ -1188,6 +1187,11 @@ namespace Sytebex.Shell.ViewModel
 			{
 				modificationResolver.ApplyModifications(eligibleModifications, eligibleModificationItems, bills[i], modelUsage[i], out double usageAfterModifications, parentViewModel.TouType, parentViewModel.TouPeriod);
 				modifiedUsage[i] = usageAfterModifications;
+			}
+
+			if(bills.Count == 0)
+			{
+				return;
 			}
 
 			// Despite its name this holds a year, the smallest PeriodMonth year among these bills.
