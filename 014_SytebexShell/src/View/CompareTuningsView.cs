@@ -241,17 +241,17 @@ namespace Sytebex.Shell.View
                 colPostRetrofitHDD.VisibleIndex = visibleIndex;
             }
 
-            // Indexing the dictionary by TouType throws if the meter has no entry for the selected
-            // type of use.
-            var unit = viewModel.Meter.MeterTouTypes[viewModel.TouType].DisplayUnit;
-            colPreRetrofit.Caption = string.Format("{0} {1}", Strings.PreRetrofit, unit.Symbol);
-            colPreRetrofit.DisplayFormat.FormatString = unit.DisplayFormat;
+            // A type of use with no entry in the meter has no display unit, so the captions carry
+            // no unit then.
+            var unit = viewModel.Meter.MeterTouTypes.ContainsKey(viewModel.TouType) ? viewModel.Meter.MeterTouTypes[viewModel.TouType].DisplayUnit : null;
+            colPreRetrofit.Caption = string.Format("{0} {1}", Strings.PreRetrofit, unit?.Symbol);
+            colPreRetrofit.DisplayFormat.FormatString = unit?.DisplayFormat;
 
-            colPostRetrofit.Caption = string.Format("{0} {1}", Strings.PostRetrofit, unit.Symbol);
-            colPostRetrofit.DisplayFormat.FormatString = unit.DisplayFormat;
+            colPostRetrofit.Caption = string.Format("{0} {1}", Strings.PostRetrofit, unit?.Symbol);
+            colPostRetrofit.DisplayFormat.FormatString = unit?.DisplayFormat;
 
-            colNormalizedSavings.Caption = string.Format("{0} {1}", Strings.NormalizedSavings, unit.Symbol);
-            colNormalizedSavings.DisplayFormat.FormatString = unit.DisplayFormat;
+            colNormalizedSavings.Caption = string.Format("{0} {1}", Strings.NormalizedSavings, unit?.Symbol);
+            colNormalizedSavings.DisplayFormat.FormatString = unit?.DisplayFormat;
 
             DrawCharts();
         }

@@ -318,9 +318,8 @@ namespace Sytebex.Shell.ViewModel
 
         private void AssignDisplayUnit()
         {
-            // This throws when the selected TOU type has no entry in MeterTouTypes.
-            var mett = meter.MeterTouTypes[touType];
-            DisplayUnit = mett.DisplayUnit;
+            // A selected TOU type with no entry in MeterTouTypes has no display unit.
+            DisplayUnit = meter.MeterTouTypes.ContainsKey(touType) ? meter.MeterTouTypes[touType].DisplayUnit : null;
         }
 
         bool isTuningUpdating = false;
