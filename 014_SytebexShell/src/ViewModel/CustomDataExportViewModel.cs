@@ -14,6 +14,7 @@ using Sytebex.Data.Database;
 using CyriRel.UI.Controls;
 using Sytebex.Data.Reporting.Reports.CustomDataReport;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using Sytebex.Shell.View.ImportExport;
 using System.Windows.Forms;
 using Cursor = System.Windows.Forms.Cursor;
@@ -723,7 +724,14 @@ namespace Sytebex.Shell.ViewModel
             // Parent or Children.
             var projectItemList = string.IsNullOrEmpty(settings.SelectedProjectItemIdsJson)
                 ? new List<TreeListItem>()
-                : JsonConvert.DeserializeObject<List<TreeListItem>>(settings.SelectedProjectItemIdsJson);
+                : JArray.Parse(settings.SelectedProjectItemIdsJson)
+                    .Select(t => new TreeListItem()
+                    {
+                        Name = (string)t["Name"],
+                        Description = (string)t["Description"],
+                        Value = (long)t["Value"]
+                    })
+                    .ToList();
 
             _selectedProjectItems.Clear();
             foreach (var spi in projectItemList)
@@ -732,8 +740,7 @@ namespace Sytebex.Shell.ViewModel
             }
 
             SelectedProjectItemIds.Clear();
-            // Values read back from JSON may not be boxed longs; the long cast then throws when
-            // unboxing.
+            // Values read back above are boxed longs, so the long cast unboxes them.
             SelectedProjectItemIds.AddRange(from x in _selectedProjectItems select (long)x.Value);
 
             SelectedScenarioType = settings.ScenarioType;
