@@ -5,7 +5,7 @@ using Sytebex.Shell.Model.Message;
 namespace Sytebex.Shell.ViewModel.Delegation
 {
     /// <summary>
-    /// Holds which project editor is shown; NavigationState is set directly.
+    /// Holds which project editor is shown; NavigationState is set directly or by message.
     /// </summary>
     public class ProjectEditorsNavigation : ObservableObject
     {
@@ -13,7 +13,7 @@ namespace Sytebex.Shell.ViewModel.Delegation
 
         public ProjectEditorsNavigation()
         {
-
+            Messages.Request.EditorNavigationStateChange.Register(this, EditorChanged);
         }
 
         public EditorNavigationState NavigationState
