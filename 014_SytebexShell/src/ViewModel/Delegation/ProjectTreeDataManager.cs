@@ -453,7 +453,7 @@ namespace Sytebex.Shell.ViewModel.Delegation
 
                 //fast return - perhaps the fastest way
                 TreeItemWrapper targetNode = SelectedNode;
-                if (targetNode.ItemType != msg.EntityType || targetNode.ItemId != msg.Id)
+                if (targetNode.ItemType != msg.EntityType || targetNode.ItemId != msg.Id || !IsInThisTree(targetNode))
                     targetNode = FindByIdAndType(TreeModel, msg.Id, msg.EntityType);
 
                 object toDelete = Application.DataReader.FindById(msg.EntityType, msg.Id);
@@ -1240,6 +1240,13 @@ namespace Sytebex.Shell.ViewModel.Delegation
         #endregion
 
         #region Recursive helpers
+        private bool IsInThisTree(TreeItemWrapper node)
+        {
+            while (node != null && node.Parent != null)
+                node = node.Parent;
+            return node != null && node == TreeModel;
+        }
+
         private void ExpandeCollapseTillEnd(TreeItemWrapper thisNode, bool isExpand)
         {
             if (thisNode.Children == null) return;
