@@ -246,9 +246,9 @@ namespace Sytebex.Shell.ViewModel.Delegation {
 
             var clippedItem = Application.Context.GlobalState.CutOrCopiedProjectItem.ItemType;
             if (clippedItem == typeof (Variable))
-                return CurrentlySelectedNode.ItemType == typeof (Area) && Application.Context.GlobalState.CutOrCopiedProjectItem.Parent?.ItemType == typeof (Area);
+                return CurrentlySelectedNode?.ItemType == typeof (Area) && Application.Context.GlobalState.CutOrCopiedProjectItem.Parent?.ItemType == typeof (Area);
 
-            if (SmallUtils.IsGivenItemIsDirectParentTo(CurrentlySelectedNode.ItemType, clippedItem)) return true;
+            if (CurrentlySelectedNode != null && SmallUtils.IsGivenItemIsDirectParentTo(CurrentlySelectedNode.ItemType, clippedItem)) return true;
 
             return false;
         }
@@ -298,13 +298,13 @@ namespace Sytebex.Shell.ViewModel.Delegation {
 
             var result = MoveTreeItem(source, target, mode);
 
-            target.Children.Add(result);
+            if (result != null) target.Children.Add(result);
 
             GlobalState.CutOrCopiedProjectItem = null;
             GlobalState.ClipboardMode = null;
 
             Messages.Event.TreeNodeStateChange.Send(new TreeNodeStateChangeMessage {Mode = ChangeMode.NodeAddedDeleted, Node = result});
-            Application.Context.ProjectInfo.IsDirty = true;
+            if (result != null) Application.Context.ProjectInfo.IsDirty = true;
             if (result != null) result.IsSelected = true;
         }
 
@@ -348,6 +348,8 @@ namespace Sytebex.Shell.ViewModel.Delegation {
                 case ClipboardMode.Cut:
                     // A cut detaches the existing wrapper and moves it under the target, so the
                     // same node object, along with its subtree, reappears in its new place.
+                    if (sourceItem.ItemType == typeof (Variable)) { XtraMessageBox.Show("Not implemented"); return null; }
+                    if (sourceItem.ItemType != typeof (Area) && sourceItem.ItemType != typeof (Meter) && sourceItem.ItemType != typeof (Modification) && sourceItem.ItemType != typeof (Measure)) return null;
                     sourceItem.Parent.Children.Remove(sourceItem);
 
                     if (sourceItem.ItemType == typeof (Area)) { Application.DataEditor.MoveArea(sourceItem.ItemId, targetItem.ItemId); } else if (sourceItem.ItemType == typeof (Meter)) { Application.DataEditor.MoveMeter(sourceItem.ItemId, targetItem.ItemId); } else if (sourceItem.ItemType == typeof (Modification)) { Application.DataEditor.MoveModification(sourceItem.ItemId, targetItem.ItemId); } else if (sourceItem.ItemType == typeof (Measure)) { Application.DataEditor.MoveMeasure(sourceItem.ItemId, targetItem.ItemId); } else if (sourceItem.ItemType == typeof (Variable)) XtraMessageBox.Show("Not implemented");
