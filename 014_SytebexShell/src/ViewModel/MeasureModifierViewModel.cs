@@ -148,8 +148,8 @@ namespace Sytebex.Shell.ViewModel
                         if (tuningItem != null)
                         {
                             // For a column whose tuning has variables, every variable row receives
-                            // one item per variable term of that tuning: the row owning the term
-                            // gets the editable cell and the rest get read-only blanks.
+                            // one item for that column: a row owning a term gets the editable cell
+                            // and the rest get read-only blanks.
                             if (tuningItem.TuningEquationMembers.Any(x => x.TuningEquationMemberKind == ConvertKind(modifierKind)))
                             {
                                 foreach (var tuningVariableMember in tuningItem.TuningEquationMembers.Where(x => x.TuningEquationMemberKind == ConvertKind(modifierKind)))
@@ -178,7 +178,8 @@ namespace Sytebex.Shell.ViewModel
                                         {
                                             gridvariablerow.Value.MeasureModifierItems.Add(gridItemrow);
                                         }
-                                        else
+                                        else if (tuningVariableMember == tuningItem.TuningEquationMembers.First(x => x.TuningEquationMemberKind == ConvertKind(modifierKind))
+                                            && !tuningItem.TuningEquationMembers.Any(x => x.TuningEquationMemberKind == ConvertKind(modifierKind) && x.Variable.Id == gridvariablerow.Key))
                                         {
                                             gridvariablerow.Value.MeasureModifierItems.Add(new MeasureModifierItemRow()
                                             {
