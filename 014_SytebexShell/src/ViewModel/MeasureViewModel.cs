@@ -106,11 +106,13 @@ namespace Sytebex.Shell.ViewModel
             }
             set
             {
+                bool restored = false;
                 if (value != _timePeriodKind)
                 {
                     // Entering Manual keeps the current dates, and leaving Manual restores them.
                     // Both assignments go to the backing fields, so the DisplayedStartDate and
-                    // DisplayedEndDate setters and their notifications are skipped here.
+                    // DisplayedEndDate setters are skipped here and the change is announced once
+                    // the new kind is set.
                     if (value == MeasurePeriodKind.Billing)
                     {
                         manualStartDate = _displayedStartDate;
@@ -120,10 +122,15 @@ namespace Sytebex.Shell.ViewModel
                     {
                         _displayedStartDate = manualStartDate;
                         _displayedEndDate = manualEndDate;
+                        restored = true;
                     }
                 }
 
-                Set(() => TimePeriodKind, ref _timePeriodKind, value);
+                if (Set(() => TimePeriodKind, ref _timePeriodKind, value) && restored)
+                {
+                    RaisePropertyChanged("DisplayedStartDate");
+                    RaisePropertyChanged("DisplayedEndDate");
+                }
             }
         }
         private int _repeatItemCount;
@@ -186,7 +193,7 @@ namespace Sytebex.Shell.ViewModel
             {
                 if (Set(() => IsDemandLikeConsumption, ref _isDemandLikeConsumption, value))
                 {
-                    ReadModeFromUI();
+                    ReadDemandModeFromUI();
                 }
             }
         }
@@ -199,7 +206,7 @@ namespace Sytebex.Shell.ViewModel
             {
                 if (Set(() => IsDemandYearly, ref _isDemandYearly, value))
                 {
-                    ReadModeFromUI();
+                    ReadDemandModeFromUI();
                 }
             }
         }
@@ -683,6 +690,8 @@ namespace Sytebex.Shell.ViewModel
                     MinRepeatItemCount = 0;
                     _repeatItemCount = 0;
                     RepeatItemsThrough = Measure.StartDate;
+                    Measure.RepeatItemCount = RepeatItemCount;
+                    Measure.RepeatItemsThrough = RepeatItemsThrough;
                     MeasureItemsViewModel.ReadData(MeasureType, Measure.RepeatItemCount, AllMeasureItems, Measure.MeasureItems.ToList(), MeasureItemsColumnList);
                 }
             }
