@@ -208,9 +208,13 @@ namespace Sytebex.Shell.ViewModel
             var touTypeList = new List<TouType>();
             foreach (MeterTouType meterTouType in meterTouTypes)
             {
-                // A fresh list per meter TOU type, so the Contains checks below never find
-                // anything.
-                var touPeriodList = new List<TouPeriod>();
+                // Rows sharing a TOU type share one period list, so the Contains checks below
+                // skip periods already added.
+                IList<TouPeriod> touPeriodList;
+                if (!TouTypeTouPeriod.TryGetValue(meterTouType.TouType, out touPeriodList))
+                {
+                    touPeriodList = new List<TouPeriod>();
+                }
                 if (!touTypeList.Contains(meterTouType.TouType))
                 {
                     touTypeList.Add(meterTouType.TouType);
@@ -235,9 +239,8 @@ namespace Sytebex.Shell.ViewModel
                 {
                     touPeriodList.Add(TouPeriod.SuperOnPeak);
                 }
-                // Dictionary.Add throws if two meter TOU types share a TOU type, even though the
-                // type list above skips duplicates.
-                TouTypeTouPeriod.Add(meterTouType.TouType, touPeriodList);
+                // Stores the merged period list for this TOU type.
+                TouTypeTouPeriod[meterTouType.TouType] = touPeriodList;
             }
             foreach (var touType in touTypeList)
             {
