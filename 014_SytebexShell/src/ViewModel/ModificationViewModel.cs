@@ -771,6 +771,7 @@ namespace Sytebex.Shell.ViewModel
 
             IsUtilityCost = Modification.IsUtilityCost;
 
+            IsApplyingToSumTOUonly = Modification.IsApplyingToSumTOUonly;
             this._consumptionPeriodCode = Modification.ConsumptionPeriod;
             this._demandPeriodCode = Modification.DemandPeriod;
             // A zero sum means neither period code was stored. Manual modifications always rebuild
@@ -1170,6 +1171,7 @@ namespace Sytebex.Shell.ViewModel
             Modification.IsApplyingToDemand = this.IsApplyingToDemand && _hasDemand;           
             Modification.IsApplyingToConsumption = this.IsApplyingToConsumption;
             Modification.IsAccountForLeapYears = this.IsAccountForLeapYears;
+            Modification.IsShowingInTuningContract = this.IsShowingInTuningContract;
             Modification.IsApplyingToSumTOUonly = this.IsApplyingToSumTOUonly;
             Modification.IsApplyingToYear1Baseline = this.IsApplyingToYear1Baseline;
             Modification.IsMatchExludedBills = this.IsMatchExludedBills;
