@@ -442,7 +442,9 @@ namespace Sytebex.Shell.ViewModel
         private string GetEscalationStartDateBySelectedBillCount()
         {
             // The count is 1-based here: a count of 3 gives the third bill's end date. A count of
-            // 0 makes ElementAt throw ArgumentOutOfRangeException.
+            // 0 gives an empty date.
+            if (_selectedBillCount <= 0)
+                return string.Empty;
             return _bills.ElementAt(_selectedBillCount - 1).EndDate.ToShortDateString();
         }
 
