@@ -284,8 +284,8 @@ namespace Sytebex.Shell.ViewModel
             set
             {
                 // Moving the bill count moves the escalation start date to that bill's end date.
-                // For example, a count of 13 gives the end date of bill index 12. The count must
-                // be at least 1.
+                // For example, a count of 13 gives the end date of bill index 12. A count of 0
+                // leaves the date empty.
                 if (Set(() => SelectedBillCount, ref _selectedBillCount, value))
                 {
                     _escalationStartDate = GetEscalationStartDateBySelectedBillCount();
@@ -533,6 +533,8 @@ namespace Sytebex.Shell.ViewModel
 
         private string GetEscalationStartDateBySelectedBillCount()
         {
+            if (_selectedBillCount <= 0)
+                return string.Empty;
             return _bills[_selectedBillCount - 1].EndDate.ToShortDateString();
         }
     }
