@@ -319,7 +319,8 @@ namespace Sytebex.Shell.ViewModel
                     msg.MakeSelected = false;
                     Messages.Event.ProjectTreeChange.Send(msg);
                 }
-                // Reloads the grid so the cloned rate shows up in Rates.
+                // Saves pending group edits, then reloads the grid so the cloned rate shows up in Rates.
+                Save();
                 Refresh();
             }
             #endregion Sending messages to PTV to create new nodes without delary
