@@ -282,6 +282,7 @@ namespace Sytebex.Shell.ViewModel.Rates
             {
                 _thresholdsCount = 1;
                 EqualizeThresholds();
+                _touPeriod.ThresholdsCount = _thresholdsCount;
                 foreach (var x in _charges)
                 {
                     x.Threshold = 1;
