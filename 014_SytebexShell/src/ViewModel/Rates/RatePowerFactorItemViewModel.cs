@@ -25,8 +25,7 @@ namespace Sytebex.Shell.ViewModel.Rates
 
         /// <summary>
         /// Charges whose rows were emptied and already had a database id; Save queues a DeleteJob
-        /// for each, and the list is never cleared here, so the same charges are queued again on
-        /// every later Save.
+        /// for each, and the list is cleared once those jobs are sent.
         /// </summary>
         private IList<RatePowerFactorCharge> _tableChargesToBeDeleted;
         private ExtendedBindingList<RatePFTableChargeViewModel> _tableCharges;
@@ -474,6 +473,7 @@ namespace Sytebex.Shell.ViewModel.Rates
             }
 
             Application.DataEditor.SendJobsToServer(jobs);
+            _tableChargesToBeDeleted.Clear();
 
             // Cleared only after all jobs are sent, so properties set by the save itself cannot
             // leave the editor dirty.
