@@ -279,17 +279,18 @@ namespace Sytebex.Shell.ViewModel.Rates
 
         private void CreateNewRate()
         {
-            // EffectiveDatesEnabled still holds whatever was there before this call; ReadData sets
-            // it only after GetRate returns, so on a first load the fallback dates are used.
-            var rateEffectiveDate = EffectiveDatesEnabled ? new DateTime(2000, 1, 1) : Constants.MinDateTime;
-            var rateEffectiveToDate = EffectiveDatesEnabled ? new DateTime(DateTime.Now.Year, 12, 31) : Constants.MaxDateTime;
+            // The project baseline method is read here, because ReadData sets EffectiveDatesEnabled
+            // only after GetRate returns.
+            var effectiveDatesEnabled = CacheManager.ProjectSettings.BaselineMethod == BaselineMethod.PreRetrofit;
+            var rateEffectiveDate = effectiveDatesEnabled ? new DateTime(2000, 1, 1) : Constants.MinDateTime;
+            var rateEffectiveToDate = effectiveDatesEnabled ? new DateTime(DateTime.Now.Year, 12, 31) : Constants.MaxDateTime;
 
             if (_rateGroupId != 0)
             {
                 _rateGroup = Application.DataReader.GetRateGroupById(_rateGroupId);
                 _utility = Application.DataReader.GetFullyLoadedUtility(_rateGroup.Utility.Id);
 
-                if (EffectiveDatesEnabled && _rateGroup.Rates.Count > 0)
+                if (effectiveDatesEnabled && _rateGroup.Rates.Count > 0)
                 {
                     // A new rate in a group that already has rates starts the day after the latest
                     // end date, and its length copies the last rate in the list. An interval of
@@ -559,8 +560,8 @@ namespace Sytebex.Shell.ViewModel.Rates
         public void SetSeasonEndDates()
         {
             // Each active season from 2 on closes the previous one: its end becomes this season's
-            // start minus one day plus one year. For example, season 2 from 2000-10-15 gives
-            // season 1 an end of 2001-10-14. The loop stops at the first inactive season, so
+            // start minus one day. For example, season 2 from 2000-10-15 gives
+            // season 1 an end of 2000-10-14. The loop stops at the first inactive season, so
             // seasons after a gap are ignored.
             for (int i = 2; i <= 4; i++)
             {
@@ -571,7 +572,7 @@ namespace Sytebex.Shell.ViewModel.Rates
                 // do not move the previous season's end.
                 if (fromDate.Year >= 2000)
                 {
-                    fromDate = fromDate.AddDays(-1).AddYears(1);
+                    fromDate = fromDate.AddDays(-1);
                     var toDate = GetSeasonTo(i - 1, true);
                     if (!toDate.Equals(fromDate))
                         SetSeasonTo(i - 1, fromDate);
