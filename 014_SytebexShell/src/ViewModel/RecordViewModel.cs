@@ -316,10 +316,10 @@ namespace Sytebex.Shell.ViewModel
 
         private void RecursiveSearchOfEditorsToDelete(RecursiveEditorAccumulator editors)
         {
-            // Only editors explicitly queued through AddToParentEditorChildDeletionList start a
-            // deletion walk. A parent with an empty list doesn't recurse into its other children
-            // here.
-            if (_childsEditorsToBeDeleted.Count == 0) return;
+            // Only editors explicitly queued through AddToParentEditorChildDeletionList are marked
+            // for deletion. A parent with an empty list still walks its other children, so nested
+            // queues are collected.
+            if (_childsEditorsToBeDeleted.Count == 0 && LinksToChildEditors.Count == 0) return;
 
             // Search All childs for subsidiary childs for deletion
             foreach (var childToBeDeleted in _childsEditorsToBeDeleted)
