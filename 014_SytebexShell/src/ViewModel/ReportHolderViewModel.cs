@@ -384,7 +384,7 @@ namespace Sytebex.Shell.ViewModel
             // Using value before maxPeriodMonth to calculate the end month-day value.
             var endingMonthInc = project.EndDate.AddDays(1).Month;
             var endingDayInc = project.EndDate.AddDays(1).Day;
-            var endDateProjectRelative = new DateTime(defaultReportYear, endingMonthInc, endingDayInc).AddDays(-1);
+            var endDateProjectRelative = new DateTime(defaultReportYear, endingMonthInc, 1).AddDays(endingDayInc - 2);
 
             if (DateRangeViewModel != null)
             {
