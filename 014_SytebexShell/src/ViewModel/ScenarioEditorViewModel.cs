@@ -691,8 +691,8 @@ namespace Sytebex.Shell.ViewModel
     private void SetTouTypesAndPeriods()
     {
       // List change events are turned off while both lookups are rebuilt so bound controls do not
-      // react to each Clear and Add. They are turned on again at the end without a reset event
-      // being raised.
+      // react to each Clear and Add. They are turned on again at the end and a reset event is
+      // raised for each list.
       TouTypes.RaiseListChangedEvents = false;
       TouPeriods.RaiseListChangedEvents = false;
 
@@ -734,6 +734,8 @@ namespace Sytebex.Shell.ViewModel
 
       TouTypes.RaiseListChangedEvents = true;
       TouPeriods.RaiseListChangedEvents = true;
+      TouTypes.ResetBindings();
+      TouPeriods.ResetBindings();
 
     }
 
