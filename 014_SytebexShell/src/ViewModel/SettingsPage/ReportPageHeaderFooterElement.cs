@@ -259,7 +259,15 @@ namespace Sytebex.Shell.ViewModel.SettingsPage
                 try
                 {
                     _elementImage.ImageLocation = openFileDialog1.FileName;
-                    _elementImage.Load();
+                    try
+                    {
+                        _elementImage.Load();
+                    }
+                    catch (ArgumentException ex)
+                    {
+                        XtraMessageBox.Show(ex.Message);
+                        return;
+                    }
                     // Keeps the picture's height fixed and sets its width from the aspect ratio,
                     // e.g. a 200x100 image in a 102 high box gets a width of 204.
                     float scale = (float)_elementImage.Image.Width / (float)_elementImage.Image.Height;
