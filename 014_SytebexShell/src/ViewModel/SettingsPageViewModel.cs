@@ -210,7 +210,7 @@ namespace Sytebex.Shell.ViewModel
 
                 IsMultipleTargetsEnabled = _projectSettings.IsMultipleTargetsEnabled;
                 // A blank target name shows a default label, and a stored multiplier of 0 shows as
-                // 1.0. GetChanges compares these displayed values with the stored ones.
+                // 1.0. GetChanges applies the same defaults to the stored values before comparing.
                 Target1Name = String.IsNullOrWhiteSpace(_projectSettings.Target1Name) ? "Proposed Savings" : _projectSettings.Target1Name;
                 Target2Name = String.IsNullOrWhiteSpace(_projectSettings.Target2Name) ? "Guaranteed Savings" : _projectSettings.Target2Name;
                 Target2DefaultMultiplier = _projectSettings.Target2DefaultMultiplier == 0 ? 1.0 : _projectSettings.Target2DefaultMultiplier;
@@ -805,9 +805,9 @@ namespace Sytebex.Shell.ViewModel
 
                 //Multiple target settings changed
                 if (IsMultipleTargetsEnabled != _projectSettings.IsMultipleTargetsEnabled ||
-                    Target1Name != _projectSettings.Target1Name ||
-                    Target2Name != _projectSettings.Target2Name ||
-                    Target2DefaultMultiplier != _projectSettings.Target2DefaultMultiplier)
+                    Target1Name != (String.IsNullOrWhiteSpace(_projectSettings.Target1Name) ? "Proposed Savings" : _projectSettings.Target1Name) ||
+                    Target2Name != (String.IsNullOrWhiteSpace(_projectSettings.Target2Name) ? "Guaranteed Savings" : _projectSettings.Target2Name) ||
+                    Target2DefaultMultiplier != (_projectSettings.Target2DefaultMultiplier == 0 ? 1.0 : _projectSettings.Target2DefaultMultiplier))
                 {
                     changes.Add(SettingsPageViewModelChange.MultipleTargetOptions);
                 }
