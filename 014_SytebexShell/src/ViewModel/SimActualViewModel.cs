@@ -42,11 +42,10 @@ namespace Sytebex.Shell.ViewModel
             get { return _meterRecordViewModel; }
             set
             {
-                // The check reads the old view model before it is replaced, so it compares the
-                // previously loaded meter id with the old record's id, not with the incoming one.
+                // The check compares the previously loaded meter id with the incoming record's id.
                 var meterChanged = _meterRecordViewModel == null ||
-                                    _meterRecordViewModel.Record == null ||
-                                    _meterId != _meterRecordViewModel.Record.Id;
+                                    (value != null && value.Record != null &&
+                                    _meterId != value.Record.Id);
 
                 _meterRecordViewModel = value;
 
