@@ -81,7 +81,7 @@ namespace Sytebex.Shell.ViewModel
 
         /// <summary>
         /// With updateOnly and a positive id it patches one entry: remove when AddOrDelete is true
-        /// and the id is present, add when it is true and absent, rename when it is false and
+        /// and the id is present, add when it is true, absent and found in the list's data source, rename when it is false and
         /// present. Every other case, including a rename of an id not in the list, falls through to
         /// a full reload.
         /// </summary>
@@ -104,7 +104,7 @@ namespace Sytebex.Shell.ViewModel
                     return;
                 }
 
-                if (AddOrDelete)
+                if (AddOrDelete && Application.DataReader.GetAllNormalWeathers().Any(x => x.Id == weatherId))
                 {
                     WeatherLocations.Add(new Weather { Id = weatherId, Name = wName });
                     WeatherLocations.ResetBindings();
@@ -153,7 +153,7 @@ namespace Sytebex.Shell.ViewModel
                     return;
                 }
 
-                if (AddOrDelete)
+                if (AddOrDelete && Application.DataReader.GetAllTMYWeathers().Any(x => x.Id == weatherId))
                 {
                     WeatherLocationsTMY.Add(new Weather { Id = weatherId, Name = wName });
                     WeatherLocationsTMY.ResetBindings();
