@@ -400,7 +400,8 @@ namespace Sytebex.Shell.ViewModel
           }
           // X is the mean of the window's per-bill average temperatures, and Y is the summed usage
           // over the window.
-          DataPoint<double, double> dataPoint = new DataPoint<double, double>(temperature / _parent.TuningViewModel.NumberOfBills, usage) { Tag = billGridItem.EndDate };
+          temperature /= _parent.TuningViewModel.NumberOfBills;
+          DataPoint<double, double> dataPoint = new DataPoint<double, double>(temperature, usage) { Tag = billGridItem.EndDate };
           seriesActual.DataPoints.Add(dataPoint);
           if (temperature > MaxX)
           {
@@ -493,7 +494,7 @@ namespace Sytebex.Shell.ViewModel
       {
         TuningGridItem billGridItem = itemsForTune[i];
         var usage = ddListFull[i] / billGridItem.BillDays;
-        var predUsage = (slope * billGridItem.BillDays + intercept * ddListFull[i]) / billGridItem.BillDays;
+        var predUsage = (intercept * billGridItem.BillDays + slope * ddListFull[i]) / billGridItem.BillDays;
         var resid = billGridItem.UsageDay.Value - predUsage;
         var sum_sq_resid = (resid * resid) / (itemsForTune.Count() - includedCount);
         var see = tDis * steyx * Math.Sqrt(1.0 / itemsForTune.Count() + (Math.Pow(listddDays[i] - ddAvg, 2) / devSq));
