@@ -518,9 +518,10 @@ namespace Sytebex.Shell.ViewModel
                 {
 
                     MeterUtility = Meter.Utility;
-                    // Reloaded a second time here, so the hasDemand override from the getter is
-                    // not applied to this result.
+                    // Reloaded a second time here, so the hasDemand override is applied again to
+                    // this result.
                     this.m_meter = Application.DataReader.GetMeterByIdForTuning(this.MeterId, out this.hasConsumption, out this.hasDemand);
+                    this.hasDemand = this.hasDemand || this.HasDemandOverride;
                     this.TuningViewModel.AssignMeter();
                 }
                 
