@@ -174,7 +174,10 @@ namespace Sytebex.Shell.ViewModel
             }
             set
             {
-                Set<double>("BiasAdjustValue", ref _biasAdjustValue, value);
+                if (Set<double>("BiasAdjustValue", ref _biasAdjustValue, value))
+                {
+                    RaisePropertyChanged("RegressionCoefficient");
+                }
             }
         }
 
