@@ -678,7 +678,7 @@ namespace Sytebex.Shell.ViewModel
                 {
                     _excludedBillIds.Remove(updatedItem.Id);
                 }
-                else if (!_excludedBillIds.Contains(updatedItem.Id))
+                else if (!updatedItem.IsIncluded && !_excludedBillIds.Contains(updatedItem.Id))
                 {
                     _excludedBillIds.Add(updatedItem.Id);
                 }
@@ -1663,9 +1663,9 @@ namespace Sytebex.Shell.ViewModel
 
             //Calculate Fitline
             var freeColumns = TuningCalculator.ReleaseZeroColumns(XsPerBill, out XsPerBill);
-            coefficients = TuningCalculator.RestoreUnusedCoefficients(coefficients, freeColumns);
-            
             coefficients = TuningCalculator.CalculateCoefficients(Ys, XsPerBill);
+            
+            coefficients = TuningCalculator.RestoreUnusedCoefficients(coefficients, freeColumns);
             fitlineValues = TuningCalculator.CalculateFitline(independentValues, coefficients);
 
             // With zero-NMBE preferred and a constant term present, the constant (column 0, per
