@@ -105,7 +105,7 @@
             var minEndDate = VariableRegisterEditors.Min(x => (x as VariableRegisterRecordViewModel).VariableRegisterRecord.EndDate);
             if (minEndDate < readingDate)
             {
-                if (VariableRegisterEditors.Count == 1)
+                if (VariableRegisterEditors.All(x => (x as VariableRegisterRecordViewModel).VariableRegisterRecord.EndDate == minEndDate))
                 {
                     this.VariableDefinitionRecordViewModel.VariableDefinitionRecord.FirstReadingDate = minEndDate;
                 }
