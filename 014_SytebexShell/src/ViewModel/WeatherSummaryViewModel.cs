@@ -160,8 +160,8 @@ namespace Sytebex.Shell.ViewModel
                     var wdr = (WeatherDayRecord)WeatherDayEditors[iday - 1].Record;
                     // For example, a change to February 2023 (28 days) re-dates days 1..28, and
                     // days 29..31 go to the deletion list with ShouldSave false.
-                    if (wdr.Date.Day <= DateTime.DaysInMonth(wmr.Year, wmr.Month)) {
-                        wdr.Date = new DateTime(wmr.Year, wmr.Month, wdr.Date.Day);
+                    if (iday <= DateTime.DaysInMonth(wmr.Year, wmr.Month)) {
+                        wdr.Date = new DateTime(wmr.Year, wmr.Month, iday);
                         // A day valid again after an earlier change must come off the deletion
                         // list, or it would still be deleted.
                         WeatherDayEditors[iday - 1].RemoveFromParentEditorChildDeletionList();
@@ -313,6 +313,8 @@ namespace Sytebex.Shell.ViewModel
             // lose their marks.
             foreach (var wmEditor in (GridBindingList<RecordViewModel>) ViewModel.WeatherMonthEditors) {
                 wmEditor.RemoveValidationErrorForPropertyOfType("YearMonth", EditorValidationType.UniqueViolated);
+                wmEditor.RemoveValidationErrorForPropertyOfType("Year", EditorValidationType.UniqueViolated);
+                wmEditor.RemoveValidationErrorForPropertyOfType("Month", EditorValidationType.UniqueViolated);
             }
 
             var distinctCombinationList = new List<int>();
@@ -329,15 +331,18 @@ namespace Sytebex.Shell.ViewModel
                         .ToList();
                     if (sameCombinationList.Count > 1) {
                         // Only saved rows (Id > 0) decide which row is kept. If all duplicates are
-                        // unsaved, none is flagged.
+                        // unsaved, the first of them is kept.
                         var sameCombinationWithIdList = sameCombinationList.Where(x => x.Record.Id > 0)
                             .Select(x => x.Record.Id).ToList();
-                        if (sameCombinationWithIdList.Count > 0) {
+                        {
                             // The row with the lowest saved Id stays unflagged and every other row
                             // is flagged. For example, Ids 5, 9 and 0 flag 9 and 0.
-                            var minId = sameCombinationWithIdList.Min();
+                            var minId = sameCombinationWithIdList.Count > 0 ? sameCombinationWithIdList.Min() : 0;
+                            var kept = sameCombinationWithIdList.Count > 0
+                                ? sameCombinationList.First(x => x.Record.Id == minId)
+                                : sameCombinationList[0];
                             foreach (
-                                var record in sameCombinationList.Where(x => x.Record.Id != minId)) {
+                                var record in sameCombinationList.Where(x => x != kept)) {
                                 var notification = new ValidationNotification(message, EditorValidationType.UniqueViolated) {
                                     Severity = EditorValidationSeverity.Critical,
                                     DialogErrorMessage = dialogMessage
