@@ -26,11 +26,11 @@ namespace Sytebex.ImportExport.Metrix
             {
                 case MetrixCom.BillCutOffType.Ending:
                     if (billDate.Day > billCutOffDay)
-                        reportingMonth = reportingMonth.AddMonths(1);
+                        reportingMonth = DateHelpers.LastDayOfMonth(reportingMonth.AddMonths(1));
                     break;
                 case MetrixCom.BillCutOffType.Starting:
                     if (billDate.Day < billCutOffDay)
-                        reportingMonth = reportingMonth.AddMonths(-1);
+                        reportingMonth = DateHelpers.LastDayOfMonth(reportingMonth.AddMonths(-1));
                     break;
             }
 
