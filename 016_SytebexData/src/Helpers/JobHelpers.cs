@@ -602,7 +602,8 @@ namespace Sytebex.Data.Helpers {
                     return session.Get<Project>(((ProjectSettings) item).Project.Id);
                 }
                 case DataObjectType.AreaHistoryItem: {
-                    return session.Get<AreaHistoryItem>(((IRecord) item).Id).Area;
+                    return session.Get<AreaHistoryItem>(((IRecord) item).Id)?.Area
+                        ?? session.Get<Area>(((AreaHistoryItem) item).Area.Id);
                 }
                 case DataObjectType.MeterTouType: {
                     return session.Get<Meter>(((MeterTouType) item).Meter.Id);
