@@ -423,7 +423,6 @@ namespace Sytebex.Data.Jobs
             // equations are not singular.
             var zeroColumns = TuningCalculator.ReleaseZeroColumns(X, out X);
 
-            c = TuningCalculator.RestoreUnusedCoefficients(c, zeroColumns);
             c = TuningCalculator.CalculateCoefficients(Y, X);
 
             if (TuningCalculator.CalculationKind == TuningCalculationKind.DivideByDays)
@@ -433,6 +432,8 @@ namespace Sytebex.Data.Jobs
                 // coefficient, which the code treats as the intercept.
                 c[0] += dailyFactor;
             }
+
+            c = TuningCalculator.RestoreUnusedCoefficients(c, zeroColumns);
 
             for (var j = 0; j < equationMembers.Count; j++)
             {
