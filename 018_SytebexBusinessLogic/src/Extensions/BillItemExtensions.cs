@@ -290,7 +290,7 @@ namespace Sytebex.BusinessLogic.Extensions
                     return (usage*rate).ToDecimal();
 
                 default:
-                    return calculatedBillItem.GetCalculatedSumOfCost();
+                    return calculatedBillItem.GetCalculatedSumOfCost2();
             }
         }
         /// <summary>
