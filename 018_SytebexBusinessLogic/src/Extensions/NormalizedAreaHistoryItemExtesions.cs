@@ -16,11 +16,11 @@ namespace Sytebex.BusinessLogic.Extensions
         }
 
         /// <summary>
-        /// Scales the copied area. For example, 1000 with ratio 0.5 stores 500.
+        /// Adds the scaled area. For example, 1000 with ratio 0.5 adds 500.
         /// </summary>
         public static void AddFrom(this NormalizedAreaHistoryItem thisItem, AreaHistoryItem otherItem, double ratio)
         {
-            thisItem.SquareArea = otherItem.SquareArea * ratio;
+            thisItem.SquareArea += otherItem.SquareArea * ratio;
         }
     }
 }

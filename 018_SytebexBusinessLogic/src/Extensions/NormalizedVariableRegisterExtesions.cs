@@ -14,12 +14,12 @@ namespace Sytebex.BusinessLogic.Extensions
         }
 
         /// <summary>
-        /// This overwrites with the prorated value, e.g. 80 times 0.25 gives 20, and discards any
+        /// This adds the prorated value, e.g. 80 times 0.25 gives 20, to any
         /// earlier value.
         /// </summary>
         public static void AddFrom(this NormalizedVariableRegister thisItem, VariableRegister otherItem, double ratio)
         {
-            thisItem.Value = otherItem.AdjustedValue * ratio;
+            thisItem.Value += otherItem.AdjustedValue * ratio;
         }
     }
 }
