@@ -32,15 +32,33 @@ namespace Sytebex.BusinessLogic.Extensions
         {
             var firstQuote = row.IndexOf('"', startIndex);
             var secondQuote = row.IndexOf('"', firstQuote + 1);
+            // Doubled quotes inside the part do not close it
+            while(secondQuote >= 0 && secondQuote + 1 < row.Length && row[secondQuote + 1] == '"')
+            {
+                var nextQuote = row.IndexOf('"', secondQuote + 2);
+                if(nextQuote < 0)
+                {
+                    break;
+                }
+                secondQuote = nextQuote;
+            }
             // The second quote may encircle a comma, need to detect that
             end = row.IndexOf(',', secondQuote);
+            if(end < 0)
+            {
+                end = row.Length;
+            }
             return row.Substring(startIndex, end - startIndex).Trim();
         }
 
         // Takes the text up to the first comma after the given position
         private static string TakeUnquoted(this string row, int startIndex, out int end)
         {
-            end = row.IndexOf(',', startIndex + 1);
+            end = row.IndexOf(',', startIndex);
+            if(end < 0)
+            {
+                end = row.Length;
+            }
             return row.Substring(startIndex, end - startIndex);
         }
 
