@@ -7,14 +7,14 @@ namespace Sytebex.BusinessLogic.Extensions
     {
         /// <summary>
         /// Returns the decimal places a format shows, e.g. "0.000" gives 3 and "N4" gives 4. It
-        /// uses 2 when neither form is found. The separator comes from the current UI culture, not
-        /// the formatting culture.
+        /// uses 2 when neither form is found. The separator is the period that format strings
+        /// always use, whatever the culture.
         /// </summary>
         public static int DisplayFormatDecimals(this Unit unit)
         {
             string displayFormat = unit.DisplayFormat;
             int decimalPlaces = 2; // Default number of decimal places
-            string decimalSeparator = System.Threading.Thread.CurrentThread.CurrentUICulture.NumberFormat.NumberDecimalSeparator;
+            string decimalSeparator = ".";
             if (displayFormat.Contains(decimalSeparator))
             {
                 decimalPlaces = 0;
