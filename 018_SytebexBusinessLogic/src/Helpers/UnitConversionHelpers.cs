@@ -32,8 +32,8 @@ namespace Sytebex.BusinessLogic.Helpers {
 
 		public static int DisplayFormatDecimals(string displayFormat) {
 			var decimals = 2;
-			var nds = CultureInfo.CurrentUICulture.NumberFormat.NumberDecimalSeparator;
-			// Counts the run of # and 0 after the culture's decimal separator. For example,
+			var nds = CultureInfo.InvariantCulture.NumberFormat.NumberDecimalSeparator;
+			// Counts the run of # and 0 after the format's decimal point placeholder. For example,
 			// "#,##0.00" gives 2.
 			if (displayFormat.Contains(nds)) {
 				{
