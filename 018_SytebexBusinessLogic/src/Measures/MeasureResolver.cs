@@ -1016,6 +1016,11 @@ namespace Sytebex.BusinessLogic.Measures
 			{
 				intersectedDayCount = (Math.Truncate((end1 - start1).TotalDays)) + 1;
 			}
+			else if (start1 <= start2 && end1 >= end2)
+			{
+				overlap = true;
+				intersectedDayCount = (Math.Truncate((end2 - start2).TotalDays)) + 1;
+			}
 
 			if (end2 == end1)
 			{
