@@ -979,6 +979,11 @@ namespace Sytebex.BusinessLogic.Measures
 				} while (overlap && timeItems.Count > timeItemIndex);
 			}
 
+			if (timeItemIndex < timeItems.Count)
+			{
+				timeFitline[timeItemIndex] = accumulatedSum;
+			}
+
 			return timeFitline;
 		}
 

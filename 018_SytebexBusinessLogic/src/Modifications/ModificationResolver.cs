@@ -1175,6 +1175,11 @@ namespace Sytebex.BusinessLogic.Modifications
                 } while (daysLeft && timeItems.Count > periodIndex);
             }
 
+            if (periodIndex < timeItems.Count)
+            {
+                prorateToTimePeriod[periodIndex] = bigErrorOneDay;
+            }
+
             return prorateToTimePeriod;
         }
 
@@ -1214,6 +1219,12 @@ namespace Sytebex.BusinessLogic.Modifications
             else if (start1 >= start2 && end1 <= end2)
             {
                 intersectedDayCount = Math.Truncate((end1 - start1).TotalDays) + 1;
+            }
+            // bill starts before and ends after a modification item
+            else if (start1 < start2 && end1 > end2)
+            {
+                daysLeft = true;
+                intersectedDayCount = Math.Truncate((end2 - start2).TotalDays) + 1;
             }
             // When both end on the same day, the period is treated as finished.
             if (end2 == end1)
