@@ -201,8 +201,11 @@ namespace Sytebex.BusinessLogic
 				}
 			}
 
-			// billUsage must be nonzero. Zero usage gives NaN, or infinity if a charge was added.
-			rateValue /= billUsage;
+			// Zero usage leaves the average price at 0.
+			if (billUsage != 0)
+			{
+				rateValue /= billUsage;
+			}
 
 			return rateValue;
 		}
@@ -270,7 +273,10 @@ namespace Sytebex.BusinessLogic
 				}
 			}
 
-			rateValue /= billUsage;
+			if (billUsage != 0)
+			{
+				rateValue /= billUsage;
+			}
 
 			return rateValue;
 		}
@@ -945,21 +951,22 @@ namespace Sytebex.BusinessLogic
 								}
 
 								rateDemandValue = EscalateValue(r, rateDemandValue, start, end);
-								rateValue += rateDemandValue * rateBillDays / totalBillDays;
+								double itemValue = rateDemandValue * rateBillDays / totalBillDays;
 
 								if (rateDays > 0)
 								{
-									// This scales the running total across all items, so items
-									// processed earlier are scaled again on each later item.
-									rateValue *= rateDays / totalBillDays;
+									// Each item is scaled once by the share of bill days the rate
+									// covers.
+									itemValue *= rateDays / totalBillDays;
 								}
+
+								rateValue += itemValue;
 
 								if (BilledDemandIsRelevant)
 								{
-									// The billed-demand price reuses the escalated metered-demand
-									// price, overwriting the value computed from billed demand
-									// above.
-									rateDemandValue1 = rateDemandValue;
+									// The billed-demand price is escalated like the metered-demand
+									// price, which it falls back to when billed demand is zero.
+									rateDemandValue1 = double.IsNaN(rateDemandValue1) ? rateDemandValue : EscalateValue(r, rateDemandValue1, start, end);
 									rateDemandValue1 *= rateBillDays / totalBillDays;
 
 									if (rateDays > 0)
