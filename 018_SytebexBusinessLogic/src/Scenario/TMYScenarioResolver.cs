@@ -162,9 +162,10 @@ namespace Sytebex.BusinessLogic.Scenario
 
                     if (bill == null)
                     {
-                        // The blank bill is dated in the calendar year of the last tuning bill, so
+                        // The blank bill is dated in the calendar year of the last tuning bill (or of
+                        // the meter's first bill date when no tuning bills were selected), so
                         // it carries a period month but no items and zero cost.
-                        var vpm = ModelHelpers.NewPeriodMonth(new DateTime(TuningBills.Last().PeriodMonth.Year, i, 1));
+                        var vpm = ModelHelpers.NewPeriodMonth(new DateTime(TuningBills.Count > 0 ? TuningBills.Last().PeriodMonth.Year : this.meter.FirstBillDate.Year, i, 1));
 
                         bill = new Bill()
                         {
