@@ -119,10 +119,13 @@ namespace Sytebex.BusinessLogic
                     calculatedItem.SetCost(touPeriod, CalcBillItemCost(unitRateValue, usageConv, displayUnit));
                     if (rateService.BilledDemandIsRelevant)
                     {
-                        // A fresh billed demand item is made on each period, so only the last
-                        // period's billed values survive; SumMax is then set on that item.
-                        calcBilledDemandItem = CreateCalculatedBillItem(TouType.Demand, calculatedBill);
-                        calcBilledDemandItem.TouType = TouType.BilledDemand;
+                        // One billed demand item is made on the first period and holds the billed
+                        // values of every period; SumMax is then set on that item.
+                        if (calcBilledDemandItem == null)
+                        {
+                            calcBilledDemandItem = CreateCalculatedBillItem(TouType.Demand, calculatedBill);
+                            calcBilledDemandItem.TouType = TouType.BilledDemand;
+                        }
 
                         calcBilledDemandItem.SetUsage(touPeriod, billedValue.ConvertFrom(displayUnit));
                         calcBilledDemandItem.SetCost(touPeriod, CalcBillItemCost(billedRateValue, billedValue, displayUnit));
@@ -161,14 +164,14 @@ namespace Sytebex.BusinessLogic
                     {
                         double billedDemUsageExt = billedDemandUsageValue.ConvertFrom(displayUnit);
                         calcBilledDemandItem.SetUsage(TouPeriod.SumMax, billedDemUsageExt);
-                        // Usage is converted back to storage units before multiplying by the rate,
-                        // unlike the per-period costs which use display units.
-                        calcBilledDemandItem.SumMaxCost = Convert.ToDecimal(billedDemUsageExt * billedDemandRateValue);
+                        // Usage in display units is multiplied by the rate, like the per-period
+                        // costs.
+                        calcBilledDemandItem.SumMaxCost = Convert.ToDecimal(billedDemandUsageValue * billedDemandRateValue);
                         calcBilledDemandItem.TotalCost = calcBilledDemandItem.GetCalculatedTotalCost();
                     }
                     else
                     {
-                        calculatedItem.SetCalculatedSumMaxTotalUsage();
+                        calcBilledDemandItem.SetCalculatedSumMaxTotalUsage();
                         calcBilledDemandItem.SetCalculatedSumMaxTotalCost(billedDemandRateValue, displayUnit);
                     }
                 }
