@@ -54,6 +54,108 @@ namespace CyriRel.Tests.Core
                 Assert.Equal(expected[i], usages[i], 6);
         }
 
+        [Fact]
+        public void AnAreaRecalculatedAgain_KeepsOneNormalizedHistoryRowPerMonth()
+        {
+            domain.SetData("folder", Path.Combine(domain.Folder, Guid.NewGuid().ToString("N")));
+
+            domain.Run(RecalculateAreaTwice);
+
+            Assert.Null(domain.GetData<string>("error"));
+            Assert.True(domain.GetData<long>("rows") > 0);
+            Assert.Equal(domain.GetData<long>("rows"), domain.GetData<long>("rowsAgain"));
+        }
+
+        private static void RecalculateAreaTwice()
+        {
+            var domain = AppDomain.CurrentDomain;
+            try
+            {
+                using (var controller = ReportJobTests.MakeProject((string)domain.GetData("folder")))
+                {
+                    var database = controller.Database;
+                    var services = database.DatabaseServices;
+                    var area = services.GetAllAreas().Single();
+                    services.ProcessJobs(new List<IJob> { new SaveUpdateJob(new AreaHistoryItem
+                    {
+                        Area = new Area { Id = area.Id }, EffectiveDate = new DateTime(2023, 1, 1), PeriodMonth = ModelHelpers.NewPeriodMonth(2023, 1),
+                        SquareArea = 1000, PercentConditioned = 100, PercentHeated = 100
+                    }, PriorityType.High) });
+
+                    Func<long> rows = () =>
+                    {
+                        services.ProcessRecalculationJobs(new List<IJob> { new RecalculateAreaJob(area.Id, PriorityType.High) });
+                        using (var connection = (System.Data.SQLite.SQLiteConnection)database.OpenConnection())
+                            return (long)ProjectFileTests.Scalar(connection, "select count(*) from NormalizedAreaHistoryItem");
+                    };
+                    domain.SetData("rows", rows());
+                    domain.SetData("rowsAgain", rows());
+                }
+            }
+            catch (Exception e)
+            {
+                domain.SetData("error", e.ToString());
+            }
+        }
+
+        [Fact]
+        public void RecalculatedTuning_WithACoolingMemberThatHasNoDegreeDays_FitsTheOtherMembersAndGivesItZero()
+        {
+            domain.SetData("folder", Path.Combine(domain.Folder, Guid.NewGuid().ToString("N")));
+
+            domain.Run(FitMeterWithIdleCoolingMember);
+
+            Assert.Null(domain.GetData<string>("error"));
+            // The bills' kWh a day (1000 + 10 m over the month's days) fitted on the heating degree
+            // days a day under 65 °F (35 - 4 m while positive); no day is over 95 °F.
+            var x = Enumerable.Range(1, 12).Select(m => Math.Max(35 - 4.0 * m, 0)).ToArray();
+            var y = Enumerable.Range(1, 12).Select(m => (1000 + 10.0 * m) / DateTime.DaysInMonth(2023, m)).ToArray();
+            var slope = x.Zip(y, (a, b) => (a - x.Average()) * (b - y.Average())).Sum() / x.Sum(a => (a - x.Average()) * (a - x.Average()));
+            var coefficients = domain.GetData<double[]>("coefficients");
+            Assert.Equal(y.Average() - slope * x.Average(), coefficients[0], 6);
+            Assert.Equal(slope, coefficients[1], 6);
+            Assert.Equal(0, coefficients[2]);
+        }
+
+        private static void FitMeterWithIdleCoolingMember()
+        {
+            var domain = AppDomain.CurrentDomain;
+            var folder = (string)domain.GetData("folder");
+            try
+            {
+                using (var controller = ReportJobTests.MakeProject(folder))
+                {
+                    var services = controller.Database.DatabaseServices;
+                    var meter = TuneMeter(controller.Database, folder);
+                    // The twelve bills tuned, the tuning left to the regression, with a cooling
+                    // member at 95 °F beside its base load and heating members.
+                    meter = services.GetMeterById(meter.Id);
+                    meter.TuningStartBillNumber = 1;
+                    meter.TuningNumberOfBills = 12;
+                    services.ProcessJobs(new List<IJob> { new SaveUpdateJob(meter) });
+                    var tuning = services.GetTunings(meter.Id, TuningType.PreRetrofit).Single(x => x.TouType == TouType.Consumption);
+                    tuning.IsManual = false;
+                    var cooling = new TuningEquationMember
+                    {
+                        Tuning = tuning, TuningEquationMemberKind = TuningEquationMemberKind.Cooling, RegressionCoefficient = 3,
+                        BalancePoint = 95.0.ConvertToDatabase(services.GetCurrectProjectSettings().TemperatureUnit)
+                    };
+                    tuning.TuningEquationMembers.Add(cooling);
+                    services.ProcessJobs(new List<IJob> { new SaveUpdateJob(cooling), new SaveUpdateJob(tuning) });
+
+                    services.ProcessRecalculationJobs(new List<IJob> { new RecalculateMeterJob(meter.Id, PriorityType.High) });
+
+                    var members = services.GetTunings(meter.Id, TuningType.PreRetrofit).Single(x => x.TouType == TouType.Consumption).TuningEquationMembers;
+                    domain.SetData("coefficients", new[] { TuningEquationMemberKind.Baseload, TuningEquationMemberKind.Heating, TuningEquationMemberKind.Cooling }
+                        .Select(kind => members.Single(m => m.TuningEquationMemberKind == kind).RegressionCoefficient).ToArray());
+                }
+            }
+            catch (Exception e)
+            {
+                domain.SetData("error", e.ToString());
+            }
+        }
+
         private static void TuneMeterOnWeather()
         {
             var domain = AppDomain.CurrentDomain;

@@ -45,6 +45,17 @@ namespace CyriRel.Tests.Core
         }
 
         [Fact]
+        public void NewProjectInAWorkingCopy_SavedAsAFileAndThenSavedAgain_ReopensWithTheLastSave()
+        {
+            domain.SetData("path", Path.Combine(folder, "Copy.CyriRel"));
+
+            domain.Run(CreateSaveAsSaveAndReopenACopy);
+
+            Assert.Null(domain.GetData<string>("error"));
+            Assert.Equal("Second save", domain.GetData<string>("reopenedProjectName"));
+        }
+
+        [Fact]
         public void UpdateAndOpenDatabase_UpgradesAnOlderFileStepByStep_AfterBackingItUp()
         {
             var path = Path.Combine(folder, "Older.CyriRel");
@@ -138,6 +149,40 @@ namespace CyriRel.Tests.Core
                 domain.SetData("areaUnit", settings.AreaUnit.Id);
                 domain.SetData("dbEnergyUnit", settings.DbEnergyConsumptionUnit.Id);
                 domain.SetData("securityEnabled", database.DatabaseServices.GetSecurityDto().IsSecurityEnabled);
+            }
+        }
+
+        private static void CreateSaveAsSaveAndReopenACopy()
+        {
+            var domain = AppDomain.CurrentDomain;
+            var path = (string)domain.GetData("path");
+            domain.SetData("error", null);
+            try
+            {
+                using (var controller = new LocalCopyDatabaseController())
+                {
+                    controller.CreateDatabase();
+                    var repository = controller.Database.Repository;
+                    var project = repository.FindAll<Project>().Single();
+                    project.Name = "First save";
+                    repository.Save(project);
+                    controller.SaveDatabase(path);
+                    project.Name = "Second save";
+                    repository.Save(project);
+                    controller.SaveDatabase();
+                    controller.CloseDatabase();
+                }
+
+                using (var controller = new LocalCopyDatabaseController())
+                {
+                    controller.OpenDatabase(path);
+                    domain.SetData("reopenedProjectName", controller.Database.Repository.FindAll<Project>().Single().Name);
+                    controller.CloseDatabase();
+                }
+            }
+            catch (Exception exception)
+            {
+                domain.SetData("error", exception.Message);
             }
         }
 

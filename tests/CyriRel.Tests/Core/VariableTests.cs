@@ -6,6 +6,7 @@ using Sytebex.BusinessLogic.Extensions;
 using Sytebex.BusinessLogic.Helpers;
 using Sytebex.Data.Jobs;
 using Sytebex.Data.Model;
+using Sytebex.Shell.Model.Record;
 using CyriRel.Tests.UI;
 using Xunit;
 
@@ -44,6 +45,45 @@ namespace CyriRel.Tests.Core
             Assert.Equal(12, usages.Length);
             for (var i = 0; i < 12; i++)
                 Assert.Equal(expected[i], usages[i], 6);
+        }
+
+        [Fact]
+        public void AMetersVariable_SavedAgainAsTheVariableEditorSavesIt_StaysOnItsMeter()
+        {
+            domain.SetData("folder", Path.Combine(domain.Folder, Guid.NewGuid().ToString("N")));
+
+            domain.Run(ResaveMetersVariable);
+
+            Assert.Null(domain.GetData<string>("error"));
+            Assert.Equal(domain.GetData<long>("meterId"), domain.GetData<long>("savedMeterId"));
+        }
+
+        private static void ResaveMetersVariable()
+        {
+            var domain = AppDomain.CurrentDomain;
+            try
+            {
+                using (var controller = ReportJobTests.MakeProject((string)domain.GetData("folder")))
+                {
+                    var services = controller.Database.DatabaseServices;
+                    var meter = services.GetMeterById(services.GetAllMeters().Single().Id);
+                    var definition = new VariableDefinition { Name = "Production", Unit = "t", Level = Level.Meter, Project = services.GetProjectById(meter.Area.Site.Project.Id) };
+                    services.ProcessJobs(new List<IJob> { new SaveUpdateJob(definition, PriorityType.High) });
+                    services.ProcessJobs(new List<IJob> { new SaveUpdateJob(new Variable { Meter = new Meter { Id = meter.Id }, VariableDefinition = new VariableDefinition { Id = definition.Id } }, PriorityType.High) });
+
+                    // The editor's record loads the variable and, once changed, saves what it produces.
+                    var record = new VariableRecord();
+                    record.LoadDomainObject(services.GetAllVariables().Single());
+                    services.ProcessJobs(new List<IJob> { new UpdateJob(record.ProduceDomainFromMe(), PriorityType.High) });
+
+                    domain.SetData("meterId", meter.Id);
+                    domain.SetData("savedMeterId", services.GetAllVariables().Single().Meter?.Id ?? 0L);
+                }
+            }
+            catch (Exception e)
+            {
+                domain.SetData("error", e.ToString());
+            }
         }
 
         private static void TuneMeterOnVariable()

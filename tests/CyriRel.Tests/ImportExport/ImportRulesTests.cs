@@ -110,6 +110,24 @@ namespace CyriRel.Tests.ImportExport
         }
 
         [Fact]
+        public void ANumberWithAThousandsCommaAndADecimalDot_ParsesAlikeWhereTheMachineUsesADecimalComma()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                var row = new BillImportRow();
+
+                Assert.True(TryParse(BillImportExportFieldType.OnPeakConsumptionUsage, row, "1,234.5"));
+                Assert.Equal(1234.5, row.OnPeakConsumptionUsage);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void ImportMetersAreGroupedByNumbersAndUtilityAndMatchedOnlyToAMeterOfTheSameUtility()
         {
             var gas = new Utility { Id = 2, Name = "Gas" };

@@ -47,6 +47,19 @@ namespace CyriRel.Tests.ImportExport
         }
 
         [Fact]
+        public void ParseKeepsEachFieldInItsPlaceWhenAStationHasNoWban()
+        {
+            var import = new WeatherImport { Path = WriteFile("nowban.hlt", ",SFO,San Francisco,2023,1,60,45") };
+
+            var step = Parse(import);
+
+            Assert.Equal(StepStatus.Success, step.Status);
+            var sfo = import.ImportWeathers.Single();
+            Assert.Equal(new[] { "", "SFO", "San Francisco" }, new[] { sfo.Wban, sfo.LocationId, sfo.Description });
+            Assert.Equal(60, sfo.WeatherDays[new DateTime(2023, 1, 1)].HighTemperature);
+        }
+
+        [Fact]
         public void RowsWithABadYearAreCountedPerFileAndAFileWithNoDaysFails()
         {
             var path = WriteFile("mixed.hlt",

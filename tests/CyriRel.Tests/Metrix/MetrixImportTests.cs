@@ -107,8 +107,10 @@ namespace CyriRel.Tests.Metrix
         [Theory]
         [InlineData("2021-03-20", 15, MetrixCom.BillCutOffType.Ending, "2021-04-30")]
         [InlineData("2021-03-15", 15, MetrixCom.BillCutOffType.Ending, "2021-03-31")]
+        [InlineData("2021-04-20", 15, MetrixCom.BillCutOffType.Ending, "2021-05-31")]
         [InlineData("2020-03-10", 15, MetrixCom.BillCutOffType.Starting, "2020-02-29")]
         [InlineData("2021-03-15", 15, MetrixCom.BillCutOffType.Starting, "2021-03-31")]
+        [InlineData("2021-06-10", 15, MetrixCom.BillCutOffType.Starting, "2021-05-31")]
         public void CalculateReportingMonth_MovesABillPastTheCutOffDay_ToTheMonthItCountsFor(string billDate, int cutOffDay, MetrixCom.BillCutOffType cutOffType, string reportingMonth)
         {
             Assert.Equal(DateTime.Parse(reportingMonth), MetrixHelper.CalculateReportingMonth(DateTime.Parse(billDate), cutOffDay, cutOffType));

@@ -3,6 +3,7 @@ using System.Linq;
 using Sytebex.Data.Model;
 using Sytebex.Data.Reporting.Queries;
 using Sytebex.Data.Reporting.Reports;
+using Sytebex.Data.Reporting.Reports.CustomDataReport;
 using Sytebex.Data.Reporting.Services;
 using Xunit;
 
@@ -55,6 +56,25 @@ namespace CyriRel.Tests.Reporting
             Assert.Equal(400, ReportServicesUtils.CostByCostOption(bill, ReportCostOption.Consumption, TouPeriod.OnPeak), 6);
             Assert.Equal(1000, ReportServicesUtils.CostByCostOption(bill, ReportCostOption.Consumption), 6);
             Assert.Equal(0, ReportServicesUtils.CostByCostOption(bill, ReportCostOption.Demand));
+        }
+
+        [Fact]
+        public void A_bill_without_an_on_peak_value_totals_the_values_of_its_other_periods()
+        {
+            var bill = new CalculatedBillRow
+            {
+                TotalCost = 1000,
+                OffPeakConsumption = 2000,
+                PartPeakConsumption = 1000,
+                OffPeakConsumptionCost = 300,
+                PartPeakConsumptionCost = 200,
+                OffPeakDemand = 40,
+                OffPeakDemandCost = 295,
+            };
+
+            Assert.Equal(3000, bill.TotalConsumption);
+            Assert.Equal(500, ReportServicesUtils.CostByCostOption(bill, ReportCostOption.Consumption), 6);
+            Assert.Equal(295, ReportServicesUtils.CostByCostOption(bill, ReportCostOption.Demand), 6);
         }
 
         [Fact]
@@ -112,6 +132,10 @@ namespace CyriRel.Tests.Reporting
 
             Assert.Equal(new DateTime(now.Year, now.Month, 1), request.StartDate);
             Assert.True(request.EndDate >= now);
+
+            var export = new CustomDataReportRequest { DateOption = DateRangeParameterOption.Ytd };
+            export.SetYtdRequestDate(settings);
+            Assert.Equal(new DateTime(now.Year, now.Month, 1), export.StartDate);
 
             var fixedDates = new DataRequestDateRange
             {

@@ -4,6 +4,7 @@ using System.Linq;
 using CyriRel.Tests.Core;
 using CyriRel.Tests.UI;
 using Sytebex.Data.ImportExport;
+using Sytebex.Data.Model;
 using Sytebex.ImportExport;
 using Sytebex.Shell;
 using Sytebex.Shell.Model.Message;
@@ -47,6 +48,18 @@ namespace CyriRel.Tests.Shell
                 actual.Skip(actual.Length - 14));
         }
 
+        [Fact]
+        public void SettingsSavedWithASiteChosen_AreAppliedAgain_WithThatSite()
+        {
+            domain.SetData("folder", Path.Combine(domain.Folder, Guid.NewGuid().ToString("N")));
+
+            domain.Run(Export);
+
+            Assert.Null(domain.GetData<string>("error"));
+            Assert.Null(domain.GetData<string>("applied error"));
+            Assert.Equal(domain.GetData<long[]>("site"), domain.GetData<long[]>("applied"));
+        }
+
         private static void Export()
         {
             var domain = AppDomain.CurrentDomain;
@@ -67,6 +80,24 @@ namespace CyriRel.Tests.Shell
                     view.ViewModel.ExportToExcel(file, step);
                     domain.SetData("status", step.Status);
                     domain.SetData("workbook", File.ReadAllLines(file));
+
+                    // The site chosen, the choices saved as settings, and those settings applied.
+                    try
+                    {
+                        var site = new[] { Application.DataReader.GetAllSites().Single().Id };
+                        domain.SetData("site", site);
+                        view.ViewModel.SelectedLevel = Level.Site;
+                        view.ViewModel.SelectedProjectItemIds.AddRange(site);
+                        view.ViewModel.LoadProjectItems();
+                        view.ViewModel.SaveSettings("Site");
+                        view.ViewModel.LoadAllSavedSettings();
+                        view.ViewModel.ApplySavedSettings(view.ViewModel.AllSavedSettings.Single(x => x.Name == "Site"));
+                        domain.SetData("applied", view.ViewModel.SelectedProjectItemIds.ToArray());
+                    }
+                    catch (Exception e)
+                    {
+                        domain.SetData("applied error", e.GetType().Name + ": " + e.Message);
+                    }
                 }
                 GC.KeepAlive(mainWindow);
             }

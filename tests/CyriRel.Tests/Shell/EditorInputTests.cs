@@ -73,6 +73,12 @@ namespace CyriRel.Tests.Shell
             Assert.Equal(new[] { 65d }, Result<double[]>("percentConditioned"));
         }
 
+        [Fact]
+        public void DailyRowsGeneratedForADefinition_EndOnTheLastReadingDate()
+        {
+            Assert.Equal(Enumerable.Range(1, 10).Select(d => $"2024-01-{d:00}").ToArray(), Result<string[]>("generated"));
+        }
+
         private static RibbonForm host;
         private static Control shown;
         private static Action<EditorChangeMessage> leave;
@@ -244,6 +250,19 @@ namespace CyriRel.Tests.Shell
                         history.UpdateCurrentRow();
                         Open(typeof(Site), siteA.Id);
                         return Application.DataReader.GetAreaHistoryItemsByAreaId(areaA.Id).Select(x => x.PercentConditioned).ToArray();
+                    });
+
+                    // Daily rows generated for the first definition from 1 to 10 January 2024,
+                    // then the definition left.
+                    Job("generated", () =>
+                    {
+                        Open(typeof(VariableDefinition), definitions[0]);
+                        ((DateEdit)definitionView.Controls.Find("_firstReadingDate", true).Single()).DateTime = new DateTime(2024, 1, 1);
+                        ((DateEdit)definitionView.Controls.Find("_lastReadingDate", true).Single()).DateTime = new DateTime(2024, 1, 10);
+                        ((SimpleButton)definitionView.Controls.Find("simpleButtonGenerateData", true).Single()).PerformClick();
+                        Open(typeof(VariableDefinition), definitions[1]);
+                        return Application.DataReader.GetVariableRegisterItemsByVariableDefinitionId(definitions[0])
+                            .Select(x => x.EndDate.ToString("yyyy-MM-dd")).OrderBy(x => x).ToArray();
                     });
                 }
                 GC.KeepAlive(mainWindow);

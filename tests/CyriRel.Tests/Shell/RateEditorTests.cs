@@ -69,6 +69,21 @@ namespace CyriRel.Tests.Shell
         }
 
         [Fact]
+        public void ARateOpenedByAUserWhoIsNotAnAdministrator_ShowsItsPricesAndSeasonsReadOnly()
+        {
+            // Every editor of the rate is read-only for an operator, the first season's too.
+            Assert.Equal(new string[0], domain.GetData<string[]>("rateEditable"));
+        }
+
+        [Fact]
+        public void NewRate_TakesTheDefaultEffectiveDate_AndASecondSeasonEndsTheFirstTheDayBefore()
+        {
+            // A first rate in a project with a pre-retrofit baseline starts on 1 Jan 2000; a
+            // second season from 1 Jun 2000 ends the first on 31 May 2000.
+            Assert.Equal("2000-01-01 2000-05-31", domain.GetData<string>("newRate"));
+        }
+
+        [Fact]
         public void AMetersSimActualBills_ReadWhileAnotherConnectionHoldsTheWriteLock_AreReturned()
         {
             // The meter's 24 months.
@@ -92,6 +107,22 @@ namespace CyriRel.Tests.Shell
                 var rateGroup = Application.DataEditor.CreateAndSaveRateGroupEntity(project.Id, "Tariff A");
                 var rate = new RateViewModel();
                 rate.CreateAndSaveNewRate(rateGroup.Id);
+                rate.Season1Active = true;
+                rate.Season2Active = true;
+                rate.Season2From = new DateTime(2000, 6, 1);
+                rate.SetSeasonEndDates();
+                domain.SetData("newRate", rate.Rate.EffectiveDate.ToString("yyyy-MM-dd") + " " + rate.Season1To.ToString("yyyy-MM-dd"));
+
+                // The rate editor opened on the rate by an operator.
+                var level = AuthContext.GrantedLevel;
+                AuthContext.Set(AccessLevel.Operator);
+                using (var rateView = Show(host, new RateView { EditorType = EditorNavigationState.Rate }))
+                {
+                    rateView.EditorChangeTask(new EditorChangeMessage { EntityType = typeof(Rate), EntityId = rate.Rate.Id, ParentEntityId = rateGroup.Id });
+                    domain.SetData("rateEditable", new[] { "_consumptionRate", "_demandRate", "_monthlyCharge", "_seasonName1", "_seasonFromDay1", "_seasonToMonth1" }
+                        .Where(name => !((BaseEdit)rateView.Controls.Find(name, true).Single()).ReadOnly).ToArray());
+                }
+                AuthContext.Set(level);
 
                 // The variable charge editor as the main form's designer sets it up.
                 var charges = Show(host, new VariableChargeView { EditorType = EditorNavigationState.VariableCharge, LabelNameVisible = true });

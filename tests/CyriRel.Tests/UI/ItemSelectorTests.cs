@@ -58,5 +58,26 @@ namespace CyriRel.Tests.UI
             Assert.Empty(selector.SelectedItems);
             Assert.False(ok.Enabled);
         }
+
+        [Fact]
+        public void Listing_new_sites_takes_the_meters_of_the_old_ones_off_the_next_level()
+        {
+            var site1 = new Item("Site 1", new Item("Meter 1"), new Item("Meter 2"));
+            var selector = new ItemSelectorUserControl();
+            var form = new Form();
+            form.Controls.Add(selector);
+            form.CreateControl();
+            selector.ViewModel.AutoCheckNewItems = true;
+            selector.ViewModel.Items = new System.ComponentModel.BindingList<ITreeListItem> { site1 };
+            var sites = ListOf(selector, "itemListUserControl1");
+            var meters = ListOf(selector, "itemListUserControl2");
+            sites.SetItemChecked(0, true);
+            Assert.Equal(2, meters.ItemCount);
+
+            selector.ViewModel.Items = new System.ComponentModel.BindingList<ITreeListItem> { new Item("Site 2", new Item("Meter 3")) };
+
+            Assert.Equal(new[] { "Site 2" }, Enumerable.Range(0, sites.ItemCount).Select(sites.GetItemText));
+            Assert.Equal(0, meters.ItemCount);
+        }
     }
 }

@@ -19,14 +19,14 @@ namespace CyriRel.Tests.UI
     {
         /// <summary>
         /// A report of two sections, A and B, with two values each, every value on a page of its
-        /// own.
+        /// own; B's last value is given by lastValue, and null leaves its page blank.
         /// </summary>
-        private static XtraReport TwoSectionReport()
+        private static XtraReport TwoSectionReport(int? lastValue = 4)
         {
             var data = new DataTable("Values");
             data.Columns.Add("Section", typeof(string));
             data.Columns.Add("Value", typeof(int));
-            foreach (var (section, value) in new[] { ("A", 1), ("A", 2), ("B", 3), ("B", 4) })
+            foreach (var (section, value) in new[] { ("A", (int?)1), ("A", 2), ("B", 3), ("B", lastValue) })
                 data.Rows.Add(section, value);
             var dataSet = new DataSet();
             dataSet.Tables.Add(data);
@@ -44,9 +44,20 @@ namespace CyriRel.Tests.UI
         [Fact]
         public void MergeSectionSheets_PutsThePagesOfEachSectionIntoOneSheetNamedAfterIt()
         {
+            Assert.Equal(new[] { "\fA", "1", "2", "\fB", "3", "4" }, MergedLines(TwoSectionReport()));
+        }
+
+        [Fact]
+        public void MergeSectionSheets_MergesABlankPageOfASection()
+        {
+            Assert.Equal(new[] { "\fA", "1", "2", "\fB", "3" }, MergedLines(TwoSectionReport(null)));
+        }
+
+        /// <summary>The report exported page by page, each section merged; the merged file's non-blank lines.</summary>
+        private static string[] MergedLines(XtraReport report)
+        {
             var folder = Path.Combine(Path.GetTempPath(), "CyriRel.Tests.SectionMerge", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            var report = TwoSectionReport();
             report.CreateDocument();
             var sections = new DocumentSections(report.PrintingSystem.Pages);
             Assert.Equal(new[] { "A:0-1", "B:2-3" }, sections.Select(s => $"{s.Name}:{s.StartPageIndex}-{s.EndPageIndex}"));
@@ -64,7 +75,7 @@ namespace CyriRel.Tests.UI
                 workbook.Close(XlSaveAction.xlDoNotSaveChanges);
             }
 
-            Assert.Equal(new[] { "\fA", "1", "2", "\fB", "3", "4" }, File.ReadAllLines(merged).Where(l => l.Trim().Length > 0));
+            return File.ReadAllLines(merged).Where(l => l.Trim().Length > 0).ToArray();
         }
     }
 }
