@@ -24,6 +24,13 @@ namespace Sytebex.Shell.ViewModel
     {
         #region Fields
         private ProjectSettings _projectSettings;
+
+        // The stored target settings as the page shows them: a blank name shows a default label,
+        // and a multiplier of 0 shows as 1.0.
+        private string StoredTarget1Name => String.IsNullOrWhiteSpace(_projectSettings.Target1Name) ? "Proposed Savings" : _projectSettings.Target1Name;
+        private string StoredTarget2Name => String.IsNullOrWhiteSpace(_projectSettings.Target2Name) ? "Guaranteed Savings" : _projectSettings.Target2Name;
+        private double StoredTarget2DefaultMultiplier => _projectSettings.Target2DefaultMultiplier == 0 ? 1.0 : _projectSettings.Target2DefaultMultiplier;
+
         private ExtendedBindingList<ColorSettingsRow> _colorSettingsYearRows = new ExtendedBindingList<ColorSettingsRow>();
         private ExtendedBindingList<ColorSettingsRow> _colorSettingsItemRows = new ExtendedBindingList<ColorSettingsRow>();
         private ExtendedBindingList<ColorSettingsRow> _colorSettingsScenarioRows = new ExtendedBindingList<ColorSettingsRow>();
@@ -209,11 +216,10 @@ namespace Sytebex.Shell.ViewModel
                 IsLastModifyActive = _projectSettings.IsLastModifyActive;
 
                 IsMultipleTargetsEnabled = _projectSettings.IsMultipleTargetsEnabled;
-                // A blank target name shows a default label, and a stored multiplier of 0 shows as
-                // 1.0. GetChanges applies the same defaults to the stored values before comparing.
-                Target1Name = String.IsNullOrWhiteSpace(_projectSettings.Target1Name) ? "Proposed Savings" : _projectSettings.Target1Name;
-                Target2Name = String.IsNullOrWhiteSpace(_projectSettings.Target2Name) ? "Guaranteed Savings" : _projectSettings.Target2Name;
-                Target2DefaultMultiplier = _projectSettings.Target2DefaultMultiplier == 0 ? 1.0 : _projectSettings.Target2DefaultMultiplier;
+                // GetChanges compares with the same stored values as shown.
+                Target1Name = StoredTarget1Name;
+                Target2Name = StoredTarget2Name;
+                Target2DefaultMultiplier = StoredTarget2DefaultMultiplier;
 
                 ReportPageHeaderLeftActive = _projectSettings.ReportPageHeaderLeftActive;
                 ReportPageHeaderLeftType = _projectSettings.ReportPageHeaderLeftType;
@@ -805,9 +811,9 @@ namespace Sytebex.Shell.ViewModel
 
                 //Multiple target settings changed
                 if (IsMultipleTargetsEnabled != _projectSettings.IsMultipleTargetsEnabled ||
-                    Target1Name != (String.IsNullOrWhiteSpace(_projectSettings.Target1Name) ? "Proposed Savings" : _projectSettings.Target1Name) ||
-                    Target2Name != (String.IsNullOrWhiteSpace(_projectSettings.Target2Name) ? "Guaranteed Savings" : _projectSettings.Target2Name) ||
-                    Target2DefaultMultiplier != (_projectSettings.Target2DefaultMultiplier == 0 ? 1.0 : _projectSettings.Target2DefaultMultiplier))
+                    Target1Name != StoredTarget1Name ||
+                    Target2Name != StoredTarget2Name ||
+                    Target2DefaultMultiplier != StoredTarget2DefaultMultiplier)
                 {
                     changes.Add(SettingsPageViewModelChange.MultipleTargetOptions);
                 }
