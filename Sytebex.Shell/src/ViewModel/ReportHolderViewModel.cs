@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using DevExpress.XtraSplashScreen;
@@ -671,9 +673,34 @@ namespace Sytebex.Shell.ViewModel
         {
             using (MemoryStream srm = new MemoryStream(reportSettings.SettingsData))
             {
-                BinaryFormatter bf = new BinaryFormatter();
+                BinaryFormatter bf = new BinaryFormatter { Binder = new ReportSettingsBinder() };
                 srm.Seek(0, SeekOrigin.Begin);
                 return (IList<AbstractReportParameter>)bf.Deserialize(srm);
+            }
+        }
+
+        /// <summary>
+        /// Lets stored settings hold only what SaveReportSettings writes: the report parameters and
+        /// the model's types and enums, in lists and dictionaries of them. Any other type is refused.
+        /// </summary>
+        private class ReportSettingsBinder : SerializationBinder
+        {
+            private static readonly string[] Collections = { "List`1", "Dictionary`2", "KeyValuePair`2", "EnumEqualityComparer`1", "GenericEqualityComparer`1", "ObjectEqualityComparer`1" };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                var type = Type.GetType(typeName + ", " + assemblyName, true);
+                if (!IsAllowed(type))
+                    throw new SerializationException("Saved report settings hold a type that is not a report setting: " + type.FullName);
+                return type;
+            }
+
+            private static bool IsAllowed(Type type)
+            {
+                if (type.IsGenericType && !type.GetGenericArguments().All(IsAllowed)) return false;
+                return type.IsEnum || type.IsPrimitive
+                    || type.Assembly == typeof(AbstractReportParameter).Assembly || type.Assembly == typeof(ReportSettings).Assembly
+                    || (type.IsGenericType && type.Assembly == typeof(object).Assembly && type.Namespace == "System.Collections.Generic" && Collections.Contains(type.Name));
             }
         }
 
