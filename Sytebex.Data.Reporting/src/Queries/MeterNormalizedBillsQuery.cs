@@ -124,10 +124,10 @@ namespace Sytebex.Data.Reporting.Queries
         public override string BuildSql()
         {
             var sql = _sqlTemplate;
+            var scenarioType = ScenarioType;
 
-            // For Excel the second set of columns is read, and the scenario is then stored as
-            // Baseline, so the query changes its own ScenarioType and a second build will not
-            // pick the Excel columns again.
+            // For Excel the second set of columns is read under the Baseline scenario; only the
+            // local copy changes, so a second build picks the Excel columns again.
             if (ScenarioType == ScenarioType.Excel)
             {
                 // Only columns followed by " as" are renamed here, which leaves the joins and
@@ -137,7 +137,7 @@ namespace Sytebex.Data.Reporting.Queries
                 // TotalCost has no alias in the template, so it gets one to keep the result column
                 // named TotalCost.
                 sql = sql.Replace("TotalCost", "TotalCost2 as TotalCost");
-                ScenarioType = ScenarioType.Baseline;
+                scenarioType = ScenarioType.Baseline;
             }
 
             //edge case since a year begins at the beginning of the month of the start of the year really.
@@ -147,7 +147,7 @@ namespace Sytebex.Data.Reporting.Queries
             sql = sql.Replace("{MeterId}", MeterId.ToString());
             sql = sql.Replace("{endingMonth}", startingMonth.ToString());
             sql = sql.Replace("{normalizationMethod}", EnumHelpers.NormalizationMethodToSql(NormalizationMethod));
-            sql = sql.Replace("{scenarioType}", EnumHelpers.ScenarioTypeToSql(ScenarioType));
+            sql = sql.Replace("{scenarioType}", EnumHelpers.ScenarioTypeToSql(scenarioType));
             sql = sql.Replace("{where}", ComposeWhereClause(true));
             return sql;
         }

@@ -90,14 +90,14 @@ namespace Sytebex.Data.Reporting.Queries
         public override string BuildSql()
         {
             var sql = _sqlTemplate;
+            var scenarioType = ScenarioType;
 
             // Excel has a multi column cost
             if (ScenarioType == ScenarioType.Excel)
             {
                 sql = sql.Replace("TotalCost)", "TotalCost2)");
-                // The property is changed for good, so building again after this reads TotalCost
-                // rather than TotalCost2.
-                ScenarioType = ScenarioType.Baseline;
+                // Only the local copy changes, so building again reads TotalCost2 too.
+                scenarioType = ScenarioType.Baseline;
             }
 
             // The where clause goes in before {level} is replaced so the level alias of the filter
@@ -105,7 +105,7 @@ namespace Sytebex.Data.Reporting.Queries
             sql = sql.Replace("{where}", ComposeWhereClause(true));
             sql = sql.Replace("{level}", EnumHelpers.LevelToSql(Level));
             sql = sql.Replace("{normalizationMethod}", EnumHelpers.NormalizationMethodToSql(NormalizationMethod));
-            sql = sql.Replace("{scenarioType}", EnumHelpers.ScenarioTypeToSql(ScenarioType));
+            sql = sql.Replace("{scenarioType}", EnumHelpers.ScenarioTypeToSql(scenarioType));
             return sql;
         }
     }

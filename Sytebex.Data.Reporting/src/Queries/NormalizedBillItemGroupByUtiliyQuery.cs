@@ -132,6 +132,7 @@ namespace Sytebex.Data.Reporting.Queries
         public override string BuildSql()
         {
             var sql = _sqlTemplate;
+            var scenarioType = ScenarioType;
 
             // Matches only text ending in Usage) or Cost), which are the arguments of the sums, so
             // joins and filters keep their original columns.
@@ -139,9 +140,9 @@ namespace Sytebex.Data.Reporting.Queries
             {
                 sql = sql.Replace("Usage)", "Usage2)");
                 sql = sql.Replace("Cost)", "Cost2)");
-                // Excel data is stored under the Baseline scenario; the property is changed, so
-                // building the same query again reads the first columns.
-                ScenarioType = ScenarioType.Baseline;
+                // Excel data is stored under the Baseline scenario; only the local copy changes,
+                // so building the same query again reads the second columns too.
+                scenarioType = ScenarioType.Baseline;
             }
 
             // The where clause is inserted before {level} is replaced so the level alias of the
@@ -149,7 +150,7 @@ namespace Sytebex.Data.Reporting.Queries
             sql = sql.Replace("{where}", ComposeWhereClause(true));
             sql = sql.Replace("{level}", EnumHelpers.LevelToSql(Level));
             sql = sql.Replace("{normalizationMethod}", EnumHelpers.NormalizationMethodToSql(NormalizationMethod));
-            sql = sql.Replace("{scenarioType}", EnumHelpers.ScenarioTypeToSql(ScenarioType));
+            sql = sql.Replace("{scenarioType}", EnumHelpers.ScenarioTypeToSql(scenarioType));
             return sql;
         }
     }

@@ -143,6 +143,7 @@ namespace Sytebex.Data.Reporting.Queries
         public override string BuildSql()
         {
             var sql = _sqlTemplate;
+            var scenarioType = ScenarioType;
 
             // Matches only sums whose argument ends in Usage or Cost, such as SumMaxUsage and
             // OnPeakCost, to read their second columns.
@@ -151,8 +152,8 @@ namespace Sytebex.Data.Reporting.Queries
                 sql = sql.Replace("Usage)", "Usage2)");
                 sql = sql.Replace("Cost)", "Cost2)");
                 // Stored as Baseline because Excel data is filtered by the Baseline scenario;
-                // this also changes the property, so a later build uses the first columns.
-                ScenarioType = ScenarioType.Baseline;
+                // only the local copy changes, so a later build uses the second columns too.
+                scenarioType = ScenarioType.Baseline;
             }
 
             // The where clause is inserted before {level} is replaced, so a level placeholder
@@ -160,7 +161,7 @@ namespace Sytebex.Data.Reporting.Queries
             sql = sql.Replace("{where}", ComposeWhereClause(true));
             sql = sql.Replace("{level}", EnumHelpers.LevelToSql(Level));
             sql = sql.Replace("{normalizationMethod}", EnumHelpers.NormalizationMethodToSql(NormalizationMethod));
-            sql = sql.Replace("{scenarioType}", EnumHelpers.ScenarioTypeToSql(ScenarioType));
+            sql = sql.Replace("{scenarioType}", EnumHelpers.ScenarioTypeToSql(scenarioType));
             return sql;
         }
     }

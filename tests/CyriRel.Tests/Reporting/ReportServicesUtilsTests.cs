@@ -162,5 +162,18 @@ namespace CyriRel.Tests.Reporting
             var three = ReportServicesUtils.ParseReportScenarioType(ReportScenarioType.BaselineSlashTargetSlashActual, ref name);
             Assert.Equal(new[] { ScenarioType.Baseline, ScenarioType.Target, ScenarioType.Actual }, three.ToArray());
         }
+
+        [Fact]
+        public void An_Excel_query_built_again_reads_the_Excel_columns_again()
+        {
+            foreach (var query in new Query[]
+            {
+                new NormalizedBill1Query { Level = Level.Site, ScenarioType = ScenarioType.Excel },
+                new MeterNormalizedBillsQuery { ScenarioType = ScenarioType.Excel },
+                new NormalizedBillItemQueryByUtilityMonth { Level = Level.Site, ScenarioType = ScenarioType.Excel },
+                new NormalizedBillItemGroupByUtiliyQuery { Level = Level.Site, ScenarioType = ScenarioType.Excel },
+            })
+                Assert.Equal(query.BuildSql(), query.BuildSql());
+        }
     }
 }
