@@ -12,11 +12,17 @@ namespace Sytebex.Data.Reporting.Queries
     public class NormalizedAreaQuery : Query
     {
         /// <summary>
-        /// Average weighted by month length: 1000 over a 31-day month and 1200 over a 30-day month
-        /// give (31000 + 36000) / 61 = about 1098.4.
+        /// Each area's average weighted by month length: 1000 over a 31-day month and 1200 over a
+        /// 30-day month give (31000 + 36000) / 61 = about 1098.4. The areas' averages are then
+        /// added, so an area counts once however many of its meters are joined.
         /// </summary>
         private static readonly string _sqlTemplate =
         @"
+        select 
+               x.Id
+               , x.Name
+               , sum(x.SquareAreaInternal) SquareAreaInternal
+        from (
         select 
                {level}.Id
                , {level}.Name
@@ -33,8 +39,11 @@ namespace Sytebex.Data.Reporting.Queries
              {where}
         group by
               {level}.Id
+              , a.Id) x
+        group by
+              x.Id
         order by
-              {level}.Id";
+              x.Id";
 
         #region Row
         /// <summary>

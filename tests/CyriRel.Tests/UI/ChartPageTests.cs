@@ -106,16 +106,17 @@ namespace CyriRel.Tests.UI
         }
 
         /// <summary>
-        /// The meter's chart page shown on a form, given the project's normalization method and
-        /// loaded with the meter's id as the meter view loads it; each chart's series and points
-        /// are left as domain data under the chart's name.
+        /// The meter's chart page (or the page given) shown on a form, given the project's
+        /// normalization method and loaded with the item's id as its view loads it; each chart's
+        /// series and points are left as domain data under the chart's name.
         /// </summary>
-        internal static void ShowMeterCharts(IDatabaseServices services, long meterId)
+        internal static void ShowMeterCharts(IDatabaseServices services, long meterId, ChartPageBase page = null)
         {
             var domain = AppDomain.CurrentDomain;
             using (var form = new Form())
             {
-                var page = new MeterChartPage { Dock = DockStyle.Fill };
+                page = page ?? new MeterChartPage();
+                page.Dock = DockStyle.Fill;
                 form.Controls.Add(page);
                 form.Show();
                 page.NormalizationMethod = services.GetCurrectProjectSettings().NormalizationMethod;
@@ -136,6 +137,64 @@ namespace CyriRel.Tests.UI
                     domain.SetData(holder.ChartName + ".series", series.Select(x => x.Name).ToArray());
                     domain.SetData(holder.ChartName + ".points", series.SelectMany(x => x.Points).Select(x => x.Argument + "=" + Math.Round(x.Value, 3)).ToArray());
                 }
+            }
+        }
+
+        [Fact]
+        public void ProjectChartPage_ComparesTheCostPerAreaOfSites_OverAllTheirAreas()
+        {
+            domain.SetData("path", Path.Combine(domain.Folder, Guid.NewGuid().ToString("N") + ".CyriRel"));
+
+            domain.Run(ShowTwoSitesProjectChartPage);
+
+            // $1,200 a meter a year: one meter on 1000 ft², and three on 1000 + 2000 ft², the
+            // 1000 ft² area holding two of them, are both $1.20 a ft² (the larger cost first).
+            Assert.Equal(new[] { "North Campus=1.2", "Main Campus=1.2" }, domain.GetData<string[]>("Comparison2.points"));
+        }
+
+        private static void ShowTwoSitesProjectChartPage()
+        {
+            var domain = AppDomain.CurrentDomain;
+            using (var controller = new InPlaceDatabaseController())
+            {
+                controller.CreateDatabase((string)domain.GetData("path"));
+                var database = controller.Database;
+                Globals.CurrentDatabase = database;
+                var services = database.DatabaseServices;
+                var project = database.Repository.FindAll<Project>().Single();
+                foreach (var (name, areas) in new[] { ("Main Campus", new[] { (1000, 1) }), ("North Campus", new[] { (1000, 2), (2000, 1) }) })
+                {
+                    var site = new Site { Name = name, Project = project, Country = project.Country, State = project.State };
+                    Save(services, site);
+                    foreach (var (squareArea, meters) in areas)
+                    {
+                        // The area, its floor area since 2022 and its meters, each with a year of
+                        // $100 bills.
+                        var area = new Area { Name = name + " " + squareArea, Site = site, Country = site.Country, State = site.State };
+                        Save(services, area);
+                        Save(services, new AreaHistoryItem { Area = area, EffectiveDate = new DateTime(2022, 1, 1), PeriodMonth = ModelHelpers.NewPeriodMonth(2022, 1),
+                            SquareArea = squareArea, PercentConditioned = 100, PercentHeated = 100 });
+                        services.ProcessRecalculationJobs(new List<IJob> { new RecalculateAreaJob(area.Id, PriorityType.High) });
+                        for (var i = 0; i < meters; i++)
+                        {
+                            var meter = services.GetMeterById(services.CreateMeter(new Area { Id = area.Id }).ItemId);
+                            meter.FirstBillDate = new DateTime(2023, 1, 1);
+                            Save(services, meter);
+                            for (var month = 1; month <= 12; month++)
+                            {
+                                var bill = new Bill { Meter = new Meter { Id = meter.Id }, StartDate = new DateTime(2023, month, 1), TotalCost = 100m };
+                                bill.EndDate = bill.StartDate.AddMonths(1).AddDays(-1);
+                                bill.PeriodMonth = ModelHelpers.NewPeriodMonth(bill.EndDate);
+                                bill.BillItems.Add(new BillItem { Bill = bill, TouType = TouType.Consumption });
+                                services.ProcessJobs(new List<IJob> { new BillSaveJob(bill, PriorityType.Low) });
+                            }
+                        }
+                    }
+                }
+                services.RecalculateMeters();
+
+                ShowMeterCharts(services, project.Id, new ProjectChartPage());
+                Globals.CurrentDatabase = null;
             }
         }
 
