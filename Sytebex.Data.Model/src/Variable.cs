@@ -126,18 +126,18 @@ namespace Sytebex.Data.Model
 			get
 			{
 				// The cache is rebuilt only when it is missing or its count differs from the
-				// definition's list. If registers are swapped at the same count, the stale list is
-				// still returned.
+				// definition's list. If registers are swapped or their values change at the same
+				// count, the stale copies are still returned.
 				if (variableRegisterItems == null || variableRegisterItems.Count != VariableDefinition.VariableRegisterItems.Count)
 				{
-					// ToList copies the list but not the register objects, so the assignment below
-					// writes VariableAdjustment onto the definition's own registers.
-					variableRegisterItems = VariableDefinition.VariableRegisterItems.ToList();
+					// Each register is copied with its id, so the assignment below writes
+					// VariableAdjustment onto this variable's copies, not onto the definition's own
+					// registers, which the definition's other variables share.
+					variableRegisterItems = VariableDefinition.VariableRegisterItems.Select(x => new VariableRegister(x) { Id = x.Id, VariableDefinition = x.VariableDefinition }).ToList();
 					foreach (var adjustedRegisterItem in variableRegisterItems)
 					{
 						// Registers are matched by Id. A register with no adjustment for this
-						// variable gets null, which clears any adjustment set earlier by another
-						// variable.
+						// variable gets null.
 						adjustedRegisterItem.VariableAdjustment = VariableAdjustments.FirstOrDefault(x => x.VariableRegister.Id == adjustedRegisterItem.Id);
 					}
 				}

@@ -58,6 +58,24 @@ namespace CyriRel.Tests.Core
             Assert.Equal(domain.GetData<long>("meterId"), domain.GetData<long>("savedMeterId"));
         }
 
+        [Fact]
+        public void TwoVariablesOfOneDefinition_EachReadingItsRegisters_KeepTheirOwnAdjustments()
+        {
+            // One definition with a January reading, as a session hands it to both its variables;
+            // the first variable is adjusted to 50 for January, the second is not.
+            var register = new VariableRegister { Id = 1, EndDate = new DateTime(2023, 1, 31), Value = Reading(1) };
+            var definition = new VariableDefinition { VariableRegisterItems = new List<VariableRegister> { register } };
+            var adjusted = new Variable { Id = 1, VariableDefinition = definition };
+            adjusted.VariableAdjustments.Add(new VariableAdjustment { Variable = adjusted, VariableRegister = register, Value = 50 });
+            var plain = new Variable { Id = 2, VariableDefinition = definition };
+
+            var adjustedRegisters = adjusted.VariableRegisterItems;
+            var plainRegisters = plain.VariableRegisterItems;
+
+            Assert.Equal(50, adjustedRegisters.Single().AdjustedValue);
+            Assert.Equal(Reading(1), plainRegisters.Single().AdjustedValue);
+        }
+
         private static void ResaveMetersVariable()
         {
             var domain = AppDomain.CurrentDomain;
