@@ -7,12 +7,16 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using CyriRel.Tests.Core;
+using CyriRel.Tests.ImportExport;
 using Sytebex.BusinessLogic.Extensions;
 using Sytebex.BusinessLogic.Helpers;
 using Sytebex.Data.Database;
+using Sytebex.Data.ImportExport;
 using Sytebex.Data.Jobs;
 using Sytebex.Data.Model;
 using Sytebex.Data.Services;
+using Sytebex.ImportExport.Bills.Import;
+using Sytebex.ImportExport.Bills.Import.Csv;
 using Sytebex.UI.ChartPages;
 using Sytebex.UI.Charts;
 using Xunit;
@@ -59,6 +63,45 @@ namespace CyriRel.Tests.UI
             Assert.Equal(months.Select((m, i) => m + "=" + (101 + i)), domain.GetData<string[]>("TotalMoneyChart.points"));
             Assert.Equal(new[] { "2023" }, domain.GetData<string[]>("TotalMMBTUChart.series"));
             Assert.Equal(months.Select((m, i) => m + "=" + Math.Round((1100 + 100 * i) * 0.00341214, 3)), domain.GetData<string[]>("TotalMMBTUChart.points"));
+        }
+
+        [Fact]
+        public void ProjectChartPage_OfAnElectricAndAGarbageMeter_ChartsTheGarbageAloneAsItsLast12MonthsGarbage()
+        {
+            domain.SetData("folder", Path.Combine(domain.Folder, Guid.NewGuid().ToString("N")));
+
+            domain.Run(ShowProjectChartPage);
+
+            // The garbage meter's 20 + m yd³ a month, not the electric meter's 1000 + 10m kWh.
+            Assert.Equal(Enumerable.Range(1, 12).Select(m => 20.0 + m), domain.GetData<string[]>("AreaChart1.points").Select(x => double.Parse(x.Split('=')[1])));
+        }
+
+        /// <summary>
+        /// The report tests' project, with its electric meter, given a garbage meter and its bills
+        /// by a second CSV import; the project's chart page shown as the project view shows it.
+        /// </summary>
+        private static void ShowProjectChartPage()
+        {
+            var folder = (string)AppDomain.CurrentDomain.GetData("folder");
+            using (var controller = ReportJobTests.MakeProject(folder))
+            {
+                var database = controller.Database;
+                var bills = Path.Combine(folder, "garbage.csv");
+                File.WriteAllLines(bills, new[] { "Meter,Account,Utility,Start,End,Usage,Cost,Unit" }.Concat(Enumerable.Range(1, 12).Select(m => string.Format(CultureInfo.InvariantCulture,
+                    "Bin,A-9,B,{0:yyyy-MM-dd},{1:yyyy-MM-dd},{2},40,yd³", new DateTime(2023, m, 1), new DateTime(2023, m, 1).AddMonths(1).AddDays(-1), 20 + m))));
+                var import = new CsvImport { Path = bills, Template = CsvImportTests.BillTemplate() };
+                foreach (var kind in new[] { CsvImportSteps.Parse, CsvImportSteps.Match, CsvImportSteps.Import })
+                {
+                    if (kind == CsvImportSteps.Import)
+                        import.ImportMeters.Single().Action = ImportAction.New;
+                    database.ImportExportServices.CsvImporServices.ProcessStep(import, import.NewStep(kind));
+                }
+                var services = database.DatabaseServices;
+                services.RecalculateMeters();
+                Globals.CurrentDatabase = database;
+                ShowMeterCharts(services, database.Repository.FindAll<Project>().Single().Id, new ProjectChartPage());
+                Globals.CurrentDatabase = null;
+            }
         }
 
         private static void ShowMeterChartPage()

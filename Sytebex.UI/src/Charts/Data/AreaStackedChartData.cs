@@ -21,7 +21,7 @@ namespace Sytebex.UI.Charts.Data
 		{
 			Sytebex.Data.Reporting.QuickCharts.BillItemDataByUtilityMonth.Request req = new Sytebex.Data.Reporting.QuickCharts.BillItemDataByUtilityMonth.Request
 			{
-				UtilityBaseType = Sytebex.Data.Model.UtilityBaseType.Energy,
+				UtilityBaseType = Sytebex.Data.Model.UtilityBaseType.Waste,
 				Level = chartDataRequest.Level,
 				NormalizationMethod = chartDataRequest.NormalizationMethod,
 				ScenarioType = ScenarioType.Actual,
