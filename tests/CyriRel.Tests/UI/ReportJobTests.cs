@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using CyriRel.Tests.Core;
 using CyriRel.Tests.ImportExport;
+using DevExpress.XtraEditors;
 using Sytebex.Data.Database;
 using Sytebex.Data.Jobs;
 using Sytebex.Data.Model;
@@ -113,6 +115,36 @@ namespace CyriRel.Tests.UI
             var csv = Path.Combine(folder, "report.csv");
             printingSystem.ExportToCsv(csv, printingSystem.ExportOptions.Csv);
             return File.ReadAllLines(csv);
+        }
+
+        [Fact]
+        public void SimpleSavingsReport_OfAllItemsAtMeterLevel_LetsTheUserPickSelectedItems()
+        {
+            domain.Run(PickSelectedItems);
+
+            // The All/Selected radio group can be changed, and Selected enables the Select button.
+            Assert.Equal(new[] { true, true }, domain.GetData<bool[]>("enabled"));
+        }
+
+        /// <summary>
+        /// The report's items block, bound as the shell binds it to the report's default
+        /// parameter (all items at meter level) and shown; Selected picked in its radio group.
+        /// </summary>
+        private static void PickSelectedItems()
+        {
+            using (var controller = MakeProject((string)AppDomain.CurrentDomain.GetData("folder")))
+            using (var form = new Form())
+            {
+                var database = controller.Database;
+                var block = new UserControlProjectItemParameterBlock();
+                form.Controls.Add(block);
+                form.Show();
+                block.SetViewModel(new ProjectItemParameterBlockViewModel(database.DatabaseServices, new SimpleSavingsReport(database.ReportingServices).ProjectItemParameter));
+                var radio = (RadioGroup)block.Controls.Find("radioGroupItems", true).Single();
+                var enabled = radio.Enabled;
+                radio.SelectedIndex = 1;
+                AppDomain.CurrentDomain.SetData("enabled", new[] { enabled, block.Controls.Find("buttonSelect", true).Single().Enabled });
+            }
         }
 
         [Fact]

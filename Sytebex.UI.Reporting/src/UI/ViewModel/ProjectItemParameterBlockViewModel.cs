@@ -59,7 +59,7 @@ namespace Sytebex.UI.Reporting.UI.ViewModel
             IsButtonSelectEnabled = !(projectItemParameter.ProjectItemParameterOption.Value == ProjectItemParameterOptions.AllItems);
             // Project level always reports over everything, so the all-or-some choice is locked
             // there.
-            IsRadioGroupEnabled = (projectItemParameter.ReportLevel != Level.Project && projectItemParameter.ProjectItemParameterOption.Value != ProjectItemParameterOptions.AllItems);
+            IsRadioGroupEnabled = (projectItemParameter.ReportLevel != Level.Project);
             LevelSelectorEnabled = projectItemParameter.LevelSelectorEnabled;
             SourceList = AggregationLevelItems.List;
 
