@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using CyriRel.Tests.Core;
 using CyriRel.Tests.Programs;
 using CyriRel.Tests.Shell;
+using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using GalaSoft.MvvmLight.Messaging;
 using Sytebex.BusinessLogic.Extensions;
@@ -123,6 +124,35 @@ namespace CyriRel.Tests.UI
             for (var m = 1; m <= 12; m++)
                 Assert.Contains(string.Format("Consumption\tkWh\t{0}\t{1:n0}\t\t{1:n0}\t\t{2:n5}\t", CultureInfo.CurrentCulture.DateTimeFormat
                     .GetAbbreviatedMonthName(m), 1000 + 10 * m, (150.0 + m) / (1000 + 10 * m)), csv);
+        }
+
+        [Fact]
+        public void SimpleSavingsReport_LevelLookUpClearedThenSiteTyped_ReportsAtSiteLevel()
+        {
+            Run(ClearThenTypeLevel);
+
+            // The look-up shows no level once cleared, then Site, which the items block reports at.
+            var site = Sytebex.UI.Reporting.Infrastructure.Utils.GetDisplayAttribute(Level.Site);
+            Assert.Equal(new[] { "", site, Level.Site.ToString() }, domain.GetData<string[]>("levels"));
+        }
+
+        /// <summary>
+        /// Simple Savings selected in the holder, the text of its level look-up deleted and then
+        /// the Site level typed in.
+        /// </summary>
+        private static void ClearThenTypeLevel()
+        {
+            ReportJobTests.MakeProject((string)AppDomain.CurrentDomain.GetData("folder")).Dispose();
+            Hold(view =>
+            {
+                view.EditorChangeTask(new EditorChangeMessage { EntityType = typeof(ReportDefinition), EntityId = Application.DataServices.GetReportDefinitionByName("Simple Savings Report").Id });
+                var lookUp = (LookUpEdit)view.Controls.Find("lookUpEditReportLevel", true).Single();
+                var box = lookUp.Controls.OfType<TextBox>().Single();
+                box.Text = "";
+                var cleared = lookUp.Text;
+                box.Text = Sytebex.UI.Reporting.Infrastructure.Utils.GetDisplayAttribute(Level.Site);
+                AppDomain.CurrentDomain.SetData("levels", new[] { cleared, lookUp.Text, view.ViewModel.ProjectItemViewModel.ReportLevel.ToString() });
+            });
         }
 
         /// <summary>

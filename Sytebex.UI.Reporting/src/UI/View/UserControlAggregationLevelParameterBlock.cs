@@ -104,9 +104,10 @@ namespace Sytebex.UI.Reporting.UI.View
 
         private void lookUpEditReportLevel_EditValueChanged(object sender, EventArgs e)
         {
-            // Casts the editor value back to a Level; with no selection this cast would receive
-            // null.
-            AggregationLevelViewModel.SelectedLevel = (Data.Model.Level) lookUpEditReportLevel.EditValue;
+            // Casts the editor value back to a Level; a cleared editor (null) leaves the level as
+            // it was.
+            if (lookUpEditReportLevel.EditValue != null)
+                AggregationLevelViewModel.SelectedLevel = (Data.Model.Level) lookUpEditReportLevel.EditValue;
         }
 
         public class LocalizedLevel
