@@ -52,8 +52,7 @@ namespace Sytebex.BusinessLogic.Scenario
             DateTime.TryParse(_escalationStartDate, out idleDate);
             if (!_selectedBillCount.HasValue)
             {
-                // This version subtracts one from the count. With 13 bills and 12 ending by the
-                // date, the result is 11.
+                // With 13 bills and 12 ending by the date, the count is 12.
                 _selectedBillCount = GetSelectedBillCountByDate(idleDate, _bills);
             }
             for (int i = 0; i < _bills.Count; i++)
@@ -103,7 +102,7 @@ namespace Sytebex.BusinessLogic.Scenario
         }
 
         /// <summary>
-        /// Returns the bills ending on or before the date, minus one, with 0 as the floor.
+        /// Returns the bills ending on or before the date.
         /// </summary>
         private int GetSelectedBillCountByDate(DateTime escalationStartDate, IList<Bill> _bills)
         {
@@ -111,10 +110,6 @@ namespace Sytebex.BusinessLogic.Scenario
             while (selectedBillCount < _bills.Count && _bills[selectedBillCount].EndDate <= escalationStartDate)
             {
                 selectedBillCount++;
-            }
-            if (selectedBillCount > 0)
-            {
-                selectedBillCount--;
             }
             return selectedBillCount;
         }

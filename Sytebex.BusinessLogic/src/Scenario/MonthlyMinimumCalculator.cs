@@ -49,8 +49,7 @@ namespace Sytebex.BusinessLogic.Scenario
             DateTime.TryParse(_escalationStartDate, out idleDate);
             if (!_selectedBillCount.HasValue)
             {
-                // Unlike the maximum calculator, nothing is subtracted. With 12 bills ending by
-                // the date, the count is 12.
+                // With 12 bills ending by the date, the count is 12.
                 _selectedBillCount = GetSelectedBillCountByDate(idleDate, _bills);
             }
             for (int i = 0; i < _bills.Count; i++)

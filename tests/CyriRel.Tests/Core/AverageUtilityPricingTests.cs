@@ -42,6 +42,44 @@ namespace CyriRel.Tests.Core
                 domain.GetData<decimal[]>("monthlyMaximum"));
         }
 
+        [Fact]
+        public void SimActualTotals_OfTheYearAfterTheBaseYear_TakeTheLastBaseBillsMaximum()
+        {
+            domain.SetData("folder", Path.Combine(domain.Folder, Guid.NewGuid().ToString("N")));
+
+            domain.Run(CapTheLastBaseYearBill);
+
+            Assert.Null(domain.GetData<string>("error"));
+            // The bills of 2023 and 2024, 1000 + 10 n kWh for 150 + n $ in the n-th month; a
+            // maximum of 0.12 $/kWh on December 2023, the last bill of the base year as the
+            // monthly maximum screen saves it, escalated by 0 % to December 2024.
+            var totals = domain.GetData<decimal[]>("totals");
+            Assert.Equal(new[] { 0.12m * 1120, 0.12m * 1240 }, new[] { totals[11], totals[23] });
+        }
+
+        private static void CapTheLastBaseYearBill()
+        {
+            var domain = AppDomain.CurrentDomain;
+            try
+            {
+                using (var controller = ReportJobTests.MakeProject((string)domain.GetData("folder"), 2))
+                {
+                    var services = controller.Database.DatabaseServices;
+                    var meter = services.GetMeterById(services.GetAllMeters().Single().Id);
+                    meter.PricingMode = PricingModeKind.AverageUtility;
+                    meter.PricingMaximumMode = PricingMaximumKind.MonthlyMaximum;
+                    meter.MonthlyMaximumEscalationDate = new DateTime(2023, 12, 31).ToShortDateString();
+                    services.ProcessJobs(new List<IJob> { new SaveUpdateJob(meter, PriorityType.High),
+                        new SaveUpdateJob(new MeterMonthlyMaximum { Meter = meter, EndDate = new DateTime(2023, 12, 31), PricingMaximumUsage = 0.12m }, PriorityType.Normal) });
+                    domain.SetData("totals", Recalculate(services, meter.Id));
+                }
+            }
+            catch (Exception e)
+            {
+                domain.SetData("error", e.ToString());
+            }
+        }
+
         private static void PriceByAverageUtility()
         {
             var domain = AppDomain.CurrentDomain;
