@@ -30,7 +30,7 @@ namespace Sytebex.Data.Processor
             }
 
             var areaHistiryMonths = areaHistoryItems
-                .GroupBy(x => x.PeriodMonth.Add(1))
+                .GroupBy(x => x.PeriodMonth)
                 .ToList();
             var areaStartMonth = areaHistiryMonths.First().Key;
             var endMonth = DateHelpers.GetEndDate().ToPeriodMonth();

@@ -99,6 +99,46 @@ namespace CyriRel.Tests.Core
         }
 
         [Fact]
+        public void AnAreasCutOffHistory_GivesEachMonthTheAreaInEffectThatMonth()
+        {
+            domain.SetData("folder", Path.Combine(domain.Folder, Guid.NewGuid().ToString("N")));
+
+            domain.Run(NormalizeTwoAreasByCutOff);
+
+            Assert.Null(domain.GetData<string>("error"));
+            // 1000 from January 2023 and 2000 from July 2023: the months of 2023.
+            Assert.Equal(Enumerable.Range(1, 12).Select(m => (202300 + m) + (m < 7 ? ":1000.0" : ":2000.0")), domain.GetData<string>("areas").Split(','));
+        }
+
+        private static void NormalizeTwoAreasByCutOff()
+        {
+            var domain = AppDomain.CurrentDomain;
+            try
+            {
+                using (var controller = ReportJobTests.MakeProject((string)domain.GetData("folder")))
+                {
+                    var database = controller.Database;
+                    var services = database.DatabaseServices;
+                    var settings = services.GetCurrectProjectSettings();
+                    settings.NormalizationMethod = NormalizationMethod.CutOff;
+                    var area = services.GetAllAreas().Single();
+                    var jobs = new List<IJob> { new UpdateProjectSettingsJob(settings, PriorityType.High) };
+                    foreach (var month in new[] { 1, 7 })
+                        jobs.Add(new SaveUpdateJob(new AreaHistoryItem { Area = new Area { Id = area.Id }, EffectiveDate = new DateTime(2023, month, 1), SquareArea = month < 7 ? 1000 : 2000 }, PriorityType.High));
+                    services.ProcessJobs(jobs);
+                    services.ProcessRecalculationJobs(new List<IJob> { new RecalculateAreaJob(area.Id, PriorityType.High) });
+                    using (var connection = (System.Data.SQLite.SQLiteConnection)database.OpenConnection())
+                        domain.SetData("areas", ProjectFileTests.Scalar(connection, "select group_concat(x) from (select PeriodMonth_Id || ':' || SquareArea x from NormalizedAreaHistoryItem"
+                            + " where PeriodMonth_Id between 202301 and 202312 order by PeriodMonth_Id)"));
+                }
+            }
+            catch (Exception e)
+            {
+                domain.SetData("error", e.ToString());
+            }
+        }
+
+        [Fact]
         public void RecalculatedTuning_WithACoolingMemberThatHasNoDegreeDays_FitsTheOtherMembersAndGivesItZero()
         {
             domain.SetData("folder", Path.Combine(domain.Folder, Guid.NewGuid().ToString("N")));
