@@ -866,7 +866,7 @@ namespace Sytebex.BusinessLogic
                 {
                     var maxItem =
                         monthlyMaximumPrices.FirstOrDefault(x => x.EndDate == sourceBill.EndDate);
-                    if (maxItem != null)
+                    if (maxItem != null && maxItem.PricingMaximumUsage > 0)
                         avgTotalRateValue = Math.Min(maxItem.PricingMaximumUsage, avgTotalRateValue.Value);
                 }
             }

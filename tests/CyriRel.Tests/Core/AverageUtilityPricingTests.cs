@@ -13,7 +13,7 @@ namespace CyriRel.Tests.Core
     /// <summary>
     /// A meter priced by average utility rates: its simulated actual bills take each source
     /// bill's usage and demand rates (cost over usage), beside the bill's kept monthly charge,
-    /// unless a maximum rate caps them.
+    /// unless a maximum rate caps them; one priced by the average total rate alike.
     /// </summary>
     public class AverageUtilityPricingTests : IClassFixture<ProgramDomain>
     {
@@ -71,6 +71,41 @@ namespace CyriRel.Tests.Core
                     meter.MonthlyMaximumEscalationDate = new DateTime(2023, 12, 31).ToShortDateString();
                     services.ProcessJobs(new List<IJob> { new SaveUpdateJob(meter, PriorityType.High),
                         new SaveUpdateJob(new MeterMonthlyMaximum { Meter = meter, EndDate = new DateTime(2023, 12, 31), PricingMaximumUsage = 0.12m }, PriorityType.Normal) });
+                    domain.SetData("totals", Recalculate(services, meter.Id));
+                }
+            }
+            catch (Exception e)
+            {
+                domain.SetData("error", e.ToString());
+            }
+        }
+
+        [Fact]
+        public void SimActualTotals_ByTheAverageTotalRate_AreCappedOnlyInTheMonthsWithAMaximum()
+        {
+            domain.SetData("folder", Path.Combine(domain.Folder, Guid.NewGuid().ToString("N")));
+
+            domain.Run(PriceByAverageTotal);
+
+            Assert.Null(domain.GetData<string>("error"));
+            // The imported bills, 1000 + 10 m kWh for 150 + m $; a monthly maximum of 0.12 $/kWh
+            // in March alone.
+            Assert.Equal(Enumerable.Range(1, 12).Select(m => m == 3 ? 0.12m * 1030 : 150 + m), domain.GetData<decimal[]>("totals"));
+        }
+
+        private static void PriceByAverageTotal()
+        {
+            var domain = AppDomain.CurrentDomain;
+            try
+            {
+                using (var controller = ReportJobTests.MakeProject((string)domain.GetData("folder")))
+                {
+                    var services = controller.Database.DatabaseServices;
+                    var meter = services.GetMeterById(services.GetAllMeters().Single().Id);
+                    meter.PricingMode = PricingModeKind.AverageTotal;
+                    meter.PricingMaximumMode = PricingMaximumKind.MonthlyMaximum;
+                    services.ProcessJobs(new List<IJob> { new SaveUpdateJob(meter, PriorityType.High),
+                        new SaveUpdateJob(new MeterMonthlyMaximum { Meter = meter, EndDate = new DateTime(2023, 3, 31), PricingMaximumUsage = 0.12m }, PriorityType.Normal) });
                     domain.SetData("totals", Recalculate(services, meter.Id));
                 }
             }
