@@ -246,17 +246,18 @@ namespace Sytebex.Shell.ViewModel
                                         modificationModifierItem.RowValue = modModifierMember.Value;
                                     }
 
-                                    // Every variable row receives an item for this column. Only
-                                    // the row for the current member is editable; the other rows
-                                    // get a non-editable placeholder, so that each row's items
-                                    // stay in step with the column order.
+                                    // Every variable row receives one item for this column. A
+                                    // row owning a term of this tuning gets its editable item; the
+                                    // other rows get a non-editable placeholder on the first term,
+                                    // so that each row's items stay in step with the column order.
                                     foreach (var item in idItemsVar)
                                     {
                                         if (item.Key == tuningVariableMember.Variable.Id)
                                         {
                                             item.Value.ModificationModifierItems.Add(modificationModifierItem);
                                         }
-                                        else
+                                        else if (tuningVariableMember == tuningByTou.TuningEquationMembers.First(x => x.TuningEquationMemberKind == ConvertKind(modifierKind))
+                                            && !tuningByTou.TuningEquationMembers.Any(x => x.TuningEquationMemberKind == ConvertKind(modifierKind) && x.Variable.Id == item.Key))
                                         {
                                             item.Value.ModificationModifierItems.Add(new ModificationModifierItemRow(){ IsEditable = false, TouType = column.TouType, TouPeriod = column.TouPeriod});    
                                         }

@@ -5,6 +5,8 @@ using System.Threading;
 using System.Windows.Forms;
 using CyriRel.Tests.Core;
 using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
 using Sytebex.BusinessLogic;
 using Sytebex.BusinessLogic.Extensions;
 using Sytebex.BusinessLogic.Helpers;
@@ -26,7 +28,8 @@ namespace CyriRel.Tests.Shell
     /// The tuning editor's auto-tune and the weather editor's month chart on an open shell
     /// project whose site has two years of weather and whose meter's bills are made from
     /// 25 kWh a day plus 4 kWh per °F heating degree day under 62 °F. The project runs under
-    /// the pre- and post-retrofit baseline method and its site has no typical year.
+    /// the pre- and post-retrofit baseline method and its site has no typical year. Then the
+    /// modification editor's modifiers of a tuning with two variable terms.
     /// </summary>
     [Collection("Shell.Views")]
     public class TuningViewTests : IClassFixture<ProgramDomain>
@@ -66,6 +69,12 @@ namespace CyriRel.Tests.Shell
             var series = domain.GetData<string[]>("weatherSeries");
             var february = (Mean(new DateTime(2022, 2, 1)) * 1.8 + 32);
             Assert.Equal(new[] { "Hi 28 " + Math.Round(february + 5.4, 6), "Lo 28 " + Math.Round(february - 5.4, 6) }, series);
+        }
+
+        [Fact]
+        public void ModifierGrid_OfATuningWithTwoVariableTerms_ShowsEachVariablesSavedPercent()
+        {
+            Assert.Equal(new[] { "Baseload % 0", "Production % 5", "Shifts % 7" }, domain.GetData<string[]>("modifiers"));
         }
 
         private static void TuneAndChart()
@@ -139,6 +148,37 @@ namespace CyriRel.Tests.Shell
                 weatherView.ViewModel.ChartMonth = 1;
                 domain.SetData("weatherSeries", weatherView.ViewModel.ChartHistoryData.DataSeries
                     .Select(x => x.Name + " " + x.DataPoints.Count + " " + string.Join(",", x.DataPoints.Select(p => Math.Round((double)p.Y, 6)).Distinct())).ToArray());
+
+                // Two variables of the project, calculated, then both terms of the meter's
+                // post-retrofit usage tuning (a variable's calculation drops the terms using it), and
+                // a modification of the meter holding 5 % for the first and 7 % for the second: the
+                // modification editor opened on it shows its modifier grid.
+                var variables = new[] { "Production", "Shifts" }.Select(name =>
+                {
+                    var definition = (VariableDefinition)new VariableDefinitionRecord().GetNewDomainObject(typeof(Project), project.Id, null);
+                    definition.Name = name;
+                    ShellViewsTests.Save(definition);
+                    var variable = (Variable)new VariableRecord().GetNewDomainObject(typeof(Project), project.Id, definition.Id);
+                    ShellViewsTests.Save(variable);
+                    return variable;
+                }).ToList();
+                for (var i = 0; i < 1000 && manager.GetJobs().Count > 0; i++)
+                    ShellViewsTests.DoEvents();
+                var tuning = Application.DataReader.GetTunings(meterId, TuningType.PostRetrofit).Single(x => x.TouType == TouType.Consumption);
+                foreach (var variable in variables)
+                    ShellViewsTests.Save(new TuningEquationMember { Tuning = tuning, TuningEquationMemberKind = TuningEquationMemberKind.Variable, Variable = variable });
+                var modification = Application.DataEditor.CreateAndSaveModificationEntity(meterId, "Shutdown", "", ModificationKind.ManualDirect, TuningType.PostRetrofit, true, true, 0, 0);
+                for (var i = 0; i < 2; i++)
+                    ShellViewsTests.Save(new ModificationModifierMember { Modification = modification, ModificationModifierKind = ModifierKind.Variable, TouType = TouType.Consumption, TouPeriod = tuning.TouPeriod, Variable = variables[i], Value = 5 + 2 * i });
+                var modificationView = new ModificationView { EditorType = EditorNavigationState.Modification, ViewModel = new ModificationViewModel(), Dock = DockStyle.Fill };
+                host.Controls.Add(modificationView);
+                modificationView.BringToFront();
+                modificationView.EditorChangeTask(new EditorChangeMessage { EntityType = typeof(Modification), EntityId = modification.Id, ParentEntityType = typeof(Meter), ParentEntityId = meterId });
+                ShellViewsTests.DoEvents();
+                var modifiers = (GridView)((GridControl)modificationView.Controls.Find("gridModifiers", true).Single()).MainView;
+                var modifierColumn = modifiers.Columns.Single(x => x.Tag is ModificationModifierColumn);
+                domain.SetData("modifiers", Enumerable.Range(0, modifiers.RowCount)
+                    .Select(h => modifiers.GetRowCellDisplayText(h, "Name") + " " + modifiers.GetRowCellDisplayText(h, modifierColumn)).ToArray());
                 GC.KeepAlive(mainWindow);
             }
             catch (Exception e)
