@@ -525,6 +525,7 @@ namespace Sytebex.Shell.ViewModel
 
                     foreach (var serie in dataSeries)
                     {
+                        if (!cumulativeBillsSums.ContainsKey(serie.Key)) continue;
                         // The x value is the window mean of the variable, while y is the window
                         // sum of usage.
                         var dataPoint = new DataPoint<double, double>(varSum / _parent.ScenarioNumOfBills, cumulativeBillsSums[serie.Key]) { Tag = bill.EndDate };

@@ -233,16 +233,16 @@ namespace CyriRel.Tests.Shell
         }
 
         /// <summary>
-        /// A meter with two years of monthly bills, saved as the bill register saves them, and its
-        /// pricing and tuning periods as the meter and tuning editors save them; a bill's usage
-        /// (kWh) is 1000 + 100 × its number unless given from its start and end date.
+        /// A meter with two years (or the given number) of monthly bills, saved as the bill register
+        /// saves them, and its pricing and tuning periods as the meter and tuning editors save them;
+        /// a bill's usage (kWh) is 1000 + 100 × its number unless given from its start and end date.
         /// </summary>
-        internal static long MakeMeter(long areaId, Action<Meter> setUp, Func<DateTime, DateTime, double> usage = null)
+        internal static long MakeMeter(long areaId, Action<Meter> setUp, Func<DateTime, DateTime, double> usage = null, int billCount = 24)
         {
             var meterId = Application.DataEditor.CreateAndSaveMeter(areaId).ItemId;
             var unit = Application.DataReader.GetMeterById(meterId).MeterTouTypes[TouType.Consumption].DisplayUnit;
             var bills = new List<Bill>();
-            for (var month = 1; month <= 24; month++)
+            for (var month = 1; month <= billCount; month++)
             {
                 var bill = new Bill { Meter = new Meter { Id = meterId }, StartDate = new DateTime(2022, 1, 1).AddMonths(month - 1), TotalCost = 100m + month };
                 bill.EndDate = bill.StartDate.AddMonths(1).AddDays(-1);

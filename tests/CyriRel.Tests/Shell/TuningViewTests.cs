@@ -5,8 +5,11 @@ using System.Threading;
 using System.Windows.Forms;
 using CyriRel.Tests.Core;
 using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraCharts;
+using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraTab;
 using Sytebex.BusinessLogic;
 using Sytebex.BusinessLogic.Extensions;
 using Sytebex.BusinessLogic.Helpers;
@@ -19,6 +22,7 @@ using Sytebex.Shell.Model.Record;
 using Sytebex.Shell.Utils;
 using Sytebex.Shell.View;
 using Sytebex.Shell.ViewModel;
+using Sytebex.UI.Charts.ConcreteCharts;
 using Xunit;
 using Application = Sytebex.Shell.Application;
 
@@ -29,7 +33,8 @@ namespace CyriRel.Tests.Shell
     /// project whose site has two years of weather and whose meter's bills are made from
     /// 25 kWh a day plus 4 kWh per °F heating degree day under 62 °F. The project runs under
     /// the pre- and post-retrofit baseline method and its site has no typical year. Then the
-    /// modification editor's modifiers of a tuning with two variable terms.
+    /// modification editor's modifiers of a tuning with two variable terms, and the scenario page
+    /// of a meter with one bill under the pre-retrofit method.
     /// </summary>
     [Collection("Shell.Views")]
     public class TuningViewTests : IClassFixture<ProgramDomain>
@@ -75,6 +80,14 @@ namespace CyriRel.Tests.Shell
         public void ModifierGrid_OfATuningWithTwoVariableTerms_ShowsEachVariablesSavedPercent()
         {
             Assert.Equal(new[] { "Baseload % 0", "Production % 5", "Shifts % 7" }, domain.GetData<string[]>("modifiers"));
+        }
+
+        [Fact]
+        public void ScenarioChart_OfAMeterWithOneBill_CumulativeAgainstAVariable_IsDrawn()
+        {
+            // The variable's axis (its abbreviation is empty) and the series shown; the cumulative
+            // window of a single bill is empty, so they hold no points.
+            Assert.Equal(new[] { "(Production)", "Baseline-SimActual", "Actual", "SimActual", "Baseline" }, domain.GetData<string[]>("cumulativeVariableChart"));
         }
 
         private static void TuneAndChart()
@@ -179,6 +192,39 @@ namespace CyriRel.Tests.Shell
                 var modifierColumn = modifiers.Columns.Single(x => x.Tag is ModificationModifierColumn);
                 domain.SetData("modifiers", Enumerable.Range(0, modifiers.RowCount)
                     .Select(h => modifiers.GetRowCellDisplayText(h, "Name") + " " + modifiers.GetRowCellDisplayText(h, modifierColumn)).ToArray());
+
+                // Under the pre-retrofit baseline method, a meter with its first bill alone,
+                // recalculated: the meter editor's scenario page, cumulative, charted against the
+                // first variable.
+                settings.BaselineMethod = BaselineMethod.PreRetrofit;
+                ShellViewsTests.Save(settings);
+                CacheManager.RefreshProjectSettingsCache();
+                var areaId = Application.DataReader.GetAllAreas().Single().Id;
+                var oneBillMeterId = ShellViewsTests.MakeMeter(areaId, meter => { }, billCount: 1);
+                Application.DataEditor.RecalculateMeters(new List<Meter> { Application.DataReader.GetMeterById(oneBillMeterId) });
+                var meterView = new MeterView { EditorType = EditorNavigationState.Meter, Dock = DockStyle.Fill };
+                host.Controls.Add(meterView);
+                meterView.BringToFront();
+                var meterChange = new EditorChangeMessage { EntityType = typeof(Meter), EntityId = oneBillMeterId, ParentEntityType = typeof(Area), ParentEntityId = areaId };
+                meterView.meterViewModel.MeterRecordViewModel.EditorChangeTask(meterChange);
+                meterView.EditorChangeTask(meterChange);
+                var pages = (XtraTabControl)meterView.Controls.Find("xtraTabControlMeter", true).Single();
+                pages.SelectedTabPage = pages.TabPages.Single(x => x.Name == "xtraTabPageScenarioInspection");
+                ShellViewsTests.DoEvents();
+                var scenarioView = meterView.Controls.Find("_scenarioEditor", true).Single();
+                ((CheckEdit)scenarioView.Controls.Find("_cusum", true).Single()).Checked = true;
+                var axisType = (LookUpEdit)scenarioView.Controls.Find("_axisType", true).Single();
+                try
+                {
+                    axisType.EditValue = axisType.Properties.GetKeyValueByDisplayText("Production");
+                    ShellViewsTests.DoEvents();
+                    var chart = ((ScenarioChart)scenarioView.Controls.Find("_scenarioChart", true).Single()).Chart;
+                    domain.SetData("cumulativeVariableChart", new[] { ((XYDiagram)chart.Diagram).AxisX.Title.Text }.Concat(chart.Series.Select(x => x.Name)).ToArray());
+                }
+                catch (Exception e)
+                {
+                    domain.SetData("cumulativeVariableChart", new[] { e.Message });
+                }
                 GC.KeepAlive(mainWindow);
             }
             catch (Exception e)
