@@ -336,9 +336,11 @@ namespace Sytebex.Shell.View.Tools
             if (InternalChange)
                 return;
 
-            InternalChange = true;
-
+            // The open editor is closed before the flag is set, so its value completes the edit's
+            // history item and Redo can replay it.
             _gridView.CloseEditor();
+
+            InternalChange = true;
 
             // While history is being applied, opening an editor is cancelled, so a user click
             // cannot start an edit that would then be recorded. The handler is detached in the
