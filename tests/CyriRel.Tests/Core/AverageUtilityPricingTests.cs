@@ -46,8 +46,12 @@ namespace CyriRel.Tests.Core
         public void SimActualTotals_OfTheYearAfterTheBaseYear_TakeTheLastBaseBillsMaximum()
         {
             domain.SetData("folder", Path.Combine(domain.Folder, Guid.NewGuid().ToString("N")));
+            domain.SetData("years", 2);
+            domain.SetData("mode", PricingModeKind.AverageUtility);
+            domain.SetData("maximumEnd", new DateTime(2023, 12, 31));
+            domain.SetData("escalate", true);
 
-            domain.Run(CapTheLastBaseYearBill);
+            domain.Run(PriceWithOneMonthlyMaximum);
 
             Assert.Null(domain.GetData<string>("error"));
             // The bills of 2023 and 2024, 1000 + 10 n kWh for 150 + n $ in the n-th month; a
@@ -57,35 +61,16 @@ namespace CyriRel.Tests.Core
             Assert.Equal(new[] { 0.12m * 1120, 0.12m * 1240 }, new[] { totals[11], totals[23] });
         }
 
-        private static void CapTheLastBaseYearBill()
-        {
-            var domain = AppDomain.CurrentDomain;
-            try
-            {
-                using (var controller = ReportJobTests.MakeProject((string)domain.GetData("folder"), 2))
-                {
-                    var services = controller.Database.DatabaseServices;
-                    var meter = services.GetMeterById(services.GetAllMeters().Single().Id);
-                    meter.PricingMode = PricingModeKind.AverageUtility;
-                    meter.PricingMaximumMode = PricingMaximumKind.MonthlyMaximum;
-                    meter.MonthlyMaximumEscalationDate = new DateTime(2023, 12, 31).ToShortDateString();
-                    services.ProcessJobs(new List<IJob> { new SaveUpdateJob(meter, PriorityType.High),
-                        new SaveUpdateJob(new MeterMonthlyMaximum { Meter = meter, EndDate = new DateTime(2023, 12, 31), PricingMaximumUsage = 0.12m }, PriorityType.Normal) });
-                    domain.SetData("totals", Recalculate(services, meter.Id));
-                }
-            }
-            catch (Exception e)
-            {
-                domain.SetData("error", e.ToString());
-            }
-        }
-
         [Fact]
         public void SimActualTotals_ByTheAverageTotalRate_AreCappedOnlyInTheMonthsWithAMaximum()
         {
             domain.SetData("folder", Path.Combine(domain.Folder, Guid.NewGuid().ToString("N")));
+            domain.SetData("years", 1);
+            domain.SetData("mode", PricingModeKind.AverageTotal);
+            domain.SetData("maximumEnd", new DateTime(2023, 3, 31));
+            domain.SetData("escalate", false);
 
-            domain.Run(PriceByAverageTotal);
+            domain.Run(PriceWithOneMonthlyMaximum);
 
             Assert.Null(domain.GetData<string>("error"));
             // The imported bills, 1000 + 10 m kWh for 150 + m $; a monthly maximum of 0.12 $/kWh
@@ -93,19 +78,28 @@ namespace CyriRel.Tests.Core
             Assert.Equal(Enumerable.Range(1, 12).Select(m => m == 3 ? 0.12m * 1030 : 150 + m), domain.GetData<decimal[]>("totals"));
         }
 
-        private static void PriceByAverageTotal()
+        /// <summary>
+        /// The report tests' project over the domain's "years" of bills, its meter priced by the
+        /// domain's "mode" with one monthly maximum of 0.12 $/kWh on the bill ending "maximumEnd";
+        /// with "escalate", that bill's end is the escalation date, as the monthly maximum screen
+        /// saves it. The simulated actual totals are the domain's "totals".
+        /// </summary>
+        private static void PriceWithOneMonthlyMaximum()
         {
             var domain = AppDomain.CurrentDomain;
             try
             {
-                using (var controller = ReportJobTests.MakeProject((string)domain.GetData("folder")))
+                using (var controller = ReportJobTests.MakeProject((string)domain.GetData("folder"), (int)domain.GetData("years")))
                 {
                     var services = controller.Database.DatabaseServices;
                     var meter = services.GetMeterById(services.GetAllMeters().Single().Id);
-                    meter.PricingMode = PricingModeKind.AverageTotal;
+                    var maximumEnd = (DateTime)domain.GetData("maximumEnd");
+                    meter.PricingMode = (PricingModeKind)domain.GetData("mode");
                     meter.PricingMaximumMode = PricingMaximumKind.MonthlyMaximum;
+                    if ((bool)domain.GetData("escalate"))
+                        meter.MonthlyMaximumEscalationDate = maximumEnd.ToShortDateString();
                     services.ProcessJobs(new List<IJob> { new SaveUpdateJob(meter, PriorityType.High),
-                        new SaveUpdateJob(new MeterMonthlyMaximum { Meter = meter, EndDate = new DateTime(2023, 3, 31), PricingMaximumUsage = 0.12m }, PriorityType.Normal) });
+                        new SaveUpdateJob(new MeterMonthlyMaximum { Meter = meter, EndDate = maximumEnd, PricingMaximumUsage = 0.12m }, PriorityType.Normal) });
                     domain.SetData("totals", Recalculate(services, meter.Id));
                 }
             }
