@@ -704,8 +704,8 @@ namespace Sytebex.BusinessLogic
                 }
 
                 // Проверяем, нужно ли расчитывать стоимость
-                if (rateSettings.PricingMode != PricingModeKind.UtilityRate &&
-                    (bill == null || !bill.TotalCost.HasValue))
+                if (bill == null || rateSettings.PricingMode != PricingModeKind.UtilityRate &&
+                    !bill.TotalCost.HasValue)
                     continue;
 
                 // Разбираемся с типами времени

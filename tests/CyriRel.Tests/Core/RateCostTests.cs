@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Sytebex.BusinessLogic;
 using Sytebex.BusinessLogic.Extensions;
 using Sytebex.Data.Jobs;
 using Sytebex.Data.Model;
@@ -36,6 +37,51 @@ namespace CyriRel.Tests.Core
             var expected = Enumerable.Range(1, 12).Select(m => (1000 + 10 * m) * 0.12m).ToArray();
             Assert.Equal(expected, domain.GetData<decimal[]>("consumptionCosts"));
             Assert.Equal(expected, domain.GetData<decimal[]>("totalCosts"));
+        }
+
+        [Fact]
+        public void BaselineCostsByUtilityRate_OfABillWithNoSourceBill_LeaveThatBillUnpriced()
+        {
+            domain.SetData("folder", Path.Combine(domain.Folder, Guid.NewGuid().ToString("N")));
+
+            domain.Run(PriceBillWithNoSourceByRate);
+
+            Assert.Null(domain.GetData<string>("error"));
+            Assert.Equal(domain.GetData<decimal>("before"), domain.GetData<decimal>("after"));
+        }
+
+        /// <summary>
+        /// The meter's simulated actual bills priced by utility rate against its bills, the last
+        /// one moved a month past every bill, so it has no source bill of its own.
+        /// </summary>
+        private static void PriceBillWithNoSourceByRate()
+        {
+            var domain = AppDomain.CurrentDomain;
+            try
+            {
+                using (var controller = ReportJobTests.MakeProject((string)domain.GetData("folder")))
+                {
+                    var services = controller.Database.DatabaseServices;
+                    var meter = services.GetMeterById(services.GetAllMeters().Single().Id);
+                    var sourceBills = services.GetBills(meter).OrderBy(x => x.EndDate).ToList();
+                    var calculated = services.GetCalculatedBills(meter.Id, ScenarioType.SimActual).OrderBy(x => x.EndDate).ToList();
+                    var last = calculated.Last();
+                    last.StartDate = last.StartDate.AddMonths(1);
+                    last.EndDate = last.StartDate.AddMonths(1).AddDays(-1);
+                    last.PeriodMonth = new PeriodMonth { Year = last.StartDate.Year, Month = last.StartDate.Month, StartDate = last.StartDate, EndDate = last.EndDate };
+                    domain.SetData("before", last.GetCost(TouType.Consumption, TouPeriod.SumMax) ?? -1);
+
+                    var costs = new CostCalculator(new RateSettings { PricingMode = PricingModeKind.UtilityRate }, new List<RateGroup>(),
+                        meter.MeterTouTypes.Values.ToList(), null,
+                        new List<MeterMonthlyMinimum>(), new List<MeterMonthlyMaximum>());
+                    costs.CalculateAllBillsCost(sourceBills, calculated, ScenarioType.Baseline);
+                    domain.SetData("after", last.GetCost(TouType.Consumption, TouPeriod.SumMax) ?? -1);
+                }
+            }
+            catch (Exception e)
+            {
+                domain.SetData("error", e.ToString());
+            }
         }
 
         private static void PriceMeterByRate()
