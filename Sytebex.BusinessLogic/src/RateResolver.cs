@@ -598,9 +598,9 @@ namespace Sytebex.BusinessLogic
 
 					if (powerFactorItem == null)
 					{
-						// The first overlapping rate without a power-factor item stops the scan
-						// for the whole group, including later rates.
-						break;
+						// A rate without a power-factor item leaves its days unadjusted; later
+						// rates are still scanned.
+						continue;
 					}
 
 					if (r.IsComplicated && powerFactorItem.PFOption == 1)
@@ -628,16 +628,15 @@ namespace Sytebex.BusinessLogic
 						}
 					}
 
-					paPercent += rateValue * rateBillDays / billingDays;
+					// Each adjusting rate adds its change from 1 for its share of the days, so
+					// the days of other rates keep a multiplier of 1.
+					paPercent += (rateValue == 0 ? 0 : rateValue - 1) * rateBillDays / billingDays;
 				}
 			}
 
-			// No adjustment is mapped to 1 rather than 0, so multiplying the demand leaves it
+			// The changes are added to 1, so with no adjustment multiplying the demand leaves it
 			// unchanged.
-			if (paPercent == 0)
-			{
-				paPercent = 1;
-			}
+			paPercent += 1;
 
 			return paPercent;
 		}

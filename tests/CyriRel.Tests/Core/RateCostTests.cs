@@ -50,6 +50,66 @@ namespace CyriRel.Tests.Core
             Assert.Equal(domain.GetData<decimal>("before"), domain.GetData<decimal>("after"));
         }
 
+        [Fact]
+        public void SimActualBilledDemand_OfABillAcrossARateChange_TakesTheLaterRatesPowerFactorAdjustmentForItsDays()
+        {
+            domain.SetData("folder", Path.Combine(domain.Folder, Guid.NewGuid().ToString("N")));
+
+            domain.Run(PriceAcrossPowerFactorRateChange);
+
+            Assert.Null(domain.GetData<string>("error"));
+            // 100 kW at a PF of 0.8, raised by the later rate by 0.9 / 0.8 = 1.125 on 15 of the
+            // bill's 30 days: 100 * (1 + 0.125 * 15 / 30) = 106.25 kW, at 10 $/kW.
+            Assert.Equal(new[] { 106.25, 1062.5 }, domain.GetData<double[]>("billedDemand"));
+        }
+
+        /// <summary>
+        /// The April bill of the report tests' project, read at 100 kW and a PF of 0.8, priced as
+        /// simulated actual by utility rate against a rate group of two rates charging 10 $/kW,
+        /// the later one from 16 April with a power-factor item that raises demand by 0.9 / PF
+        /// below a PF of 0.9. Its billed demand and billed demand cost.
+        /// </summary>
+        private static void PriceAcrossPowerFactorRateChange()
+        {
+            var domain = AppDomain.CurrentDomain;
+            try
+            {
+                using (var controller = ReportJobTests.MakeProject((string)domain.GetData("folder")))
+                {
+                    var services = controller.Database.DatabaseServices;
+                    var meter = services.GetMeterById(services.GetAllMeters().Single().Id);
+                    var kW = meter.MeterTouTypes[TouType.Demand].DisplayUnit;
+                    meter.MeterTouTypes[TouType.Demand].HasOnPeak = true;
+                    var april = services.GetBills(meter).Single(x => x.StartDate == new DateTime(2023, 4, 1));
+                    april.SetUsage(TouType.Demand, TouPeriod.OnPeak, 100d.ConvertFrom(kW));
+                    april.SetUsage(TouType.PF, TouPeriod.OnPeak, 0.8);
+
+                    var rateGroup = new RateGroup();
+                    var dates = new[] { new DateTime(2023, 1, 1), new DateTime(2023, 4, 16), new DateTime(2024, 1, 1) };
+                    for (var i = 0; i < 2; i++)
+                    {
+                        var rate = new Rate { Id = i + 1, RateGroup = rateGroup, IsComplicated = true, EffectiveDate = dates[i], EffectiveTo = dates[i + 1].AddDays(-1) };
+                        var item = new RateDemandItem { Rate = rate };
+                        item.RateDemandTOUPeriods.Add(new RateDemandTOUPeriod { RateDemandItem = item, Charge1 = 10d.ConvertTo(kW) });
+                        rate.RateDemandItems.Add(item);
+                        rateGroup.Rates.Add(rate);
+                        if (i == 1)
+                            rate.RatePowerFactorItem = new RatePowerFactorItem { Rate = rate, PFOption = 1, Opt2Cond1Active = true, Opt2Cond1Value = 0.9, Opt2Calc2Active = true, Opt2Calc2Value1 = 0.9 };
+                    }
+
+                    var bill = new SimActualResolver(new RateSettings { PricingMode = PricingModeKind.UtilityRate }, new List<RateGroup> { rateGroup }, null,
+                        meter.MeterTouTypes.Values.ToList(), null, new List<MeterMonthlyMinimum>(), new List<MeterMonthlyMaximum>())
+                        .ResolveScenario(new List<Bill> { april }).Single();
+                    domain.SetData("billedDemand", new[] { Math.Round(bill.GetUsage(TouType.BilledDemand, TouPeriod.SumMax).Value.ConvertTo(kW), 6),
+                        Math.Round((double)bill.GetCost(TouType.BilledDemand, TouPeriod.SumMax).Value, 6) });
+                }
+            }
+            catch (Exception e)
+            {
+                domain.SetData("error", e.ToString());
+            }
+        }
+
         /// <summary>
         /// The meter's simulated actual bills priced by utility rate against its bills, the last
         /// one moved a month past every bill, so it has no source bill of its own.
