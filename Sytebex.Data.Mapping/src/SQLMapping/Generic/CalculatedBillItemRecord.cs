@@ -29,10 +29,8 @@ namespace Sytebex.Data.SQLMapping.Generic
             Map(x => x.TotalCost);
             // An explicit Int32 replaces the type derived from the property.
             Map(x => x.TouType, DbType.Int32);
-            Map(x => x.TouType, DbType.Int32);
             Map(x => x.ScenarioType, DbType.Int32);
             Map(x => x.PeriodMonth.Id, MapUtils.Ref<PeriodMonth>(x => x.Id));
-            Map(x => x.MeterTouType.Id, MapUtils.Ref<MeterTouType>(x => x.Id));
             Map(x => x.Meter.Id, MapUtils.Ref<Meter>(x=>x.Id));
         }
     }
