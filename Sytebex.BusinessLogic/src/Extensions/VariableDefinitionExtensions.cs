@@ -1,5 +1,6 @@
 using Sytebex.Data.Model;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Sytebex.BusinessLogic.Extensions
 {
@@ -10,7 +11,8 @@ namespace Sytebex.BusinessLogic.Extensions
     {
         /// <summary>
         /// Copies get Id 0 so they are stored as new rows. Unit and Level are shared with source,
-        /// and the variables are copied with Variable.Clone.
+        /// and the variables are copied with Variable.Clone and belong to the copy, their
+        /// adjustments on the copy's register entries.
         /// </summary>
         public static VariableDefinition Clone(this VariableDefinition source)
         {
@@ -29,6 +31,7 @@ namespace Sytebex.BusinessLogic.Extensions
             foreach (var item in source.Variables)
             {
                 var newVariable = item.Clone();
+                newVariable.VariableDefinition = variableDefinition;
                 variableDefinition.Variables.Add(newVariable);
             }
             
@@ -46,6 +49,11 @@ namespace Sytebex.BusinessLogic.Extensions
                     VariableDefinition = variableDefinition
                 };
                 variableDefinition.VariableRegisterItems.Add(newVariable);
+                // The copied variables' adjustments of this entry move to its copy.
+                foreach (var adjustment in variableDefinition.Variables.SelectMany(x => x.VariableAdjustments).Where(x => x.VariableRegister == item))
+                {
+                    adjustment.VariableRegister = newVariable;
+                }
             }
             
             return variableDefinition;

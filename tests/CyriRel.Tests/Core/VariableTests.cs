@@ -76,6 +76,23 @@ namespace CyriRel.Tests.Core
             Assert.Equal(Reading(1), plainRegisters.Single().AdjustedValue);
         }
 
+        [Fact]
+        public void ADefinitionsCopy_OfAVariableWithAnAdjustment_HoldsTheVariableAndItsAdjustmentOnTheCopysRegisters()
+        {
+            // A saved definition with a January reading and a variable adjusted to 50 for January.
+            var register = new VariableRegister { Id = 1, EndDate = new DateTime(2023, 1, 31), Value = Reading(1) };
+            var definition = new VariableDefinition { Id = 1, Variables = new List<Variable>(), VariableRegisterItems = new List<VariableRegister> { register } };
+            var variable = new Variable { Id = 1, VariableDefinition = definition };
+            variable.VariableAdjustments.Add(new VariableAdjustment { Id = 1, Variable = variable, VariableRegister = register, Value = 50 });
+            definition.Variables.Add(variable);
+
+            var copy = definition.Clone();
+
+            var copiedVariable = copy.Variables.Single();
+            Assert.Same(copy, copiedVariable.VariableDefinition);
+            Assert.Same(copy.VariableRegisterItems.Single(), copiedVariable.VariableAdjustments.Single().VariableRegister);
+        }
+
         private static void ResaveMetersVariable()
         {
             var domain = AppDomain.CurrentDomain;
