@@ -321,11 +321,11 @@ namespace Sytebex.Data.Jobs
                         {
                             b[j, j2] = cooling[j].ConvertToDisplay(projectSettings.TemperatureUnit.Multiplier);
                         }
-                        else if (equationMembers[j2].TuningEquationMemberKind == TuningEquationMemberKind.Variable)
+                        else if (equationMembers[j2].TuningEquationMemberKind == TuningEquationMemberKind.Variable && equationMembers[j2].Variable != null)
                         {
                             // Variable values are keyed by variable Id and indexed by bill
                             // position. A Variable member whose Variable is null gets no entry
-                            // here, so this lookup would not find it.
+                            // there and takes 0 below.
                             b[j, j2] = variableBillValues[equationMembers[j2].Variable.Id][j];
                         }
                         else
@@ -407,7 +407,7 @@ namespace Sytebex.Data.Jobs
                         {
                             X[j, j3] = cooling[j2].ConvertToDisplay(projectSettings.TemperatureUnit.Multiplier) / days;
                         }
-                        else if (equationMembers[j3].TuningEquationMemberKind == TuningEquationMemberKind.Variable)
+                        else if (equationMembers[j3].TuningEquationMemberKind == TuningEquationMemberKind.Variable && equationMembers[j3].Variable != null)
                         {
                             X[j, j3] = variableBillValues[equationMembers[j3].Variable.Id][j2] / days;
                         }
