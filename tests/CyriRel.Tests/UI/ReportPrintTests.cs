@@ -37,6 +37,7 @@ namespace CyriRel.Tests.UI
             this.domain = domain;
             domain.SetData("folder", Path.Combine(domain.Folder, Guid.NewGuid().ToString("N")));
             domain.SetData("error", null);
+            domain.SetData("contractor", null);
         }
 
         private static double HeatingDegreeDays(int month) =>
@@ -98,6 +99,16 @@ namespace CyriRel.Tests.UI
         }
 
         [Fact]
+        public void TuningContractReport_WithSignatures_PromptsToSignUnderTheMeterNameAndItsAccountNumber()
+        {
+            domain.SetData("contractor", "Pat Doe");
+            var csv = Print("TuningContract");
+
+            var meter = domain.GetData<string[]>("meter");
+            Assert.Contains(string.Format("{0} {1} {2} {3}", Strings.TuningContract_PleaseSignBelow, meter[0], Strings.TuningContract_AccountNumber, meter[1]), csv);
+        }
+
+        [Fact]
         public void StateOfGarvivikReport_PrintsTheCostRowsInDollarsAndCostPerKWhAndCostRateToFiveDecimals()
         {
             var csv = Print("StateOfGarvivik");
@@ -131,6 +142,7 @@ namespace CyriRel.Tests.UI
                         domain.SetData("baseline", BaselineScenarioTests.RecalculatedBaselineUsages(services, services.GetMeterById(copy.Id)));
                     }
                     BaselineScenarioTests.RecalculatedBaselineUsages(services, meter);
+                    domain.SetData("meter", new[] { meter.Name, meter.AccountNumber });
 
                     var report = name == "MeterDetail" ? new MeterDetailReport(database.ReportingServices)
                         : name == "TuningContract" ? new TuningContractReport(database.ReportingServices)
@@ -144,6 +156,9 @@ namespace CyriRel.Tests.UI
                         // The year ending with the bills, as picked in its block.
                         if (parameter is YearEndingDateParameter)
                             new YearEndingDateParameterBlockViewModel((YearEndingDateParameter)parameter) { EndDate = new DateTime(2023, 12, 31) };
+                        // Signatures added in their block, with the contractor's name typed.
+                        if (parameter is SignaturesParameter && domain.GetData("contractor") != null)
+                            new SignaturesOptionsParameterBlockViewModel((SignaturesParameter)parameter) { AddSignatures = true, ContractorName = (string)domain.GetData("contractor") };
                     }
                     domain.SetData("csv", ReportJobTests.Print(report, folder));
                 }

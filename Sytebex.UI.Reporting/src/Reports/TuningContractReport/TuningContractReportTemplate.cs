@@ -412,7 +412,7 @@ namespace Sytebex.UI.Reporting.Reports.TuningContractReport
 		{
             DataRowView dataRowView = this.GetCurrentRow() as DataRowView;
             TuningContractReportDataSet.MeterRow meter = dataRowView.Row as TuningContractReportDataSet.MeterRow;
-            this.xrrt_PleaseSign.Text = string.Format("{0} {1} {2} {3}", Strings.TuningContract_PleaseSignBelow, (meter.Name), Strings.TuningContract_PleaseSignBelow, (meter.Account));
+            this.xrrt_PleaseSign.Text = string.Format("{0} {1} {2} {3}", Strings.TuningContract_PleaseSignBelow, (meter.Name), Strings.TuningContract_AccountNumber, (meter.Account));
             TuningContractReportDataSet ds = DataSource as TuningContractReportDataSet;
             TuningContractReportDataSet.PropertiesRow properties = (TuningContractReportDataSet.PropertiesRow)ds.Properties.Rows[0];
             // Same AddSignatures gate as the signature table, so the prompt and table appear or
