@@ -181,7 +181,7 @@ namespace Sytebex.Shell.ViewModel
                 // The first cumulative point needs a full window of ScenarioNumOfBills earlier
                 // bills. For example, with 12 bills and a start number of 1, i starts at 12 and
                 // sums bills 0 to 11.
-                for (var i = (_parent.ScenarioNumOfBills + _parent.StartBillNumber - 1); i < _parent.GridItems.Count() && i < _parent.ScenarioBills[ScenarioType.Actual].Count; i++)
+                for (var i = (_parent.ScenarioNumOfBills + _startBillNumber); i < _parent.GridItems.Count() && i < _parent.ScenarioBills[ScenarioType.Actual].Count; i++)
                 {
                     var bill = _parent.Bills[i];
                     // Each series key is added lazily inside the window loop. If the window is
@@ -259,7 +259,7 @@ namespace Sytebex.Shell.ViewModel
             }
             else
             {
-                for (var i = (_parent.ScenarioNumOfBills + _parent.StartBillNumber - 1); i < _parent.GridItems.Count() && i < _parent.ScenarioBills[ScenarioType.Actual].Count; i++)
+                for (var i = (_parent.ScenarioNumOfBills + _startBillNumber); i < _parent.GridItems.Count() && i < _parent.ScenarioBills[ScenarioType.Actual].Count; i++)
                 {
                     var bill = _parent.Bills[i];
                     var cumulativeBillsSums = new Dictionary<ScenarioType, double>();
@@ -333,7 +333,7 @@ namespace Sytebex.Shell.ViewModel
             }
             else
             {
-                for (var i = (_parent.ScenarioNumOfBills + _parent.StartBillNumber - 1); i < _parent.GridItems.Count() && i < _parent.ScenarioBills[ScenarioType.Actual].Count; i++)
+                for (var i = (_parent.ScenarioNumOfBills + _startBillNumber); i < _parent.GridItems.Count() && i < _parent.ScenarioBills[ScenarioType.Actual].Count; i++)
                 {
                     var bill = _parent.Bills[i];
                     var cumulativeBillsSums = new Dictionary<ScenarioType, double>();
@@ -422,7 +422,7 @@ namespace Sytebex.Shell.ViewModel
             }
             else
             {
-                for (var i = (_parent.ScenarioNumOfBills + _parent.StartBillNumber - 1); i < _parent.GridItems.Count() && i < _parent.ScenarioBills[ScenarioType.Actual].Count; i++)
+                for (var i = (_parent.ScenarioNumOfBills + _startBillNumber); i < _parent.GridItems.Count() && i < _parent.ScenarioBills[ScenarioType.Actual].Count; i++)
                 {
                     var bill = _parent.Bills[i];
                     var cumulativeBillsSums = new Dictionary<ScenarioType, double>();
@@ -503,7 +503,7 @@ namespace Sytebex.Shell.ViewModel
             }
             else
             {
-                for (var i = (_parent.ScenarioNumOfBills + _parent.StartBillNumber - 1); i < _parent.GridItems.Count() && i < _parent.ScenarioBills[ScenarioType.Actual].Count; i++)
+                for (var i = (_parent.ScenarioNumOfBills + _startBillNumber); i < _parent.GridItems.Count() && i < _parent.ScenarioBills[ScenarioType.Actual].Count; i++)
                 {
                     var bill = _parent.Bills[i];
                     var cumulativeBillsSums = new Dictionary<ScenarioType, double>();
