@@ -490,7 +490,7 @@ namespace Sytebex.Shell.View
         {
             // Clicking a point on the tuned series toggles whether that bill is included in the
             // fit.
-            if (e.Object is Series && (TuningSeriesKind) ((Series) e.Object).Tag == TuningSeriesKind.Actual)
+            if (e.Object is Series && (TuningSeriesKind) ((Series) e.Object).Tag == TuningSeriesKind.Actual && e.AdditionalObject is SeriesPoint)
             {
                 var endDate = (DateTime)((SeriesPoint)e.AdditionalObject).Tag;
                 // When tuning is closed, a click does not change inclusion; only the point colour

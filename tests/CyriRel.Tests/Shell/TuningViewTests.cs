@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using CyriRel.Tests.Core;
@@ -65,6 +66,13 @@ namespace CyriRel.Tests.Shell
             Assert.Equal(12, baseline.Length);
             foreach (var bill in baseline)
                 Assert.Equal(Usage(new DateTime((long)bill[0]), new DateTime((long)bill[1])), bill[2], 6);
+        }
+
+        [Fact]
+        public void TuningChart_ClickedOnTheTunedLineBetweenPoints_LeavesEveryBillsInclusionAsItWas()
+        {
+            var lineClick = domain.GetData<string[]>("lineClick");
+            Assert.Equal(lineClick[0], lineClick[1]);
         }
 
         [Fact]
@@ -148,6 +156,23 @@ namespace CyriRel.Tests.Shell
                 var kWh = Application.DataReader.GetMeterById(meterId).MeterTouTypes[TouType.Consumption].DisplayUnit;
                 domain.SetData("baseline", Application.DataReader.GetCalculatedBills(meterId, ScenarioType.Baseline)
                     .Select(x => new[] { x.StartDate.Ticks, x.EndDate.Ticks, (x.GetUsage(TouType.Consumption, TouPeriod.SumMax) ?? -1).ConvertTo(kWh) }).ToArray());
+
+                // The tuning chart clicked on its tuned series' line between two points, so the
+                // chart selects the series with no point.
+                var tuningChart = ((TuningChart)view.Controls.Find("_tuningChart", true).Single()).Chart;
+                Func<string> included = () => string.Join(",", editor.TuningViewModel.TuningGridItems.Select(x => x.IsIncluded));
+                var includedBefore = included();
+                try
+                {
+                    var actual = tuningChart.Series.Cast<Series>().Single(x => x.Tag is TuningSeriesKind && (TuningSeriesKind)x.Tag == TuningSeriesKind.Actual);
+                    ((HotTrackEventHandler)typeof(ChartControl).GetField("ObjectSelected", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tuningChart))
+                        (tuningChart, new HotTrackEventArgs(actual, null, tuningChart.CalcHitInfo(100, 100)));
+                    domain.SetData("lineClick", new[] { includedBefore, included() });
+                }
+                catch (Exception e)
+                {
+                    domain.SetData("lineClick", new[] { includedBefore, e.ToString() });
+                }
 
                 // The weather editor opened on the weather, its second month row picked.
                 var weatherView = new WeatherView { EditorType = EditorNavigationState.Weather, Dock = DockStyle.Fill };
