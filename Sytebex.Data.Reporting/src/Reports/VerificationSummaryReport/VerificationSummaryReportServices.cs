@@ -141,9 +141,8 @@ namespace Sytebex.Data.Reporting.Reports.VerificationSummaryReport
                                     });
                             }
 
-                            // The MeasureResolver below needs both a Total and a Peak entry in
-                            // this list. Find returns null when one is missing, and reading
-                            // DisplayUnit then throws.
+                            // The MeasureResolver below takes the consumption and demand units
+                            // from this list; a missing entry gives no unit.
                             List<MeterTouType> meterTouTypes = new List<MeterTouType>(repository.Find<MeterTouType>(m => m.Meter.Id == flatConfigRow.Id));
 
                             // The pre-retrofit tunings, which the Baseline rests on under either
@@ -350,8 +349,8 @@ namespace Sytebex.Data.Reporting.Reports.VerificationSummaryReport
                                 new MeasureResolver(
                                     meterTouTypes
                                     , weatherDays.ToList()
-                                    , meterTouTypes.Find(x => x.TouType == TouType.Consumption).DisplayUnit
-                                    , meterTouTypes.Find(x => x.TouType == TouType.Demand).DisplayUnit
+                                    , meterTouTypes.Where(x => x.TouType == TouType.Consumption).Select(x => x.DisplayUnit).FirstOrDefault()
+                                    , meterTouTypes.Where(x => x.TouType == TouType.Demand).Select(x => x.DisplayUnit).FirstOrDefault()
                                     , projectSettings.TemperatureUnit
                                     , meter.DegreeDaysCalculationMethod
                                     , meter.MaxDeltaTDemand ?? projectSettings.TuningMaxDeltaTDemand);
