@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using CyriRel.Tests.Core;
 using CyriRel.Tests.ImportExport;
 using DevExpress.XtraEditors;
+using Sytebex.BusinessLogic.Extensions;
 using Sytebex.Data.Database;
 using Sytebex.Data.Jobs;
 using Sytebex.Data.Model;
@@ -17,6 +18,7 @@ using Sytebex.UI.Reporting.Infrastructure;
 using Sytebex.UI.Reporting.Parameters;
 using Sytebex.UI.Reporting.Reports.GuaranteedSavingsReport;
 using Sytebex.UI.Reporting.Reports.SimpleSavingsReport;
+using Sytebex.UI.Reporting.Reports.TimeAcrossYearsReport;
 using Sytebex.UI.Reporting.Reports.VerificationSummaryReport;
 using Sytebex.UI.Reporting.UI.View;
 using Sytebex.UI.Reporting.UI.ViewModel;
@@ -90,6 +92,61 @@ namespace CyriRel.Tests.UI
                             .Concat(Enumerable.Range(1, 13).Select(i => ((double)x[i]).ToString("n0")))
                             .Concat(new[] { x.Units })))
                         .ToArray());
+                }
+                catch (Exception e)
+                {
+                    domain.SetData("error", e.ToString());
+                }
+            }
+        }
+
+        [Fact]
+        public void TimeAcrossYearsReport_OfThePowerFactorOfTwoMeters_PrintsEachMonthsAverage()
+        {
+            domain.Run(RunPowerFactorReport);
+
+            Assert.Null(domain.GetData<string>("error"));
+            // Each bill of Main Meter reads a power factor of 0.9 and each of Meter 2 one of 0.8:
+            // each month of 2023 at site level is their average, 85 %.
+            Assert.Equal(Enumerable.Repeat("85", 12), domain.GetData<string[]>("csv")
+                .Single(x => x.StartsWith("2023\t")).Split('\t').Skip(1).Take(12));
+        }
+
+        /// <summary>
+        /// Two meters of <see cref="MakeProject"/> whose bills read a power factor, 0.9 and 0.8, as
+        /// the bill register saves them; Time Across Years run with its report years block and its
+        /// report unit block, Electricity and its power factor picked there.
+        /// </summary>
+        private static void RunPowerFactorReport()
+        {
+            var domain = AppDomain.CurrentDomain;
+            var folder = (string)domain.GetData("folder");
+            using (var controller = MakeProject(folder, meters: 2))
+            {
+                var database = controller.Database;
+                var services = database.DatabaseServices;
+                try
+                {
+                    foreach (var meter in services.GetAllMeters().Select(x => services.GetMeterById(x.Id)))
+                    {
+                        meter.MeterTouTypes[TouType.PF].HasOnPeak = true;
+                        services.ProcessJobs(new List<IJob> { new SaveUpdateJob(meter.MeterTouTypes[TouType.PF]) });
+                        foreach (var bill in services.GetBills(meter))
+                        {
+                            bill.SetUsage(TouType.PF, TouPeriod.OnPeak, meter.Name == "Main Meter" ? 0.9 : 0.8);
+                            services.ProcessJobs(new List<IJob> { new BillSaveJob(bill, PriorityType.Low) });
+                        }
+                        services.ProcessRecalculationJobs(new List<IJob> { new RecalculateMeterJob(meter.Id, PriorityType.High) });
+                    }
+
+                    var report = new TimeAcrossYearsReport(database.ReportingServices, NormalizationMethod.Proration);
+                    new UserControlReportYearsParameterBlock().SetViewModel(new ReportYearsParameterBlockViewModel(database.ReportingServices, report.ReportYearsParameter));
+                    var unit = new ReportUnitParameterBlockViewModel(database.ReportingServices, report.ReportUnitParameter);
+                    unit.SelectedUtilityId = unit.ProjectUtilities.Single(x => x.Key > 0).Key;
+                    var powerFactor = unit.GetCurrentQuantityUnits().Values.First(x => x.Item1 == TouType.PF);
+                    unit.SetSelectedQuantityUnit(powerFactor.Item1, powerFactor.Item2);
+
+                    domain.SetData("csv", Print(report, folder));
                 }
                 catch (Exception e)
                 {
@@ -195,20 +252,21 @@ namespace CyriRel.Tests.UI
         }
 
         /// <summary>
-        /// A new project whose site and area take an imported meter and its years of bills from
-        /// 2023 (bill m of 1000 + 10m kWh costing $150 + m); the meter is then recalculated as the
-        /// shell has it recalculated.
+        /// A new project whose site and area take an imported meter (Main Meter, then Meter 2 and
+        /// so on when more are asked for) and its years of bills from 2023 (bill m of 1000 + 10m kWh
+        /// costing $150 + m); the meters are then recalculated as the shell has them recalculated.
         /// </summary>
-        internal static InPlaceDatabaseController MakeProject(string folder, int years = 1)
+        internal static InPlaceDatabaseController MakeProject(string folder, int years = 1, int meters = 1)
         {
             Directory.CreateDirectory(folder);
             var bills = Path.Combine(folder, "bills.csv");
             var lines = new List<string> { "Meter,Account,Utility,Start,End,Usage,Cost,Unit" };
+            for (var number = 1; number <= meters; number++)
             for (var month = 1; month <= 12 * years; month++)
             {
                 var start = new DateTime(2023, 1, 1).AddMonths(month - 1);
-                lines.Add(string.Format(CultureInfo.InvariantCulture, "Main Meter,A-9,E,{0:yyyy-MM-dd},{1:yyyy-MM-dd},{2},{3},kWh",
-                    start, start.AddMonths(1).AddDays(-1), 1000 + 10 * month, 150 + month));
+                lines.Add(string.Format(CultureInfo.InvariantCulture, "{4},A-{5},E,{0:yyyy-MM-dd},{1:yyyy-MM-dd},{2},{3},kWh",
+                    start, start.AddMonths(1).AddDays(-1), 1000 + 10 * month, 150 + month, number == 1 ? "Main Meter" : "Meter " + number, 8 + number));
             }
             File.WriteAllLines(bills, lines);
 
@@ -219,11 +277,12 @@ namespace CyriRel.Tests.UI
             foreach (var kind in new[] { CsvImportSteps.Parse, CsvImportSteps.Match, CsvImportSteps.Import })
             {
                 if (kind == CsvImportSteps.Import)
-                    import.ImportMeters.Single().Action = ImportAction.New;
+                    foreach (var importMeter in import.ImportMeters)
+                        importMeter.Action = ImportAction.New;
                 database.ImportExportServices.CsvImporServices.ProcessStep(import, import.NewStep(kind));
             }
-            var meter = database.DatabaseServices.GetAllMeters().Single();
-            database.DatabaseServices.ProcessRecalculationJobs(new List<IJob> { new RecalculateMeterJob(meter.Id, PriorityType.High) });
+            database.DatabaseServices.ProcessRecalculationJobs(database.DatabaseServices.GetAllMeters()
+                .Select(x => (IJob)new RecalculateMeterJob(x.Id, PriorityType.High)).ToList());
             controller.SaveDatabase();
             return controller;
         }

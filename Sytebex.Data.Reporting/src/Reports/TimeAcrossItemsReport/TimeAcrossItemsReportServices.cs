@@ -220,6 +220,9 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
             var unitWarnings = new Dictionary<long, string>();
 
             var commonUnitsAcrossUtilityTypes = ServicesHelper.GetCommonUnitsAcrossUtilityTypes(repository);
+            // Per month of an item's months and per sign, the number of power factors averaged
+            // and their average.
+            var powerFactorAverages = new Dictionary<Tuple<Dictionary<int, double>, int, double>, Tuple<int, double>>();
 
             // foreach flat config meter
             // ... possible monthly peak for meter # incremental consumption unit
@@ -363,7 +366,18 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
                         else // no cost, use consumption
                         {
                             if (isPF && bill.PF(request.TouPeriod) != null)
-                                dsToUse[itemUnitId][year][itemLevelId][key] += sign * Math.Round((double)bill.PF(request.TouPeriod) * unitMultiplier, unitPrecision);
+                            {
+                                // The power factors of the item's meters and bills in the month
+                                // are averaged, not added: 90 and 80 give 85. Each sign has its
+                                // own average, so the cell holds the average of the added ones
+                                // less that of the subtracted ones.
+                                var months = dsToUse[itemUnitId][year][itemLevelId];
+                                var averageKey = Tuple.Create(months, key, sign);
+                                var old = powerFactorAverages.TryGetValue(averageKey, out var countAndAverage) ? countAndAverage : Tuple.Create(0, 0.0);
+                                var powerFactor = Math.Round((double)bill.PF(request.TouPeriod) * unitMultiplier, unitPrecision);
+                                powerFactorAverages[averageKey] = Tuple.Create(old.Item1 + 1, old.Item2 + (powerFactor - old.Item2) / (old.Item1 + 1));
+                                months[key] += sign * (powerFactorAverages[averageKey].Item2 - old.Item2);
+                            }
                             else if (bill.Consumption(request.TouPeriod) != null)
                                 dsToUse[itemUnitId][year][itemLevelId][key] += sign * Math.Round(UnitConversionHelpers.ConvertToDisplay((double)bill.Consumption(request.TouPeriod), unitMultiplier), unitPrecision);
                         }

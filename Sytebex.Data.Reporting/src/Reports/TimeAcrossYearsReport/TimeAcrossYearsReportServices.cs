@@ -31,6 +31,12 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
         private static int projectStartYear; //earliest year of data exists in the Project.
         private static Unit kBtu_Unit;
         private static Unit kBtuh_Unit;
+        /// <summary>
+        /// Per year-month key of the report values and per sign multiplier, the number of power
+        /// factors averaged and their average; a key's entries start again when the key is added
+        /// to them.
+        /// </summary>
+        private static readonly Dictionary<int, Dictionary<double, Tuple<int, double>>> powerFactorAverageByYearMonthKey = new Dictionary<int, Dictionary<double, Tuple<int, double>>>();
 
         /// <summary>
         /// Builds one report section per unit id, or one per aggregation group when SeparateById is
@@ -482,8 +488,9 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
         }
 
         /// <summary>
-        /// Adds one meter's normalized bills into the map, keyed by calendar year*100+month. Values
-        /// are multiplied by signMultiplier, which is flipped again for reverse meters.
+        /// Adds one meter's normalized bills into the map, keyed by calendar year*100+month; power
+        /// factors are averaged into it, apart per sign. Values are multiplied by signMultiplier,
+        /// which is flipped again for reverse meters.
         /// </summary>
         private static void CollectReportValuesFromMeterBills(
             ref Dictionary<int, double> reportValueByYearMonthKey,
@@ -517,6 +524,7 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
                 if (!reportValueByYearMonthKey.ContainsKey(key))
                 {
                     reportValueByYearMonthKey.Add(key, 0);
+                    powerFactorAverageByYearMonthKey[key] = new Dictionary<double, Tuple<int, double>>();
                 }
 
                 if (isCostReport) // if cost report...
@@ -558,7 +566,13 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
                         // The stored fraction becomes a percentage with one decimal, e.g. 0.9234
                         // gives 92.3.
                         res = Math.Round((double)bill.PF(request.TouPeriod) * 100, 1); // pf should be from 0-100
-                        reportValueByYearMonthKey[key] += signMultiplier * res;
+                        // The power factors of the month's bills and meters are averaged, not
+                        // added: 90 and 80 give 85. Each sign has its own average, so the map
+                        // holds the average of the added ones less that of the subtracted ones.
+                        var averages = powerFactorAverageByYearMonthKey[key];
+                        var old = averages.TryGetValue(signMultiplier, out var countAndAverage) ? countAndAverage : Tuple.Create(0, 0.0);
+                        averages[signMultiplier] = Tuple.Create(old.Item1 + 1, old.Item2 + (res - old.Item2) / (old.Item1 + 1));
+                        reportValueByYearMonthKey[key] += signMultiplier * (averages[signMultiplier].Item2 - old.Item2);
                     }
                 }
             }
