@@ -107,9 +107,9 @@ namespace CyriRel.Tests.UI
 
             Assert.Null(domain.GetData<string>("error"));
             // Each bill of Main Meter reads a power factor of 0.9 and each of Meter 2 one of 0.8:
-            // each month of 2023 at site level is their average, 85 %.
-            Assert.Equal(Enumerable.Repeat("85", 12), domain.GetData<string[]>("csv")
-                .Single(x => x.StartsWith("2023\t")).Split('\t').Skip(1).Take(12));
+            // each month of 2023 at site level is their average, 85 %, and so is the year's total.
+            Assert.Equal(Enumerable.Repeat("85", 13), domain.GetData<string[]>("csv")
+                .Single(x => x.StartsWith("2023\t")).Split('\t').Skip(1).Take(13));
         }
 
         /// <summary>

@@ -575,7 +575,11 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
                     double d = itemDataDictionary[monthYearId];
                     details[col] = d;
 
-                    details[__cIDX_total] = (double)details[__cIDX_total] + d; // increment total
+                    // A power factor total is the average of the months that hold a value, not
+                    // their sum: twelve months at 85 % give 85.
+                    details[__cIDX_total] = request.QuantityTouType == TouType.PF
+                        ? Enumerable.Range(1, 12).Where(i => details[i] is double).Average(i => (double)details[i])
+                        : (double)details[__cIDX_total] + d; // increment total
 
                     grandTotals[itemId] += d;
 
@@ -656,10 +660,11 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
             if (request.DataGroupByOption == DataGroupBy.Quarterly)
             {
                 // we are calculating quarterly data here (aggregate groups of three consecutive months)
-
-                double q1 = (dataRow.IsNull(__cIDX_jan) ? 0 : (double)items[__cIDX_jan])
+                // A power factor quarter is the average of its months that hold a value instead.
+                Func<int, int> months = first => request.QuantityTouType != TouType.PF ? 1 : Math.Max(1, Enumerable.Range(first, 3).Count(i => !dataRow.IsNull(i)));
+                double q1 = ((dataRow.IsNull(__cIDX_jan) ? 0 : (double)items[__cIDX_jan])
                             + (dataRow.IsNull(__cIDX_jan + 1) ? 0 : (double)items[__cIDX_jan + 1])
-                            + (dataRow.IsNull(__cIDX_jan + 2) ? 0 : (double)items[__cIDX_jan + 2]);
+                            + (dataRow.IsNull(__cIDX_jan + 2) ? 0 : (double)items[__cIDX_jan + 2])) / months(__cIDX_jan);
                 // A quarter with no months stays null rather than 0, so it is neither shown nor
                 // charted. A partially filled quarter sums only the months it has.
                 if (dataRow.IsNull(__cIDX_jan) && dataRow.IsNull(__cIDX_jan + 1) && dataRow.IsNull(__cIDX_jan + 2))
@@ -667,25 +672,25 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
                 else
                     items[__cIDX_q1] = q1;
 
-                double q2 = (dataRow.IsNull(__cIDX_apr) ? 0 : (double)items[__cIDX_apr])
+                double q2 = ((dataRow.IsNull(__cIDX_apr) ? 0 : (double)items[__cIDX_apr])
                             + (dataRow.IsNull(__cIDX_apr + 1) ? 0 : (double)items[__cIDX_apr + 1])
-                            + (dataRow.IsNull(__cIDX_apr + 2) ? 0 : (double)items[__cIDX_apr + 2]);
+                            + (dataRow.IsNull(__cIDX_apr + 2) ? 0 : (double)items[__cIDX_apr + 2])) / months(__cIDX_apr);
                 if (dataRow.IsNull(__cIDX_apr) && dataRow.IsNull(__cIDX_apr + 1) && dataRow.IsNull(__cIDX_apr + 2))
                     items[__cIDX_q2] = DBNull.Value;
                 else
                     items[__cIDX_q2] = q2;
 
-                double q3 = (dataRow.IsNull(__cIDX_jul) ? 0 : (double)items[__cIDX_jul])
+                double q3 = ((dataRow.IsNull(__cIDX_jul) ? 0 : (double)items[__cIDX_jul])
                             + (dataRow.IsNull(__cIDX_jul + 1) ? 0 : (double)items[__cIDX_jul + 1])
-                            + (dataRow.IsNull(__cIDX_jul + 2) ? 0 : (double)items[__cIDX_jul + 2]);
+                            + (dataRow.IsNull(__cIDX_jul + 2) ? 0 : (double)items[__cIDX_jul + 2])) / months(__cIDX_jul);
                 if (dataRow.IsNull(__cIDX_jul) && dataRow.IsNull(__cIDX_jul + 1) && dataRow.IsNull(__cIDX_jul + 2))
                     items[__cIDX_q3] = DBNull.Value;
                 else
                     items[__cIDX_q3] = q3;
 
-                double q4 = (dataRow.IsNull(__cIDX_oct) ? 0 : (double)items[__cIDX_oct])
+                double q4 = ((dataRow.IsNull(__cIDX_oct) ? 0 : (double)items[__cIDX_oct])
                             + (dataRow.IsNull(__cIDX_oct + 1) ? 0 : (double)items[__cIDX_oct + 1])
-                            + (dataRow.IsNull(__cIDX_oct + 2) ? 0 : (double)items[__cIDX_oct + 2]);
+                            + (dataRow.IsNull(__cIDX_oct + 2) ? 0 : (double)items[__cIDX_oct + 2])) / months(__cIDX_oct);
                 if (dataRow.IsNull(__cIDX_oct) && dataRow.IsNull(__cIDX_oct + 1) && dataRow.IsNull(__cIDX_oct + 2))
                     items[__cIDX_q4] = DBNull.Value;
                 else
@@ -809,10 +814,13 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossItemsReport
                 if ((double)items[__cIDX_total] != 0 && (double)items[__cIDX_total] < lowest) lowest = (double)items[__cIDX_total];
 
                 // The item's grand total is written only on the decade row that ends at the last
-                // data year. By then all years have been added to grandTotals.
+                // data year. By then all years have been added to grandTotals. A power factor
+                // total is the average of all the item's months that hold a value instead.
                 if (decadeEndYear == dataEndYear)
                 {
-                    decadeItems[__cIDX_decade_total] = grandTotals[itemId];
+                    decadeItems[__cIDX_decade_total] = request.QuantityTouType == TouType.PF
+                        ? dataSet.ChartTable_Monthly.Where(x => x.Parent_Id == parentRow.Id && x.ItemId == chartItemId).Average(x => x.DataValue)
+                        : grandTotals[itemId];
                 }
 
                 decadeRow.ItemArray = decadeItems;

@@ -650,7 +650,11 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
                 var val = (detailRow.IsNull(mi) ? 0.0 : (double)detailRow[mi]) + unadded_val;
                 detailRow[mi] = val;
 
-                detailRow.Total = (detailRow.IsTotalNull() ? 0.0 : detailRow.Total) + unadded_val;
+                // A power factor total is the average of the months that hold a value, not
+                // their sum: twelve months at 85 % give 85.
+                detailRow.Total = request.QuantityTouType == TouType.PF
+                    ? Enumerable.Range(1, 12).Where(i => !detailRow.IsNull(i)).Average(i => (double)detailRow[i])
+                    : (detailRow.IsTotalNull() ? 0.0 : detailRow.Total) + unadded_val;
 
                 //add records to charttable...
                 var color =
@@ -790,13 +794,15 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
 
         /// <summary>
         /// Sums each quarter of the report year from its three month columns. Missing months count
-        /// as 0, and a quarter is empty only when all three are empty.
+        /// as 0, and a quarter is empty only when all three are empty. A power factor quarter is
+        /// the average of its months that hold a value instead.
         /// </summary>
         private static void CalcQuarters(TimeAcrossYearsReportDataSet.DetailsRow detailsRow)
         {
-            var q1 = (detailsRow.IsMonth1Null() ? 0 : detailsRow.Month1) +
+            Func<int, int> months = first => request.QuantityTouType != TouType.PF ? 1 : Math.Max(1, Enumerable.Range(first, 3).Count(i => !detailsRow.IsNull(i)));
+            var q1 = ((detailsRow.IsMonth1Null() ? 0 : detailsRow.Month1) +
                 (detailsRow.IsMonth2Null() ? 0 : detailsRow.Month2) +
-                (detailsRow.IsMonth3Null() ? 0 : detailsRow.Month3);
+                (detailsRow.IsMonth3Null() ? 0 : detailsRow.Month3)) / months(1);
 
             if (detailsRow.IsMonth1Null() && detailsRow.IsMonth2Null() && detailsRow.IsMonth3Null())
             {
@@ -807,9 +813,9 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
                 detailsRow.Quarter1 = q1;
             }
 
-            var q2 = (detailsRow.IsMonth4Null() ? 0 : detailsRow.Month4) +
+            var q2 = ((detailsRow.IsMonth4Null() ? 0 : detailsRow.Month4) +
                 (detailsRow.IsMonth5Null() ? 0 : detailsRow.Month5) +
-                (detailsRow.IsMonth6Null() ? 0 : detailsRow.Month6);
+                (detailsRow.IsMonth6Null() ? 0 : detailsRow.Month6)) / months(4);
 
             if (detailsRow.IsMonth4Null() && detailsRow.IsMonth5Null() && detailsRow.IsMonth6Null())
             {
@@ -820,9 +826,9 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
                 detailsRow.Quarter2 = q2;
             }
 
-            var q3 = (detailsRow.IsMonth7Null() ? 0 : detailsRow.Month7) +
+            var q3 = ((detailsRow.IsMonth7Null() ? 0 : detailsRow.Month7) +
                 (detailsRow.IsMonth8Null() ? 0 : detailsRow.Month8) +
-                (detailsRow.IsMonth9Null() ? 0 : detailsRow.Month9);
+                (detailsRow.IsMonth9Null() ? 0 : detailsRow.Month9)) / months(7);
 
             if (detailsRow.IsMonth7Null() && detailsRow.IsMonth8Null() && detailsRow.IsMonth9Null())
             {
@@ -833,9 +839,9 @@ namespace Sytebex.Data.Reporting.Reports.TimeAcrossYearsReport
                 detailsRow.Quarter3 = q3;
             }
 
-            var q4 = (detailsRow.IsMonth10Null() ? 0 : detailsRow.Month10) +
+            var q4 = ((detailsRow.IsMonth10Null() ? 0 : detailsRow.Month10) +
                 (detailsRow.IsMonth11Null() ? 0 : detailsRow.Month11) +
-                (detailsRow.IsMonth12Null() ? 0 : detailsRow.Month12);
+                (detailsRow.IsMonth12Null() ? 0 : detailsRow.Month12)) / months(10);
 
             if (detailsRow.IsMonth10Null() && detailsRow.IsMonth11Null() && detailsRow.IsMonth12Null())
             {
