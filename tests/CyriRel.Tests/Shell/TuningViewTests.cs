@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using CyriRel.Tests.Core;
+using CyriRel.Tests.Programs;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;
@@ -22,6 +23,7 @@ using Sytebex.Shell.Model.Message;
 using Sytebex.Shell.Model.Record;
 using Sytebex.Shell.Utils;
 using Sytebex.Shell.View;
+using Sytebex.Shell.View.Tools;
 using Sytebex.Shell.ViewModel;
 using Sytebex.UI.Charts.ConcreteCharts;
 using Xunit;
@@ -96,6 +98,36 @@ namespace CyriRel.Tests.Shell
             // The variable's axis (its abbreviation is empty) and the series shown; the cumulative
             // window of a single bill is empty, so they hold no points.
             Assert.Equal(new[] { "(Production)", "Baseline-SimActual", "Actual", "SimActual", "Baseline" }, domain.GetData<string[]>("cumulativeVariableChart"));
+        }
+
+        [Fact]
+        public void RunWithProgress_OfAnActionThatThrows_ThrowsItsFailureToTheCaller()
+        {
+            domain.Run(RunFailingAction);
+            Assert.Equal("InvalidOperationException: No fit", domain.GetData<string>("progressFailure"));
+        }
+
+        /// <summary>
+        /// The action run under the progress form as the Auto Tune button runs the fit, failing.
+        /// </summary>
+        private static void RunFailingAction()
+        {
+            var domain = AppDomain.CurrentDomain;
+            using (new ModalBoxCloser())
+            using (var host = new Form())
+            {
+                host.Show();
+                try
+                {
+                    ViewUtils.RunWithProgress("Auto tune in progress", (progress, token, parameters) => throw new InvalidOperationException("No fit"),
+                        new Dictionary<string, object> { { "OverrideBillInclude", false } }, host);
+                    domain.SetData("progressFailure", "returned");
+                }
+                catch (Exception e)
+                {
+                    domain.SetData("progressFailure", e.GetType().Name + ": " + e.Message);
+                }
+            }
         }
 
         private static void TuneAndChart()

@@ -350,19 +350,22 @@ namespace Sytebex.Shell.View.Tools {
         /// <summary>
         /// Blocks the caller in a modal ProgressForm while the action runs on a pool thread; must
         /// be called from the UI thread so the continuation is scheduled on its synchronization
-        /// context.
+        /// context. An exception thrown by the action is rethrown to the caller once the form has
+        /// closed.
         /// </summary>
         public static void RunWithProgress(string description, Action<IProgress, System.Threading.CancellationToken, Dictionary<string, object>> action, Dictionary<string, object> parameters, IWin32Window owner = null) {
             var tokenSource = new System.Threading.CancellationTokenSource();
             var progress = new ProgressWorker(tokenSource);
             var progressForm = new ProgressForm { ViewModel = progress };
             progressForm.SetDescription(description);
+            Exception failure = null;
             System.Threading.Tasks.Task.Factory.StartNew(
                     () => {
                         action(progress, tokenSource.Token, parameters);
                     },
                     tokenSource.Token)
                 .ContinueWith((x, o) => {
+                    failure = x.Exception?.InnerException;
                     // If the task ends before ShowDialog creates the handle, BeginInvoke is
                     // skipped and the form is not closed by this continuation.
                     if (progressForm.IsHandleCreated) {
@@ -372,6 +375,8 @@ namespace Sytebex.Shell.View.Tools {
                     }
                 }, System.Threading.Tasks.TaskScheduler.FromCurrentSynchronizationContext());
             progressForm.ShowDialog(owner);
+            if (failure != null)
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
         }
 
         public static object GetSelectedObjectFromRadioBox(this RadioGroup radioGroup) {
