@@ -130,6 +130,48 @@ namespace CyriRel.Tests.Shell
             }
         }
 
+        [Fact]
+        public void RunWithProgress_OfAnActionThatEndsAtOnce_ClosesItsFormItself()
+        {
+            domain.Run(RunEmptyAction);
+            Assert.Equal(0, domain.GetData<int>("progressFormsClosedByHand"));
+        }
+
+        /// <summary>
+        /// The progress form of an action that ends before the form is shown, run as the Auto Tune
+        /// button runs the fit; a form left open is closed by the box closer. The owner hands out
+        /// its handle only once the action has ended.
+        /// </summary>
+        private static void RunEmptyAction()
+        {
+            using (var boxes = new ModalBoxCloser())
+            using (var ended = new ManualResetEventSlim())
+            using (var host = new Form())
+            {
+                host.Show();
+                ViewUtils.RunWithProgress("Auto tune in progress", (progress, token, parameters) => ended.Set(),
+                    new Dictionary<string, object> { { "OverrideBillInclude", false } }, new LateOwner(host, ended));
+                AppDomain.CurrentDomain.SetData("progressFormsClosedByHand", boxes.Captions.Count);
+            }
+        }
+
+        private class LateOwner : IWin32Window
+        {
+            private readonly Form form;
+            private readonly ManualResetEventSlim ended;
+            public LateOwner(Form form, ManualResetEventSlim ended) { this.form = form; this.ended = ended; }
+
+            public IntPtr Handle
+            {
+                get
+                {
+                    ended.Wait(5000);
+                    Thread.Sleep(200);
+                    return form.Handle;
+                }
+            }
+        }
+
         private static void TuneAndChart()
         {
             var domain = AppDomain.CurrentDomain;

@@ -364,10 +364,10 @@ namespace Sytebex.Shell.View.Tools {
                         action(progress, tokenSource.Token, parameters);
                     },
                     tokenSource.Token)
-                .ContinueWith((x, o) => {
+                .ContinueWith(x => {
                     failure = x.Exception?.InnerException;
-                    // If the task ends before ShowDialog creates the handle, BeginInvoke is
-                    // skipped and the form is not closed by this continuation.
+                    // Runs on the UI thread from ShowDialog's message loop, so the form's handle
+                    // exists by then even when the task ends at once.
                     if (progressForm.IsHandleCreated) {
                         progressForm.BeginInvoke(() => {
                             progressForm.Close();
