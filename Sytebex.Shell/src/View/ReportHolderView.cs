@@ -959,8 +959,9 @@ namespace Sytebex.Shell.View
 
         // Exporting happens only after every report in the group has run. This ensures
         // groupPrintControls holds all the previews. Both export methods read
-        // groupPrintControls[0], so at least one preview must have been created.
-        if (chkExportToPDF.Checked || chkExportToExcel.Checked)
+        // groupPrintControls[0], so nothing is exported when no preview was created (every
+        // report failed), and the failures are shown below.
+        if ((chkExportToPDF.Checked || chkExportToExcel.Checked) && groupPrintControls.Count > 0)
         {
           if (chkExportToPDF.Checked)
           {

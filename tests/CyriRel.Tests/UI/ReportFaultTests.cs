@@ -85,6 +85,52 @@ namespace CyriRel.Tests.UI
         }
 
         [Fact]
+        public void GroupReportExportedToPdf_WhoseOnlyReportFails_ShowsTheFailureAndExportsNothing()
+        {
+            Run(RunFailingGroup);
+
+            Assert.Equal(new[] { Sytebex.UI.Infrastructure.Resources.Strings.Error }, domain.GetData<string[]>("boxes"));
+            Assert.Empty(domain.GetData<string[]>("exported"));
+        }
+
+        /// <summary>
+        /// A group holding the Modifications report, set to export to PDF in the default folder,
+        /// run on the project of <see cref="ReportJobTests.MakeProject"/>, which has no
+        /// modification to report.
+        /// </summary>
+        private static void RunFailingGroup()
+        {
+            var domain = AppDomain.CurrentDomain;
+            var folder = (string)domain.GetData("folder");
+            ReportJobTests.MakeProject(folder).Dispose();
+            Hold(view =>
+            {
+                var group = new ReportFolder { ParentReportFolder = Application.DataReader.GetReportFolderById(100), ReportFolderType = ReportFolderType.ReportGroup, Name = Path.GetFileName(folder), ViewInOC = true, ExportToPDF = true };
+                Application.DataServices.ProcessJobs(new List<IJob> { new SaveJob(group) });
+                view.AddReportToGroup(Application.DataServices.GetReportDefinitionByName("Modifications").Id, group.Id);
+                Messages.Event.ProjectTreeChange.Register(view, m =>
+                {
+                    if (m.ChangeType == ProjectTreeChangeType.SelectNode)
+                        view.EditorChangeTask(new EditorChangeMessage { EntityType = m.EntityType, EntityId = m.Id });
+                });
+                view.EditorChangeTask(new EditorChangeMessage { EntityType = typeof(ReportFolder), EntityId = group.Id });
+                ((CheckEdit)view.Controls.Find("chkSaveToDefaultFolder", true).Single()).Checked = true;
+                var target = Path.Combine(Sytebex.Shell.View.Tools.ViewUtils.GetDefaultExportedReportsFolder(), group.Name);
+                try
+                {
+                    ((Button)view.Controls.Find("buttonRunGroup", true).Single()).PerformClick();
+                    ShellViewsTests.DoEvents();
+                    domain.SetData("exported", Directory.Exists(target) ? Directory.GetFiles(target) : new string[0]);
+                }
+                finally
+                {
+                    if (Directory.Exists(target))
+                        Directory.Delete(target, true);
+                }
+            });
+        }
+
+        [Fact]
         public void NormalizedSavingsTuningDetails_OnAPreAndPostRetrofitProjectWithATypicalYear_GivesItsDocument()
         {
             domain.SetData("report", "Normalized Savings Tuning Details Report");
@@ -307,7 +353,7 @@ namespace CyriRel.Tests.UI
         /// <summary>
         /// The project file of the domain's folder opened as the main form opens it, and the
         /// report holder shown on a form while the job runs; an error on the way is left as the
-        /// domain's "error".
+        /// domain's "error", the captions of the boxes closed on the way as its "boxes".
         /// </summary>
         private static void Hold(Action<ReportHolderView> job)
         {
@@ -316,7 +362,7 @@ namespace CyriRel.Tests.UI
             ReportHolderView view = null;
             try
             {
-                using (new ModalBoxCloser())
+                using (var boxes = new ModalBoxCloser())
                 using (var form = new Form { Width = 1280, Height = 900 })
                 {
                     // Opened under a name of its own, since the shell's working copy in the temp
@@ -331,6 +377,7 @@ namespace CyriRel.Tests.UI
                     job(view);
                     ShellViewsTests.DoEvents();
                     domain.SetData("tabs", ((XtraTabControl)view.Controls.Find("reportViewer", true).Single()).TabPages.Select(x => x.Text).ToArray());
+                    domain.SetData("boxes", boxes.Captions.ToArray());
                 }
             }
             catch (Exception e)
