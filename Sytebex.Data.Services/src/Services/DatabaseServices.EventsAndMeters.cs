@@ -390,10 +390,11 @@ namespace Sytebex.Data.Services
         {
             using (ISession session = _database.SessionFactory.OpenSession())
             {
-                // Load may return an uninitialised proxy without a database hit; since the session
-                // is closed on return, reading any field but the id can then fail, and a missing
-                // id shows up only at that point.
-                return session.Load<Meter>(meterId);
+                // Load may return an uninitialised proxy; it is read here, while the session is
+                // open, so its fields can be read after return. A missing id throws here.
+                var meter = session.Load<Meter>(meterId);
+                NHibernateUtil.Initialize(meter);
+                return meter;
             }
         }
         #endregion Public Methods 

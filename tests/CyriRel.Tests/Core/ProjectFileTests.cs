@@ -152,6 +152,36 @@ namespace CyriRel.Tests.Core
             }
         }
 
+        [Fact]
+        public void MeterLoadedById_FromAFileWithBills_GivesItsNameAfterTheCall()
+        {
+            domain.SetData("folder", folder);
+
+            domain.Run(LoadMeterById);
+
+            Assert.Equal("Main Meter", domain.GetData<string>("loadedMeter"));
+        }
+
+        /// <summary>
+        /// The meter of the project of <see cref="UI.ReportJobTests.MakeProject"/> loaded by its id.
+        /// </summary>
+        private static void LoadMeterById()
+        {
+            var domain = AppDomain.CurrentDomain;
+            try
+            {
+                using (var controller = UI.ReportJobTests.MakeProject((string)domain.GetData("folder")))
+                {
+                    var services = controller.Database.DatabaseServices;
+                    domain.SetData("loadedMeter", services.MeterById_Load(services.GetAllMeters().Single().Id).Name);
+                }
+            }
+            catch (Exception e)
+            {
+                domain.SetData("loadedMeter", e.GetType().Name + ": " + e.Message);
+            }
+        }
+
         private static void CreateSaveAsSaveAndReopenACopy()
         {
             var domain = AppDomain.CurrentDomain;
