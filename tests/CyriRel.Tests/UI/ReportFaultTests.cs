@@ -144,6 +144,54 @@ namespace CyriRel.Tests.UI
         }
 
         [Fact]
+        public void NormalizedSavingsTuningDetails_OfAUsageAndDemandModification_GivesTheDemandTuningItsDemandOffset()
+        {
+            Run(RunOnUsageAndDemandModification);
+
+            // The demand tuning's March 2023 bill: its 400 kW reading and fitline (the tuning's
+            // base load), its baseline 50 kW less, not 10 % less.
+            Assert.Contains(string.Format("{0:d}\t{1:d}\t31\t400\t0\t0\t350\t400\t0", new DateTime(2023, 3, 1), new DateTime(2023, 3, 31)),
+                domain.GetData<string[]>("csv"));
+        }
+
+        /// <summary>
+        /// The project of <see cref="MakeRetrofitProject"/> opened in the holder, its meter given
+        /// on-peak demand of 400 kW a bill, which adds its demand tunings, and a modification of
+        /// usage and demand taking 10 % off the March 2023 bill's usage and 50 kW off its demand,
+        /// saved as the modification editor saves it; Normalized Savings Tuning Details then run.
+        /// </summary>
+        private static void RunOnUsageAndDemandModification()
+        {
+            var domain = AppDomain.CurrentDomain;
+            MakeRetrofitProject((string)domain.GetData("folder"));
+            Hold(view =>
+            {
+                var services = Application.DataServices;
+                var meter = services.GetMeterById(services.GetAllMeters().Single().Id);
+                var kW = meter.MeterTouTypes[TouType.Demand].DisplayUnit;
+                foreach (var bill in services.GetBills(meter))
+                {
+                    bill.SetUsage(TouType.Demand, TouPeriod.OnPeak, 400d.ConvertFrom(kW));
+                    services.ProcessJobs(new List<IJob> { new BillSaveJob(bill, PriorityType.Low) });
+                }
+                meter.MeterTouTypes[TouType.Demand].HasOnPeak = true;
+                services.ProcessJobs(new List<IJob> { new SaveUpdateJob(meter.MeterTouTypes[TouType.Demand]) });
+                var modification = services.CreateModificationEntity(meter.Id, "New Modification", "", ModificationKind.ManualDirect, TuningType.PreRetrofit, true, true, 0, 0);
+                modification.Name = "Plant shutdown";
+                modification.TimePeriodKind = ModificationPeriodKind.Billing;
+                var item = new ModificationItem { EndDate = new DateTime(2023, 3, 31), Modification = modification };
+                item.ModificationItemsData.Add(new ModificationItemData { TouType = TouType.Consumption, ModificationItem = item });
+                item.ModificationItemsData.Add(new ModificationItemData { TouType = TouType.Demand, ModificationItem = item });
+                item.SetMultiplier(TouType.Consumption, TouPeriod.OnPeak, -10);
+                item.SetOffset(TouType.Demand, TouPeriod.OnPeak, -50);
+                modification.ModificationItems = new List<ModificationItem> { item };
+                services.ProcessJobs(new List<IJob> { new ModificationSaveOrUpdateJob(modification, PriorityType.Normal) });
+                services.ProcessRecalculationJobs(new List<IJob> { new RecalculateMeterJob(meter.Id, PriorityType.High) });
+                domain.SetData("csv", Report(view, services.GetReportDefinitionByName("Normalized Savings Tuning Details Report").Id));
+            });
+        }
+
+        [Fact]
         public void VerificationSummary_OnAPreAndPostRetrofitProject_PrintsThePreRetrofitTuningOnEachBill()
         {
             domain.SetData("report", "Verification Summary");

@@ -610,7 +610,7 @@ namespace Sytebex.Data.Reporting.Reports.NormalizedSavingsTuningDetails
                 // offset type other than None means baseline was replaced, and the gap becomes
                 // OffsetQty.
                 var offsetType = modificationResolver.ApplyModifications(modifications.ToList(), modificationItems, simpleBill,
-                    billRow.Fitline, out baseline, TouType.Consumption, tuning.TouPeriod);
+                    billRow.Fitline, out baseline, tuning.TouType, tuning.TouPeriod);
                 if (offsetType != Sytebex.BusinessLogic.Modifications.OffsetType.None)
                 {
                     billRow.Baseline = baseline;
